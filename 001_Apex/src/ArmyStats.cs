@@ -1,0 +1,433 @@
+using UnityEngine;
+using System.Collections;
+using System.Collections.Generic;
+using net.velmevel.proto;
+
+public partial class ArmyStats
+{
+	private HeroStatsState m_baseStats;
+	private int m_baseHp;
+	private int m_currentHp;
+
+	/// <summary>
+	/// Per stat, buffs in the order they were registered; only the last one in each list is read as
+	/// the stat's bonus.
+	/// </summary>
+	Dictionary<AbilityBuffStat, IList<DockingPaneScope>> m_statsModifiers = new Dictionary<AbilityBuffStat, IList<DockingPaneScope>>();
+	IList<DockingPaneScope> m_perfectBuffList = new List<DockingPaneScope>();
+	IList<BuffInfo> m_activeBuffs = new List<BuffInfo>();
+
+	private bool m_paused;
+
+	public ArmyStats()
+	{
+		m_baseStats = null;
+	}
+	
+	public ArmyStats(HeroStatsState baseStats)
+	{
+		m_baseStats = baseStats;
+	}
+	
+	public int MaxHp
+	{
+		get
+		{
+			// Max HP is base plus the newest HP buff, so removing that buff lowers it again.
+			return m_baseHp + GetModifiedInt(AbilityBuffStat.HP);
+		}
+		
+		set
+		{
+			m_baseHp = value;
+		}
+	}
+
+	public int CurrentHp
+	{
+		get
+		{
+			return m_currentHp;
+		}
+		
+		set
+		{
+			m_currentHp = value;
+		}		
+	}
+
+	public int ExtendHp
+	{
+		get
+		{
+			return GetModifiedInt(AbilityBuffStat.DAMAGE_SHIELD);
+		}
+	}
+
+	public int PhysicalPower
+	{
+		get
+		{
+			return GetBaseInt(HeroStatsEnum.PhysicalPower) + GetModifiedInt(AbilityBuffStat.PHYSICAL_POWER);
+		}
+	}
+
+	public int PhysicalPen
+	{
+		get
+		{
+			return GetBaseInt(HeroStatsEnum.PhysicalPen) + GetModifiedInt(AbilityBuffStat.PHYSICAL_PEN);
+		}
+	}
+
+	public int PhysicalDef
+	{
+		get
+		{
+			return GetBaseInt(HeroStatsEnum.PhysicalDef) + GetModifiedInt(AbilityBuffStat.PHYSICAL_DEF);
+		}
+	}
+
+	public int MagicalPower
+	{
+		get
+		{
+			return GetBaseInt(HeroStatsEnum.MagicalPower) + GetModifiedInt(AbilityBuffStat.MAGICAL_POWER);
+		}
+	}
+
+	public int MagicalPen
+	{
+		get
+		{
+			return GetBaseInt(HeroStatsEnum.MagicalPen) + GetModifiedInt(AbilityBuffStat.MAGICAL_PEN);
+		}
+	}
+
+	public int MagicalDef
+	{
+		get
+		{
+			return GetBaseInt(HeroStatsEnum.MagicalDef) + GetModifiedInt(AbilityBuffStat.MAGICAL_DEF);
+		}
+	}
+
+	public float AttackRange
+	{
+		get
+		{
+			return GetBaseFloat(HeroStatsEnum.AttackRange);
+		}
+	}
+
+	public float EnergyGenRate
+	{
+		get
+		{
+			return GetBaseFloat(HeroStatsEnum.EnergyRate) + GetModifiedFloat(AbilityBuffStat.ENERGY_RATE);
+		}
+	}
+
+	public float CriticalChance
+	{
+		get
+		{
+			return GetBaseFloat(HeroStatsEnum.CriticalChance) + GetModifiedFloat(AbilityBuffStat.CRITICAL_CHANCE);
+		}
+	}
+
+	public float CriticalBonus
+	{
+		get
+		{
+			return GetBaseFloat(HeroStatsEnum.CriticalBonus) + GetModifiedFloat(AbilityBuffStat.CRITICAL_BONUS);
+		}
+	}
+
+	public float BasicAttackDamage
+	{
+		get
+		{
+			return GetBaseFloat(HeroStatsEnum.BasicAttackDamage) + GetModifiedFloat(AbilityBuffStat.BASIC_ATTACK_DAMAGE);
+		}
+	}
+
+	public float BasicAttackCycleTime
+	{
+		get
+		{
+			return GetBaseFloat(HeroStatsEnum.BasicAttackCycleTime) + GetModifiedFloat(AbilityBuffStat.BASIC_ATTACK_SPEED);
+		}
+	}
+
+	public float LifeSteal
+	{
+		get
+		{
+			return GetBaseFloat(HeroStatsEnum.LifeSteal) + GetModifiedFloat(AbilityBuffStat.LIFE_STEAL);
+		}
+	}
+
+	public float Speed
+	{
+		get
+		{
+			return GetBaseFloat(HeroStatsEnum.Speed) + GetModifiedFloat(AbilityBuffStat.SPEED);
+		}
+	}
+
+	public bool IsStunned
+	{
+		get
+		{
+			return IsModifierPresent(AbilityBuffStat.STUN);
+		}
+	}
+
+	public bool IsTurtle
+	{
+		get
+		{
+			return IsModifierPresent(AbilityBuffStat.TURTLE);
+		}
+	}
+
+	public float DamageShield
+	{
+		get
+		{
+			return GetModifiedFloat(AbilityBuffStat.DAMAGE_SHIELD);
+		}
+	}
+
+	public void RemoveDamageShield(int amount)
+	{
+		UpdateValue(AbilityBuffStat.DAMAGE_SHIELD, (float)amount);
+	}
+
+	public float StandardAttackCycleTime
+	{
+		get
+		{
+			return GetBaseFloat(HeroStatsEnum.BasicAttackCycleTime);
+		}
+	}
+
+	public bool Paused
+	{
+		get
+		{
+			return m_paused;
+		}
+		set
+		{
+			m_paused = value;
+		}
+	}
+
+	public void Update()
+	{
+	}
+	
+	public void RegisterBuff(int id, BuffInfo info, AbilityBuffStat stat, float value, float duration)
+	{
+		// HP allows only one live buff at a time; further HP buffs are dropped while one remains.
+		if (!CanUpdateInfo(stat))
+		{
+			return;
+		}
+
+		if (!m_statsModifiers.ContainsKey(stat))
+		{
+			m_statsModifiers.Add(stat, new List<DockingPaneScope>());
+		}
+
+		IList<DockingPaneScope> list = m_statsModifiers[stat];
+
+		DockingPaneScope modifier = new DockingPaneScope(id, info, stat, value);
+		list.Add(modifier);
+
+		// Only HP buffs change current HP immediately; others are read on demand by the getters.
+		UpdateValue(modifier);
+	}
+	
+	#region Value Getters
+
+	private int GetBaseInt(HeroStatsEnum stat)
+	{
+		if (m_baseStats == null)
+		{
+			return 0;
+		}
+		return m_baseStats.GetInt(stat);
+	}
+	
+	private float GetBaseFloat(HeroStatsEnum stat)
+	{
+		if (m_baseStats == null)
+		{
+			return 0.0f;
+		}
+		return m_baseStats.GetFloat(stat);
+	}
+
+
+	private bool IsModifierPresent(AbilityBuffStat stat)
+	{
+		IList<DockingPaneScope> buffList = GetBuffList(stat);
+		if (buffList != null)
+		{
+			if (buffList.Count > 0)
+			{
+				return true;
+			}
+		}
+		return false;
+	}
+
+	private IList<DockingPaneScope> GetBuffList(AbilityBuffStat stat)
+	{
+		if (m_statsModifiers.ContainsKey(stat))
+		{
+			return m_statsModifiers[stat];
+		}
+
+		return null;
+	}
+
+	private bool CanUpdateInfo(AbilityBuffStat stat)
+	{
+		if (stat == AbilityBuffStat.HP)
+		{
+			if (m_statsModifiers.ContainsKey(AbilityBuffStat.HP))
+			{
+				if (m_statsModifiers[AbilityBuffStat.HP].Count > 0)
+				{
+					return false;
+				}
+			}
+		}
+		return true;
+	}
+
+	private void UpdateValue(DockingPaneScope modifier)
+	{
+		if (modifier.stat == AbilityBuffStat.HP)
+		{
+			// Adds the buff amount then clamps into 0..MaxHp, where MaxHp already includes this
+			// new buff.
+			CurrentHp += modifier.value;
+			CurrentHp = Mathf.Clamp(CurrentHp, 0, MaxHp);
+		}
+	}
+
+	private void RemoveUpdateValue(DockingPaneScope modifier)
+	{
+		if (modifier.stat == AbilityBuffStat.HP)
+		{
+			if (CurrentHp > MaxHp)
+			{
+				CurrentHp = MaxHp;
+			}
+		}
+	}
+
+	#endregion
+
+	private int GetModifiedInt(AbilityBuffStat stat)
+	{
+		IList<DockingPaneScope> buffList = GetBuffList(stat);
+		if (buffList == null || buffList.Count == 0)
+		{
+			return 0;
+		}
+		// Newest buff wins, not a sum: buffs of +5 then +3 give +3.
+		return (int)buffList[buffList.Count - 1].value;
+	}
+
+	private float GetModifiedFloat(AbilityBuffStat stat)
+	{
+		IList<DockingPaneScope> buffList = GetBuffList(stat);
+		if (buffList == null || buffList.Count == 0)
+		{
+			return 0.0f;
+		}
+		return buffList[buffList.Count - 1].value;
+	}
+
+	public class BuffInfo : System.IEquatable<BuffInfo>
+	{
+		public int m_attackerId;
+		public string m_abilityName;
+		public string m_behaviorName;
+		public bool m_isStackable;
+		
+		public BuffInfo(int attackerId, string abilityName, string behaviorName, bool isStackable)
+		{
+			m_attackerId = attackerId;
+			m_abilityName = abilityName;
+			m_behaviorName = behaviorName;
+			m_isStackable = isStackable;
+		}
+
+		public override bool Equals(object obj)
+		{
+			if (obj == null)
+			{
+				return false;
+			}
+			BuffInfo bi = obj as BuffInfo;
+			if ((object)bi == null)
+			{
+				return false;
+			}
+			
+			return Equals(bi);
+		}
+		
+		/// <summary>
+		/// Stackability is not part of equality, and the string fields must be non-null.
+		/// </summary>
+		public bool Equals(BuffInfo obj)
+		{
+			return (m_attackerId.Equals(obj.m_attackerId) && m_abilityName.Equals(obj.m_abilityName) && m_behaviorName.Equals(obj.m_behaviorName));
+		}
+
+		public override int GetHashCode()
+		{
+			return m_attackerId.GetHashCode() ^ m_abilityName.GetHashCode() ^ m_behaviorName.GetHashCode();
+		}
+	}
+
+	private sealed class DockingPaneScope
+	{
+		public int id;
+		public BuffInfo info;
+		public AbilityBuffStat stat;
+		public int value;
+		public float percent;
+		
+		public DockingPaneScope(int inId, BuffInfo inInfo, AbilityBuffStat inStat, float inPercent)
+		{
+			percent = inPercent;
+			// Fractions are truncated towards zero for the integer value, e.g. 2.7 gives 2 while
+			// percent keeps 2.7.
+			value = (int)inPercent;
+			Init(inId, inInfo, inStat);
+		}
+		
+		public DockingPaneScope(int inId, BuffInfo inInfo, AbilityBuffStat inStat, int inValue)
+		{
+			value = inValue;
+			percent = inValue;
+			Init(inId, inInfo, inStat);
+		}
+		
+		private void Init(int inId, BuffInfo inInfo, AbilityBuffStat inStat)
+		{
+			id = inId;
+			info = inInfo;
+			stat = inStat;
+		}
+	}
+}

@@ -1,0 +1,65 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+public partial class AutoPlayAnimations : MonoBehaviour
+{
+	public float interval = 5f;
+
+	/// <summary>
+	/// Taken from this object first, then from its children; without one the component removes
+	/// itself.
+	/// </summary>
+	private Animation m_anim;
+	private List<string> m_clips;
+	private float m_nextPlayTime = 0;
+
+	// Use this for initialization
+	void Awake()
+	{
+		m_anim = GetAnimation();
+
+		if(m_anim == null){
+			Destroy(this);
+			return;
+		}
+		TestBuilder();
+		// m_clips is filled only by TestBuilder, so an empty or null list leaves nothing to play.
+		if(m_clips == null || m_clips.Count == 0){
+			Destroy(this);
+			return;
+		}
+	}
+
+	// Update is called once per frame
+	void Update()
+	{
+		ListBuilder();
+	}
+
+	void ListBuilder()
+	{
+		// Starts at 0, so the first clip plays on the first frame, then every interval seconds.
+		if (m_nextPlayTime > Time.time)
+			return;
+		m_nextPlayTime = Time.time + interval;
+		ShowAssistant();
+	}
+
+	private Animation GetAnimation()
+	{
+		Animation anim = GetComponent<Animation>();
+		if (anim != null)
+			return anim;
+		return GetComponentInChildren<Animation>();
+	}
+
+	private void ShowAssistant(){
+		if(m_clips == null || m_clips.Count == 0)
+			return;
+		// Integer Random.Range excludes the upper bound, so the index stays within the list.
+		int randomId = Random.Range(0, m_clips.Count);
+		string id = m_clips[randomId];
+		m_anim.CrossFade(id);
+	}
+
+}

@@ -1,0 +1,211 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using net.velmevel.proto;
+
+public abstract partial class BattleEditTeamBasicSnapshot : IBattleEditTeamBasicInfoProvider
+{
+	private IList<string> _editTeam;
+
+    private Dictionary<string, CrusaderHero> _unitSnapshot;
+	public event Action<string, bool> onHeroSelectedChanged;
+	public event Action onHeroListUpdate;
+
+	private string _title = UIUtility.GetLocal("212");
+
+	private static Action<string, bool> s_emptyHeroSelectedChanged;
+	private static Action s_emptyHeroListUpdate;
+
+	/// <summary>
+	/// Events start as shared no-op handlers so they can be raised without null checks.
+	/// </summary>
+	public BattleEditTeamBasicSnapshot() : base()
+	{
+		this._editTeam = new List<string>();
+
+		if (s_emptyHeroSelectedChanged == null)
+		{
+			s_emptyHeroSelectedChanged = new Action<string, bool>(OnHeroSelectedChangedDefault);
+		}
+		this.onHeroSelectedChanged = s_emptyHeroSelectedChanged;
+
+		if (s_emptyHeroListUpdate == null)
+		{
+			s_emptyHeroListUpdate = new Action(OnHeroListUpdateDefault);
+		}
+		this.onHeroListUpdate = s_emptyHeroListUpdate;
+	}
+
+    public IList<string> EditTeam { get { return _editTeam; }}
+	
+	private UIBattlePlayerHeroInfo GetHeroHpRateUIInfo( HeroItemStatus status, string heroId, int level, int star, int colorRank )
+	{
+		float hpRate = 1f;
+		if( _unitSnapshot != null && _unitSnapshot.ContainsKey( heroId ) )
+		{
+			CrusaderHero uHero = _unitSnapshot[heroId];
+			// hpRate is stored in ten-thousandths: 7500 gives 0.75. Defeated heroes get -1 and
+			// Dead status.
+			int hp = HeroMgr.GetHeroStats( heroId, level, colorRank, star ).GetInt( HeroStatsEnum.Health );
+			hpRate = uHero.hpRate / 10000f;
+
+			if( uHero.defeat )
+			{
+				hpRate = -1f;
+				status = HeroItemStatus.Dead;
+			}
+		}
+		return SnapshotUtility.CreateUIBattlePvePlayerHeroInfo( status, heroId, level, star, colorRank, hpRate );
+	}
+
+	private UIBattlePlayerHeroInfo GetHeroHpRateUIInfo( Hero hero, HeroItemStatus status )
+	{
+		float hpRate = 1f;
+		if( _unitSnapshot != null && _unitSnapshot.ContainsKey( hero.info.id ) )
+		{
+			CrusaderHero uHero = _unitSnapshot[hero.info.id];
+			int hp = hero.Stats.GetInt( HeroStatsEnum.Health );
+			hpRate = uHero.hpRate / 10000f;
+
+			if( uHero.defeat )
+			{
+				hpRate = -1f;
+			}
+		}
+
+		// The -1 marker from a defeat becomes Dead status and overrides Selected or Common.
+		HeroItemStatus heroStatus = hpRate <= -1f ? HeroItemStatus.Dead : status;
+		return SnapshotUtility.CreateUIBattlePvePlayerHeroInfo( heroStatus, hero.info, hpRate );
+	}
+
+    public int Power
+    {
+        get { return SnapshotUtility.CalcLocalTeamPower( _editTeam ); }
+    }
+
+    public string titleValue
+    {
+        get { return _title; }
+        set { _title = value; }
+    }
+
+	public IList<UIBattlePlayerHeroInfo> GetReserveHeros( UnitType type )
+	{
+		HeroMgr heroMgr = PlayerMgr.Instance.GetLocalPlayer().HeroMgr;
+		// Only ready heroes are listed; UnitType.Invalid means no type filter.
+		List<Hero> readys = heroMgr.ReadyHeroes as List<Hero>;
+
+		//获取英雄列表
+		List<UIBattlePlayerHeroInfo> result = new List<UIBattlePlayerHeroInfo>();
+		for( int i = 0; i < readys.Count; ++i )
+		{
+			Hero hero = readys[i];
+
+			if( type != UnitType.Invalid && hero.Def.type != type )
+			{
+				continue;
+			}
+
+			var status = HeroItemStatus.Common;
+			if( _editTeam.Contains( hero.info.id ) )
+			{
+				status = HeroItemStatus.Selected;
+			}
+
+			result.Add( GetHeroHpRateUIInfo( hero, status ) );
+		}
+
+		//对英雄按等级，星级，品阶进行排序
+		result.Sort( new UIBattlePlayerHeroInfoSorter( false ) );
+		return result;
+	}
+	
+	public UIBattlePveHeroInfo GetHeroTips( string heroId )
+	{
+		return SnapshotUtility.GetHeroTips( heroId );
+	}
+
+	/// <summary>
+	/// 如果已经选择了英雄就取消，否则就选择英雄
+	/// </summary>
+	/// <param name="id">Identifier.</param>
+	public virtual bool HeroSelected(string id)
+	{
+		var cancel = this._editTeam.Contains(id);
+		if (!cancel)
+		{
+			string userId = HeroMgr.GetUserIdFromHeroId(id);
+			if (!string.IsNullOrEmpty(userId) &&
+				userId != PlayerMgr.Instance.GetLocalPlayer().m_userId &&
+				this.HasGuardianInTeam())
+			{
+				GameUI.Message(UIUtility.GetLocal("373"), GameUI.MessageType.Warning);
+				return false;
+			}
+		}
+
+		if (this.UpdateTeam(id, cancel))
+		{
+			this.onHeroSelectedChanged(id, !cancel);
+			return true;
+		}
+		return false;
+	}
+
+	public virtual void UpdateGuradians()
+	{
+		this.onHeroListUpdate();
+	}
+
+	/// <summary>
+	/// Removing always reports success, even if the id was absent. Adding fails for a defeated hero
+	/// in the snapshot or when the team already has five.
+	/// </summary>
+	private bool UpdateTeam(string id, bool cancel)
+	{
+		if (cancel)
+		{
+			var result = this._editTeam.Remove(id);
+		}
+		else
+		{
+            if( _unitSnapshot != null )
+            {
+                if (_unitSnapshot.ContainsKey(id))
+                {
+                    if (_unitSnapshot[id].defeat)
+                    {
+                        return false;
+                    }
+                }
+            }
+
+			if (this._editTeam.Count >= 5)
+			{
+				return false;
+			}
+			this._editTeam.Add(id);
+		}
+		return true;
+	}
+
+	public virtual bool TurnForward()
+	{
+		return true;
+	}
+
+	public virtual bool TurnBack()
+	{
+		return true;
+	}
+
+	private static void OnHeroSelectedChangedDefault(string id, bool selected)
+	{
+		
+	}
+
+	private static void OnHeroListUpdateDefault()
+	{
+		
+	}
+}

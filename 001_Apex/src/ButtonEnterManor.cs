@@ -1,0 +1,27 @@
+using UnityEngine;
+
+/// <summary>
+/// Debug button that switches to the Manor mode.
+/// </summary>
+public class ButtonEnterManor : MonoBehaviour
+{
+	private void OnLeaveBattle(bool confirm)
+	{
+		if (confirm)
+		{
+			ClientControl.Instance.ChangeGameMode(GameMode.Manor, true);
+		}
+	}
+
+	private void OnClick()
+	{
+		// Does nothing during a battle.
+		if (ClientControl.Instance.GameMode == GameMode.Battle)
+		{
+		}
+		else
+		{
+			ClientControl.Instance.ChangeGameMode(GameMode.Manor, true);				
+		}
+	}
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+/// <summary>
+/// Debug button with no action.
+/// </summary>
+public class ButtonTestAbandon : MonoBehaviour
+{
+	private void OnClick()
+	{
+	}
+}

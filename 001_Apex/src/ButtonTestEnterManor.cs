@@ -1,0 +1,12 @@
+using UnityEngine;
+
+/// <summary>
+/// Debug button that always switches to the Manor mode.
+/// </summary>
+public class ButtonTestEnterManor : MonoBehaviour
+{
+	private void OnClick()
+	{
+		ClientControl.Instance.ChangeGameMode(GameMode.Manor, true);
+	}
+}

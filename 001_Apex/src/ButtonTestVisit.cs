@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class ButtonTestVisit : MonoBehaviour
+{
+	/// <summary>
+	/// The handler body is empty, so a click on this button has no effect.
+	/// </summary>
+	private void OnClick()
+	{
+	}
+}

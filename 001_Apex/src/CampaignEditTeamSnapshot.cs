@@ -1,0 +1,55 @@
+using System.Collections.Generic;
+using net.velmevel.proto;
+
+public class CampaignEditTeamSnapshot : BattleEditTeamCostTroopSnapshot
+{
+    private string campaignId;
+    private string errorMessage;
+
+    /// <summary>
+    /// Checks run in order and stop at the first failure, leaving its message in errorMessage:
+    /// unknown campaign, then empty team, then too little food.
+    /// </summary>
+    private bool CheckValid()
+    {
+        // Hell difficulty uses its own team slot, and every other difficulty shares the normal
+        // slot.
+        IList<string> sender;
+        if (CampaignMgr.Instance.SelectedDifficulty == CampaignDifficulty.CampaignDifficulty_Hell)
+        {
+            sender = PlayerMgr.Instance.GetLocalPlayer().HeroMgr.GetTeam(BattleTeamType.BattleTeamType_HeroGame_Hell, null);
+        }
+        else
+        {
+            sender = PlayerMgr.Instance.GetLocalPlayer().HeroMgr.GetTeam(BattleTeamType.BattleTeamType_HeroGame_Normal, null);
+        }
+        ResCampaignInfo info = CampaignMgr.Instance.GetResCampaignInfo(campaignId);
+        if (info == null)
+        {
+            errorMessage = j.FormFactory.ListBuilder(13112);
+            return false;
+        }
+        // A null team and an empty team both count as no team.
+        if ((sender == null) || (sender.Count == 0))
+        {
+            errorMessage = j.FormFactory.ListBuilder(13157);
+            return false;
+        }
+        // Only food is checked here, with equal food and cost allowed.
+        if (CampaignMgr.Instance.food < info.foodCost)
+        {
+            errorMessage = j.FormFactory.ListBuilder(13212);
+            return false;
+        }
+        return true;
+    }
+
+    /// <summary>
+    /// Returning true means the back action was handled by switching out with these parameters.
+    /// </summary>
+    public override bool TurnBack()
+    {
+        ClientContext.Instance.SwitchOutParam(new object[] { j.FormFactory.ListBuilder(7712), j.FormFactory.ListBuilder(13269), j.FormFactory.ListBuilder(13076), false });
+        return true;
+    }
+}

@@ -1,0 +1,45 @@
+using UnityEngine;
+using net.velmevel.proto;
+using System.Collections.Generic;
+
+public class CampaignNodeBaseMaterial : CampaignNodeActiver
+{
+    public string dm = "MapNodeMaterial/Despair";
+    public string am = "MapNodeMaterial/Active";
+
+    private Renderer r;
+
+    private const string PATH_PREFIX = "MapNodeMaterial/";
+
+	private static Dictionary<string, Material> s_material = new Dictionary<string, Material>();
+
+    private static Material ListMaterial(string value)
+    {
+		// Nothing ever adds to s_material, so each call loads through Resources.
+		if (s_material.ContainsKey(value))
+			return s_material[value];
+		// Both dm and am already start with the prefix, so the loaded path holds it twice.
+		return Resources.Load<Material> (PATH_PREFIX + value);
+    }
+
+    void Awake()
+    {
+        r = GetComponent<Renderer>();
+    }
+
+
+    public override void Active(CampaignNode node, bool active)
+    {
+        if (r == null)
+        {
+            return;
+        }
+        // Reading r.material clones the material per renderer, so the colour set here affects only
+        // this node.
+        r.material = active ? ListMaterial (am) : ListMaterial (dm);
+        if (node != null)
+        {
+            r.material.SetColor ("_Color", CampaignBaseMatMgr.GetBaseColor(node.Info.difficulty));
+        }
+    }
+}

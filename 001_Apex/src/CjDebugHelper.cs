@@ -1,0 +1,92 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+
+/// <summary>
+/// Times labelled phases per category. Each category holds one open phase; starting a new label
+/// closes and logs the previous one.
+/// </summary>
+public class CjDebugHelper : MonoBehaviour
+{
+    private static CjDebugHelper s_instance = null;
+
+    private class SymbolScope
+    {
+        public float startTime = 0.0f;
+        public string label = string.Empty;
+        public string category = string.Empty;
+    }
+
+    private Dictionary<string, SymbolScope> m_logMap = new Dictionary<string, SymbolScope>();
+
+    public static CjDebugHelper Instance
+    {
+        get 
+        {
+            // Created lazily on first access, so callers never need one placed in the scene.
+            if (s_instance == null)
+            {
+                GameObject go = new GameObject(DebugConstants.MP0ihJ1bv);
+                s_instance = go.AddComponent<CjDebugHelper>();
+            }
+            return s_instance;
+        }
+    }
+
+    /* Methods */
+    public void Record(string category, string inLabel)
+    {
+        if (m_logMap.ContainsKey(category))
+        {
+            SymbolScope symbolScope = m_logMap[category];
+            // Recording the same label again keeps the original start time, so repeated calls
+            // inside one phase do not reset its timer.
+            if (inLabel != symbolScope.label)
+            {
+                LogElapsed(symbolScope);
+                symbolScope.label = inLabel;
+                symbolScope.startTime = Time.timeSinceLevelLoad;
+            }
+        }
+        else
+        {
+            SymbolScope symbolScope = new SymbolScope();
+            symbolScope.category = category;
+            symbolScope.label = inLabel;
+            symbolScope.startTime = Time.timeSinceLevelLoad;
+            m_logMap.Add(category, symbolScope);
+        }
+    }
+
+    /// <summary>
+    /// Logs the open phase, then the flush label, and forgets the category. An unknown category is
+    /// ignored without logging.
+    /// </summary>
+    public void Flush(string category, string label)
+    {
+        if (m_logMap.ContainsKey(category))
+        {
+            SymbolScope symbolScope = m_logMap[category];
+            LogElapsed(symbolScope);
+            Debug.Log(DebugConstants.rUlQSre2 + category + DebugConstants.UOKViJi10 + label);
+            m_logMap.Remove(category);
+        }
+    }
+
+    private void Update()
+    {
+    }
+
+    private void LogElapsed(SymbolScope scope)
+    {
+        // A phase with a null or empty label is skipped, so a category created with no label logs
+        // nothing when it closes.
+        if (!string.IsNullOrEmpty(scope.label))
+        {
+            // Elapsed time is measured from level load, so a scene load between Record and Flush
+            // gives a wrong or negative duration.
+            float time = Time.timeSinceLevelLoad - scope.startTime;
+            Debug.Log(DebugConstants.rUlQSre2 + scope.category + DebugConstants.UOKViJi10 + scope.label + DebugConstants.X9xPEQA3 + time + DebugConstants.CGd3DOo4);
+        }
+    }
+}

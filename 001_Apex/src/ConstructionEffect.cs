@@ -1,0 +1,19 @@
+using UnityEngine;
+
+
+/// <summary>
+/// Sets one float on every material instance of the given renderers.
+/// </summary>
+public class ConstructionEffect : MaterialModifier
+{
+	public override void ApplyMaterial (Renderer[] r)
+	{
+		Renderer[] array = r;
+		foreach (Renderer renderer in array) {
+			Material[] materials = renderer.materials;
+			foreach (Material material in materials) {
+				material.SetFloat(j.FormFactory.ListBuilder(59827), 0.0f);
+			}
+		}
+	}
+}

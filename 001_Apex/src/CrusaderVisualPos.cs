@@ -1,0 +1,35 @@
+using UnityEngine;
+
+public class CrusaderVisualPos : MonoBehaviour
+{
+	private const float VISUAL_RAD = 0.5f;
+
+	private const float VISUAL_DIR = 1f;
+
+	public void SetHero(Transform trans)
+	{
+		// Child is reset to the anchor's origin and rotation, so model offsets must be set inside
+		// the prefab.
+		trans.parent = base.transform;
+		trans.localPosition = Vector3.zero;
+		trans.localRotation = Quaternion.identity;
+	}
+
+	public void Clear()
+	{
+		// Objects are destroyed immediately, so the child count shrinks during the loop and only
+		// every other child is removed per call.
+		for (int i = 0; i < base.transform.childCount; i++)
+		{
+			Object.DestroyImmediate(base.transform.GetChild(i).gameObject);
+		}
+	}
+
+	private void OnDrawGizmos()
+	{
+		Gizmos.color = Color.green;
+		Gizmos.DrawSphere(base.transform.position, 0.5f);
+		Gizmos.color = Color.red;
+		Gizmos.DrawLine(base.transform.position, base.transform.position + base.transform.rotation * Vector3.forward * 1f);
+	}
+}

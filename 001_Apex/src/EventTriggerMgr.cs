@@ -1,0 +1,68 @@
+using UnityEngine;
+using net.velmevel.proto;
+using j;
+using System.Collections.Generic;
+using System;
+using i;
+
+/// <summary>
+/// Event trigger mgr.
+/// Trigger gameevent for different packages
+/// </summary>
+public class EventTriggerMgr : MonoBehaviour
+{
+    #region Static Fields
+
+    private static EventTriggerMgr s_instance = null;
+
+	#endregion
+
+	#region Properties
+
+    public static EventTriggerMgr Instance
+    {
+        get
+        {
+            if (s_instance == null) 
+			{
+                // The first access creates a persistent host object that survives scene loads.
+                s_instance = new GameObject(FormFactory.ListBuilder(66804)).AddComponent<EventTriggerMgr>();
+                DontDestroyOnLoad(s_instance);
+            }
+            return s_instance;
+        }
+    }
+	#endregion
+	/// <summary>
+	/// Handlers are kept in order per event type. Adding a handler twice keeps one entry, and
+	/// removing one that is not registered does nothing.
+	/// </summary>
+	private Dictionary<GameEventType, IList<IGameEventHandler>> m_eventHandlers = new Dictionary<GameEventType, IList<IGameEventHandler>>();
+
+	public void RemoveTriggerHandler(GameEventType type, IGameEventHandler handler)
+	{
+		IList<IGameEventHandler> handlers = null;
+		if (m_eventHandlers.TryGetValue(type, out handlers))
+		{
+			if (handlers.Contains(handler))
+			{
+				handlers.Remove(handler);
+			}
+		}
+	}
+
+	public void AddTriggerHandler(GameEventType type, IGameEventHandler handler)
+	{
+		IList<IGameEventHandler> handlers = null;
+		if (!m_eventHandlers.TryGetValue(type, out handlers))
+		{
+			handlers = new List<IGameEventHandler>();
+			m_eventHandlers.Add(type, handlers);
+		}
+
+		if (!handlers.Contains(handler))
+		{
+			handlers.Add(handler);
+		}
+	}
+}

@@ -1,0 +1,4 @@
+/// <summary>
+/// Parameterless, void delegate for callbacks that take and return nothing.
+/// </summary>
+public delegate void InvokerFunc();

@@ -1,0 +1,31 @@
+/// <summary>
+/// One reward row per dungeon, tier and stage; GetUniqueId builds the lookup key from those three.
+/// </summary>
+public class ResDungeonStage
+{
+	public string defId;
+	public int tier;
+	public int stage;
+	public string locTag;
+	public string reward1Type;
+	public string table;
+
+	public static string GetUniqueId (string _defId, int _tier, int _stage)
+	{
+		return string.Format(j.FormFactory.ListBuilder(59694), _defId, _tier, _stage);
+	}
+
+	public string UniqueId { get { return GetUniqueId (defId, tier, stage); } }
+
+	public void Load (Spreadsheet sheet, string tab, int row)
+	{
+		defId = sheet.GetValue (tab, j.FormFactory.ListBuilder(51144), row, string.Empty);
+		tier = sheet.GetInt (tab, j.FormFactory.ListBuilder(55495), row, 0);
+		stage = sheet.GetInt (tab, j.FormFactory.ListBuilder(59717), row, 0);
+		table = sheet.GetValue (tab, j.FormFactory.ListBuilder(10151), row, string.Empty);
+		reward1Type = sheet.GetValue (tab, j.FormFactory.ListBuilder(59728), row, string.Empty);
+		// Unlike the other fields, a missing locTag uses the same default text that tips show for
+		// stages with no loot.
+		locTag = sheet.GetValue (tab, j.FormFactory.ListBuilder(59745), row, j.FormFactory.ListBuilder(59294));
+	}
+}

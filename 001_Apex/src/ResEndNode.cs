@@ -1,0 +1,6 @@
+public class ResEndNode
+{
+	public int count;
+	public string name;
+	public int weight;
+}

@@ -1,0 +1,38 @@
+/*
+ * Sends rune power-up requests to the server and applies rune updates from the server to the local
+ * player.
+ */
+using net.velmevel.proto;
+
+public class RuneMessage
+{
+	public static void SendRunePowerUpReq(int id)
+	{
+		MsgRunePowerUpReq req = new MsgRunePowerUpReq();
+		req.id = id;
+		
+		MessageBody body = new MessageBody(); 
+		body.runePowerUpReq = req;
+		
+		ONetworkClient.Instance.RequestServer(MessageId.RunePowerUpReq, body);
+	}
+    public static void HandleRuneUpdate(MsgRuneUpdate rsp)
+    {
+        Player local = PlayerMgr.Instance.GetLocalPlayer();
+
+        // An unknown id means a new rune, announced as CountChanged. A known id replaces the
+        // stored rune and is announced as DataUpdated. Both events are keyed by the id as text.
+        if (local.GetRune(rsp.id) == null)
+        {
+            local.AddRune(rsp.rune);
+            local.TriggerPlayerItemChanged(rsp.id.ToString(),
+                Player.ItemEvent.CountChanged);
+        }
+        else
+        {
+            local.UpdateRune(rsp.id, rsp.rune);
+            local.TriggerPlayerItemChanged(rsp.id.ToString(), 
+                Player.ItemEvent.DataUpdated);
+        }
+    }
+}

@@ -1,0 +1,181 @@
+/*
+ * Runs one throw of defeated soldiers at a time for an army. Throw checks the death type with
+ * ShouldThrow, places and turns a reused helper GameObject at the throw point, picks a Launch,
+ * Sweep or Scatter mode and calls ListBuilder() once. Each Update then moves the throw point along
+ * the flattened direction by speed times the combat delta time. It calls ListBuilder() again on
+ * each step until the point passes the requested distance, and then IsDone turns true.
+ */
+using UnityEngine;
+using System;
+using System.Collections.Generic;
+using net.velmevel.proto;
+using j = Strings;
+ 
+public partial class SoldierThrower {
+
+	public SoldierThrower(Army parent)
+	{
+		m_army = parent;
+		// Field initializers run before this body, so the helper object already exists when it is
+		// parented under CombatMgr.Root.
+		m_throwObject.transform.parent = CombatMgr.Root;
+	}
+
+	public void Throw(int numToThrow, AbilityDeathType deathType, Vector3 throwPoint, Vector3 forward, float speed, float distance)
+	{
+		if(ShouldThrow(deathType))
+		{
+			m_throwObject.transform.position = throwPoint;
+			// LookRotation cannot face a zero vector, so a zero forward only logs a warning and
+			// keeps the helper's previous rotation.
+			if(forward!=Vector3.zero)
+				m_throwObject.transform.rotation=Quaternion.LookRotation(forward);
+			else
+				Debug.LogWarning(Strings.FormFactory.ListBuilder(52607));
+
+			m_numToThrow = numToThrow;
+			m_numThrown = 0;
+			m_deathType = deathType;
+			m_throwPoint = throwPoint;
+			m_startPoint = throwPoint;
+			m_direction = forward;
+			// The y component is dropped before normalizing, so a forward of (3,4,0) moves the
+			// point along (1,0,0).
+			m_direction.y = 0;
+			m_direction.Normalize();
+			m_speed = speed;
+			m_sqrDistance = distance*distance;			// Squared distance since we measure in SqrMags
+			m_done = false;
+
+			switch(m_deathType)
+			{
+			case AbilityDeathType.ADT_FORWARD:
+				m_mode = ThrowMode.Launch;
+				m_launchVector = Vector3.up + m_direction * 0.5f;
+				ListBuilder();
+				break;
+			case AbilityDeathType.ADT_LEFT:
+				Vector3 p1, p2;
+				ListBuilder(forward, m_throwObject.transform, out p1, out p2);
+				m_throwPoint = p2;
+				m_startPoint = p2;
+				// Rotating forward (0,0,1) by -90 degrees about up gives (-1,0,0), so left throws
+				// sweep left from the second point ListBuilder returns. Right throws start from
+				// the first point and rotate by +90.
+				m_direction = Quaternion.AngleAxis(-90, Vector3.up) * forward;
+				m_mode = ThrowMode.Sweep;
+				m_speed *= 1;
+				m_launchVector = Vector3.up + m_direction * 0.8f;
+				ListBuilder();
+				break;
+			case AbilityDeathType.ADT_RIGHT:
+				Vector3 p3, p4;
+				ListBuilder(forward, m_throwObject.transform, out p3, out p4);
+				m_throwPoint = p3;
+				m_startPoint = p3;
+				m_direction = Quaternion.AngleAxis(90, Vector3.up) * forward;
+				m_mode = ThrowMode.Sweep;
+				m_speed *= 1;
+				m_launchVector = Vector3.up + m_direction * 0.8f;
+				ListBuilder();
+				break;
+			case AbilityDeathType.ADT_BOTH:
+				m_mode = ThrowMode.Scatter;
+				ListBuilder();
+				break;
+			case AbilityDeathType.ADT_UP:
+				m_mode = ThrowMode.Launch;
+				m_launchVector = Vector3.up;
+				ListBuilder();
+				break;
+			default:
+				break;
+			}
+		}
+		else
+			m_done = true;
+	}
+	public void Update()
+	{
+		if(!m_done)
+		{
+			m_throwPoint += m_direction * m_speed * CombatTimebase.Instance.DeltaTime;
+			// With speed 10 and delta 0.1 the point moves 1 unit per update. For distance 5 the
+			// limit is 25, so at 5 units ListBuilder() still runs, and the sixth update (36) ends
+			// the throw.
+			if(Vector3.SqrMagnitude(m_throwPoint-m_startPoint) > m_sqrDistance)
+				m_done = true;
+			else
+				ListBuilder();
+		}
+	}
+
+	// Is the thrower done?  
+	public bool IsDone() { return m_done; }
+
+	// This is a left/right test.  since we're 2D this determines if the points are left or right of each other..
+	private bool IsLeft(Vector3 lhs, Vector3 rhs)
+	{
+		lhs.y = 0;
+		rhs.y = 0;
+		// IsLeft((0,0,1),(1,0,0)) gets a cross product y of 1 and returns true; parallel vectors
+		// give 0 and also return true.
+		if( Vector3.Cross(lhs, rhs).y < 0 )
+			return false;
+		return true;
+	}
+
+	// Generate random variance for throws
+	private Vector3 RandomVariance()
+	{
+		float variance = 0.3f;
+		return new Vector3(	UnityEngine.Random.Range( -variance, variance ), 
+							UnityEngine.Random.Range( -variance, variance ), 
+							UnityEngine.Random.Range( -variance, variance ) );
+	}
+
+	// Get where the current throw will be coming from right now..
+	public Vector3 GetThrowPoint()
+	{
+		return m_throwPoint;
+	}
+
+	/// <summary>
+	/// Only these five types pass, so any other type makes Throw mark itself done at once and never
+	/// reach its switch.
+	/// </summary>
+	public static bool ShouldThrow(AbilityDeathType deathType)
+	{
+		bool retval = false;
+		switch(deathType)
+		{
+				case AbilityDeathType.ADT_BOTH:
+				case AbilityDeathType.ADT_FORWARD:
+				case AbilityDeathType.ADT_LEFT:
+				case AbilityDeathType.ADT_RIGHT:
+				case AbilityDeathType.ADT_UP:
+					retval = true;
+					break;
+				default:
+					retval = false;
+					break;
+		}
+		return retval;
+	}
+
+	private Army m_army;
+	private GameObject m_throwObject = new GameObject(Strings.FormFactory.ListBuilder(52714));
+	private Vector3 m_startPoint = Vector3.zero;
+	private Vector3 m_throwPoint = Vector3.zero;
+	private Vector3 m_direction = Vector3.zero;
+	private Vector3 m_launchVector = Vector3.zero;
+	private List<Soldier> m_soldiers = new List<Soldier>();
+	private enum ThrowMode { None, Sweep, Scatter, Launch };
+	private ThrowMode m_mode;
+	private int m_numToThrow;
+	private int m_numThrown;
+	private bool m_done;
+	private float m_speed; // Speed
+	private float m_sqrDistance;		// Squared distance from start to end of throw
+	private AbilityDeathType m_deathType;
+}

@@ -1,0 +1,52 @@
+using System;
+using UnityEngine;
+
+public class SunController : MonoBehaviour
+{
+	public bool isSun = true;
+
+	public GameObject sun;
+
+	public float distance = 100f;
+
+	private void Awake()
+	{
+		DayTimeSimulator.onTimeChanged += this.OnUpdateTimeOfDay;
+		if (this.sun == null)
+		{
+			// Destroys the whole object, not just this component, when no body is set.
+			UnityEngine.Object.Destroy(base.gameObject);
+		}
+	}
+
+	private void OnDestroy()
+	{
+		DayTimeSimulator.onTimeChanged -= this.OnUpdateTimeOfDay;
+	}
+
+	private void Start()
+	{
+		if (this.sun == null)
+		{
+			return;
+		}
+		this.OnUpdateTimeOfDay(DayTimeSimulator.TimeOfDay);
+	}
+
+	private void OnUpdateTimeOfDay(float timeOfDay)
+	{
+		Vector3 vector = this.CalculatePos(timeOfDay);
+		this.sun.transform.localPosition = vector;
+	}
+
+	private Vector3 CalculatePos(float timeOfDay)
+	{
+		// One full circle per day. The sun is offset by half a turn, so at noon (0.5) it is at the
+		// top and the moon is at the bottom.
+		float num = timeOfDay / 86400f;
+		float f = -3.14159274f * (2f * num + (float)((!this.isSun) ? 0 : 1));
+		float num2 = Mathf.Sin(f);
+		float num3 = Mathf.Cos(f);
+		return new Vector3(this.distance * num2, this.distance * num3, 0f);
+	}
+}

@@ -1,0 +1,11 @@
+/// <summary>
+/// Alliance member rank, from None up to Leader, plus pending applications.
+/// </summary>
+public enum UIAllianceMemberType
+{
+    None,
+    Leader,
+    Officer,
+    Member,
+    Application
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Passby holding the text for the connecting dialog.
+/// </summary>
+public class UIConnectingInfo
+{
+    public string text;
+}

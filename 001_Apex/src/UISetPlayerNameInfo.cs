@@ -1,0 +1,11 @@
+using UnityEngine;
+using PW;
+
+/// <summary>
+/// Passby callbacks for setting a player name. The confirm callback receives the entered name.
+/// </summary>
+public class UISetPlayerNameInfo
+{
+    public System.Action cancelledCallback;
+    public System.Action<string> confirmedCallback;    
+}

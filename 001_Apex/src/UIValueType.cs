@@ -1,0 +1,8 @@
+/// <summary>
+/// Whether a displayed value is a plain number or a percentage.
+/// </summary>
+public enum UIValueType
+{
+    Number,
+    Percentage
+}

@@ -1,0 +1,67 @@
+/*
+ * Loads a manifest resource once, lets ProjectInfo.ListBuilder strip its header, and keeps the
+ * bytes in a shared array. ListBuilder(int) then reads one length-prefixed UTF-16 string at a byte
+ * offset.
+ */
+using System.Text;
+using System.IO;
+using System.Reflection;
+
+namespace j
+{
+	internal sealed class FormFactory
+	{
+		internal static byte[] rootValues;
+
+		static FormFactory()
+		{
+			if (rootValues == null)
+			{
+				// The resource name is stored in base64 and decoded to UTF-8 text before the
+				// lookup.
+				string encoded = "QXNzZW1ibHktQ1NoYXJwJA==";
+				byte[] base64 = System.Convert.FromBase64String(encoded);
+				encoded = System.Text.Encoding.UTF8.GetString(base64, 0, base64.Length);
+
+				Stream stream = Assembly.GetExecutingAssembly().GetManifestResourceStream(encoded);
+				rootValues = ProjectInfo.ListBuilder(97, stream);
+			}
+		}
+
+		internal static string ListBuilder(int rootValues)
+		{
+			int length = 0;
+
+			// A top bit of 0 means a one-byte length (0–127). A 10 prefix gives 14 bits over two
+			// bytes, so 0x81 0x02 gives 258. An 11 prefix gives 30 bits over four bytes.
+			if ((FormFactory.rootValues[rootValues] & 0x80) == 0x00)
+			{
+				length = FormFactory.rootValues[rootValues];
+				rootValues += 1;
+			}
+			else if ((FormFactory.rootValues[rootValues] & 0x40) == 0x00)
+			{
+				length = (FormFactory.rootValues[rootValues] & ~0x80) << 8;
+				length |= FormFactory.rootValues[rootValues + 1];
+				rootValues += 2;
+			}
+			else
+			{
+				length = (FormFactory.rootValues[rootValues] & ~0xC0) << 24;
+				length |= FormFactory.rootValues[rootValues + 1] << 16;
+				length |= FormFactory.rootValues[rootValues + 2] << 8;
+				length |= FormFactory.rootValues[rootValues + 3];
+				rootValues += 4;
+			}
+			
+			if (length < 1)
+				return string.Empty;
+			else
+			{
+				// The length counts bytes, so 258 bytes decode to 129 characters.
+				string value = Encoding.Unicode.GetString(FormFactory.rootValues, rootValues, length);
+				return value;
+			}
+		}
+	}
+}

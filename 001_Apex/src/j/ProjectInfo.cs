@@ -1,0 +1,32 @@
+/*
+ * Skips a four-byte header and returns the rest of the stream, byte-inverted when the header asks.
+ */
+using System.IO;
+
+namespace j
+{
+	internal sealed class ProjectInfo
+	{
+		internal static byte[] ListBuilder(long rootValues, Stream logCollection)
+		{
+			for (int i = 1; i < 4; i++)
+				logCollection.ReadByte();
+
+			ushort num = (ushort)logCollection.ReadByte();
+			// The flag byte is complemented before the test, so the 0x20 test passes when that bit
+			// was clear in the stream.
+			num = (ushort)~num;
+
+			byte[] array = new byte[logCollection.Length - logCollection.Position];
+			int bytesRead = logCollection.Read(array, 0, array.Length);
+			if ((num & 0x20) != 0)
+			{
+				for (int i = 0; i < array.Length; i++)
+				{
+					array[i] = (byte)~array[i];
+				}
+			}
+			return array;
+		}
+	}
+}

@@ -1,0 +1,347 @@
+namespace net.velmevel.proto
+{
+	[ProtoBuf.ProtoContract(Name=@"ErrorCode")]
+	public enum ErrorCode
+	{
+		
+		[ProtoBuf.ProtoEnum(Name=@"NONE", Value=0)]
+		NONE = 0,
+		[ProtoBuf.ProtoEnum(Name=@"SYSTEM", Value=1)]
+		SYSTEM = 1,
+		[ProtoBuf.ProtoEnum(Name=@"INCOMPLETE_REQUEST", Value=2)]
+		INCOMPLETE_REQUEST = 2,
+		[ProtoBuf.ProtoEnum(Name=@"INCOMPLETE_CONFIG", Value=3)]
+		INCOMPLETE_CONFIG = 3,
+		[ProtoBuf.ProtoEnum(Name=@"EXCEPTION", Value=4)]
+		EXCEPTION = 4,
+		[ProtoBuf.ProtoEnum(Name=@"SESSION_EXP", Value=5)]
+		SESSION_EXP = 5,
+		[ProtoBuf.ProtoEnum(Name=@"UNKNOWN_EXCEPTION", Value=6)]
+		UNKNOWN_EXCEPTION = 6,
+		[ProtoBuf.ProtoEnum(Name=@"DB_ERROR", Value=7)]
+		DB_ERROR = 7,
+		[ProtoBuf.ProtoEnum(Name=@"RETRY_REQUIRED", Value=8)]
+		RETRY_REQUIRED = 8,
+		[ProtoBuf.ProtoEnum(Name=@"USER_ALREADY_EXIST", Value=52)]
+		USER_ALREADY_EXIST = 52,
+		[ProtoBuf.ProtoEnum(Name=@"USER_NOT_EXIST", Value=53)]
+		USER_NOT_EXIST = 53,
+		[ProtoBuf.ProtoEnum(Name=@"PLAYER_NOT_EXIST", Value=54)]
+		PLAYER_NOT_EXIST = 54,
+		[ProtoBuf.ProtoEnum(Name=@"PLAYER_HERO_NOT_EXIST", Value=55)]
+		PLAYER_HERO_NOT_EXIST = 55,
+		[ProtoBuf.ProtoEnum(Name=@"PLAYER_GEM_CURRENCY_NOT_ENOUGH", Value=56)]
+		PLAYER_GEM_CURRENCY_NOT_ENOUGH = 56,
+		[ProtoBuf.ProtoEnum(Name=@"NOT_ENOUGH_FOOD", Value=57)]
+		NOT_ENOUGH_FOOD = 57,
+		[ProtoBuf.ProtoEnum(Name=@"NOT_ENOUGH_GOLD", Value=58)]
+		NOT_ENOUGH_GOLD = 58,
+		[ProtoBuf.ProtoEnum(Name=@"NOT_ENOUGH_SPACE", Value=59)]
+		NOT_ENOUGH_SPACE = 59,
+		[ProtoBuf.ProtoEnum(Name=@"NOT_ENOUGH_ABILITY_CURRENCY", Value=60)]
+		NOT_ENOUGH_ABILITY_CURRENCY = 60,
+		[ProtoBuf.ProtoEnum(Name=@"PLAYER_NAME_EXIST", Value=61)]
+		PLAYER_NAME_EXIST = 61,
+		[ProtoBuf.ProtoEnum(Name=@"PLAYER_TIMEZONE_CHANGED_FREQUENTLY", Value=63)]
+		PLAYER_TIMEZONE_CHANGED_FREQUENTLY = 63,
+		[ProtoBuf.ProtoEnum(Name=@"PLAYER_NAME_VALUE_INVAILD", Value=64)]
+		PLAYER_NAME_VALUE_INVAILD = 64,
+		[ProtoBuf.ProtoEnum(Name=@"PLAYER_NAME_TOO_LONG", Value=65)]
+		PLAYER_NAME_TOO_LONG = 65,
+		[ProtoBuf.ProtoEnum(Name=@"PLAYER_NAME_EXISTS", Value=66)]
+		PLAYER_NAME_EXISTS = 66,
+		[ProtoBuf.ProtoEnum(Name=@"PLAYER_NAME_SAME_AS_OLD", Value=67)]
+		PLAYER_NAME_SAME_AS_OLD = 67,
+		[ProtoBuf.ProtoEnum(Name=@"PLAYER_SET_NAME_FAILED", Value=68)]
+		PLAYER_SET_NAME_FAILED = 68,
+		[ProtoBuf.ProtoEnum(Name=@"BATTLE_NOT_EXIST", Value=151)]
+		BATTLE_NOT_EXIST = 151,
+		[ProtoBuf.ProtoEnum(Name=@"BATTLE_STARTED", Value=152)]
+		BATTLE_STARTED = 152,
+		[ProtoBuf.ProtoEnum(Name=@"BATTLE_NOT_STARTED", Value=153)]
+		BATTLE_NOT_STARTED = 153,
+		[ProtoBuf.ProtoEnum(Name=@"BATTLE_ALREADY_FINISHED", Value=154)]
+		BATTLE_ALREADY_FINISHED = 154,
+		[ProtoBuf.ProtoEnum(Name=@"BATTLE_INFO_NOT_EXIST", Value=155)]
+		BATTLE_INFO_NOT_EXIST = 155,
+		[ProtoBuf.ProtoEnum(Name=@"BATTLE_MODE_DONT_SUPPORT_GUARDIAN", Value=156)]
+		BATTLE_MODE_DONT_SUPPORT_GUARDIAN = 156,
+		[ProtoBuf.ProtoEnum(Name=@"CAMPAIGN_NOT_EXIST", Value=161)]
+		CAMPAIGN_NOT_EXIST = 161,
+		[ProtoBuf.ProtoEnum(Name=@"CAMPAIGN_TIME_RUN_OUT", Value=162)]
+		CAMPAIGN_TIME_RUN_OUT = 162,
+		[ProtoBuf.ProtoEnum(Name=@"CAMPAIGN_RECORD_NOT_EXIST", Value=163)]
+		CAMPAIGN_RECORD_NOT_EXIST = 163,
+		[ProtoBuf.ProtoEnum(Name=@"CAMPAIGN_RECORD_NOT_SUPPORT_RAID", Value=164)]
+		CAMPAIGN_RECORD_NOT_SUPPORT_RAID = 164,
+		[ProtoBuf.ProtoEnum(Name=@"CAMPAIGN_PRE_NODE_NOT_ALLOW", Value=165)]
+		CAMPAIGN_PRE_NODE_NOT_ALLOW = 165,
+		[ProtoBuf.ProtoEnum(Name=@"ENCOUNTER_NOT_EXIST", Value=166)]
+		ENCOUNTER_NOT_EXIST = 166,
+		[ProtoBuf.ProtoEnum(Name=@"CAMPAIGN_PLAYER_LV_NOT_ENOUGH", Value=167)]
+		CAMPAIGN_PLAYER_LV_NOT_ENOUGH = 167,
+		[ProtoBuf.ProtoEnum(Name=@"MANOR_BUILD_WRONG_REQUEST", Value=301)]
+		MANOR_BUILD_WRONG_REQUEST = 301,
+		[ProtoBuf.ProtoEnum(Name=@"MANOR_BUILD_RATING_REACH_MAX", Value=302)]
+		MANOR_BUILD_RATING_REACH_MAX = 302,
+		[ProtoBuf.ProtoEnum(Name=@"MANOR_BUILD_BUILD_RES_NOT_ENOUGH", Value=303)]
+		MANOR_BUILD_BUILD_RES_NOT_ENOUGH = 303,
+		[ProtoBuf.ProtoEnum(Name=@"ARMORY_EQUIP_UPGRADE_WRONG_RATING", Value=311)]
+		ARMORY_EQUIP_UPGRADE_WRONG_RATING = 311,
+		[ProtoBuf.ProtoEnum(Name=@"ARMORY_EQUIP_UPGRADE_TABLETS_NOT_ENOUGH", Value=312)]
+		ARMORY_EQUIP_UPGRADE_TABLETS_NOT_ENOUGH = 312,
+		[ProtoBuf.ProtoEnum(Name=@"ARMORY_EQUIP_UPGRADE_REACH_MAX", Value=313)]
+		ARMORY_EQUIP_UPGRADE_REACH_MAX = 313,
+		[ProtoBuf.ProtoEnum(Name=@"CRUSADER_RESTART_TIME_ERROR", Value=551)]
+		CRUSADER_RESTART_TIME_ERROR = 551,
+		[ProtoBuf.ProtoEnum(Name=@"CRUSADER_CHEST_NOT_EXIST", Value=552)]
+		CRUSADER_CHEST_NOT_EXIST = 552,
+		[ProtoBuf.ProtoEnum(Name=@"CRUSADER_NOT_EXIST", Value=553)]
+		CRUSADER_NOT_EXIST = 553,
+		[ProtoBuf.ProtoEnum(Name=@"DUNGEON_INSTANCE_NOT_EXIST", Value=561)]
+		DUNGEON_INSTANCE_NOT_EXIST = 561,
+		[ProtoBuf.ProtoEnum(Name=@"DUNGEON_END_BUT_REQ_NEXT_TIER", Value=562)]
+		DUNGEON_END_BUT_REQ_NEXT_TIER = 562,
+		[ProtoBuf.ProtoEnum(Name=@"DUNGEON_RES_NOT_EXIST", Value=563)]
+		DUNGEON_RES_NOT_EXIST = 563,
+		[ProtoBuf.ProtoEnum(Name=@"DUNGEON_TRY_CHANCE_RUN_OUT", Value=564)]
+		DUNGEON_TRY_CHANCE_RUN_OUT = 564,
+		[ProtoBuf.ProtoEnum(Name=@"STORE_NOT_FOUND", Value=651)]
+		STORE_NOT_FOUND = 651,
+		[ProtoBuf.ProtoEnum(Name=@"STORE_GOODS_NOT_FOUND", Value=652)]
+		STORE_GOODS_NOT_FOUND = 652,
+		[ProtoBuf.ProtoEnum(Name=@"STORE_GOODS_BEEN_SOLD", Value=653)]
+		STORE_GOODS_BEEN_SOLD = 653,
+		[ProtoBuf.ProtoEnum(Name=@"STORE_GOODS_NOT_ENOUGH_CURRENCY", Value=654)]
+		STORE_GOODS_NOT_ENOUGH_CURRENCY = 654,
+		[ProtoBuf.ProtoEnum(Name=@"STORE_GOODS_WRONG_PRICE", Value=655)]
+		STORE_GOODS_WRONG_PRICE = 655,
+		[ProtoBuf.ProtoEnum(Name=@"PREMIUM_SHOP_PACKAGE_NOT_FOUND", Value=661)]
+		PREMIUM_SHOP_PACKAGE_NOT_FOUND = 661,
+		[ProtoBuf.ProtoEnum(Name=@"PREMIUM_SHOP_CURRENCY_NOT_ENOUGH", Value=662)]
+		PREMIUM_SHOP_CURRENCY_NOT_ENOUGH = 662,
+		[ProtoBuf.ProtoEnum(Name=@"PREMIUM_SHOP_PACKAGE_SOLD_OUT", Value=663)]
+		PREMIUM_SHOP_PACKAGE_SOLD_OUT = 663,
+		[ProtoBuf.ProtoEnum(Name=@"PREMIUM_SHOP_BUY_CONDITION_NOT_LEGAL", Value=664)]
+		PREMIUM_SHOP_BUY_CONDITION_NOT_LEGAL = 664,
+		[ProtoBuf.ProtoEnum(Name=@"HERO_NOT_FOUND", Value=1000)]
+		HERO_NOT_FOUND = 1000,
+		[ProtoBuf.ProtoEnum(Name=@"HERO_NOT_ENOUGH_STONE", Value=1001)]
+		HERO_NOT_ENOUGH_STONE = 1001,
+		[ProtoBuf.ProtoEnum(Name=@"HERO_NOT_INGREDIENTS_LEVELED", Value=1002)]
+		HERO_NOT_INGREDIENTS_LEVELED = 1002,
+		[ProtoBuf.ProtoEnum(Name=@"HERO_INGREDIENT_GET_ERROR", Value=1003)]
+		HERO_INGREDIENT_GET_ERROR = 1003,
+		[ProtoBuf.ProtoEnum(Name=@"HERO_ALREADY_MAX_STAR", Value=1004)]
+		HERO_ALREADY_MAX_STAR = 1004,
+		[ProtoBuf.ProtoEnum(Name=@"HERO_GET_EXP_CHECK_FAILED", Value=1005)]
+		HERO_GET_EXP_CHECK_FAILED = 1005,
+		[ProtoBuf.ProtoEnum(Name=@"HERO_RUNE_EXIST_IN_SLOT", Value=1006)]
+		HERO_RUNE_EXIST_IN_SLOT = 1006,
+		[ProtoBuf.ProtoEnum(Name=@"HERO_RUNE_NOT_EXIST_IN_SLOT", Value=1007)]
+		HERO_RUNE_NOT_EXIST_IN_SLOT = 1007,
+		[ProtoBuf.ProtoEnum(Name=@"HERO_RUNE_NOT_RIGHT_SLOT", Value=1008)]
+		HERO_RUNE_NOT_RIGHT_SLOT = 1008,
+		[ProtoBuf.ProtoEnum(Name=@"BATTLE_TEAM_NOT_EXIST", Value=1009)]
+		BATTLE_TEAM_NOT_EXIST = 1009,
+		[ProtoBuf.ProtoEnum(Name=@"HERO_ABILITY_LEVEL_CANT_BEYOND_HERO_LEVEL", Value=1010)]
+		HERO_ABILITY_LEVEL_CANT_BEYOND_HERO_LEVEL = 1010,
+		[ProtoBuf.ProtoEnum(Name=@"PVP_LEVEL_TOO_LOW", Value=1100)]
+		PVP_LEVEL_TOO_LOW = 1100,
+		[ProtoBuf.ProtoEnum(Name=@"PVP_USER_ALREADY_IN_POOL", Value=1101)]
+		PVP_USER_ALREADY_IN_POOL = 1101,
+		[ProtoBuf.ProtoEnum(Name=@"PVP_GET_REWARD_TIME_OUT", Value=1102)]
+		PVP_GET_REWARD_TIME_OUT = 1102,
+		[ProtoBuf.ProtoEnum(Name=@"PVP_NOT_ENOUGH_TICKET_TO_START", Value=1103)]
+		PVP_NOT_ENOUGH_TICKET_TO_START = 1103,
+		[ProtoBuf.ProtoEnum(Name=@"PVP_OPPONENT_NOT_EXIST", Value=1104)]
+		PVP_OPPONENT_NOT_EXIST = 1104,
+		[ProtoBuf.ProtoEnum(Name=@"PVP_REVENGE_BATTLE_NOT_FOUND", Value=1105)]
+		PVP_REVENGE_BATTLE_NOT_FOUND = 1105,
+		[ProtoBuf.ProtoEnum(Name=@"PVP_BATTLE_ALREADY_REVENGED", Value=1106)]
+		PVP_BATTLE_ALREADY_REVENGED = 1106,
+		[ProtoBuf.ProtoEnum(Name=@"PVP_LIST_RANGE_EXCEED", Value=1107)]
+		PVP_LIST_RANGE_EXCEED = 1107,
+		[ProtoBuf.ProtoEnum(Name=@"FORTUNE_TELLER_COUNT_NOT_ENOUGH", Value=1200)]
+		FORTUNE_TELLER_COUNT_NOT_ENOUGH = 1200,
+		[ProtoBuf.ProtoEnum(Name=@"NOT_ENOUGH_ITEM", Value=1500)]
+		NOT_ENOUGH_ITEM = 1500,
+		[ProtoBuf.ProtoEnum(Name=@"ITEM_NOT_ENOUGH_TO_COMBINE", Value=1501)]
+		ITEM_NOT_ENOUGH_TO_COMBINE = 1501,
+		[ProtoBuf.ProtoEnum(Name=@"ITEM_NOT_FORMULA_ERROR", Value=1502)]
+		ITEM_NOT_FORMULA_ERROR = 1502,
+		[ProtoBuf.ProtoEnum(Name=@"ITEM_SELL_ITEM_DATA_ERROR", Value=1503)]
+		ITEM_SELL_ITEM_DATA_ERROR = 1503,
+		[ProtoBuf.ProtoEnum(Name=@"ITEM_SELL_NOT_ENOUGH_ITEM", Value=1504)]
+		ITEM_SELL_NOT_ENOUGH_ITEM = 1504,
+		[ProtoBuf.ProtoEnum(Name=@"RUNE_NOT_EXIST_IN_PLAYER", Value=1505)]
+		RUNE_NOT_EXIST_IN_PLAYER = 1505,
+		[ProtoBuf.ProtoEnum(Name=@"RUNE_MAX_COLOR_LEVEL", Value=1506)]
+		RUNE_MAX_COLOR_LEVEL = 1506,
+		[ProtoBuf.ProtoEnum(Name=@"CHEST_NOT_EXIST", Value=1507)]
+		CHEST_NOT_EXIST = 1507,
+		[ProtoBuf.ProtoEnum(Name=@"CHEST_PLAYER_LEVEL_OUT_OF_RANGE", Value=1508)]
+		CHEST_PLAYER_LEVEL_OUT_OF_RANGE = 1508,
+		[ProtoBuf.ProtoEnum(Name=@"CHEST_KEY_NOT_ENOUGH", Value=1509)]
+		CHEST_KEY_NOT_ENOUGH = 1509,
+		[ProtoBuf.ProtoEnum(Name=@"CHEST_FREE_CHANCE_NULL", Value=1510)]
+		CHEST_FREE_CHANCE_NULL = 1510,
+		[ProtoBuf.ProtoEnum(Name=@"TOWER_TYPE_NOT_EXIST", Value=1551)]
+		TOWER_TYPE_NOT_EXIST = 1551,
+		[ProtoBuf.ProtoEnum(Name=@"TOWER_TYPE_LOCKED", Value=1552)]
+		TOWER_TYPE_LOCKED = 1552,
+		[ProtoBuf.ProtoEnum(Name=@"QUEST_NOT_COMPLETE", Value=1601)]
+		QUEST_NOT_COMPLETE = 1601,
+		[ProtoBuf.ProtoEnum(Name=@"QUEST_NOT_INPROGRESS", Value=1602)]
+		QUEST_NOT_INPROGRESS = 1602,
+		[ProtoBuf.ProtoEnum(Name=@"ALLIANCE_ALREADY_IN", Value=1701)]
+		ALLIANCE_ALREADY_IN = 1701,
+		[ProtoBuf.ProtoEnum(Name=@"ALLIANCE_ALREADY_EXIST", Value=1702)]
+		ALLIANCE_ALREADY_EXIST = 1702,
+		[ProtoBuf.ProtoEnum(Name=@"ALLIANCE_CREATE_FAILED", Value=1703)]
+		ALLIANCE_CREATE_FAILED = 1703,
+		[ProtoBuf.ProtoEnum(Name=@"ALLIANCE_CANT_FIND", Value=1704)]
+		ALLIANCE_CANT_FIND = 1704,
+		[ProtoBuf.ProtoEnum(Name=@"ALLIANCE_NOT_MEMBER", Value=1705)]
+		ALLIANCE_NOT_MEMBER = 1705,
+		[ProtoBuf.ProtoEnum(Name=@"ALLIANCE_NOT_ENOUGH_PERMISSION", Value=1706)]
+		ALLIANCE_NOT_ENOUGH_PERMISSION = 1706,
+		[ProtoBuf.ProtoEnum(Name=@"ALLIANCE_DISMISS_FAILED", Value=1707)]
+		ALLIANCE_DISMISS_FAILED = 1707,
+		[ProtoBuf.ProtoEnum(Name=@"ALLIANCE_JOIN_FAILED", Value=1708)]
+		ALLIANCE_JOIN_FAILED = 1708,
+		[ProtoBuf.ProtoEnum(Name=@"ALLIANCE_QUIT_FAILED", Value=1709)]
+		ALLIANCE_QUIT_FAILED = 1709,
+		[ProtoBuf.ProtoEnum(Name=@"ALLIANCE_LEADER_CANT_QUIT", Value=1710)]
+		ALLIANCE_LEADER_CANT_QUIT = 1710,
+		[ProtoBuf.ProtoEnum(Name=@"ALLIANCE_KICK_FAILED", Value=1711)]
+		ALLIANCE_KICK_FAILED = 1711,
+		[ProtoBuf.ProtoEnum(Name=@"ALLIANCE_REPOSITION_FAILED", Value=1712)]
+		ALLIANCE_REPOSITION_FAILED = 1712,
+		[ProtoBuf.ProtoEnum(Name=@"ALLIANCE_CLOSED", Value=1713)]
+		ALLIANCE_CLOSED = 1713,
+		[ProtoBuf.ProtoEnum(Name=@"ALLIANCE_FULLED", Value=1714)]
+		ALLIANCE_FULLED = 1714,
+		[ProtoBuf.ProtoEnum(Name=@"ALLIANCE_APPLICATION_FULLED", Value=1715)]
+		ALLIANCE_APPLICATION_FULLED = 1715,
+		[ProtoBuf.ProtoEnum(Name=@"ALLIANCE_APPLICATION_NOT_EXIST", Value=1716)]
+		ALLIANCE_APPLICATION_NOT_EXIST = 1716,
+		[ProtoBuf.ProtoEnum(Name=@"ALLIANCE_APPLICATION_ALREADY_IN", Value=1717)]
+		ALLIANCE_APPLICATION_ALREADY_IN = 1717,
+		[ProtoBuf.ProtoEnum(Name=@"ALLIANCE_GUARDIAN_NUM_LIMIT", Value=1719)]
+		ALLIANCE_GUARDIAN_NUM_LIMIT = 1719,
+		[ProtoBuf.ProtoEnum(Name=@"ALLIANCE_GUARDIAN_NOT_FOUND", Value=1720)]
+		ALLIANCE_GUARDIAN_NOT_FOUND = 1720,
+		[ProtoBuf.ProtoEnum(Name=@"ALLIANCE_GURADIAN_CANT_HIRE", Value=1721)]
+		ALLIANCE_GURADIAN_CANT_HIRE = 1721,
+		[ProtoBuf.ProtoEnum(Name=@"ALLIANCE_PLAYER_LEVEL_TOO_LOW", Value=1722)]
+		ALLIANCE_PLAYER_LEVEL_TOO_LOW = 1722,
+		[ProtoBuf.ProtoEnum(Name=@"ALLIANCE_POINT_NOT_ENOUGH", Value=1723)]
+		ALLIANCE_POINT_NOT_ENOUGH = 1723,
+		[ProtoBuf.ProtoEnum(Name=@"ALLIANCE_NAME_INVAILD", Value=1724)]
+		ALLIANCE_NAME_INVAILD = 1724,
+		[ProtoBuf.ProtoEnum(Name=@"ALLIANCE_PLAYER_RATING_TOO_LOW", Value=1725)]
+		ALLIANCE_PLAYER_RATING_TOO_LOW = 1725,
+		[ProtoBuf.ProtoEnum(Name=@"ALLIANCE_RAIDS_STILL_IN_PROCESS", Value=1726)]
+		ALLIANCE_RAIDS_STILL_IN_PROCESS = 1726,
+		[ProtoBuf.ProtoEnum(Name=@"ALLIANCE_RAIDS_NOT_STARTED", Value=1727)]
+		ALLIANCE_RAIDS_NOT_STARTED = 1727,
+		[ProtoBuf.ProtoEnum(Name=@"ALLIANCE_RAIDS_ITEM_NOT_IN_CHAPTER_LOOT", Value=1728)]
+		ALLIANCE_RAIDS_ITEM_NOT_IN_CHAPTER_LOOT = 1728,
+		[ProtoBuf.ProtoEnum(Name=@"ALLIANCE_RAIDS_CANT_REQUEST_MORE_LOOT", Value=1729)]
+		ALLIANCE_RAIDS_CANT_REQUEST_MORE_LOOT = 1729,
+		[ProtoBuf.ProtoEnum(Name=@"ALLIANCE_RAIDS_CAMPAIGN_HAS_BEEN_DONE", Value=1730)]
+		ALLIANCE_RAIDS_CAMPAIGN_HAS_BEEN_DONE = 1730,
+		[ProtoBuf.ProtoEnum(Name=@"ALLIANCE_RAIDS_CHAPTER_SPECIFIC_DIFFICULTY_NOT_DONE", Value=1731)]
+		ALLIANCE_RAIDS_CHAPTER_SPECIFIC_DIFFICULTY_NOT_DONE = 1731,
+		[ProtoBuf.ProtoEnum(Name=@"ALLIANCE_RAIDS_CHPATER_INFO_NOT_FOUND", Value=1732)]
+		ALLIANCE_RAIDS_CHPATER_INFO_NOT_FOUND = 1732,
+		[ProtoBuf.ProtoEnum(Name=@"ALLIANCE_RAIDS_PRE_CHAPTER_UNFINISHED", Value=1733)]
+		ALLIANCE_RAIDS_PRE_CHAPTER_UNFINISHED = 1733,
+		[ProtoBuf.ProtoEnum(Name=@"ALLIANCE_RAIDS_CAMPAIGN_STILL_IN_BATTLE", Value=1734)]
+		ALLIANCE_RAIDS_CAMPAIGN_STILL_IN_BATTLE = 1734,
+		[ProtoBuf.ProtoEnum(Name=@"ALLIANCE_RAIDS_RECORD_NOT_FOUND", Value=1735)]
+		ALLIANCE_RAIDS_RECORD_NOT_FOUND = 1735,
+		[ProtoBuf.ProtoEnum(Name=@"RTM_INVALID_WORLD_CHANNEL", Value=1801)]
+		RTM_INVALID_WORLD_CHANNEL = 1801,
+		[ProtoBuf.ProtoEnum(Name=@"MAIL_NOT_FOUND", Value=1851)]
+		MAIL_NOT_FOUND = 1851,
+		[ProtoBuf.ProtoEnum(Name=@"MAIL_TITLE_TOO_LONG", Value=1852)]
+		MAIL_TITLE_TOO_LONG = 1852,
+		[ProtoBuf.ProtoEnum(Name=@"MAIL_TEXT_TOO_LONG", Value=1853)]
+		MAIL_TEXT_TOO_LONG = 1853,
+		[ProtoBuf.ProtoEnum(Name=@"MAIL_ATTACHMENT_EXISTS", Value=1854)]
+		MAIL_ATTACHMENT_EXISTS = 1854,
+		[ProtoBuf.ProtoEnum(Name=@"TOURNAMENT_EXIST", Value=1901)]
+		TOURNAMENT_EXIST = 1901,
+		[ProtoBuf.ProtoEnum(Name=@"TOURNAMENT_NOT_EXIST", Value=1902)]
+		TOURNAMENT_NOT_EXIST = 1902,
+		[ProtoBuf.ProtoEnum(Name=@"TOURNAMENT_PLAYER_ALREADY_IN", Value=1903)]
+		TOURNAMENT_PLAYER_ALREADY_IN = 1903,
+		[ProtoBuf.ProtoEnum(Name=@"TOURNAMENT_ALREADY_END", Value=1904)]
+		TOURNAMENT_ALREADY_END = 1904,
+		[ProtoBuf.ProtoEnum(Name=@"TOURNAMENT_OPPONENT_NOT_EXIST", Value=1905)]
+		TOURNAMENT_OPPONENT_NOT_EXIST = 1905,
+		[ProtoBuf.ProtoEnum(Name=@"TOURNAMENT_CURRENT_STAGE_END_ACTION", Value=1906)]
+		TOURNAMENT_CURRENT_STAGE_END_ACTION = 1906,
+		[ProtoBuf.ProtoEnum(Name=@"TOURNAMENT_JOIN_ACCESS_CLOSED", Value=1907)]
+		TOURNAMENT_JOIN_ACCESS_CLOSED = 1907,
+		[ProtoBuf.ProtoEnum(Name=@"CLAIM_DATE_ERROR", Value=1911)]
+		CLAIM_DATE_ERROR = 1911,
+		[ProtoBuf.ProtoEnum(Name=@"DEBUG_OPTION_DISABLE", Value=1912)]
+		DEBUG_OPTION_DISABLE = 1912,
+		[ProtoBuf.ProtoEnum(Name=@"NOT_PVE_RESET_INFO", Value=1920)]
+		NOT_PVE_RESET_INFO = 1920,
+		[ProtoBuf.ProtoEnum(Name=@"NOT_ROL_RESET_INFO", Value=1921)]
+		NOT_ROL_RESET_INFO = 1921
+	}
+	
+	[ProtoBuf.ProtoContract(Name=@"EventStartType")]
+	public enum EventStartType
+	{
+		
+		[ProtoBuf.ProtoEnum(Name=@"DayOfWeek", Value=0)]
+		DayOfWeek = 0,
+		[ProtoBuf.ProtoEnum(Name=@"DayOfMonth", Value=1)]
+		DayOfMonth = 1,
+		[ProtoBuf.ProtoEnum(Name=@"Date", Value=2)]
+		Date = 2,
+		[ProtoBuf.ProtoEnum(Name=@"Random", Value=3)]
+		Random = 3,
+		[ProtoBuf.ProtoEnum(Name=@"End", Value=4)]
+		End = 4
+	}
+	
+	[ProtoBuf.ProtoContract(Name=@"FlankBonus")]
+	public enum FlankBonus
+	{
+		
+		[ProtoBuf.ProtoEnum(Name=@"FLANK_BONUS_NONE", Value=0)]
+		FLANK_BONUS_NONE = 0,
+		[ProtoBuf.ProtoEnum(Name=@"FLANK_BONUS_FLANK", Value=1)]
+		FLANK_BONUS_FLANK = 1,
+		[ProtoBuf.ProtoEnum(Name=@"FLANK_BONUS_PREEMPTIVE_STRIKE", Value=2)]
+		FLANK_BONUS_PREEMPTIVE_STRIKE = 2
+	}
+	
+	[ProtoBuf.ProtoContract(Name=@"GameAdmin")]
+	public enum GameAdmin
+	{
+		
+		[ProtoBuf.ProtoEnum(Name=@"GAMEADMIN_NONE", Value=0)]
+		GAMEADMIN_NONE = 0,
+		[ProtoBuf.ProtoEnum(Name=@"GAMEADMIN_ANNOUNCEMENT", Value=1)]
+		GAMEADMIN_ANNOUNCEMENT = 1,
+		[ProtoBuf.ProtoEnum(Name=@"GAMEADMIN_GM", Value=2)]
+		GAMEADMIN_GM = 2,
+		[ProtoBuf.ProtoEnum(Name=@"GAMEADMIN_PREMIUM_SHOP", Value=3)]
+		GAMEADMIN_PREMIUM_SHOP = 3,
+		[ProtoBuf.ProtoEnum(Name=@"GAMEADMIN_ALLIANCE", Value=4)]
+		GAMEADMIN_ALLIANCE = 4,
+		[ProtoBuf.ProtoEnum(Name=@"GAMEADMIN_PVP", Value=5)]
+		GAMEADMIN_PVP = 5,
+		[ProtoBuf.ProtoEnum(Name=@"GAMEADMIN_END", Value=6)]
+		GAMEADMIN_END = 6
+	}
+	
+}

@@ -1,0 +1,754 @@
+using System;
+
+public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel
+{
+    private static void Write(net.velmevel.proto.GameThingInfo _, ProtoBuf.ProtoWriter writer)
+    {
+        // Only the exact type is accepted; a subclass instance throws here rather than being
+        // written with only the base fields, because this model knows no subtype layout.
+        if (_.GetType() != typeof(net.velmevel.proto.GameThingInfo)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(net.velmevel.proto.GameThingInfo), _.GetType());
+        {
+        
+            // The enum is mapped member by member to fixed wire numbers, so reordering or
+            // renumbering the C# enum does not change the bytes. The numbers jump from 9 to 21; a
+            // new member needs a case here and the matching case in Read, or writing it throws.
+            net.velmevel.proto.GameThing value = _.thing;
+            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+            switch (value)
+            {
+                case net.velmevel.proto.GameThing.LEVEL: ProtoBuf.ProtoWriter.WriteInt32((int)0, writer); break;
+                case net.velmevel.proto.GameThing.FOOD: ProtoBuf.ProtoWriter.WriteInt32((int)1, writer); break;
+                case net.velmevel.proto.GameThing.GOLD: ProtoBuf.ProtoWriter.WriteInt32((int)2, writer); break;
+                case net.velmevel.proto.GameThing.DIAMOND: ProtoBuf.ProtoWriter.WriteInt32((int)3, writer); break;
+                case net.velmevel.proto.GameThing.EXP: ProtoBuf.ProtoWriter.WriteInt32((int)4, writer); break;
+                case net.velmevel.proto.GameThing.HERO: ProtoBuf.ProtoWriter.WriteInt32((int)5, writer); break;
+                case net.velmevel.proto.GameThing.CHARACTER_PIECE: ProtoBuf.ProtoWriter.WriteInt32((int)6, writer); break;
+                case net.velmevel.proto.GameThing.LUCKY_COIN: ProtoBuf.ProtoWriter.WriteInt32((int)7, writer); break;
+                case net.velmevel.proto.GameThing.CHEST: ProtoBuf.ProtoWriter.WriteInt32((int)8, writer); break;
+                case net.velmevel.proto.GameThing.DUNGEON_EVENT_POINT: ProtoBuf.ProtoWriter.WriteInt32((int)9, writer); break;
+                case net.velmevel.proto.GameThing.ACTIVITY_TOKEN: ProtoBuf.ProtoWriter.WriteInt32((int)21, writer); break;
+                case net.velmevel.proto.GameThing.GEM_STONE: ProtoBuf.ProtoWriter.WriteInt32((int)22, writer); break;
+                case net.velmevel.proto.GameThing.RUNE: ProtoBuf.ProtoWriter.WriteInt32((int)23, writer); break;
+                case net.velmevel.proto.GameThing.KILLER: ProtoBuf.ProtoWriter.WriteInt32((int)24, writer); break;
+                case net.velmevel.proto.GameThing.DOUBLE_DROP_ITEM: ProtoBuf.ProtoWriter.WriteInt32((int)25, writer); break;
+                case net.velmevel.proto.GameThing.DOUBLE_DROP_ITEM_SOUL_STONE: ProtoBuf.ProtoWriter.WriteInt32((int)26, writer); break;
+                case net.velmevel.proto.GameThing.DOUBLE_DROP_ITEM_HIGH: ProtoBuf.ProtoWriter.WriteInt32((int)27, writer); break;
+                case net.velmevel.proto.GameThing.GUILD_FUNDS: ProtoBuf.ProtoWriter.WriteInt32((int)28, writer); break;
+                case net.velmevel.proto.GameThing.RONIN: ProtoBuf.ProtoWriter.WriteInt32((int)29, writer); break;
+                case net.velmevel.proto.GameThing.CARD_WOOD: ProtoBuf.ProtoWriter.WriteInt32((int)30, writer); break;
+                // Any value without a case, including an integer cast to the enum that names no
+                // member, throws instead of writing an unknown number the reader would reject.
+                default: ProtoBuf.ProtoWriter.ThrowEnumException(writer, value); break;
+            }
+        
+            // Count is written on every call, even when zero, so a reader always sees field 2.
+            int value1 = _.count;
+            ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, writer);
+            ProtoBuf.ProtoWriter.WriteInt32(value1, writer);
+        
+            // Key is written only when the Specified flag is set and the string is not null; a set
+            // flag with a null key writes nothing, and the reader then leaves the flag unset.
+            if (_.keySpecified)
+            {
+            
+                string value2 = _.key;
+                if (value2 != null)
+                {
+                    ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.String, writer);
+                    ProtoBuf.ProtoWriter.WriteString(value2,writer);
+                }
+            }
+        
+            net.velmevel.proto.Rune value3 = _.rune;
+            // A null rune omits field 4 entirely. A present rune is written as a length-prefixed
+            // sub-message, so StartSubItem and EndSubItem must stay paired around the nested
+            // Write.
+            if (value3 != null)
+            {
+                ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.String, writer);
+                ProtoBuf.SubItemToken token =  ProtoBuf.ProtoWriter.StartSubItem(value3, writer);
+                    Write(value3, writer);
+                    ProtoBuf.ProtoWriter.EndSubItem(token, writer);
+            }
+        
+            if (_.noteSpecified)
+            {
+            
+                string value4 = _.note;
+                if (value4 != null)
+                {
+                    ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.String, writer);
+                    ProtoBuf.ProtoWriter.WriteString(value4,writer);
+                }
+            }
+        
+            // Unknown fields kept from an earlier read are appended after the known ones, so data
+            // from a newer schema survives a read-then-write round trip.
+            ProtoBuf.ProtoWriter.AppendExtensionData(_, writer);
+        }
+    }
+
+    /// <summary>
+    /// Reads fields in whatever order they arrive until the header loop returns 0 at end of message
+    /// or sub-message. A later copy of a field overwrites an earlier one, except the rune, which is
+    /// merged into the existing instance.
+    /// </summary>
+    private static net.velmevel.proto.GameThingInfo Read(net.velmevel.proto.GameThingInfo _, ProtoBuf.ProtoReader reader)
+    {
+        // Starts at the enum default, the member whose numeric value is 0, which applies when
+        // field 1 never appears; the record's thing is then left as constructed.
+        net.velmevel.proto.GameThing val = default(net.velmevel.proto.GameThing);
+        int fieldNumber;
+        while ((fieldNumber = reader.ReadFieldHeader()) > 0)
+        {
+        
+            switch (fieldNumber)
+            {
+                case 1:
+                    {
+                        // The target is created lazily on the first field and registered with
+                        // NoteObject before any nested read, so the reader's object tracking sees
+                        // it in that order. Every branch repeats this check because any field may
+                        // come first.
+                        if(_ == null) { var root = new net.velmevel.proto.GameThingInfo(); ProtoBuf.ProtoReader.NoteObject(root, reader); _ = root; }
+                        int value = reader.ReadInt32();
+                        switch (value)
+                        {
+                            case 0: val = net.velmevel.proto.GameThing.LEVEL; break;
+                            case 1: val = net.velmevel.proto.GameThing.FOOD; break;
+                            case 2: val = net.velmevel.proto.GameThing.GOLD; break;
+                            case 3: val = net.velmevel.proto.GameThing.DIAMOND; break;
+                            case 4: val = net.velmevel.proto.GameThing.EXP; break;
+                            case 5: val = net.velmevel.proto.GameThing.HERO; break;
+                            case 6: val = net.velmevel.proto.GameThing.CHARACTER_PIECE; break;
+                            case 7: val = net.velmevel.proto.GameThing.LUCKY_COIN; break;
+                            case 8: val = net.velmevel.proto.GameThing.CHEST; break;
+                            case 9: val = net.velmevel.proto.GameThing.DUNGEON_EVENT_POINT; break;
+                            case 21: val = net.velmevel.proto.GameThing.ACTIVITY_TOKEN; break;
+                            case 22: val = net.velmevel.proto.GameThing.GEM_STONE; break;
+                            case 23: val = net.velmevel.proto.GameThing.RUNE; break;
+                            case 24: val = net.velmevel.proto.GameThing.KILLER; break;
+                            case 25: val = net.velmevel.proto.GameThing.DOUBLE_DROP_ITEM; break;
+                            case 26: val = net.velmevel.proto.GameThing.DOUBLE_DROP_ITEM_SOUL_STONE; break;
+                            case 27: val = net.velmevel.proto.GameThing.DOUBLE_DROP_ITEM_HIGH; break;
+                            case 28: val = net.velmevel.proto.GameThing.GUILD_FUNDS; break;
+                            case 29: val = net.velmevel.proto.GameThing.RONIN; break;
+                            case 30: val = net.velmevel.proto.GameThing.CARD_WOOD; break;
+                            // An unknown wire number throws rather than storing a member that the
+                            // writer would later refuse.
+                            default: reader.ThrowEnumException(typeof(net.velmevel.proto.GameThing), value); break;
+                        }
+                        _.thing = val;
+                        continue;
+                    }
+                case 2:
+                    {
+                        if(_ == null) { var root = new net.velmevel.proto.GameThingInfo(); ProtoBuf.ProtoReader.NoteObject(root, reader); _ = root; }
+                        int value = reader.ReadInt32();
+                        _.count = value;
+                        continue;
+                    }
+                case 3:
+                    {
+                        if(_ == null) { var root = new net.velmevel.proto.GameThingInfo(); ProtoBuf.ProtoReader.NoteObject(root, reader); _ = root; }
+                        string value = reader.ReadString();
+                        // The Specified flag is set whenever field 3 arrives, even if the string
+                        // read is null and key keeps its old value.
+                        if(value!=null)
+                        {
+                            _.key = value;
+                        }
+                        _.keySpecified = true;
+                        continue;
+                    }
+                case 4:
+                    {
+                        if(_ == null) { var root = new net.velmevel.proto.GameThingInfo(); ProtoBuf.ProtoReader.NoteObject(root, reader); _ = root; }
+                        // The existing rune is passed in so a second occurrence of field 4 merges
+                        // into it instead of replacing it, matching protobuf merge rules for
+                        // embedded messages.
+                        net.velmevel.proto.Rune value = _.rune;
+                        ProtoBuf.SubItemToken subItemToken = ProtoBuf.ProtoReader.StartSubItem(reader);
+                        net.velmevel.proto.Rune value1 = Read(value, reader);
+                        ProtoBuf.ProtoReader.EndSubItem(subItemToken, reader);
+                        // The rune is replaced only when the nested Read returns a value, so an
+                        // existing rune is never cleared by this branch.
+                        if(value1!=null)
+                        {
+                            _.rune = value1;
+                        }
+                        continue;
+                    }
+                case 5:
+                    {
+                        if(_ == null) { var root = new net.velmevel.proto.GameThingInfo(); ProtoBuf.ProtoReader.NoteObject(root, reader); _ = root; }
+                        string value = reader.ReadString();
+                        if(value!=null)
+                        {
+                            _.note = value;
+                        }
+                        _.noteSpecified = true;
+                        continue;
+                    }
+                default:
+                    {
+                        if(_ == null) { var root = new net.velmevel.proto.GameThingInfo(); ProtoBuf.ProtoReader.NoteObject(root, reader); _ = root; }
+                    // Fields this model does not know are stored on the object, not dropped, so
+                    // Write can emit them again.
+                    reader.AppendExtensionData(_);
+                    continue;
+                    }
+            }
+        }
+        // A message with no fields at all still yields a new, registered instance, never null.
+        if(_ == null) { var root = new net.velmevel.proto.GameThingInfo(); ProtoBuf.ProtoReader.NoteObject(root, reader); _ = root; }
+        return _;
+    }
+
+    /// <summary>
+    /// Field 1, the source type, is always written; fields 2 to 7 each go out only when their
+    /// Specified flag is set, so a zero value with the flag set is still sent.
+    /// </summary>
+    private static void Write(net.velmevel.proto.HeroExpSource _, ProtoBuf.ProtoWriter writer)
+    {
+        // Only the exact type is accepted; a subclass throws instead of losing its extra fields.
+        if (_.GetType() != typeof(net.velmevel.proto.HeroExpSource)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(net.velmevel.proto.HeroExpSource), _.GetType());
+        {
+        
+            net.velmevel.proto.HeroGetExpSourceType value = _.type;
+            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+            // The four source types map to 0 to 3 on the wire; any other value throws. Keep this
+            // table in step with the one in Read and in the standalone enum Write and Read below.
+            switch (value)
+            {
+                case net.velmevel.proto.HeroGetExpSourceType.HERO_GET_EXP_BATTLE: ProtoBuf.ProtoWriter.WriteInt32((int)0, writer); break;
+                case net.velmevel.proto.HeroGetExpSourceType.HERO_GET_EXP_USE_ITEM: ProtoBuf.ProtoWriter.WriteInt32((int)1, writer); break;
+                case net.velmevel.proto.HeroGetExpSourceType.HERO_GET_EXP_ACTIVITY: ProtoBuf.ProtoWriter.WriteInt32((int)2, writer); break;
+                case net.velmevel.proto.HeroGetExpSourceType.HERO_GET_EXP_USE_ITEM_NEW: ProtoBuf.ProtoWriter.WriteInt32((int)3, writer); break;
+                default: ProtoBuf.ProtoWriter.ThrowEnumException(writer, value); break;
+            }
+        
+            if (_.itemIdSpecified)
+            {
+            
+                string value1 = _.itemId;
+                if (value1 != null)
+                {
+                    ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.String, writer);
+                    ProtoBuf.ProtoWriter.WriteString(value1,writer);
+                }
+            }
+        
+            // Each optional integer writes only when its flag is set, so a reader can tell a sent
+            // 0 from an absent field.
+            if (_.battleIdSpecified)
+            {
+            
+                int value2 = _.battleId;
+                ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, writer);
+                ProtoBuf.ProtoWriter.WriteInt32(value2, writer);
+            }
+        
+            if (_.enemyIdSpecified)
+            {
+            
+                int value3 = _.enemyId;
+                ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Varint, writer);
+                ProtoBuf.ProtoWriter.WriteInt32(value3, writer);
+            }
+        
+            if (_.activitySpecified)
+            {
+            
+                int value4 = _.activity;
+                ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Varint, writer);
+                ProtoBuf.ProtoWriter.WriteInt32(value4, writer);
+            }
+        
+            if (_.expSpecified)
+            {
+            
+                int value5 = _.exp;
+                ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Varint, writer);
+                ProtoBuf.ProtoWriter.WriteInt32(value5, writer);
+            }
+        
+            if (_.itemCountSpecified)
+            {
+            
+                int value6 = _.itemCount;
+                ProtoBuf.ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.Varint, writer);
+                ProtoBuf.ProtoWriter.WriteInt32(value6, writer);
+            }
+        
+            ProtoBuf.ProtoWriter.AppendExtensionData(_, writer);
+        }
+    }
+
+    /// <summary>
+    /// Each optional field read also sets its Specified flag, so writing the object again
+    /// reproduces the same set of present fields.
+    /// </summary>
+    private static net.velmevel.proto.HeroExpSource Read(net.velmevel.proto.HeroExpSource _, ProtoBuf.ProtoReader reader)
+    {
+        // Used when field 1 is absent; then type is not assigned at all and keeps its constructed
+        // value.
+        net.velmevel.proto.HeroGetExpSourceType val = default(net.velmevel.proto.HeroGetExpSourceType);
+        int fieldNumber;
+        while ((fieldNumber = reader.ReadFieldHeader()) > 0)
+        {
+        
+            switch (fieldNumber)
+            {
+                case 1:
+                    {
+                        if(_ == null) { var root = new net.velmevel.proto.HeroExpSource(); ProtoBuf.ProtoReader.NoteObject(root, reader); _ = root; }
+                        int value = reader.ReadInt32();
+                        switch (value)
+                        {
+                            case 0: val = net.velmevel.proto.HeroGetExpSourceType.HERO_GET_EXP_BATTLE; break;
+                            case 1: val = net.velmevel.proto.HeroGetExpSourceType.HERO_GET_EXP_USE_ITEM; break;
+                            case 2: val = net.velmevel.proto.HeroGetExpSourceType.HERO_GET_EXP_ACTIVITY; break;
+                            case 3: val = net.velmevel.proto.HeroGetExpSourceType.HERO_GET_EXP_USE_ITEM_NEW; break;
+                            // An unknown source number throws; a newer peer sending a fifth type
+                            // fails the whole message.
+                            default: reader.ThrowEnumException(typeof(net.velmevel.proto.HeroGetExpSourceType), value); break;
+                        }
+                        _.type = val;
+                        continue;
+                    }
+                case 2:
+                    {
+                        if(_ == null) { var root = new net.velmevel.proto.HeroExpSource(); ProtoBuf.ProtoReader.NoteObject(root, reader); _ = root; }
+                        string value = reader.ReadString();
+                        // itemIdSpecified becomes true even when the read string is null and
+                        // itemId is left unchanged.
+                        if(value!=null)
+                        {
+                            _.itemId = value;
+                        }
+                        _.itemIdSpecified = true;
+                        continue;
+                    }
+                case 3:
+                    {
+                        if(_ == null) { var root = new net.velmevel.proto.HeroExpSource(); ProtoBuf.ProtoReader.NoteObject(root, reader); _ = root; }
+                        int value = reader.ReadInt32();
+                        _.battleId = value;
+                        _.battleIdSpecified = true;
+                        continue;
+                    }
+                case 4:
+                    {
+                        if(_ == null) { var root = new net.velmevel.proto.HeroExpSource(); ProtoBuf.ProtoReader.NoteObject(root, reader); _ = root; }
+                        int value = reader.ReadInt32();
+                        _.enemyId = value;
+                        _.enemyIdSpecified = true;
+                        continue;
+                    }
+                case 5:
+                    {
+                        if(_ == null) { var root = new net.velmevel.proto.HeroExpSource(); ProtoBuf.ProtoReader.NoteObject(root, reader); _ = root; }
+                        int value = reader.ReadInt32();
+                        _.activity = value;
+                        _.activitySpecified = true;
+                        continue;
+                    }
+                case 6:
+                    {
+                        if(_ == null) { var root = new net.velmevel.proto.HeroExpSource(); ProtoBuf.ProtoReader.NoteObject(root, reader); _ = root; }
+                        int value = reader.ReadInt32();
+                        _.exp = value;
+                        _.expSpecified = true;
+                        continue;
+                    }
+                case 7:
+                    {
+                        if(_ == null) { var root = new net.velmevel.proto.HeroExpSource(); ProtoBuf.ProtoReader.NoteObject(root, reader); _ = root; }
+                        int value = reader.ReadInt32();
+                        _.itemCount = value;
+                        _.itemCountSpecified = true;
+                        continue;
+                    }
+                default:
+                    {
+                        if(_ == null) { var root = new net.velmevel.proto.HeroExpSource(); ProtoBuf.ProtoReader.NoteObject(root, reader); _ = root; }
+                    reader.AppendExtensionData(_);
+                    continue;
+                    }
+            }
+        }
+        if(_ == null) { var root = new net.velmevel.proto.HeroExpSource(); ProtoBuf.ProtoReader.NoteObject(root, reader); _ = root; }
+        return _;
+    }
+
+    /// <summary>
+    /// Writes a bare enum as field 1 with no sub-message framing; same number table as the
+    /// HeroExpSource writer.
+    /// </summary>
+    private static void Write(net.velmevel.proto.HeroGetExpSourceType _, ProtoBuf.ProtoWriter writer)
+    {
+        {
+        
+            net.velmevel.proto.HeroGetExpSourceType value = _;
+            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+            switch (value)
+            {
+                case net.velmevel.proto.HeroGetExpSourceType.HERO_GET_EXP_BATTLE: ProtoBuf.ProtoWriter.WriteInt32((int)0, writer); break;
+                case net.velmevel.proto.HeroGetExpSourceType.HERO_GET_EXP_USE_ITEM: ProtoBuf.ProtoWriter.WriteInt32((int)1, writer); break;
+                case net.velmevel.proto.HeroGetExpSourceType.HERO_GET_EXP_ACTIVITY: ProtoBuf.ProtoWriter.WriteInt32((int)2, writer); break;
+                case net.velmevel.proto.HeroGetExpSourceType.HERO_GET_EXP_USE_ITEM_NEW: ProtoBuf.ProtoWriter.WriteInt32((int)3, writer); break;
+                // Values outside the four members throw instead of writing a raw integer.
+                default: ProtoBuf.ProtoWriter.ThrowEnumException(writer, value); break;
+            }
+        }
+    }
+
+    /// <summary>
+    /// Reads one varint directly with no field loop; the caller must already have read the header.
+    /// The incoming value in _ is ignored and the result comes only from the wire.
+    /// </summary>
+    private static net.velmevel.proto.HeroGetExpSourceType Read(net.velmevel.proto.HeroGetExpSourceType _, ProtoBuf.ProtoReader reader)
+    {
+        net.velmevel.proto.HeroGetExpSourceType val = default(net.velmevel.proto.HeroGetExpSourceType);
+        
+        {
+        
+            int value = reader.ReadInt32();
+            switch (value)
+            {
+                case 0: val = net.velmevel.proto.HeroGetExpSourceType.HERO_GET_EXP_BATTLE; break;
+                case 1: val = net.velmevel.proto.HeroGetExpSourceType.HERO_GET_EXP_USE_ITEM; break;
+                case 2: val = net.velmevel.proto.HeroGetExpSourceType.HERO_GET_EXP_ACTIVITY; break;
+                case 3: val = net.velmevel.proto.HeroGetExpSourceType.HERO_GET_EXP_USE_ITEM_NEW; break;
+                // An unknown number throws; val is returned only for the four known values.
+                default: reader.ThrowEnumException(typeof(net.velmevel.proto.HeroGetExpSourceType), value); break;
+            }
+        }
+        return val;
+    }
+
+    /// <summary>
+    /// id, level, colorRank and star are always written (id only when not null), so zero values
+    /// still appear on the wire; fields 5 to 8 depend on their Specified flags.
+    /// </summary>
+    private static void Write(net.velmevel.proto.HeroInfo _, ProtoBuf.ProtoWriter writer)
+    {
+        // Only the exact type is accepted; a subclass throws instead of losing its extra fields.
+        if (_.GetType() != typeof(net.velmevel.proto.HeroInfo)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(net.velmevel.proto.HeroInfo), _.GetType());
+        {
+        
+            string value = _.id;
+            if (value != null)
+            {
+                ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, writer);
+                ProtoBuf.ProtoWriter.WriteString(value,writer);
+            }
+        
+            int value1 = _.level;
+            ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, writer);
+            ProtoBuf.ProtoWriter.WriteInt32(value1, writer);
+        
+            int value2 = _.colorRank;
+            ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, writer);
+            ProtoBuf.ProtoWriter.WriteInt32(value2, writer);
+        
+            int value3 = _.star;
+            ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Varint, writer);
+            ProtoBuf.ProtoWriter.WriteInt32(value3, writer);
+        
+            // Casualty, row, col and mainAbilityLv are written only when flagged, so 0 with the
+            // flag set differs from absent.
+            if (_.casualtySpecified)
+            {
+            
+                int value4 = _.casualty;
+                ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Varint, writer);
+                ProtoBuf.ProtoWriter.WriteInt32(value4, writer);
+            }
+        
+            if (_.rowSpecified)
+            {
+            
+                int value5 = _.row;
+                ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Varint, writer);
+                ProtoBuf.ProtoWriter.WriteInt32(value5, writer);
+            }
+        
+            if (_.colSpecified)
+            {
+            
+                int value6 = _.col;
+                ProtoBuf.ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.Varint, writer);
+                ProtoBuf.ProtoWriter.WriteInt32(value6, writer);
+            }
+        
+            if (_.mainAbilityLvSpecified)
+            {
+            
+                int value7 = _.mainAbilityLv;
+                ProtoBuf.ProtoWriter.WriteFieldHeader(8, ProtoBuf.WireType.Varint, writer);
+                ProtoBuf.ProtoWriter.WriteInt32(value7, writer);
+            }
+        
+            ProtoBuf.ProtoWriter.AppendExtensionData(_, writer);
+        }
+    }
+
+    /// <summary>
+    /// Fields 1 to 4 have no flags and take the last value read; fields 5 to 8 also set their
+    /// Specified flag.
+    /// </summary>
+    private static net.velmevel.proto.HeroInfo Read(net.velmevel.proto.HeroInfo _, ProtoBuf.ProtoReader reader)
+    {
+        int fieldNumber;
+        while ((fieldNumber = reader.ReadFieldHeader()) > 0)
+        {
+        
+            switch (fieldNumber)
+            {
+                case 1:
+                    {
+                        if(_ == null) { var root = new net.velmevel.proto.HeroInfo(); ProtoBuf.ProtoReader.NoteObject(root, reader); _ = root; }
+                        string value = reader.ReadString();
+                        // A null string read leaves id unchanged instead of clearing it.
+                        if(value!=null)
+                        {
+                            _.id = value;
+                        }
+                        continue;
+                    }
+                case 2:
+                    {
+                        if(_ == null) { var root = new net.velmevel.proto.HeroInfo(); ProtoBuf.ProtoReader.NoteObject(root, reader); _ = root; }
+                        int value = reader.ReadInt32();
+                        _.level = value;
+                        continue;
+                    }
+                case 3:
+                    {
+                        if(_ == null) { var root = new net.velmevel.proto.HeroInfo(); ProtoBuf.ProtoReader.NoteObject(root, reader); _ = root; }
+                        int value = reader.ReadInt32();
+                        _.colorRank = value;
+                        continue;
+                    }
+                case 4:
+                    {
+                        if(_ == null) { var root = new net.velmevel.proto.HeroInfo(); ProtoBuf.ProtoReader.NoteObject(root, reader); _ = root; }
+                        int value = reader.ReadInt32();
+                        _.star = value;
+                        continue;
+                    }
+                case 5:
+                    {
+                        if(_ == null) { var root = new net.velmevel.proto.HeroInfo(); ProtoBuf.ProtoReader.NoteObject(root, reader); _ = root; }
+                        int value = reader.ReadInt32();
+                        _.casualty = value;
+                        _.casualtySpecified = true;
+                        continue;
+                    }
+                case 6:
+                    {
+                        if(_ == null) { var root = new net.velmevel.proto.HeroInfo(); ProtoBuf.ProtoReader.NoteObject(root, reader); _ = root; }
+                        int value = reader.ReadInt32();
+                        _.row = value;
+                        _.rowSpecified = true;
+                        continue;
+                    }
+                case 7:
+                    {
+                        if(_ == null) { var root = new net.velmevel.proto.HeroInfo(); ProtoBuf.ProtoReader.NoteObject(root, reader); _ = root; }
+                        int value = reader.ReadInt32();
+                        _.col = value;
+                        _.colSpecified = true;
+                        continue;
+                    }
+                case 8:
+                    {
+                        if(_ == null) { var root = new net.velmevel.proto.HeroInfo(); ProtoBuf.ProtoReader.NoteObject(root, reader); _ = root; }
+                        int value = reader.ReadInt32();
+                        _.mainAbilityLv = value;
+                        _.mainAbilityLvSpecified = true;
+                        continue;
+                    }
+                default:
+                    {
+                        if(_ == null) { var root = new net.velmevel.proto.HeroInfo(); ProtoBuf.ProtoReader.NoteObject(root, reader); _ = root; }
+                    reader.AppendExtensionData(_);
+                    continue;
+                    }
+            }
+        }
+        if(_ == null) { var root = new net.velmevel.proto.HeroInfo(); ProtoBuf.ProtoReader.NoteObject(root, reader); _ = root; }
+        return _;
+    }
+
+    /// <summary>
+    /// Slot is always written, even 0; item is omitted when null.
+    /// </summary>
+    private static void Write(net.velmevel.proto.HeroIngredient _, ProtoBuf.ProtoWriter writer)
+    {
+        // Only the exact type is accepted; a subclass throws instead of losing its extra fields.
+        if (_.GetType() != typeof(net.velmevel.proto.HeroIngredient)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(net.velmevel.proto.HeroIngredient), _.GetType());
+        {
+        
+            int value = _.slot;
+            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+            ProtoBuf.ProtoWriter.WriteInt32(value, writer);
+        
+            string value1 = _.item;
+            if (value1 != null)
+            {
+                ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.String, writer);
+                ProtoBuf.ProtoWriter.WriteString(value1,writer);
+            }
+        
+            ProtoBuf.ProtoWriter.AppendExtensionData(_, writer);
+        }
+    }
+
+    /// <summary>
+    /// Fields may arrive in any order; a message with none still returns a new instance.
+    /// </summary>
+    private static net.velmevel.proto.HeroIngredient Read(net.velmevel.proto.HeroIngredient _, ProtoBuf.ProtoReader reader)
+    {
+        int fieldNumber;
+        while ((fieldNumber = reader.ReadFieldHeader()) > 0)
+        {
+        
+            switch (fieldNumber)
+            {
+                case 1:
+                    {
+                        if(_ == null) { var root = new net.velmevel.proto.HeroIngredient(); ProtoBuf.ProtoReader.NoteObject(root, reader); _ = root; }
+                        int value = reader.ReadInt32();
+                        _.slot = value;
+                        continue;
+                    }
+                case 2:
+                    {
+                        if(_ == null) { var root = new net.velmevel.proto.HeroIngredient(); ProtoBuf.ProtoReader.NoteObject(root, reader); _ = root; }
+                        string value = reader.ReadString();
+                        if(value!=null)
+                        {
+                            _.item = value;
+                        }
+                        continue;
+                    }
+                default:
+                    {
+                        if(_ == null) { var root = new net.velmevel.proto.HeroIngredient(); ProtoBuf.ProtoReader.NoteObject(root, reader); _ = root; }
+                    reader.AppendExtensionData(_);
+                    continue;
+                    }
+            }
+        }
+        if(_ == null) { var root = new net.velmevel.proto.HeroIngredient(); ProtoBuf.ProtoReader.NoteObject(root, reader); _ = root; }
+        return _;
+    }
+
+    /// <summary>
+    /// Power is always written, even 0; id is omitted when null.
+    /// </summary>
+    private static void Write(net.velmevel.proto.HeroPowerInfo _, ProtoBuf.ProtoWriter writer)
+    {
+        // Only the exact type is accepted; a subclass throws instead of losing its extra fields.
+        if (_.GetType() != typeof(net.velmevel.proto.HeroPowerInfo)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(net.velmevel.proto.HeroPowerInfo), _.GetType());
+        {
+        
+            string value = _.id;
+            if (value != null)
+            {
+                ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, writer);
+                ProtoBuf.ProtoWriter.WriteString(value,writer);
+            }
+        
+            int value1 = _.power;
+            ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, writer);
+            ProtoBuf.ProtoWriter.WriteInt32(value1, writer);
+        
+            ProtoBuf.ProtoWriter.AppendExtensionData(_, writer);
+        }
+    }
+
+    /// <summary>
+    /// Missing fields leave the constructed values in place; unknown ones are kept for rewriting.
+    /// </summary>
+    private static net.velmevel.proto.HeroPowerInfo Read(net.velmevel.proto.HeroPowerInfo _, ProtoBuf.ProtoReader reader)
+    {
+        int fieldNumber;
+        while ((fieldNumber = reader.ReadFieldHeader()) > 0)
+        {
+        
+            switch (fieldNumber)
+            {
+                case 1:
+                    {
+                        if(_ == null) { var root = new net.velmevel.proto.HeroPowerInfo(); ProtoBuf.ProtoReader.NoteObject(root, reader); _ = root; }
+                        string value = reader.ReadString();
+                        if(value!=null)
+                        {
+                            _.id = value;
+                        }
+                        continue;
+                    }
+                case 2:
+                    {
+                        if(_ == null) { var root = new net.velmevel.proto.HeroPowerInfo(); ProtoBuf.ProtoReader.NoteObject(root, reader); _ = root; }
+                        int value = reader.ReadInt32();
+                        _.power = value;
+                        continue;
+                    }
+                default:
+                    {
+                        if(_ == null) { var root = new net.velmevel.proto.HeroPowerInfo(); ProtoBuf.ProtoReader.NoteObject(root, reader); _ = root; }
+                    reader.AppendExtensionData(_);
+                    continue;
+                    }
+            }
+        }
+        if(_ == null) { var root = new net.velmevel.proto.HeroPowerInfo(); ProtoBuf.ProtoReader.NoteObject(root, reader); _ = root; }
+        return _;
+    }
+
+    /// <summary>
+    /// Name goes out when not null; fvalue and ivalue only when flagged, so a record can carry
+    /// either, both or neither.
+    /// </summary>
+    private static void Write(net.velmevel.proto.HeroPropertyTest _, ProtoBuf.ProtoWriter writer)
+    {
+        // Only the exact type is accepted; a subclass throws instead of losing its extra fields.
+        if (_.GetType() != typeof(net.velmevel.proto.HeroPropertyTest)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(net.velmevel.proto.HeroPropertyTest), _.GetType());
+        {
+        
+            string value = _.name;
+            if (value != null)
+            {
+                ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, writer);
+                ProtoBuf.ProtoWriter.WriteString(value,writer);
+            }
+        
+            if (_.fvalueSpecified)
+            {
+            
+                float value1 = _.fvalue;
+                // Fixed32 keeps the float's four IEEE bytes exactly, so a reader must use the same
+                // wire type for field 2.
+                ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Fixed32, writer);
+                ProtoBuf.ProtoWriter.WriteSingle(value1, writer);
+            }
+        
+            if (_.ivalueSpecified)
+            {
+            
+                int value2 = _.ivalue;
+                ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, writer);
+                ProtoBuf.ProtoWriter.WriteInt32(value2, writer);
+            }
+        
+            // Unknown fields kept from an earlier read are written last so they survive a round
+            // trip.
+            ProtoBuf.ProtoWriter.AppendExtensionData(_, writer);
+        }
+    }
+}
