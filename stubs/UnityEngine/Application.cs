@@ -1,0 +1,88 @@
+// Stand-in for the Unity engine: the application's folders (under those the start program sets with
+// Host.SetFolders), platform, version, log event and Quit.
+using System;
+using System.IO;
+
+namespace UnityEngine
+{
+    public enum RuntimePlatform
+    {
+        OSXEditor = 0,
+        OSXPlayer = 1,
+        WindowsPlayer = 2,
+        WindowsEditor = 7,
+        IPhonePlayer = 8,
+        Android = 11,
+        LinuxPlayer = 13,
+        LinuxEditor = 16
+    }
+
+    public enum NetworkReachability
+    {
+        NotReachable = 0,
+        ReachableViaCarrierDataNetwork = 1,
+        ReachableViaLocalAreaNetwork = 2
+    }
+
+    public static class Application
+    {
+        public delegate void LogCallback(string condition, string stackTrace, LogType type);
+
+        static readonly string s_Base = Path.Combine(AppContext.BaseDirectory, "Data");
+        internal static string s_DataPath = s_Base;
+        internal static string s_PersistentDataPath = Path.Combine(s_Base, "Persistent");
+        internal static string s_StreamingAssetsPath = Path.Combine(s_Base, "StreamingAssets");
+        internal static string s_TemporaryCachePath = Path.Combine(Path.GetTempPath(), "UnityEngineStandIn");
+
+        public static string dataPath => s_DataPath;
+        public static string persistentDataPath => Ensure(s_PersistentDataPath);
+        public static string streamingAssetsPath => s_StreamingAssetsPath;
+        public static string temporaryCachePath => Ensure(s_TemporaryCachePath);
+
+        static string Ensure(string folder)
+        {
+            Directory.CreateDirectory(folder);
+            return folder;
+        }
+
+        // The address and arguments the player was started with ("...?server&assets&user&session"); the
+        // start program sets it.
+        public static string srcValue { get; set; } = "";
+
+        public static RuntimePlatform platform =>
+            OperatingSystem.IsWindows() ? RuntimePlatform.WindowsPlayer
+            : OperatingSystem.IsMacOS() ? RuntimePlatform.OSXPlayer
+            : RuntimePlatform.LinuxPlayer;
+
+        public static bool isEditor => false;
+        public static bool isMobilePlatform => platform == RuntimePlatform.Android || platform == RuntimePlatform.IPhonePlayer;
+        public static bool isPlaying => true;
+        public static string version { get; set; } = "1.0";
+        public static string bundleIdentifier { get; set; } = "";
+        public static string unityVersion => "5.6.0f1";
+        public static int targetFrameRate { get; set; } = -1;
+        public static bool runInBackground { get; set; }
+        public static NetworkReachability internetReachability { get; set; } = NetworkReachability.ReachableViaLocalAreaNetwork;
+
+        public static event LogCallback logMessageReceived;
+
+        internal static void RaiseLog(string condition, string stackTrace, LogType type) =>
+            logMessageReceived?.Invoke(condition, stackTrace, type);
+
+        // Sends OnApplicationQuit to every script and tells the start program to stop (Host.quitRequested).
+        public static void Quit()
+        {
+            if (Host.quitRequested) return;
+            Host.quitRequested = true;
+            Host.SendToAll("OnApplicationQuit", null);
+        }
+
+        public static void OpenURL(string url) => Debug.Log("Application.OpenURL: " + url);
+
+        // Every level is in the player, so it can always be loaded.
+        public static bool CanStreamedLevelBeLoaded(string levelName) => SceneManagement.SceneManager.HasScene(levelName);
+        public static bool CanStreamedLevelBeLoaded(int levelIndex) => levelIndex >= 0;
+        public static float GetStreamProgressForLevel(string levelName) => 1f;
+        public static float GetStreamProgressForLevel(int levelIndex) => 1f;
+    }
+}
