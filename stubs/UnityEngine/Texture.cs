@@ -1,0 +1,9 @@
+// Stand-in for the Unity engine: a texture is its size here; there are no pixels.
+namespace UnityEngine
+{
+    public class Texture : Object
+    {
+        public virtual int width { get; set; }
+        public virtual int height { get; set; }
+    }
+}

@@ -1,0 +1,13 @@
+// Stand-in for the Unity engine: how an animation plays past its end.
+namespace UnityEngine
+{
+    public enum WrapMode
+    {
+        Once = 1,
+        Loop = 2,
+        PingPong = 4,
+        Default = 0,
+        ClampForever = 8,
+        Clamp = 1,
+    }
+}
