@@ -80,7 +80,7 @@ namespace UnityEngine
 
         internal static bool IsSerialized(FieldInfo f)
         {
-            if (f.IsStatic || f.IsInitOnly || f.IsLiteral || f.IsNotSerialized) return false;
+            if (f.IsStatic || f.IsInitOnly || f.IsLiteral || (f.Attributes & FieldAttributes.NotSerialized) != 0) return false;
             if (f.IsPublic) return true;
             return f.GetCustomAttributes(false).Any(a => a.GetType().Name == "SerializeField");
         }
@@ -119,7 +119,7 @@ namespace UnityEngine
                 foreach (object item in (IList)value) copy.Add(CopyValue(item, element, map));
                 return copy;
             }
-            if (type.IsValueType || type.IsSerializable)
+            if (type.IsValueType || (type.Attributes & TypeAttributes.Serializable) != 0)
             {
                 // A plain serializable class or struct: its fields are copied the same way.
                 object copy = RuntimeHelpers.GetUninitializedObject(type);

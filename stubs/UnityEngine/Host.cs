@@ -249,13 +249,13 @@ namespace UnityEngine
 
         static MethodInfo Lookup(Type type, string name, int arity) => s_Cache.GetOrAdd((type, name, arity), key =>
         {
-            for (Type t = key.Item1; t != null && t != typeof(MonoBehaviour); t = t.BaseType)
+            for (Type t = key.Item1; t != null && t.Assembly != typeof(Messages).Assembly; t = t.BaseType)
                 foreach (MethodInfo m in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                     if (m.Name == key.Item2 && m.GetParameters().Length == key.Item3 && !m.IsGenericMethodDefinition) return m;
             return null;
         });
 
-        internal static object Callback(MonoBehaviour target, string name)
+        internal static object Callback(Object target, string name)
         {
             MethodInfo m = Lookup(target.GetType(), name, 0);
             return m == null ? null : Call(target, m, null);
