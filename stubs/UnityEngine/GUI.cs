@@ -8,6 +8,7 @@ namespace UnityEngine
         public static GUISkin skin { get; set; } = new GUISkin();
 
         public static void Label(Rect position, string text) { }
+        public static void Label(Rect position, string text, GUIStyle style) { }
         public static void Box(Rect position, string text) { }
         public static bool Button(Rect position, string text) => false;
         public static bool Button(Rect position, string text, GUIStyle style) => false;

@@ -7,6 +7,7 @@ namespace UnityEngine
         public Vector3 velocity;
         public Vector3 angularVelocity;
         public bool isKinematic;
+        public bool useGravity = true;
 
         public void AddForce(Vector3 force)
         {

@@ -10,6 +10,9 @@ namespace UnityEngine
 
         public static int globalMaximumLOD { get; set; } = int.MaxValue;
 
+        // Nothing is drawn, so every shader will do.
+        public bool isSupported => true;
+
         // There are no shader files to look in: each name stands for one shader, made when first asked for.
         public static Shader Find(string name)
         {
