@@ -40,27 +40,27 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel
                     _temp_source = source.ReadInt32();
                     switch (_temp_source)
                     {
-                        case 1: _command_id = net.velmevel.proto.CombatCommandId.CMD_COMBAT_START; break;
-                        case 2: _command_id = net.velmevel.proto.CombatCommandId.CMD_COMBAT_END; break;
-                        case 3: _command_id = net.velmevel.proto.CombatCommandId.CMD_START_WAVE; break;
-                        case 4: _command_id = net.velmevel.proto.CombatCommandId.CMD_HERO_ATTACK; break;
-                        case 5: _command_id = net.velmevel.proto.CombatCommandId.CMD_HERO_FLEEING; break;
-                        case 6: _command_id = net.velmevel.proto.CombatCommandId.CMD_HITTED; break;
-                        case 7: _command_id = net.velmevel.proto.CombatCommandId.CMD_HEAL; break;
-                        case 8: _command_id = net.velmevel.proto.CombatCommandId.CMD_DODGE; break;
-                        case 9: _command_id = net.velmevel.proto.CombatCommandId.CMD_CRIT; break;
-                        case 10: _command_id = net.velmevel.proto.CombatCommandId.CMD_SUPPLEMENT; break;
-                        case 11: _command_id = net.velmevel.proto.CombatCommandId.CMD_REMOVE_BUFF; break;
-                        case 12: _command_id = net.velmevel.proto.CombatCommandId.CMD_ADD_BUFF; break;
-                        case 13: _command_id = net.velmevel.proto.CombatCommandId.CMD_CHANGE_PATTERN; break;
-                        case 14: _command_id = net.velmevel.proto.CombatCommandId.CMD_TROOP_BROKEN; break;
-                        case 15: _command_id = net.velmevel.proto.CombatCommandId.CMD_TROOP_RECOVER; break;
-                        case 16: _command_id = net.velmevel.proto.CombatCommandId.CMD_HERO_CASUALTY; break;
-                        case 17: _command_id = net.velmevel.proto.CombatCommandId.CMD_RESUB_SO_COMBAT; break;
-                        case 18: _command_id = net.velmevel.proto.CombatCommandId.CMD_RESUB_SO_HPCHANGE; break;
-                        case 19: _command_id = net.velmevel.proto.CombatCommandId.CMD_RESUB_SO_BUFF; break;
-                        case 20: _command_id = net.velmevel.proto.CombatCommandId.CMD_ADD_POWER; break;
-                        case 21: _command_id = net.velmevel.proto.CombatCommandId.CMD_ACTIVE_SKILL; break;
+                        case 1: _command_id = net.velmevel.proto.CombatCommandId.COMBAT_COMMAND_INVALID; break;
+                        case 2: _command_id = net.velmevel.proto.CombatCommandId.COMBAT_COMMAND_ARMY_ABILITY; break;
+                        case 3: _command_id = net.velmevel.proto.CombatCommandId.COMBAT_COMMAND_ARMY_DIE; break;
+                        case 4: _command_id = net.velmevel.proto.CombatCommandId.COMBAT_COMMAND_ARMY_MOVE_POINT; break;
+                        case 5: _command_id = net.velmevel.proto.CombatCommandId.COMBAT_COMMAND_ARMY_MOVE_TARGET; break;
+                        case 6: _command_id = net.velmevel.proto.CombatCommandId.COMBAT_COMMAND_ARMY_SPAWN; break;
+                        case 7: _command_id = net.velmevel.proto.CombatCommandId.COMBAT_COMMAND_ARMY_VICTORY; break;
+                        case 8: _command_id = net.velmevel.proto.CombatCommandId.COMBAT_COMMAND_ARMY_TAKE_DAMAGE; break;
+                        case 9: _command_id = net.velmevel.proto.CombatCommandId.COMBAT_COMMAND_ARMY_TAKE_BUFF; break;
+                        case 10: _command_id = net.velmevel.proto.CombatCommandId.COMBAT_COMMAND_ARMY_REMOVE_BUFF; break;
+                        case 11: _command_id = net.velmevel.proto.CombatCommandId.COMBAT_COMMAND_ARMY_MARCH; break;
+                        case 12: _command_id = net.velmevel.proto.CombatCommandId.COMBAT_COMMAND_ARMY_REMOVE_ENERGY; break;
+                        case 13: _command_id = net.velmevel.proto.CombatCommandId.COMBAT_COMMAND_ARMY_MOVE_PATH; break;
+                        case 14: _command_id = net.velmevel.proto.CombatCommandId.COMBAT_COMMAND_ARMY_STUN; break;
+                        case 15: _command_id = net.velmevel.proto.CombatCommandId.COMBAT_COMMAND_ARMY_SET_TARGET; break;
+                        case 16: _command_id = net.velmevel.proto.CombatCommandId.COMBAT_COMMAND_ARMY_TURTLE; break;
+                        case 17: _command_id = net.velmevel.proto.CombatCommandId.COMBAT_COMMAND_ARMY_FIRE_PROJECTILE; break;
+                        case 18: _command_id = net.velmevel.proto.CombatCommandId.COMBAT_COMMAND_ARMY_ENABLE_PROCPAYLOAD; break;
+                        case 19: _command_id = net.velmevel.proto.CombatCommandId.COMBAT_COMMAND_ARMY_DISABLE_PROCPAYLOAD; break;
+                        case 20: _command_id = net.velmevel.proto.CombatCommandId.COMBAT_COMMAND_ARMY_TELEPORT_POINT; break;
+                        case 21: _command_id = net.velmevel.proto.CombatCommandId.COMBAT_COMMAND_ARMY_TAKE_LIFESTEAL; break;
                         // A value outside 1 to 21, such as 0 or 22, raises an enum exception here,
                         // so decoding of the whole message fails instead of storing an unknown
                         // command.
@@ -118,27 +118,27 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel
         ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
         switch (value)
         {
-            case net.velmevel.proto.CombatCommandId.CMD_COMBAT_START: ProtoBuf.ProtoWriter.WriteInt32(1, dest); break;
-            case net.velmevel.proto.CombatCommandId.CMD_COMBAT_END: ProtoBuf.ProtoWriter.WriteInt32(2, dest); break;
-            case net.velmevel.proto.CombatCommandId.CMD_START_WAVE: ProtoBuf.ProtoWriter.WriteInt32(3, dest); break;
-            case net.velmevel.proto.CombatCommandId.CMD_HERO_ATTACK: ProtoBuf.ProtoWriter.WriteInt32(4, dest); break;
-            case net.velmevel.proto.CombatCommandId.CMD_HERO_FLEEING: ProtoBuf.ProtoWriter.WriteInt32(5, dest); break;
-            case net.velmevel.proto.CombatCommandId.CMD_HITTED: ProtoBuf.ProtoWriter.WriteInt32(6, dest); break;
-            case net.velmevel.proto.CombatCommandId.CMD_HEAL: ProtoBuf.ProtoWriter.WriteInt32(7, dest); break;
-            case net.velmevel.proto.CombatCommandId.CMD_DODGE: ProtoBuf.ProtoWriter.WriteInt32(8, dest); break;
-            case net.velmevel.proto.CombatCommandId.CMD_CRIT: ProtoBuf.ProtoWriter.WriteInt32(9, dest); break;
-            case net.velmevel.proto.CombatCommandId.CMD_SUPPLEMENT: ProtoBuf.ProtoWriter.WriteInt32(10, dest); break;
-            case net.velmevel.proto.CombatCommandId.CMD_REMOVE_BUFF: ProtoBuf.ProtoWriter.WriteInt32(11, dest); break;
-            case net.velmevel.proto.CombatCommandId.CMD_ADD_BUFF: ProtoBuf.ProtoWriter.WriteInt32(12, dest); break;
-            case net.velmevel.proto.CombatCommandId.CMD_CHANGE_PATTERN: ProtoBuf.ProtoWriter.WriteInt32(13, dest); break;
-            case net.velmevel.proto.CombatCommandId.CMD_TROOP_BROKEN: ProtoBuf.ProtoWriter.WriteInt32(14, dest); break;
-            case net.velmevel.proto.CombatCommandId.CMD_TROOP_RECOVER: ProtoBuf.ProtoWriter.WriteInt32(15, dest); break;
-            case net.velmevel.proto.CombatCommandId.CMD_HERO_CASUALTY: ProtoBuf.ProtoWriter.WriteInt32(16, dest); break;
-            case net.velmevel.proto.CombatCommandId.CMD_RESUB_SO_COMBAT: ProtoBuf.ProtoWriter.WriteInt32(17, dest); break;
-            case net.velmevel.proto.CombatCommandId.CMD_RESUB_SO_HPCHANGE: ProtoBuf.ProtoWriter.WriteInt32(18, dest); break;
-            case net.velmevel.proto.CombatCommandId.CMD_RESUB_SO_BUFF: ProtoBuf.ProtoWriter.WriteInt32(19, dest); break;
-            case net.velmevel.proto.CombatCommandId.CMD_ADD_POWER: ProtoBuf.ProtoWriter.WriteInt32(20, dest); break;
-            case net.velmevel.proto.CombatCommandId.CMD_ACTIVE_SKILL: ProtoBuf.ProtoWriter.WriteInt32(21, dest); break;
+            case net.velmevel.proto.CombatCommandId.COMBAT_COMMAND_INVALID: ProtoBuf.ProtoWriter.WriteInt32(1, dest); break;
+            case net.velmevel.proto.CombatCommandId.COMBAT_COMMAND_ARMY_ABILITY: ProtoBuf.ProtoWriter.WriteInt32(2, dest); break;
+            case net.velmevel.proto.CombatCommandId.COMBAT_COMMAND_ARMY_DIE: ProtoBuf.ProtoWriter.WriteInt32(3, dest); break;
+            case net.velmevel.proto.CombatCommandId.COMBAT_COMMAND_ARMY_MOVE_POINT: ProtoBuf.ProtoWriter.WriteInt32(4, dest); break;
+            case net.velmevel.proto.CombatCommandId.COMBAT_COMMAND_ARMY_MOVE_TARGET: ProtoBuf.ProtoWriter.WriteInt32(5, dest); break;
+            case net.velmevel.proto.CombatCommandId.COMBAT_COMMAND_ARMY_SPAWN: ProtoBuf.ProtoWriter.WriteInt32(6, dest); break;
+            case net.velmevel.proto.CombatCommandId.COMBAT_COMMAND_ARMY_VICTORY: ProtoBuf.ProtoWriter.WriteInt32(7, dest); break;
+            case net.velmevel.proto.CombatCommandId.COMBAT_COMMAND_ARMY_TAKE_DAMAGE: ProtoBuf.ProtoWriter.WriteInt32(8, dest); break;
+            case net.velmevel.proto.CombatCommandId.COMBAT_COMMAND_ARMY_TAKE_BUFF: ProtoBuf.ProtoWriter.WriteInt32(9, dest); break;
+            case net.velmevel.proto.CombatCommandId.COMBAT_COMMAND_ARMY_REMOVE_BUFF: ProtoBuf.ProtoWriter.WriteInt32(10, dest); break;
+            case net.velmevel.proto.CombatCommandId.COMBAT_COMMAND_ARMY_MARCH: ProtoBuf.ProtoWriter.WriteInt32(11, dest); break;
+            case net.velmevel.proto.CombatCommandId.COMBAT_COMMAND_ARMY_REMOVE_ENERGY: ProtoBuf.ProtoWriter.WriteInt32(12, dest); break;
+            case net.velmevel.proto.CombatCommandId.COMBAT_COMMAND_ARMY_MOVE_PATH: ProtoBuf.ProtoWriter.WriteInt32(13, dest); break;
+            case net.velmevel.proto.CombatCommandId.COMBAT_COMMAND_ARMY_STUN: ProtoBuf.ProtoWriter.WriteInt32(14, dest); break;
+            case net.velmevel.proto.CombatCommandId.COMBAT_COMMAND_ARMY_SET_TARGET: ProtoBuf.ProtoWriter.WriteInt32(15, dest); break;
+            case net.velmevel.proto.CombatCommandId.COMBAT_COMMAND_ARMY_TURTLE: ProtoBuf.ProtoWriter.WriteInt32(16, dest); break;
+            case net.velmevel.proto.CombatCommandId.COMBAT_COMMAND_ARMY_FIRE_PROJECTILE: ProtoBuf.ProtoWriter.WriteInt32(17, dest); break;
+            case net.velmevel.proto.CombatCommandId.COMBAT_COMMAND_ARMY_ENABLE_PROCPAYLOAD: ProtoBuf.ProtoWriter.WriteInt32(18, dest); break;
+            case net.velmevel.proto.CombatCommandId.COMBAT_COMMAND_ARMY_DISABLE_PROCPAYLOAD: ProtoBuf.ProtoWriter.WriteInt32(19, dest); break;
+            case net.velmevel.proto.CombatCommandId.COMBAT_COMMAND_ARMY_TELEPORT_POINT: ProtoBuf.ProtoWriter.WriteInt32(20, dest); break;
+            case net.velmevel.proto.CombatCommandId.COMBAT_COMMAND_ARMY_TAKE_LIFESTEAL: ProtoBuf.ProtoWriter.WriteInt32(21, dest); break;
             // Any enum value that is not one of the 21 listed members, including an integer cast
             // to the enum type, throws instead of being written. No number outside 1 to 21 ever
             // reaches the stream.
@@ -158,27 +158,27 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel
         int _temp_source = source.ReadInt32();
         switch (_temp_source)
         {
-            case 1: _value = net.velmevel.proto.CombatCommandId.CMD_COMBAT_START; break;
-            case 2: _value = net.velmevel.proto.CombatCommandId.CMD_COMBAT_END; break;
-            case 3: _value = net.velmevel.proto.CombatCommandId.CMD_START_WAVE; break;
-            case 4: _value = net.velmevel.proto.CombatCommandId.CMD_HERO_ATTACK; break;
-            case 5: _value = net.velmevel.proto.CombatCommandId.CMD_HERO_FLEEING; break;
-            case 6: _value = net.velmevel.proto.CombatCommandId.CMD_HITTED; break;
-            case 7: _value = net.velmevel.proto.CombatCommandId.CMD_HEAL; break;
-            case 8: _value = net.velmevel.proto.CombatCommandId.CMD_DODGE; break;
-            case 9: _value = net.velmevel.proto.CombatCommandId.CMD_CRIT; break;
-            case 10: _value = net.velmevel.proto.CombatCommandId.CMD_SUPPLEMENT; break;
-            case 11: _value = net.velmevel.proto.CombatCommandId.CMD_REMOVE_BUFF; break;
-            case 12: _value = net.velmevel.proto.CombatCommandId.CMD_ADD_BUFF; break;
-            case 13: _value = net.velmevel.proto.CombatCommandId.CMD_CHANGE_PATTERN; break;
-            case 14: _value = net.velmevel.proto.CombatCommandId.CMD_TROOP_BROKEN; break;
-            case 15: _value = net.velmevel.proto.CombatCommandId.CMD_TROOP_RECOVER; break;
-            case 16: _value = net.velmevel.proto.CombatCommandId.CMD_HERO_CASUALTY; break;
-            case 17: _value = net.velmevel.proto.CombatCommandId.CMD_RESUB_SO_COMBAT; break;
-            case 18: _value = net.velmevel.proto.CombatCommandId.CMD_RESUB_SO_HPCHANGE; break;
-            case 19: _value = net.velmevel.proto.CombatCommandId.CMD_RESUB_SO_BUFF; break;
-            case 20: _value = net.velmevel.proto.CombatCommandId.CMD_ADD_POWER; break;
-            case 21: _value = net.velmevel.proto.CombatCommandId.CMD_ACTIVE_SKILL; break;
+            case 1: _value = net.velmevel.proto.CombatCommandId.COMBAT_COMMAND_INVALID; break;
+            case 2: _value = net.velmevel.proto.CombatCommandId.COMBAT_COMMAND_ARMY_ABILITY; break;
+            case 3: _value = net.velmevel.proto.CombatCommandId.COMBAT_COMMAND_ARMY_DIE; break;
+            case 4: _value = net.velmevel.proto.CombatCommandId.COMBAT_COMMAND_ARMY_MOVE_POINT; break;
+            case 5: _value = net.velmevel.proto.CombatCommandId.COMBAT_COMMAND_ARMY_MOVE_TARGET; break;
+            case 6: _value = net.velmevel.proto.CombatCommandId.COMBAT_COMMAND_ARMY_SPAWN; break;
+            case 7: _value = net.velmevel.proto.CombatCommandId.COMBAT_COMMAND_ARMY_VICTORY; break;
+            case 8: _value = net.velmevel.proto.CombatCommandId.COMBAT_COMMAND_ARMY_TAKE_DAMAGE; break;
+            case 9: _value = net.velmevel.proto.CombatCommandId.COMBAT_COMMAND_ARMY_TAKE_BUFF; break;
+            case 10: _value = net.velmevel.proto.CombatCommandId.COMBAT_COMMAND_ARMY_REMOVE_BUFF; break;
+            case 11: _value = net.velmevel.proto.CombatCommandId.COMBAT_COMMAND_ARMY_MARCH; break;
+            case 12: _value = net.velmevel.proto.CombatCommandId.COMBAT_COMMAND_ARMY_REMOVE_ENERGY; break;
+            case 13: _value = net.velmevel.proto.CombatCommandId.COMBAT_COMMAND_ARMY_MOVE_PATH; break;
+            case 14: _value = net.velmevel.proto.CombatCommandId.COMBAT_COMMAND_ARMY_STUN; break;
+            case 15: _value = net.velmevel.proto.CombatCommandId.COMBAT_COMMAND_ARMY_SET_TARGET; break;
+            case 16: _value = net.velmevel.proto.CombatCommandId.COMBAT_COMMAND_ARMY_TURTLE; break;
+            case 17: _value = net.velmevel.proto.CombatCommandId.COMBAT_COMMAND_ARMY_FIRE_PROJECTILE; break;
+            case 18: _value = net.velmevel.proto.CombatCommandId.COMBAT_COMMAND_ARMY_ENABLE_PROCPAYLOAD; break;
+            case 19: _value = net.velmevel.proto.CombatCommandId.COMBAT_COMMAND_ARMY_DISABLE_PROCPAYLOAD; break;
+            case 20: _value = net.velmevel.proto.CombatCommandId.COMBAT_COMMAND_ARMY_TELEPORT_POINT; break;
+            case 21: _value = net.velmevel.proto.CombatCommandId.COMBAT_COMMAND_ARMY_TAKE_LIFESTEAL; break;
             default: source.ThrowEnumException(typeof(net.velmevel.proto.CombatCommandId), _temp_source); break;
         }
 
@@ -224,9 +224,9 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel
         ProtoBuf.ProtoWriter.WriteFieldHeader(10, global::ProtoBuf.WireType.Variant, dest);
         switch (_ownedBy)
         {
-            case net.velmevel.proto.Team.RedTeam: ProtoBuf.ProtoWriter.WriteInt32(0, dest); break;
-            case net.velmevel.proto.Team.BlueTeam: ProtoBuf.ProtoWriter.WriteInt32(1, dest); break;
-            case net.velmevel.proto.Team.NoTeam: ProtoBuf.ProtoWriter.WriteInt32(2, dest); break;
+            case net.velmevel.proto.Team.TEAM_UNKNOWN: ProtoBuf.ProtoWriter.WriteInt32(0, dest); break;
+            case net.velmevel.proto.Team.TEAM_FRIEND: ProtoBuf.ProtoWriter.WriteInt32(1, dest); break;
+            case net.velmevel.proto.Team.TEAM_ENEMY: ProtoBuf.ProtoWriter.WriteInt32(2, dest); break;
             default: ProtoBuf.ProtoWriter.ThrowEnumException(dest, _ownedBy); break;
         }
 
@@ -293,9 +293,9 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel
                     _temp_source = source.ReadInt32();
                     switch (_temp_source)
                     {
-                        case 0: _ownedBy = net.velmevel.proto.Team.RedTeam; break;
-                        case 1: _ownedBy = net.velmevel.proto.Team.BlueTeam; break;
-                        case 2: _ownedBy = net.velmevel.proto.Team.NoTeam; break;
+                        case 0: _ownedBy = net.velmevel.proto.Team.TEAM_UNKNOWN; break;
+                        case 1: _ownedBy = net.velmevel.proto.Team.TEAM_FRIEND; break;
+                        case 2: _ownedBy = net.velmevel.proto.Team.TEAM_ENEMY; break;
                         default: source.ThrowEnumException(typeof(net.velmevel.proto.Team), _temp_source); break;
                     }
                     instance.ownedBy = _ownedBy;
@@ -361,9 +361,9 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel
         ProtoBuf.ProtoWriter.WriteFieldHeader(10, global::ProtoBuf.WireType.Variant, dest);
         switch (_ownedBy)
         {
-            case net.velmevel.proto.Team.RedTeam: ProtoBuf.ProtoWriter.WriteInt32(0, dest); break;
-            case net.velmevel.proto.Team.BlueTeam: ProtoBuf.ProtoWriter.WriteInt32(1, dest); break;
-            case net.velmevel.proto.Team.NoTeam: ProtoBuf.ProtoWriter.WriteInt32(2, dest); break;
+            case net.velmevel.proto.Team.TEAM_UNKNOWN: ProtoBuf.ProtoWriter.WriteInt32(0, dest); break;
+            case net.velmevel.proto.Team.TEAM_FRIEND: ProtoBuf.ProtoWriter.WriteInt32(1, dest); break;
+            case net.velmevel.proto.Team.TEAM_ENEMY: ProtoBuf.ProtoWriter.WriteInt32(2, dest); break;
             default: ProtoBuf.ProtoWriter.ThrowEnumException(dest, _ownedBy); break;
         }
 
@@ -444,9 +444,9 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel
                     _temp_source = source.ReadInt32();
                     switch (_temp_source)
                     {
-                        case 0: _ownedBy = net.velmevel.proto.Team.RedTeam; break;
-                        case 1: _ownedBy = net.velmevel.proto.Team.BlueTeam; break;
-                        case 2: _ownedBy = net.velmevel.proto.Team.NoTeam; break;
+                        case 0: _ownedBy = net.velmevel.proto.Team.TEAM_UNKNOWN; break;
+                        case 1: _ownedBy = net.velmevel.proto.Team.TEAM_FRIEND; break;
+                        case 2: _ownedBy = net.velmevel.proto.Team.TEAM_ENEMY; break;
                         default: source.ThrowEnumException(typeof(net.velmevel.proto.Team), _temp_source); break;
                     }
                     instance.ownedBy = _ownedBy;
@@ -653,9 +653,9 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel
         ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
         switch (value)
         {
-            case net.velmevel.proto.CombatPairType.WORLD: ProtoBuf.ProtoWriter.WriteInt32(0, dest); break;
-            case net.velmevel.proto.CombatPairType.CLASH_FIELD: ProtoBuf.ProtoWriter.WriteInt32(1, dest); break;
-            case net.velmevel.proto.CombatPairType.LEAGUES_TOURNAMENT: ProtoBuf.ProtoWriter.WriteInt32(2, dest); break;
+            case net.velmevel.proto.CombatPairType.COMBAT_PAIR_NONE: ProtoBuf.ProtoWriter.WriteInt32(0, dest); break;
+            case net.velmevel.proto.CombatPairType.COMBAT_PAIR_FLANK: ProtoBuf.ProtoWriter.WriteInt32(1, dest); break;
+            case net.velmevel.proto.CombatPairType.COMBAT_PAIR_MATCHED: ProtoBuf.ProtoWriter.WriteInt32(2, dest); break;
             default: ProtoBuf.ProtoWriter.ThrowEnumException(dest, value); break;
         }
 
@@ -672,9 +672,9 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel
         int _temp_source = source.ReadInt32();
         switch (_temp_source)
         {
-            case 0: _value = net.velmevel.proto.CombatPairType.WORLD; break;
-            case 1: _value = net.velmevel.proto.CombatPairType.CLASH_FIELD; break;
-            case 2: _value = net.velmevel.proto.CombatPairType.LEAGUES_TOURNAMENT; break;
+            case 0: _value = net.velmevel.proto.CombatPairType.COMBAT_PAIR_NONE; break;
+            case 1: _value = net.velmevel.proto.CombatPairType.COMBAT_PAIR_FLANK; break;
+            case 2: _value = net.velmevel.proto.CombatPairType.COMBAT_PAIR_MATCHED; break;
             default: source.ThrowEnumException(typeof(net.velmevel.proto.CombatPairType), _temp_source); break;
         }
 

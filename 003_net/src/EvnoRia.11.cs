@@ -274,10 +274,10 @@ public sealed partial class EvnoRia : TypeModel {
     /// </summary>
     private static void Write(global::net.velmevel.proto.CombatResult value, ProtoBuf.ProtoWriter dest) {
         ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest); switch (value) {
-        case global::net.velmevel.proto.CombatResult.Victory: ProtoBuf.ProtoWriter.WriteInt32((int)global::net.velmevel.proto.CombatResult.Victory, dest); break;
-        case global::net.velmevel.proto.CombatResult.Escaped: ProtoBuf.ProtoWriter.WriteInt32((int)global::net.velmevel.proto.CombatResult.Escaped, dest); break;
-        case global::net.velmevel.proto.CombatResult.Defeat: ProtoBuf.ProtoWriter.WriteInt32((int)global::net.velmevel.proto.CombatResult.Defeat, dest); break;
-        case global::net.velmevel.proto.CombatResult.Interrupt: ProtoBuf.ProtoWriter.WriteInt32((int)global::net.velmevel.proto.CombatResult.Interrupt, dest); break;
+        case global::net.velmevel.proto.CombatResult.CombatResult_Victory: ProtoBuf.ProtoWriter.WriteInt32((int)global::net.velmevel.proto.CombatResult.CombatResult_Victory, dest); break;
+        case global::net.velmevel.proto.CombatResult.CombatResult_Retreat: ProtoBuf.ProtoWriter.WriteInt32((int)global::net.velmevel.proto.CombatResult.CombatResult_Retreat, dest); break;
+        case global::net.velmevel.proto.CombatResult.CombatResult_Defeat: ProtoBuf.ProtoWriter.WriteInt32((int)global::net.velmevel.proto.CombatResult.CombatResult_Defeat, dest); break;
+        case global::net.velmevel.proto.CombatResult.CombatResult_Unknown: ProtoBuf.ProtoWriter.WriteInt32((int)global::net.velmevel.proto.CombatResult.CombatResult_Unknown, dest); break;
         default:
             ProtoBuf.ProtoWriter.ThrowEnumException(dest, value); break;
         }
@@ -291,10 +291,10 @@ public sealed partial class EvnoRia : TypeModel {
     private static global::net.velmevel.proto.CombatResult Read(global::net.velmevel.proto.CombatResult value, ProtoBuf.ProtoReader source) {
         int raw = source.ReadInt32();
         switch (raw) {
-        case (int)global::net.velmevel.proto.CombatResult.Victory: return global::net.velmevel.proto.CombatResult.Victory;
-        case (int)global::net.velmevel.proto.CombatResult.Escaped: return global::net.velmevel.proto.CombatResult.Escaped;
-        case (int)global::net.velmevel.proto.CombatResult.Defeat: return global::net.velmevel.proto.CombatResult.Defeat;
-        case (int)global::net.velmevel.proto.CombatResult.Interrupt: return global::net.velmevel.proto.CombatResult.Interrupt;
+        case (int)global::net.velmevel.proto.CombatResult.CombatResult_Victory: return global::net.velmevel.proto.CombatResult.CombatResult_Victory;
+        case (int)global::net.velmevel.proto.CombatResult.CombatResult_Retreat: return global::net.velmevel.proto.CombatResult.CombatResult_Retreat;
+        case (int)global::net.velmevel.proto.CombatResult.CombatResult_Defeat: return global::net.velmevel.proto.CombatResult.CombatResult_Defeat;
+        case (int)global::net.velmevel.proto.CombatResult.CombatResult_Unknown: return global::net.velmevel.proto.CombatResult.CombatResult_Unknown;
         default:
             source.ThrowEnumException(typeof(global::net.velmevel.proto.CombatResult), raw);
             return default(global::net.velmevel.proto.CombatResult);

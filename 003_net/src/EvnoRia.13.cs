@@ -31,19 +31,19 @@ public sealed partial class EvnoRia : TypeModel
 		if (obj.nextFreeBronzeSpecified)
 		{
 			long id = obj.nextFreeBronze;
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 			ProtoWriter.WriteInt64(id, writer);
 		}
 		if (obj.nextFreeSilverSpecified)
 		{
 			long id = obj.nextFreeSilver;
-			ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 			ProtoWriter.WriteInt64(id, writer);
 		}
 		if (obj.nextFreeGoldenSpecified)
 		{
 			long id = obj.nextFreeGolden;
-			ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
 			ProtoWriter.WriteInt64(id, writer);
 		}
 		// Re-emits fields that were not recognised when the object was read, after the known
@@ -134,37 +134,37 @@ public sealed partial class EvnoRia : TypeModel
 	/// </summary>
 	private static void Write(GameAdmin obj, ProtoWriter writer)
 	{
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
-		if (obj == GameAdmin.STAFF_CTRL)
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
+		if (obj == GameAdmin.GAMEADMIN_NONE)
 		{
 			ProtoWriter.WriteInt32(0, writer);
 			return;
 		}
-		if (obj == GameAdmin.SERVER_CONTROL_GMT)
+		if (obj == GameAdmin.GAMEADMIN_ANNOUNCEMENT)
 		{
 			ProtoWriter.WriteInt32(1, writer);
 			return;
 		}
-		if (obj == GameAdmin.SERVER_CONTROL_ARENA)
+		if (obj == GameAdmin.GAMEADMIN_GM)
 		{
 			ProtoWriter.WriteInt32(2, writer);
 			return;
 		}
-		if (obj == GameAdmin.SERVER_CONTROL_PVP_DUNGEON)
+		if (obj == GameAdmin.GAMEADMIN_PREMIUM_SHOP)
 		{
 			ProtoWriter.WriteInt32(3, writer);
 			return;
 		}
-		if (obj == GameAdmin.SERVER_CONTROL_FARM)
+		if (obj == GameAdmin.GAMEADMIN_ALLIANCE)
 		{
 			ProtoWriter.WriteInt32(4, writer);
 			return;
 		}
-		if (obj == GameAdmin.SERVER_CONTROL_CHATBAN)
+		if (obj == GameAdmin.GAMEADMIN_PVP)
 		{
 			ProtoWriter.WriteInt32(5, writer);
 		}
-		else if (obj == GameAdmin.SERVER_CONTROL_SET_LEVEL)
+		else if (obj == GameAdmin.GAMEADMIN_END)
 		{
 			ProtoWriter.WriteInt32(6, writer);
 		}
@@ -181,24 +181,24 @@ public sealed partial class EvnoRia : TypeModel
 	/// </summary>
 	private static GameAdmin Read(GameAdmin obj, ProtoReader reader)
 	{
-		GameAdmin result = GameAdmin.STAFF_CTRL;
+		GameAdmin result = GameAdmin.GAMEADMIN_NONE;
 		int value = reader.ReadInt32();
 		switch (value)
 		{
 		case 0:
-			return GameAdmin.STAFF_CTRL;
+			return GameAdmin.GAMEADMIN_NONE;
 		case 1:
-			return GameAdmin.SERVER_CONTROL_GMT;
+			return GameAdmin.GAMEADMIN_ANNOUNCEMENT;
 		case 2:
-			return GameAdmin.SERVER_CONTROL_ARENA;
+			return GameAdmin.GAMEADMIN_GM;
 		case 3:
-			return GameAdmin.SERVER_CONTROL_PVP_DUNGEON;
+			return GameAdmin.GAMEADMIN_PREMIUM_SHOP;
 		case 4:
-			return GameAdmin.SERVER_CONTROL_FARM;
+			return GameAdmin.GAMEADMIN_ALLIANCE;
 		case 5:
-			return GameAdmin.SERVER_CONTROL_CHATBAN;
+			return GameAdmin.GAMEADMIN_PVP;
 		case 6:
-			return GameAdmin.SERVER_CONTROL_SET_LEVEL;
+			return GameAdmin.GAMEADMIN_END;
 		default:
 			reader.ThrowEnumException(typeof(GameAdmin), value);
 			return result;
@@ -221,7 +221,7 @@ public sealed partial class EvnoRia : TypeModel
 		{
 			foreach (int item in obj.resource)
 			{
-				ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+				ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 				ProtoWriter.WriteInt32(item, writer);
 			}
 		}
@@ -230,37 +230,37 @@ public sealed partial class EvnoRia : TypeModel
 			// A negative int32 written as a protobuf varint takes ten bytes, so negative values in
 			// these fields cost far more than small positive ones.
 			int gemCurrency = obj.gemCurrency;
-			ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(gemCurrency, writer);
 		}
 		if (obj.expSpecified)
 		{
 			int exp = obj.exp;
-			ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(exp, writer);
 		}
 		if (obj.levelSpecified)
 		{
 			int level = obj.level;
-			ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(level, writer);
 		}
 		if (obj.newMailSpecified)
 		{
 			bool newMail = obj.newMail;
-			ProtoWriter.WriteFieldHeader(5, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
 			ProtoWriter.WriteBoolean(newMail, writer);
 		}
 		if (obj.foodProductTimeSpecified)
 		{
 			int foodProductTime = obj.foodProductTime;
-			ProtoWriter.WriteFieldHeader(6, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(6, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(foodProductTime, writer);
 		}
 		if (obj.pvpTicketProductTimeSpecified)
 		{
 			int pvpTicketProductTime = obj.pvpTicketProductTime;
-			ProtoWriter.WriteFieldHeader(7, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(7, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(pvpTicketProductTime, writer);
 		}
 		if (obj.broadcasts != null)
@@ -310,7 +310,7 @@ public sealed partial class EvnoRia : TypeModel
 					SubItemToken token = ProtoReader.StartSubItem(reader);
 					// HasSubValue returns false at the end of the block, so a zero-length block
 					// adds no values.
-					while (ProtoReader.HasSubValue(WireType.Varint, reader))
+					while (ProtoReader.HasSubValue(WireType.Variant, reader))
 					{
 						list.Add(reader.ReadInt32());
 					}
@@ -456,22 +456,22 @@ public sealed partial class EvnoRia : TypeModel
 	/// </summary>
 	private static void Write(GameDate obj, ProtoWriter writer)
 	{
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
-		if (obj == GameDate.EVENT_MAKE_PEOPLE_FULL)
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
+		if (obj == GameDate.Day)
 		{
 			ProtoWriter.WriteInt32(0, writer);
 			return;
 		}
-		if (obj == GameDate.EVENT_CHUCK)
+		if (obj == GameDate.Week)
 		{
 			ProtoWriter.WriteInt32(1, writer);
 			return;
 		}
-		if (obj == GameDate.EVENT_BIRTHDAY_TOAST_MAINLAND)
+		if (obj == GameDate.Month)
 		{
 			ProtoWriter.WriteInt32(2, writer);
 		}
-		else if (obj == GameDate.EVENT_LOTERRY_OPEN)
+		else if (obj == GameDate.Year)
 		{
 			ProtoWriter.WriteInt32(3, writer);
 		}
@@ -487,18 +487,18 @@ public sealed partial class EvnoRia : TypeModel
 	/// </summary>
 	private static GameDate Read(GameDate obj, ProtoReader reader)
 	{
-		GameDate result = GameDate.EVENT_MAKE_PEOPLE_FULL;
+		GameDate result = GameDate.Day;
 		int value = reader.ReadInt32();
 		switch (value)
 		{
 		case 0:
-			return GameDate.EVENT_MAKE_PEOPLE_FULL;
+			return GameDate.Day;
 		case 1:
-			return GameDate.EVENT_CHUCK;
+			return GameDate.Week;
 		case 2:
-			return GameDate.EVENT_BIRTHDAY_TOAST_MAINLAND;
+			return GameDate.Month;
 		case 3:
-			return GameDate.EVENT_LOTERRY_OPEN;
+			return GameDate.Year;
 		default:
 			reader.ThrowEnumException(typeof(GameDate), value);
 			return result;
@@ -512,122 +512,122 @@ public sealed partial class EvnoRia : TypeModel
 	/// </summary>
 	private static void Write(GameEventType obj, ProtoWriter writer)
 	{
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
-		if (obj == GameEventType.LOGIN_LOGOUT)
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
+		if (obj == GameEventType.GAME_EVENT_TYPE_INVALID)
 		{
 			ProtoWriter.WriteInt32(0, writer);
 			return;
 		}
-		if (obj == GameEventType.ITEM_COLLECTION)
+		if (obj == GameEventType.GAME_EVENT_TYPE_ALL)
 		{
 			ProtoWriter.WriteInt32(1, writer);
 			return;
 		}
-		if (obj == GameEventType.ITEM_REGISTER)
+		if (obj == GameEventType.GAME_EVENT_TYPE_UPGRADEBUILDING)
 		{
 			ProtoWriter.WriteInt32(2, writer);
 			return;
 		}
-		if (obj == GameEventType.ITEM_COMPOSE)
+		if (obj == GameEventType.GAME_EVENT_TYPE_GATHER)
 		{
 			ProtoWriter.WriteInt32(3, writer);
 			return;
 		}
-		if (obj == GameEventType.GEM_COST)
+		if (obj == GameEventType.GAME_EVENT_TYPE_GETITEM)
 		{
 			ProtoWriter.WriteInt32(4, writer);
 			return;
 		}
-		if (obj == GameEventType.GEM_REMAIN)
+		if (obj == GameEventType.GAME_EVENT_TYPE_USEITEM)
 		{
 			ProtoWriter.WriteInt32(5, writer);
 			return;
 		}
-		if (obj == GameEventType.PACKET_ERROR_CLINT)
+		if (obj == GameEventType.GAME_EVENT_TYPE_UPGRADERUNE)
 		{
 			ProtoWriter.WriteInt32(6, writer);
 			return;
 		}
-		if (obj == GameEventType.PACKET_ERROR_SERVER)
+		if (obj == GameEventType.GAME_EVENT_TYPE_GETRUNE)
 		{
 			ProtoWriter.WriteInt32(7, writer);
 			return;
 		}
-		if (obj == GameEventType.PACKET_ERROR_OTHER)
+		if (obj == GameEventType.GAME_EVENT_TYPE_SETPLAYERNAME)
 		{
 			ProtoWriter.WriteInt32(8, writer);
 			return;
 		}
-		if (obj == GameEventType.APLLICATION_EXIT)
+		if (obj == GameEventType.GAME_EVENT_TYPE_QUESTCOMPLETE)
 		{
 			ProtoWriter.WriteInt32(202, writer);
 			return;
 		}
-		if (obj == GameEventType.USER_GUILD_JOIN)
+		if (obj == GameEventType.GAME_EVENT_TYPE_PVPMATCH)
 		{
 			ProtoWriter.WriteInt32(301, writer);
 			return;
 		}
-		if (obj == GameEventType.USER_GUILD_KICK)
+		if (obj == GameEventType.GAME_EVENT_TYPE_HEROSKILL)
 		{
 			ProtoWriter.WriteInt32(302, writer);
 			return;
 		}
-		if (obj == GameEventType.USER_GUILD_ACCEPT)
+		if (obj == GameEventType.GAME_EVENT_TYPE_EVOLVEHEROES)
 		{
 			ProtoWriter.WriteInt32(303, writer);
 			return;
 		}
-		if (obj == GameEventType.USER_GUILD_APPOINT)
+		if (obj == GameEventType.GAME_EVENT_TYPE_ACQUIREHEROES)
 		{
 			ProtoWriter.WriteInt32(304, writer);
 			return;
 		}
-		if (obj == GameEventType.USER_GUILD_WITHDRAW)
+		if (obj == GameEventType.GAME_EVENT_TYPE_PLAYERLEVEL)
 		{
 			ProtoWriter.WriteInt32(305, writer);
 			return;
 		}
-		if (obj == GameEventType.USER_GUILD_DESTROY)
+		if (obj == GameEventType.GAME_EVENT_TYPE_CAMPAIGN)
 		{
 			ProtoWriter.WriteInt32(306, writer);
 			return;
 		}
-		if (obj == GameEventType.USER_GUILD_DONATION)
+		if (obj == GameEventType.GAME_EVENT_TYPE_MAPUNLOCK)
 		{
 			ProtoWriter.WriteInt32(307, writer);
 			return;
 		}
-		if (obj == GameEventType.USER_GUILD_LEVELUP)
+		if (obj == GameEventType.GAME_EVENT_TYPE_PROMOTEHEROES)
 		{
 			ProtoWriter.WriteInt32(308, writer);
 			return;
 		}
-		if (obj == GameEventType.USER_GUILD_COLLECT)
+		if (obj == GameEventType.GAME_EVENT_TYPE_EQUIPHEROITEM)
 		{
 			ProtoWriter.WriteInt32(309, writer);
 			return;
 		}
-		if (obj == GameEventType.USER_GUILD_APPLY)
+		if (obj == GameEventType.GAME_EVENT_TYPE_EQUIPRUNE)
 		{
 			ProtoWriter.WriteInt32(310, writer);
 			return;
 		}
-		if (obj == GameEventType.USER_GUILD_COMMANDER_CHANGE)
+		if (obj == GameEventType.GAME_EVENT_TYPE_TOC)
 		{
 			ProtoWriter.WriteInt32(311, writer);
 			return;
 		}
-		if (obj == GameEventType.USER_GUILD_BATTLE_ATTACK)
+		if (obj == GameEventType.GAME_EVENT_TYPE_TRAIN)
 		{
 			ProtoWriter.WriteInt32(312, writer);
 			return;
 		}
-		if (obj == GameEventType.USER_GUILD_BATTLE_DEFENCE)
+		if (obj == GameEventType.GAME_EVENT_TYPE_AUTOCOMPLETE)
 		{
 			ProtoWriter.WriteInt32(313, writer);
 		}
-		else if (obj == GameEventType.USER_GUILD_REFUSE)
+		else if (obj == GameEventType.GAME_EVENT_TYPE_QUESTIONNAIRE)
 		{
 			ProtoWriter.WriteInt32(314, writer);
 		}
@@ -643,58 +643,58 @@ public sealed partial class EvnoRia : TypeModel
 	/// </summary>
 	private static GameEventType Read(GameEventType obj, ProtoReader reader)
 	{
-		GameEventType result = GameEventType.LOGIN_LOGOUT;
+		GameEventType result = GameEventType.GAME_EVENT_TYPE_INVALID;
 		int value = reader.ReadInt32();
 		switch (value)
 		{
 		case 0:
-			return GameEventType.LOGIN_LOGOUT;
+			return GameEventType.GAME_EVENT_TYPE_INVALID;
 		case 1:
-			return GameEventType.ITEM_COLLECTION;
+			return GameEventType.GAME_EVENT_TYPE_ALL;
 		case 2:
-			return GameEventType.ITEM_REGISTER;
+			return GameEventType.GAME_EVENT_TYPE_UPGRADEBUILDING;
 		case 3:
-			return GameEventType.ITEM_COMPOSE;
+			return GameEventType.GAME_EVENT_TYPE_GATHER;
 		case 4:
-			return GameEventType.GEM_COST;
+			return GameEventType.GAME_EVENT_TYPE_GETITEM;
 		case 5:
-			return GameEventType.GEM_REMAIN;
+			return GameEventType.GAME_EVENT_TYPE_USEITEM;
 		case 6:
-			return GameEventType.PACKET_ERROR_CLINT;
+			return GameEventType.GAME_EVENT_TYPE_UPGRADERUNE;
 		case 7:
-			return GameEventType.PACKET_ERROR_SERVER;
+			return GameEventType.GAME_EVENT_TYPE_GETRUNE;
 		case 8:
-			return GameEventType.PACKET_ERROR_OTHER;
+			return GameEventType.GAME_EVENT_TYPE_SETPLAYERNAME;
 		case 202:
-			return GameEventType.APLLICATION_EXIT;
+			return GameEventType.GAME_EVENT_TYPE_QUESTCOMPLETE;
 		case 301:
-			return GameEventType.USER_GUILD_JOIN;
+			return GameEventType.GAME_EVENT_TYPE_PVPMATCH;
 		case 302:
-			return GameEventType.USER_GUILD_KICK;
+			return GameEventType.GAME_EVENT_TYPE_HEROSKILL;
 		case 303:
-			return GameEventType.USER_GUILD_ACCEPT;
+			return GameEventType.GAME_EVENT_TYPE_EVOLVEHEROES;
 		case 304:
-			return GameEventType.USER_GUILD_APPOINT;
+			return GameEventType.GAME_EVENT_TYPE_ACQUIREHEROES;
 		case 305:
-			return GameEventType.USER_GUILD_WITHDRAW;
+			return GameEventType.GAME_EVENT_TYPE_PLAYERLEVEL;
 		case 306:
-			return GameEventType.USER_GUILD_DESTROY;
+			return GameEventType.GAME_EVENT_TYPE_CAMPAIGN;
 		case 307:
-			return GameEventType.USER_GUILD_DONATION;
+			return GameEventType.GAME_EVENT_TYPE_MAPUNLOCK;
 		case 308:
-			return GameEventType.USER_GUILD_LEVELUP;
+			return GameEventType.GAME_EVENT_TYPE_PROMOTEHEROES;
 		case 309:
-			return GameEventType.USER_GUILD_COLLECT;
+			return GameEventType.GAME_EVENT_TYPE_EQUIPHEROITEM;
 		case 310:
-			return GameEventType.USER_GUILD_APPLY;
+			return GameEventType.GAME_EVENT_TYPE_EQUIPRUNE;
 		case 311:
-			return GameEventType.USER_GUILD_COMMANDER_CHANGE;
+			return GameEventType.GAME_EVENT_TYPE_TOC;
 		case 312:
-			return GameEventType.USER_GUILD_BATTLE_ATTACK;
+			return GameEventType.GAME_EVENT_TYPE_TRAIN;
 		case 313:
-			return GameEventType.USER_GUILD_BATTLE_DEFENCE;
+			return GameEventType.GAME_EVENT_TYPE_AUTOCOMPLETE;
 		case 314:
-			return GameEventType.USER_GUILD_REFUSE;
+			return GameEventType.GAME_EVENT_TYPE_QUESTIONNAIRE;
 		default:
 			reader.ThrowEnumException(typeof(GameEventType), value);
 			return result;
@@ -707,33 +707,33 @@ public sealed partial class EvnoRia : TypeModel
 	/// </summary>
 	private static void Write(GameMode obj, ProtoWriter writer)
 	{
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
-		if (obj == GameMode.STORY)
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
+		if (obj == GameMode.GAMEMODE_NONE)
 		{
 			ProtoWriter.WriteInt32(0, writer);
 			return;
 		}
-		if (obj == GameMode.ARENA)
+		if (obj == GameMode.GAMEMODE_MANOR)
 		{
 			ProtoWriter.WriteInt32(1, writer);
 			return;
 		}
-		if (obj == GameMode.DUNGEON)
+		if (obj == GameMode.GAMEMODE_BATTLE)
 		{
 			ProtoWriter.WriteInt32(2, writer);
 			return;
 		}
-		if( obj == GameMode.FARM)
+		if( obj == GameMode.GAMEMODE_CAMPAIGN)
 		{
 			ProtoWriter.WriteInt32(3, writer);
 			return;
 		}
-		if (obj == GameMode.PVP)
+		if (obj == GameMode.GAMEMODE_REPLAY)
 		{
 			ProtoWriter.WriteInt32(4, writer);
 			return;
 		}
-		if (obj == GameMode.LOOP_TOWER)
+		if (obj == GameMode.GAMEMODE_CRUSADER)
 		{
 			ProtoWriter.WriteInt32(5, writer);
 			return;
@@ -747,22 +747,22 @@ public sealed partial class EvnoRia : TypeModel
 	/// </summary>
 	private static GameMode Read(GameMode obj, ProtoReader reader)
 	{
-		GameMode result = GameMode.STORY;
+		GameMode result = GameMode.GAMEMODE_NONE;
 		int value = reader.ReadInt32();
 		switch (value)
 		{
 		case 0:
-			return GameMode.STORY;
+			return GameMode.GAMEMODE_NONE;
 		case 1:
-			return GameMode.ARENA;
+			return GameMode.GAMEMODE_MANOR;
 		case 2:
-			return GameMode.DUNGEON;
+			return GameMode.GAMEMODE_BATTLE;
 		case 3:
-			return GameMode.FARM;
+			return GameMode.GAMEMODE_CAMPAIGN;
 		case 4:
-			return GameMode.PVP;
+			return GameMode.GAMEMODE_REPLAY;
 		case 5:
-			return GameMode.LOOP_TOWER;
+			return GameMode.GAMEMODE_CRUSADER;
 		default:
 			reader.ThrowEnumException(typeof(GameMode), value);
 			return result;
@@ -776,103 +776,103 @@ public sealed partial class EvnoRia : TypeModel
 	/// </summary>
 	private static void Write(GameThing obj, ProtoWriter writer)
 	{
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
-		if (obj == GameThing.GOLD)
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
+		if (obj == GameThing.GameNone)
 		{
 			ProtoWriter.WriteInt32(0, writer);
 			return;
 		}
-		if (obj == GameThing.WOOD)
+		if (obj == GameThing.GameCashCurrency)
 		{
 			ProtoWriter.WriteInt32(1, writer);
 			return;
 		}
-		if (obj == GameThing.STAR_STONE)
+		if (obj == GameThing.GameGemCurrency)
 		{
 			ProtoWriter.WriteInt32(2, writer);
 			return;
 		}
-		if (obj == GameThing.STAR_POINT)
+		if (obj == GameThing.GameGoldCurrency)
 		{
 			ProtoWriter.WriteInt32(3, writer);
 			return;
 		}
-		if (obj == GameThing.FOOD)
+		if (obj == GameThing.GameFoodCurrency)
 		{
 			ProtoWriter.WriteInt32(4, writer);
 			return;
 		}
-		if (obj == GameThing.TRAINING_CUP)
+		if (obj == GameThing.GameAbilityCurrency)
 		{
 			ProtoWriter.WriteInt32(5, writer);
 			return;
 		}
-		if (obj == GameThing.BLANK_ITEM)
+		if (obj == GameThing.GamePvpTicket)
 		{
 			ProtoWriter.WriteInt32(6, writer);
 			return;
 		}
-		if (obj == GameThing.FREE_CHEST)
+		if (obj == GameThing.GamePvpCurrency)
 		{
 			ProtoWriter.WriteInt32(7, writer);
 			return;
 		}
-		if (obj == GameThing.MINE_ADVANCED_TICKET)
+		if (obj == GameThing.GameTocCurrency)
 		{
 			ProtoWriter.WriteInt32(8, writer);
 			return;
 		}
-		if (obj == GameThing.MINE_BUY_TICKET)
+		if (obj == GameThing.GameAllianceCurrency)
 		{
 			ProtoWriter.WriteInt32(9, writer);
 			return;
 		}
-		if (obj == GameThing.STAR_GUARDIAN_BLESSING)
+		if (obj == GameThing.GameExp)
 		{
 			ProtoWriter.WriteInt32(21, writer);
 			return;
 		}
-		if (obj == GameThing.LOOP_TOWER_KEY)
+		if (obj == GameThing.GameHeroExp)
 		{
 			ProtoWriter.WriteInt32(22, writer);
 			return;
 		}
-		if (obj == GameThing.GUILD_BATTLE_TICKET)
+		if (obj == GameThing.GameItem)
 		{
 			ProtoWriter.WriteInt32(23, writer);
 			return;
 		}
-		if (obj == GameThing.COLORFUL)
+		if (obj == GameThing.GameRune)
 		{
 			ProtoWriter.WriteInt32(24, writer);
 			return;
 		}
-		if (obj == GameThing.NAME_CHANGE_CARD)
+		if (obj == GameThing.GameLoot)
 		{
 			ProtoWriter.WriteInt32(25, writer);
 			return;
 		}
-		if (obj == GameThing.PERSONAL_UPGRADE_MATERIAL)
+		if (obj == GameThing.GameHero)
 		{
 			ProtoWriter.WriteInt32(26, writer);
 			return;
 		}
-		if (obj == GameThing.GUILD_DONATION_TICKET)
+		if (obj == GameThing.GameEventPoint)
 		{
 			ProtoWriter.WriteInt32(27, writer);
 			return;
 		}
-		if (obj == GameThing.SUMMON_ALL_YOU_NEED)
+		if (obj == GameThing.GameMonthlyPackage)
 		{
 			ProtoWriter.WriteInt32(28, writer);
 			return;
 		}
-		if (obj == GameThing.PERSONAL_UPGRADE_MATERIAL_KIRITO)
+		if (obj == GameThing.GamePlayerBuff)
 		{
 			ProtoWriter.WriteInt32(29, writer);
 			return;
 		}
-		if (obj == GameThing.PVP_TICKET)
+		if (obj == GameThing.GameRuneGen)
 		{
 			ProtoWriter.WriteInt32(30, writer);
 			return;
@@ -886,50 +886,50 @@ public sealed partial class EvnoRia : TypeModel
 	/// </summary>
 	private static GameThing Read(GameThing obj, ProtoReader reader)
 	{
-		GameThing result = GameThing.GOLD;
+		GameThing result = GameThing.GameCashCurrency;
 		int value = reader.ReadInt32();
 		switch (value)
 		{
 		case 0:
-			return GameThing.GOLD;
+			return GameThing.GameNone;
 		case 1:
-			return GameThing.WOOD;
+			return GameThing.GameCashCurrency;
 		case 2:
-			return GameThing.STAR_STONE;
+			return GameThing.GameGemCurrency;
 		case 3:
-			return GameThing.STAR_POINT;
+			return GameThing.GameGoldCurrency;
 		case 4:
-			return GameThing.FOOD;
+			return GameThing.GameFoodCurrency;
 		case 5:
-			return GameThing.TRAINING_CUP;
+			return GameThing.GameAbilityCurrency;
 		case 6:
-			return GameThing.BLANK_ITEM;
+			return GameThing.GamePvpTicket;
 		case 7:
-			return GameThing.FREE_CHEST;
+			return GameThing.GamePvpCurrency;
 		case 8:
-			return GameThing.MINE_ADVANCED_TICKET;
+			return GameThing.GameTocCurrency;
 		case 9:
-			return GameThing.MINE_BUY_TICKET;
+			return GameThing.GameAllianceCurrency;
 		case 21:
-			return GameThing.STAR_GUARDIAN_BLESSING;
+			return GameThing.GameExp;
 		case 22:
-			return GameThing.LOOP_TOWER_KEY;
+			return GameThing.GameHeroExp;
 		case 23:
-			return GameThing.GUILD_BATTLE_TICKET;
+			return GameThing.GameItem;
 		case 24:
-			return GameThing.COLORFUL;
+			return GameThing.GameRune;
 		case 25:
-			return GameThing.NAME_CHANGE_CARD;
+			return GameThing.GameLoot;
 		case 26:
-			return GameThing.PERSONAL_UPGRADE_MATERIAL;
+			return GameThing.GameHero;
 		case 27:
-			return GameThing.GUILD_DONATION_TICKET;
+			return GameThing.GameEventPoint;
 		case 28:
-			return GameThing.SUMMON_ALL_YOU_NEED;
+			return GameThing.GameMonthlyPackage;
 		case 29:
-			return GameThing.PERSONAL_UPGRADE_MATERIAL_KIRITO;
+			return GameThing.GamePlayerBuff;
 		case 30:
-			return GameThing.PVP_TICKET;
+			return GameThing.GameRuneGen;
 		default:
 			reader.ThrowEnumException(typeof(GameThing), value);
 			return result;

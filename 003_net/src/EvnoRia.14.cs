@@ -13,29 +13,29 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel
             // renumbering the C# enum does not change the bytes. The numbers jump from 9 to 21; a
             // new member needs a case here and the matching case in Read, or writing it throws.
             net.velmevel.proto.GameThing value = _.thing;
-            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
             switch (value)
             {
-                case net.velmevel.proto.GameThing.LEVEL: ProtoBuf.ProtoWriter.WriteInt32((int)0, writer); break;
-                case net.velmevel.proto.GameThing.FOOD: ProtoBuf.ProtoWriter.WriteInt32((int)1, writer); break;
-                case net.velmevel.proto.GameThing.GOLD: ProtoBuf.ProtoWriter.WriteInt32((int)2, writer); break;
-                case net.velmevel.proto.GameThing.DIAMOND: ProtoBuf.ProtoWriter.WriteInt32((int)3, writer); break;
-                case net.velmevel.proto.GameThing.EXP: ProtoBuf.ProtoWriter.WriteInt32((int)4, writer); break;
-                case net.velmevel.proto.GameThing.HERO: ProtoBuf.ProtoWriter.WriteInt32((int)5, writer); break;
-                case net.velmevel.proto.GameThing.CHARACTER_PIECE: ProtoBuf.ProtoWriter.WriteInt32((int)6, writer); break;
-                case net.velmevel.proto.GameThing.LUCKY_COIN: ProtoBuf.ProtoWriter.WriteInt32((int)7, writer); break;
-                case net.velmevel.proto.GameThing.CHEST: ProtoBuf.ProtoWriter.WriteInt32((int)8, writer); break;
-                case net.velmevel.proto.GameThing.DUNGEON_EVENT_POINT: ProtoBuf.ProtoWriter.WriteInt32((int)9, writer); break;
-                case net.velmevel.proto.GameThing.ACTIVITY_TOKEN: ProtoBuf.ProtoWriter.WriteInt32((int)21, writer); break;
-                case net.velmevel.proto.GameThing.GEM_STONE: ProtoBuf.ProtoWriter.WriteInt32((int)22, writer); break;
-                case net.velmevel.proto.GameThing.RUNE: ProtoBuf.ProtoWriter.WriteInt32((int)23, writer); break;
-                case net.velmevel.proto.GameThing.KILLER: ProtoBuf.ProtoWriter.WriteInt32((int)24, writer); break;
-                case net.velmevel.proto.GameThing.DOUBLE_DROP_ITEM: ProtoBuf.ProtoWriter.WriteInt32((int)25, writer); break;
-                case net.velmevel.proto.GameThing.DOUBLE_DROP_ITEM_SOUL_STONE: ProtoBuf.ProtoWriter.WriteInt32((int)26, writer); break;
-                case net.velmevel.proto.GameThing.DOUBLE_DROP_ITEM_HIGH: ProtoBuf.ProtoWriter.WriteInt32((int)27, writer); break;
-                case net.velmevel.proto.GameThing.GUILD_FUNDS: ProtoBuf.ProtoWriter.WriteInt32((int)28, writer); break;
-                case net.velmevel.proto.GameThing.RONIN: ProtoBuf.ProtoWriter.WriteInt32((int)29, writer); break;
-                case net.velmevel.proto.GameThing.CARD_WOOD: ProtoBuf.ProtoWriter.WriteInt32((int)30, writer); break;
+                case net.velmevel.proto.GameThing.GameNone: ProtoBuf.ProtoWriter.WriteInt32((int)0, writer); break;
+                case net.velmevel.proto.GameThing.GameCashCurrency: ProtoBuf.ProtoWriter.WriteInt32((int)1, writer); break;
+                case net.velmevel.proto.GameThing.GameGemCurrency: ProtoBuf.ProtoWriter.WriteInt32((int)2, writer); break;
+                case net.velmevel.proto.GameThing.GameGoldCurrency: ProtoBuf.ProtoWriter.WriteInt32((int)3, writer); break;
+                case net.velmevel.proto.GameThing.GameFoodCurrency: ProtoBuf.ProtoWriter.WriteInt32((int)4, writer); break;
+                case net.velmevel.proto.GameThing.GameAbilityCurrency: ProtoBuf.ProtoWriter.WriteInt32((int)5, writer); break;
+                case net.velmevel.proto.GameThing.GamePvpTicket: ProtoBuf.ProtoWriter.WriteInt32((int)6, writer); break;
+                case net.velmevel.proto.GameThing.GamePvpCurrency: ProtoBuf.ProtoWriter.WriteInt32((int)7, writer); break;
+                case net.velmevel.proto.GameThing.GameTocCurrency: ProtoBuf.ProtoWriter.WriteInt32((int)8, writer); break;
+                case net.velmevel.proto.GameThing.GameAllianceCurrency: ProtoBuf.ProtoWriter.WriteInt32((int)9, writer); break;
+                case net.velmevel.proto.GameThing.GameExp: ProtoBuf.ProtoWriter.WriteInt32((int)21, writer); break;
+                case net.velmevel.proto.GameThing.GameHeroExp: ProtoBuf.ProtoWriter.WriteInt32((int)22, writer); break;
+                case net.velmevel.proto.GameThing.GameItem: ProtoBuf.ProtoWriter.WriteInt32((int)23, writer); break;
+                case net.velmevel.proto.GameThing.GameRune: ProtoBuf.ProtoWriter.WriteInt32((int)24, writer); break;
+                case net.velmevel.proto.GameThing.GameLoot: ProtoBuf.ProtoWriter.WriteInt32((int)25, writer); break;
+                case net.velmevel.proto.GameThing.GameHero: ProtoBuf.ProtoWriter.WriteInt32((int)26, writer); break;
+                case net.velmevel.proto.GameThing.GameEventPoint: ProtoBuf.ProtoWriter.WriteInt32((int)27, writer); break;
+                case net.velmevel.proto.GameThing.GameMonthlyPackage: ProtoBuf.ProtoWriter.WriteInt32((int)28, writer); break;
+                case net.velmevel.proto.GameThing.GamePlayerBuff: ProtoBuf.ProtoWriter.WriteInt32((int)29, writer); break;
+                case net.velmevel.proto.GameThing.GameRuneGen: ProtoBuf.ProtoWriter.WriteInt32((int)30, writer); break;
                 // Any value without a case, including an integer cast to the enum that names no
                 // member, throws instead of writing an unknown number the reader would reject.
                 default: ProtoBuf.ProtoWriter.ThrowEnumException(writer, value); break;
@@ -43,7 +43,7 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel
         
             // Count is written on every call, even when zero, so a reader always sees field 2.
             int value1 = _.count;
-            ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, writer);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
             ProtoBuf.ProtoWriter.WriteInt32(value1, writer);
         
             // Key is written only when the Specified flag is set and the string is not null; a set
@@ -114,26 +114,26 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel
                         int value = reader.ReadInt32();
                         switch (value)
                         {
-                            case 0: val = net.velmevel.proto.GameThing.LEVEL; break;
-                            case 1: val = net.velmevel.proto.GameThing.FOOD; break;
-                            case 2: val = net.velmevel.proto.GameThing.GOLD; break;
-                            case 3: val = net.velmevel.proto.GameThing.DIAMOND; break;
-                            case 4: val = net.velmevel.proto.GameThing.EXP; break;
-                            case 5: val = net.velmevel.proto.GameThing.HERO; break;
-                            case 6: val = net.velmevel.proto.GameThing.CHARACTER_PIECE; break;
-                            case 7: val = net.velmevel.proto.GameThing.LUCKY_COIN; break;
-                            case 8: val = net.velmevel.proto.GameThing.CHEST; break;
-                            case 9: val = net.velmevel.proto.GameThing.DUNGEON_EVENT_POINT; break;
-                            case 21: val = net.velmevel.proto.GameThing.ACTIVITY_TOKEN; break;
-                            case 22: val = net.velmevel.proto.GameThing.GEM_STONE; break;
-                            case 23: val = net.velmevel.proto.GameThing.RUNE; break;
-                            case 24: val = net.velmevel.proto.GameThing.KILLER; break;
-                            case 25: val = net.velmevel.proto.GameThing.DOUBLE_DROP_ITEM; break;
-                            case 26: val = net.velmevel.proto.GameThing.DOUBLE_DROP_ITEM_SOUL_STONE; break;
-                            case 27: val = net.velmevel.proto.GameThing.DOUBLE_DROP_ITEM_HIGH; break;
-                            case 28: val = net.velmevel.proto.GameThing.GUILD_FUNDS; break;
-                            case 29: val = net.velmevel.proto.GameThing.RONIN; break;
-                            case 30: val = net.velmevel.proto.GameThing.CARD_WOOD; break;
+                            case 0: val = net.velmevel.proto.GameThing.GameNone; break;
+                            case 1: val = net.velmevel.proto.GameThing.GameCashCurrency; break;
+                            case 2: val = net.velmevel.proto.GameThing.GameGemCurrency; break;
+                            case 3: val = net.velmevel.proto.GameThing.GameGoldCurrency; break;
+                            case 4: val = net.velmevel.proto.GameThing.GameFoodCurrency; break;
+                            case 5: val = net.velmevel.proto.GameThing.GameAbilityCurrency; break;
+                            case 6: val = net.velmevel.proto.GameThing.GamePvpTicket; break;
+                            case 7: val = net.velmevel.proto.GameThing.GamePvpCurrency; break;
+                            case 8: val = net.velmevel.proto.GameThing.GameTocCurrency; break;
+                            case 9: val = net.velmevel.proto.GameThing.GameAllianceCurrency; break;
+                            case 21: val = net.velmevel.proto.GameThing.GameExp; break;
+                            case 22: val = net.velmevel.proto.GameThing.GameHeroExp; break;
+                            case 23: val = net.velmevel.proto.GameThing.GameItem; break;
+                            case 24: val = net.velmevel.proto.GameThing.GameRune; break;
+                            case 25: val = net.velmevel.proto.GameThing.GameLoot; break;
+                            case 26: val = net.velmevel.proto.GameThing.GameHero; break;
+                            case 27: val = net.velmevel.proto.GameThing.GameEventPoint; break;
+                            case 28: val = net.velmevel.proto.GameThing.GameMonthlyPackage; break;
+                            case 29: val = net.velmevel.proto.GameThing.GamePlayerBuff; break;
+                            case 30: val = net.velmevel.proto.GameThing.GameRuneGen; break;
                             // An unknown wire number throws rather than storing a member that the
                             // writer would later refuse.
                             default: reader.ThrowEnumException(typeof(net.velmevel.proto.GameThing), value); break;
@@ -216,15 +216,15 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel
         {
         
             net.velmevel.proto.HeroGetExpSourceType value = _.type;
-            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
             // The four source types map to 0 to 3 on the wire; any other value throws. Keep this
             // table in step with the one in Read and in the standalone enum Write and Read below.
             switch (value)
             {
-                case net.velmevel.proto.HeroGetExpSourceType.HERO_GET_EXP_BATTLE: ProtoBuf.ProtoWriter.WriteInt32((int)0, writer); break;
-                case net.velmevel.proto.HeroGetExpSourceType.HERO_GET_EXP_USE_ITEM: ProtoBuf.ProtoWriter.WriteInt32((int)1, writer); break;
-                case net.velmevel.proto.HeroGetExpSourceType.HERO_GET_EXP_ACTIVITY: ProtoBuf.ProtoWriter.WriteInt32((int)2, writer); break;
-                case net.velmevel.proto.HeroGetExpSourceType.HERO_GET_EXP_USE_ITEM_NEW: ProtoBuf.ProtoWriter.WriteInt32((int)3, writer); break;
+                case net.velmevel.proto.HeroGetExpSourceType.ExpSourceNone: ProtoBuf.ProtoWriter.WriteInt32((int)0, writer); break;
+                case net.velmevel.proto.HeroGetExpSourceType.ExpSourceItem: ProtoBuf.ProtoWriter.WriteInt32((int)1, writer); break;
+                case net.velmevel.proto.HeroGetExpSourceType.ExpSourceBattle: ProtoBuf.ProtoWriter.WriteInt32((int)2, writer); break;
+                case net.velmevel.proto.HeroGetExpSourceType.ExpSourceActivity: ProtoBuf.ProtoWriter.WriteInt32((int)3, writer); break;
                 default: ProtoBuf.ProtoWriter.ThrowEnumException(writer, value); break;
             }
         
@@ -245,7 +245,7 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel
             {
             
                 int value2 = _.battleId;
-                ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, writer);
+                ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer);
                 ProtoBuf.ProtoWriter.WriteInt32(value2, writer);
             }
         
@@ -253,7 +253,7 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel
             {
             
                 int value3 = _.enemyId;
-                ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Varint, writer);
+                ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, writer);
                 ProtoBuf.ProtoWriter.WriteInt32(value3, writer);
             }
         
@@ -261,7 +261,7 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel
             {
             
                 int value4 = _.activity;
-                ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Varint, writer);
+                ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, writer);
                 ProtoBuf.ProtoWriter.WriteInt32(value4, writer);
             }
         
@@ -269,7 +269,7 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel
             {
             
                 int value5 = _.exp;
-                ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Varint, writer);
+                ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Variant, writer);
                 ProtoBuf.ProtoWriter.WriteInt32(value5, writer);
             }
         
@@ -277,7 +277,7 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel
             {
             
                 int value6 = _.itemCount;
-                ProtoBuf.ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.Varint, writer);
+                ProtoBuf.ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.Variant, writer);
                 ProtoBuf.ProtoWriter.WriteInt32(value6, writer);
             }
         
@@ -306,10 +306,10 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel
                         int value = reader.ReadInt32();
                         switch (value)
                         {
-                            case 0: val = net.velmevel.proto.HeroGetExpSourceType.HERO_GET_EXP_BATTLE; break;
-                            case 1: val = net.velmevel.proto.HeroGetExpSourceType.HERO_GET_EXP_USE_ITEM; break;
-                            case 2: val = net.velmevel.proto.HeroGetExpSourceType.HERO_GET_EXP_ACTIVITY; break;
-                            case 3: val = net.velmevel.proto.HeroGetExpSourceType.HERO_GET_EXP_USE_ITEM_NEW; break;
+                            case 0: val = net.velmevel.proto.HeroGetExpSourceType.ExpSourceNone; break;
+                            case 1: val = net.velmevel.proto.HeroGetExpSourceType.ExpSourceItem; break;
+                            case 2: val = net.velmevel.proto.HeroGetExpSourceType.ExpSourceBattle; break;
+                            case 3: val = net.velmevel.proto.HeroGetExpSourceType.ExpSourceActivity; break;
                             // An unknown source number throws; a newer peer sending a fifth type
                             // fails the whole message.
                             default: reader.ThrowEnumException(typeof(net.velmevel.proto.HeroGetExpSourceType), value); break;
@@ -391,13 +391,13 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel
         {
         
             net.velmevel.proto.HeroGetExpSourceType value = _;
-            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
             switch (value)
             {
-                case net.velmevel.proto.HeroGetExpSourceType.HERO_GET_EXP_BATTLE: ProtoBuf.ProtoWriter.WriteInt32((int)0, writer); break;
-                case net.velmevel.proto.HeroGetExpSourceType.HERO_GET_EXP_USE_ITEM: ProtoBuf.ProtoWriter.WriteInt32((int)1, writer); break;
-                case net.velmevel.proto.HeroGetExpSourceType.HERO_GET_EXP_ACTIVITY: ProtoBuf.ProtoWriter.WriteInt32((int)2, writer); break;
-                case net.velmevel.proto.HeroGetExpSourceType.HERO_GET_EXP_USE_ITEM_NEW: ProtoBuf.ProtoWriter.WriteInt32((int)3, writer); break;
+                case net.velmevel.proto.HeroGetExpSourceType.ExpSourceNone: ProtoBuf.ProtoWriter.WriteInt32((int)0, writer); break;
+                case net.velmevel.proto.HeroGetExpSourceType.ExpSourceItem: ProtoBuf.ProtoWriter.WriteInt32((int)1, writer); break;
+                case net.velmevel.proto.HeroGetExpSourceType.ExpSourceBattle: ProtoBuf.ProtoWriter.WriteInt32((int)2, writer); break;
+                case net.velmevel.proto.HeroGetExpSourceType.ExpSourceActivity: ProtoBuf.ProtoWriter.WriteInt32((int)3, writer); break;
                 // Values outside the four members throw instead of writing a raw integer.
                 default: ProtoBuf.ProtoWriter.ThrowEnumException(writer, value); break;
             }
@@ -417,10 +417,10 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel
             int value = reader.ReadInt32();
             switch (value)
             {
-                case 0: val = net.velmevel.proto.HeroGetExpSourceType.HERO_GET_EXP_BATTLE; break;
-                case 1: val = net.velmevel.proto.HeroGetExpSourceType.HERO_GET_EXP_USE_ITEM; break;
-                case 2: val = net.velmevel.proto.HeroGetExpSourceType.HERO_GET_EXP_ACTIVITY; break;
-                case 3: val = net.velmevel.proto.HeroGetExpSourceType.HERO_GET_EXP_USE_ITEM_NEW; break;
+                case 0: val = net.velmevel.proto.HeroGetExpSourceType.ExpSourceNone; break;
+                case 1: val = net.velmevel.proto.HeroGetExpSourceType.ExpSourceItem; break;
+                case 2: val = net.velmevel.proto.HeroGetExpSourceType.ExpSourceBattle; break;
+                case 3: val = net.velmevel.proto.HeroGetExpSourceType.ExpSourceActivity; break;
                 // An unknown number throws; val is returned only for the four known values.
                 default: reader.ThrowEnumException(typeof(net.velmevel.proto.HeroGetExpSourceType), value); break;
             }
@@ -446,15 +446,15 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel
             }
         
             int value1 = _.level;
-            ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, writer);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
             ProtoBuf.ProtoWriter.WriteInt32(value1, writer);
         
             int value2 = _.colorRank;
-            ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, writer);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer);
             ProtoBuf.ProtoWriter.WriteInt32(value2, writer);
         
             int value3 = _.star;
-            ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Varint, writer);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, writer);
             ProtoBuf.ProtoWriter.WriteInt32(value3, writer);
         
             // Casualty, row, col and mainAbilityLv are written only when flagged, so 0 with the
@@ -463,7 +463,7 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel
             {
             
                 int value4 = _.casualty;
-                ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Varint, writer);
+                ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, writer);
                 ProtoBuf.ProtoWriter.WriteInt32(value4, writer);
             }
         
@@ -471,7 +471,7 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel
             {
             
                 int value5 = _.row;
-                ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Varint, writer);
+                ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Variant, writer);
                 ProtoBuf.ProtoWriter.WriteInt32(value5, writer);
             }
         
@@ -479,7 +479,7 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel
             {
             
                 int value6 = _.col;
-                ProtoBuf.ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.Varint, writer);
+                ProtoBuf.ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.Variant, writer);
                 ProtoBuf.ProtoWriter.WriteInt32(value6, writer);
             }
         
@@ -487,7 +487,7 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel
             {
             
                 int value7 = _.mainAbilityLv;
-                ProtoBuf.ProtoWriter.WriteFieldHeader(8, ProtoBuf.WireType.Varint, writer);
+                ProtoBuf.ProtoWriter.WriteFieldHeader(8, ProtoBuf.WireType.Variant, writer);
                 ProtoBuf.ProtoWriter.WriteInt32(value7, writer);
             }
         
@@ -593,7 +593,7 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel
         {
         
             int value = _.slot;
-            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
             ProtoBuf.ProtoWriter.WriteInt32(value, writer);
         
             string value1 = _.item;
@@ -664,7 +664,7 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel
             }
         
             int value1 = _.power;
-            ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, writer);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
             ProtoBuf.ProtoWriter.WriteInt32(value1, writer);
         
             ProtoBuf.ProtoWriter.AppendExtensionData(_, writer);
@@ -742,7 +742,7 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel
             {
             
                 int value2 = _.ivalue;
-                ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, writer);
+                ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer);
                 ProtoBuf.ProtoWriter.WriteInt32(value2, writer);
             }
         

@@ -94,15 +94,15 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel {
         ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
 
         switch (value) {
-            case net.velmevel.proto.MailOp.None:
+            case net.velmevel.proto.MailOp.MAIL_READ:
                 ProtoBuf.ProtoWriter.WriteInt32(0, dest);
                 break;
 
-            case net.velmevel.proto.MailOp.Read:
+            case net.velmevel.proto.MailOp.MAIL_CLAIM:
                 ProtoBuf.ProtoWriter.WriteInt32(1, dest);
                 break;
 
-            case net.velmevel.proto.MailOp.Attachment:
+            case net.velmevel.proto.MailOp.MAIL_DELETE:
                 ProtoBuf.ProtoWriter.WriteInt32(2, dest);
                 break;
 
@@ -124,15 +124,15 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel {
         int rawValue = source.ReadInt32();
         switch (rawValue) {
             case 0:
-                none = net.velmevel.proto.MailOp.None;
+                none = net.velmevel.proto.MailOp.MAIL_READ;
                 break;
 
             case 1:
-                none = net.velmevel.proto.MailOp.Read;
+                none = net.velmevel.proto.MailOp.MAIL_CLAIM;
                 break;
 
             case 2:
-                none = net.velmevel.proto.MailOp.Attachment;
+                none = net.velmevel.proto.MailOp.MAIL_DELETE;
                 break;
 
             default:
@@ -184,27 +184,27 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel {
         net.velmevel.proto.BattleMode mode = value.mode;
         ProtoBuf.ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.Variant, dest);
         switch (mode) {
-            case net.velmevel.proto.BattleMode.BattleModeSprot:
+            case net.velmevel.proto.BattleMode.BATTLE_MODE_CAMPAIGN:
                 ProtoBuf.ProtoWriter.WriteInt32(0, dest);
                 break;
 
-            case net.velmevel.proto.BattleMode.BattleModeMassCombat:
+            case net.velmevel.proto.BattleMode.BATTLE_MODE_SIEGE:
                 ProtoBuf.ProtoWriter.WriteInt32(1, dest);
                 break;
 
-            case net.velmevel.proto.BattleMode.BattleModeTorture:
+            case net.velmevel.proto.BattleMode.BATTLE_MODE_CRUSADER:
                 ProtoBuf.ProtoWriter.WriteInt32(2, dest);
                 break;
 
-            case net.velmevel.proto.BattleMode.BattleModeMatch:
+            case net.velmevel.proto.BattleMode.BATTLE_MODE_TUTORIAL:
                 ProtoBuf.ProtoWriter.WriteInt32(3, dest);
                 break;
 
-            case net.velmevel.proto.BattleMode.BattleModeMonster:
+            case net.velmevel.proto.BattleMode.BATTLE_MODE_DUNGEON:
                 ProtoBuf.ProtoWriter.WriteInt32(4, dest);
                 break;
 
-            case net.velmevel.proto.BattleMode.BattleModePETower:
+            case net.velmevel.proto.BattleMode.BATTLE_MODE_TOURNAMENT:
                 ProtoBuf.ProtoWriter.WriteInt32(5, dest);
                 break;
 
@@ -217,19 +217,19 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel {
         net.velmevel.proto.CombatResult result = value.result;
         ProtoBuf.ProtoWriter.WriteFieldHeader(8, ProtoBuf.WireType.Variant, dest);
         switch (result) {
-            case net.velmevel.proto.CombatResult.CombatResult_Lose:
+            case net.velmevel.proto.CombatResult.CombatResult_Unknown:
                 ProtoBuf.ProtoWriter.WriteInt32(0, dest);
                 break;
 
-            case net.velmevel.proto.CombatResult.CombatResult_Win:
+            case net.velmevel.proto.CombatResult.CombatResult_Victory:
                 ProtoBuf.ProtoWriter.WriteInt32(1, dest);
                 break;
 
-            case net.velmevel.proto.CombatResult.CombatResult_Cancel:
+            case net.velmevel.proto.CombatResult.CombatResult_Defeat:
                 ProtoBuf.ProtoWriter.WriteInt32(2, dest);
                 break;
 
-            case net.velmevel.proto.CombatResult.CombatResult_Invalid:
+            case net.velmevel.proto.CombatResult.CombatResult_Retreat:
                 ProtoBuf.ProtoWriter.WriteInt32(3, dest);
                 break;
 
@@ -343,27 +343,27 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel {
                     int modeValue = source.ReadInt32();
                     switch (modeValue) {
                         case 0:
-                            mode = net.velmevel.proto.BattleMode.BattleModeSprot;
+                            mode = net.velmevel.proto.BattleMode.BATTLE_MODE_CAMPAIGN;
                             break;
 
                         case 1:
-                            mode = net.velmevel.proto.BattleMode.BattleModeMassCombat;
+                            mode = net.velmevel.proto.BattleMode.BATTLE_MODE_SIEGE;
                             break;
 
                         case 2:
-                            mode = net.velmevel.proto.BattleMode.BattleModeTorture;
+                            mode = net.velmevel.proto.BattleMode.BATTLE_MODE_CRUSADER;
                             break;
 
                         case 3:
-                            mode = net.velmevel.proto.BattleMode.BattleModeMatch;
+                            mode = net.velmevel.proto.BattleMode.BATTLE_MODE_TUTORIAL;
                             break;
 
                         case 4:
-                            mode = net.velmevel.proto.BattleMode.BattleModeMonster;
+                            mode = net.velmevel.proto.BattleMode.BATTLE_MODE_DUNGEON;
                             break;
 
                         case 5:
-                            mode = net.velmevel.proto.BattleMode.BattleModePETower;
+                            mode = net.velmevel.proto.BattleMode.BATTLE_MODE_TOURNAMENT;
                             break;
 
                         default:
@@ -384,19 +384,19 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel {
                     int resultValue = source.ReadInt32();
                     switch (resultValue) {
                         case 0:
-                            result = net.velmevel.proto.CombatResult.CombatResult_Lose;
+                            result = net.velmevel.proto.CombatResult.CombatResult_Unknown;
                             break;
 
                         case 1:
-                            result = net.velmevel.proto.CombatResult.CombatResult_Win;
+                            result = net.velmevel.proto.CombatResult.CombatResult_Victory;
                             break;
 
                         case 2:
-                            result = net.velmevel.proto.CombatResult.CombatResult_Cancel;
+                            result = net.velmevel.proto.CombatResult.CombatResult_Defeat;
                             break;
 
                         case 3:
-                            result = net.velmevel.proto.CombatResult.CombatResult_Invalid;
+                            result = net.velmevel.proto.CombatResult.CombatResult_Retreat;
                             break;
 
                         default:
@@ -592,35 +592,35 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel {
         net.velmevel.proto.BattleTeamType type = value.type;
         ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);
         switch (type) {
-            case net.velmevel.proto.BattleTeamType.BattleTeamType_Blue:
+            case net.velmevel.proto.BattleTeamType.BattleTeam_None:
                 ProtoBuf.ProtoWriter.WriteInt32(0, dest);
                 break;
 
-            case net.velmevel.proto.BattleTeamType.BattleTeamType_Red:
+            case net.velmevel.proto.BattleTeamType.BattleTeam_Campaign:
                 ProtoBuf.ProtoWriter.WriteInt32(1, dest);
                 break;
 
-            case net.velmevel.proto.BattleTeamType.BattleTeamType_Black:
+            case net.velmevel.proto.BattleTeamType.BattleTeam_Pvp:
                 ProtoBuf.ProtoWriter.WriteInt32(2, dest);
                 break;
 
-            case net.velmevel.proto.BattleTeamType.BattleTeamType_ShowDefenceBlue:
+            case net.velmevel.proto.BattleTeamType.BattleTeam_Crusader:
                 ProtoBuf.ProtoWriter.WriteInt32(3, dest);
                 break;
 
-            case net.velmevel.proto.BattleTeamType.BattleTeamType_ShowDefenceRed:
+            case net.velmevel.proto.BattleTeamType.BattleTeam_Dungeon:
                 ProtoBuf.ProtoWriter.WriteInt32(4, dest);
                 break;
 
-            case net.velmevel.proto.BattleTeamType.BattleTeamType_ShowDefenceBlack:
+            case net.velmevel.proto.BattleTeamType.BattleTeam_Raids:
                 ProtoBuf.ProtoWriter.WriteInt32(5, dest);
                 break;
 
-            case net.velmevel.proto.BattleTeamType.BattleTeamType_DuplicateTorIns:
+            case net.velmevel.proto.BattleTeamType.BattleTeam_Tutorial:
                 ProtoBuf.ProtoWriter.WriteInt32(6, dest);
                 break;
 
-            case net.velmevel.proto.BattleTeamType.BattleTeamType_MultiHybrid:
+            case net.velmevel.proto.BattleTeamType.BattleTeam_Max:
                 ProtoBuf.ProtoWriter.WriteInt32(7, dest);
                 break;
 
@@ -674,35 +674,35 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel {
                     int typeValue = source.ReadInt32();
                     switch (typeValue) {
                         case 0:
-                            type = net.velmevel.proto.BattleTeamType.BattleTeamType_Blue;
+                            type = net.velmevel.proto.BattleTeamType.BattleTeam_None;
                             break;
 
                         case 1:
-                            type = net.velmevel.proto.BattleTeamType.BattleTeamType_Red;
+                            type = net.velmevel.proto.BattleTeamType.BattleTeam_Campaign;
                             break;
 
                         case 2:
-                            type = net.velmevel.proto.BattleTeamType.BattleTeamType_Black;
+                            type = net.velmevel.proto.BattleTeamType.BattleTeam_Pvp;
                             break;
 
                         case 3:
-                            type = net.velmevel.proto.BattleTeamType.BattleTeamType_ShowDefenceBlue;
+                            type = net.velmevel.proto.BattleTeamType.BattleTeam_Crusader;
                             break;
 
                         case 4:
-                            type = net.velmevel.proto.BattleTeamType.BattleTeamType_ShowDefenceRed;
+                            type = net.velmevel.proto.BattleTeamType.BattleTeam_Dungeon;
                             break;
 
                         case 5:
-                            type = net.velmevel.proto.BattleTeamType.BattleTeamType_ShowDefenceBlack;
+                            type = net.velmevel.proto.BattleTeamType.BattleTeam_Raids;
                             break;
 
                         case 6:
-                            type = net.velmevel.proto.BattleTeamType.BattleTeamType_DuplicateTorIns;
+                            type = net.velmevel.proto.BattleTeamType.BattleTeam_Tutorial;
                             break;
 
                         case 7:
-                            type = net.velmevel.proto.BattleTeamType.BattleTeamType_MultiHybrid;
+                            type = net.velmevel.proto.BattleTeamType.BattleTeam_Max;
                             break;
 
                         default:
@@ -806,19 +806,19 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel {
         net.velmevel.proto.HeroState state = value.state;
         ProtoBuf.ProtoWriter.WriteFieldHeader(10, ProtoBuf.WireType.Variant, dest);
         switch (state) {
-            case net.velmevel.proto.HeroState.HeroState_Idle:
+            case net.velmevel.proto.HeroState.HERO_STATE_NONE:
                 ProtoBuf.ProtoWriter.WriteInt32(0, dest);
                 break;
 
-            case net.velmevel.proto.HeroState.HeroState_Upgrade:
+            case net.velmevel.proto.HeroState.HERO_STATE_STATUE:
                 ProtoBuf.ProtoWriter.WriteInt32(1, dest);
                 break;
 
-            case net.velmevel.proto.HeroState.HeroState_CastePromotion:
+            case net.velmevel.proto.HeroState.HERO_STATE_READY:
                 ProtoBuf.ProtoWriter.WriteInt32(2, dest);
                 break;
 
-            case net.velmevel.proto.HeroState.HeroState_Awake:
+            case net.velmevel.proto.HeroState.HERO_STATE_INACTIVE:
                 ProtoBuf.ProtoWriter.WriteInt32(3, dest);
                 break;
 

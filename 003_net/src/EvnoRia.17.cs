@@ -121,16 +121,16 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel {
           // loop, just as `break` does in the other cases.
           switch (stateValue) {
             case 0:
-              obj.state = net.velmevel.proto.HeroState.OwnAndNoType;
+              obj.state = net.velmevel.proto.HeroState.HERO_STATE_NONE;
               continue;
             case 1:
-              obj.state = net.velmevel.proto.HeroState.OwnAndHasType;
+              obj.state = net.velmevel.proto.HeroState.HERO_STATE_STATUE;
               continue;
             case 2:
-              obj.state = net.velmevel.proto.HeroState.OwnAndNeedUp;
+              obj.state = net.velmevel.proto.HeroState.HERO_STATE_READY;
               continue;
             case 3:
-              obj.state = net.velmevel.proto.HeroState.HasFragment;
+              obj.state = net.velmevel.proto.HeroState.HERO_STATE_INACTIVE;
               continue;
             default:
               reader.ThrowEnumException(typeof (net.velmevel.proto.HeroState), stateValue);

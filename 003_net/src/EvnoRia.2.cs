@@ -112,9 +112,9 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel
                         // throws, so a newer enum value sent by a peer fails the whole read.
                         switch(index)
                         {
-                            case 0: tmp = global::net.velmevel.proto.AllianceType.Open; break;
-                            case 1: tmp = global::net.velmevel.proto.AllianceType.Auth; break;
-                            case 2: tmp = global::net.velmevel.proto.AllianceType.Forbid; break;
+                            case 0: tmp = global::net.velmevel.proto.AllianceType.AT_OPEN; break;
+                            case 1: tmp = global::net.velmevel.proto.AllianceType.AT_CLOSE; break;
+                            case 2: tmp = global::net.velmevel.proto.AllianceType.AT_APPLICATION; break;
                             default: source.ThrowEnumException(typeof(global::net.velmevel.proto.AllianceType), index); break;
                         }
                         instance.type = tmp;
@@ -173,11 +173,11 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel
     /// </summary>
     private static  void Write(global::net.velmevel.proto.AllianceDataBlob value, global::ProtoBuf.ProtoWriter dest)
     {
-        ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
         switch (value)
         {
-            case global::net.velmevel.proto.AllianceDataBlob.Brief: ProtoBuf.ProtoWriter.WriteInt32(0, dest); break;
-            case global::net.velmevel.proto.AllianceDataBlob.Guardian: ProtoBuf.ProtoWriter.WriteInt32(1, dest); break;
+            case global::net.velmevel.proto.AllianceDataBlob.AD_ALLIANCE: ProtoBuf.ProtoWriter.WriteInt32(0, dest); break;
+            case global::net.velmevel.proto.AllianceDataBlob.AD_COUNT: ProtoBuf.ProtoWriter.WriteInt32(1, dest); break;
             default: ProtoWriter.ThrowEnumException(dest, value); break;
         }
     }
@@ -191,8 +191,8 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel
         int num = source.ReadInt32();
         switch (num)
         {
-            case 0: value = global::net.velmevel.proto.AllianceDataBlob.Brief; break;
-            case 1: value = global::net.velmevel.proto.AllianceDataBlob.Guardian; break;
+            case 0: value = global::net.velmevel.proto.AllianceDataBlob.AD_ALLIANCE; break;
+            case 1: value = global::net.velmevel.proto.AllianceDataBlob.AD_COUNT; break;
             default: source.ThrowEnumException(typeof(global::net.velmevel.proto.AllianceDataBlob), num); break;
         }
         return value;
@@ -212,10 +212,10 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel
         // Numeric fields are always written, even when they are zero, so the output always carries
         // fields 1, 2, 5, 6, 7 and 8.
         long var_allianceId = instance.allianceId;
-        ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
         ProtoBuf.ProtoWriter.WriteInt64(var_allianceId, dest);
         int var_logo = instance.logo;
-        ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);
         ProtoBuf.ProtoWriter.WriteInt32(var_logo, dest);
         string var_country = instance.country;
         // Null strings are skipped entirely. An empty string is still written as a zero-length
@@ -232,24 +232,24 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel
             ProtoBuf.ProtoWriter.WriteString(var_name, dest);
         }
         int var_alliancePoint = instance.alliancePoint;
-        ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, dest);
         ProtoBuf.ProtoWriter.WriteInt32(var_alliancePoint, dest);
         global::net.velmevel.proto.AllianceType var_type = instance.type;
-        ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Variant, dest);
         // The enum is written with its fixed wire number, not its CLR value, so reordering the
         // enum members does not change the encoding.
         switch (var_type)
         {
-            case global::net.velmevel.proto.AllianceType.Open: ProtoBuf.ProtoWriter.WriteInt32(0, dest); break;
-            case global::net.velmevel.proto.AllianceType.Auth: ProtoBuf.ProtoWriter.WriteInt32(1, dest); break;
-            case global::net.velmevel.proto.AllianceType.Forbid: ProtoBuf.ProtoWriter.WriteInt32(2, dest); break;
+            case global::net.velmevel.proto.AllianceType.AT_OPEN: ProtoBuf.ProtoWriter.WriteInt32(0, dest); break;
+            case global::net.velmevel.proto.AllianceType.AT_CLOSE: ProtoBuf.ProtoWriter.WriteInt32(1, dest); break;
+            case global::net.velmevel.proto.AllianceType.AT_APPLICATION: ProtoBuf.ProtoWriter.WriteInt32(2, dest); break;
             default: ProtoWriter.ThrowEnumException(dest, var_type); break;
         }
         int var_levelReq = instance.levelReq;
-        ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.Variant, dest);
         ProtoBuf.ProtoWriter.WriteInt32(var_levelReq, dest);
         int var_ratingReq = instance.ratingReq;
-        ProtoWriter.WriteFieldHeader(8, ProtoBuf.WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(8, ProtoBuf.WireType.Variant, dest);
         ProtoBuf.ProtoWriter.WriteInt32(var_ratingReq, dest);
         string var_declaration = instance.declaration;
         if(var_declaration != null)
@@ -364,9 +364,9 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel
                         // and aborts the read.
                         switch(index)
                         {
-                            case 0: tmp = global::net.velmevel.proto.AllianceType.Open; break;
-                            case 1: tmp = global::net.velmevel.proto.AllianceType.Auth; break;
-                            case 2: tmp = global::net.velmevel.proto.AllianceType.Forbid; break;
+                            case 0: tmp = global::net.velmevel.proto.AllianceType.AT_OPEN; break;
+                            case 1: tmp = global::net.velmevel.proto.AllianceType.AT_CLOSE; break;
+                            case 2: tmp = global::net.velmevel.proto.AllianceType.AT_APPLICATION; break;
                             default: source.ThrowEnumException(typeof(global::net.velmevel.proto.AllianceType), index); break;
                         }
                         instance.type = tmp;
@@ -474,13 +474,13 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel
     /// </summary>
     private static  void Write(global::net.velmevel.proto.AllianceEvent value, global::ProtoBuf.ProtoWriter dest)
     {
-        ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
         switch (value)
         {
-            case global::net.velmevel.proto.AllianceEvent.Create: ProtoBuf.ProtoWriter.WriteInt32(0, dest); break;
-            case global::net.velmevel.proto.AllianceEvent.Join: ProtoBuf.ProtoWriter.WriteInt32(1, dest); break;
-            case global::net.velmevel.proto.AllianceEvent.Exit: ProtoBuf.ProtoWriter.WriteInt32(2, dest); break;
-            case global::net.velmevel.proto.AllianceEvent.Apply: ProtoBuf.ProtoWriter.WriteInt32(3, dest); break;
+            case global::net.velmevel.proto.AllianceEvent.AE_CREATE: ProtoBuf.ProtoWriter.WriteInt32(0, dest); break;
+            case global::net.velmevel.proto.AllianceEvent.AE_JOIN: ProtoBuf.ProtoWriter.WriteInt32(1, dest); break;
+            case global::net.velmevel.proto.AllianceEvent.AE_KICK: ProtoBuf.ProtoWriter.WriteInt32(2, dest); break;
+            case global::net.velmevel.proto.AllianceEvent.AE_DISBAND: ProtoBuf.ProtoWriter.WriteInt32(3, dest); break;
             default: ProtoWriter.ThrowEnumException(dest, value); break;
         }
     }
@@ -493,10 +493,10 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel
         int num = source.ReadInt32();
         switch (num)
         {
-            case 0: value = global::net.velmevel.proto.AllianceEvent.Create; break;
-            case 1: value = global::net.velmevel.proto.AllianceEvent.Join; break;
-            case 2: value = global::net.velmevel.proto.AllianceEvent.Exit; break;
-            case 3: value = global::net.velmevel.proto.AllianceEvent.Apply; break;
+            case 0: value = global::net.velmevel.proto.AllianceEvent.AE_CREATE; break;
+            case 1: value = global::net.velmevel.proto.AllianceEvent.AE_JOIN; break;
+            case 2: value = global::net.velmevel.proto.AllianceEvent.AE_KICK; break;
+            case 3: value = global::net.velmevel.proto.AllianceEvent.AE_DISBAND; break;
             default: source.ThrowEnumException(typeof(global::net.velmevel.proto.AllianceEvent), num); break;
         }
         return value;
@@ -514,7 +514,7 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel
             TypeModel.ThrowUnexpectedSubtype(typeof(global::net.velmevel.proto.AllianceGuardian), instance.GetType());
         }
         int var_index = instance.index;
-        ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
         ProtoBuf.ProtoWriter.WriteInt32(var_index, dest);
         string var_heroId = instance.heroId;
         if(var_heroId != null)
@@ -525,10 +525,10 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel
         // time uses Int64 as an ordinary varint, so negative values take the full ten bytes on the
         // wire.
         long var_time = instance.time;
-        ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, dest);
         ProtoBuf.ProtoWriter.WriteInt64(var_time, dest);
         int var_totalEarned = instance.totalEarned;
-        ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, dest);
         ProtoBuf.ProtoWriter.WriteInt32(var_totalEarned, dest);
         ProtoWriter.AppendExtensionData(instance, dest);
     }
@@ -720,10 +720,10 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel
             ProtoBuf.ProtoWriter.WriteString(var_userId, dest);
         }
         int var_index = instance.index;
-        ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);
         ProtoBuf.ProtoWriter.WriteInt32(var_index, dest);
         long var_time = instance.time;
-        ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, dest);
         ProtoBuf.ProtoWriter.WriteInt64(var_time, dest);
         ProtoWriter.AppendExtensionData(instance, dest);
     }
@@ -813,13 +813,13 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel
         if(instance.timeSpecified)
         {
             long var_time = instance.time;
-            ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);
             ProtoBuf.ProtoWriter.WriteInt64(var_time, dest);
         }
         if(instance.totalEarnedSpecified)
         {
             int var_totalEarned = instance.totalEarned;
-            ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, dest);
             ProtoBuf.ProtoWriter.WriteInt32(var_totalEarned, dest);
         }
         ProtoWriter.AppendExtensionData(instance, dest);

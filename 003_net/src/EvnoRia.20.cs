@@ -21,7 +21,7 @@ public sealed partial class EvnoRia : TypeModel {
 		// The tag for field 1 goes out before its value, so the switch below must emit exactly one
 		// varint for every kind it accepts. With tag 1 and varint wire type the key is (1 << 3) |
 		// 0 = 8, a single byte 0x08.
-		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
 		// Each kind maps to an explicit wire number rather than to the enum's ordinal. The numbers
 		// have gaps and jump between groups (3, 4, 7, 8, 11, then 99004 and up), so no value can
 		// be derived by offset or position. Reordering or inserting enum members leaves the wire
@@ -29,553 +29,553 @@ public sealed partial class EvnoRia : TypeModel {
 		switch(id) {
 			// Header is sent as 3. Keep each number in step with the reader's mapping for the same
 			// kind, or the peer will decode a different kind or reject the message.
-			case net.velmevel.proto.MessageId.Header:
+			case net.velmevel.proto.MessageId.MSG_COMBAT_INIT_REQ:
 				ProtoBuf.ProtoWriter.WriteInt32(3, writer);
 				break;
-			case net.velmevel.proto.MessageId.Asset:
+			case net.velmevel.proto.MessageId.MSG_COMBAT_INIT_RSP:
 				ProtoBuf.ProtoWriter.WriteInt32(4, writer);
 				break;
-			case net.velmevel.proto.MessageId.Resource:
+			case net.velmevel.proto.MessageId.MSG_COMBAT_START_REQ:
 				ProtoBuf.ProtoWriter.WriteInt32(7, writer);
 				break;
-			case net.velmevel.proto.MessageId.ResourceList:
+			case net.velmevel.proto.MessageId.MSG_COMBAT_START_RSP:
 				ProtoBuf.ProtoWriter.WriteInt32(8, writer);
 				break;
-			case net.velmevel.proto.MessageId.UserContext:
+			case net.velmevel.proto.MessageId.MSG_COMBAT_OPPONENT_LIST_REQ:
 				ProtoBuf.ProtoWriter.WriteInt32(11, writer);
 				break;
-			case net.velmevel.proto.MessageId.CurrentUserContext:
+			case net.velmevel.proto.MessageId.MSG_COMBAT_OPPONENT_LIST_RSP:
 				ProtoBuf.ProtoWriter.WriteInt32(12, writer);
 				break;
-			case net.velmevel.proto.MessageId.PermissionsList:
+			case net.velmevel.proto.MessageId.MSG_COMBAT_SURRENDER_REQ:
 				ProtoBuf.ProtoWriter.WriteInt32(25, writer);
 				break;
-			case net.velmevel.proto.MessageId.Permission:
+			case net.velmevel.proto.MessageId.MSG_COMBAT_SURRENDER_RSP:
 				ProtoBuf.ProtoWriter.WriteInt32(26, writer);
 				break;
-			case net.velmevel.proto.MessageId.IndexList:
+			case net.velmevel.proto.MessageId.MSG_COMBAT_END_REQ:
 				ProtoBuf.ProtoWriter.WriteInt32(51, writer);
 				break;
-			case net.velmevel.proto.MessageId.IndexIOEntityList:
+			case net.velmevel.proto.MessageId.MSG_COMBAT_END_RSP:
 				ProtoBuf.ProtoWriter.WriteInt32(52, writer);
 				break;
-			case net.velmevel.proto.MessageId.IndexIOEntity:
+			case net.velmevel.proto.MessageId.MSG_CAMPAIGN_RAID_REQ:
 				ProtoBuf.ProtoWriter.WriteInt32(53, writer);
 				break;
-			case net.velmevel.proto.MessageId.IndexMask:
+			case net.velmevel.proto.MessageId.MSG_CAMPAIGN_RAID_RSP:
 				ProtoBuf.ProtoWriter.WriteInt32(54, writer);
 				break;
-			case net.velmevel.proto.MessageId.BuildVersionList:
+			case net.velmevel.proto.MessageId.MSG_COMBAT_BATTLE_LIST_REQ:
 				ProtoBuf.ProtoWriter.WriteInt32(70, writer);
 				break;
-			case net.velmevel.proto.MessageId.BuildVersionState:
+			case net.velmevel.proto.MessageId.MSG_COMBAT_BATTLE_LIST_RSP:
 				ProtoBuf.ProtoWriter.WriteInt32(71, writer);
 				break;
-			case net.velmevel.proto.MessageId.BuildInitError:
+			case net.velmevel.proto.MessageId.MSG_COMBAT_REPLAY_REQ:
 				ProtoBuf.ProtoWriter.WriteInt32(72, writer);
 				break;
-			case net.velmevel.proto.MessageId.BuildStateList:
+			case net.velmevel.proto.MessageId.MSG_COMBAT_REPLAY_RSP:
 				ProtoBuf.ProtoWriter.WriteInt32(73, writer);
 				break;
-			case net.velmevel.proto.MessageId.LocalizationCacheSet:
+			case net.velmevel.proto.MessageId.MSG_COMBAT_REPLAY_SUMMARY_REQ:
 				ProtoBuf.ProtoWriter.WriteInt32(74, writer);
 				break;
-			case net.velmevel.proto.MessageId.LocalizationCacheOperation:
+			case net.velmevel.proto.MessageId.MSG_COMBAT_REPLAY_SUMMARY_RSP:
 				ProtoBuf.ProtoWriter.WriteInt32(75, writer);
 				break;
 			// Error is 99. It is a single varint byte because it is below 128.
-			case net.velmevel.proto.MessageId.Error:
+			case net.velmevel.proto.MessageId.MSG_BI_LOG:
 				ProtoBuf.ProtoWriter.WriteInt32(99, writer);
 				break;
-			case net.velmevel.proto.MessageId.RuntimeState:
+			case net.velmevel.proto.MessageId.MSG_CRUSADER_RESTART_REQ:
 				// From here the numbers reach 128 and above, so each takes two varint bytes. For
 				// example, 301 is written as 0xAD 0x02: the low seven bits 0x2D with the
 				// continuation bit set, then 301 >> 7 = 2.
 				ProtoBuf.ProtoWriter.WriteInt32(301, writer);
 				break;
-			case net.velmevel.proto.MessageId.RuntimeConnectivity:
+			case net.velmevel.proto.MessageId.MSG_CRUSADER_NTY:
 				ProtoBuf.ProtoWriter.WriteInt32(302, writer);
 				break;
-			case net.velmevel.proto.MessageId.RuntimeBuild:
+			case net.velmevel.proto.MessageId.MSG_CRUSADER_OPEN_CHEST:
 				ProtoBuf.ProtoWriter.WriteInt32(303, writer);
 				break;
-			case net.velmevel.proto.MessageId.RuntimeLocalization:
+			case net.velmevel.proto.MessageId.MSG_DUNGEON_QUERY_REQ:
 				ProtoBuf.ProtoWriter.WriteInt32(311, writer);
 				break;
-			case net.velmevel.proto.MessageId.RuntimeAssets:
+			case net.velmevel.proto.MessageId.MSG_DUNGEON_NTY:
 				ProtoBuf.ProtoWriter.WriteInt32(312, writer);
 				break;
-			case net.velmevel.proto.MessageId.PerformanceActivityLogList:
+			case net.velmevel.proto.MessageId.MSG_MANOR_ENTER_REQ:
 				ProtoBuf.ProtoWriter.WriteInt32(403, writer);
 				break;
-			case net.velmevel.proto.MessageId.PerformanceNetworkModificationList:
+			case net.velmevel.proto.MessageId.MSG_MANOR_ENTER_RSP:
 				ProtoBuf.ProtoWriter.WriteInt32(404, writer);
 				break;
-			case net.velmevel.proto.MessageId.PerformanceNetworkModification:
+			case net.velmevel.proto.MessageId.MSG_MANOR_BUILD_REQ:
 				ProtoBuf.ProtoWriter.WriteInt32(405, writer);
 				break;
-			case net.velmevel.proto.MessageId.PerformanceNetworkAccessList:
+			case net.velmevel.proto.MessageId.MSG_MANOR_BUILD_COMPLETE_REQ:
 				ProtoBuf.ProtoWriter.WriteInt32(407, writer);
 				break;
-			case net.velmevel.proto.MessageId.PerformanceNetworkAccess:
+			case net.velmevel.proto.MessageId.MSG_MANOR_GATHER_REQ:
 				ProtoBuf.ProtoWriter.WriteInt32(409, writer);
 				break;
-			case net.velmevel.proto.MessageId.PerformanceAssetTransferList:
+			case net.velmevel.proto.MessageId.MSG_MANOR_GATHER_RSP:
 				ProtoBuf.ProtoWriter.WriteInt32(410, writer);
 				break;
-			case net.velmevel.proto.MessageId.PerformanceBuildCompilation:
+			case net.velmevel.proto.MessageId.MSG_MANOR_BUILD_CANCEL_REQ:
 				ProtoBuf.ProtoWriter.WriteInt32(417, writer);
 				break;
-			case net.velmevel.proto.MessageId.PerformanceBuild:
+			case net.velmevel.proto.MessageId.MSG_MANOR_BUILD_CANCEL_RSP:
 				ProtoBuf.ProtoWriter.WriteInt32(418, writer);
 				break;
-			case net.velmevel.proto.MessageId.PerformanceLocalization:
+			case net.velmevel.proto.MessageId.MSG_MANOR_BUILDING_INFO_NTY:
 				ProtoBuf.ProtoWriter.WriteInt32(430, writer);
 				break;
-			case net.velmevel.proto.MessageId.CacheContentSourceDataList:
+			case net.velmevel.proto.MessageId.MSG_PLAYER_DATA_REQ:
 				ProtoBuf.ProtoWriter.WriteInt32(801, writer);
 				break;
-			case net.velmevel.proto.MessageId.CacheContentRemovalList:
+			case net.velmevel.proto.MessageId.MSG_PLAYER_DATA_RSP:
 				ProtoBuf.ProtoWriter.WriteInt32(802, writer);
 				break;
-			case net.velmevel.proto.MessageId.CacheUpdate:
+			case net.velmevel.proto.MessageId.MSG_GAME_DATA_UPDATE_NTY:
 				ProtoBuf.ProtoWriter.WriteInt32(803, writer);
 				break;
-			case net.velmevel.proto.MessageId.CacheConfig:
+			case net.velmevel.proto.MessageId.MSG_PLAYER_SET_NAME_REQ:
 				ProtoBuf.ProtoWriter.WriteInt32(806, writer);
 				break;
-			case net.velmevel.proto.MessageId.CacheSettingList:
+			case net.velmevel.proto.MessageId.MSG_PLAYER_SET_NAME_RSP:
 				ProtoBuf.ProtoWriter.WriteInt32(807, writer);
 				break;
-			case net.velmevel.proto.MessageId.CacheSetting:
+			case net.velmevel.proto.MessageId.MSG_PLAYER_PUSH_EVENT_NTY:
 				ProtoBuf.ProtoWriter.WriteInt32(808, writer);
 				break;
-			case net.velmevel.proto.MessageId.CacheSize:
+			case net.velmevel.proto.MessageId.MSG_PLAYER_UPDATE_ICON_REQ:
 				ProtoBuf.ProtoWriter.WriteInt32(811, writer);
 				break;
-			case net.velmevel.proto.MessageId.CacheItem:
+			case net.velmevel.proto.MessageId.MSG_PLAYER_UPDATE_ICON_RSP:
 				ProtoBuf.ProtoWriter.WriteInt32(812, writer);
 				break;
-			case net.velmevel.proto.MessageId.CacheRetentionScope:
+			case net.velmevel.proto.MessageId.MSG_PLAYER_UPDATE_TIME_ZONE_REQ:
 				ProtoBuf.ProtoWriter.WriteInt32(813, writer);
 				break;
-			case net.velmevel.proto.MessageId.CacheRetentionList:
+			case net.velmevel.proto.MessageId.MSG_PLAYER_UPDATE_TIME_ZONE_RSP:
 				ProtoBuf.ProtoWriter.WriteInt32(814, writer);
 				break;
-			case net.velmevel.proto.MessageId.CacheRetentionListItem:
+			case net.velmevel.proto.MessageId.MSG_PLAYER_BEHAVIOUR_INFO_REQ:
 				ProtoBuf.ProtoWriter.WriteInt32(815, writer);
 				break;
-			case net.velmevel.proto.MessageId.CacheEntry:
+			case net.velmevel.proto.MessageId.MSG_PLAYER_BEHAVIOUR_INFO_RSP:
 				ProtoBuf.ProtoWriter.WriteInt32(816, writer);
 				break;
-			case net.velmevel.proto.MessageId.CacheEntryReference:
+			case net.velmevel.proto.MessageId.MSG_PLAYER_BUFFS_NTY:
 				ProtoBuf.ProtoWriter.WriteInt32(817, writer);
 				break;
-			case net.velmevel.proto.MessageId.CacheActivityRetention:
+			case net.velmevel.proto.MessageId.MSG_PVP_LEADER_BOARD_REQ:
 				ProtoBuf.ProtoWriter.WriteInt32(820, writer);
 				break;
-			case net.velmevel.proto.MessageId.CacheAssetRetention:
+			case net.velmevel.proto.MessageId.MSG_PVP_LEADER_BOARD_RSP:
 				ProtoBuf.ProtoWriter.WriteInt32(821, writer);
 				break;
-			case net.velmevel.proto.MessageId.CacheMediaRetention:
+			case net.velmevel.proto.MessageId.MSG_PVP_HISTORY_REQ:
 				ProtoBuf.ProtoWriter.WriteInt32(822, writer);
 				break;
-			case net.velmevel.proto.MessageId.CacheDocumentRetention:
+			case net.velmevel.proto.MessageId.MSG_PVP_HISTORY_RSP:
 				ProtoBuf.ProtoWriter.WriteInt32(823, writer);
 				break;
-			case net.velmevel.proto.MessageId.CacheNetworkRetention:
+			case net.velmevel.proto.MessageId.MSG_PVP_REFILL_REQ:
 				ProtoBuf.ProtoWriter.WriteInt32(826, writer);
 				break;
-			case net.velmevel.proto.MessageId.CacheProcessRetention:
+			case net.velmevel.proto.MessageId.MSG_PVP_REFILL_RSP:
 				ProtoBuf.ProtoWriter.WriteInt32(827, writer);
 				break;
-			case net.velmevel.proto.MessageId.RuntimeCache:
+			case net.velmevel.proto.MessageId.MSG_PVP_LEVEL_CHANGED_NTY:
 				ProtoBuf.ProtoWriter.WriteInt32(828, writer);
 				break;
-			case net.velmevel.proto.MessageId.FileCacheRoot:
+			case net.velmevel.proto.MessageId.MSG_ITEM_COMBINE_REQ:
 				ProtoBuf.ProtoWriter.WriteInt32(871, writer);
 				break;
-			case net.velmevel.proto.MessageId.FileCacheReference:
+			case net.velmevel.proto.MessageId.MSG_ITEM_SELL_REQ:
 				ProtoBuf.ProtoWriter.WriteInt32(872, writer);
 				break;
-			case net.velmevel.proto.MessageId.FileCacheEntry:
+			case net.velmevel.proto.MessageId.MSG_ITEM_UPDATE:
 				ProtoBuf.ProtoWriter.WriteInt32(873, writer);
 				break;
-			case net.velmevel.proto.MessageId.FileCacheEntryReferenceList:
+			case net.velmevel.proto.MessageId.MSG_RUNE_POWER_UP_REQ:
 				ProtoBuf.ProtoWriter.WriteInt32(874, writer);
 				break;
-			case net.velmevel.proto.MessageId.FileCacheEntryReference:
+			case net.velmevel.proto.MessageId.MSG_RUNE_POWER_UP_RSP:
 				ProtoBuf.ProtoWriter.WriteInt32(875, writer);
 				break;
-			case net.velmevel.proto.MessageId.FileCacheEntrySource:
+			case net.velmevel.proto.MessageId.MSG_OPEN_CHEST_REQ:
 				ProtoBuf.ProtoWriter.WriteInt32(876, writer);
 				break;
-			case net.velmevel.proto.MessageId.FileCacheEntrySourceList:
+			case net.velmevel.proto.MessageId.MSG_OPEN_CHEST_RSP:
 				ProtoBuf.ProtoWriter.WriteInt32(877, writer);
 				break;
-			case net.velmevel.proto.MessageId.FileCacheEntryStatusValue:
+			case net.velmevel.proto.MessageId.MSG_CHEST_KEY_PURCHASE:
 				ProtoBuf.ProtoWriter.WriteInt32(878, writer);
 				break;
-			case net.velmevel.proto.MessageId.FileCacheEntryDownloadStatusValue:
+			case net.velmevel.proto.MessageId.MSG_RUNE_UPDATE:
 				ProtoBuf.ProtoWriter.WriteInt32(879, writer);
 				break;
-			case net.velmevel.proto.MessageId.FileCacheEntryReferenceMask:
+			case net.velmevel.proto.MessageId.MSG_TOWER_CAHNGE_REQ:
 				ProtoBuf.ProtoWriter.WriteInt32(881, writer);
 				break;
-			case net.velmevel.proto.MessageId.FileCacheEntrySearchResult:
+			case net.velmevel.proto.MessageId.MSG_QUEST_COMMIT_REQ:
 				ProtoBuf.ProtoWriter.WriteInt32(905, writer);
 				break;
-			case net.velmevel.proto.MessageId.FileCacheEntrySearchMask:
+			case net.velmevel.proto.MessageId.MSG_QUEST_UPDATE_REQ:
 				ProtoBuf.ProtoWriter.WriteInt32(906, writer);
 				break;
-			case net.velmevel.proto.MessageId.FileCacheEntryResult:
+			case net.velmevel.proto.MessageId.MSG_QUEST_UPDATE_RSP:
 				ProtoBuf.ProtoWriter.WriteInt32(907, writer);
 				break;
-			case net.velmevel.proto.MessageId.FileCacheEntryDownload:
+			case net.velmevel.proto.MessageId.MSG_QUEST_COMPLETE_REQ:
 				ProtoBuf.ProtoWriter.WriteInt32(908, writer);
 				break;
-			case net.velmevel.proto.MessageId.GeoIPRequestLocation:
+			case net.velmevel.proto.MessageId.MSG_ALLIANCE_LIST_REQ:
 				ProtoBuf.ProtoWriter.WriteInt32(970, writer);
 				break;
-			case net.velmevel.proto.MessageId.GeoIPRequestNetwork:
+			case net.velmevel.proto.MessageId.MSG_ALLIANCE_LIST_RSP:
 				ProtoBuf.ProtoWriter.WriteInt32(971, writer);
 				break;
-			case net.velmevel.proto.MessageId.GeoIPRequestCity:
+			case net.velmevel.proto.MessageId.MSG_ALLIANCE_FIND_REQ:
 				ProtoBuf.ProtoWriter.WriteInt32(972, writer);
 				break;
-			case net.velmevel.proto.MessageId.GeoIPRequestDomain:
+			case net.velmevel.proto.MessageId.MSG_ALLIANCE_FIND_RSP:
 				ProtoBuf.ProtoWriter.WriteInt32(973, writer);
 				break;
-			case net.velmevel.proto.MessageId.GeoIPRequestIp:
+			case net.velmevel.proto.MessageId.MSG_ALLIANCE_CREATE_REQ:
 				ProtoBuf.ProtoWriter.WriteInt32(974, writer);
 				break;
-			case net.velmevel.proto.MessageId.GeoIPRequestTimeZone:
+			case net.velmevel.proto.MessageId.MSG_ALLIANCE_CREATE_RSP:
 				ProtoBuf.ProtoWriter.WriteInt32(975, writer);
 				break;
-			case net.velmevel.proto.MessageId.GeoIPRequestSubdivision:
+			case net.velmevel.proto.MessageId.MSG_ALLIANCE_JOIN_REQ:
 				ProtoBuf.ProtoWriter.WriteInt32(976, writer);
 				break;
-			case net.velmevel.proto.MessageId.GeoIPRequestCalling:
+			case net.velmevel.proto.MessageId.MSG_ALLIANCE_JOIN_RSP:
 				ProtoBuf.ProtoWriter.WriteInt32(977, writer);
 				break;
-			case net.velmevel.proto.MessageId.GeoIPRequestCurrency:
+			case net.velmevel.proto.MessageId.MSG_ALLIANCE_QUIT_REQ:
 				ProtoBuf.ProtoWriter.WriteInt32(978, writer);
 				break;
-			case net.velmevel.proto.MessageId.GeoIPRequestLanguage:
+			case net.velmevel.proto.MessageId.MSG_ALLIANCE_QUIT_RSP:
 				ProtoBuf.ProtoWriter.WriteInt32(979, writer);
 				break;
-			case net.velmevel.proto.MessageId.GeoIPRequestCountry:
+			case net.velmevel.proto.MessageId.MSG_ALLIANCE_DISMISS_REQ:
 				ProtoBuf.ProtoWriter.WriteInt32(980, writer);
 				break;
-			case net.velmevel.proto.MessageId.GeoIPResponseLocation:
+			case net.velmevel.proto.MessageId.MSG_ALLIANCE_DISMISS_RSP:
 				ProtoBuf.ProtoWriter.WriteInt32(981, writer);
 				break;
-			case net.velmevel.proto.MessageId.GeoIPResponseNetwork:
+			case net.velmevel.proto.MessageId.MSG_ALLIANCE_DETAIL_REQ:
 				ProtoBuf.ProtoWriter.WriteInt32(982, writer);
 				break;
-			case net.velmevel.proto.MessageId.GeoIPResponseCity:
+			case net.velmevel.proto.MessageId.MSG_ALLIANCE_DETAIL_RSP:
 				ProtoBuf.ProtoWriter.WriteInt32(983, writer);
 				break;
-			case net.velmevel.proto.MessageId.GeoIPResponseDomain:
+			case net.velmevel.proto.MessageId.MSG_ALLIANCE_KICK_REQ:
 				ProtoBuf.ProtoWriter.WriteInt32(984, writer);
 				break;
-			case net.velmevel.proto.MessageId.GeoIPResponseIp:
+			case net.velmevel.proto.MessageId.MSG_ALLIANCE_KICK_RSP:
 				ProtoBuf.ProtoWriter.WriteInt32(985, writer);
 				break;
-			case net.velmevel.proto.MessageId.GeoIPResponseTimeZone:
+			case net.velmevel.proto.MessageId.MSG_ALLIANCE_REPOSITION_REQ:
 				ProtoBuf.ProtoWriter.WriteInt32(986, writer);
 				break;
-			case net.velmevel.proto.MessageId.GeoIPResponseSubdivision:
+			case net.velmevel.proto.MessageId.MSG_ALLIANCE_REPOSITION_RSP:
 				ProtoBuf.ProtoWriter.WriteInt32(987, writer);
 				break;
-			case net.velmevel.proto.MessageId.GeoIPResponseCalling:
+			case net.velmevel.proto.MessageId.MSG_ALLIANCE_APPLICATIONS_REQ:
 				ProtoBuf.ProtoWriter.WriteInt32(988, writer);
 				break;
-			case net.velmevel.proto.MessageId.GeoIPResponseCurrency:
+			case net.velmevel.proto.MessageId.MSG_ALLIANCE_APPLICATIONS_RSP:
 				ProtoBuf.ProtoWriter.WriteInt32(989, writer);
 				break;
-			case net.velmevel.proto.MessageId.GeoIPResponseLanguage:
+			case net.velmevel.proto.MessageId.MSG_ALLIANCE_APPLICATION_OP_REQ:
 				ProtoBuf.ProtoWriter.WriteInt32(990, writer);
 				break;
-			case net.velmevel.proto.MessageId.GeoIPResponseCountry:
+			case net.velmevel.proto.MessageId.MSG_ALLIANCE_APPLICATION_OP_RSP:
 				ProtoBuf.ProtoWriter.WriteInt32(991, writer);
 				break;
-			case net.velmevel.proto.MessageId.GeoIPLocation:
+			case net.velmevel.proto.MessageId.MSG_ALLIANCE_CHANGE_SETTING_REQ:
 				ProtoBuf.ProtoWriter.WriteInt32(992, writer);
 				break;
-			case net.velmevel.proto.MessageId.GeoIPNetwork:
+			case net.velmevel.proto.MessageId.MSG_ALLIANCE_CHANGE_SETTING_RSP:
 				ProtoBuf.ProtoWriter.WriteInt32(993, writer);
 				break;
-			case net.velmevel.proto.MessageId.GeoIPCity:
+			case net.velmevel.proto.MessageId.MSG_ALLIANCE_GROUP_MAIL_REQ:
 				ProtoBuf.ProtoWriter.WriteInt32(994, writer);
 				break;
-			case net.velmevel.proto.MessageId.GeoIPDomain:
+			case net.velmevel.proto.MessageId.MSG_ALLIANCE_GROUP_MAIL_RSP:
 				ProtoBuf.ProtoWriter.WriteInt32(995, writer);
 				break;
-			case net.velmevel.proto.MessageId.GeoIPIp:
+			case net.velmevel.proto.MessageId.MSG_ALLIANCE_GUARDIANS_REQ:
 				ProtoBuf.ProtoWriter.WriteInt32(996, writer);
 				break;
-			case net.velmevel.proto.MessageId.GeoIPTimeZone:
+			case net.velmevel.proto.MessageId.MSG_ALLIANCE_GUARDIANS_RSP:
 				ProtoBuf.ProtoWriter.WriteInt32(997, writer);
 				break;
-			case net.velmevel.proto.MessageId.GeoIPSubdivision:
+			case net.velmevel.proto.MessageId.MSG_ALLIANCE_GUARDIAN_DISPATCH_REQ:
 				ProtoBuf.ProtoWriter.WriteInt32(998, writer);
 				break;
-			case net.velmevel.proto.MessageId.GeoIPCalling:
+			case net.velmevel.proto.MessageId.MSG_ALLIANCE_GUARDIAN_DISPATCH_RSP:
 				ProtoBuf.ProtoWriter.WriteInt32(999, writer);
 				break;
-			case net.velmevel.proto.MessageId.GeoIPCurrency:
+			case net.velmevel.proto.MessageId.MSG_ALLIANCE_GUARDIAN_RECALL_REQ:
 				ProtoBuf.ProtoWriter.WriteInt32(1000, writer);
 				break;
-			case net.velmevel.proto.MessageId.GeoIPLanguage:
+			case net.velmevel.proto.MessageId.MSG_ALLIANCE_GUARDIAN_RECALL_RSP:
 				ProtoBuf.ProtoWriter.WriteInt32(1001, writer);
 				break;
-			case net.velmevel.proto.MessageId.GeoIPCountry:
+			case net.velmevel.proto.MessageId.MSG_ALLIANCE_GUARDIANS_HIREABLE_REQ:
 				ProtoBuf.ProtoWriter.WriteInt32(1002, writer);
 				break;
-			case net.velmevel.proto.MessageId.GeoIPLocationMask:
+			case net.velmevel.proto.MessageId.MSG_ALLIANCE_GUARDIANS_HIREABLE_RSP:
 				ProtoBuf.ProtoWriter.WriteInt32(1003, writer);
 				break;
-			case net.velmevel.proto.MessageId.GeoIPNetworkMask:
+			case net.velmevel.proto.MessageId.MSG_ALLIANCE_RAIDS_BRIEF_REQ:
 				ProtoBuf.ProtoWriter.WriteInt32(1004, writer);
 				break;
-			case net.velmevel.proto.MessageId.GeoIPCityMask:
+			case net.velmevel.proto.MessageId.MSG_ALLIANCE_RAIDS_BRIEF_RSP:
 				ProtoBuf.ProtoWriter.WriteInt32(1005, writer);
 				break;
-			case net.velmevel.proto.MessageId.GeoIPDomainMask:
+			case net.velmevel.proto.MessageId.MSG_ALLIANCE_RAIDS_CHAPTER_DETAIL_REQ:
 				ProtoBuf.ProtoWriter.WriteInt32(1006, writer);
 				break;
-			case net.velmevel.proto.MessageId.GeoIPSubdivisionMask:
+			case net.velmevel.proto.MessageId.MSG_ALLIANCE_RAIDS_CHAPTER_DETAIL_RSP:
 				ProtoBuf.ProtoWriter.WriteInt32(1007, writer);
 				break;
-			case net.velmevel.proto.MessageId.GeoIPCallingMask:
+			case net.velmevel.proto.MessageId.MSG_ALLIANCE_RAIDS_LOOT_DETAIL_REQ:
 				ProtoBuf.ProtoWriter.WriteInt32(1008, writer);
 				break;
-			case net.velmevel.proto.MessageId.GeoIPCurrencyMask:
+			case net.velmevel.proto.MessageId.MSG_ALLIANCE_RAIDS_LOOT_DETAIL_RSP:
 				ProtoBuf.ProtoWriter.WriteInt32(1009, writer);
 				break;
-			case net.velmevel.proto.MessageId.GeoIPLanguageMask:
+			case net.velmevel.proto.MessageId.MSG_ALLIANCE_RAIDS_LOOT_REQUEST_REQ:
 				ProtoBuf.ProtoWriter.WriteInt32(1010, writer);
 				break;
-			case net.velmevel.proto.MessageId.GeoIPCountryMask:
+			case net.velmevel.proto.MessageId.MSG_ALLIANCE_RAIDS_LOOT_REQUEST_RSP:
 				ProtoBuf.ProtoWriter.WriteInt32(1011, writer);
 				break;
-			case net.velmevel.proto.MessageId.GeoIPLocationList:
+			case net.velmevel.proto.MessageId.MSG_ALLIANCE_RAIDS_CHAPTER_RESET_REQ:
 				ProtoBuf.ProtoWriter.WriteInt32(1012, writer);
 				break;
-			case net.velmevel.proto.MessageId.GeoIPNetworkList:
+			case net.velmevel.proto.MessageId.MSG_ALLIANCE_RAIDS_CHAPTER_RESET_RSP:
 				ProtoBuf.ProtoWriter.WriteInt32(1013, writer);
 				break;
-			case net.velmevel.proto.MessageId.GeoIPCityList:
+			case net.velmevel.proto.MessageId.MSG_ALLIANCE_WITHDRAW_REQ:
 				ProtoBuf.ProtoWriter.WriteInt32(1014, writer);
 				break;
-			case net.velmevel.proto.MessageId.GeoIPDomainList:
+			case net.velmevel.proto.MessageId.MSG_ALLIANCE_WITHDRAW_RSP:
 				ProtoBuf.ProtoWriter.WriteInt32(1015, writer);
 				break;
-			case net.velmevel.proto.MessageId.GeoIPSubdivisionList:
+			case net.velmevel.proto.MessageId.MSG_HERO_EXP_REQ:
 				ProtoBuf.ProtoWriter.WriteInt32(1100, writer);
 				break;
-			case net.velmevel.proto.MessageId.GeoIPCallingList:
+			case net.velmevel.proto.MessageId.MSG_HERO_COLORRANK_REQ:
 				ProtoBuf.ProtoWriter.WriteInt32(1101, writer);
 				break;
-			case net.velmevel.proto.MessageId.GeoIPCurrencyList:
+			case net.velmevel.proto.MessageId.MSG_HERO_IMPROVE_COLORRANK_REQ:
 				ProtoBuf.ProtoWriter.WriteInt32(1102, writer);
 				break;
-			case net.velmevel.proto.MessageId.GeoIPLanguageList:
+			case net.velmevel.proto.MessageId.MSG_HERO_IMPROVE_STAR_REQ:
 				ProtoBuf.ProtoWriter.WriteInt32(1103, writer);
 				break;
-			case net.velmevel.proto.MessageId.GeoIPCountryList:
+			case net.velmevel.proto.MessageId.MSG_SAVE_BATTLE_TEAM_REQ:
 				ProtoBuf.ProtoWriter.WriteInt32(1104, writer);
 				break;
-			case net.velmevel.proto.MessageId.GeoIPIpEnc:
+			case net.velmevel.proto.MessageId.MSG_SAVE_DEFENDER_TEAM_REQ:
 				ProtoBuf.ProtoWriter.WriteInt32(1105, writer);
 				break;
-			case net.velmevel.proto.MessageId.GeoIPIpEncMask:
+			case net.velmevel.proto.MessageId.MSG_HERO_LEVEL_ABILITY_REQ:
 				ProtoBuf.ProtoWriter.WriteInt32(1106, writer);
 				break;
-			case net.velmevel.proto.MessageId.GeoIPLocale:
+			case net.velmevel.proto.MessageId.MSG_HERO_CHANGE_RUNE_REQ:
 				ProtoBuf.ProtoWriter.WriteInt32(1107, writer);
 				break;
-			case net.velmevel.proto.MessageId.GeoIPLocaleMask:
+			case net.velmevel.proto.MessageId.MSG_HERO_SUMMON_REQ:
 				ProtoBuf.ProtoWriter.WriteInt32(1108, writer);
 				break;
-			case net.velmevel.proto.MessageId.ConfigSettingList:
+			case net.velmevel.proto.MessageId.MSG_HERO_POWER_CHANGED_NTY:
 				ProtoBuf.ProtoWriter.WriteInt32(1109, writer);
 				break;
-			case net.velmevel.proto.MessageId.ConfigSetting:
+			case net.velmevel.proto.MessageId.MSG_DEFENDER_TEAM_NTY:
 				ProtoBuf.ProtoWriter.WriteInt32(1110, writer);
 				break;
-			case net.velmevel.proto.MessageId.ConfigWellknownSettings:
+			case net.velmevel.proto.MessageId.MSG_STORE_UPDATE_REQ:
 				ProtoBuf.ProtoWriter.WriteInt32(1151, writer);
 				break;
-			case net.velmevel.proto.MessageId.ConfigGen3Options:
+			case net.velmevel.proto.MessageId.MSG_STORE_UPDATE_RSP:
 				ProtoBuf.ProtoWriter.WriteInt32(1152, writer);
 				break;
-			case net.velmevel.proto.MessageId.ConfigAppleASOptions:
+			case net.velmevel.proto.MessageId.MSG_STORE_REFRESH_REQ:
 				ProtoBuf.ProtoWriter.WriteInt32(1153, writer);
 				break;
-			case net.velmevel.proto.MessageId.ConfigGooglePlayOptions:
+			case net.velmevel.proto.MessageId.MSG_STORE_REFRESH_RSP:
 				ProtoBuf.ProtoWriter.WriteInt32(1154, writer);
 				break;
-			case net.velmevel.proto.MessageId.ConfigGooglePlayExpansionOptions:
+			case net.velmevel.proto.MessageId.MSG_STORE_BUY_REQ:
 				ProtoBuf.ProtoWriter.WriteInt32(1155, writer);
 				break;
-			case net.velmevel.proto.MessageId.ConfigAppleGKOptions:
+			case net.velmevel.proto.MessageId.MSG_STORE_BUY_RSP:
 				ProtoBuf.ProtoWriter.WriteInt32(1156, writer);
 				break;
-			case net.velmevel.proto.MessageId.ConfigFacebookOptions:
+			case net.velmevel.proto.MessageId.MSG_PREMIUM_SHOP_UPDATE_REQ:
 				ProtoBuf.ProtoWriter.WriteInt32(1161, writer);
 				break;
-			case net.velmevel.proto.MessageId.ConfigFlurryOptions:
+			case net.velmevel.proto.MessageId.MSG_PREMIUM_SHOP_UPDATE_RSP:
 				ProtoBuf.ProtoWriter.WriteInt32(1162, writer);
 				break;
-			case net.velmevel.proto.MessageId.ConfigGameAnalyticsOptions:
+			case net.velmevel.proto.MessageId.MSG_PREMIUM_SHOP_BUY_REQ:
 				ProtoBuf.ProtoWriter.WriteInt32(1163, writer);
 				break;
-			case net.velmevel.proto.MessageId.ConfigTapjoyOptions:
+			case net.velmevel.proto.MessageId.MSG_PREMIUM_SHOP_BUY_RSP:
 				ProtoBuf.ProtoWriter.WriteInt32(1164, writer);
 				break;
-			case net.velmevel.proto.MessageId.ConfigHeyzapOptions:
+			case net.velmevel.proto.MessageId.MSG_PREMIUM_SHOP_CONFIRM_REQ:
 				ProtoBuf.ProtoWriter.WriteInt32(1165, writer);
 				break;
-			case net.velmevel.proto.MessageId.ConfigZygoteOptions:
+			case net.velmevel.proto.MessageId.MSG_PREMIUM_SHOP_PREBUY_REQ:
 				ProtoBuf.ProtoWriter.WriteInt32(1167, writer);
 				break;
-			case net.velmevel.proto.MessageId.ConfigParabolaOptions:
+			case net.velmevel.proto.MessageId.MSG_PREMIUM_SHOP_PREBUY_RSP:
 				ProtoBuf.ProtoWriter.WriteInt32(1168, writer);
 				break;
-			case net.velmevel.proto.MessageId.ConfigLocalization:
+			case net.velmevel.proto.MessageId.MSG_MAIL_LIST_REQ:
 				ProtoBuf.ProtoWriter.WriteInt32(1201, writer);
 				break;
-			case net.velmevel.proto.MessageId.ConfigLocale:
+			case net.velmevel.proto.MessageId.MSG_MAIL_LIST_RSP:
 				ProtoBuf.ProtoWriter.WriteInt32(1202, writer);
 				break;
-			case net.velmevel.proto.MessageId.ConfigLocaleMap:
+			case net.velmevel.proto.MessageId.MSG_MAIL_OP_REQ:
 				ProtoBuf.ProtoWriter.WriteInt32(1203, writer);
 				break;
-			case net.velmevel.proto.MessageId.ConfigLocaleMapItem:
+			case net.velmevel.proto.MessageId.MSG_MAIL_OP_RSP:
 				ProtoBuf.ProtoWriter.WriteInt32(1204, writer);
 				break;
-			case net.velmevel.proto.MessageId.ConfigLocalizationConstant:
+			case net.velmevel.proto.MessageId.MSG_MAIL_SEND_REQ:
 				ProtoBuf.ProtoWriter.WriteInt32(1207, writer);
 				break;
-			case net.velmevel.proto.MessageId.ConfigLocalizationEntities:
+			case net.velmevel.proto.MessageId.MSG_MAIL_SEND_RSP:
 				ProtoBuf.ProtoWriter.WriteInt32(1208, writer);
 				break;
-			case net.velmevel.proto.MessageId.ConfigNetwork:
+			case net.velmevel.proto.MessageId.MSG_USER_OPTION_SETTINGS_CHANGE_REQ:
 				ProtoBuf.ProtoWriter.WriteInt32(1301, writer);
 				break;
-			case net.velmevel.proto.MessageId.ConfigHost:
+			case net.velmevel.proto.MessageId.MSG_USER_OPTION_SETTINGS_CHANGE_RSP:
 				ProtoBuf.ProtoWriter.WriteInt32(1302, writer);
 				break;
-			case net.velmevel.proto.MessageId.ConfigRoute:
+			case net.velmevel.proto.MessageId.MSG_USER_UPDATE_ACCOUNT_INFO_REQ:
 				ProtoBuf.ProtoWriter.WriteInt32(1303, writer);
 				break;
-			case net.velmevel.proto.MessageId.ConfigRouteRequest:
+			case net.velmevel.proto.MessageId.MSG_USER_UPDATE_ACCOUNT_INFO_RSP:
 				ProtoBuf.ProtoWriter.WriteInt32(1304, writer);
 				break;
-			case net.velmevel.proto.MessageId.ConfigRouteProtocol:
+			case net.velmevel.proto.MessageId.MSG_QUERY_USER_INFO_BY_SNS_REQ:
 				ProtoBuf.ProtoWriter.WriteInt32(1305, writer);
 				break;
-			case net.velmevel.proto.MessageId.ConfigRouteTransport:
+			case net.velmevel.proto.MessageId.MSG_QUERY_USER_INFO_BY_SNS_RSP:
 				ProtoBuf.ProtoWriter.WriteInt32(1306, writer);
 				break;
-			case net.velmevel.proto.MessageId.Command:
+			case net.velmevel.proto.MessageId.MSG_TUTORIAL_LESSON_UPDATE:
 				ProtoBuf.ProtoWriter.WriteInt32(1400, writer);
 				break;
-			case net.velmevel.proto.MessageId.CommandResult:
+			case net.velmevel.proto.MessageId.MSG_TUTORIAL_LESSON_COMPLETE:
 				ProtoBuf.ProtoWriter.WriteInt32(1401, writer);
 				break;
-			case net.velmevel.proto.MessageId.ExtensionList:
+			case net.velmevel.proto.MessageId.MSG_TUTORIAL_RESET:
 				ProtoBuf.ProtoWriter.WriteInt32(1402, writer);
 				break;
-			case net.velmevel.proto.MessageId.FactoryStackList:
+			case net.velmevel.proto.MessageId.MSG_FORTUNE_TELLER_INFO_REQ:
 				ProtoBuf.ProtoWriter.WriteInt32(1500, writer);
 				break;
-			case net.velmevel.proto.MessageId.FactoryStackItem:
+			case net.velmevel.proto.MessageId.MSG_FORTUNE_TELLER_INFO_RSP:
 				ProtoBuf.ProtoWriter.WriteInt32(1501, writer);
 				break;
-			case net.velmevel.proto.MessageId.FactoryPath:
+			case net.velmevel.proto.MessageId.MSG_FORTUNE_TELLER_DOREWARD_REQ:
 				ProtoBuf.ProtoWriter.WriteInt32(1502, writer);
 				break;
-			case net.velmevel.proto.MessageId.FactoryRequest:
+			case net.velmevel.proto.MessageId.MSG_FORTUNE_TELLER_DOREWARD_RSP:
 				ProtoBuf.ProtoWriter.WriteInt32(1503, writer);
 				break;
-			case net.velmevel.proto.MessageId.CryptoKeyValue:
+			case net.velmevel.proto.MessageId.MSG_EVENT_DATA_REQ:
 				ProtoBuf.ProtoWriter.WriteInt32(1600, writer);
 				break;
-			case net.velmevel.proto.MessageId.CryptoKeyValuePair:
+			case net.velmevel.proto.MessageId.MSG_EVENT_DATA_RSP:
 				ProtoBuf.ProtoWriter.WriteInt32(1601, writer);
 				break;
-			case net.velmevel.proto.MessageId.CryptoElement:
+			case net.velmevel.proto.MessageId.MSG_EVENT_CAMPAIGN_TRIGGER:
 				ProtoBuf.ProtoWriter.WriteInt32(1602, writer);
 				break;
-			case net.velmevel.proto.MessageId.CryptoHashAlgorithm:
+			case net.velmevel.proto.MessageId.MSG_DAILY_REWARD_REQ:
 				ProtoBuf.ProtoWriter.WriteInt32(1621, writer);
 				break;
-			case net.velmevel.proto.MessageId.CryptoHashRequest:
+			case net.velmevel.proto.MessageId.MSG_DAILY_REWARD_RSP:
 				ProtoBuf.ProtoWriter.WriteInt32(1622, writer);
 				break;
-			case net.velmevel.proto.MessageId.CryptoSignature:
+			case net.velmevel.proto.MessageId.MSG_TOURNAMENT_CREATE_REQ:
 				ProtoBuf.ProtoWriter.WriteInt32(1651, writer);
 				break;
-			case net.velmevel.proto.MessageId.CryptoKey:
+			case net.velmevel.proto.MessageId.MSG_TOURNAMENT_JOIN_REQ:
 				ProtoBuf.ProtoWriter.WriteInt32(1652, writer);
 				break;
-			case net.velmevel.proto.MessageId.CryptoKeyFormat:
+			case net.velmevel.proto.MessageId.MSG_TOURNAMENT_STAGE_REQ:
 				ProtoBuf.ProtoWriter.WriteInt32(1653, writer);
 				break;
-			case net.velmevel.proto.MessageId.CryptoCiphertext:
+			case net.velmevel.proto.MessageId.MSG_TOURNAMENT_QUERY_REQ:
 				ProtoBuf.ProtoWriter.WriteInt32(1654, writer);
 				break;
-			case net.velmevel.proto.MessageId.CryptoCiphertextMask:
+			case net.velmevel.proto.MessageId.MSG_TOURNAMENT_QUERY_RSP:
 				ProtoBuf.ProtoWriter.WriteInt32(1655, writer);
 				break;
-			case net.velmevel.proto.MessageId.CryptoStoreItem:
+			case net.velmevel.proto.MessageId.MSG_PVE_RESET_REQ:
 				ProtoBuf.ProtoWriter.WriteInt32(1700, writer);
 				break;
-			case net.velmevel.proto.MessageId.CryptoStoreRequest:
+			case net.velmevel.proto.MessageId.MSG_ROL_RESET_REQ:
 				ProtoBuf.ProtoWriter.WriteInt32(1701, writer);
 				break;
-			case net.velmevel.proto.MessageId.Detail:
+			case net.velmevel.proto.MessageId.MSG_RTM_INFO_REQ:
 				ProtoBuf.ProtoWriter.WriteInt32(5001, writer);
 				break;
-			case net.velmevel.proto.MessageId.DiskUsage:
+			case net.velmevel.proto.MessageId.MSG_RTM_INFO_RSP:
 				ProtoBuf.ProtoWriter.WriteInt32(5002, writer);
 				break;
-			case net.velmevel.proto.MessageId.DiskUsageAssetRequest:
+			case net.velmevel.proto.MessageId.MSG_CHANGE_WORLD_CHANNEL_REQ:
 				ProtoBuf.ProtoWriter.WriteInt32(5003, writer);
 				break;
-			case net.velmevel.proto.MessageId.DiskUsageActivityDetail:
+			case net.velmevel.proto.MessageId.MSG_CHANGE_WORLD_CHANNEL_RSP:
 				ProtoBuf.ProtoWriter.WriteInt32(5004, writer);
 				break;
-			case net.velmevel.proto.MessageId.DiskUsageAssetDetail:
+			case net.velmevel.proto.MessageId.MSG_ID_NAME_MAPPING_REQ:
 				ProtoBuf.ProtoWriter.WriteInt32(5005, writer);
 				break;
-			case net.velmevel.proto.MessageId.DiskUsageDocumentDetail:
+			case net.velmevel.proto.MessageId.MSG_ID_NAME_MAPPING_RSP:
 				ProtoBuf.ProtoWriter.WriteInt32(5006, writer);
 				break;
-			case net.velmevel.proto.MessageId.DiskUsageMediaDetail:
+			case net.velmevel.proto.MessageId.MSG_CLIENT_ERROR:
 				ProtoBuf.ProtoWriter.WriteInt32(5007, writer);
 				break;
-			case net.velmevel.proto.MessageId.FixtureContent:
+			case net.velmevel.proto.MessageId.MSG_EXCEPTION_RSP:
 				ProtoBuf.ProtoWriter.WriteInt32(10000, writer);
 				break;
-			case net.velmevel.proto.MessageId.FixtureContentManifest:
+			case net.velmevel.proto.MessageId.MSG_PRE_CALC_RSP:
 				ProtoBuf.ProtoWriter.WriteInt32(10001, writer);
 				break;
 			// Values from 16384 upward need three varint bytes. For example, 99004 is written as
 			// three bytes after the 0x08 key.
-			case net.velmevel.proto.MessageId.ContentSource:
+			case net.velmevel.proto.MessageId.TEST_MSG_SIMPLE_REQ:
 				ProtoBuf.ProtoWriter.WriteInt32(99004, writer);
 				break;
-			case net.velmevel.proto.MessageId.ContentData:
+			case net.velmevel.proto.MessageId.TEST_MSG_SIMPLE_RSP:
 				ProtoBuf.ProtoWriter.WriteInt32(99005, writer);
 				break;
-			case net.velmevel.proto.MessageId.ContentRetirement:
+			case net.velmevel.proto.MessageId.TEST_MSG_PVP_ROBOT_REQ:
 				ProtoBuf.ProtoWriter.WriteInt32(99006, writer);
 				break;
-			case net.velmevel.proto.MessageId.ContentRemoval:
+			case net.velmevel.proto.MessageId.TEST_MSG_PVP_ROBOT_RSP:
 				ProtoBuf.ProtoWriter.WriteInt32(99007, writer);
 				break;
 			// A kind with no mapping raises an error through the writer. The tag for field 1 has
@@ -613,7 +613,7 @@ public sealed partial class EvnoRia : TypeModel {
 			int messageIndex = o.messageIndex;
 			// The value is written as a plain int32 varint, not zigzag. Under the protobuf rules a
 			// negative index therefore sign-extends to ten bytes, while 0 to 127 take one byte.
-			ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Varint, writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, writer);
 			ProtoBuf.ProtoWriter.WriteInt32(messageIndex, writer);
 		}
 		// The version has no separate flag; a null reference alone means it is absent.
@@ -651,448 +651,448 @@ public sealed partial class EvnoRia : TypeModel {
 		if(o.errSpecified) {
 			net.velmevel.proto.ErrorCode err = o.err;
 			// Tag 101 needs a two-byte key: (101 << 3) | 0 = 808, written as 0xA8 0x06.
-			ProtoBuf.ProtoWriter.WriteFieldHeader(101, ProtoBuf.WireType.Varint, writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(101, ProtoBuf.WireType.Variant, writer);
 			// As with the kind, each code maps to a fixed wire number with gaps between groups (8
 			// then 52, 68 then 151, 1717 then 1719). Changing a number alters the meaning for
 			// every receiver.
 			switch(err) {
 				// Unknown maps to 0, which encodes as the single byte 0x00 after the key.
-				case net.velmevel.proto.ErrorCode.Unknown:
+				case net.velmevel.proto.ErrorCode.NONE:
 					ProtoBuf.ProtoWriter.WriteInt32(0, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.Undefined:
+				case net.velmevel.proto.ErrorCode.SYSTEM:
 					ProtoBuf.ProtoWriter.WriteInt32(1, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.Service:
+				case net.velmevel.proto.ErrorCode.INCOMPLETE_REQUEST:
 					ProtoBuf.ProtoWriter.WriteInt32(2, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.ServiceDataStore:
+				case net.velmevel.proto.ErrorCode.INCOMPLETE_CONFIG:
 					ProtoBuf.ProtoWriter.WriteInt32(3, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.ServiceAWS:
+				case net.velmevel.proto.ErrorCode.EXCEPTION:
 					ProtoBuf.ProtoWriter.WriteInt32(4, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.ServiceAppleScreenTime:
+				case net.velmevel.proto.ErrorCode.SESSION_EXP:
 					ProtoBuf.ProtoWriter.WriteInt32(5, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.ServiceVelmeVelWebProxy:
+				case net.velmevel.proto.ErrorCode.UNKNOWN_EXCEPTION:
 					ProtoBuf.ProtoWriter.WriteInt32(6, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.Interface:
+				case net.velmevel.proto.ErrorCode.DB_ERROR:
 					ProtoBuf.ProtoWriter.WriteInt32(7, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.InterfaceCLI:
+				case net.velmevel.proto.ErrorCode.RETRY_REQUIRED:
 					ProtoBuf.ProtoWriter.WriteInt32(8, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.Data:
+				case net.velmevel.proto.ErrorCode.USER_ALREADY_EXIST:
 					ProtoBuf.ProtoWriter.WriteInt32(52, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.DataAssets:
+				case net.velmevel.proto.ErrorCode.USER_NOT_EXIST:
 					ProtoBuf.ProtoWriter.WriteInt32(53, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.DataLocalization:
+				case net.velmevel.proto.ErrorCode.PLAYER_NOT_EXIST:
 					ProtoBuf.ProtoWriter.WriteInt32(54, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.DataCacheReference:
+				case net.velmevel.proto.ErrorCode.PLAYER_HERO_NOT_EXIST:
 					ProtoBuf.ProtoWriter.WriteInt32(55, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.DataNetworkAuth:
+				case net.velmevel.proto.ErrorCode.PLAYER_GEM_CURRENCY_NOT_ENOUGH:
 					ProtoBuf.ProtoWriter.WriteInt32(56, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.DataNetworkGeoIP:
+				case net.velmevel.proto.ErrorCode.NOT_ENOUGH_FOOD:
 					ProtoBuf.ProtoWriter.WriteInt32(57, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.DataCacheContent:
+				case net.velmevel.proto.ErrorCode.NOT_ENOUGH_GOLD:
 					ProtoBuf.ProtoWriter.WriteInt32(58, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.Validation:
+				case net.velmevel.proto.ErrorCode.NOT_ENOUGH_SPACE:
 					ProtoBuf.ProtoWriter.WriteInt32(59, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.ValidationSchema:
+				case net.velmevel.proto.ErrorCode.NOT_ENOUGH_ABILITY_CURRENCY:
 					ProtoBuf.ProtoWriter.WriteInt32(60, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.Authentication:
+				case net.velmevel.proto.ErrorCode.PLAYER_NAME_EXIST:
 					ProtoBuf.ProtoWriter.WriteInt32(61, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.AuthenticationRequired:
+				case net.velmevel.proto.ErrorCode.PLAYER_TIMEZONE_CHANGED_FREQUENTLY:
 					ProtoBuf.ProtoWriter.WriteInt32(63, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.AuthenticationInvalid:
+				case net.velmevel.proto.ErrorCode.PLAYER_NAME_VALUE_INVAILD:
 					ProtoBuf.ProtoWriter.WriteInt32(64, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.AuthenticationExpired:
+				case net.velmevel.proto.ErrorCode.PLAYER_NAME_TOO_LONG:
 					ProtoBuf.ProtoWriter.WriteInt32(65, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.AuthenticationPreviewRequest:
+				case net.velmevel.proto.ErrorCode.PLAYER_NAME_EXISTS:
 					ProtoBuf.ProtoWriter.WriteInt32(66, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.AuthenticationRateLimited:
+				case net.velmevel.proto.ErrorCode.PLAYER_NAME_SAME_AS_OLD:
 					ProtoBuf.ProtoWriter.WriteInt32(67, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.ThirdPartyApp:
+				case net.velmevel.proto.ErrorCode.PLAYER_SET_NAME_FAILED:
 					ProtoBuf.ProtoWriter.WriteInt32(68, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.ProtocolRead:
+				case net.velmevel.proto.ErrorCode.BATTLE_NOT_EXIST:
 					ProtoBuf.ProtoWriter.WriteInt32(151, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.ProtocolReadHeader:
+				case net.velmevel.proto.ErrorCode.BATTLE_STARTED:
 					ProtoBuf.ProtoWriter.WriteInt32(152, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.ProtocolReadMessage:
+				case net.velmevel.proto.ErrorCode.BATTLE_NOT_STARTED:
 					ProtoBuf.ProtoWriter.WriteInt32(153, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.ProtocolReadMessageUnsupported:
+				case net.velmevel.proto.ErrorCode.BATTLE_ALREADY_FINISHED:
 					ProtoBuf.ProtoWriter.WriteInt32(154, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.ProtocolWrite:
+				case net.velmevel.proto.ErrorCode.BATTLE_INFO_NOT_EXIST:
 					ProtoBuf.ProtoWriter.WriteInt32(155, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.ProtocolWriteHeader:
+				case net.velmevel.proto.ErrorCode.BATTLE_MODE_DONT_SUPPORT_GUARDIAN:
 					ProtoBuf.ProtoWriter.WriteInt32(156, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.ProtocolInvalidSequence:
+				case net.velmevel.proto.ErrorCode.CAMPAIGN_NOT_EXIST:
 					ProtoBuf.ProtoWriter.WriteInt32(161, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.ProtocolInvalidContent:
+				case net.velmevel.proto.ErrorCode.CAMPAIGN_TIME_RUN_OUT:
 					ProtoBuf.ProtoWriter.WriteInt32(162, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.ProtocolInvalidMessage:
+				case net.velmevel.proto.ErrorCode.CAMPAIGN_RECORD_NOT_EXIST:
 					ProtoBuf.ProtoWriter.WriteInt32(163, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.ProtocolRequiredState:
+				case net.velmevel.proto.ErrorCode.CAMPAIGN_RECORD_NOT_SUPPORT_RAID:
 					ProtoBuf.ProtoWriter.WriteInt32(164, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.ProtocolMessageAcknowledgement:
+				case net.velmevel.proto.ErrorCode.CAMPAIGN_PRE_NODE_NOT_ALLOW:
 					ProtoBuf.ProtoWriter.WriteInt32(165, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.ProtocolMessageTimeout:
+				case net.velmevel.proto.ErrorCode.ENCOUNTER_NOT_EXIST:
 					ProtoBuf.ProtoWriter.WriteInt32(166, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.ProtocolMessageCommand:
+				case net.velmevel.proto.ErrorCode.CAMPAIGN_PLAYER_LV_NOT_ENOUGH:
 					ProtoBuf.ProtoWriter.WriteInt32(167, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.ModuleNotFound:
+				case net.velmevel.proto.ErrorCode.MANOR_BUILD_WRONG_REQUEST:
 					ProtoBuf.ProtoWriter.WriteInt32(301, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.BuildNotFound:
+				case net.velmevel.proto.ErrorCode.MANOR_BUILD_RATING_REACH_MAX:
 					ProtoBuf.ProtoWriter.WriteInt32(302, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.BuildInvalid:
+				case net.velmevel.proto.ErrorCode.MANOR_BUILD_BUILD_RES_NOT_ENOUGH:
 					ProtoBuf.ProtoWriter.WriteInt32(303, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.LocalizationNotFound:
+				case net.velmevel.proto.ErrorCode.ARMORY_EQUIP_UPGRADE_WRONG_RATING:
 					ProtoBuf.ProtoWriter.WriteInt32(311, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.AssetNotFound:
+				case net.velmevel.proto.ErrorCode.ARMORY_EQUIP_UPGRADE_TABLETS_NOT_ENOUGH:
 					ProtoBuf.ProtoWriter.WriteInt32(312, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.ActivityNotFound:
+				case net.velmevel.proto.ErrorCode.ARMORY_EQUIP_UPGRADE_REACH_MAX:
 					ProtoBuf.ProtoWriter.WriteInt32(313, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.ConfigItemNotFound:
+				case net.velmevel.proto.ErrorCode.CRUSADER_RESTART_TIME_ERROR:
 					ProtoBuf.ProtoWriter.WriteInt32(551, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.ConfigItemInvalid:
+				case net.velmevel.proto.ErrorCode.CRUSADER_CHEST_NOT_EXIST:
 					ProtoBuf.ProtoWriter.WriteInt32(552, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.ConfigRouteNoHostMatch:
+				case net.velmevel.proto.ErrorCode.CRUSADER_NOT_EXIST:
 					ProtoBuf.ProtoWriter.WriteInt32(553, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.ConfigLocaleNotFound:
+				case net.velmevel.proto.ErrorCode.DUNGEON_INSTANCE_NOT_EXIST:
 					ProtoBuf.ProtoWriter.WriteInt32(561, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.ConfigLocaleNotSupported:
+				case net.velmevel.proto.ErrorCode.DUNGEON_END_BUT_REQ_NEXT_TIER:
 					ProtoBuf.ProtoWriter.WriteInt32(562, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.ConfigLocalizationConstraintFailure:
+				case net.velmevel.proto.ErrorCode.DUNGEON_RES_NOT_EXIST:
 					ProtoBuf.ProtoWriter.WriteInt32(563, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.ConfigLocalizationConstantNotFound:
+				case net.velmevel.proto.ErrorCode.DUNGEON_TRY_CHANCE_RUN_OUT:
 					ProtoBuf.ProtoWriter.WriteInt32(564, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.LocalizationRequestRegionNotFound:
+				case net.velmevel.proto.ErrorCode.STORE_NOT_FOUND:
 					ProtoBuf.ProtoWriter.WriteInt32(651, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.LocalizationReadRegionNotFound:
+				case net.velmevel.proto.ErrorCode.STORE_GOODS_NOT_FOUND:
 					ProtoBuf.ProtoWriter.WriteInt32(652, writer);
 					break;
 				// Wire numbers are reused across the two enums, so the field tag decides how a
 				// number is read. For example, 301 here is a module error, while 301 in field 1 is
 				// a runtime state kind.
-				case net.velmevel.proto.ErrorCode.LocalizationReadMessageNotFound:
+				case net.velmevel.proto.ErrorCode.STORE_GOODS_BEEN_SOLD:
 					ProtoBuf.ProtoWriter.WriteInt32(653, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.LocalizationDataNotFound:
+				case net.velmevel.proto.ErrorCode.STORE_GOODS_NOT_ENOUGH_CURRENCY:
 					ProtoBuf.ProtoWriter.WriteInt32(654, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.LocalizationResourceNotFound:
+				case net.velmevel.proto.ErrorCode.STORE_GOODS_WRONG_PRICE:
 					ProtoBuf.ProtoWriter.WriteInt32(655, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.DataRetrievalCouldNotObtainInfo:
+				case net.velmevel.proto.ErrorCode.PREMIUM_SHOP_PACKAGE_NOT_FOUND:
 					ProtoBuf.ProtoWriter.WriteInt32(661, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.DataRetrievalFailed:
+				case net.velmevel.proto.ErrorCode.PREMIUM_SHOP_CURRENCY_NOT_ENOUGH:
 					ProtoBuf.ProtoWriter.WriteInt32(662, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.DataRetrievalNoOpenSocket:
+				case net.velmevel.proto.ErrorCode.PREMIUM_SHOP_PACKAGE_SOLD_OUT:
 					ProtoBuf.ProtoWriter.WriteInt32(663, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.DataRetrievalInvalidProtocol:
+				case net.velmevel.proto.ErrorCode.PREMIUM_SHOP_BUY_CONDITION_NOT_LEGAL:
 					ProtoBuf.ProtoWriter.WriteInt32(664, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.ResourceStreamOpenFailed:
+				case net.velmevel.proto.ErrorCode.HERO_NOT_FOUND:
 					ProtoBuf.ProtoWriter.WriteInt32(1000, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.ResourceStreamCloseFailed:
+				case net.velmevel.proto.ErrorCode.HERO_NOT_ENOUGH_STONE:
 					ProtoBuf.ProtoWriter.WriteInt32(1001, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.ResourceStreamWriteFailed:
+				case net.velmevel.proto.ErrorCode.HERO_NOT_INGREDIENTS_LEVELED:
 					ProtoBuf.ProtoWriter.WriteInt32(1002, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.ResourceRequestFailed:
+				case net.velmevel.proto.ErrorCode.HERO_INGREDIENT_GET_ERROR:
 					ProtoBuf.ProtoWriter.WriteInt32(1003, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.ResourceRequestConnectionTimeout:
+				case net.velmevel.proto.ErrorCode.HERO_ALREADY_MAX_STAR:
 					ProtoBuf.ProtoWriter.WriteInt32(1004, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.ResourceRequestDataTimeout:
+				case net.velmevel.proto.ErrorCode.HERO_GET_EXP_CHECK_FAILED:
 					ProtoBuf.ProtoWriter.WriteInt32(1005, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.ResourceTransferFailed:
+				case net.velmevel.proto.ErrorCode.HERO_RUNE_EXIST_IN_SLOT:
 					ProtoBuf.ProtoWriter.WriteInt32(1006, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.ResourceTransferContentChanged:
+				case net.velmevel.proto.ErrorCode.HERO_RUNE_NOT_EXIST_IN_SLOT:
 					ProtoBuf.ProtoWriter.WriteInt32(1007, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.ResourceTransferCorrupted:
+				case net.velmevel.proto.ErrorCode.HERO_RUNE_NOT_RIGHT_SLOT:
 					ProtoBuf.ProtoWriter.WriteInt32(1008, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.ResourceTransferFileTooLarge:
+				case net.velmevel.proto.ErrorCode.BATTLE_TEAM_NOT_EXIST:
 					ProtoBuf.ProtoWriter.WriteInt32(1009, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.ResourceTransferInsufficientDiskSpace:
+				case net.velmevel.proto.ErrorCode.HERO_ABILITY_LEVEL_CANT_BEYOND_HERO_LEVEL:
 					ProtoBuf.ProtoWriter.WriteInt32(1010, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.GZipCompressionFailed:
+				case net.velmevel.proto.ErrorCode.PVP_LEVEL_TOO_LOW:
 					ProtoBuf.ProtoWriter.WriteInt32(1100, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.GZipCompressionCorrupted:
+				case net.velmevel.proto.ErrorCode.PVP_USER_ALREADY_IN_POOL:
 					ProtoBuf.ProtoWriter.WriteInt32(1101, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.GZipCompressionIO:
+				case net.velmevel.proto.ErrorCode.PVP_GET_REWARD_TIME_OUT:
 					ProtoBuf.ProtoWriter.WriteInt32(1102, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.GZipCompressionEmpty:
+				case net.velmevel.proto.ErrorCode.PVP_NOT_ENOUGH_TICKET_TO_START:
 					ProtoBuf.ProtoWriter.WriteInt32(1103, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.GZipCompressionSize:
+				case net.velmevel.proto.ErrorCode.PVP_OPPONENT_NOT_EXIST:
 					ProtoBuf.ProtoWriter.WriteInt32(1104, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.GZipCompressionOther:
+				case net.velmevel.proto.ErrorCode.PVP_REVENGE_BATTLE_NOT_FOUND:
 					ProtoBuf.ProtoWriter.WriteInt32(1105, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.ProcessUnknown:
+				case net.velmevel.proto.ErrorCode.PVP_BATTLE_ALREADY_REVENGED:
 					ProtoBuf.ProtoWriter.WriteInt32(1106, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.ProcessMalformed:
+				case net.velmevel.proto.ErrorCode.PVP_LIST_RANGE_EXCEED:
 					ProtoBuf.ProtoWriter.WriteInt32(1107, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.CryptoInvalid:
+				case net.velmevel.proto.ErrorCode.FORTUNE_TELLER_COUNT_NOT_ENOUGH:
 					ProtoBuf.ProtoWriter.WriteInt32(1200, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.CryptoCiphertextInvalid:
+				case net.velmevel.proto.ErrorCode.NOT_ENOUGH_ITEM:
 					ProtoBuf.ProtoWriter.WriteInt32(1500, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.AESCiphertextInvalid:
+				case net.velmevel.proto.ErrorCode.ITEM_NOT_ENOUGH_TO_COMBINE:
 					ProtoBuf.ProtoWriter.WriteInt32(1501, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.AESCiphertextIVInvalid:
+				case net.velmevel.proto.ErrorCode.ITEM_NOT_FORMULA_ERROR:
 					ProtoBuf.ProtoWriter.WriteInt32(1502, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.AESCiphertextHMACInvalid:
+				case net.velmevel.proto.ErrorCode.ITEM_SELL_ITEM_DATA_ERROR:
 					ProtoBuf.ProtoWriter.WriteInt32(1503, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.AESCiphertextDecryptionFailure:
+				case net.velmevel.proto.ErrorCode.ITEM_SELL_NOT_ENOUGH_ITEM:
 					ProtoBuf.ProtoWriter.WriteInt32(1504, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.AESContentDecryptionFailure:
+				case net.velmevel.proto.ErrorCode.RUNE_NOT_EXIST_IN_PLAYER:
 					ProtoBuf.ProtoWriter.WriteInt32(1505, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.AESContentVerificationFailure:
+				case net.velmevel.proto.ErrorCode.RUNE_MAX_COLOR_LEVEL:
 					ProtoBuf.ProtoWriter.WriteInt32(1506, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.CryptoCiphertextMaskInvalid:
+				case net.velmevel.proto.ErrorCode.CHEST_NOT_EXIST:
 					ProtoBuf.ProtoWriter.WriteInt32(1507, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.CryptoRandomUnavailable:
+				case net.velmevel.proto.ErrorCode.CHEST_PLAYER_LEVEL_OUT_OF_RANGE:
 					ProtoBuf.ProtoWriter.WriteInt32(1508, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.CryptoRandomInvalidSource:
+				case net.velmevel.proto.ErrorCode.CHEST_KEY_NOT_ENOUGH:
 					ProtoBuf.ProtoWriter.WriteInt32(1509, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.CryptoRandomInvalidSize:
+				case net.velmevel.proto.ErrorCode.CHEST_FREE_CHANCE_NULL:
 					ProtoBuf.ProtoWriter.WriteInt32(1510, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.CryptoKeyConversionFailed:
+				case net.velmevel.proto.ErrorCode.TOWER_TYPE_NOT_EXIST:
 					ProtoBuf.ProtoWriter.WriteInt32(1551, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.KeychainEntryError:
+				case net.velmevel.proto.ErrorCode.TOWER_TYPE_LOCKED:
 					ProtoBuf.ProtoWriter.WriteInt32(1552, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.StoreKeyError:
+				case net.velmevel.proto.ErrorCode.QUEST_NOT_COMPLETE:
 					ProtoBuf.ProtoWriter.WriteInt32(1601, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.StoreKeyLegacyError:
+				case net.velmevel.proto.ErrorCode.QUEST_NOT_INPROGRESS:
 					ProtoBuf.ProtoWriter.WriteInt32(1602, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.LoadLibraryFailed:
+				case net.velmevel.proto.ErrorCode.ALLIANCE_ALREADY_IN:
 					ProtoBuf.ProtoWriter.WriteInt32(1701, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.GetProcAddressFailed:
+				case net.velmevel.proto.ErrorCode.ALLIANCE_ALREADY_EXIST:
 					ProtoBuf.ProtoWriter.WriteInt32(1702, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.OpenXCSSLInitialization:
+				case net.velmevel.proto.ErrorCode.ALLIANCE_CREATE_FAILED:
 					ProtoBuf.ProtoWriter.WriteInt32(1703, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.OpenXCSSLProtocolError:
+				case net.velmevel.proto.ErrorCode.ALLIANCE_CANT_FIND:
 					ProtoBuf.ProtoWriter.WriteInt32(1704, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.OpenXCSSLCertificateName:
+				case net.velmevel.proto.ErrorCode.ALLIANCE_NOT_MEMBER:
 					ProtoBuf.ProtoWriter.WriteInt32(1705, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.OpenXCSSLCertificateVerify:
+				case net.velmevel.proto.ErrorCode.ALLIANCE_NOT_ENOUGH_PERMISSION:
 					ProtoBuf.ProtoWriter.WriteInt32(1706, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.OpenXCSSLInternalError:
+				case net.velmevel.proto.ErrorCode.ALLIANCE_DISMISS_FAILED:
 					ProtoBuf.ProtoWriter.WriteInt32(1707, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.NativeError:
+				case net.velmevel.proto.ErrorCode.ALLIANCE_JOIN_FAILED:
 					ProtoBuf.ProtoWriter.WriteInt32(1708, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.NativeEncryptionError:
+				case net.velmevel.proto.ErrorCode.ALLIANCE_QUIT_FAILED:
 					ProtoBuf.ProtoWriter.WriteInt32(1709, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.NativeInternalError:
+				case net.velmevel.proto.ErrorCode.ALLIANCE_LEADER_CANT_QUIT:
 					ProtoBuf.ProtoWriter.WriteInt32(1710, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.NativeInputRequired:
+				case net.velmevel.proto.ErrorCode.ALLIANCE_KICK_FAILED:
 					ProtoBuf.ProtoWriter.WriteInt32(1711, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.NativeOutputRequired:
+				case net.velmevel.proto.ErrorCode.ALLIANCE_REPOSITION_FAILED:
 					ProtoBuf.ProtoWriter.WriteInt32(1712, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.NativeOutputTooLarge:
+				case net.velmevel.proto.ErrorCode.ALLIANCE_CLOSED:
 					ProtoBuf.ProtoWriter.WriteInt32(1713, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.NativeAuthenticated:
+				case net.velmevel.proto.ErrorCode.ALLIANCE_FULLED:
 					ProtoBuf.ProtoWriter.WriteInt32(1714, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.NativeAssetsInitialized:
+				case net.velmevel.proto.ErrorCode.ALLIANCE_APPLICATION_FULLED:
 					ProtoBuf.ProtoWriter.WriteInt32(1715, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.NativeLocalizationInitialized:
+				case net.velmevel.proto.ErrorCode.ALLIANCE_APPLICATION_NOT_EXIST:
 					ProtoBuf.ProtoWriter.WriteInt32(1716, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.NativeLocalized:
+				case net.velmevel.proto.ErrorCode.ALLIANCE_APPLICATION_ALREADY_IN:
 					ProtoBuf.ProtoWriter.WriteInt32(1717, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.NativeNetworkSecurityConfigRequired:
+				case net.velmevel.proto.ErrorCode.ALLIANCE_GUARDIAN_NUM_LIMIT:
 					ProtoBuf.ProtoWriter.WriteInt32(1719, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.NativeAssetNotRegistered:
+				case net.velmevel.proto.ErrorCode.ALLIANCE_GUARDIAN_NOT_FOUND:
 					ProtoBuf.ProtoWriter.WriteInt32(1720, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.NativeAssetNotFound:
+				case net.velmevel.proto.ErrorCode.ALLIANCE_GURADIAN_CANT_HIRE:
 					ProtoBuf.ProtoWriter.WriteInt32(1721, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.NativeAssetInvalid:
+				case net.velmevel.proto.ErrorCode.ALLIANCE_PLAYER_LEVEL_TOO_LOW:
 					ProtoBuf.ProtoWriter.WriteInt32(1722, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.NativeAssetCacheFailed:
+				case net.velmevel.proto.ErrorCode.ALLIANCE_POINT_NOT_ENOUGH:
 					ProtoBuf.ProtoWriter.WriteInt32(1723, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.NativeAssetDownloadUnavailable:
+				case net.velmevel.proto.ErrorCode.ALLIANCE_NAME_INVAILD:
 					ProtoBuf.ProtoWriter.WriteInt32(1724, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.NativeAssetTransferNotFound:
+				case net.velmevel.proto.ErrorCode.ALLIANCE_PLAYER_RATING_TOO_LOW:
 					ProtoBuf.ProtoWriter.WriteInt32(1725, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.NativeAssetActivityNotFound:
+				case net.velmevel.proto.ErrorCode.ALLIANCE_RAIDS_STILL_IN_PROCESS:
 					ProtoBuf.ProtoWriter.WriteInt32(1726, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.NativeActivityControlNotAttached:
+				case net.velmevel.proto.ErrorCode.ALLIANCE_RAIDS_NOT_STARTED:
 					ProtoBuf.ProtoWriter.WriteInt32(1727, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.NativeActivityControlViewInvalid:
+				case net.velmevel.proto.ErrorCode.ALLIANCE_RAIDS_ITEM_NOT_IN_CHAPTER_LOOT:
 					ProtoBuf.ProtoWriter.WriteInt32(1728, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.NativeActivityDialogNotFound:
+				case net.velmevel.proto.ErrorCode.ALLIANCE_RAIDS_CANT_REQUEST_MORE_LOOT:
 					ProtoBuf.ProtoWriter.WriteInt32(1729, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.NativeActivityDialogDismissed:
+				case net.velmevel.proto.ErrorCode.ALLIANCE_RAIDS_CAMPAIGN_HAS_BEEN_DONE:
 					ProtoBuf.ProtoWriter.WriteInt32(1730, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.NativeActivityApplicationNotInstalled:
+				case net.velmevel.proto.ErrorCode.ALLIANCE_RAIDS_CHAPTER_SPECIFIC_DIFFICULTY_NOT_DONE:
 					ProtoBuf.ProtoWriter.WriteInt32(1731, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.NativeDataDecodeError:
+				case net.velmevel.proto.ErrorCode.ALLIANCE_RAIDS_CHPATER_INFO_NOT_FOUND:
 					ProtoBuf.ProtoWriter.WriteInt32(1732, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.NativeAuthenticationAlreadyStarted:
+				case net.velmevel.proto.ErrorCode.ALLIANCE_RAIDS_PRE_CHAPTER_UNFINISHED:
 					ProtoBuf.ProtoWriter.WriteInt32(1733, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.NativeCachedContentMissing:
+				case net.velmevel.proto.ErrorCode.ALLIANCE_RAIDS_CAMPAIGN_STILL_IN_BATTLE:
 					ProtoBuf.ProtoWriter.WriteInt32(1734, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.NativeCachePersistenceNotAvailable:
+				case net.velmevel.proto.ErrorCode.ALLIANCE_RAIDS_RECORD_NOT_FOUND:
 					ProtoBuf.ProtoWriter.WriteInt32(1735, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.ProcessEnumeration:
+				case net.velmevel.proto.ErrorCode.RTM_INVALID_WORLD_CHANNEL:
 					ProtoBuf.ProtoWriter.WriteInt32(1801, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.FileCacheOpenError:
+				case net.velmevel.proto.ErrorCode.MAIL_NOT_FOUND:
 					ProtoBuf.ProtoWriter.WriteInt32(1851, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.FileCacheEntryOpenError:
+				case net.velmevel.proto.ErrorCode.MAIL_TITLE_TOO_LONG:
 					ProtoBuf.ProtoWriter.WriteInt32(1852, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.FileCacheEntryCreateError:
+				case net.velmevel.proto.ErrorCode.MAIL_TEXT_TOO_LONG:
 					ProtoBuf.ProtoWriter.WriteInt32(1853, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.FileCacheEntryUpdateError:
+				case net.velmevel.proto.ErrorCode.MAIL_ATTACHMENT_EXISTS:
 					ProtoBuf.ProtoWriter.WriteInt32(1854, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.NativeAuthenticationDNCSDKMissing:
+				case net.velmevel.proto.ErrorCode.TOURNAMENT_EXIST:
 					ProtoBuf.ProtoWriter.WriteInt32(1901, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.NativeAuthenticationDNCSDKIncompatible:
+				case net.velmevel.proto.ErrorCode.TOURNAMENT_NOT_EXIST:
 					ProtoBuf.ProtoWriter.WriteInt32(1902, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.NativeAuthenticationDNCSDKEncodingError:
+				case net.velmevel.proto.ErrorCode.TOURNAMENT_PLAYER_ALREADY_IN:
 					ProtoBuf.ProtoWriter.WriteInt32(1903, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.NativeAuthenticationDNCSDKDecodingError:
+				case net.velmevel.proto.ErrorCode.TOURNAMENT_ALREADY_END:
 					ProtoBuf.ProtoWriter.WriteInt32(1904, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.NativeAuthenticationDNCSDKCommunication:
+				case net.velmevel.proto.ErrorCode.TOURNAMENT_OPPONENT_NOT_EXIST:
 					ProtoBuf.ProtoWriter.WriteInt32(1905, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.NativeAuthenticationDNCSDKNativeCall:
+				case net.velmevel.proto.ErrorCode.TOURNAMENT_CURRENT_STAGE_END_ACTION:
 					ProtoBuf.ProtoWriter.WriteInt32(1906, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.NativeAuthenticationDNCSDKError:
+				case net.velmevel.proto.ErrorCode.TOURNAMENT_JOIN_ACCESS_CLOSED:
 					ProtoBuf.ProtoWriter.WriteInt32(1907, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.NativeAuthenticationEventNotAvailable:
+				case net.velmevel.proto.ErrorCode.CLAIM_DATE_ERROR:
 					ProtoBuf.ProtoWriter.WriteInt32(1911, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.NativeAuthenticationPresenterNotAvailable:
+				case net.velmevel.proto.ErrorCode.DEBUG_OPTION_DISABLE:
 					ProtoBuf.ProtoWriter.WriteInt32(1912, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.NativeAuthenticationErrorQuorum:
+				case net.velmevel.proto.ErrorCode.NOT_PVE_RESET_INFO:
 					ProtoBuf.ProtoWriter.WriteInt32(1920, writer);
 					break;
-				case net.velmevel.proto.ErrorCode.NativeAuthenticationAssetManagementNotAvailable:
+				case net.velmevel.proto.ErrorCode.NOT_ROL_RESET_INFO:
 					ProtoBuf.ProtoWriter.WriteInt32(1921, writer);
 					break;
 				// An unmapped code raises an error after the tag for field 101 has already been

@@ -40,367 +40,367 @@ public sealed partial class EvnoRia : TypeModel
         // bits per byte. For example, 3 takes one byte, 1000 takes two (128 ≤ 1000 < 16384), and
         // 99004 takes three (16384 ≤ 99004 < 2097152). A new MessageId member needs its own branch
         // here, or writing it will reach the exception at the end of the chain.
-        if (obj == MessageId.ASK_UUID_REQ)
+        if (obj == MessageId.MSG_COMBAT_INIT_REQ)
             ProtoWriter.WriteInt32(3, dest);
-        else if (obj == MessageId.ASK_UUID_RES)
+        else if (obj == MessageId.MSG_COMBAT_INIT_RSP)
             ProtoWriter.WriteInt32(4, dest);
-        else if (obj == MessageId.USER_AUTH_REQ)
+        else if (obj == MessageId.MSG_COMBAT_START_REQ)
             ProtoWriter.WriteInt32(7, dest);
-        else if (obj == MessageId.USER_AUTH_RES)
+        else if (obj == MessageId.MSG_COMBAT_START_RSP)
             ProtoWriter.WriteInt32(8, dest);
-        else if (obj == MessageId.USER_LOGIN_REQ)
+        else if (obj == MessageId.MSG_COMBAT_OPPONENT_LIST_REQ)
             ProtoWriter.WriteInt32(11, dest);
-        else if (obj == MessageId.USER_LOGIN_RES)
+        else if (obj == MessageId.MSG_COMBAT_OPPONENT_LIST_RSP)
             ProtoWriter.WriteInt32(12, dest);
-        else if (obj == MessageId.USER_ANOTHER_LOGIN_REQ)
+        else if (obj == MessageId.MSG_COMBAT_SURRENDER_REQ)
             ProtoWriter.WriteInt32(25, dest);
-        else if (obj == MessageId.USER_ANOTHER_LOGIN_RES)
+        else if (obj == MessageId.MSG_COMBAT_SURRENDER_RSP)
             ProtoWriter.WriteInt32(26, dest);
-        else if (obj == MessageId.USER_ALLOW_REQ)
+        else if (obj == MessageId.MSG_COMBAT_END_REQ)
             ProtoWriter.WriteInt32(51, dest);
-        else if (obj == MessageId.USER_ALLOW_RES)
+        else if (obj == MessageId.MSG_COMBAT_END_RSP)
             ProtoWriter.WriteInt32(52, dest);
-        else if (obj == MessageId.USER_DISCONNECT_NTF)
+        else if (obj == MessageId.MSG_CAMPAIGN_RAID_REQ)
             ProtoWriter.WriteInt32(53, dest);
-        else if (obj == MessageId.USER_CLOSED_ROOM_REQ)
+        else if (obj == MessageId.MSG_CAMPAIGN_RAID_RSP)
             ProtoWriter.WriteInt32(54, dest);
-        else if (obj == MessageId.INMATE_LIST_INFO_REQ)
+        else if (obj == MessageId.MSG_COMBAT_BATTLE_LIST_REQ)
             ProtoWriter.WriteInt32(70, dest);
-        else if (obj == MessageId.INMATE_LIST_INFO_RES)
+        else if (obj == MessageId.MSG_COMBAT_BATTLE_LIST_RSP)
             ProtoWriter.WriteInt32(71, dest);
-        else if (obj == MessageId.INMATE_ENTER_ROOM_REQ)
+        else if (obj == MessageId.MSG_COMBAT_REPLAY_REQ)
             ProtoWriter.WriteInt32(72, dest);
-        else if (obj == MessageId.INMATE_ENTER_ROOM_RES)
+        else if (obj == MessageId.MSG_COMBAT_REPLAY_RSP)
             ProtoWriter.WriteInt32(73, dest);
-        else if (obj == MessageId.INMATE_EXIT_ROOM_REQ)
+        else if (obj == MessageId.MSG_COMBAT_REPLAY_SUMMARY_REQ)
             ProtoWriter.WriteInt32(74, dest);
-        else if (obj == MessageId.INMATE_CLOSED_ROOM_RES)
+        else if (obj == MessageId.MSG_COMBAT_REPLAY_SUMMARY_RSP)
             ProtoWriter.WriteInt32(75, dest);
-        else if (obj == MessageId.INMATE_ERROR_NTF)
+        else if (obj == MessageId.MSG_BI_LOG)
             ProtoWriter.WriteInt32(99, dest);
-        else if (obj == MessageId.CHAT_JOIN_ROOM_RES)
+        else if (obj == MessageId.MSG_CRUSADER_RESTART_REQ)
             ProtoWriter.WriteInt32(301, dest);
-        else if (obj == MessageId.CHAT_LEAVE_ROOM_RES)
+        else if (obj == MessageId.MSG_CRUSADER_NTY)
             ProtoWriter.WriteInt32(302, dest);
-        else if (obj == MessageId.CHAT_JOIN_ROOM_NTF)
+        else if (obj == MessageId.MSG_CRUSADER_OPEN_CHEST)
             ProtoWriter.WriteInt32(303, dest);
-        else if (obj == MessageId.CHAT_OPEN_ROOM_RES)
+        else if (obj == MessageId.MSG_DUNGEON_QUERY_REQ)
             ProtoWriter.WriteInt32(311, dest);
-        else if (obj == MessageId.CHAT_CLOSE_ROOM_RES)
+        else if (obj == MessageId.MSG_DUNGEON_NTY)
             ProtoWriter.WriteInt32(312, dest);
-        else if (obj == MessageId.CHAT_TALK_REQ)
+        else if (obj == MessageId.MSG_MANOR_ENTER_REQ)
             ProtoWriter.WriteInt32(403, dest);
-        else if (obj == MessageId.CHAT_TALK_RES)
+        else if (obj == MessageId.MSG_MANOR_ENTER_RSP)
             ProtoWriter.WriteInt32(404, dest);
-        else if (obj == MessageId.CHAT_TALK_NTF)
+        else if (obj == MessageId.MSG_MANOR_BUILD_REQ)
             ProtoWriter.WriteInt32(405, dest);
-        else if (obj == MessageId.CHAT_CLOSE_ROOM_REQ)
+        else if (obj == MessageId.MSG_MANOR_BUILD_COMPLETE_REQ)
             ProtoWriter.WriteInt32(407, dest);
-        else if (obj == MessageId.CHAT_RELAY_TALK_REQ)
+        else if (obj == MessageId.MSG_MANOR_GATHER_REQ)
             ProtoWriter.WriteInt32(409, dest);
-        else if (obj == MessageId.CHAT_RELAY_TALK_RES)
+        else if (obj == MessageId.MSG_MANOR_GATHER_RSP)
             ProtoWriter.WriteInt32(410, dest);
-        else if (obj == MessageId.CHAT_GET_ROOM_REQ)
+        else if (obj == MessageId.MSG_MANOR_BUILD_CANCEL_REQ)
             ProtoWriter.WriteInt32(417, dest);
-        else if (obj == MessageId.CHAT_GET_ROOM_RES)
+        else if (obj == MessageId.MSG_MANOR_BUILD_CANCEL_RSP)
             ProtoWriter.WriteInt32(418, dest);
-        else if (obj == MessageId.CHAT_JOIN_ALARM_NTF)
+        else if (obj == MessageId.MSG_MANOR_BUILDING_INFO_NTY)
             ProtoWriter.WriteInt32(430, dest);
-        else if (obj == MessageId.FAVORITE_ADD_REQ)
+        else if (obj == MessageId.MSG_PLAYER_DATA_REQ)
             ProtoWriter.WriteInt32(801, dest);
-        else if (obj == MessageId.FAVORITE_ADD_RES)
+        else if (obj == MessageId.MSG_PLAYER_DATA_RSP)
             ProtoWriter.WriteInt32(802, dest);
-        else if (obj == MessageId.FAVORITE_DELETE_REQ)
+        else if (obj == MessageId.MSG_GAME_DATA_UPDATE_NTY)
             ProtoWriter.WriteInt32(803, dest);
-        else if (obj == MessageId.FAVORITE_GET_LIST_REQ)
+        else if (obj == MessageId.MSG_PLAYER_SET_NAME_REQ)
             ProtoWriter.WriteInt32(806, dest);
-        else if (obj == MessageId.FAVORITE_GET_LIST_RES)
+        else if (obj == MessageId.MSG_PLAYER_SET_NAME_RSP)
             ProtoWriter.WriteInt32(807, dest);
-        else if (obj == MessageId.FAVORITE_LOGIN_ALARM_NTF)
+        else if (obj == MessageId.MSG_PLAYER_PUSH_EVENT_NTY)
             ProtoWriter.WriteInt32(808, dest);
-        else if (obj == MessageId.BLOCK_ADD_REQ)
+        else if (obj == MessageId.MSG_PLAYER_UPDATE_ICON_REQ)
             ProtoWriter.WriteInt32(811, dest);
-        else if (obj == MessageId.BLOCK_ADD_RES)
+        else if (obj == MessageId.MSG_PLAYER_UPDATE_ICON_RSP)
             ProtoWriter.WriteInt32(812, dest);
-        else if (obj == MessageId.BLOCK_DELETE_REQ)
+        else if (obj == MessageId.MSG_PLAYER_UPDATE_TIME_ZONE_REQ)
             ProtoWriter.WriteInt32(813, dest);
-        else if (obj == MessageId.BLOCK_GET_LIST_REQ)
+        else if (obj == MessageId.MSG_PLAYER_UPDATE_TIME_ZONE_RSP)
             ProtoWriter.WriteInt32(814, dest);
-        else if (obj == MessageId.BLOCK_GET_LIST_RES)
+        else if (obj == MessageId.MSG_PLAYER_BEHAVIOUR_INFO_REQ)
             ProtoWriter.WriteInt32(815, dest);
-        else if (obj == MessageId.FRIEND_ADD_REQ)
+        else if (obj == MessageId.MSG_PLAYER_BEHAVIOUR_INFO_RSP)
             ProtoWriter.WriteInt32(816, dest);
-        else if (obj == MessageId.FRIEND_ADD_RES)
+        else if (obj == MessageId.MSG_PLAYER_BUFFS_NTY)
             ProtoWriter.WriteInt32(817, dest);
-        else if (obj == MessageId.FRIEND_DELETE_REQ)
+        else if (obj == MessageId.MSG_PVP_LEADER_BOARD_REQ)
             ProtoWriter.WriteInt32(820, dest);
-        else if (obj == MessageId.FRIEND_GET_LIST_REQ)
+        else if (obj == MessageId.MSG_PVP_LEADER_BOARD_RSP)
             ProtoWriter.WriteInt32(821, dest);
-        else if (obj == MessageId.FRIEND_GET_LIST_RES)
+        else if (obj == MessageId.MSG_PVP_HISTORY_REQ)
             ProtoWriter.WriteInt32(822, dest);
-        else if (obj == MessageId.FRIEND_LOGIN_ALARM_NTF)
+        else if (obj == MessageId.MSG_PVP_HISTORY_RSP)
             ProtoWriter.WriteInt32(823, dest);
-        else if (obj == MessageId.FRIEND_CHECK_ID_REQ)
+        else if (obj == MessageId.MSG_PVP_REFILL_REQ)
             ProtoWriter.WriteInt32(826, dest);
-        else if (obj == MessageId.FRIEND_CHECK_ID_RES)
+        else if (obj == MessageId.MSG_PVP_REFILL_RSP)
             ProtoWriter.WriteInt32(827, dest);
-        else if (obj == MessageId.FRIEND_GET_INFO)
+        else if (obj == MessageId.MSG_PVP_LEVEL_CHANGED_NTY)
             ProtoWriter.WriteInt32(828, dest);
-        else if (obj == MessageId.VCOIN_INSERT_NTF)
+        else if (obj == MessageId.MSG_ITEM_COMBINE_REQ)
             ProtoWriter.WriteInt32(871, dest);
-        else if (obj == MessageId.VCOIN_INSERT_REQ)
+        else if (obj == MessageId.MSG_ITEM_SELL_REQ)
             ProtoWriter.WriteInt32(872, dest);
-        else if (obj == MessageId.VCOIN_INSERT_RES)
+        else if (obj == MessageId.MSG_ITEM_UPDATE)
             ProtoWriter.WriteInt32(873, dest);
-        else if (obj == MessageId.VCOIN_DELETE_REQ)
+        else if (obj == MessageId.MSG_RUNE_POWER_UP_REQ)
             ProtoWriter.WriteInt32(874, dest);
-        else if (obj == MessageId.VCOIN_DELETE_RES)
+        else if (obj == MessageId.MSG_RUNE_POWER_UP_RSP)
             ProtoWriter.WriteInt32(875, dest);
-        else if (obj == MessageId.VCOIN_GIFT_NTF)
+        else if (obj == MessageId.MSG_OPEN_CHEST_REQ)
             ProtoWriter.WriteInt32(876, dest);
-        else if (obj == MessageId.VCOIN_GIFT_REQ)
+        else if (obj == MessageId.MSG_OPEN_CHEST_RSP)
             ProtoWriter.WriteInt32(877, dest);
-        else if (obj == MessageId.VCOIN_GIFT_RES)
+        else if (obj == MessageId.MSG_CHEST_KEY_PURCHASE)
             ProtoWriter.WriteInt32(878, dest);
-        else if (obj == MessageId.VCOIN_HISTORY_GET_REQ)
+        else if (obj == MessageId.MSG_RUNE_UPDATE)
             ProtoWriter.WriteInt32(879, dest);
-        else if (obj == MessageId.POINT_HISTORY_GET_REQ)
+        else if (obj == MessageId.MSG_TOWER_CAHNGE_REQ)
             ProtoWriter.WriteInt32(881, dest);
-        else if (obj == MessageId.PIMP_BAN_REQ)
+        else if (obj == MessageId.MSG_QUEST_COMMIT_REQ)
             ProtoWriter.WriteInt32(905, dest);
-        else if (obj == MessageId.PIMP_BAN_RES)
+        else if (obj == MessageId.MSG_QUEST_UPDATE_REQ)
             ProtoWriter.WriteInt32(906, dest);
-        else if (obj == MessageId.PIMP_UNBAN_REQ)
+        else if (obj == MessageId.MSG_QUEST_UPDATE_RSP)
             ProtoWriter.WriteInt32(907, dest);
-        else if (obj == MessageId.PIMP_UNBAN_RES)
+        else if (obj == MessageId.MSG_QUEST_COMPLETE_REQ)
             ProtoWriter.WriteInt32(908, dest);
-        else if (obj == MessageId.ROULETTE_GET_SCORE_REQ)
+        else if (obj == MessageId.MSG_ALLIANCE_LIST_REQ)
             ProtoWriter.WriteInt32(970, dest);
-        else if (obj == MessageId.ROULETTE_GET_SCORE_RES)
+        else if (obj == MessageId.MSG_ALLIANCE_LIST_RSP)
             ProtoWriter.WriteInt32(971, dest);
-        else if (obj == MessageId.ROULETTE_GET_CHALLENGEABLE_LIST_REQ)
+        else if (obj == MessageId.MSG_ALLIANCE_FIND_REQ)
             ProtoWriter.WriteInt32(972, dest);
-        else if (obj == MessageId.ROULETTE_GET_CHALLENGEABLE_LIST_RES)
+        else if (obj == MessageId.MSG_ALLIANCE_FIND_RSP)
             ProtoWriter.WriteInt32(973, dest);
-        else if (obj == MessageId.ROULETTE_GET_RECORD_LIST_REQ)
+        else if (obj == MessageId.MSG_ALLIANCE_CREATE_REQ)
             ProtoWriter.WriteInt32(974, dest);
-        else if (obj == MessageId.ROULETTE_GET_RECORD_LIST_RES)
+        else if (obj == MessageId.MSG_ALLIANCE_CREATE_RSP)
             ProtoWriter.WriteInt32(975, dest);
-        else if (obj == MessageId.ROULETTE_GET_DAY_EARN_REQ)
+        else if (obj == MessageId.MSG_ALLIANCE_JOIN_REQ)
             ProtoWriter.WriteInt32(976, dest);
-        else if (obj == MessageId.ROULETTE_GET_DAY_EARN_RES)
+        else if (obj == MessageId.MSG_ALLIANCE_JOIN_RSP)
             ProtoWriter.WriteInt32(977, dest);
-        else if (obj == MessageId.ROULETTE_GET_MONTH_EARN_REQ)
+        else if (obj == MessageId.MSG_ALLIANCE_QUIT_REQ)
             ProtoWriter.WriteInt32(978, dest);
-        else if (obj == MessageId.ROULETTE_GET_MONTH_EARN_RES)
+        else if (obj == MessageId.MSG_ALLIANCE_QUIT_RSP)
             ProtoWriter.WriteInt32(979, dest);
-        else if (obj == MessageId.ROULETTE_GET_RANK_REQ)
+        else if (obj == MessageId.MSG_ALLIANCE_DISMISS_REQ)
             ProtoWriter.WriteInt32(980, dest);
-        else if (obj == MessageId.ROULETTE_GET_RANK_RES)
+        else if (obj == MessageId.MSG_ALLIANCE_DISMISS_RSP)
             ProtoWriter.WriteInt32(981, dest);
-        else if (obj == MessageId.ROULETTE_GET_CURRENT_CHANCE_REQ)
+        else if (obj == MessageId.MSG_ALLIANCE_DETAIL_REQ)
             ProtoWriter.WriteInt32(982, dest);
-        else if (obj == MessageId.ROULETTE_GET_CURRENT_CHANCE_RES)
+        else if (obj == MessageId.MSG_ALLIANCE_DETAIL_RSP)
             ProtoWriter.WriteInt32(983, dest);
-        else if (obj == MessageId.ROULETTE_GET_CHANCE_PARAM_REQ)
+        else if (obj == MessageId.MSG_ALLIANCE_KICK_REQ)
             ProtoWriter.WriteInt32(984, dest);
-        else if (obj == MessageId.ROULETTE_GET_CHANCE_PARAM_RES)
+        else if (obj == MessageId.MSG_ALLIANCE_KICK_RSP)
             ProtoWriter.WriteInt32(985, dest);
-        else if (obj == MessageId.ROULETTE_GET_CHANCE_HISTORY_REQ)
+        else if (obj == MessageId.MSG_ALLIANCE_REPOSITION_REQ)
             ProtoWriter.WriteInt32(986, dest);
-        else if (obj == MessageId.ROULETTE_GET_CHANCE_HISTORY_RES)
+        else if (obj == MessageId.MSG_ALLIANCE_REPOSITION_RSP)
             ProtoWriter.WriteInt32(987, dest);
-        else if (obj == MessageId.ROULETTE_CHALLENGE_REQ)
+        else if (obj == MessageId.MSG_ALLIANCE_APPLICATIONS_REQ)
             ProtoWriter.WriteInt32(988, dest);
-        else if (obj == MessageId.ROULETTE_CHALLENGE_RES)
+        else if (obj == MessageId.MSG_ALLIANCE_APPLICATIONS_RSP)
             ProtoWriter.WriteInt32(989, dest);
-        else if (obj == MessageId.ROULETTE_ACCEPT_NTF)
+        else if (obj == MessageId.MSG_ALLIANCE_APPLICATION_OP_REQ)
             ProtoWriter.WriteInt32(990, dest);
-        else if (obj == MessageId.ROULETTE_GET_SHOW_TIMER_REQ)
+        else if (obj == MessageId.MSG_ALLIANCE_APPLICATION_OP_RSP)
             ProtoWriter.WriteInt32(991, dest);
-        else if (obj == MessageId.ROULETTE_GET_SHOW_TIMER_RES)
+        else if (obj == MessageId.MSG_ALLIANCE_CHANGE_SETTING_REQ)
             ProtoWriter.WriteInt32(992, dest);
-        else if (obj == MessageId.ROULETTE_SHOW_TIMER_ON_NTF)
+        else if (obj == MessageId.MSG_ALLIANCE_CHANGE_SETTING_RSP)
             ProtoWriter.WriteInt32(993, dest);
-        else if (obj == MessageId.ROULETTE_SHOW_TIMER_OFF_NTF)
+        else if (obj == MessageId.MSG_ALLIANCE_GROUP_MAIL_REQ)
             ProtoWriter.WriteInt32(994, dest);
-        else if (obj == MessageId.ROULETTE_REQUEST_NTF)
+        else if (obj == MessageId.MSG_ALLIANCE_GROUP_MAIL_RSP)
             ProtoWriter.WriteInt32(995, dest);
-        else if (obj == MessageId.ROULETTE_ACCEPT_REQ)
+        else if (obj == MessageId.MSG_ALLIANCE_GUARDIANS_REQ)
             ProtoWriter.WriteInt32(996, dest);
-        else if (obj == MessageId.ROULETTE_ACCEPT_RES)
+        else if (obj == MessageId.MSG_ALLIANCE_GUARDIANS_RSP)
             ProtoWriter.WriteInt32(997, dest);
-        else if (obj == MessageId.ROULETTE_ACCEPT_CANCEL_NTF)
+        else if (obj == MessageId.MSG_ALLIANCE_GUARDIAN_DISPATCH_REQ)
             ProtoWriter.WriteInt32(998, dest);
-        else if (obj == MessageId.ROULETTE_GET_ID_REQ)
+        else if (obj == MessageId.MSG_ALLIANCE_GUARDIAN_DISPATCH_RSP)
             ProtoWriter.WriteInt32(999, dest);
-        else if (obj == MessageId.ROULETTE_GET_ID_RES)
+        else if (obj == MessageId.MSG_ALLIANCE_GUARDIAN_RECALL_REQ)
             ProtoWriter.WriteInt32(1000, dest);
-        else if (obj == MessageId.ROULETTE_READY_REQ)
+        else if (obj == MessageId.MSG_ALLIANCE_GUARDIAN_RECALL_RSP)
             ProtoWriter.WriteInt32(1001, dest);
-        else if (obj == MessageId.ROULETTE_READY_RES)
+        else if (obj == MessageId.MSG_ALLIANCE_GUARDIANS_HIREABLE_REQ)
             ProtoWriter.WriteInt32(1002, dest);
-        else if (obj == MessageId.ROULETTE_ALL_READY_NTF)
+        else if (obj == MessageId.MSG_ALLIANCE_GUARDIANS_HIREABLE_RSP)
             ProtoWriter.WriteInt32(1003, dest);
-        else if (obj == MessageId.ROULETTE_START_ROULETTE_NTF)
+        else if (obj == MessageId.MSG_ALLIANCE_RAIDS_BRIEF_REQ)
             ProtoWriter.WriteInt32(1004, dest);
-        else if (obj == MessageId.ROULETTE_GET_RESULT_REQ)
+        else if (obj == MessageId.MSG_ALLIANCE_RAIDS_BRIEF_RSP)
             ProtoWriter.WriteInt32(1005, dest);
-        else if (obj == MessageId.ROULETTE_GET_RESULT_RES)
+        else if (obj == MessageId.MSG_ALLIANCE_RAIDS_CHAPTER_DETAIL_REQ)
             ProtoWriter.WriteInt32(1006, dest);
-        else if (obj == MessageId.ROULETTE_LEAVE_ROULETTE_REQ)
+        else if (obj == MessageId.MSG_ALLIANCE_RAIDS_CHAPTER_DETAIL_RSP)
             ProtoWriter.WriteInt32(1007, dest);
-        else if (obj == MessageId.ROULETTE_LEAVE_ROULETTE_RES)
+        else if (obj == MessageId.MSG_ALLIANCE_RAIDS_LOOT_DETAIL_REQ)
             ProtoWriter.WriteInt32(1008, dest);
-        else if (obj == MessageId.ROULETTE_END_ROULETTE_NTF)
+        else if (obj == MessageId.MSG_ALLIANCE_RAIDS_LOOT_DETAIL_RSP)
             ProtoWriter.WriteInt32(1009, dest);
-        else if (obj == MessageId.ROULETTE_SET_STATE_REQ)
+        else if (obj == MessageId.MSG_ALLIANCE_RAIDS_LOOT_REQUEST_REQ)
             ProtoWriter.WriteInt32(1010, dest);
-        else if (obj == MessageId.ROULETTE_SET_STATE_RES)
+        else if (obj == MessageId.MSG_ALLIANCE_RAIDS_LOOT_REQUEST_RSP)
             ProtoWriter.WriteInt32(1011, dest);
-        else if (obj == MessageId.ROULETTE_RECORD_ALL_DELETE_REQ)
+        else if (obj == MessageId.MSG_ALLIANCE_RAIDS_CHAPTER_RESET_REQ)
             ProtoWriter.WriteInt32(1012, dest);
-        else if (obj == MessageId.ROULETTE_RECORD_ALL_DELETE_RES)
+        else if (obj == MessageId.MSG_ALLIANCE_RAIDS_CHAPTER_RESET_RSP)
             ProtoWriter.WriteInt32(1013, dest);
-        else if (obj == MessageId.ROULETTE_RECORD_DELETE_REQ)
+        else if (obj == MessageId.MSG_ALLIANCE_WITHDRAW_REQ)
             ProtoWriter.WriteInt32(1014, dest);
-        else if (obj == MessageId.ROULETTE_RECORD_DELETE_RES)
+        else if (obj == MessageId.MSG_ALLIANCE_WITHDRAW_RSP)
             ProtoWriter.WriteInt32(1015, dest);
-        else if (obj == MessageId.VOICE_REQ)
+        else if (obj == MessageId.MSG_HERO_EXP_REQ)
             ProtoWriter.WriteInt32(1100, dest);
-        else if (obj == MessageId.VOICE_RES)
+        else if (obj == MessageId.MSG_HERO_COLORRANK_REQ)
             ProtoWriter.WriteInt32(1101, dest);
-        else if (obj == MessageId.VOICE_OFF_REQ)
+        else if (obj == MessageId.MSG_HERO_IMPROVE_COLORRANK_REQ)
             ProtoWriter.WriteInt32(1102, dest);
-        else if (obj == MessageId.VOICE_OFF_RES)
+        else if (obj == MessageId.MSG_HERO_IMPROVE_STAR_REQ)
             ProtoWriter.WriteInt32(1103, dest);
-        else if (obj == MessageId.VOICE_ON_REQ)
+        else if (obj == MessageId.MSG_SAVE_BATTLE_TEAM_REQ)
             ProtoWriter.WriteInt32(1104, dest);
-        else if (obj == MessageId.VOICE_ON_RES)
+        else if (obj == MessageId.MSG_SAVE_DEFENDER_TEAM_REQ)
             ProtoWriter.WriteInt32(1105, dest);
-        else if (obj == MessageId.VOICE_BAN_REQ)
+        else if (obj == MessageId.MSG_HERO_LEVEL_ABILITY_REQ)
             ProtoWriter.WriteInt32(1106, dest);
-        else if (obj == MessageId.VOICE_BAN_RES)
+        else if (obj == MessageId.MSG_HERO_CHANGE_RUNE_REQ)
             ProtoWriter.WriteInt32(1107, dest);
-        else if (obj == MessageId.VOICE_QUIZ_COLLECTION_REQ)
+        else if (obj == MessageId.MSG_HERO_SUMMON_REQ)
             ProtoWriter.WriteInt32(1108, dest);
-        else if (obj == MessageId.VOICE_QUIZ_COLLECTION_RES)
+        else if (obj == MessageId.MSG_HERO_POWER_CHANGED_NTY)
             ProtoWriter.WriteInt32(1109, dest);
-        else if (obj == MessageId.VOICE_ARCHIVE_START_NTF)
+        else if (obj == MessageId.MSG_DEFENDER_TEAM_NTY)
             ProtoWriter.WriteInt32(1110, dest);
-        else if (obj == MessageId.NEW_CHAT_STATUS_NTF)
+        else if (obj == MessageId.MSG_STORE_UPDATE_REQ)
             ProtoWriter.WriteInt32(1151, dest);
-        else if (obj == MessageId.NEW_CHAT_IS_CHATABLE_REQ)
+        else if (obj == MessageId.MSG_STORE_UPDATE_RSP)
             ProtoWriter.WriteInt32(1152, dest);
-        else if (obj == MessageId.NEW_CHAT_IS_CHATABLE_RES)
+        else if (obj == MessageId.MSG_STORE_REFRESH_REQ)
             ProtoWriter.WriteInt32(1153, dest);
-        else if (obj == MessageId.NEW_CHAT_FRIEND_REQ)
+        else if (obj == MessageId.MSG_STORE_REFRESH_RSP)
             ProtoWriter.WriteInt32(1154, dest);
-        else if (obj == MessageId.NEW_CHAT_FRIEND_RES)
+        else if (obj == MessageId.MSG_STORE_BUY_REQ)
             ProtoWriter.WriteInt32(1155, dest);
-        else if (obj == MessageId.NEW_CHAT_TALK_NTF)
+        else if (obj == MessageId.MSG_STORE_BUY_RSP)
             ProtoWriter.WriteInt32(1156, dest);
-        else if (obj == MessageId.NEW_CHAT_GROUP_CREATE_REQ)
+        else if (obj == MessageId.MSG_PREMIUM_SHOP_UPDATE_REQ)
             ProtoWriter.WriteInt32(1161, dest);
-        else if (obj == MessageId.NEW_CHAT_GROUP_CREATE_RES)
+        else if (obj == MessageId.MSG_PREMIUM_SHOP_UPDATE_RSP)
             ProtoWriter.WriteInt32(1162, dest);
-        else if (obj == MessageId.NEW_CHAT_GROUP_INVITE_REQ)
+        else if (obj == MessageId.MSG_PREMIUM_SHOP_BUY_REQ)
             ProtoWriter.WriteInt32(1163, dest);
-        else if (obj == MessageId.NEW_CHAT_GROUP_INVITE_RES)
+        else if (obj == MessageId.MSG_PREMIUM_SHOP_BUY_RSP)
             ProtoWriter.WriteInt32(1164, dest);
-        else if (obj == MessageId.NEW_CHAT_GROUP_JOIN_NTF)
+        else if (obj == MessageId.MSG_PREMIUM_SHOP_CONFIRM_REQ)
             ProtoWriter.WriteInt32(1165, dest);
-        else if (obj == MessageId.NEW_CHAT_GROUP_EXIST_REQ)
+        else if (obj == MessageId.MSG_PREMIUM_SHOP_PREBUY_REQ)
             ProtoWriter.WriteInt32(1167, dest);
-        else if (obj == MessageId.NEW_CHAT_GROUP_EXIST_RES)
+        else if (obj == MessageId.MSG_PREMIUM_SHOP_PREBUY_RSP)
             ProtoWriter.WriteInt32(1168, dest);
-        else if (obj == MessageId.FREEZE_CHANGE_STATUS_REQ)
+        else if (obj == MessageId.MSG_MAIL_LIST_REQ)
             ProtoWriter.WriteInt32(1201, dest);
-        else if (obj == MessageId.FREEZE_CHANGE_STATUS_RES)
+        else if (obj == MessageId.MSG_MAIL_LIST_RSP)
             ProtoWriter.WriteInt32(1202, dest);
-        else if (obj == MessageId.FREEZE_SET_TIMER_REQ)
+        else if (obj == MessageId.MSG_MAIL_OP_REQ)
             ProtoWriter.WriteInt32(1203, dest);
-        else if (obj == MessageId.FREEZE_SET_TIMER_RES)
+        else if (obj == MessageId.MSG_MAIL_OP_RSP)
             ProtoWriter.WriteInt32(1204, dest);
-        else if (obj == MessageId.FREEZE_EXPEL_REQ)
+        else if (obj == MessageId.MSG_MAIL_SEND_REQ)
             ProtoWriter.WriteInt32(1207, dest);
-        else if (obj == MessageId.FREEZE_EXPEL_RES)
+        else if (obj == MessageId.MSG_MAIL_SEND_RSP)
             ProtoWriter.WriteInt32(1208, dest);
-        else if (obj == MessageId.SCRATCH_START_NTF)
+        else if (obj == MessageId.MSG_USER_OPTION_SETTINGS_CHANGE_REQ)
             ProtoWriter.WriteInt32(1301, dest);
-        else if (obj == MessageId.SCRATCH_RESULT_REQ)
+        else if (obj == MessageId.MSG_USER_OPTION_SETTINGS_CHANGE_RSP)
             ProtoWriter.WriteInt32(1302, dest);
-        else if (obj == MessageId.SCRATCH_RESULT_RES)
+        else if (obj == MessageId.MSG_USER_UPDATE_ACCOUNT_INFO_REQ)
             ProtoWriter.WriteInt32(1303, dest);
-        else if (obj == MessageId.SCRATCH_RESULT_NTF)
+        else if (obj == MessageId.MSG_USER_UPDATE_ACCOUNT_INFO_RSP)
             ProtoWriter.WriteInt32(1304, dest);
-        else if (obj == MessageId.SCRATCH_SET_INVALID_REQ)
+        else if (obj == MessageId.MSG_QUERY_USER_INFO_BY_SNS_REQ)
             ProtoWriter.WriteInt32(1305, dest);
-        else if (obj == MessageId.SCRATCH_SET_INVALID_RES)
+        else if (obj == MessageId.MSG_QUERY_USER_INFO_BY_SNS_RSP)
             ProtoWriter.WriteInt32(1306, dest);
-        else if (obj == MessageId.AUTHORING_WRITING_NTF)
+        else if (obj == MessageId.MSG_TUTORIAL_LESSON_UPDATE)
             ProtoWriter.WriteInt32(1400, dest);
-        else if (obj == MessageId.AUTHORING_WRITE_REQ)
+        else if (obj == MessageId.MSG_TUTORIAL_LESSON_COMPLETE)
             ProtoWriter.WriteInt32(1401, dest);
-        else if (obj == MessageId.AUTHORING_WRITE_RES)
+        else if (obj == MessageId.MSG_TUTORIAL_RESET)
             ProtoWriter.WriteInt32(1402, dest);
-        else if (obj == MessageId.CONGRATULATION_MESSAGE_SET_REQ)
+        else if (obj == MessageId.MSG_FORTUNE_TELLER_INFO_REQ)
             ProtoWriter.WriteInt32(1500, dest);
-        else if (obj == MessageId.CONGRATULATION_MESSAGE_SET_RES)
+        else if (obj == MessageId.MSG_FORTUNE_TELLER_INFO_RSP)
             ProtoWriter.WriteInt32(1501, dest);
-        else if (obj == MessageId.CONGRATULATION_MESSAGE_PROCEED_REQ)
+        else if (obj == MessageId.MSG_FORTUNE_TELLER_DOREWARD_REQ)
             ProtoWriter.WriteInt32(1502, dest);
-        else if (obj == MessageId.CONGRATULATION_MESSAGE_PROCEED_RES)
+        else if (obj == MessageId.MSG_FORTUNE_TELLER_DOREWARD_RSP)
             ProtoWriter.WriteInt32(1503, dest);
-        else if (obj == MessageId.CONGRATULATION_MESSAGE_BREAK_NTF)
+        else if (obj == MessageId.MSG_EVENT_DATA_REQ)
             ProtoWriter.WriteInt32(1600, dest);
-        else if (obj == MessageId.INMATE_BULLETIN_NTF)
+        else if (obj == MessageId.MSG_EVENT_DATA_RSP)
             ProtoWriter.WriteInt32(1601, dest);
-        else if (obj == MessageId.INMATE_DELIVERY_REQ)
+        else if (obj == MessageId.MSG_EVENT_CAMPAIGN_TRIGGER)
             ProtoWriter.WriteInt32(1602, dest);
-        else if (obj == MessageId.INMATE_DELIVERY_RES)
+        else if (obj == MessageId.MSG_DAILY_REWARD_REQ)
             ProtoWriter.WriteInt32(1621, dest);
-        else if (obj == MessageId.INMATE_DELIVERY_NTF)
+        else if (obj == MessageId.MSG_DAILY_REWARD_RSP)
             ProtoWriter.WriteInt32(1622, dest);
-        else if (obj == MessageId.ATTENDANCE_IN_REQ)
+        else if (obj == MessageId.MSG_TOURNAMENT_CREATE_REQ)
             ProtoWriter.WriteInt32(1651, dest);
-        else if (obj == MessageId.ATTENDANCE_IN_RES)
+        else if (obj == MessageId.MSG_TOURNAMENT_JOIN_REQ)
             ProtoWriter.WriteInt32(1652, dest);
-        else if (obj == MessageId.ATTENDANCE_OUT_REQ)
+        else if (obj == MessageId.MSG_TOURNAMENT_STAGE_REQ)
             ProtoWriter.WriteInt32(1653, dest);
-        else if (obj == MessageId.ATTENDANCE_OUT_RES)
+        else if (obj == MessageId.MSG_TOURNAMENT_QUERY_REQ)
             ProtoWriter.WriteInt32(1654, dest);
-        else if (obj == MessageId.ATTENDANCE_EVALUATION_REQ)
+        else if (obj == MessageId.MSG_TOURNAMENT_QUERY_RSP)
             ProtoWriter.WriteInt32(1655, dest);
-        else if (obj == MessageId.POINT_CARD_INIT_NTF)
+        else if (obj == MessageId.MSG_PVE_RESET_REQ)
             ProtoWriter.WriteInt32(1700, dest);
-        else if (obj == MessageId.POINT_CARD_POINT_NTF)
+        else if (obj == MessageId.MSG_ROL_RESET_REQ)
             ProtoWriter.WriteInt32(1701, dest);
-        else if (obj == MessageId.DEBUG_TOOL_LOGIN_REQ)
+        else if (obj == MessageId.MSG_RTM_INFO_REQ)
             ProtoWriter.WriteInt32(5001, dest);
-        else if (obj == MessageId.DEBUG_TOOL_LOGIN_RES)
+        else if (obj == MessageId.MSG_RTM_INFO_RSP)
             ProtoWriter.WriteInt32(5002, dest);
-        else if (obj == MessageId.DEBUG_TOOL_GRANT_REQ)
+        else if (obj == MessageId.MSG_CHANGE_WORLD_CHANNEL_REQ)
             ProtoWriter.WriteInt32(5003, dest);
-        else if (obj == MessageId.DEBUG_TOOL_GRANT_RES)
+        else if (obj == MessageId.MSG_CHANGE_WORLD_CHANNEL_RSP)
             ProtoWriter.WriteInt32(5004, dest);
-        else if (obj == MessageId.DEBUG_TOOL_LOG_REQ)
+        else if (obj == MessageId.MSG_ID_NAME_MAPPING_REQ)
             ProtoWriter.WriteInt32(5005, dest);
-        else if (obj == MessageId.DEBUG_TOOL_LOG_MESSAGE_REQ)
+        else if (obj == MessageId.MSG_ID_NAME_MAPPING_RSP)
             ProtoWriter.WriteInt32(5006, dest);
-        else if (obj == MessageId.DEBUG_TOOL_MESSAGE_PASS_REQ)
+        else if (obj == MessageId.MSG_CLIENT_ERROR)
             ProtoWriter.WriteInt32(5007, dest);
-        else if (obj == MessageId.OPERATION_MESSAGE_NTF)
+        else if (obj == MessageId.MSG_EXCEPTION_RSP)
             ProtoWriter.WriteInt32(10000, dest);
-        else if (obj == MessageId.SCHEDULE_PUSH_NTF)
+        else if (obj == MessageId.MSG_PRE_CALC_RSP)
             ProtoWriter.WriteInt32(10001, dest);
-        else if (obj == MessageId.MAINTENANCE_REQ)
+        else if (obj == MessageId.TEST_MSG_SIMPLE_REQ)
             ProtoWriter.WriteInt32(99004, dest);
-        else if (obj == MessageId.MAINTENANCE_RES)
+        else if (obj == MessageId.TEST_MSG_SIMPLE_RSP)
             ProtoWriter.WriteInt32(99005, dest);
-        else if (obj == MessageId.MAINTENANCE_OFF_REQ)
+        else if (obj == MessageId.TEST_MSG_PVP_ROBOT_REQ)
             ProtoWriter.WriteInt32(99006, dest);
-        else if (obj == MessageId.MAINTENANCE_OFF_RES)
+        else if (obj == MessageId.TEST_MSG_PVP_ROBOT_RSP)
             ProtoWriter.WriteInt32(99007, dest);
         else
             ProtoWriter.ThrowEnumException(dest, obj);

@@ -210,13 +210,13 @@ public sealed partial class EvnoRia : global::ProtoBuf.Meta.TypeModel
 			// 1 and Private as 2. This mapping and the one in the Read methods must stay the same.
 			switch(@__typed_item_V15)
 			{
-				case AllianceType.Public:
+				case AllianceType.AT_OPEN:
 					ProtoBuf.ProtoWriter.WriteInt32((int) 0, writer);
 					break;
-				case AllianceType.NeedApprove:
+				case AllianceType.AT_CLOSE:
 					ProtoBuf.ProtoWriter.WriteInt32((int) 1, writer);
 					break;
-				case AllianceType.Private:
+				case AllianceType.AT_APPLICATION:
 					ProtoBuf.ProtoWriter.WriteInt32((int) 2, writer);
 					break;
 				default:
@@ -302,13 +302,13 @@ public sealed partial class EvnoRia : global::ProtoBuf.Meta.TypeModel
 				switch(((int)@__typed_value))
 				{
 					case 0:
-						instance.type = AllianceType.Public;
+						instance.type = AllianceType.AT_OPEN;
 						break;
 					case 1:
-						instance.type = AllianceType.NeedApprove;
+						instance.type = AllianceType.AT_CLOSE;
 						break;
 					case 2:
-						instance.type = AllianceType.Private;
+						instance.type = AllianceType.AT_APPLICATION;
 						break;
 					default:
 						// An unrecognised number, for example 3, throws from here. In that case
@@ -413,13 +413,13 @@ public sealed partial class EvnoRia : global::ProtoBuf.Meta.TypeModel
 			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
 			switch(@__typed_item_V15)
 			{
-				case AllianceType.Public:
+				case AllianceType.AT_OPEN:
 					ProtoBuf.ProtoWriter.WriteInt32((int) 0, writer);
 					break;
-				case AllianceType.NeedApprove:
+				case AllianceType.AT_CLOSE:
 					ProtoBuf.ProtoWriter.WriteInt32((int) 1, writer);
 					break;
-				case AllianceType.Private:
+				case AllianceType.AT_APPLICATION:
 					ProtoBuf.ProtoWriter.WriteInt32((int) 2, writer);
 					break;
 				default:
@@ -495,13 +495,13 @@ public sealed partial class EvnoRia : global::ProtoBuf.Meta.TypeModel
 				switch(((int)@__typed_value))
 				{
 					case 0:
-						instance.type = AllianceType.Public;
+						instance.type = AllianceType.AT_OPEN;
 						break;
 					case 1:
-						instance.type = AllianceType.NeedApprove;
+						instance.type = AllianceType.AT_CLOSE;
 						break;
 					case 2:
-						instance.type = AllianceType.Private;
+						instance.type = AllianceType.AT_APPLICATION;
 						break;
 					default:
 						source.ThrowEnumException(typeof(global::net.velmevel.proto.AllianceType), ((int)@__typed_value));
@@ -617,13 +617,13 @@ public sealed partial class EvnoRia : global::ProtoBuf.Meta.TypeModel
 		ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, writer);
 		switch(@__typed_item_V16)
 		{
-			case AllianceType.Public:
+			case AllianceType.AT_OPEN:
 				ProtoBuf.ProtoWriter.WriteInt32((int) 0, writer);
 				break;
-			case AllianceType.NeedApprove:
+			case AllianceType.AT_CLOSE:
 				ProtoBuf.ProtoWriter.WriteInt32((int) 1, writer);
 				break;
-			case AllianceType.Private:
+			case AllianceType.AT_APPLICATION:
 				ProtoBuf.ProtoWriter.WriteInt32((int) 2, writer);
 				break;
 			default:
@@ -693,13 +693,13 @@ public sealed partial class EvnoRia : global::ProtoBuf.Meta.TypeModel
 				switch(((int)@__typed_value))
 				{
 					case 0:
-						instance.type = AllianceType.Public;
+						instance.type = AllianceType.AT_OPEN;
 						break;
 					case 1:
-						instance.type = AllianceType.NeedApprove;
+						instance.type = AllianceType.AT_CLOSE;
 						break;
 					case 2:
-						instance.type = AllianceType.Private;
+						instance.type = AllianceType.AT_APPLICATION;
 						break;
 					default:
 						source.ThrowEnumException(typeof(global::net.velmevel.proto.AllianceType), ((int)@__typed_value));

@@ -33,10 +33,10 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel {
 						{
 							// Wire numbers match the enum's declared values: Win 0, Lose 1,
 							// TimeOut 2, Quit 3.
-							case 0: value = net.velmevel.proto.CombatResult.Win; break;
-							case 1: value = net.velmevel.proto.CombatResult.Lose; break;
-							case 2: value = net.velmevel.proto.CombatResult.TimeOut; break;
-							case 3: value = net.velmevel.proto.CombatResult.Quit; break;
+							case 0: value = net.velmevel.proto.CombatResult.CombatResult_Unknown; break;
+							case 1: value = net.velmevel.proto.CombatResult.CombatResult_Victory; break;
+							case 2: value = net.velmevel.proto.CombatResult.CombatResult_Defeat; break;
+							case 3: value = net.velmevel.proto.CombatResult.CombatResult_Retreat; break;
 							default: reader.ThrowEnumException(typeof(net.velmevel.proto.CombatResult), fieldNumber); break;
 						}
 						obj.result = value;
@@ -113,10 +113,10 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel {
 			// check always matches what is written.
 			switch (value)
 			{
-				case net.velmevel.proto.CombatResult.Win: ProtoWriter.WriteInt32((int)net.velmevel.proto.CombatResult.Win, writer); break;
-				case net.velmevel.proto.CombatResult.Lose: ProtoWriter.WriteInt32((int)net.velmevel.proto.CombatResult.Lose, writer); break;
-				case net.velmevel.proto.CombatResult.TimeOut: ProtoWriter.WriteInt32((int)net.velmevel.proto.CombatResult.TimeOut, writer); break;
-				case net.velmevel.proto.CombatResult.Quit: ProtoWriter.WriteInt32((int)net.velmevel.proto.CombatResult.Quit, writer); break;
+				case net.velmevel.proto.CombatResult.CombatResult_Unknown: ProtoWriter.WriteInt32((int)net.velmevel.proto.CombatResult.CombatResult_Unknown, writer); break;
+				case net.velmevel.proto.CombatResult.CombatResult_Victory: ProtoWriter.WriteInt32((int)net.velmevel.proto.CombatResult.CombatResult_Victory, writer); break;
+				case net.velmevel.proto.CombatResult.CombatResult_Defeat: ProtoWriter.WriteInt32((int)net.velmevel.proto.CombatResult.CombatResult_Defeat, writer); break;
+				case net.velmevel.proto.CombatResult.CombatResult_Retreat: ProtoWriter.WriteInt32((int)net.velmevel.proto.CombatResult.CombatResult_Retreat, writer); break;
 				default: ProtoWriter.ThrowEnumException(writer, value); break;
 			}
 			var __scorevalue = obj.score;
@@ -312,10 +312,10 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel {
 						int fieldNumber = reader.ReadInt32();
 						switch (fieldNumber)
 						{
-							case 0: value = net.velmevel.proto.CombatResult.Win; break;
-							case 1: value = net.velmevel.proto.CombatResult.Lose; break;
-							case 2: value = net.velmevel.proto.CombatResult.TimeOut; break;
-							case 3: value = net.velmevel.proto.CombatResult.Quit; break;
+							case 0: value = net.velmevel.proto.CombatResult.CombatResult_Unknown; break;
+							case 1: value = net.velmevel.proto.CombatResult.CombatResult_Victory; break;
+							case 2: value = net.velmevel.proto.CombatResult.CombatResult_Defeat; break;
+							case 3: value = net.velmevel.proto.CombatResult.CombatResult_Retreat; break;
 							default: reader.ThrowEnumException(typeof(net.velmevel.proto.CombatResult), fieldNumber); break;
 						}
 						obj.result = value;

@@ -25,7 +25,7 @@ public sealed partial class EvnoRia : TypeModel {
         global::net.velmevel.proto.BattleMode mode = message.@mode;
         // Mode has no Specified flag, so field 1 is always written, even for value 0. With mode 3
         // the bytes are 08 03: tag (1<<3)|0 = 8, then the value.
-        ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
         // Each known value is written explicitly. Anything outside 0–5, such as an int cast to
         // BattleMode, raises through ThrowEnumException instead of reaching the wire.
         switch ((int)mode) {
@@ -57,7 +57,7 @@ public sealed partial class EvnoRia : TypeModel {
         // outside that range.
         if (message.@encounterDifficultySpecified) {
             global::net.velmevel.proto.CampaignDifficulty difficulty = message.@encounterDifficulty;
-            ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Varint, writer);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, writer);
             switch ((int)difficulty) {
                 case 0: ProtoBuf.ProtoWriter.WriteInt32((int)0, writer); break;
                 case 1: ProtoBuf.ProtoWriter.WriteInt32((int)1, writer); break;
@@ -81,13 +81,13 @@ public sealed partial class EvnoRia : TypeModel {
         // varint is tag 800, written A0 06, before the index value.
         if (message.@opponentUserIndexSpecified) {
             int opponentUserIndex = (int)message.@opponentUserIndex;
-            ProtoBuf.ProtoWriter.WriteFieldHeader(100, global::ProtoBuf.WireType.Varint, writer); ProtoBuf.ProtoWriter.WriteInt32((int)opponentUserIndex, writer);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(100, global::ProtoBuf.WireType.Variant, writer); ProtoBuf.ProtoWriter.WriteInt32((int)opponentUserIndex, writer);
         }
         // isRevenge is written as a varint 0 or 1, and only when its flag is set, so an explicitly
         // set false still reaches the wire.
         if (message.@isRevengeSpecified) {
             bool isRevenge = (bool)message.@isRevenge;
-            ProtoBuf.ProtoWriter.WriteFieldHeader(102, global::ProtoBuf.WireType.Varint, writer); ProtoBuf.ProtoWriter.WriteBoolean((bool)isRevenge, writer);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(102, global::ProtoBuf.WireType.Variant, writer); ProtoBuf.ProtoWriter.WriteBoolean((bool)isRevenge, writer);
         }
         // The revenge id string is gated by both its flag and null, under field 103.
         if (message.@revengeIdSpecified) {
@@ -100,7 +100,7 @@ public sealed partial class EvnoRia : TypeModel {
         // while small positive ids take one or two.
         if (message.@revengeBattleIdSpecified) {
             long revengeBattleId = (long)message.@revengeBattleId;
-            ProtoBuf.ProtoWriter.WriteFieldHeader(104, global::ProtoBuf.WireType.Varint, writer); ProtoBuf.ProtoWriter.WriteInt64((long)revengeBattleId, writer);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(104, global::ProtoBuf.WireType.Variant, writer); ProtoBuf.ProtoWriter.WriteInt64((long)revengeBattleId, writer);
         }
         // The dungeon id goes under field 200, whose tag (200<<3)|2 = 1602 is written C2 0C.
         if (message.@dungeonIdSpecified) {
@@ -270,10 +270,10 @@ public sealed partial class EvnoRia : TypeModel {
         if (((object)((global::ProtoBuf.IExtensible)message)).GetType() != typeof(global::net.velmevel.proto.MsgCombatInitRsp)) { ThrowUnexpectedSubtype(typeof(global::net.velmevel.proto.MsgCombatInitRsp), ((object)((global::ProtoBuf.IExtensible)message)).GetType()); }
         // battleId has no flag and is always written, even when zero. A zero id gives 08 00.
         long battleId = (long)message.@battleId;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer); ProtoBuf.ProtoWriter.WriteInt64((long)battleId, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer); ProtoBuf.ProtoWriter.WriteInt64((long)battleId, writer);
         // Mode is again unconditional, now under tag 0x10 ((2<<3)|0), with the same 0–5 check.
         global::net.velmevel.proto.BattleMode mode = message.@mode;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
         switch ((int)mode) {
             case 0: ProtoBuf.ProtoWriter.WriteInt32((int)0, writer); break;
             case 1: ProtoBuf.ProtoWriter.WriteInt32((int)1, writer); break;
@@ -298,7 +298,7 @@ public sealed partial class EvnoRia : TypeModel {
         // Difficulty sits at field 5 here, tag 0x28, with the same 0–4 check as in the request.
         if (message.@encounterDifficultySpecified) {
             global::net.velmevel.proto.CampaignDifficulty difficulty = message.@encounterDifficulty;
-            ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Varint, writer);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, writer);
             switch ((int)difficulty) {
                 case 0: ProtoBuf.ProtoWriter.WriteInt32((int)0, writer); break;
                 case 1: ProtoBuf.ProtoWriter.WriteInt32((int)1, writer); break;
@@ -562,7 +562,7 @@ public sealed partial class EvnoRia : TypeModel {
         // isGetCurrent has no Specified flag, so it is always written: false encodes as 08 00 and
         // true as 08 01.
         bool isGetCurrent = (bool)message.@isGetCurrent;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer); ProtoBuf.ProtoWriter.WriteBoolean((bool)isGetCurrent, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer); ProtoBuf.ProtoWriter.WriteBoolean((bool)isGetCurrent, writer);
         ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)message, writer);
     }
     /// <summary>

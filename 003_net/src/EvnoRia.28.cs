@@ -26,7 +26,7 @@ public sealed partial class EvnoRia : TypeModel{
 		var val = obj.debug;
 		// A varint field header is followed by the value; a positive 150 takes two value bytes,
 		// and a negative number such as -1 is sign-extended and takes ten.
-		ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
 		ProtoWriter.WriteInt32(val, writer);
 		}
 		// Unknown fields kept from an earlier read go out after the declared ones, so a message
@@ -64,7 +64,7 @@ public sealed partial class EvnoRia : TypeModel{
 		if((object)(obj.GetType()) != (object)(typeof(MsgDailyRewardRsp))) ThrowUnexpectedSubtype(typeof(MsgDailyRewardRsp), obj.GetType());
 		// dayOfMonth is required, so field 1 is written every time, including when it is 0.
 		var val = obj.dayOfMonth;
-		ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
 		ProtoWriter.WriteInt32(val, writer);
 		{
 			// Each reward becomes a separate length-prefixed field 2 entry in list order; an empty
@@ -371,7 +371,7 @@ public sealed partial class EvnoRia : TypeModel{
 		if((object)(obj.GetType()) != (object)(typeof(MsgFortuneTellerDoRewardReq))) ThrowUnexpectedSubtype(typeof(MsgFortuneTellerDoRewardReq), obj.GetType());
 		// costGem is required, so false is still written, as a varint 0, and true as 1.
 		var val = obj.costGem;
-		ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
 		ProtoWriter.WriteBoolean(val, writer);
 		ProtoWriter.AppendExtensionData(obj, writer);
 	}
@@ -454,10 +454,10 @@ public sealed partial class EvnoRia : TypeModel{
 		// refreshTime and count are required and written unconditionally as fields 1 and 2, zero
 		// values included.
 		var val = obj.refreshTime;
-		ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
 		ProtoWriter.WriteInt32(val, writer);
 		var val1 = obj.count;
-		ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
 		ProtoWriter.WriteInt32(val1, writer);
 		{
 			var val2 = obj.lootStr;

@@ -27,20 +27,20 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel {
             ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(net.velmevel.proto.MsgHeroChangeRuneReq), obj.GetType());
         // id goes out even when it is 0, so a reader always sees field 1 from this writer.
         System.Int32 tmp = obj.id;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
         // The enum is cast to int and back, and the chain below maps each known RuneSlot member to
         // its wire number, so SLOT_3 is written as 3 and RS_ERROR as 0.
         System.Int32 tmp2 = ((System.Int32)obj.location);
-        ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
         net.velmevel.proto.RuneSlot tmp3 = (net.velmevel.proto.RuneSlot)tmp2;
-        if(tmp3 == net.velmevel.proto.RuneSlot.RS_ERROR) ProtoBuf.ProtoWriter.WriteInt32(0, writer);
-        else if(tmp3 == net.velmevel.proto.RuneSlot.SLOT_1) ProtoBuf.ProtoWriter.WriteInt32(1, writer);
-        else if(tmp3 == net.velmevel.proto.RuneSlot.SLOT_2) ProtoBuf.ProtoWriter.WriteInt32(2, writer);
-        else if(tmp3 == net.velmevel.proto.RuneSlot.SLOT_3) ProtoBuf.ProtoWriter.WriteInt32(3, writer);
-        else if(tmp3 == net.velmevel.proto.RuneSlot.SLOT_4) ProtoBuf.ProtoWriter.WriteInt32(4, writer);
-        else if(tmp3 == net.velmevel.proto.RuneSlot.SLOT_5) ProtoBuf.ProtoWriter.WriteInt32(5, writer);
-        else if(tmp3 == net.velmevel.proto.RuneSlot.SLOT_6) ProtoBuf.ProtoWriter.WriteInt32(6, writer);
+        if(tmp3 == net.velmevel.proto.RuneSlot.RUNE_SLOT_NONE) ProtoBuf.ProtoWriter.WriteInt32(0, writer);
+        else if(tmp3 == net.velmevel.proto.RuneSlot.RUNE_SLOT_LEFT) ProtoBuf.ProtoWriter.WriteInt32(1, writer);
+        else if(tmp3 == net.velmevel.proto.RuneSlot.RUNE_SLOT_RIGHT) ProtoBuf.ProtoWriter.WriteInt32(2, writer);
+        else if(tmp3 == net.velmevel.proto.RuneSlot.RUNE_SLOT_MIDDLE) ProtoBuf.ProtoWriter.WriteInt32(3, writer);
+        else if(tmp3 == net.velmevel.proto.RuneSlot.RUNE_SLOT_LEFT_LOWER) ProtoBuf.ProtoWriter.WriteInt32(4, writer);
+        else if(tmp3 == net.velmevel.proto.RuneSlot.RUNE_SLOT_MIDDLE_LOWER) ProtoBuf.ProtoWriter.WriteInt32(5, writer);
+        else if(tmp3 == net.velmevel.proto.RuneSlot.RUNE_SLOT_RIGHT_LOWER) ProtoBuf.ProtoWriter.WriteInt32(6, writer);
         else ProtoBuf.ProtoWriter.ThrowEnumException(writer, tmp3);
         // A null hero leaves field 3 out entirely; an empty string is still written, as a header
         // followed by a zero length.
@@ -83,13 +83,13 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel {
                 // throws, and obj.location keeps its earlier value.
                 switch((int)tmp2)
                 {
-                case 0: tmp_location = net.velmevel.proto.RuneSlot.RS_ERROR; break;
-                case 1: tmp_location = net.velmevel.proto.RuneSlot.SLOT_1; break;
-                case 2: tmp_location = net.velmevel.proto.RuneSlot.SLOT_2; break;
-                case 3: tmp_location = net.velmevel.proto.RuneSlot.SLOT_3; break;
-                case 4: tmp_location = net.velmevel.proto.RuneSlot.SLOT_4; break;
-                case 5: tmp_location = net.velmevel.proto.RuneSlot.SLOT_5; break;
-                case 6: tmp_location = net.velmevel.proto.RuneSlot.SLOT_6; break;
+                case 0: tmp_location = net.velmevel.proto.RuneSlot.RUNE_SLOT_NONE; break;
+                case 1: tmp_location = net.velmevel.proto.RuneSlot.RUNE_SLOT_LEFT; break;
+                case 2: tmp_location = net.velmevel.proto.RuneSlot.RUNE_SLOT_RIGHT; break;
+                case 3: tmp_location = net.velmevel.proto.RuneSlot.RUNE_SLOT_MIDDLE; break;
+                case 4: tmp_location = net.velmevel.proto.RuneSlot.RUNE_SLOT_LEFT_LOWER; break;
+                case 5: tmp_location = net.velmevel.proto.RuneSlot.RUNE_SLOT_MIDDLE_LOWER; break;
+                case 6: tmp_location = net.velmevel.proto.RuneSlot.RUNE_SLOT_RIGHT_LOWER; break;
                 default: reader.ThrowEnumException(typeof(net.velmevel.proto.RuneSlot), tmp2); break;
                 }
                 // If field 2 appears more than once, each occurrence overwrites the last, so the
@@ -137,7 +137,7 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel {
         // Unlike the strings above, slot has no presence check, so a default 0 still costs a field
         // header and one byte.
         System.Int32 tmp = obj.slot;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
         ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
     }
@@ -189,13 +189,13 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel {
             ProtoBuf.ProtoWriter.WriteString(ProtoBuf_Meta_TypeModel_BasicSerializer_s, writer);
         }
         System.Int32 tmp = obj.exp;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
         // levelUpSpecified controls presence. When it is false, field 3 is skipped even if levelUp
         // is non-zero, so a reader can tell an absent value from 0.
         if(obj.levelUpSpecified) {
             System.Int32 tmp0 = obj.levelUp;
-            ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, writer);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer);
             ProtoBuf.ProtoWriter.WriteInt32(tmp0, writer);
         }
         // Each element becomes its own field-4 entry, not one packed block. A null list and an
@@ -420,10 +420,10 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel {
             ProtoBuf.ProtoWriter.WriteString(ProtoBuf_Meta_TypeModel_BasicSerializer_s, writer);
         }
         System.Int32 tmp = obj.slot;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
         System.Int32 tmp0 = obj.level;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteInt32(tmp0, writer);
         ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
     }
@@ -540,7 +540,7 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel {
         }
         // The boolean has no presence check, so false still produces a header and a zero byte.
         System.Boolean tmp = obj.existHeroUnlock;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteBoolean(tmp, writer);
         ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
     }

@@ -175,13 +175,13 @@ public sealed partial class EvnoRia : TypeModel
 		ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
 		switch (position)
 		{
-		case global::net.velmevel.proto.AlliancePosition.leader:
+		case global::net.velmevel.proto.AlliancePosition.AlliancePosMember:
 			ProtoWriter.WriteInt32(0, writer);
 			break;
-		case global::net.velmevel.proto.AlliancePosition.assistant:
+		case global::net.velmevel.proto.AlliancePosition.AlliancePosOfficer:
 			ProtoWriter.WriteInt32(1, writer);
 			break;
-		case global::net.velmevel.proto.AlliancePosition.member:
+		case global::net.velmevel.proto.AlliancePosition.AlliancePosLeader:
 			ProtoWriter.WriteInt32(2, writer);
 			break;
 		default:
@@ -249,13 +249,13 @@ public sealed partial class EvnoRia : TypeModel
 								switch (positionValue)
 								{
 								case 0:
-									position = global::net.velmevel.proto.AlliancePosition.leader;
+									position = global::net.velmevel.proto.AlliancePosition.AlliancePosMember;
 									break;
 								case 1:
-									position = global::net.velmevel.proto.AlliancePosition.assistant;
+									position = global::net.velmevel.proto.AlliancePosition.AlliancePosOfficer;
 									break;
 								case 2:
-									position = global::net.velmevel.proto.AlliancePosition.member;
+									position = global::net.velmevel.proto.AlliancePosition.AlliancePosLeader;
 									break;
 								default:
 									reader.ThrowEnumException(typeof(global::net.velmevel.proto.AlliancePosition), positionValue);
@@ -340,13 +340,13 @@ public sealed partial class EvnoRia : TypeModel
 		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		switch (value)
 		{
-		case global::net.velmevel.proto.AlliancePosition.leader:
+		case global::net.velmevel.proto.AlliancePosition.AlliancePosMember:
 			ProtoWriter.WriteInt32(0, writer);
 			break;
-		case global::net.velmevel.proto.AlliancePosition.assistant:
+		case global::net.velmevel.proto.AlliancePosition.AlliancePosOfficer:
 			ProtoWriter.WriteInt32(1, writer);
 			break;
-		case global::net.velmevel.proto.AlliancePosition.member:
+		case global::net.velmevel.proto.AlliancePosition.AlliancePosLeader:
 			ProtoWriter.WriteInt32(2, writer);
 			break;
 		default:
@@ -365,11 +365,11 @@ public sealed partial class EvnoRia : TypeModel
 		switch (positionValue)
 		{
 		case 0:
-			return global::net.velmevel.proto.AlliancePosition.leader;
+			return global::net.velmevel.proto.AlliancePosition.AlliancePosMember;
 		case 1:
-			return global::net.velmevel.proto.AlliancePosition.assistant;
+			return global::net.velmevel.proto.AlliancePosition.AlliancePosOfficer;
 		case 2:
-			return global::net.velmevel.proto.AlliancePosition.member;
+			return global::net.velmevel.proto.AlliancePosition.AlliancePosLeader;
 		}
 		reader.ThrowEnumException(typeof(global::net.velmevel.proto.AlliancePosition), positionValue);
 		// This line is reached only if ThrowEnumException returns; the default value is there to
@@ -402,16 +402,16 @@ public sealed partial class EvnoRia : TypeModel
 		// and Read.
 		switch (state)
 		{
-		case global::net.velmevel.proto.AllianceRaidsState.uninitialized:
+		case global::net.velmevel.proto.AllianceRaidsState.AllianceRaidsLocked:
 			ProtoWriter.WriteInt32(0, writer);
 			break;
-		case global::net.velmevel.proto.AllianceRaidsState.started:
+		case global::net.velmevel.proto.AllianceRaidsState.AllianceRaidsInProcess:
 			ProtoWriter.WriteInt32(1, writer);
 			break;
-		case global::net.velmevel.proto.AllianceRaidsState.finished:
+		case global::net.velmevel.proto.AllianceRaidsState.AllianceRaidsFinished:
 			ProtoWriter.WriteInt32(2, writer);
 			break;
-		case global::net.velmevel.proto.AllianceRaidsState.wiped:
+		case global::net.velmevel.proto.AllianceRaidsState.AllianceRaidsFailed:
 			ProtoWriter.WriteInt32(3, writer);
 			break;
 		default:
@@ -635,16 +635,16 @@ public sealed partial class EvnoRia : TypeModel
 						switch (stateValue)
 						{
 						case 0:
-							state = global::net.velmevel.proto.AllianceRaidsState.uninitialized;
+							state = global::net.velmevel.proto.AllianceRaidsState.AllianceRaidsLocked;
 							break;
 						case 1:
-							state = global::net.velmevel.proto.AllianceRaidsState.started;
+							state = global::net.velmevel.proto.AllianceRaidsState.AllianceRaidsInProcess;
 							break;
 						case 2:
-							state = global::net.velmevel.proto.AllianceRaidsState.finished;
+							state = global::net.velmevel.proto.AllianceRaidsState.AllianceRaidsFinished;
 							break;
 						case 3:
-							state = global::net.velmevel.proto.AllianceRaidsState.wiped;
+							state = global::net.velmevel.proto.AllianceRaidsState.AllianceRaidsFailed;
 							break;
 						default:
 							reader.ThrowEnumException(typeof(global::net.velmevel.proto.AllianceRaidsState), stateValue);
@@ -701,16 +701,16 @@ public sealed partial class EvnoRia : TypeModel
 		ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 		switch (state)
 		{
-		case global::net.velmevel.proto.AllianceRaidsState.uninitialized:
+		case global::net.velmevel.proto.AllianceRaidsState.AllianceRaidsLocked:
 			ProtoWriter.WriteInt32(0, writer);
 			break;
-		case global::net.velmevel.proto.AllianceRaidsState.started:
+		case global::net.velmevel.proto.AllianceRaidsState.AllianceRaidsInProcess:
 			ProtoWriter.WriteInt32(1, writer);
 			break;
-		case global::net.velmevel.proto.AllianceRaidsState.finished:
+		case global::net.velmevel.proto.AllianceRaidsState.AllianceRaidsFinished:
 			ProtoWriter.WriteInt32(2, writer);
 			break;
-		case global::net.velmevel.proto.AllianceRaidsState.wiped:
+		case global::net.velmevel.proto.AllianceRaidsState.AllianceRaidsFailed:
 			ProtoWriter.WriteInt32(3, writer);
 			break;
 		default:
@@ -766,16 +766,16 @@ public sealed partial class EvnoRia : TypeModel
 					switch (stateValue)
 					{
 					case 0:
-						state = global::net.velmevel.proto.AllianceRaidsState.uninitialized;
+						state = global::net.velmevel.proto.AllianceRaidsState.AllianceRaidsLocked;
 						break;
 					case 1:
-						state = global::net.velmevel.proto.AllianceRaidsState.started;
+						state = global::net.velmevel.proto.AllianceRaidsState.AllianceRaidsInProcess;
 						break;
 					case 2:
-						state = global::net.velmevel.proto.AllianceRaidsState.finished;
+						state = global::net.velmevel.proto.AllianceRaidsState.AllianceRaidsFinished;
 						break;
 					case 3:
-						state = global::net.velmevel.proto.AllianceRaidsState.wiped;
+						state = global::net.velmevel.proto.AllianceRaidsState.AllianceRaidsFailed;
 						break;
 					default:
 						reader.ThrowEnumException(typeof(global::net.velmevel.proto.AllianceRaidsState), stateValue);

@@ -388,13 +388,13 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel
         // header has already been written before the switch runs.
         switch (op)
         {
-            case global::net.velmevel.proto.MailOp.READ:
+            case global::net.velmevel.proto.MailOp.MAIL_READ:
                 global::ProtoBuf.ProtoWriter.WriteInt32(0, dest);
                 break;
-            case global::net.velmevel.proto.MailOp.ALREADY_READ:
+            case global::net.velmevel.proto.MailOp.MAIL_CLAIM:
                 global::ProtoBuf.ProtoWriter.WriteInt32(1, dest);
                 break;
-            case global::net.velmevel.proto.MailOp.RECV_ITEM:
+            case global::net.velmevel.proto.MailOp.MAIL_DELETE:
                 global::ProtoBuf.ProtoWriter.WriteInt32(2, dest);
                 break;
             default:
@@ -445,13 +445,13 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel
                         switch (value)
                         {
                             case 0:
-                                op = global::net.velmevel.proto.MailOp.READ;
+                                op = global::net.velmevel.proto.MailOp.MAIL_READ;
                                 break;
                             case 1:
-                                op = global::net.velmevel.proto.MailOp.ALREADY_READ;
+                                op = global::net.velmevel.proto.MailOp.MAIL_CLAIM;
                                 break;
                             case 2:
-                                op = global::net.velmevel.proto.MailOp.RECV_ITEM;
+                                op = global::net.velmevel.proto.MailOp.MAIL_DELETE;
                                 break;
                             default:
                                 source.ThrowEnumException(typeof(net.velmevel.proto.MailOp), value);
@@ -506,13 +506,13 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel
         // a value written by one would decode as a different member.
         switch (op)
         {
-            case global::net.velmevel.proto.MailOp.READ:
+            case global::net.velmevel.proto.MailOp.MAIL_READ:
                 global::ProtoBuf.ProtoWriter.WriteInt32(0, dest);
                 break;
-            case global::net.velmevel.proto.MailOp.ALREADY_READ:
+            case global::net.velmevel.proto.MailOp.MAIL_CLAIM:
                 global::ProtoBuf.ProtoWriter.WriteInt32(1, dest);
                 break;
-            case global::net.velmevel.proto.MailOp.RECV_ITEM:
+            case global::net.velmevel.proto.MailOp.MAIL_DELETE:
                 global::ProtoBuf.ProtoWriter.WriteInt32(2, dest);
                 break;
             default:
@@ -557,13 +557,13 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel
                         switch (value)
                         {
                             case 0:
-                                op = global::net.velmevel.proto.MailOp.READ;
+                                op = global::net.velmevel.proto.MailOp.MAIL_READ;
                                 break;
                             case 1:
-                                op = global::net.velmevel.proto.MailOp.ALREADY_READ;
+                                op = global::net.velmevel.proto.MailOp.MAIL_CLAIM;
                                 break;
                             case 2:
-                                op = global::net.velmevel.proto.MailOp.RECV_ITEM;
+                                op = global::net.velmevel.proto.MailOp.MAIL_DELETE;
                                 break;
                             default:
                                 source.ThrowEnumException(typeof(net.velmevel.proto.MailOp), value);
@@ -695,46 +695,46 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel
         // without one, writing it throws. Example: FORGE is written as header 08 followed by 0B.
         switch (type)
         {
-            case global::net.velmevel.proto.BuildingType.MAIN_ROOM:
+            case global::net.velmevel.proto.BuildingType.BUILDING_NONE:
                 global::ProtoBuf.ProtoWriter.WriteInt32(0, dest);
                 break;
-            case global::net.velmevel.proto.BuildingType.QUOTES:
+            case global::net.velmevel.proto.BuildingType.BUILDING_CASTLE:
                 global::ProtoBuf.ProtoWriter.WriteInt32(1, dest);
                 break;
-            case global::net.velmevel.proto.BuildingType.QUOTES_EXTEND:
+            case global::net.velmevel.proto.BuildingType.BUILDING_HEROTEMPLE:
                 global::ProtoBuf.ProtoWriter.WriteInt32(2, dest);
                 break;
-            case global::net.velmevel.proto.BuildingType.STUDIO_SOLDIER:
+            case global::net.velmevel.proto.BuildingType.BUILDING_GEMMINE:
                 global::ProtoBuf.ProtoWriter.WriteInt32(3, dest);
                 break;
-            case global::net.velmevel.proto.BuildingType.STUDIO_MAGE:
+            case global::net.velmevel.proto.BuildingType.BUILDING_TREASURE:
                 global::ProtoBuf.ProtoWriter.WriteInt32(4, dest);
                 break;
-            case global::net.velmevel.proto.BuildingType.STUDIO_PRIEST:
+            case global::net.velmevel.proto.BuildingType.BUILDING_FORTUNETELLER:
                 global::ProtoBuf.ProtoWriter.WriteInt32(5, dest);
                 break;
-            case global::net.velmevel.proto.BuildingType.PRODUCE:
+            case global::net.velmevel.proto.BuildingType.BUILDING_COURTYARD:
                 global::ProtoBuf.ProtoWriter.WriteInt32(6, dest);
                 break;
-            case global::net.velmevel.proto.BuildingType.WORKSHOP:
+            case global::net.velmevel.proto.BuildingType.BUILDING_TOC:
                 global::ProtoBuf.ProtoWriter.WriteInt32(7, dest);
                 break;
-            case global::net.velmevel.proto.BuildingType.BARRACK:
+            case global::net.velmevel.proto.BuildingType.BUILDING_DUNGEON:
                 global::ProtoBuf.ProtoWriter.WriteInt32(8, dest);
                 break;
-            case global::net.velmevel.proto.BuildingType.TEMPLE_OF_MAGIC:
+            case global::net.velmevel.proto.BuildingType.BUILDING_EVENTAREA:
                 global::ProtoBuf.ProtoWriter.WriteInt32(9, dest);
                 break;
-            case global::net.velmevel.proto.BuildingType.CHURCH:
+            case global::net.velmevel.proto.BuildingType.BUILDING_FORTRESS:
                 global::ProtoBuf.ProtoWriter.WriteInt32(10, dest);
                 break;
-            case global::net.velmevel.proto.BuildingType.FORGE:
+            case global::net.velmevel.proto.BuildingType.BUILDING_SHOP:
                 global::ProtoBuf.ProtoWriter.WriteInt32(11, dest);
                 break;
-            case global::net.velmevel.proto.BuildingType.STUDIO_BOW:
+            case global::net.velmevel.proto.BuildingType.BUILDING_ALLIANCE:
                 global::ProtoBuf.ProtoWriter.WriteInt32(12, dest);
                 break;
-            case global::net.velmevel.proto.BuildingType.STUDIO_KNIGHT:
+            case global::net.velmevel.proto.BuildingType.BUILDING_END:
                 global::ProtoBuf.ProtoWriter.WriteInt32(13, dest);
                 break;
             default:
@@ -771,46 +771,46 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel
                         switch (num2)
                         {
                             case 0:
-                                type = global::net.velmevel.proto.BuildingType.MAIN_ROOM;
+                                type = global::net.velmevel.proto.BuildingType.BUILDING_NONE;
                                 break;
                             case 1:
-                                type = global::net.velmevel.proto.BuildingType.QUOTES;
+                                type = global::net.velmevel.proto.BuildingType.BUILDING_CASTLE;
                                 break;
                             case 2:
-                                type = global::net.velmevel.proto.BuildingType.QUOTES_EXTEND;
+                                type = global::net.velmevel.proto.BuildingType.BUILDING_HEROTEMPLE;
                                 break;
                             case 3:
-                                type = global::net.velmevel.proto.BuildingType.STUDIO_SOLDIER;
+                                type = global::net.velmevel.proto.BuildingType.BUILDING_GEMMINE;
                                 break;
                             case 4:
-                                type = global::net.velmevel.proto.BuildingType.STUDIO_MAGE;
+                                type = global::net.velmevel.proto.BuildingType.BUILDING_TREASURE;
                                 break;
                             case 5:
-                                type = global::net.velmevel.proto.BuildingType.STUDIO_PRIEST;
+                                type = global::net.velmevel.proto.BuildingType.BUILDING_FORTUNETELLER;
                                 break;
                             case 6:
-                                type = global::net.velmevel.proto.BuildingType.PRODUCE;
+                                type = global::net.velmevel.proto.BuildingType.BUILDING_COURTYARD;
                                 break;
                             case 7:
-                                type = global::net.velmevel.proto.BuildingType.WORKSHOP;
+                                type = global::net.velmevel.proto.BuildingType.BUILDING_TOC;
                                 break;
                             case 8:
-                                type = global::net.velmevel.proto.BuildingType.BARRACK;
+                                type = global::net.velmevel.proto.BuildingType.BUILDING_DUNGEON;
                                 break;
                             case 9:
-                                type = global::net.velmevel.proto.BuildingType.TEMPLE_OF_MAGIC;
+                                type = global::net.velmevel.proto.BuildingType.BUILDING_EVENTAREA;
                                 break;
                             case 10:
-                                type = global::net.velmevel.proto.BuildingType.CHURCH;
+                                type = global::net.velmevel.proto.BuildingType.BUILDING_FORTRESS;
                                 break;
                             case 11:
-                                type = global::net.velmevel.proto.BuildingType.FORGE;
+                                type = global::net.velmevel.proto.BuildingType.BUILDING_SHOP;
                                 break;
                             case 12:
-                                type = global::net.velmevel.proto.BuildingType.STUDIO_BOW;
+                                type = global::net.velmevel.proto.BuildingType.BUILDING_ALLIANCE;
                                 break;
                             case 13:
-                                type = global::net.velmevel.proto.BuildingType.STUDIO_KNIGHT;
+                                type = global::net.velmevel.proto.BuildingType.BUILDING_END;
                                 break;
                             default:
                                 // ThrowEnumException raises an error here, so an unknown building

@@ -49,20 +49,20 @@ using net.velmevel.proto;
                                 net.velmevel.proto.BuildingType key = default(net.velmevel.proto.BuildingType);
                                 int value = source.ReadInt32();
                                 switch (value) {
-                                    case 0: key = net.velmevel.proto.BuildingType.BT_Construct; break;
-                                    case 1: key = net.velmevel.proto.BuildingType.Oil; break;
-                                    case 2: key = net.velmevel.proto.BuildingType.Iron; break;
-                                    case 3: key = net.velmevel.proto.BuildingType.Fuel; break;
-                                    case 4: key = net.velmevel.proto.BuildingType.Bullet; break;
-                                    case 5: key = net.velmevel.proto.BuildingType.MilitaryCamp; break;
-                                    case 6: key = net.velmevel.proto.BuildingType.Urban; break;
-                                    case 7: key = net.velmevel.proto.BuildingType.Ordnance; break;
-                                    case 8: key = net.velmevel.proto.BuildingType.Food; break;
-                                    case 9: key = net.velmevel.proto.BuildingType.Defend; break;
-                                    case 10: key = net.velmevel.proto.BuildingType.Decorate; break;
-                                    case 11: key = net.velmevel.proto.BuildingType.RoleCamp; break;
-                                    case 12: key = net.velmevel.proto.BuildingType.Hospital; break;
-                                    case 13: key = net.velmevel.proto.BuildingType.Rescue; break;
+                                    case 0: key = net.velmevel.proto.BuildingType.BUILDING_NONE; break;
+                                    case 1: key = net.velmevel.proto.BuildingType.BUILDING_CASTLE; break;
+                                    case 2: key = net.velmevel.proto.BuildingType.BUILDING_HEROTEMPLE; break;
+                                    case 3: key = net.velmevel.proto.BuildingType.BUILDING_GEMMINE; break;
+                                    case 4: key = net.velmevel.proto.BuildingType.BUILDING_TREASURE; break;
+                                    case 5: key = net.velmevel.proto.BuildingType.BUILDING_FORTUNETELLER; break;
+                                    case 6: key = net.velmevel.proto.BuildingType.BUILDING_COURTYARD; break;
+                                    case 7: key = net.velmevel.proto.BuildingType.BUILDING_TOC; break;
+                                    case 8: key = net.velmevel.proto.BuildingType.BUILDING_DUNGEON; break;
+                                    case 9: key = net.velmevel.proto.BuildingType.BUILDING_EVENTAREA; break;
+                                    case 10: key = net.velmevel.proto.BuildingType.BUILDING_FORTRESS; break;
+                                    case 11: key = net.velmevel.proto.BuildingType.BUILDING_SHOP; break;
+                                    case 12: key = net.velmevel.proto.BuildingType.BUILDING_ALLIANCE; break;
+                                    case 13: key = net.velmevel.proto.BuildingType.BUILDING_END; break;
                                     // The wire numbers 0 to 13 are mapped one by one instead of
                                     // being cast. Any other value, such as 14 or -1, throws rather
                                     // than producing an undefined enum member. The table must be
@@ -80,20 +80,20 @@ using net.velmevel.proto;
                                 net.velmevel.proto.BuildingType key = default(net.velmevel.proto.BuildingType);
                                 int value = source.ReadInt32();
                                 switch (value) {
-                                    case 0: key = net.velmevel.proto.BuildingType.BT_Construct; break;
-                                    case 1: key = net.velmevel.proto.BuildingType.Oil; break;
-                                    case 2: key = net.velmevel.proto.BuildingType.Iron; break;
-                                    case 3: key = net.velmevel.proto.BuildingType.Fuel; break;
-                                    case 4: key = net.velmevel.proto.BuildingType.Bullet; break;
-                                    case 5: key = net.velmevel.proto.BuildingType.MilitaryCamp; break;
-                                    case 6: key = net.velmevel.proto.BuildingType.Urban; break;
-                                    case 7: key = net.velmevel.proto.BuildingType.Ordnance; break;
-                                    case 8: key = net.velmevel.proto.BuildingType.Food; break;
-                                    case 9: key = net.velmevel.proto.BuildingType.Defend; break;
-                                    case 10: key = net.velmevel.proto.BuildingType.Decorate; break;
-                                    case 11: key = net.velmevel.proto.BuildingType.RoleCamp; break;
-                                    case 12: key = net.velmevel.proto.BuildingType.Hospital; break;
-                                    case 13: key = net.velmevel.proto.BuildingType.Rescue; break;
+                                    case 0: key = net.velmevel.proto.BuildingType.BUILDING_NONE; break;
+                                    case 1: key = net.velmevel.proto.BuildingType.BUILDING_CASTLE; break;
+                                    case 2: key = net.velmevel.proto.BuildingType.BUILDING_HEROTEMPLE; break;
+                                    case 3: key = net.velmevel.proto.BuildingType.BUILDING_GEMMINE; break;
+                                    case 4: key = net.velmevel.proto.BuildingType.BUILDING_TREASURE; break;
+                                    case 5: key = net.velmevel.proto.BuildingType.BUILDING_FORTUNETELLER; break;
+                                    case 6: key = net.velmevel.proto.BuildingType.BUILDING_COURTYARD; break;
+                                    case 7: key = net.velmevel.proto.BuildingType.BUILDING_TOC; break;
+                                    case 8: key = net.velmevel.proto.BuildingType.BUILDING_DUNGEON; break;
+                                    case 9: key = net.velmevel.proto.BuildingType.BUILDING_EVENTAREA; break;
+                                    case 10: key = net.velmevel.proto.BuildingType.BUILDING_FORTRESS; break;
+                                    case 11: key = net.velmevel.proto.BuildingType.BUILDING_SHOP; break;
+                                    case 12: key = net.velmevel.proto.BuildingType.BUILDING_ALLIANCE; break;
+                                    case 13: key = net.velmevel.proto.BuildingType.BUILDING_END; break;
                                     default: source.ThrowEnumException(typeof(net.velmevel.proto.BuildingType), value); break;
                                 }
                                 list.Add(key);
@@ -515,12 +515,12 @@ using net.velmevel.proto;
                 // value, such as one cast from an int, throws during writing instead of sending a
                 // number the receiver would reject.
                 switch(val_mode) {
-                    case net.velmevel.proto.GameMode.SinglePlayerPve: ProtoBuf.ProtoWriter.WriteInt32(0, dest); break;
-                    case net.velmevel.proto.GameMode.SinglePlayerPvp: ProtoBuf.ProtoWriter.WriteInt32(1, dest); break;
-                    case net.velmevel.proto.GameMode.MultiPlayerPvpFriend: ProtoBuf.ProtoWriter.WriteInt32(2, dest); break;
-                    case net.velmevel.proto.GameMode.ManorAttack: ProtoBuf.ProtoWriter.WriteInt32(3, dest); break;
-                    case net.velmevel.proto.GameMode.ManorDefence: ProtoBuf.ProtoWriter.WriteInt32(4, dest); break;
-                    case net.velmevel.proto.GameMode.Tutorial: ProtoBuf.ProtoWriter.WriteInt32(5, dest); break;
+                    case net.velmevel.proto.GameMode.GAMEMODE_NONE: ProtoBuf.ProtoWriter.WriteInt32(0, dest); break;
+                    case net.velmevel.proto.GameMode.GAMEMODE_MANOR: ProtoBuf.ProtoWriter.WriteInt32(1, dest); break;
+                    case net.velmevel.proto.GameMode.GAMEMODE_BATTLE: ProtoBuf.ProtoWriter.WriteInt32(2, dest); break;
+                    case net.velmevel.proto.GameMode.GAMEMODE_CAMPAIGN: ProtoBuf.ProtoWriter.WriteInt32(3, dest); break;
+                    case net.velmevel.proto.GameMode.GAMEMODE_REPLAY: ProtoBuf.ProtoWriter.WriteInt32(4, dest); break;
+                    case net.velmevel.proto.GameMode.GAMEMODE_CRUSADER: ProtoBuf.ProtoWriter.WriteInt32(5, dest); break;
                     default: ProtoBuf.ProtoWriter.ThrowEnumException(dest, val_mode); break;
                 }
             }
@@ -544,12 +544,12 @@ using net.velmevel.proto;
                         net.velmevel.proto.GameMode val_mode = default(net.velmevel.proto.GameMode);
                         int mode_value = (int)source.ReadInt32();
                             switch(mode_value) {
-                                case 0: val_mode = net.velmevel.proto.GameMode.SinglePlayerPve; break;
-                                case 1: val_mode = net.velmevel.proto.GameMode.SinglePlayerPvp; break;
-                                case 2: val_mode = net.velmevel.proto.GameMode.MultiPlayerPvpFriend; break;
-                                case 3: val_mode = net.velmevel.proto.GameMode.ManorAttack; break;
-                                case 4: val_mode = net.velmevel.proto.GameMode.ManorDefence; break;
-                                case 5: val_mode = net.velmevel.proto.GameMode.Tutorial; break;
+                                case 0: val_mode = net.velmevel.proto.GameMode.GAMEMODE_NONE; break;
+                                case 1: val_mode = net.velmevel.proto.GameMode.GAMEMODE_MANOR; break;
+                                case 2: val_mode = net.velmevel.proto.GameMode.GAMEMODE_BATTLE; break;
+                                case 3: val_mode = net.velmevel.proto.GameMode.GAMEMODE_CAMPAIGN; break;
+                                case 4: val_mode = net.velmevel.proto.GameMode.GAMEMODE_REPLAY; break;
+                                case 5: val_mode = net.velmevel.proto.GameMode.GAMEMODE_CRUSADER; break;
                                 // An unknown mode number throws here. Without that, val_mode would
                                 // keep its default and the message would silently switch to
                                 // SinglePlayerPve.

@@ -62,13 +62,13 @@ using net.velmevel.proto;
 			// dataMask and timeZoneOffset are always written, even when zero. A zero value still
 			// costs two bytes on the wire: one for the header and one for the value.
 			int num1 = instance.dataMask;
-			ProtoBuf.ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 			// WriteInt32 uses plain varint encoding, so a negative value is sign-extended to 64
 			// bits. For example, a timeZoneOffset of -3600 takes 10 payload bytes, while 3600
 			// takes 2.
 			ProtoBuf.ProtoWriter.WriteInt32(num1, dest);
 			int num2 = instance.timeZoneOffset;
-			ProtoBuf.ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteInt32(num2, dest);
             // Extension data goes last, after all known fields, so that unknown fields read
             // earlier are passed on unchanged.
@@ -137,13 +137,13 @@ using net.velmevel.proto;
                 }
             }
 			int num1 = instance.exp;
-			ProtoBuf.ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteInt32(num1, dest);
 			int num2 = instance.level;
-			ProtoBuf.ProtoWriter.WriteFieldHeader(4, WireType.Varint, dest);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteInt32(num2, dest);
 			int num3 = instance.title;
-			ProtoBuf.ProtoWriter.WriteFieldHeader(5, WireType.Varint, dest);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(5, WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteInt32(num3, dest);
 			string str3 = instance.portrait;
             if(str3 != null)
@@ -152,7 +152,7 @@ using net.velmevel.proto;
                 ProtoBuf.ProtoWriter.WriteString(str3, dest);
             }
 			int num4 = instance.gemCurrency;
-			ProtoBuf.ProtoWriter.WriteFieldHeader(7, WireType.Varint, dest);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(7, WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteInt32(num4, dest);
 			// Repeated ints are written unpacked, with one header per element. Three resources
 			// therefore produce three field-8 entries, and a null list is treated the same as an
@@ -162,7 +162,7 @@ using net.velmevel.proto;
             {
                 foreach(int num5 in list1)
                 {
-                    ProtoBuf.ProtoWriter.WriteFieldHeader(8, WireType.Varint, dest);
+                    ProtoBuf.ProtoWriter.WriteFieldHeader(8, WireType.Variant, dest);
                     ProtoBuf.ProtoWriter.WriteInt32(num5, dest);
                 }
             }
@@ -182,13 +182,13 @@ using net.velmevel.proto;
             if (instance.ratingSpecified)
             {
                 int rating1 = instance.rating;
-                ProtoBuf.ProtoWriter.WriteFieldHeader(10, WireType.Varint, dest);
+                ProtoBuf.ProtoWriter.WriteFieldHeader(10, WireType.Variant, dest);
                 ProtoBuf.ProtoWriter.WriteInt32(rating1, dest);
             }
             if (instance.pvpLevelSpecified)
             {
 			    int num7 = instance.pvpLevel;
-			    ProtoBuf.ProtoWriter.WriteFieldHeader(11, WireType.Varint, dest);
+			    ProtoBuf.ProtoWriter.WriteFieldHeader(11, WireType.Variant, dest);
 			    ProtoBuf.ProtoWriter.WriteInt32(num7, dest);
             }
 			List<net.velmevel.proto.MsgHeroInfo> list2 = instance.heroInfo;
@@ -242,7 +242,7 @@ using net.velmevel.proto;
             if (instance.serverTimeSpecified)
             {
 			    int serverTime1 = instance.serverTime;
-			    ProtoBuf.ProtoWriter.WriteFieldHeader(18, WireType.Varint, dest);
+			    ProtoBuf.ProtoWriter.WriteFieldHeader(18, WireType.Variant, dest);
 			    ProtoBuf.ProtoWriter.WriteInt32(serverTime1, dest);
             }
 			List<net.velmevel.proto.CampaignRecord> list5 = instance.campaignHistory;
@@ -310,13 +310,13 @@ using net.velmevel.proto;
 			    // allianceId is the only 64-bit field here. It uses WriteInt64, so values above
 			    // the int32 range keep their full value.
 			    long allianceId1 = instance.allianceId;
-			    ProtoBuf.ProtoWriter.WriteFieldHeader(25, WireType.Varint, dest);
+			    ProtoBuf.ProtoWriter.WriteFieldHeader(25, WireType.Variant, dest);
 			    ProtoBuf.ProtoWriter.WriteInt64(allianceId1, dest);
             }
             if (instance.worldChannelSpecified)
             {
                 int worldChannel1 = instance.worldChannel;
-                ProtoBuf.ProtoWriter.WriteFieldHeader(26, WireType.Varint, dest);
+                ProtoBuf.ProtoWriter.WriteFieldHeader(26, WireType.Variant, dest);
                 ProtoBuf.ProtoWriter.WriteInt32(worldChannel1, dest);
             }
 			// Each id becomes its own field-27 entry, with no count prefix. The reader infers the
@@ -334,10 +334,10 @@ using net.velmevel.proto;
 			// timeZoneOffset below, have no Specified flag. They are always present on the wire,
 			// even when zero.
 			int pvpTicketProductTime1 = instance.pvpTicketProductTime;
-			ProtoBuf.ProtoWriter.WriteFieldHeader(28, WireType.Varint, dest);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(28, WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteInt32(pvpTicketProductTime1, dest);
 			int foodProductTime1 = instance.foodProductTime;
-			ProtoBuf.ProtoWriter.WriteFieldHeader(29, WireType.Varint, dest);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(29, WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteInt32(foodProductTime1, dest);
 			List<net.velmevel.proto.Dungeon> dungeons1 = instance.dungeons;
             if(dungeons1 != null)
@@ -351,10 +351,10 @@ using net.velmevel.proto;
                 }
             }
 			int fortuneTellerCount1 = instance.fortuneTellerCount;
-			ProtoBuf.ProtoWriter.WriteFieldHeader(31, WireType.Varint, dest);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(31, WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteInt32(fortuneTellerCount1, dest);
 			int fortuneTellerRefreshedTime1 = instance.fortuneTellerRefreshedTime;
-			ProtoBuf.ProtoWriter.WriteFieldHeader(32, WireType.Varint, dest);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(32, WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteInt32(fortuneTellerRefreshedTime1, dest);
 			string fortuneTellerLootStr1 = instance.fortuneTellerLootStr;
             if(fortuneTellerLootStr1 != null)
@@ -385,7 +385,7 @@ using net.velmevel.proto;
                 }
             }
 			int timeZoneOffset1 = instance.timeZoneOffset;
-			ProtoBuf.ProtoWriter.WriteFieldHeader(36, WireType.Varint, dest);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(36, WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteInt32(timeZoneOffset1, dest);
             // The three ODate fields (37, 39 and 40) are each skipped when null. A reader
             // therefore cannot tell a null date from one that was never sent.
@@ -400,7 +400,7 @@ using net.velmevel.proto;
             if (instance.lastDailyLoginClaimCountSpecified)
             {
                 int lastDailyLoginClaimCount1 = instance.lastDailyLoginClaimCount;
-                ProtoBuf.ProtoWriter.WriteFieldHeader(38, WireType.Varint, dest);
+                ProtoBuf.ProtoWriter.WriteFieldHeader(38, WireType.Variant, dest);
                 ProtoBuf.ProtoWriter.WriteInt32(lastDailyLoginClaimCount1, dest);
             }
             net.velmevel.proto.ODate lastDailyLoginClaimDate1 = instance.lastDailyLoginClaimDate;
@@ -441,7 +441,7 @@ using net.velmevel.proto;
             if (instance.timeZoneClientTOServerSpecified)
             {
 			    int timeZoneClientTOServer1 = instance.timeZoneClientTOServer;
-			    ProtoBuf.ProtoWriter.WriteFieldHeader(43, WireType.Varint, dest);
+			    ProtoBuf.ProtoWriter.WriteFieldHeader(43, WireType.Variant, dest);
 			    ProtoBuf.ProtoWriter.WriteInt32(timeZoneClientTOServer1, dest);
             }
             if (instance.vipLevelSpecified)
@@ -456,7 +456,7 @@ using net.velmevel.proto;
             if (instance.cashSpentSpecified)
             {
 			    int num10 = instance.cashSpent;
-			    ProtoBuf.ProtoWriter.WriteFieldHeader(45, WireType.Varint, dest);
+			    ProtoBuf.ProtoWriter.WriteFieldHeader(45, WireType.Variant, dest);
 			    ProtoBuf.ProtoWriter.WriteInt32(num10, dest);
             }
 			List<net.velmevel.proto.CampaignTriggerRecord> list7 = instance.campaignFinishTriggers;

@@ -201,7 +201,7 @@ public sealed partial class EvnoRia : TypeModel {   private static net.velmevel.
         int timeZone = instance.timeZone;
         // timeZone is always written, even when zero, because the int has no null or specified
         // flag to test. Negative values go out as ten-byte varints under WriteInt32.
-        ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
         ProtoWriter.WriteInt32(timeZone, dest);
         ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)instance, dest);
     }       private static net.velmevel.proto.MsgPlayerUpdateTimeZoneReq Read(net.velmevel.proto.MsgPlayerUpdateTimeZoneReq instance, ProtoBuf.ProtoReader source)
@@ -244,7 +244,7 @@ public sealed partial class EvnoRia : TypeModel {   private static net.velmevel.
         int timeZone = instance.timeZone;
         // Always written, zero included, as for the request. For example, timeZone 0 still costs
         // two bytes: the header byte plus a one-byte varint.
-        ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
         ProtoWriter.WriteInt32(timeZone, dest);
         ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)instance, dest);
     }       private static net.velmevel.proto.MsgPlayerUpdateTimeZoneRsp Read(net.velmevel.proto.MsgPlayerUpdateTimeZoneRsp instance, ProtoBuf.ProtoReader source)
@@ -441,7 +441,7 @@ public sealed partial class EvnoRia : TypeModel {   private static net.velmevel.
         if (instance.developmentModeSpecified)
         {
             bool developmentMode = instance.developmentMode;
-            ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);
             ProtoWriter.WriteBoolean(developmentMode, dest);
         }
         ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)instance, dest);

@@ -274,7 +274,7 @@ public sealed partial class EvnoRia : TypeModel
 		// The flag is written even when false. A false value costs two bytes: the header and a
 		// zero varint.
 		bool value = obj.reset;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 		ProtoWriter.WriteBoolean(value, dest);
 		ProtoWriter.AppendExtensionData(obj, dest);
 	}
@@ -547,13 +547,13 @@ public sealed partial class EvnoRia : TypeModel
 			TypeModel.ThrowUnexpectedSubtype(typeof(ODate), obj.GetType());
 		}
 		int value = obj.year;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 		ProtoWriter.WriteInt32(value, dest);
 		int value2 = obj.month;
-		ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+		ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
 		ProtoWriter.WriteInt32(value2, dest);
 		int value3 = obj.day;
-		ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+		ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
 		ProtoWriter.WriteInt32(value3, dest);
 		ProtoWriter.AppendExtensionData(obj, dest);
 	}
@@ -629,34 +629,34 @@ public sealed partial class EvnoRia : TypeModel
 			TypeModel.ThrowUnexpectedSubtype(typeof(PlayerBehaviourInfo), obj.GetType());
 		}
 		int value = obj.bestPvPRankAttained;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 		ProtoWriter.WriteInt32(value, dest);
 		int value2 = obj.bestPvPRatingAttained;
-		ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+		ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
 		ProtoWriter.WriteInt32(value2, dest);
 		int value3 = obj.totalKills;
-		ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+		ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
 		ProtoWriter.WriteInt32(value3, dest);
 		int value4 = obj.chestsOpened;
-		ProtoWriter.WriteFieldHeader(4, WireType.Varint, dest);
+		ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
 		ProtoWriter.WriteInt32(value4, dest);
 		int value5 = obj.totalEncounter;
-		ProtoWriter.WriteFieldHeader(5, WireType.Varint, dest);
+		ProtoWriter.WriteFieldHeader(5, WireType.Variant, dest);
 		ProtoWriter.WriteInt32(value5, dest);
 		int value6 = obj.encounterVictory;
-		ProtoWriter.WriteFieldHeader(6, WireType.Varint, dest);
+		ProtoWriter.WriteFieldHeader(6, WireType.Variant, dest);
 		ProtoWriter.WriteInt32(value6, dest);
 		int value7 = obj.totalPvpAttack;
-		ProtoWriter.WriteFieldHeader(7, WireType.Varint, dest);
+		ProtoWriter.WriteFieldHeader(7, WireType.Variant, dest);
 		ProtoWriter.WriteInt32(value7, dest);
 		int value8 = obj.pvpAttackVictory;
-		ProtoWriter.WriteFieldHeader(8, WireType.Varint, dest);
+		ProtoWriter.WriteFieldHeader(8, WireType.Variant, dest);
 		ProtoWriter.WriteInt32(value8, dest);
 		int value9 = obj.totalPvpDefend;
-		ProtoWriter.WriteFieldHeader(9, WireType.Varint, dest);
+		ProtoWriter.WriteFieldHeader(9, WireType.Variant, dest);
 		ProtoWriter.WriteInt32(value9, dest);
 		int value10 = obj.pvpDefendVictory;
-		ProtoWriter.WriteFieldHeader(10, WireType.Varint, dest);
+		ProtoWriter.WriteFieldHeader(10, WireType.Variant, dest);
 		ProtoWriter.WriteInt32(value10, dest);
 		ProtoWriter.AppendExtensionData(obj, dest);
 	}
@@ -817,7 +817,7 @@ public sealed partial class EvnoRia : TypeModel
 			ProtoWriter.WriteString(value, dest);
 		}
 		long value2 = obj.endTime;
-		ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+		ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
 		ProtoWriter.WriteInt64(value2, dest);
 		ProtoWriter.AppendExtensionData(obj, dest);
 	}

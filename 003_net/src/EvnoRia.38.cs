@@ -63,14 +63,14 @@ public sealed partial class EvnoRia : TypeModel {
 	/// 3) | 0 = 8.
 	/// </summary>
 	private static void Write(global::net.velmevel.proto.PlayerBuffType value, global::ProtoBuf.ProtoWriter dest) {
-		ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+		ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
 		// The wire numbers are spelled out per member rather than cast from the enum. A member
 		// missing from this switch throws instead of sending an unmapped value.
 		switch(value) {
-			case global::net.velmevel.proto.PlayerBuffType.BonusIncome:
+			case global::net.velmevel.proto.PlayerBuffType.GOLD:
 				ProtoWriter.WriteInt32((int)0, dest);
 				return;
-			case global::net.velmevel.proto.PlayerBuffType.BonusPower:
+			case global::net.velmevel.proto.PlayerBuffType.HXP:
 				ProtoWriter.WriteInt32((int)1, dest);
 				return;
 			default:
@@ -89,10 +89,10 @@ public sealed partial class EvnoRia : TypeModel {
 		var raw = source.ReadInt32();
 		switch(raw) {
 			case (int)0:
-				result = (global::net.velmevel.proto.PlayerBuffType)global::net.velmevel.proto.PlayerBuffType.BonusIncome;
+				result = (global::net.velmevel.proto.PlayerBuffType)global::net.velmevel.proto.PlayerBuffType.GOLD;
 				break;
 			case (int)1:
-				result = (global::net.velmevel.proto.PlayerBuffType)global::net.velmevel.proto.PlayerBuffType.BonusPower;
+				result = (global::net.velmevel.proto.PlayerBuffType)global::net.velmevel.proto.PlayerBuffType.HXP;
 				break;
 			default:
 				source.ThrowEnumException(typeof(global::net.velmevel.proto.PlayerBuffType), raw);
@@ -106,27 +106,27 @@ public sealed partial class EvnoRia : TypeModel {
 	/// Read, with the same number.
 	/// </summary>
 	private static void Write(global::net.velmevel.proto.PlayerDataType value, global::ProtoBuf.ProtoWriter dest) {
-		ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+		ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
 		switch(value) {
-			case global::net.velmevel.proto.PlayerDataType.Skill:
+			case global::net.velmevel.proto.PlayerDataType.BASIC:
 				ProtoWriter.WriteInt32((int)0, dest);
 				return;
-			case global::net.velmevel.proto.PlayerDataType.LegionEquipment:
+			case global::net.velmevel.proto.PlayerDataType.TUTORIAL:
 				ProtoWriter.WriteInt32((int)1, dest);
 				return;
-			case global::net.velmevel.proto.PlayerDataType.Tech:
+			case global::net.velmevel.proto.PlayerDataType.SETTINGS:
 				ProtoWriter.WriteInt32((int)2, dest);
 				return;
-			case global::net.velmevel.proto.PlayerDataType.Hero:
+			case global::net.velmevel.proto.PlayerDataType.QUEUE:
 				ProtoWriter.WriteInt32((int)3, dest);
 				return;
-			case global::net.velmevel.proto.PlayerDataType.Troops:
+			case global::net.velmevel.proto.PlayerDataType.QUEST:
 				ProtoWriter.WriteInt32((int)4, dest);
 				return;
-			case global::net.velmevel.proto.PlayerDataType.Building:
+			case global::net.velmevel.proto.PlayerDataType.HERO:
 				ProtoWriter.WriteInt32((int)5, dest);
 				return;
-			case global::net.velmevel.proto.PlayerDataType.HeroEquipment:
+			case global::net.velmevel.proto.PlayerDataType.CAMPAIGN:
 				ProtoWriter.WriteInt32((int)6, dest);
 				return;
 			default:
@@ -145,25 +145,25 @@ public sealed partial class EvnoRia : TypeModel {
 		var raw = source.ReadInt32();
 		switch(raw) {
 			case (int)0:
-				result = (global::net.velmevel.proto.PlayerDataType)global::net.velmevel.proto.PlayerDataType.Skill;
+				result = (global::net.velmevel.proto.PlayerDataType)global::net.velmevel.proto.PlayerDataType.BASIC;
 				break;
 			case (int)1:
-				result = (global::net.velmevel.proto.PlayerDataType)global::net.velmevel.proto.PlayerDataType.LegionEquipment;
+				result = (global::net.velmevel.proto.PlayerDataType)global::net.velmevel.proto.PlayerDataType.TUTORIAL;
 				break;
 			case (int)2:
-				result = (global::net.velmevel.proto.PlayerDataType)global::net.velmevel.proto.PlayerDataType.Tech;
+				result = (global::net.velmevel.proto.PlayerDataType)global::net.velmevel.proto.PlayerDataType.SETTINGS;
 				break;
 			case (int)3:
-				result = (global::net.velmevel.proto.PlayerDataType)global::net.velmevel.proto.PlayerDataType.Hero;
+				result = (global::net.velmevel.proto.PlayerDataType)global::net.velmevel.proto.PlayerDataType.QUEUE;
 				break;
 			case (int)4:
-				result = (global::net.velmevel.proto.PlayerDataType)global::net.velmevel.proto.PlayerDataType.Troops;
+				result = (global::net.velmevel.proto.PlayerDataType)global::net.velmevel.proto.PlayerDataType.QUEST;
 				break;
 			case (int)5:
-				result = (global::net.velmevel.proto.PlayerDataType)global::net.velmevel.proto.PlayerDataType.Building;
+				result = (global::net.velmevel.proto.PlayerDataType)global::net.velmevel.proto.PlayerDataType.HERO;
 				break;
 			case (int)6:
-				result = (global::net.velmevel.proto.PlayerDataType)global::net.velmevel.proto.PlayerDataType.HeroEquipment;
+				result = (global::net.velmevel.proto.PlayerDataType)global::net.velmevel.proto.PlayerDataType.CAMPAIGN;
 				break;
 			default:
 				source.ThrowEnumException(typeof(global::net.velmevel.proto.PlayerDataType), raw);
@@ -262,12 +262,12 @@ public sealed partial class EvnoRia : TypeModel {
 		// Integer fields are always written, even when zero. Unlike the null strings, a reader
 		// therefore always sees count and time.
 		var count = instance.count;
-		ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, dest);
+		ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
 		// Int32 is written as a plain varint. For example, 300 takes 2 bytes, while a negative
 		// count such as -1 is sign-extended and takes 10 bytes.
 		ProtoWriter.WriteInt32(count, dest);
 		var time = instance.time;
-		ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, dest);
+		ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, dest);
 		// The 64-bit time goes out as a varint, so small values stay short. The value 1 takes 1
 		// byte.
 		ProtoWriter.WriteInt64(time, dest);
@@ -336,7 +336,7 @@ public sealed partial class EvnoRia : TypeModel {
 			ProtoWriter.WriteString(name, dest);
 		}
 		var number = instance.number;
-		ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, dest);
+		ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
 		ProtoWriter.WriteInt32(number, dest);
 		ProtoWriter.AppendExtensionData(instance, dest);
 	}
@@ -394,10 +394,10 @@ public sealed partial class EvnoRia : TypeModel {
 			ProtoWriter.WriteString(id, dest);
 		}
 		var row = instance.row;
-		ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, dest);
+		ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
 		ProtoWriter.WriteInt32(row, dest);
 		var column = instance.column;
-		ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, dest);
+		ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, dest);
 		ProtoWriter.WriteInt32(column, dest);
 		ProtoWriter.AppendExtensionData(instance, dest);
 	}
@@ -465,13 +465,13 @@ public sealed partial class EvnoRia : TypeModel {
 		}
 		var type = instance.type;
 		// The type field is always written. Its numbering starts at 1, so no member maps to 0.
-		ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+		ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
 		var typeValue = type;
 		switch(typeValue) {
-			case global::net.velmevel.proto.PushEventType.StartMission:
+			case global::net.velmevel.proto.PushEventType.PET_ALLIANCE_CHANGED:
 				ProtoWriter.WriteInt32((int)1, dest);
 				break;
-			case global::net.velmevel.proto.PushEventType.NotifyServer:
+			case global::net.velmevel.proto.PushEventType.PET_PREMIUM_BUYED:
 				ProtoWriter.WriteInt32((int)2, dest);
 				break;
 			default:
@@ -481,7 +481,7 @@ public sealed partial class EvnoRia : TypeModel {
 		// The allianceId is sent only when its flag is set. A real id of 0 is still sent if the
 		// flag is true.
 		if(instance.allianceIdSpecified) {
-			ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
 			var allianceId = instance.allianceId;
 			ProtoWriter.WriteInt64(allianceId, dest);
 		}
@@ -495,20 +495,20 @@ public sealed partial class EvnoRia : TypeModel {
 		// The AllianceEvent numbering starts at 0 (New). Because of that, the Specified flag is
 		// the only thing that separates New from "no event".
 		if(instance.allianceEventSpecified) {
-			ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, dest);
 			var allianceEvent = instance.allianceEvent;
 			var eventValue = allianceEvent;
 			switch(eventValue) {
-				case global::net.velmevel.proto.AllianceEvent.New:
+				case global::net.velmevel.proto.AllianceEvent.AE_CREATE:
 					ProtoWriter.WriteInt32((int)0, dest);
 					break;
-				case global::net.velmevel.proto.AllianceEvent.Request:
+				case global::net.velmevel.proto.AllianceEvent.AE_JOIN:
 					ProtoWriter.WriteInt32((int)1, dest);
 					break;
-				case global::net.velmevel.proto.AllianceEvent.Ask:
+				case global::net.velmevel.proto.AllianceEvent.AE_KICK:
 					ProtoWriter.WriteInt32((int)2, dest);
 					break;
-				case global::net.velmevel.proto.AllianceEvent.Dissolve:
+				case global::net.velmevel.proto.AllianceEvent.AE_DISBAND:
 					ProtoWriter.WriteInt32((int)3, dest);
 					break;
 				default:
@@ -539,10 +539,10 @@ public sealed partial class EvnoRia : TypeModel {
 				// type.
 				switch(raw) {
 					case (int)1:
-						pushType = (global::net.velmevel.proto.PushEventType)global::net.velmevel.proto.PushEventType.StartMission;
+						pushType = (global::net.velmevel.proto.PushEventType)global::net.velmevel.proto.PushEventType.PET_ALLIANCE_CHANGED;
 						break;
 					case (int)2:
-						pushType = (global::net.velmevel.proto.PushEventType)global::net.velmevel.proto.PushEventType.NotifyServer;
+						pushType = (global::net.velmevel.proto.PushEventType)global::net.velmevel.proto.PushEventType.PET_PREMIUM_BUYED;
 						break;
 					default:
 						source.ThrowEnumException(typeof(global::net.velmevel.proto.PushEventType), raw);
@@ -591,16 +591,16 @@ public sealed partial class EvnoRia : TypeModel {
 				var raw = source.ReadInt32();
 				switch(raw) {
 					case (int)0:
-						eventType = (global::net.velmevel.proto.AllianceEvent)global::net.velmevel.proto.AllianceEvent.New;
+						eventType = (global::net.velmevel.proto.AllianceEvent)global::net.velmevel.proto.AllianceEvent.AE_CREATE;
 						break;
 					case (int)1:
-						eventType = (global::net.velmevel.proto.AllianceEvent)global::net.velmevel.proto.AllianceEvent.Request;
+						eventType = (global::net.velmevel.proto.AllianceEvent)global::net.velmevel.proto.AllianceEvent.AE_JOIN;
 						break;
 					case (int)2:
-						eventType = (global::net.velmevel.proto.AllianceEvent)global::net.velmevel.proto.AllianceEvent.Ask;
+						eventType = (global::net.velmevel.proto.AllianceEvent)global::net.velmevel.proto.AllianceEvent.AE_KICK;
 						break;
 					case (int)3:
-						eventType = (global::net.velmevel.proto.AllianceEvent)global::net.velmevel.proto.AllianceEvent.Dissolve;
+						eventType = (global::net.velmevel.proto.AllianceEvent)global::net.velmevel.proto.AllianceEvent.AE_DISBAND;
 						break;
 					default:
 						source.ThrowEnumException(typeof(global::net.velmevel.proto.AllianceEvent), raw);
@@ -633,12 +633,12 @@ public sealed partial class EvnoRia : TypeModel {
 	/// field inside PushEvent.
 	/// </summary>
 	private static void Write(global::net.velmevel.proto.PushEventType value, global::ProtoBuf.ProtoWriter dest) {
-		ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+		ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
 		switch(value) {
-			case global::net.velmevel.proto.PushEventType.StartMission:
+			case global::net.velmevel.proto.PushEventType.PET_ALLIANCE_CHANGED:
 				ProtoWriter.WriteInt32((int)1, dest);
 				return;
-			case global::net.velmevel.proto.PushEventType.NotifyServer:
+			case global::net.velmevel.proto.PushEventType.PET_PREMIUM_BUYED:
 				ProtoWriter.WriteInt32((int)2, dest);
 				return;
 			default:
@@ -656,10 +656,10 @@ public sealed partial class EvnoRia : TypeModel {
 		var raw = source.ReadInt32();
 		switch(raw) {
 			case (int)1:
-				result = (global::net.velmevel.proto.PushEventType)global::net.velmevel.proto.PushEventType.StartMission;
+				result = (global::net.velmevel.proto.PushEventType)global::net.velmevel.proto.PushEventType.PET_ALLIANCE_CHANGED;
 				break;
 			case (int)2:
-				result = (global::net.velmevel.proto.PushEventType)global::net.velmevel.proto.PushEventType.NotifyServer;
+				result = (global::net.velmevel.proto.PushEventType)global::net.velmevel.proto.PushEventType.PET_PREMIUM_BUYED;
 				break;
 			default:
 				source.ThrowEnumException(typeof(global::net.velmevel.proto.PushEventType), raw);
@@ -677,34 +677,34 @@ public sealed partial class EvnoRia : TypeModel {
 			TypeModel.ThrowUnexpectedSubtype(typeof(global::net.velmevel.proto.PvpInfo), instance.GetType());
 		}
 		if(instance.pvpLevelSpecified) {
-			ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
 			var pvpLevel = instance.pvpLevel;
 			ProtoWriter.WriteInt32(pvpLevel, dest);
 		}
 		if(instance.ratingSpecified) {
-			ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
 			var rating = instance.rating;
 			ProtoWriter.WriteInt32(rating, dest);
 		}
 		if(instance.aiLevelSpecified) {
-			ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, dest);
 			var aiLevel = instance.aiLevel;
 			ProtoWriter.WriteInt32(aiLevel, dest);
 		}
 		if(instance.totalAttackWinsSpecified) {
-			ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, dest);
 			var totalAttackWins = instance.totalAttackWins;
 			ProtoWriter.WriteInt32(totalAttackWins, dest);
 		}
 		// The property names here are capitalised differently from the others. They are used as
 		// they stand.
 		if(instance.TotalDefendWinsSpecified) {
-			ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, dest);
 			var totalDefendWins = instance.TotalDefendWins;
 			ProtoWriter.WriteInt32(totalDefendWins, dest);
 		}
 		if(instance.teamPowerSpecified) {
-			ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Variant, dest);
 			var teamPower = instance.teamPower;
 			ProtoWriter.WriteInt32(teamPower, dest);
 		}
@@ -752,12 +752,12 @@ public sealed partial class EvnoRia : TypeModel {
 		if(instance.refillTimeSpecified) {
 			// For field 10 and above, the tag exceeds 127 only at field 16, so these headers still
 			// take a single byte. Field 10 varint gives 80.
-			ProtoWriter.WriteFieldHeader(10, global::ProtoBuf.WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(10, global::ProtoBuf.WireType.Variant, dest);
 			var refillTime = instance.refillTime;
 			ProtoWriter.WriteInt32(refillTime, dest);
 		}
 		if(instance.lastRefillTimeSpecified) {
-			ProtoWriter.WriteFieldHeader(11, global::ProtoBuf.WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(11, global::ProtoBuf.WireType.Variant, dest);
 			var lastRefillTime = instance.lastRefillTime;
 			// lastRefillTime is 64-bit while refillTime is 32-bit. Swapping their writers would
 			// change how large values are encoded.

@@ -103,12 +103,12 @@ public sealed partial class EvnoRia : TypeModel {
 	/// </summary>
 	private static void Write(RtmMType value, ProtoWriter dest) {
 		ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
-		if(value == RtmMType.RESULT_HERO) ProtoWriter.WriteInt32((int)RtmMType.RESULT_HERO, dest);
-		else if(value == RtmMType.RESULT_LEVEL) ProtoWriter.WriteInt32((int)RtmMType.RESULT_LEVEL, dest);
-		else if(value == RtmMType.RESULT_TOWER) ProtoWriter.WriteInt32((int)RtmMType.RESULT_TOWER, dest);
-		else if(value == RtmMType.SESSION_DATA_REQ) ProtoWriter.WriteInt32((int)RtmMType.SESSION_DATA_REQ, dest);
-		else if(value == RtmMType.SESSION_DATA_REP) ProtoWriter.WriteInt32((int)RtmMType.SESSION_DATA_REP, dest);
-		else if(value == RtmMType.SESSION_DATA_ACK) ProtoWriter.WriteInt32((int)RtmMType.SESSION_DATA_ACK, dest);
+		if(value == RtmMType.RMTYPE_P2P_MSG) ProtoWriter.WriteInt32((int)RtmMType.RMTYPE_P2P_MSG, dest);
+		else if(value == RtmMType.RMTYPE_ALLIANCE_MSG) ProtoWriter.WriteInt32((int)RtmMType.RMTYPE_ALLIANCE_MSG, dest);
+		else if(value == RtmMType.RMTYPE_WORLD_MSG) ProtoWriter.WriteInt32((int)RtmMType.RMTYPE_WORLD_MSG, dest);
+		else if(value == RtmMType.RMTYPE_TEMP_P2P_MSG) ProtoWriter.WriteInt32((int)RtmMType.RMTYPE_TEMP_P2P_MSG, dest);
+		else if(value == RtmMType.RMTYPE_TEMP_ALLIANCE_MSG) ProtoWriter.WriteInt32((int)RtmMType.RMTYPE_TEMP_ALLIANCE_MSG, dest);
+		else if(value == RtmMType.RMTYPE_TEMP_WORLD_MSG) ProtoWriter.WriteInt32((int)RtmMType.RMTYPE_TEMP_WORLD_MSG, dest);
 		else ProtoWriter.ThrowEnumException(dest, value);
 	}
 	/// <summary>
@@ -118,12 +118,12 @@ public sealed partial class EvnoRia : TypeModel {
 	private static RtmMType Read(RtmMType value, ProtoReader source) {
 		RtmMType result = default(RtmMType);
 		Int32 raw = source.ReadInt32();
-		if(raw == (int)RtmMType.RESULT_HERO) result = RtmMType.RESULT_HERO;
-		else if(raw == (int)RtmMType.RESULT_LEVEL) result = RtmMType.RESULT_LEVEL;
-		else if(raw == (int)RtmMType.RESULT_TOWER) result = RtmMType.RESULT_TOWER;
-		else if(raw == (int)RtmMType.SESSION_DATA_REQ) result = RtmMType.SESSION_DATA_REQ;
-		else if(raw == (int)RtmMType.SESSION_DATA_REP) result = RtmMType.SESSION_DATA_REP;
-		else if(raw == (int)RtmMType.SESSION_DATA_ACK) result = RtmMType.SESSION_DATA_ACK;
+		if(raw == (int)RtmMType.RMTYPE_P2P_MSG) result = RtmMType.RMTYPE_P2P_MSG;
+		else if(raw == (int)RtmMType.RMTYPE_ALLIANCE_MSG) result = RtmMType.RMTYPE_ALLIANCE_MSG;
+		else if(raw == (int)RtmMType.RMTYPE_WORLD_MSG) result = RtmMType.RMTYPE_WORLD_MSG;
+		else if(raw == (int)RtmMType.RMTYPE_TEMP_P2P_MSG) result = RtmMType.RMTYPE_TEMP_P2P_MSG;
+		else if(raw == (int)RtmMType.RMTYPE_TEMP_ALLIANCE_MSG) result = RtmMType.RMTYPE_TEMP_ALLIANCE_MSG;
+		else if(raw == (int)RtmMType.RMTYPE_TEMP_WORLD_MSG) result = RtmMType.RMTYPE_TEMP_WORLD_MSG;
 		else source.ThrowEnumException(typeof(RtmMType), raw);
 		// result stays default(RtmMType) only on the path where ThrowEnumException is expected to
 		// throw.
@@ -134,15 +134,15 @@ public sealed partial class EvnoRia : TypeModel {
 	/// </summary>
 	private static void Write(RtmOType value, ProtoWriter dest) {
 		ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
-		if(value == RtmOType.VERIFY_S) ProtoWriter.WriteInt32((int)RtmOType.VERIFY_S, dest);
-		else if(value == RtmOType.ACK_TTL) ProtoWriter.WriteInt32((int)RtmOType.ACK_TTL, dest);
+		if(value == RtmOType.ROTYPE_ADD) ProtoWriter.WriteInt32((int)RtmOType.ROTYPE_ADD, dest);
+		else if(value == RtmOType.ROTYPE_DEL) ProtoWriter.WriteInt32((int)RtmOType.ROTYPE_DEL, dest);
 		else ProtoWriter.ThrowEnumException(dest, value);
 	}
 	private static RtmOType Read(RtmOType value, ProtoReader source) {
 		RtmOType result = default(RtmOType);
 		Int32 raw = source.ReadInt32();
-		if(raw == (int)RtmOType.VERIFY_S) result = RtmOType.VERIFY_S;
-		else if(raw == (int)RtmOType.ACK_TTL) result = RtmOType.ACK_TTL;
+		if(raw == (int)RtmOType.ROTYPE_ADD) result = RtmOType.ROTYPE_ADD;
+		else if(raw == (int)RtmOType.ROTYPE_DEL) result = RtmOType.ROTYPE_DEL;
 		else source.ThrowEnumException(typeof(RtmOType), raw);
 		return result;
 	}
@@ -163,13 +163,13 @@ public sealed partial class EvnoRia : TypeModel {
 		// The slot is checked against the listed members inline, so an out-of-range RuneSlot
 		// throws partway through the message. By that point the bytes for fields 1 to 3 have
 		// already been emitted to dest.
-		if(fld_slot == RuneSlot.NONE) ProtoWriter.WriteInt32((int)RuneSlot.NONE, dest);
-		else if(fld_slot == RuneSlot.FIRST) ProtoWriter.WriteInt32((int)RuneSlot.FIRST, dest);
-		else if(fld_slot == RuneSlot.SECOND) ProtoWriter.WriteInt32((int)RuneSlot.SECOND, dest);
-		else if(fld_slot == RuneSlot.THIRD) ProtoWriter.WriteInt32((int)RuneSlot.THIRD, dest);
-		else if(fld_slot == RuneSlot.FOURTH) ProtoWriter.WriteInt32((int)RuneSlot.FOURTH, dest);
-		else if(fld_slot == RuneSlot.FIFTH) ProtoWriter.WriteInt32((int)RuneSlot.FIFTH, dest);
-		else if(fld_slot == RuneSlot.SIXTH) ProtoWriter.WriteInt32((int)RuneSlot.SIXTH, dest);
+		if(fld_slot == RuneSlot.RUNE_SLOT_NONE) ProtoWriter.WriteInt32((int)RuneSlot.RUNE_SLOT_NONE, dest);
+		else if(fld_slot == RuneSlot.RUNE_SLOT_LEFT) ProtoWriter.WriteInt32((int)RuneSlot.RUNE_SLOT_LEFT, dest);
+		else if(fld_slot == RuneSlot.RUNE_SLOT_RIGHT) ProtoWriter.WriteInt32((int)RuneSlot.RUNE_SLOT_RIGHT, dest);
+		else if(fld_slot == RuneSlot.RUNE_SLOT_MIDDLE) ProtoWriter.WriteInt32((int)RuneSlot.RUNE_SLOT_MIDDLE, dest);
+		else if(fld_slot == RuneSlot.RUNE_SLOT_LEFT_LOWER) ProtoWriter.WriteInt32((int)RuneSlot.RUNE_SLOT_LEFT_LOWER, dest);
+		else if(fld_slot == RuneSlot.RUNE_SLOT_MIDDLE_LOWER) ProtoWriter.WriteInt32((int)RuneSlot.RUNE_SLOT_MIDDLE_LOWER, dest);
+		else if(fld_slot == RuneSlot.RUNE_SLOT_RIGHT_LOWER) ProtoWriter.WriteInt32((int)RuneSlot.RUNE_SLOT_RIGHT_LOWER, dest);
 		else ProtoWriter.ThrowEnumException(dest, fld_slot);
 		Int32 fld_colorRank = obj.colorRank;
 		ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, dest);
@@ -225,13 +225,13 @@ public sealed partial class EvnoRia : TypeModel {
 				RuneSlot fld_slot = default(RuneSlot);
 				{
 					raw = source.ReadInt32();
-					if(raw == (int)RuneSlot.NONE) fld_slot = RuneSlot.NONE;
-					else if(raw == (int)RuneSlot.FIRST) fld_slot = RuneSlot.FIRST;
-					else if(raw == (int)RuneSlot.SECOND) fld_slot = RuneSlot.SECOND;
-					else if(raw == (int)RuneSlot.THIRD) fld_slot = RuneSlot.THIRD;
-					else if(raw == (int)RuneSlot.FOURTH) fld_slot = RuneSlot.FOURTH;
-					else if(raw == (int)RuneSlot.FIFTH) fld_slot = RuneSlot.FIFTH;
-					else if(raw == (int)RuneSlot.SIXTH) fld_slot = RuneSlot.SIXTH;
+					if(raw == (int)RuneSlot.RUNE_SLOT_NONE) fld_slot = RuneSlot.RUNE_SLOT_NONE;
+					else if(raw == (int)RuneSlot.RUNE_SLOT_LEFT) fld_slot = RuneSlot.RUNE_SLOT_LEFT;
+					else if(raw == (int)RuneSlot.RUNE_SLOT_RIGHT) fld_slot = RuneSlot.RUNE_SLOT_RIGHT;
+					else if(raw == (int)RuneSlot.RUNE_SLOT_MIDDLE) fld_slot = RuneSlot.RUNE_SLOT_MIDDLE;
+					else if(raw == (int)RuneSlot.RUNE_SLOT_LEFT_LOWER) fld_slot = RuneSlot.RUNE_SLOT_LEFT_LOWER;
+					else if(raw == (int)RuneSlot.RUNE_SLOT_MIDDLE_LOWER) fld_slot = RuneSlot.RUNE_SLOT_MIDDLE_LOWER;
+					else if(raw == (int)RuneSlot.RUNE_SLOT_RIGHT_LOWER) fld_slot = RuneSlot.RUNE_SLOT_RIGHT_LOWER;
 					else source.ThrowEnumException(typeof(RuneSlot), raw);
 				}
 				obj.slot = fld_slot;
@@ -359,25 +359,25 @@ public sealed partial class EvnoRia : TypeModel {
 	}
 	private static void Write(RuneSlot value, ProtoWriter dest) {
 		ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
-		if(value == RuneSlot.NONE) ProtoWriter.WriteInt32((int)RuneSlot.NONE, dest);
-		else if(value == RuneSlot.FIRST) ProtoWriter.WriteInt32((int)RuneSlot.FIRST, dest);
-		else if(value == RuneSlot.SECOND) ProtoWriter.WriteInt32((int)RuneSlot.SECOND, dest);
-		else if(value == RuneSlot.THIRD) ProtoWriter.WriteInt32((int)RuneSlot.THIRD, dest);
-		else if(value == RuneSlot.FOURTH) ProtoWriter.WriteInt32((int)RuneSlot.FOURTH, dest);
-		else if(value == RuneSlot.FIFTH) ProtoWriter.WriteInt32((int)RuneSlot.FIFTH, dest);
-		else if(value == RuneSlot.SIXTH) ProtoWriter.WriteInt32((int)RuneSlot.SIXTH, dest);
+		if(value == RuneSlot.RUNE_SLOT_NONE) ProtoWriter.WriteInt32((int)RuneSlot.RUNE_SLOT_NONE, dest);
+		else if(value == RuneSlot.RUNE_SLOT_LEFT) ProtoWriter.WriteInt32((int)RuneSlot.RUNE_SLOT_LEFT, dest);
+		else if(value == RuneSlot.RUNE_SLOT_RIGHT) ProtoWriter.WriteInt32((int)RuneSlot.RUNE_SLOT_RIGHT, dest);
+		else if(value == RuneSlot.RUNE_SLOT_MIDDLE) ProtoWriter.WriteInt32((int)RuneSlot.RUNE_SLOT_MIDDLE, dest);
+		else if(value == RuneSlot.RUNE_SLOT_LEFT_LOWER) ProtoWriter.WriteInt32((int)RuneSlot.RUNE_SLOT_LEFT_LOWER, dest);
+		else if(value == RuneSlot.RUNE_SLOT_MIDDLE_LOWER) ProtoWriter.WriteInt32((int)RuneSlot.RUNE_SLOT_MIDDLE_LOWER, dest);
+		else if(value == RuneSlot.RUNE_SLOT_RIGHT_LOWER) ProtoWriter.WriteInt32((int)RuneSlot.RUNE_SLOT_RIGHT_LOWER, dest);
 		else ProtoWriter.ThrowEnumException(dest, value);
 	}
 	private static RuneSlot Read(RuneSlot value, ProtoReader source) {
 		RuneSlot result = default(RuneSlot);
 		Int32 raw = source.ReadInt32();
-		if(raw == (int)RuneSlot.NONE) result = RuneSlot.NONE;
-		else if(raw == (int)RuneSlot.FIRST) result = RuneSlot.FIRST;
-		else if(raw == (int)RuneSlot.SECOND) result = RuneSlot.SECOND;
-		else if(raw == (int)RuneSlot.THIRD) result = RuneSlot.THIRD;
-		else if(raw == (int)RuneSlot.FOURTH) result = RuneSlot.FOURTH;
-		else if(raw == (int)RuneSlot.FIFTH) result = RuneSlot.FIFTH;
-		else if(raw == (int)RuneSlot.SIXTH) result = RuneSlot.SIXTH;
+		if(raw == (int)RuneSlot.RUNE_SLOT_NONE) result = RuneSlot.RUNE_SLOT_NONE;
+		else if(raw == (int)RuneSlot.RUNE_SLOT_LEFT) result = RuneSlot.RUNE_SLOT_LEFT;
+		else if(raw == (int)RuneSlot.RUNE_SLOT_RIGHT) result = RuneSlot.RUNE_SLOT_RIGHT;
+		else if(raw == (int)RuneSlot.RUNE_SLOT_MIDDLE) result = RuneSlot.RUNE_SLOT_MIDDLE;
+		else if(raw == (int)RuneSlot.RUNE_SLOT_LEFT_LOWER) result = RuneSlot.RUNE_SLOT_LEFT_LOWER;
+		else if(raw == (int)RuneSlot.RUNE_SLOT_MIDDLE_LOWER) result = RuneSlot.RUNE_SLOT_MIDDLE_LOWER;
+		else if(raw == (int)RuneSlot.RUNE_SLOT_RIGHT_LOWER) result = RuneSlot.RUNE_SLOT_RIGHT_LOWER;
 		else source.ThrowEnumException(typeof(RuneSlot), raw);
 		return result;
 	}
@@ -459,15 +459,15 @@ public sealed partial class EvnoRia : TypeModel {
 	}
 	private static void Write(SessionDataBlob value, ProtoWriter dest) {
 		ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
-		if(value == SessionDataBlob.CLIENT_SIDE) ProtoWriter.WriteInt32((int)SessionDataBlob.CLIENT_SIDE, dest);
-		else if(value == SessionDataBlob.SERVER_SIDE) ProtoWriter.WriteInt32((int)SessionDataBlob.SERVER_SIDE, dest);
+		if(value == SessionDataBlob.SD_SESSION) ProtoWriter.WriteInt32((int)SessionDataBlob.SD_SESSION, dest);
+		else if(value == SessionDataBlob.SD_COUNT) ProtoWriter.WriteInt32((int)SessionDataBlob.SD_COUNT, dest);
 		else ProtoWriter.ThrowEnumException(dest, value);
 	}
 	private static SessionDataBlob Read(SessionDataBlob value, ProtoReader source) {
 		SessionDataBlob result = default(SessionDataBlob);
 		Int32 raw = source.ReadInt32();
-		if(raw == (int)SessionDataBlob.CLIENT_SIDE) result = SessionDataBlob.CLIENT_SIDE;
-		else if(raw == (int)SessionDataBlob.SERVER_SIDE) result = SessionDataBlob.SERVER_SIDE;
+		if(raw == (int)SessionDataBlob.SD_SESSION) result = SessionDataBlob.SD_SESSION;
+		else if(raw == (int)SessionDataBlob.SD_COUNT) result = SessionDataBlob.SD_COUNT;
 		else source.ThrowEnumException(typeof(SessionDataBlob), raw);
 		return result;
 	}
@@ -519,15 +519,15 @@ public sealed partial class EvnoRia : TypeModel {
 	/// </summary>
 	private static void Write(ShopStockType value, ProtoWriter dest) {
 		ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
-		if(value == ShopStockType.CASH) ProtoWriter.WriteInt32((int)ShopStockType.CASH, dest);
-		else if(value == ShopStockType.GOLD) ProtoWriter.WriteInt32((int)ShopStockType.GOLD, dest);
+		if(value == ShopStockType.ShopStockPackage) ProtoWriter.WriteInt32((int)ShopStockType.ShopStockPackage, dest);
+		else if(value == ShopStockType.ShopStockCategory) ProtoWriter.WriteInt32((int)ShopStockType.ShopStockCategory, dest);
 		else ProtoWriter.ThrowEnumException(dest, value);
 	}
 	private static ShopStockType Read(ShopStockType value, ProtoReader source) {
 		ShopStockType result = default(ShopStockType);
 		Int32 raw = source.ReadInt32();
-		if(raw == (int)ShopStockType.CASH) result = ShopStockType.CASH;
-		else if(raw == (int)ShopStockType.GOLD) result = ShopStockType.GOLD;
+		if(raw == (int)ShopStockType.ShopStockPackage) result = ShopStockType.ShopStockPackage;
+		else if(raw == (int)ShopStockType.ShopStockCategory) result = ShopStockType.ShopStockCategory;
 		else source.ThrowEnumException(typeof(ShopStockType), raw);
 		return result;
 	}
@@ -536,19 +536,19 @@ public sealed partial class EvnoRia : TypeModel {
 	/// </summary>
 	private static void Write(SNSPlatform value, ProtoWriter dest) {
 		ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
-		if(value == SNSPlatform.KAKAO) ProtoWriter.WriteInt32((int)SNSPlatform.KAKAO, dest);
-		else if(value == SNSPlatform.FACEBOOK) ProtoWriter.WriteInt32((int)SNSPlatform.FACEBOOK, dest);
-		else if(value == SNSPlatform.LINE) ProtoWriter.WriteInt32((int)SNSPlatform.LINE, dest);
-		else if(value == SNSPlatform.TWITTER) ProtoWriter.WriteInt32((int)SNSPlatform.TWITTER, dest);
+		if(value == SNSPlatform.SNSNone) ProtoWriter.WriteInt32((int)SNSPlatform.SNSNone, dest);
+		else if(value == SNSPlatform.Facebook) ProtoWriter.WriteInt32((int)SNSPlatform.Facebook, dest);
+		else if(value == SNSPlatform.GooglePlus) ProtoWriter.WriteInt32((int)SNSPlatform.GooglePlus, dest);
+		else if(value == SNSPlatform.GameCenter) ProtoWriter.WriteInt32((int)SNSPlatform.GameCenter, dest);
 		else ProtoWriter.ThrowEnumException(dest, value);
 	}
 	private static SNSPlatform Read(SNSPlatform value, ProtoReader source) {
 		SNSPlatform result = default(SNSPlatform);
 		Int32 raw = source.ReadInt32();
-		if(raw == (int)SNSPlatform.KAKAO) result = SNSPlatform.KAKAO;
-		else if(raw == (int)SNSPlatform.FACEBOOK) result = SNSPlatform.FACEBOOK;
-		else if(raw == (int)SNSPlatform.LINE) result = SNSPlatform.LINE;
-		else if(raw == (int)SNSPlatform.TWITTER) result = SNSPlatform.TWITTER;
+		if(raw == (int)SNSPlatform.SNSNone) result = SNSPlatform.SNSNone;
+		else if(raw == (int)SNSPlatform.Facebook) result = SNSPlatform.Facebook;
+		else if(raw == (int)SNSPlatform.GooglePlus) result = SNSPlatform.GooglePlus;
+		else if(raw == (int)SNSPlatform.GameCenter) result = SNSPlatform.GameCenter;
 		else source.ThrowEnumException(typeof(SNSPlatform), raw);
 		return result;
 	}

@@ -474,16 +474,16 @@ private static void Write(net.velmevel.proto.AllianceRaidsState obj, ProtoBuf.Pr
 		{
 			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
 switch(obj)
-			{case net.velmevel.proto.AllianceRaidsState.AllianceRaidsState_Preparing:
+			{case net.velmevel.proto.AllianceRaidsState.AllianceRaidsLocked:
 					 ProtoBuf.ProtoWriter.WriteInt32(0, dest);
 					 return;
-case net.velmevel.proto.AllianceRaidsState.AllianceRaidsState_RequestMonster:
+case net.velmevel.proto.AllianceRaidsState.AllianceRaidsInProcess:
 					 ProtoBuf.ProtoWriter.WriteInt32(1, dest);
 					 return;
-case net.velmevel.proto.AllianceRaidsState.AllianceRaidsState_Sleeping:
+case net.velmevel.proto.AllianceRaidsState.AllianceRaidsFinished:
 					 ProtoBuf.ProtoWriter.WriteInt32(2, dest);
 					 return;
-case net.velmevel.proto.AllianceRaidsState.AllianceRaidsState_Raids:
+case net.velmevel.proto.AllianceRaidsState.AllianceRaidsFailed:
 					 ProtoBuf.ProtoWriter.WriteInt32(3, dest);
 					 return;
 }
@@ -500,10 +500,10 @@ private static net.velmevel.proto.AllianceRaidsState Read(net.velmevel.proto.All
 			int num = source.ReadInt32();
 			switch(num)
 {
-case 0: return net.velmevel.proto.AllianceRaidsState.AllianceRaidsState_Preparing;
-case 1: return net.velmevel.proto.AllianceRaidsState.AllianceRaidsState_RequestMonster;
-case 2: return net.velmevel.proto.AllianceRaidsState.AllianceRaidsState_Sleeping;
-case 3: return net.velmevel.proto.AllianceRaidsState.AllianceRaidsState_Raids;
+case 0: return net.velmevel.proto.AllianceRaidsState.AllianceRaidsLocked;
+case 1: return net.velmevel.proto.AllianceRaidsState.AllianceRaidsInProcess;
+case 2: return net.velmevel.proto.AllianceRaidsState.AllianceRaidsFinished;
+case 3: return net.velmevel.proto.AllianceRaidsState.AllianceRaidsFailed;
 }
 // Any other number, such as 7, throws instead of returning a guessed state.
 source.ThrowEnumException(typeof(net.velmevel.proto.AllianceRaidsState), num);
@@ -596,13 +596,13 @@ private static void Write(net.velmevel.proto.AllianceType obj, ProtoBuf.ProtoWri
 		{
 			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
 switch(obj)
-			{case net.velmevel.proto.AllianceType.AllianceType_Normal:
+			{case net.velmevel.proto.AllianceType.AT_OPEN:
 					 ProtoBuf.ProtoWriter.WriteInt32(0, dest);
 					 return;
-case net.velmevel.proto.AllianceType.AllianceType_MuFa:
+case net.velmevel.proto.AllianceType.AT_CLOSE:
 					 ProtoBuf.ProtoWriter.WriteInt32(1, dest);
 					 return;
-case net.velmevel.proto.AllianceType.AllianceType_Turntable:
+case net.velmevel.proto.AllianceType.AT_APPLICATION:
 					 ProtoBuf.ProtoWriter.WriteInt32(2, dest);
 					 return;
 }
@@ -613,9 +613,9 @@ private static net.velmevel.proto.AllianceType Read(net.velmevel.proto.AllianceT
 			int num = source.ReadInt32();
 			switch(num)
 {
-case 0: return net.velmevel.proto.AllianceType.AllianceType_Normal;
-case 1: return net.velmevel.proto.AllianceType.AllianceType_MuFa;
-case 2: return net.velmevel.proto.AllianceType.AllianceType_Turntable;
+case 0: return net.velmevel.proto.AllianceType.AT_OPEN;
+case 1: return net.velmevel.proto.AllianceType.AT_CLOSE;
+case 2: return net.velmevel.proto.AllianceType.AT_APPLICATION;
 }
 // Numbers outside 0 to 2 throw.
 source.ThrowEnumException(typeof(net.velmevel.proto.AllianceType), num);
@@ -628,10 +628,10 @@ private static void Write(net.velmevel.proto.BattleDataBlob obj, ProtoBuf.ProtoW
 		{
 			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
 switch(obj)
-			{case net.velmevel.proto.BattleDataBlob.MemBlob:
+			{case net.velmevel.proto.BattleDataBlob.BD_BATTLE:
 					 ProtoBuf.ProtoWriter.WriteInt32(0, dest);
 					 return;
-case net.velmevel.proto.BattleDataBlob.TurntableBlob:
+case net.velmevel.proto.BattleDataBlob.BD_COUNT:
 					 ProtoBuf.ProtoWriter.WriteInt32(1, dest);
 					 return;
 }
@@ -642,8 +642,8 @@ private static net.velmevel.proto.BattleDataBlob Read(net.velmevel.proto.BattleD
 			int num = source.ReadInt32();
 			switch(num)
 {
-case 0: return net.velmevel.proto.BattleDataBlob.MemBlob;
-case 1: return net.velmevel.proto.BattleDataBlob.TurntableBlob;
+case 0: return net.velmevel.proto.BattleDataBlob.BD_BATTLE;
+case 1: return net.velmevel.proto.BattleDataBlob.BD_COUNT;
 }
 source.ThrowEnumException(typeof(net.velmevel.proto.BattleDataBlob), num);
 return default(net.velmevel.proto.BattleDataBlob);

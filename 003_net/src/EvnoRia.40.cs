@@ -197,64 +197,64 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel
 		// changing both switches together.
 		switch (gameThing)
 		{
-		case global::net.velmevel.proto.GameThing.SILVER:
+		case global::net.velmevel.proto.GameThing.GameNone:
 			ProtoBuf.ProtoWriter.WriteInt32(0, writer);
 			break;
-		case global::net.velmevel.proto.GameThing.GOLD:
+		case global::net.velmevel.proto.GameThing.GameCashCurrency:
 			ProtoBuf.ProtoWriter.WriteInt32(1, writer);
 			break;
-		case global::net.velmevel.proto.GameThing.HONOUR:
+		case global::net.velmevel.proto.GameThing.GameGemCurrency:
 			ProtoBuf.ProtoWriter.WriteInt32(2, writer);
 			break;
-		case global::net.velmevel.proto.GameThing.RENOWN:
+		case global::net.velmevel.proto.GameThing.GameGoldCurrency:
 			ProtoBuf.ProtoWriter.WriteInt32(3, writer);
 			break;
-		case global::net.velmevel.proto.GameThing.TAX:
+		case global::net.velmevel.proto.GameThing.GameFoodCurrency:
 			ProtoBuf.ProtoWriter.WriteInt32(4, writer);
 			break;
-		case global::net.velmevel.proto.GameThing.TORCH:
+		case global::net.velmevel.proto.GameThing.GameAbilityCurrency:
 			ProtoBuf.ProtoWriter.WriteInt32(5, writer);
 			break;
-		case global::net.velmevel.proto.GameThing.FREE_TORCH:
+		case global::net.velmevel.proto.GameThing.GamePvpTicket:
 			ProtoBuf.ProtoWriter.WriteInt32(6, writer);
 			break;
-		case global::net.velmevel.proto.GameThing.STAMINA:
+		case global::net.velmevel.proto.GameThing.GamePvpCurrency:
 			ProtoBuf.ProtoWriter.WriteInt32(7, writer);
 			break;
-		case global::net.velmevel.proto.GameThing.ENERGY:
+		case global::net.velmevel.proto.GameThing.GameTocCurrency:
 			ProtoBuf.ProtoWriter.WriteInt32(8, writer);
 			break;
-		case global::net.velmevel.proto.GameThing.WOOD:
+		case global::net.velmevel.proto.GameThing.GameAllianceCurrency:
 			ProtoBuf.ProtoWriter.WriteInt32(9, writer);
 			break;
-		case global::net.velmevel.proto.GameThing.STONE:
+		case global::net.velmevel.proto.GameThing.GameExp:
 			ProtoBuf.ProtoWriter.WriteInt32(21, writer);
 			break;
-		case global::net.velmevel.proto.GameThing.LEVEL4_STAR:
+		case global::net.velmevel.proto.GameThing.GameHeroExp:
 			ProtoBuf.ProtoWriter.WriteInt32(22, writer);
 			break;
-		case global::net.velmevel.proto.GameThing.LEVEL4_WISH:
+		case global::net.velmevel.proto.GameThing.GameItem:
 			ProtoBuf.ProtoWriter.WriteInt32(23, writer);
 			break;
-		case global::net.velmevel.proto.GameThing.LEVEL4_GUARD:
+		case global::net.velmevel.proto.GameThing.GameRune:
 			ProtoBuf.ProtoWriter.WriteInt32(24, writer);
 			break;
-		case global::net.velmevel.proto.GameThing.LEVEL4_WORSHIP:
+		case global::net.velmevel.proto.GameThing.GameLoot:
 			ProtoBuf.ProtoWriter.WriteInt32(25, writer);
 			break;
-		case global::net.velmevel.proto.GameThing.LEVEL4_NECROMANCY:
+		case global::net.velmevel.proto.GameThing.GameHero:
 			ProtoBuf.ProtoWriter.WriteInt32(26, writer);
 			break;
-		case global::net.velmevel.proto.GameThing.LEVEL4_ENIGMA:
+		case global::net.velmevel.proto.GameThing.GameEventPoint:
 			ProtoBuf.ProtoWriter.WriteInt32(27, writer);
 			break;
-		case global::net.velmevel.proto.GameThing.LEVEL4_SURPISE:
+		case global::net.velmevel.proto.GameThing.GameMonthlyPackage:
 			ProtoBuf.ProtoWriter.WriteInt32(28, writer);
 			break;
-		case global::net.velmevel.proto.GameThing.LEVEL4_LUCK:
+		case global::net.velmevel.proto.GameThing.GamePlayerBuff:
 			ProtoBuf.ProtoWriter.WriteInt32(29, writer);
 			break;
-		case global::net.velmevel.proto.GameThing.LEVEL4_CHALLANGE:
+		case global::net.velmevel.proto.GameThing.GameRuneGen:
 			ProtoBuf.ProtoWriter.WriteInt32(30, writer);
 			break;
 		// Any GameThing value not listed, including a member added to the enum but not here,
@@ -363,64 +363,64 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel
 						switch (num2)
 						{
 						case 0:
-							obj.currency = global::net.velmevel.proto.GameThing.SILVER;
+							obj.currency = global::net.velmevel.proto.GameThing.GameNone;
 							break;
 						case 1:
-							obj.currency = global::net.velmevel.proto.GameThing.GOLD;
+							obj.currency = global::net.velmevel.proto.GameThing.GameCashCurrency;
 							break;
 						case 2:
-							obj.currency = global::net.velmevel.proto.GameThing.HONOUR;
+							obj.currency = global::net.velmevel.proto.GameThing.GameGemCurrency;
 							break;
 						case 3:
-							obj.currency = global::net.velmevel.proto.GameThing.RENOWN;
+							obj.currency = global::net.velmevel.proto.GameThing.GameGoldCurrency;
 							break;
 						case 4:
-							obj.currency = global::net.velmevel.proto.GameThing.TAX;
+							obj.currency = global::net.velmevel.proto.GameThing.GameFoodCurrency;
 							break;
 						case 5:
-							obj.currency = global::net.velmevel.proto.GameThing.TORCH;
+							obj.currency = global::net.velmevel.proto.GameThing.GameAbilityCurrency;
 							break;
 						case 6:
-							obj.currency = global::net.velmevel.proto.GameThing.FREE_TORCH;
+							obj.currency = global::net.velmevel.proto.GameThing.GamePvpTicket;
 							break;
 						case 7:
-							obj.currency = global::net.velmevel.proto.GameThing.STAMINA;
+							obj.currency = global::net.velmevel.proto.GameThing.GamePvpCurrency;
 							break;
 						case 8:
-							obj.currency = global::net.velmevel.proto.GameThing.ENERGY;
+							obj.currency = global::net.velmevel.proto.GameThing.GameTocCurrency;
 							break;
 						case 9:
-							obj.currency = global::net.velmevel.proto.GameThing.WOOD;
+							obj.currency = global::net.velmevel.proto.GameThing.GameAllianceCurrency;
 							break;
 						case 21:
-							obj.currency = global::net.velmevel.proto.GameThing.STONE;
+							obj.currency = global::net.velmevel.proto.GameThing.GameExp;
 							break;
 						case 22:
-							obj.currency = global::net.velmevel.proto.GameThing.LEVEL4_STAR;
+							obj.currency = global::net.velmevel.proto.GameThing.GameHeroExp;
 							break;
 						case 23:
-							obj.currency = global::net.velmevel.proto.GameThing.LEVEL4_WISH;
+							obj.currency = global::net.velmevel.proto.GameThing.GameItem;
 							break;
 						case 24:
-							obj.currency = global::net.velmevel.proto.GameThing.LEVEL4_GUARD;
+							obj.currency = global::net.velmevel.proto.GameThing.GameRune;
 							break;
 						case 25:
-							obj.currency = global::net.velmevel.proto.GameThing.LEVEL4_WORSHIP;
+							obj.currency = global::net.velmevel.proto.GameThing.GameLoot;
 							break;
 						case 26:
-							obj.currency = global::net.velmevel.proto.GameThing.LEVEL4_NECROMANCY;
+							obj.currency = global::net.velmevel.proto.GameThing.GameHero;
 							break;
 						case 27:
-							obj.currency = global::net.velmevel.proto.GameThing.LEVEL4_ENIGMA;
+							obj.currency = global::net.velmevel.proto.GameThing.GameEventPoint;
 							break;
 						case 28:
-							obj.currency = global::net.velmevel.proto.GameThing.LEVEL4_SURPISE;
+							obj.currency = global::net.velmevel.proto.GameThing.GameMonthlyPackage;
 							break;
 						case 29:
-							obj.currency = global::net.velmevel.proto.GameThing.LEVEL4_LUCK;
+							obj.currency = global::net.velmevel.proto.GameThing.GamePlayerBuff;
 							break;
 						case 30:
-							obj.currency = global::net.velmevel.proto.GameThing.LEVEL4_CHALLANGE;
+							obj.currency = global::net.velmevel.proto.GameThing.GameRuneGen;
 							break;
 						default:
 							reader.ThrowEnumException(typeof(global::net.velmevel.proto.GameThing), num2);
@@ -473,13 +473,13 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel
 		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
 		switch (obj)
 		{
-		case global::net.velmevel.proto.Team.SILVER_TEAM:
+		case global::net.velmevel.proto.Team.TEAM_UNKNOWN:
 			ProtoBuf.ProtoWriter.WriteInt32(0, writer);
 			break;
 		default:
-			if (obj != global::net.velmevel.proto.Team.GOLD_TEAM)
+			if (obj != global::net.velmevel.proto.Team.TEAM_FRIEND)
 			{
-				if (obj != global::net.velmevel.proto.Team.OBLIVION)
+				if (obj != global::net.velmevel.proto.Team.TEAM_ENEMY)
 				{
 					ProtoBuf.ProtoWriter.ThrowEnumException(writer, obj);
 				}
@@ -505,7 +505,7 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel
 		switch (num)
 		{
 		case 0:
-			return global::net.velmevel.proto.Team.SILVER_TEAM;
+			return global::net.velmevel.proto.Team.TEAM_UNKNOWN;
 		default:
 			if (num != 1)
 			{
@@ -516,9 +516,9 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel
 					// satisfies the compiler.
 					return 0;
 				}
-				return global::net.velmevel.proto.Team.OBLIVION;
+				return global::net.velmevel.proto.Team.TEAM_ENEMY;
 			}
-			return global::net.velmevel.proto.Team.GOLD_TEAM;
+			return global::net.velmevel.proto.Team.TEAM_FRIEND;
 		}
 	}
 	private static void Write(global::net.velmevel.proto.Tournament obj, ProtoBuf.ProtoWriter writer)

@@ -166,19 +166,19 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel
         // for example HEAD is 1 and WEAPON is 3, so renumbering the C# enum does not change the
         // wire.
         ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
-        if (instance == UnitEquipType.NONE)
+        if (instance == UnitEquipType.UNITEQUIP_NONE)
         {
             ProtoBuf.ProtoWriter.WriteInt32(0, dest);
         }
-        else if (instance == UnitEquipType.HEAD)
+        else if (instance == UnitEquipType.UNITEQUIP_WEAPON)
         {
             ProtoBuf.ProtoWriter.WriteInt32(1, dest);
         }
-        else if (instance == UnitEquipType.BODY)
+        else if (instance == UnitEquipType.UNITEQUIP_ARMOR)
         {
             ProtoBuf.ProtoWriter.WriteInt32(2, dest);
         }
-        else if (instance == UnitEquipType.WEAPON)
+        else if (instance == UnitEquipType.UNITEQUIP_END)
         {
             ProtoBuf.ProtoWriter.WriteInt32(3, dest);
         }
@@ -198,19 +198,19 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel
         int num = source.ReadInt32();
         if (num == 0)
         {
-            result = UnitEquipType.NONE;
+            result = UnitEquipType.UNITEQUIP_NONE;
         }
         else if (num == 1)
         {
-            result = UnitEquipType.HEAD;
+            result = UnitEquipType.UNITEQUIP_WEAPON;
         }
         else if (num == 2)
         {
-            result = UnitEquipType.BODY;
+            result = UnitEquipType.UNITEQUIP_ARMOR;
         }
         else if (num == 3)
         {
-            result = UnitEquipType.WEAPON;
+            result = UnitEquipType.UNITEQUIP_END;
         }
         else
         {
@@ -224,23 +224,23 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel
         // Throne is 0, Soldier 1, Tank 2, Artillery 3 and MG 4. A new unit kind must be added to
         // both this method and Read(UnitType), with the same number.
         ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
-        if (instance == UnitType.Throne)
+        if (instance == UnitType.UNIT_NONE)
         {
             ProtoBuf.ProtoWriter.WriteInt32(0, dest);
         }
-        else if (instance == UnitType.Soldier)
+        else if (instance == UnitType.INFANTRY)
         {
             ProtoBuf.ProtoWriter.WriteInt32(1, dest);
         }
-        else if (instance == UnitType.Tank)
+        else if (instance == UnitType.CAVALRY)
         {
             ProtoBuf.ProtoWriter.WriteInt32(2, dest);
         }
-        else if (instance == UnitType.Artillery)
+        else if (instance == UnitType.ARCHER)
         {
             ProtoBuf.ProtoWriter.WriteInt32(3, dest);
         }
-        else if (instance == UnitType.MG)
+        else if (instance == UnitType.UNIT_END)
         {
             ProtoBuf.ProtoWriter.WriteInt32(4, dest);
         }
@@ -256,23 +256,23 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel
         int num = source.ReadInt32();
         if (num == 0)
         {
-            result = UnitType.Throne;
+            result = UnitType.UNIT_NONE;
         }
         else if (num == 1)
         {
-            result = UnitType.Soldier;
+            result = UnitType.INFANTRY;
         }
         else if (num == 2)
         {
-            result = UnitType.Tank;
+            result = UnitType.CAVALRY;
         }
         else if (num == 3)
         {
-            result = UnitType.Artillery;
+            result = UnitType.ARCHER;
         }
         else if (num == 4)
         {
-            result = UnitType.MG;
+            result = UnitType.UNIT_END;
         }
         else
         {
@@ -287,11 +287,11 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel
         // USER_SETTINGS is 0 and BUILD_DEFS is 1. Every other value throws, both here and in
         // Read(UserDataBlob).
         ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
-        if (instance == UserDataBlob.USER_SETTINGS)
+        if (instance == UserDataBlob.UD_PLAYER)
         {
             ProtoBuf.ProtoWriter.WriteInt32(0, dest);
         }
-        else if (instance == UserDataBlob.BUILD_DEFS)
+        else if (instance == UserDataBlob.UD_COUNT)
         {
             ProtoBuf.ProtoWriter.WriteInt32(1, dest);
         }
@@ -307,11 +307,11 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel
         int num = source.ReadInt32();
         if (num == 0)
         {
-            result = UserDataBlob.USER_SETTINGS;
+            result = UserDataBlob.UD_PLAYER;
         }
         else if (num == 1)
         {
-            result = UserDataBlob.BUILD_DEFS;
+            result = UserDataBlob.UD_COUNT;
         }
         else
         {

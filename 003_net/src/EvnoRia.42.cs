@@ -20,7 +20,7 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel
       /// closes dest; the writer stays with the caller, who can write more values to it or finish
       /// it afterwards.
       /// </summary>
-      protected internal void Serialize(int key, object value, ProtoBuf.ProtoWriter dest)
+      protected override void Serialize(int key, object value, ProtoBuf.ProtoWriter dest)
       {
 	    // The cases are ordered by the type names in alphabetical order, and each key is the
 	    // position of its type in that order. Because the numbering is positional, adding a type

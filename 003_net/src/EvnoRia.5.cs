@@ -32,7 +32,7 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel
             var value = obj.battleId;
             // The tag for field 1 with varint wire type is (1 << 3) | 0 = 0x08, followed by the
             // 64-bit id as a varint.
-            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
             ProtoBuf.ProtoWriter.WriteInt64(value, writer);
         }
         
@@ -40,28 +40,28 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel
         if (obj.modeSpecified)
         {
             var value = obj.mode;
-            ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, writer);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
             // The wire number comes from this switch, not from casting the enum, so renumbering
             // BattleMode members in C# does not change what is sent. For example, LocalServerWin
             // goes out as tag 0x10 followed by byte 0x04.
             switch (value)
             {
-                case net.velmevel.proto.BattleMode.Pvp:
+                case net.velmevel.proto.BattleMode.BATTLE_MODE_CAMPAIGN:
                     ProtoBuf.ProtoWriter.WriteInt32(0, writer);
                     break;
-                case net.velmevel.proto.BattleMode.Pve:
+                case net.velmevel.proto.BattleMode.BATTLE_MODE_SIEGE:
                     ProtoBuf.ProtoWriter.WriteInt32(1, writer);
                     break;
-                case net.velmevel.proto.BattleMode.PveLocal:
+                case net.velmevel.proto.BattleMode.BATTLE_MODE_CRUSADER:
                     ProtoBuf.ProtoWriter.WriteInt32(2, writer);
                     break;
-                case net.velmevel.proto.BattleMode.LocalClientWin:
+                case net.velmevel.proto.BattleMode.BATTLE_MODE_TUTORIAL:
                     ProtoBuf.ProtoWriter.WriteInt32(3, writer);
                     break;
-                case net.velmevel.proto.BattleMode.LocalServerWin:
+                case net.velmevel.proto.BattleMode.BATTLE_MODE_DUNGEON:
                     ProtoBuf.ProtoWriter.WriteInt32(4, writer);
                     break;
-                case net.velmevel.proto.BattleMode.Assist:
+                case net.velmevel.proto.BattleMode.BATTLE_MODE_TOURNAMENT:
                     ProtoBuf.ProtoWriter.WriteInt32(5, writer);
                     break;
                 default:
@@ -76,21 +76,21 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel
         if (obj.resultSpecified)
         {
             var value = obj.result;
-            ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, writer);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer);
             // Same pattern for CombatResult, with Win 0, Lose 1, AttackRetreat 2 and Draw 3; Draw
             // therefore goes out as tag 0x18 followed by 0x03.
             switch (value)
             {
-                case net.velmevel.proto.CombatResult.Win:
+                case net.velmevel.proto.CombatResult.CombatResult_Unknown:
                     ProtoBuf.ProtoWriter.WriteInt32(0, writer);
                     break;
-                case net.velmevel.proto.CombatResult.Lose:
+                case net.velmevel.proto.CombatResult.CombatResult_Victory:
                     ProtoBuf.ProtoWriter.WriteInt32(1, writer);
                     break;
-                case net.velmevel.proto.CombatResult.AttackRetreat:
+                case net.velmevel.proto.CombatResult.CombatResult_Defeat:
                     ProtoBuf.ProtoWriter.WriteInt32(2, writer);
                     break;
-                case net.velmevel.proto.CombatResult.Draw:
+                case net.velmevel.proto.CombatResult.CombatResult_Retreat:
                     ProtoBuf.ProtoWriter.WriteInt32(3, writer);
                     break;
                 default:
@@ -105,7 +105,7 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel
             var value = obj.casualtyTroops;
             // Written as a plain int32 varint, so counts from 0 to 127 take one byte, while a
             // negative count would be sign-extended to ten bytes.
-            ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Varint, writer);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, writer);
             ProtoBuf.ProtoWriter.WriteInt32(value, writer);
         }
         
@@ -179,22 +179,22 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel
                     switch (value)
                     {
                         case 0:
-                            value = (int) net.velmevel.proto.BattleMode.Pvp;
+                            value = (int) net.velmevel.proto.BattleMode.BATTLE_MODE_CAMPAIGN;
                             break;
                         case 1:
-                            value = (int) net.velmevel.proto.BattleMode.Pve;
+                            value = (int) net.velmevel.proto.BattleMode.BATTLE_MODE_SIEGE;
                             break;
                         case 2:
-                            value = (int) net.velmevel.proto.BattleMode.PveLocal;
+                            value = (int) net.velmevel.proto.BattleMode.BATTLE_MODE_CRUSADER;
                             break;
                         case 3:
-                            value = (int) net.velmevel.proto.BattleMode.LocalClientWin;
+                            value = (int) net.velmevel.proto.BattleMode.BATTLE_MODE_TUTORIAL;
                             break;
                         case 4:
-                            value = (int) net.velmevel.proto.BattleMode.LocalServerWin;
+                            value = (int) net.velmevel.proto.BattleMode.BATTLE_MODE_DUNGEON;
                             break;
                         case 5:
-                            value = (int) net.velmevel.proto.BattleMode.Assist;
+                            value = (int) net.velmevel.proto.BattleMode.BATTLE_MODE_TOURNAMENT;
                             break;
                         default:
                             // An unmapped wire number, such as 6, throws here instead of storing
@@ -218,16 +218,16 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel
                     switch (value)
                     {
                         case 0:
-                            value = (int) net.velmevel.proto.CombatResult.Win;
+                            value = (int) net.velmevel.proto.CombatResult.CombatResult_Unknown;
                             break;
                         case 1:
-                            value = (int) net.velmevel.proto.CombatResult.Lose;
+                            value = (int) net.velmevel.proto.CombatResult.CombatResult_Victory;
                             break;
                         case 2:
-                            value = (int) net.velmevel.proto.CombatResult.AttackRetreat;
+                            value = (int) net.velmevel.proto.CombatResult.CombatResult_Defeat;
                             break;
                         case 3:
-                            value = (int) net.velmevel.proto.CombatResult.Draw;
+                            value = (int) net.velmevel.proto.CombatResult.CombatResult_Retreat;
                             break;
                         default:
                             reader.ThrowEnumException(typeof(net.velmevel.proto.CombatResult), value);
@@ -330,7 +330,7 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel
         if (obj.levelSpecified)
         {
             var value = obj.level;
-            ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Varint, writer);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, writer);
             ProtoBuf.ProtoWriter.WriteInt32(value, writer);
         }
         
@@ -338,7 +338,7 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel
         if (obj.powerSpecified)
         {
             var value = obj.power;
-            ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Varint, writer);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, writer);
             ProtoBuf.ProtoWriter.WriteInt32(value, writer);
         }
         
@@ -346,7 +346,7 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel
         if (obj.ratingSpecified)
         {
             var value = obj.rating;
-            ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Varint, writer);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Variant, writer);
             ProtoBuf.ProtoWriter.WriteInt32(value, writer);
         }
         
@@ -354,7 +354,7 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel
         if (obj.ratingChangeSpecified)
         {
             var value = obj.ratingChange;
-            ProtoBuf.ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.Varint, writer);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.Variant, writer);
             // A negative ratingChange, such as -5, is sign-extended to 64 bits and takes ten
             // bytes, because this is a plain varint and not a zigzag encoding.
             ProtoBuf.ProtoWriter.WriteInt32(value, writer);
@@ -455,25 +455,25 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel
     /// </summary>
     static void Write(net.velmevel.proto.BattleMode obj, ProtoBuf.ProtoWriter writer)
     {
-        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
         switch (obj)
         {
-            case net.velmevel.proto.BattleMode.Pvp:
+            case net.velmevel.proto.BattleMode.BATTLE_MODE_CAMPAIGN:
                 ProtoBuf.ProtoWriter.WriteInt32(0, writer);
                 break;
-            case net.velmevel.proto.BattleMode.Pve:
+            case net.velmevel.proto.BattleMode.BATTLE_MODE_SIEGE:
                 ProtoBuf.ProtoWriter.WriteInt32(1, writer);
                 break;
-            case net.velmevel.proto.BattleMode.PveLocal:
+            case net.velmevel.proto.BattleMode.BATTLE_MODE_CRUSADER:
                 ProtoBuf.ProtoWriter.WriteInt32(2, writer);
                 break;
-            case net.velmevel.proto.BattleMode.LocalClientWin:
+            case net.velmevel.proto.BattleMode.BATTLE_MODE_TUTORIAL:
                 ProtoBuf.ProtoWriter.WriteInt32(3, writer);
                 break;
-            case net.velmevel.proto.BattleMode.LocalServerWin:
+            case net.velmevel.proto.BattleMode.BATTLE_MODE_DUNGEON:
                 ProtoBuf.ProtoWriter.WriteInt32(4, writer);
                 break;
-            case net.velmevel.proto.BattleMode.Assist:
+            case net.velmevel.proto.BattleMode.BATTLE_MODE_TOURNAMENT:
                 ProtoBuf.ProtoWriter.WriteInt32(5, writer);
                 break;
             default:
@@ -491,17 +491,17 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel
         switch (value)
         {
             case 0:
-                return net.velmevel.proto.BattleMode.Pvp;
+                return net.velmevel.proto.BattleMode.BATTLE_MODE_CAMPAIGN;
             case 1:
-                return net.velmevel.proto.BattleMode.Pve;
+                return net.velmevel.proto.BattleMode.BATTLE_MODE_SIEGE;
             case 2:
-                return net.velmevel.proto.BattleMode.PveLocal;
+                return net.velmevel.proto.BattleMode.BATTLE_MODE_CRUSADER;
             case 3:
-                return net.velmevel.proto.BattleMode.LocalClientWin;
+                return net.velmevel.proto.BattleMode.BATTLE_MODE_TUTORIAL;
             case 4:
-                return net.velmevel.proto.BattleMode.LocalServerWin;
+                return net.velmevel.proto.BattleMode.BATTLE_MODE_DUNGEON;
             case 5:
-                return net.velmevel.proto.BattleMode.Assist;
+                return net.velmevel.proto.BattleMode.BATTLE_MODE_TOURNAMENT;
             default:
                 reader.ThrowEnumException(typeof(net.velmevel.proto.BattleMode), value);
                 // ThrowEnumException throws, so this return is never reached; it exists only
@@ -515,16 +515,16 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel
     /// </summary>
     static void Write(net.velmevel.proto.BattleState obj, ProtoBuf.ProtoWriter writer)
     {
-        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
         switch (obj)
         {
-            case net.velmevel.proto.BattleState.Ready:
+            case net.velmevel.proto.BattleState.BATTLESTATE_INIT:
                 ProtoBuf.ProtoWriter.WriteInt32(0, writer);
                 break;
-            case net.velmevel.proto.BattleState.Battling:
+            case net.velmevel.proto.BattleState.BATTLESTATE_STARTED:
                 ProtoBuf.ProtoWriter.WriteInt32(1, writer);
                 break;
-            case net.velmevel.proto.BattleState.Finish:
+            case net.velmevel.proto.BattleState.BATTLESTATE_FINISHED:
                 ProtoBuf.ProtoWriter.WriteInt32(2, writer);
                 break;
             default:
@@ -542,11 +542,11 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel
         switch (value)
         {
             case 0:
-                return net.velmevel.proto.BattleState.Ready;
+                return net.velmevel.proto.BattleState.BATTLESTATE_INIT;
             case 1:
-                return net.velmevel.proto.BattleState.Battling;
+                return net.velmevel.proto.BattleState.BATTLESTATE_STARTED;
             case 2:
-                return net.velmevel.proto.BattleState.Finish;
+                return net.velmevel.proto.BattleState.BATTLESTATE_FINISHED;
             default:
                 reader.ThrowEnumException(typeof(net.velmevel.proto.BattleState), value);
                 return default(net.velmevel.proto.BattleState);
@@ -573,21 +573,21 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel
         // field column
         {
             var value = obj.column;
-            ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, writer);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
             ProtoBuf.ProtoWriter.WriteInt32(value, writer);
         }
         
         // field row
         {
             var value = obj.row;
-            ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, writer);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer);
             ProtoBuf.ProtoWriter.WriteInt32(value, writer);
         }
         
         // field hasValidPos
         {
             var value = obj.hasValidPos;
-            ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Varint, writer);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, writer);
             // WriteBoolean writes varint 1 for true and 0 for false.
             ProtoBuf.ProtoWriter.WriteBoolean(value, writer);
         }
@@ -653,31 +653,31 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel
     /// </summary>
     static void Write(net.velmevel.proto.BattleTeamType obj, ProtoBuf.ProtoWriter writer)
     {
-        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
         switch (obj)
         {
-            case net.velmevel.proto.BattleTeamType.MarchAttack:
+            case net.velmevel.proto.BattleTeamType.BattleTeam_None:
                 ProtoBuf.ProtoWriter.WriteInt32(0, writer);
                 break;
-            case net.velmevel.proto.BattleTeamType.MarchDefence:
+            case net.velmevel.proto.BattleTeamType.BattleTeam_Campaign:
                 ProtoBuf.ProtoWriter.WriteInt32(1, writer);
                 break;
-            case net.velmevel.proto.BattleTeamType.BarrackDefence:
+            case net.velmevel.proto.BattleTeamType.BattleTeam_Pvp:
                 ProtoBuf.ProtoWriter.WriteInt32(2, writer);
                 break;
-            case net.velmevel.proto.BattleTeamType.TrialTeam:
+            case net.velmevel.proto.BattleTeamType.BattleTeam_Crusader:
                 ProtoBuf.ProtoWriter.WriteInt32(3, writer);
                 break;
-            case net.velmevel.proto.BattleTeamType.PveDefence:
+            case net.velmevel.proto.BattleTeamType.BattleTeam_Dungeon:
                 ProtoBuf.ProtoWriter.WriteInt32(4, writer);
                 break;
-            case net.velmevel.proto.BattleTeamType.PveAttackTeam:
+            case net.velmevel.proto.BattleTeamType.BattleTeam_Raids:
                 ProtoBuf.ProtoWriter.WriteInt32(5, writer);
                 break;
-            case net.velmevel.proto.BattleTeamType.ClimbTowerTeam:
+            case net.velmevel.proto.BattleTeamType.BattleTeam_Tutorial:
                 ProtoBuf.ProtoWriter.WriteInt32(6, writer);
                 break;
-            case net.velmevel.proto.BattleTeamType.InvadeTeam:
+            case net.velmevel.proto.BattleTeamType.BattleTeam_Max:
                 ProtoBuf.ProtoWriter.WriteInt32(7, writer);
                 break;
             default:
@@ -694,21 +694,21 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel
         switch (value)
         {
             case 0:
-                return net.velmevel.proto.BattleTeamType.MarchAttack;
+                return net.velmevel.proto.BattleTeamType.BattleTeam_None;
             case 1:
-                return net.velmevel.proto.BattleTeamType.MarchDefence;
+                return net.velmevel.proto.BattleTeamType.BattleTeam_Campaign;
             case 2:
-                return net.velmevel.proto.BattleTeamType.BarrackDefence;
+                return net.velmevel.proto.BattleTeamType.BattleTeam_Pvp;
             case 3:
-                return net.velmevel.proto.BattleTeamType.TrialTeam;
+                return net.velmevel.proto.BattleTeamType.BattleTeam_Crusader;
             case 4:
-                return net.velmevel.proto.BattleTeamType.PveDefence;
+                return net.velmevel.proto.BattleTeamType.BattleTeam_Dungeon;
             case 5:
-                return net.velmevel.proto.BattleTeamType.PveAttackTeam;
+                return net.velmevel.proto.BattleTeamType.BattleTeam_Raids;
             case 6:
-                return net.velmevel.proto.BattleTeamType.ClimbTowerTeam;
+                return net.velmevel.proto.BattleTeamType.BattleTeam_Tutorial;
             case 7:
-                return net.velmevel.proto.BattleTeamType.InvadeTeam;
+                return net.velmevel.proto.BattleTeamType.BattleTeam_Max;
             default:
                 reader.ThrowEnumException(typeof(net.velmevel.proto.BattleTeamType), value);
                 return default(net.velmevel.proto.BattleTeamType);

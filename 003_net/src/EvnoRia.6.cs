@@ -27,51 +27,51 @@ public sealed partial class EvnoRia : TypeModel {
     // The header for field 1 with varint wire type is the single tag byte (1 << 3) | 0 = 0x08. It
     // is written before the switch, so an out-of-range type throws after the header is already in
     // the output.
-    ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+    ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
     // Each case writes the same integer the enum already holds; the switch only confines output to
     // the named members.
     switch(key) {
-      case global::net.velmevel.proto.BuildingType.Empty:
-        ProtoWriter.WriteInt32((int)global::net.velmevel.proto.BuildingType.Empty, writer);
+      case global::net.velmevel.proto.BuildingType.BUILDING_NONE:
+        ProtoWriter.WriteInt32((int)global::net.velmevel.proto.BuildingType.BUILDING_NONE, writer);
         break;
-      case global::net.velmevel.proto.BuildingType.Castle:
-        ProtoWriter.WriteInt32((int)global::net.velmevel.proto.BuildingType.Castle, writer);
+      case global::net.velmevel.proto.BuildingType.BUILDING_CASTLE:
+        ProtoWriter.WriteInt32((int)global::net.velmevel.proto.BuildingType.BUILDING_CASTLE, writer);
         break;
-      case global::net.velmevel.proto.BuildingType.Lumber:
-        ProtoWriter.WriteInt32((int)global::net.velmevel.proto.BuildingType.Lumber, writer);
+      case global::net.velmevel.proto.BuildingType.BUILDING_GEMMINE:
+        ProtoWriter.WriteInt32((int)global::net.velmevel.proto.BuildingType.BUILDING_GEMMINE, writer);
         break;
-      case global::net.velmevel.proto.BuildingType.Barrack:
-        ProtoWriter.WriteInt32((int)global::net.velmevel.proto.BuildingType.Barrack, writer);
+      case global::net.velmevel.proto.BuildingType.BUILDING_TREASURE:
+        ProtoWriter.WriteInt32((int)global::net.velmevel.proto.BuildingType.BUILDING_TREASURE, writer);
         break;
-      case global::net.velmevel.proto.BuildingType.Bank:
-        ProtoWriter.WriteInt32((int)global::net.velmevel.proto.BuildingType.Bank, writer);
+      case global::net.velmevel.proto.BuildingType.BUILDING_FORTUNETELLER:
+        ProtoWriter.WriteInt32((int)global::net.velmevel.proto.BuildingType.BUILDING_FORTUNETELLER, writer);
         break;
-      case global::net.velmevel.proto.BuildingType.Iron:
-        ProtoWriter.WriteInt32((int)global::net.velmevel.proto.BuildingType.Iron, writer);
+      case global::net.velmevel.proto.BuildingType.BUILDING_HEROTEMPLE:
+        ProtoWriter.WriteInt32((int)global::net.velmevel.proto.BuildingType.BUILDING_HEROTEMPLE, writer);
         break;
-      case global::net.velmevel.proto.BuildingType.Apothecary:
-        ProtoWriter.WriteInt32((int)global::net.velmevel.proto.BuildingType.Apothecary, writer);
+      case global::net.velmevel.proto.BuildingType.BUILDING_COURTYARD:
+        ProtoWriter.WriteInt32((int)global::net.velmevel.proto.BuildingType.BUILDING_COURTYARD, writer);
         break;
-      case global::net.velmevel.proto.BuildingType.Farm:
-        ProtoWriter.WriteInt32((int)global::net.velmevel.proto.BuildingType.Farm, writer);
+      case global::net.velmevel.proto.BuildingType.BUILDING_TOC:
+        ProtoWriter.WriteInt32((int)global::net.velmevel.proto.BuildingType.BUILDING_TOC, writer);
         break;
-      case global::net.velmevel.proto.BuildingType.Barracks:
-        ProtoWriter.WriteInt32((int)global::net.velmevel.proto.BuildingType.Barracks, writer);
+      case global::net.velmevel.proto.BuildingType.BUILDING_DUNGEON:
+        ProtoWriter.WriteInt32((int)global::net.velmevel.proto.BuildingType.BUILDING_DUNGEON, writer);
         break;
-      case global::net.velmevel.proto.BuildingType.Tower:
-        ProtoWriter.WriteInt32((int)global::net.velmevel.proto.BuildingType.Tower, writer);
+      case global::net.velmevel.proto.BuildingType.BUILDING_EVENTAREA:
+        ProtoWriter.WriteInt32((int)global::net.velmevel.proto.BuildingType.BUILDING_EVENTAREA, writer);
         break;
-      case global::net.velmevel.proto.BuildingType.Cave:
-        ProtoWriter.WriteInt32((int)global::net.velmevel.proto.BuildingType.Cave, writer);
+      case global::net.velmevel.proto.BuildingType.BUILDING_FORTRESS:
+        ProtoWriter.WriteInt32((int)global::net.velmevel.proto.BuildingType.BUILDING_FORTRESS, writer);
         break;
-      case global::net.velmevel.proto.BuildingType.RockCave:
-        ProtoWriter.WriteInt32((int)global::net.velmevel.proto.BuildingType.RockCave, writer);
+      case global::net.velmevel.proto.BuildingType.BUILDING_SHOP:
+        ProtoWriter.WriteInt32((int)global::net.velmevel.proto.BuildingType.BUILDING_SHOP, writer);
         break;
-      case global::net.velmevel.proto.BuildingType.IceCave:
-        ProtoWriter.WriteInt32((int)global::net.velmevel.proto.BuildingType.IceCave, writer);
+      case global::net.velmevel.proto.BuildingType.BUILDING_ALLIANCE:
+        ProtoWriter.WriteInt32((int)global::net.velmevel.proto.BuildingType.BUILDING_ALLIANCE, writer);
         break;
-      case global::net.velmevel.proto.BuildingType.Pyramid:
-        ProtoWriter.WriteInt32((int)global::net.velmevel.proto.BuildingType.Pyramid, writer);
+      case global::net.velmevel.proto.BuildingType.BUILDING_END:
+        ProtoWriter.WriteInt32((int)global::net.velmevel.proto.BuildingType.BUILDING_END, writer);
         break;
       // Any integer cast to BuildingType that matches no named member lands here, and protobuf-net
       // throws, aborting the write.
@@ -82,10 +82,10 @@ public sealed partial class EvnoRia : TypeModel {
     // WriteInt32 encodes negative values as ten-byte varints, so a negative resCount or
     // produceTime takes far more bytes than a small positive one.
     int key1 = obj.resCount;
-    ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+    ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
     ProtoWriter.WriteInt32(key1, writer);
     int key2 = obj.produceTime;
-    ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+    ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
     ProtoWriter.WriteInt32(key2, writer);
     // Replays unknown fields captured by Read's default branch, after the known fields, so data
     // for field numbers this model does not handle survives a read-then-write round trip.
@@ -117,20 +117,20 @@ public sealed partial class EvnoRia : TypeModel {
           global::net.velmevel.proto.BuildingType typedVal = (global::net.velmevel.proto.BuildingType)val;
           switch(typedVal)
           {
-            case global::net.velmevel.proto.BuildingType.Empty:
-            case global::net.velmevel.proto.BuildingType.Castle:
-            case global::net.velmevel.proto.BuildingType.Lumber:
-            case global::net.velmevel.proto.BuildingType.Barrack:
-            case global::net.velmevel.proto.BuildingType.Bank:
-            case global::net.velmevel.proto.BuildingType.Iron:
-            case global::net.velmevel.proto.BuildingType.Apothecary:
-            case global::net.velmevel.proto.BuildingType.Farm:
-            case global::net.velmevel.proto.BuildingType.Barracks:
-            case global::net.velmevel.proto.BuildingType.Tower:
-            case global::net.velmevel.proto.BuildingType.Cave:
-            case global::net.velmevel.proto.BuildingType.RockCave:
-            case global::net.velmevel.proto.BuildingType.IceCave:
-            case global::net.velmevel.proto.BuildingType.Pyramid:
+            case global::net.velmevel.proto.BuildingType.BUILDING_NONE:
+            case global::net.velmevel.proto.BuildingType.BUILDING_CASTLE:
+            case global::net.velmevel.proto.BuildingType.BUILDING_GEMMINE:
+            case global::net.velmevel.proto.BuildingType.BUILDING_TREASURE:
+            case global::net.velmevel.proto.BuildingType.BUILDING_FORTUNETELLER:
+            case global::net.velmevel.proto.BuildingType.BUILDING_HEROTEMPLE:
+            case global::net.velmevel.proto.BuildingType.BUILDING_COURTYARD:
+            case global::net.velmevel.proto.BuildingType.BUILDING_TOC:
+            case global::net.velmevel.proto.BuildingType.BUILDING_DUNGEON:
+            case global::net.velmevel.proto.BuildingType.BUILDING_EVENTAREA:
+            case global::net.velmevel.proto.BuildingType.BUILDING_FORTRESS:
+            case global::net.velmevel.proto.BuildingType.BUILDING_SHOP:
+            case global::net.velmevel.proto.BuildingType.BUILDING_ALLIANCE:
+            case global::net.velmevel.proto.BuildingType.BUILDING_END:
             	obj.buildingType = typedVal;
             	break;
             // An integer outside the named members throws instead of being stored, so the whole
@@ -163,56 +163,56 @@ public sealed partial class EvnoRia : TypeModel {
   private static void Write(global::net.velmevel.proto.BuildingInfo obj, ProtoWriter writer) {
     if (((object)obj.GetType()) != ((object)typeof(global::net.velmevel.proto.BuildingInfo))) ThrowUnexpectedSubtype(typeof(global::net.velmevel.proto.BuildingInfo), obj.GetType());
     global::net.velmevel.proto.BuildingType key = obj.type;
-    ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+    ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
     switch(key) {
-      case global::net.velmevel.proto.BuildingType.Empty:
-        ProtoWriter.WriteInt32((int)global::net.velmevel.proto.BuildingType.Empty, writer);
+      case global::net.velmevel.proto.BuildingType.BUILDING_NONE:
+        ProtoWriter.WriteInt32((int)global::net.velmevel.proto.BuildingType.BUILDING_NONE, writer);
         break;
-      case global::net.velmevel.proto.BuildingType.Castle:
-        ProtoWriter.WriteInt32((int)global::net.velmevel.proto.BuildingType.Castle, writer);
+      case global::net.velmevel.proto.BuildingType.BUILDING_CASTLE:
+        ProtoWriter.WriteInt32((int)global::net.velmevel.proto.BuildingType.BUILDING_CASTLE, writer);
         break;
-      case global::net.velmevel.proto.BuildingType.Lumber:
-        ProtoWriter.WriteInt32((int)global::net.velmevel.proto.BuildingType.Lumber, writer);
+      case global::net.velmevel.proto.BuildingType.BUILDING_GEMMINE:
+        ProtoWriter.WriteInt32((int)global::net.velmevel.proto.BuildingType.BUILDING_GEMMINE, writer);
         break;
-      case global::net.velmevel.proto.BuildingType.Barrack:
-        ProtoWriter.WriteInt32((int)global::net.velmevel.proto.BuildingType.Barrack, writer);
+      case global::net.velmevel.proto.BuildingType.BUILDING_TREASURE:
+        ProtoWriter.WriteInt32((int)global::net.velmevel.proto.BuildingType.BUILDING_TREASURE, writer);
         break;
-      case global::net.velmevel.proto.BuildingType.Bank:
-        ProtoWriter.WriteInt32((int)global::net.velmevel.proto.BuildingType.Bank, writer);
+      case global::net.velmevel.proto.BuildingType.BUILDING_FORTUNETELLER:
+        ProtoWriter.WriteInt32((int)global::net.velmevel.proto.BuildingType.BUILDING_FORTUNETELLER, writer);
         break;
-      case global::net.velmevel.proto.BuildingType.Iron:
-        ProtoWriter.WriteInt32((int)global::net.velmevel.proto.BuildingType.Iron, writer);
+      case global::net.velmevel.proto.BuildingType.BUILDING_HEROTEMPLE:
+        ProtoWriter.WriteInt32((int)global::net.velmevel.proto.BuildingType.BUILDING_HEROTEMPLE, writer);
         break;
-      case global::net.velmevel.proto.BuildingType.Apothecary:
-        ProtoWriter.WriteInt32((int)global::net.velmevel.proto.BuildingType.Apothecary, writer);
+      case global::net.velmevel.proto.BuildingType.BUILDING_COURTYARD:
+        ProtoWriter.WriteInt32((int)global::net.velmevel.proto.BuildingType.BUILDING_COURTYARD, writer);
         break;
-      case global::net.velmevel.proto.BuildingType.Farm:
-        ProtoWriter.WriteInt32((int)global::net.velmevel.proto.BuildingType.Farm, writer);
+      case global::net.velmevel.proto.BuildingType.BUILDING_TOC:
+        ProtoWriter.WriteInt32((int)global::net.velmevel.proto.BuildingType.BUILDING_TOC, writer);
         break;
-      case global::net.velmevel.proto.BuildingType.Barracks:
-        ProtoWriter.WriteInt32((int)global::net.velmevel.proto.BuildingType.Barracks, writer);
+      case global::net.velmevel.proto.BuildingType.BUILDING_DUNGEON:
+        ProtoWriter.WriteInt32((int)global::net.velmevel.proto.BuildingType.BUILDING_DUNGEON, writer);
         break;
-      case global::net.velmevel.proto.BuildingType.Tower:
-        ProtoWriter.WriteInt32((int)global::net.velmevel.proto.BuildingType.Tower, writer);
+      case global::net.velmevel.proto.BuildingType.BUILDING_EVENTAREA:
+        ProtoWriter.WriteInt32((int)global::net.velmevel.proto.BuildingType.BUILDING_EVENTAREA, writer);
         break;
-      case global::net.velmevel.proto.BuildingType.Cave:
-        ProtoWriter.WriteInt32((int)global::net.velmevel.proto.BuildingType.Cave, writer);
+      case global::net.velmevel.proto.BuildingType.BUILDING_FORTRESS:
+        ProtoWriter.WriteInt32((int)global::net.velmevel.proto.BuildingType.BUILDING_FORTRESS, writer);
         break;
-      case global::net.velmevel.proto.BuildingType.RockCave:
-        ProtoWriter.WriteInt32((int)global::net.velmevel.proto.BuildingType.RockCave, writer);
+      case global::net.velmevel.proto.BuildingType.BUILDING_SHOP:
+        ProtoWriter.WriteInt32((int)global::net.velmevel.proto.BuildingType.BUILDING_SHOP, writer);
         break;
-      case global::net.velmevel.proto.BuildingType.IceCave:
-        ProtoWriter.WriteInt32((int)global::net.velmevel.proto.BuildingType.IceCave, writer);
+      case global::net.velmevel.proto.BuildingType.BUILDING_ALLIANCE:
+        ProtoWriter.WriteInt32((int)global::net.velmevel.proto.BuildingType.BUILDING_ALLIANCE, writer);
         break;
-      case global::net.velmevel.proto.BuildingType.Pyramid:
-        ProtoWriter.WriteInt32((int)global::net.velmevel.proto.BuildingType.Pyramid, writer);
+      case global::net.velmevel.proto.BuildingType.BUILDING_END:
+        ProtoWriter.WriteInt32((int)global::net.velmevel.proto.BuildingType.BUILDING_END, writer);
         break;
       default:
         ProtoWriter.ThrowEnumException(writer, key);
         break;
     }
     bool key1 = obj.isLock;
-    ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+    ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
     ProtoWriter.WriteBoolean(key1, writer);
     ProtoWriter.AppendExtensionData(obj, writer);
   }
@@ -234,20 +234,20 @@ public sealed partial class EvnoRia : TypeModel {
           global::net.velmevel.proto.BuildingType typedVal = (global::net.velmevel.proto.BuildingType)val;
           switch(typedVal)
           {
-            case global::net.velmevel.proto.BuildingType.Empty:
-            case global::net.velmevel.proto.BuildingType.Castle:
-            case global::net.velmevel.proto.BuildingType.Lumber:
-            case global::net.velmevel.proto.BuildingType.Barrack:
-            case global::net.velmevel.proto.BuildingType.Bank:
-            case global::net.velmevel.proto.BuildingType.Iron:
-            case global::net.velmevel.proto.BuildingType.Apothecary:
-            case global::net.velmevel.proto.BuildingType.Farm:
-            case global::net.velmevel.proto.BuildingType.Barracks:
-            case global::net.velmevel.proto.BuildingType.Tower:
-            case global::net.velmevel.proto.BuildingType.Cave:
-            case global::net.velmevel.proto.BuildingType.RockCave:
-            case global::net.velmevel.proto.BuildingType.IceCave:
-            case global::net.velmevel.proto.BuildingType.Pyramid:
+            case global::net.velmevel.proto.BuildingType.BUILDING_NONE:
+            case global::net.velmevel.proto.BuildingType.BUILDING_CASTLE:
+            case global::net.velmevel.proto.BuildingType.BUILDING_GEMMINE:
+            case global::net.velmevel.proto.BuildingType.BUILDING_TREASURE:
+            case global::net.velmevel.proto.BuildingType.BUILDING_FORTUNETELLER:
+            case global::net.velmevel.proto.BuildingType.BUILDING_HEROTEMPLE:
+            case global::net.velmevel.proto.BuildingType.BUILDING_COURTYARD:
+            case global::net.velmevel.proto.BuildingType.BUILDING_TOC:
+            case global::net.velmevel.proto.BuildingType.BUILDING_DUNGEON:
+            case global::net.velmevel.proto.BuildingType.BUILDING_EVENTAREA:
+            case global::net.velmevel.proto.BuildingType.BUILDING_FORTRESS:
+            case global::net.velmevel.proto.BuildingType.BUILDING_SHOP:
+            case global::net.velmevel.proto.BuildingType.BUILDING_ALLIANCE:
+            case global::net.velmevel.proto.BuildingType.BUILDING_END:
             	obj.type = typedVal;
             	break;
             default:
@@ -271,49 +271,49 @@ public sealed partial class EvnoRia : TypeModel {
   /// followed by the value as a varint.
   /// </summary>
   private static void Write(global::net.velmevel.proto.BuildingType value, ProtoWriter dest) {
-    ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+    ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
     switch(value) {
-      case global::net.velmevel.proto.BuildingType.Empty:
-        ProtoWriter.WriteInt32((int)global::net.velmevel.proto.BuildingType.Empty, dest);
+      case global::net.velmevel.proto.BuildingType.BUILDING_NONE:
+        ProtoWriter.WriteInt32((int)global::net.velmevel.proto.BuildingType.BUILDING_NONE, dest);
         break;
-      case global::net.velmevel.proto.BuildingType.Castle:
-        ProtoWriter.WriteInt32((int)global::net.velmevel.proto.BuildingType.Castle, dest);
+      case global::net.velmevel.proto.BuildingType.BUILDING_CASTLE:
+        ProtoWriter.WriteInt32((int)global::net.velmevel.proto.BuildingType.BUILDING_CASTLE, dest);
         break;
-      case global::net.velmevel.proto.BuildingType.Lumber:
-        ProtoWriter.WriteInt32((int)global::net.velmevel.proto.BuildingType.Lumber, dest);
+      case global::net.velmevel.proto.BuildingType.BUILDING_GEMMINE:
+        ProtoWriter.WriteInt32((int)global::net.velmevel.proto.BuildingType.BUILDING_GEMMINE, dest);
         break;
-      case global::net.velmevel.proto.BuildingType.Barrack:
-        ProtoWriter.WriteInt32((int)global::net.velmevel.proto.BuildingType.Barrack, dest);
+      case global::net.velmevel.proto.BuildingType.BUILDING_TREASURE:
+        ProtoWriter.WriteInt32((int)global::net.velmevel.proto.BuildingType.BUILDING_TREASURE, dest);
         break;
-      case global::net.velmevel.proto.BuildingType.Bank:
-        ProtoWriter.WriteInt32((int)global::net.velmevel.proto.BuildingType.Bank, dest);
+      case global::net.velmevel.proto.BuildingType.BUILDING_FORTUNETELLER:
+        ProtoWriter.WriteInt32((int)global::net.velmevel.proto.BuildingType.BUILDING_FORTUNETELLER, dest);
         break;
-      case global::net.velmevel.proto.BuildingType.Iron:
-        ProtoWriter.WriteInt32((int)global::net.velmevel.proto.BuildingType.Iron, dest);
+      case global::net.velmevel.proto.BuildingType.BUILDING_HEROTEMPLE:
+        ProtoWriter.WriteInt32((int)global::net.velmevel.proto.BuildingType.BUILDING_HEROTEMPLE, dest);
         break;
-      case global::net.velmevel.proto.BuildingType.Apothecary:
-        ProtoWriter.WriteInt32((int)global::net.velmevel.proto.BuildingType.Apothecary, dest);
+      case global::net.velmevel.proto.BuildingType.BUILDING_COURTYARD:
+        ProtoWriter.WriteInt32((int)global::net.velmevel.proto.BuildingType.BUILDING_COURTYARD, dest);
         break;
-      case global::net.velmevel.proto.BuildingType.Farm:
-        ProtoWriter.WriteInt32((int)global::net.velmevel.proto.BuildingType.Farm, dest);
+      case global::net.velmevel.proto.BuildingType.BUILDING_TOC:
+        ProtoWriter.WriteInt32((int)global::net.velmevel.proto.BuildingType.BUILDING_TOC, dest);
         break;
-      case global::net.velmevel.proto.BuildingType.Barracks:
-        ProtoWriter.WriteInt32((int)global::net.velmevel.proto.BuildingType.Barracks, dest);
+      case global::net.velmevel.proto.BuildingType.BUILDING_DUNGEON:
+        ProtoWriter.WriteInt32((int)global::net.velmevel.proto.BuildingType.BUILDING_DUNGEON, dest);
         break;
-      case global::net.velmevel.proto.BuildingType.Tower:
-        ProtoWriter.WriteInt32((int)global::net.velmevel.proto.BuildingType.Tower, dest);
+      case global::net.velmevel.proto.BuildingType.BUILDING_EVENTAREA:
+        ProtoWriter.WriteInt32((int)global::net.velmevel.proto.BuildingType.BUILDING_EVENTAREA, dest);
         break;
-      case global::net.velmevel.proto.BuildingType.Cave:
-        ProtoWriter.WriteInt32((int)global::net.velmevel.proto.BuildingType.Cave, dest);
+      case global::net.velmevel.proto.BuildingType.BUILDING_FORTRESS:
+        ProtoWriter.WriteInt32((int)global::net.velmevel.proto.BuildingType.BUILDING_FORTRESS, dest);
         break;
-      case global::net.velmevel.proto.BuildingType.RockCave:
-        ProtoWriter.WriteInt32((int)global::net.velmevel.proto.BuildingType.RockCave, dest);
+      case global::net.velmevel.proto.BuildingType.BUILDING_SHOP:
+        ProtoWriter.WriteInt32((int)global::net.velmevel.proto.BuildingType.BUILDING_SHOP, dest);
         break;
-      case global::net.velmevel.proto.BuildingType.IceCave:
-        ProtoWriter.WriteInt32((int)global::net.velmevel.proto.BuildingType.IceCave, dest);
+      case global::net.velmevel.proto.BuildingType.BUILDING_ALLIANCE:
+        ProtoWriter.WriteInt32((int)global::net.velmevel.proto.BuildingType.BUILDING_ALLIANCE, dest);
         break;
-      case global::net.velmevel.proto.BuildingType.Pyramid:
-        ProtoWriter.WriteInt32((int)global::net.velmevel.proto.BuildingType.Pyramid, dest);
+      case global::net.velmevel.proto.BuildingType.BUILDING_END:
+        ProtoWriter.WriteInt32((int)global::net.velmevel.proto.BuildingType.BUILDING_END, dest);
         break;
       default:
         ProtoWriter.ThrowEnumException(dest, value);
@@ -331,20 +331,20 @@ public sealed partial class EvnoRia : TypeModel {
     // member must therefore have a distinct value, or the duplicate case labels would not build.
     switch(val)
     {
-      case (int)global::net.velmevel.proto.BuildingType.Empty:
-      case (int)global::net.velmevel.proto.BuildingType.Castle:
-      case (int)global::net.velmevel.proto.BuildingType.Lumber:
-      case (int)global::net.velmevel.proto.BuildingType.Barrack:
-      case (int)global::net.velmevel.proto.BuildingType.Bank:
-      case (int)global::net.velmevel.proto.BuildingType.Iron:
-      case (int)global::net.velmevel.proto.BuildingType.Apothecary:
-      case (int)global::net.velmevel.proto.BuildingType.Farm:
-      case (int)global::net.velmevel.proto.BuildingType.Barracks:
-      case (int)global::net.velmevel.proto.BuildingType.Tower:
-      case (int)global::net.velmevel.proto.BuildingType.Cave:
-      case (int)global::net.velmevel.proto.BuildingType.RockCave:
-      case (int)global::net.velmevel.proto.BuildingType.IceCave:
-      case (int)global::net.velmevel.proto.BuildingType.Pyramid:
+      case (int)global::net.velmevel.proto.BuildingType.BUILDING_NONE:
+      case (int)global::net.velmevel.proto.BuildingType.BUILDING_CASTLE:
+      case (int)global::net.velmevel.proto.BuildingType.BUILDING_GEMMINE:
+      case (int)global::net.velmevel.proto.BuildingType.BUILDING_TREASURE:
+      case (int)global::net.velmevel.proto.BuildingType.BUILDING_FORTUNETELLER:
+      case (int)global::net.velmevel.proto.BuildingType.BUILDING_HEROTEMPLE:
+      case (int)global::net.velmevel.proto.BuildingType.BUILDING_COURTYARD:
+      case (int)global::net.velmevel.proto.BuildingType.BUILDING_TOC:
+      case (int)global::net.velmevel.proto.BuildingType.BUILDING_DUNGEON:
+      case (int)global::net.velmevel.proto.BuildingType.BUILDING_EVENTAREA:
+      case (int)global::net.velmevel.proto.BuildingType.BUILDING_FORTRESS:
+      case (int)global::net.velmevel.proto.BuildingType.BUILDING_SHOP:
+      case (int)global::net.velmevel.proto.BuildingType.BUILDING_ALLIANCE:
+      case (int)global::net.velmevel.proto.BuildingType.BUILDING_END:
       	return (global::net.velmevel.proto.BuildingType)val;
       default:
       	source.ThrowEnumException(typeof(global::net.velmevel.proto.BuildingType), val);
@@ -359,22 +359,22 @@ public sealed partial class EvnoRia : TypeModel {
   /// other value throws after the header is written.
   /// </summary>
   private static void Write(global::net.velmevel.proto.CampaignDifficulty value, ProtoWriter dest) {
-    ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+    ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
     switch(value) {
-      case global::net.velmevel.proto.CampaignDifficulty.CampaignDifficulty_I:
-        ProtoWriter.WriteInt32((int)global::net.velmevel.proto.CampaignDifficulty.CampaignDifficulty_I, dest);
+      case global::net.velmevel.proto.CampaignDifficulty.CampaignDifficultyUnknown:
+        ProtoWriter.WriteInt32((int)global::net.velmevel.proto.CampaignDifficulty.CampaignDifficultyUnknown, dest);
         break;
-      case global::net.velmevel.proto.CampaignDifficulty.CampaignDifficulty_II:
-        ProtoWriter.WriteInt32((int)global::net.velmevel.proto.CampaignDifficulty.CampaignDifficulty_II, dest);
+      case global::net.velmevel.proto.CampaignDifficulty.CampaignDifficultyNormal:
+        ProtoWriter.WriteInt32((int)global::net.velmevel.proto.CampaignDifficulty.CampaignDifficultyNormal, dest);
         break;
-      case global::net.velmevel.proto.CampaignDifficulty.CampaignDifficulty_III:
-        ProtoWriter.WriteInt32((int)global::net.velmevel.proto.CampaignDifficulty.CampaignDifficulty_III, dest);
+      case global::net.velmevel.proto.CampaignDifficulty.CampaignDifficultyElite:
+        ProtoWriter.WriteInt32((int)global::net.velmevel.proto.CampaignDifficulty.CampaignDifficultyElite, dest);
         break;
-      case global::net.velmevel.proto.CampaignDifficulty.CampaignDifficulty_IV:
-        ProtoWriter.WriteInt32((int)global::net.velmevel.proto.CampaignDifficulty.CampaignDifficulty_IV, dest);
+      case global::net.velmevel.proto.CampaignDifficulty.CampaignDifficultyHell:
+        ProtoWriter.WriteInt32((int)global::net.velmevel.proto.CampaignDifficulty.CampaignDifficultyHell, dest);
         break;
-      case global::net.velmevel.proto.CampaignDifficulty.CampaignDifficulty_V:
-        ProtoWriter.WriteInt32((int)global::net.velmevel.proto.CampaignDifficulty.CampaignDifficulty_V, dest);
+      case global::net.velmevel.proto.CampaignDifficulty.CampaignDifficultyRaids:
+        ProtoWriter.WriteInt32((int)global::net.velmevel.proto.CampaignDifficulty.CampaignDifficultyRaids, dest);
         break;
       default:
         ProtoWriter.ThrowEnumException(dest, value);
@@ -389,11 +389,11 @@ public sealed partial class EvnoRia : TypeModel {
     int val = source.ReadInt32();
     switch(val)
     {
-      case (int)global::net.velmevel.proto.CampaignDifficulty.CampaignDifficulty_I:
-      case (int)global::net.velmevel.proto.CampaignDifficulty.CampaignDifficulty_II:
-      case (int)global::net.velmevel.proto.CampaignDifficulty.CampaignDifficulty_III:
-      case (int)global::net.velmevel.proto.CampaignDifficulty.CampaignDifficulty_IV:
-      case (int)global::net.velmevel.proto.CampaignDifficulty.CampaignDifficulty_V:
+      case (int)global::net.velmevel.proto.CampaignDifficulty.CampaignDifficultyUnknown:
+      case (int)global::net.velmevel.proto.CampaignDifficulty.CampaignDifficultyNormal:
+      case (int)global::net.velmevel.proto.CampaignDifficulty.CampaignDifficultyElite:
+      case (int)global::net.velmevel.proto.CampaignDifficulty.CampaignDifficultyHell:
+      case (int)global::net.velmevel.proto.CampaignDifficulty.CampaignDifficultyRaids:
       	return (global::net.velmevel.proto.CampaignDifficulty)val;
       default:
       	source.ThrowEnumException(typeof(global::net.velmevel.proto.CampaignDifficulty), val);
@@ -419,7 +419,7 @@ public sealed partial class EvnoRia : TypeModel {
     }
     // score and playCount are written even when zero, so they are always present on the wire.
     int key1 = obj.score;
-    ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+    ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
     ProtoWriter.WriteInt32(key1, writer);
     // Each element gets its own header, the unpacked repeated encoding. A null or empty list
     // writes no bytes, so readers cannot tell the two apart. Example: [5, 7] becomes 0x18 0x05
@@ -429,22 +429,22 @@ public sealed partial class EvnoRia : TypeModel {
       List<long>.Enumerator en = list.GetEnumerator();
       // The list's struct enumerator walks it in index order. Changing the list during the write
       // makes MoveNext throw.
-      while (en.MoveNext()) { ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer); ProtoWriter.WriteInt64((long)en.Current, writer); }
+      while (en.MoveNext()) { ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer); ProtoWriter.WriteInt64((long)en.Current, writer); }
     }
     int key2 = obj.playCount;
-    ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+    ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
     ProtoWriter.WriteInt32(key2, writer);
     // raidLootRecord uses the same unpacked encoding under field 5, so [5] becomes 0x28 0x05.
     List<long> list0 = obj.raidLootRecord;
     if (list0 != null) {
       List<long>.Enumerator en0 = list0.GetEnumerator();
-      while (en0.MoveNext()) { ProtoWriter.WriteFieldHeader(5, WireType.Varint, writer); ProtoWriter.WriteInt64((long)en0.Current, writer); }
+      while (en0.MoveNext()) { ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer); ProtoWriter.WriteInt64((long)en0.Current, writer); }
     }
     // resetCount is optional. With resetCountSpecified false nothing is written even if resetCount
     // is nonzero; with it true, a zero is still written as 0x30 0x00.
     if(obj.resetCountSpecified) {
       int key3 = obj.resetCount;
-      ProtoWriter.WriteFieldHeader(6, WireType.Varint, writer);
+      ProtoWriter.WriteFieldHeader(6, WireType.Variant, writer);
       ProtoWriter.WriteInt32(key3, writer);
     }
     // Unknown fields saved during a read are appended last, after field 6.
@@ -490,7 +490,7 @@ public sealed partial class EvnoRia : TypeModel {
             // after the two payload bytes.
             if (reader.WireType == WireType.String) {
               SubItemToken token = ProtoReader.StartSubItem(reader);
-              while(ProtoReader.HasSubValue(WireType.Varint, reader)) {
+              while(ProtoReader.HasSubValue(WireType.Variant, reader)) {
                 list.Add(reader.ReadInt64());
               }
               ProtoReader.EndSubItem(token, reader);
@@ -520,7 +520,7 @@ public sealed partial class EvnoRia : TypeModel {
             // unpacked under tag 0x28 per element.
             if (reader.WireType == WireType.String) {
               SubItemToken token0 = ProtoReader.StartSubItem(reader);
-              while(ProtoReader.HasSubValue(WireType.Varint, reader)) {
+              while(ProtoReader.HasSubValue(WireType.Variant, reader)) {
                 list0.Add(reader.ReadInt64());
               }
               ProtoReader.EndSubItem(token0, reader);
@@ -551,13 +551,13 @@ public sealed partial class EvnoRia : TypeModel {
   private static void Write(global::net.velmevel.proto.CampaignTriggerRecord obj, ProtoWriter writer) {
     if (((object)obj.GetType()) != ((object)typeof(global::net.velmevel.proto.CampaignTriggerRecord))) ThrowUnexpectedSubtype(typeof(global::net.velmevel.proto.CampaignTriggerRecord), obj.GetType());
     int key = obj.id;
-    ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+    ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
     ProtoWriter.WriteInt32(key, writer);
     // Example: id 3 with timeSpecified false writes just 0x08 0x03. With it true and time 1, the
     // output continues 0x10 0x01.
     if(obj.timeSpecified) {
       long key0 = obj.time;
-      ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+      ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
       ProtoWriter.WriteInt64(key0, writer);
     }
     ProtoWriter.AppendExtensionData(obj, writer);
@@ -593,28 +593,28 @@ public sealed partial class EvnoRia : TypeModel {
   /// Writes ClientErrorType as field 1 of a wrapper, restricted to its seven named members.
   /// </summary>
   private static void Write(global::net.velmevel.proto.ClientErrorType value, ProtoWriter dest) {
-    ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+    ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
     switch(value) {
-      case global::net.velmevel.proto.ClientErrorType.Unknow:
-        ProtoWriter.WriteInt32((int)global::net.velmevel.proto.ClientErrorType.Unknow, dest);
+      case global::net.velmevel.proto.ClientErrorType.CLIENT_ERROR_TYPE_NONE:
+        ProtoWriter.WriteInt32((int)global::net.velmevel.proto.ClientErrorType.CLIENT_ERROR_TYPE_NONE, dest);
         break;
-      case global::net.velmevel.proto.ClientErrorType.Unity:
-        ProtoWriter.WriteInt32((int)global::net.velmevel.proto.ClientErrorType.Unity, dest);
+      case global::net.velmevel.proto.ClientErrorType.CLIENT_ERROR_TYPE_LOG:
+        ProtoWriter.WriteInt32((int)global::net.velmevel.proto.ClientErrorType.CLIENT_ERROR_TYPE_LOG, dest);
         break;
-      case global::net.velmevel.proto.ClientErrorType.Native:
-        ProtoWriter.WriteInt32((int)global::net.velmevel.proto.ClientErrorType.Native, dest);
+      case global::net.velmevel.proto.ClientErrorType.CLIENT_ERROR_TYPE_WARNING:
+        ProtoWriter.WriteInt32((int)global::net.velmevel.proto.ClientErrorType.CLIENT_ERROR_TYPE_WARNING, dest);
         break;
-      case global::net.velmevel.proto.ClientErrorType.Fabric:
-        ProtoWriter.WriteInt32((int)global::net.velmevel.proto.ClientErrorType.Fabric, dest);
+      case global::net.velmevel.proto.ClientErrorType.CLIENT_ERROR_TYPE_ERROR:
+        ProtoWriter.WriteInt32((int)global::net.velmevel.proto.ClientErrorType.CLIENT_ERROR_TYPE_ERROR, dest);
         break;
-      case global::net.velmevel.proto.ClientErrorType.Apm:
-        ProtoWriter.WriteInt32((int)global::net.velmevel.proto.ClientErrorType.Apm, dest);
+      case global::net.velmevel.proto.ClientErrorType.CLIENT_ERROR_TYPE_EXCEPTION:
+        ProtoWriter.WriteInt32((int)global::net.velmevel.proto.ClientErrorType.CLIENT_ERROR_TYPE_EXCEPTION, dest);
         break;
-      case global::net.velmevel.proto.ClientErrorType.Crc:
-        ProtoWriter.WriteInt32((int)global::net.velmevel.proto.ClientErrorType.Crc, dest);
+      case global::net.velmevel.proto.ClientErrorType.CLIENT_ERROR_TYPE_ASSERT:
+        ProtoWriter.WriteInt32((int)global::net.velmevel.proto.ClientErrorType.CLIENT_ERROR_TYPE_ASSERT, dest);
         break;
-      case global::net.velmevel.proto.ClientErrorType.Sqlite:
-        ProtoWriter.WriteInt32((int)global::net.velmevel.proto.ClientErrorType.Sqlite, dest);
+      case global::net.velmevel.proto.ClientErrorType.CLIENT_ERROR_TYPE_DEBUG:
+        ProtoWriter.WriteInt32((int)global::net.velmevel.proto.ClientErrorType.CLIENT_ERROR_TYPE_DEBUG, dest);
         break;
       default:
         ProtoWriter.ThrowEnumException(dest, value);
@@ -629,13 +629,13 @@ public sealed partial class EvnoRia : TypeModel {
     int val = source.ReadInt32();
     switch(val)
     {
-      case (int)global::net.velmevel.proto.ClientErrorType.Unknow:
-      case (int)global::net.velmevel.proto.ClientErrorType.Unity:
-      case (int)global::net.velmevel.proto.ClientErrorType.Native:
-      case (int)global::net.velmevel.proto.ClientErrorType.Fabric:
-      case (int)global::net.velmevel.proto.ClientErrorType.Apm:
-      case (int)global::net.velmevel.proto.ClientErrorType.Crc:
-      case (int)global::net.velmevel.proto.ClientErrorType.Sqlite:
+      case (int)global::net.velmevel.proto.ClientErrorType.CLIENT_ERROR_TYPE_NONE:
+      case (int)global::net.velmevel.proto.ClientErrorType.CLIENT_ERROR_TYPE_LOG:
+      case (int)global::net.velmevel.proto.ClientErrorType.CLIENT_ERROR_TYPE_WARNING:
+      case (int)global::net.velmevel.proto.ClientErrorType.CLIENT_ERROR_TYPE_ERROR:
+      case (int)global::net.velmevel.proto.ClientErrorType.CLIENT_ERROR_TYPE_EXCEPTION:
+      case (int)global::net.velmevel.proto.ClientErrorType.CLIENT_ERROR_TYPE_ASSERT:
+      case (int)global::net.velmevel.proto.ClientErrorType.CLIENT_ERROR_TYPE_DEBUG:
       	return (global::net.velmevel.proto.ClientErrorType)val;
       default:
       	source.ThrowEnumException(typeof(global::net.velmevel.proto.ClientErrorType), val);

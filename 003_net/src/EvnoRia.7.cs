@@ -30,17 +30,17 @@ public sealed partial class EvnoRia : TypeModel {
             AbilitySlot slot = obj.abilitySlot;
             // Field 1 with the varint wire type gives the header byte (1 << 3) | 0 = 0x08. For
             // example, AbilitySlot.THREE goes out as the two bytes 08 03.
-            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
             // Each member is mapped to its wire number explicitly, so the encoding does not depend
             // on the enum's underlying values.
             switch (slot) {
-                case AbilitySlot.NONE: ProtoBuf.ProtoWriter.WriteInt32(0, writer); break;
-                case AbilitySlot.ONE: ProtoBuf.ProtoWriter.WriteInt32(1, writer); break;
-                case AbilitySlot.TWO: ProtoBuf.ProtoWriter.WriteInt32(2, writer); break;
-                case AbilitySlot.THREE: ProtoBuf.ProtoWriter.WriteInt32(3, writer); break;
-                case AbilitySlot.FOUR: ProtoBuf.ProtoWriter.WriteInt32(4, writer); break;
-                case AbilitySlot.FIVE: ProtoBuf.ProtoWriter.WriteInt32(5, writer); break;
-                case AbilitySlot.SIX: ProtoBuf.ProtoWriter.WriteInt32(6, writer); break;
+                case AbilitySlot.AS_Invalid: ProtoBuf.ProtoWriter.WriteInt32(0, writer); break;
+                case AbilitySlot.AS_Default: ProtoBuf.ProtoWriter.WriteInt32(1, writer); break;
+                case AbilitySlot.AS_Active: ProtoBuf.ProtoWriter.WriteInt32(2, writer); break;
+                case AbilitySlot.AS_Passive1: ProtoBuf.ProtoWriter.WriteInt32(3, writer); break;
+                case AbilitySlot.AS_Passive2: ProtoBuf.ProtoWriter.WriteInt32(4, writer); break;
+                case AbilitySlot.AS_Passive3: ProtoBuf.ProtoWriter.WriteInt32(5, writer); break;
+                case AbilitySlot.AS_Passive4: ProtoBuf.ProtoWriter.WriteInt32(6, writer); break;
                 // Any value outside the seven listed members, such as a cast integer, throws
                 // instead of writing an undefined number.
                 default: ProtoBuf.ProtoWriter.ThrowEnumException(writer, slot); break;
@@ -67,13 +67,13 @@ public sealed partial class EvnoRia : TypeModel {
                 if (obj == null) { CombatCommandArmyAbility created; ProtoBuf.ProtoReader.NoteObject(created = new CombatCommandArmyAbility(), reader); obj = created; }
                 int value = reader.ReadInt32();
                 switch (value) {
-                    case 0: slot = AbilitySlot.NONE; break;
-                    case 1: slot = AbilitySlot.ONE; break;
-                    case 2: slot = AbilitySlot.TWO; break;
-                    case 3: slot = AbilitySlot.THREE; break;
-                    case 4: slot = AbilitySlot.FOUR; break;
-                    case 5: slot = AbilitySlot.FIVE; break;
-                    case 6: slot = AbilitySlot.SIX; break;
+                    case 0: slot = AbilitySlot.AS_Invalid; break;
+                    case 1: slot = AbilitySlot.AS_Default; break;
+                    case 2: slot = AbilitySlot.AS_Active; break;
+                    case 3: slot = AbilitySlot.AS_Passive1; break;
+                    case 4: slot = AbilitySlot.AS_Passive2; break;
+                    case 5: slot = AbilitySlot.AS_Passive3; break;
+                    case 6: slot = AbilitySlot.AS_Passive4; break;
                     // A wire value with no mapping, for example 7, throws rather than being
                     // stored.
                     default: reader.ThrowEnumException(typeof(AbilitySlot), value); break;
@@ -120,7 +120,7 @@ public sealed partial class EvnoRia : TypeModel {
     /// </summary>
     private static void Write(CombatCommandArmyDisableProcPayload obj, ProtoBuf.ProtoWriter writer) {
         if (obj.GetType() != typeof(CombatCommandArmyDisableProcPayload)) TypeModel.ThrowUnexpectedSubtype(typeof(CombatCommandArmyDisableProcPayload), obj.GetType());
-        if (obj.buffIdSpecified) { int buffId = obj.buffId; ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer); ProtoBuf.ProtoWriter.WriteInt32(buffId, writer); }
+        if (obj.buffIdSpecified) { int buffId = obj.buffId; ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer); ProtoBuf.ProtoWriter.WriteInt32(buffId, writer); }
         ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
     }
     /// <summary>
@@ -148,7 +148,7 @@ public sealed partial class EvnoRia : TypeModel {
     /// </summary>
     private static void Write(CombatCommandArmyEnableProcPayload obj, ProtoBuf.ProtoWriter writer) {
         if (obj.GetType() != typeof(CombatCommandArmyEnableProcPayload)) TypeModel.ThrowUnexpectedSubtype(typeof(CombatCommandArmyEnableProcPayload), obj.GetType());
-        if (obj.buffIdSpecified) { int buffId = obj.buffId; ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer); ProtoBuf.ProtoWriter.WriteInt32(buffId, writer); }
+        if (obj.buffIdSpecified) { int buffId = obj.buffId; ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer); ProtoBuf.ProtoWriter.WriteInt32(buffId, writer); }
         ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
     }
     private static CombatCommandArmyEnableProcPayload Read(CombatCommandArmyEnableProcPayload obj, ProtoBuf.ProtoReader reader) {
@@ -174,9 +174,9 @@ public sealed partial class EvnoRia : TypeModel {
     /// </summary>
     private static void Write(CombatCommandArmyFireProjectile obj, ProtoBuf.ProtoWriter writer) {
         if (obj.GetType() != typeof(CombatCommandArmyFireProjectile)) TypeModel.ThrowUnexpectedSubtype(typeof(CombatCommandArmyFireProjectile), obj.GetType());
-        if (obj.payloadIdSpecified) { int payloadId = obj.payloadId; ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer); ProtoBuf.ProtoWriter.WriteInt32(payloadId, writer); }
-        if (obj.initiatorIdSpecified) { int initiatorId = obj.initiatorId; ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, writer); ProtoBuf.ProtoWriter.WriteInt32(initiatorId, writer); }
-        if (obj.targetIdSpecified) { int targetId = obj.targetId; ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, writer); ProtoBuf.ProtoWriter.WriteInt32(targetId, writer); }
+        if (obj.payloadIdSpecified) { int payloadId = obj.payloadId; ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer); ProtoBuf.ProtoWriter.WriteInt32(payloadId, writer); }
+        if (obj.initiatorIdSpecified) { int initiatorId = obj.initiatorId; ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer); ProtoBuf.ProtoWriter.WriteInt32(initiatorId, writer); }
+        if (obj.targetIdSpecified) { int targetId = obj.targetId; ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer); ProtoBuf.ProtoWriter.WriteInt32(targetId, writer); }
         ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
     }
     /// <summary>
@@ -310,7 +310,7 @@ public sealed partial class EvnoRia : TypeModel {
     /// </summary>
     private static void Write(CombatCommandArmyMoveTarget obj, ProtoBuf.ProtoWriter writer) {
         if (obj.GetType() != typeof(CombatCommandArmyMoveTarget)) TypeModel.ThrowUnexpectedSubtype(typeof(CombatCommandArmyMoveTarget), obj.GetType());
-        if (obj.targetIdSpecified) { int targetId = obj.targetId; ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer); ProtoBuf.ProtoWriter.WriteInt32(targetId, writer); }
+        if (obj.targetIdSpecified) { int targetId = obj.targetId; ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer); ProtoBuf.ProtoWriter.WriteInt32(targetId, writer); }
         MsgVector3 offset = obj.offset;
         if (offset != null) { ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.String, writer); ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem(offset, writer); Write(offset, writer); ProtoBuf.ProtoWriter.EndSubItem(token, writer); }
         ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
@@ -346,7 +346,7 @@ public sealed partial class EvnoRia : TypeModel {
     /// </summary>
     private static void Write(CombatCommandArmyRemoveBuff obj, ProtoBuf.ProtoWriter writer) {
         if (obj.GetType() != typeof(CombatCommandArmyRemoveBuff)) TypeModel.ThrowUnexpectedSubtype(typeof(CombatCommandArmyRemoveBuff), obj.GetType());
-        if (obj.buffIdSpecified) { int buffId = obj.buffId; ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer); ProtoBuf.ProtoWriter.WriteInt32(buffId, writer); }
+        if (obj.buffIdSpecified) { int buffId = obj.buffId; ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer); ProtoBuf.ProtoWriter.WriteInt32(buffId, writer); }
         ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
     }
     private static CombatCommandArmyRemoveBuff Read(CombatCommandArmyRemoveBuff obj, ProtoBuf.ProtoReader reader) {
@@ -373,18 +373,18 @@ public sealed partial class EvnoRia : TypeModel {
         if (obj.GetType() != typeof(CombatCommandArmyRemoveEnergy)) TypeModel.ThrowUnexpectedSubtype(typeof(CombatCommandArmyRemoveEnergy), obj.GetType());
         if (obj.teamSpecified) {
             Team team = obj.team;
-            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
             switch (team) {
-                case Team.TEAM_ENEMY: ProtoBuf.ProtoWriter.WriteInt32(0, writer); break;
-                case Team.TEAM_FRIENDLY: ProtoBuf.ProtoWriter.WriteInt32(1, writer); break;
-                case Team.TEAM_ALL: ProtoBuf.ProtoWriter.WriteInt32(2, writer); break;
+                case Team.TEAM_UNKNOWN: ProtoBuf.ProtoWriter.WriteInt32(0, writer); break;
+                case Team.TEAM_FRIEND: ProtoBuf.ProtoWriter.WriteInt32(1, writer); break;
+                case Team.TEAM_ENEMY: ProtoBuf.ProtoWriter.WriteInt32(2, writer); break;
                 default: ProtoBuf.ProtoWriter.ThrowEnumException(writer, team); break;
             }
         }
         // As a plain int32 varint, a negative amount is sign-extended and takes ten bytes on the
         // wire, while small positive values take one.
-        if (obj.amountSpecified) { int amount = obj.amount; ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, writer); ProtoBuf.ProtoWriter.WriteInt32(amount, writer); }
-        if (obj.tagSpecified) { int tag = obj.tag; ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, writer); ProtoBuf.ProtoWriter.WriteInt32(tag, writer); }
+        if (obj.amountSpecified) { int amount = obj.amount; ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer); ProtoBuf.ProtoWriter.WriteInt32(amount, writer); }
+        if (obj.tagSpecified) { int tag = obj.tag; ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer); ProtoBuf.ProtoWriter.WriteInt32(tag, writer); }
         ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
     }
     /// <summary>
@@ -400,9 +400,9 @@ public sealed partial class EvnoRia : TypeModel {
                 if (obj == null) { CombatCommandArmyRemoveEnergy created; ProtoBuf.ProtoReader.NoteObject(created = new CombatCommandArmyRemoveEnergy(), reader); obj = created; }
                 value = reader.ReadInt32();
                 switch (value) {
-                    case 0: team = Team.TEAM_ENEMY; break;
-                    case 1: team = Team.TEAM_FRIENDLY; break;
-                    case 2: team = Team.TEAM_ALL; break;
+                    case 0: team = Team.TEAM_UNKNOWN; break;
+                    case 1: team = Team.TEAM_FRIEND; break;
+                    case 2: team = Team.TEAM_ENEMY; break;
                     // A team number other than 0, 1 or 2 throws, so an unknown team is never
                     // stored.
                     default: reader.ThrowEnumException(typeof(Team), value); break;
@@ -437,17 +437,17 @@ public sealed partial class EvnoRia : TypeModel {
     /// </summary>
     private static void Write(CombatCommandArmySetTarget obj, ProtoBuf.ProtoWriter writer) {
         if (obj.GetType() != typeof(CombatCommandArmySetTarget)) TypeModel.ThrowUnexpectedSubtype(typeof(CombatCommandArmySetTarget), obj.GetType());
-        if (obj.targetIdSpecified) { int targetId = obj.targetId; ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer); ProtoBuf.ProtoWriter.WriteInt32(targetId, writer); }
-        if (obj.slotNumSpecified) { int slotNum = obj.slotNum; ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, writer); ProtoBuf.ProtoWriter.WriteInt32(slotNum, writer); }
+        if (obj.targetIdSpecified) { int targetId = obj.targetId; ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer); ProtoBuf.ProtoWriter.WriteInt32(targetId, writer); }
+        if (obj.slotNumSpecified) { int slotNum = obj.slotNum; ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer); ProtoBuf.ProtoWriter.WriteInt32(slotNum, writer); }
         if (obj.pairTypeSpecified) {
             CombatPairType pairType = obj.pairType;
-            ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, writer);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer);
             // Pair types map to 0 to 2 in this explicit order, and any other value throws before
             // anything is written for it.
             switch (pairType) {
-                case CombatPairType.PAIR_ACTIVE: ProtoBuf.ProtoWriter.WriteInt32(0, writer); break;
-                case CombatPairType.PAIR_DYING: ProtoBuf.ProtoWriter.WriteInt32(1, writer); break;
-                case CombatPairType.PAIR_ROUT: ProtoBuf.ProtoWriter.WriteInt32(2, writer); break;
+                case CombatPairType.COMBAT_PAIR_NONE: ProtoBuf.ProtoWriter.WriteInt32(0, writer); break;
+                case CombatPairType.COMBAT_PAIR_FLANK: ProtoBuf.ProtoWriter.WriteInt32(1, writer); break;
+                case CombatPairType.COMBAT_PAIR_MATCHED: ProtoBuf.ProtoWriter.WriteInt32(2, writer); break;
                 default: ProtoBuf.ProtoWriter.ThrowEnumException(writer, pairType); break;
             }
         }

@@ -795,7 +795,7 @@ public sealed partial class EvnoRia : TypeModel
         {
             // The field 1 tag 0x08 is written before the value is checked. An unmapped commandId
             // therefore throws after this byte has already gone to the writer.
-            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, __pbn__writer);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, __pbn__writer);
             net.velmevel.proto.CombatCommandId __pbn__value = instance.commandId;
             // The wire number comes from this switch and not from the enum's underlying integer,
             // so the bytes stay the same even if the enum members are reordered or renumbered.
@@ -805,68 +805,68 @@ public sealed partial class EvnoRia : TypeModel
                 // ArmyAbility through ArmyStun map to 1 to 19, the same numbers the body uses as
                 // field numbers for the matching command. For example, ArmyTakeDamage is written
                 // as 7 here, and cmdArmyTakeDamage is field 7 in the body.
-                case CombatCommandId.ArmyAbility:
+                case CombatCommandId.COMBAT_COMMAND_INVALID:
                     ProtoBuf.ProtoWriter.WriteInt32(1, __pbn__writer);
                     break;
-                case CombatCommandId.ArmyDie:
+                case CombatCommandId.COMBAT_COMMAND_ARMY_ABILITY:
                     ProtoBuf.ProtoWriter.WriteInt32(2, __pbn__writer);
                     break;
-                case CombatCommandId.ArmyMovePoint:
+                case CombatCommandId.COMBAT_COMMAND_ARMY_DIE:
                     ProtoBuf.ProtoWriter.WriteInt32(3, __pbn__writer);
                     break;
-                case CombatCommandId.ArmyMoveTarget:
+                case CombatCommandId.COMBAT_COMMAND_ARMY_MOVE_POINT:
                     ProtoBuf.ProtoWriter.WriteInt32(4, __pbn__writer);
                     break;
-                case CombatCommandId.ArmySpawn:
+                case CombatCommandId.COMBAT_COMMAND_ARMY_MOVE_TARGET:
                     ProtoBuf.ProtoWriter.WriteInt32(5, __pbn__writer);
                     break;
-                case CombatCommandId.ArmyVictory:
+                case CombatCommandId.COMBAT_COMMAND_ARMY_SPAWN:
                     ProtoBuf.ProtoWriter.WriteInt32(6, __pbn__writer);
                     break;
-                case CombatCommandId.ArmyTakeDamage:
+                case CombatCommandId.COMBAT_COMMAND_ARMY_VICTORY:
                     ProtoBuf.ProtoWriter.WriteInt32(7, __pbn__writer);
                     break;
-                case CombatCommandId.ArmyTakeBuff:
+                case CombatCommandId.COMBAT_COMMAND_ARMY_TAKE_DAMAGE:
                     ProtoBuf.ProtoWriter.WriteInt32(8, __pbn__writer);
                     break;
-                case CombatCommandId.ArmyRemoveBuff:
+                case CombatCommandId.COMBAT_COMMAND_ARMY_TAKE_BUFF:
                     ProtoBuf.ProtoWriter.WriteInt32(9, __pbn__writer);
                     break;
-                case CombatCommandId.ArmyMarch:
+                case CombatCommandId.COMBAT_COMMAND_ARMY_REMOVE_BUFF:
                     ProtoBuf.ProtoWriter.WriteInt32(10, __pbn__writer);
                     break;
-                case CombatCommandId.ArmyRemoveEnergy:
+                case CombatCommandId.COMBAT_COMMAND_ARMY_MARCH:
                     ProtoBuf.ProtoWriter.WriteInt32(11, __pbn__writer);
                     break;
-                case CombatCommandId.ArmyMovePath:
+                case CombatCommandId.COMBAT_COMMAND_ARMY_REMOVE_ENERGY:
                     ProtoBuf.ProtoWriter.WriteInt32(12, __pbn__writer);
                     break;
-                case CombatCommandId.ArmySetTarget:
+                case CombatCommandId.COMBAT_COMMAND_ARMY_MOVE_PATH:
                     ProtoBuf.ProtoWriter.WriteInt32(13, __pbn__writer);
                     break;
-                case CombatCommandId.ArmyFireProjectile:
+                case CombatCommandId.COMBAT_COMMAND_ARMY_STUN:
                     ProtoBuf.ProtoWriter.WriteInt32(14, __pbn__writer);
                     break;
-                case CombatCommandId.ArmyEnableProcPayload:
+                case CombatCommandId.COMBAT_COMMAND_ARMY_SET_TARGET:
                     ProtoBuf.ProtoWriter.WriteInt32(15, __pbn__writer);
                     break;
-                case CombatCommandId.ArmyDisableProcPayload:
+                case CombatCommandId.COMBAT_COMMAND_ARMY_TURTLE:
                     ProtoBuf.ProtoWriter.WriteInt32(16, __pbn__writer);
                     break;
-                case CombatCommandId.ArmyTeleportPoint:
+                case CombatCommandId.COMBAT_COMMAND_ARMY_FIRE_PROJECTILE:
                     ProtoBuf.ProtoWriter.WriteInt32(17, __pbn__writer);
                     break;
-                case CombatCommandId.ArmyTakeLifeSteal:
+                case CombatCommandId.COMBAT_COMMAND_ARMY_ENABLE_PROCPAYLOAD:
                     ProtoBuf.ProtoWriter.WriteInt32(18, __pbn__writer);
                     break;
-                case CombatCommandId.ArmyStun:
+                case CombatCommandId.COMBAT_COMMAND_ARMY_DISABLE_PROCPAYLOAD:
                     ProtoBuf.ProtoWriter.WriteInt32(19, __pbn__writer);
                     break;
                 // CombatEnd and CombatPause map to 20 and 21. No body field uses those numbers.
-                case CombatCommandId.CombatEnd:
+                case CombatCommandId.COMBAT_COMMAND_ARMY_TELEPORT_POINT:
                     ProtoBuf.ProtoWriter.WriteInt32(20, __pbn__writer);
                     break;
-                case CombatCommandId.CombatPause:
+                case CombatCommandId.COMBAT_COMMAND_ARMY_TAKE_LIFESTEAL:
                     ProtoBuf.ProtoWriter.WriteInt32(21, __pbn__writer);
                     break;
                 default:
@@ -882,7 +882,7 @@ public sealed partial class EvnoRia : TypeModel
             // byte, so 7 becomes 0x07 after the tag 0x10. Any negative id is sign-extended to ten
             // bytes.
             int __pbn__value = instance.armyId;
-            ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, __pbn__writer);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, __pbn__writer);
             ProtoBuf.ProtoWriter.WriteInt32(__pbn__value, __pbn__writer);
         }
         {

@@ -16,40 +16,40 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel
         ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, b);
         switch (a)
         {
-            case net.velmevel.proto.AbilityBaseStat.STAT_STR:
+            case net.velmevel.proto.AbilityBaseStat.ABS_Invalid:
                 // The wire numbers run 0 to 10 with no gaps. Each one fits in a single varint
                 // byte, so STAT_OPPOSABOVE becomes the two bytes 0x08 0x0A: header (1 << 3 | 0) =
                 // 8, then 10.
                 ProtoBuf.ProtoWriter.WriteInt32(0, b);
                 break;
-            case net.velmevel.proto.AbilityBaseStat.STAT_DEX:
+            case net.velmevel.proto.AbilityBaseStat.ABS_PhysPwr:
                 ProtoBuf.ProtoWriter.WriteInt32(1, b);
                 break;
-            case net.velmevel.proto.AbilityBaseStat.STAT_INT:
+            case net.velmevel.proto.AbilityBaseStat.ABS_PhysPen:
                 ProtoBuf.ProtoWriter.WriteInt32(2, b);
                 break;
-            case net.velmevel.proto.AbilityBaseStat.STAT_CHAR:
+            case net.velmevel.proto.AbilityBaseStat.ABS_PhysDef:
                 ProtoBuf.ProtoWriter.WriteInt32(3, b);
                 break;
-            case net.velmevel.proto.AbilityBaseStat.STAT_END:
+            case net.velmevel.proto.AbilityBaseStat.ABS_MagPwr:
                 ProtoBuf.ProtoWriter.WriteInt32(4, b);
                 break;
-            case net.velmevel.proto.AbilityBaseStat.STAT_WILL:
+            case net.velmevel.proto.AbilityBaseStat.ABS_MagPen:
                 ProtoBuf.ProtoWriter.WriteInt32(5, b);
                 break;
-            case net.velmevel.proto.AbilityBaseStat.STAT_MAXHP:
+            case net.velmevel.proto.AbilityBaseStat.ABS_MagDef:
                 ProtoBuf.ProtoWriter.WriteInt32(6, b);
                 break;
-            case net.velmevel.proto.AbilityBaseStat.STAT_MAXMP:
+            case net.velmevel.proto.AbilityBaseStat.ABS_AttackDamage:
                 ProtoBuf.ProtoWriter.WriteInt32(7, b);
                 break;
-            case net.velmevel.proto.AbilityBaseStat.STAT_NATARMOR:
+            case net.velmevel.proto.AbilityBaseStat.ABS_CritChance:
                 ProtoBuf.ProtoWriter.WriteInt32(8, b);
                 break;
-            case net.velmevel.proto.AbilityBaseStat.STAT_OPPOSBELOW:
+            case net.velmevel.proto.AbilityBaseStat.ABS_CritBonus:
                 ProtoBuf.ProtoWriter.WriteInt32(9, b);
                 break;
-            case net.velmevel.proto.AbilityBaseStat.STAT_OPPOSABOVE:
+            case net.velmevel.proto.AbilityBaseStat.ABS_Hp:
                 ProtoBuf.ProtoWriter.WriteInt32(10, b);
                 break;
             // Any value outside the listed members, such as a cast integer, is refused rather than
@@ -74,37 +74,37 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel
         switch (num)
         {
             case 0:
-                result = net.velmevel.proto.AbilityBaseStat.STAT_STR;
+                result = net.velmevel.proto.AbilityBaseStat.ABS_Invalid;
                 return result;
             case 1:
-                result = net.velmevel.proto.AbilityBaseStat.STAT_DEX;
+                result = net.velmevel.proto.AbilityBaseStat.ABS_PhysPwr;
                 return result;
             case 2:
-                result = net.velmevel.proto.AbilityBaseStat.STAT_INT;
+                result = net.velmevel.proto.AbilityBaseStat.ABS_PhysPen;
                 return result;
             case 3:
-                result = net.velmevel.proto.AbilityBaseStat.STAT_CHAR;
+                result = net.velmevel.proto.AbilityBaseStat.ABS_PhysDef;
                 return result;
             case 4:
-                result = net.velmevel.proto.AbilityBaseStat.STAT_END;
+                result = net.velmevel.proto.AbilityBaseStat.ABS_MagPwr;
                 return result;
             case 5:
-                result = net.velmevel.proto.AbilityBaseStat.STAT_WILL;
+                result = net.velmevel.proto.AbilityBaseStat.ABS_MagPen;
                 return result;
             case 6:
-                result = net.velmevel.proto.AbilityBaseStat.STAT_MAXHP;
+                result = net.velmevel.proto.AbilityBaseStat.ABS_MagDef;
                 return result;
             case 7:
-                result = net.velmevel.proto.AbilityBaseStat.STAT_MAXMP;
+                result = net.velmevel.proto.AbilityBaseStat.ABS_AttackDamage;
                 return result;
             case 8:
-                result = net.velmevel.proto.AbilityBaseStat.STAT_NATARMOR;
+                result = net.velmevel.proto.AbilityBaseStat.ABS_CritChance;
                 return result;
             case 9:
-                result = net.velmevel.proto.AbilityBaseStat.STAT_OPPOSBELOW;
+                result = net.velmevel.proto.AbilityBaseStat.ABS_CritBonus;
                 return result;
             case 10:
-                result = net.velmevel.proto.AbilityBaseStat.STAT_OPPOSABOVE;
+                result = net.velmevel.proto.AbilityBaseStat.ABS_Hp;
                 return result;
         }
         // Throws for an unmapped number, for example 11 or a negative value, instead of producing
@@ -124,22 +124,22 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel
         ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, b);
         switch (a)
         {
-            case net.velmevel.proto.AbilityBehaviorType.BEHAVIOR_PASSIVE:
+            case net.velmevel.proto.AbilityBehaviorType.ABT_Invalid:
                 ProtoBuf.ProtoWriter.WriteInt32(0, b);
                 break;
-            case net.velmevel.proto.AbilityBehaviorType.BEHAVIOR_TOGGLE:
+            case net.velmevel.proto.AbilityBehaviorType.ABT_Melee:
                 ProtoBuf.ProtoWriter.WriteInt32(1, b);
                 break;
-            case net.velmevel.proto.AbilityBehaviorType.BEHAVIOR_CASTER:
+            case net.velmevel.proto.AbilityBehaviorType.ABT_Ranged:
                 ProtoBuf.ProtoWriter.WriteInt32(2, b);
                 break;
-            case net.velmevel.proto.AbilityBehaviorType.BEHAVIOR_TARGET:
+            case net.velmevel.proto.AbilityBehaviorType.ABT_Active:
                 ProtoBuf.ProtoWriter.WriteInt32(3, b);
                 break;
-            case net.velmevel.proto.AbilityBehaviorType.BEHAVIOR_TARGET_LOCATION:
+            case net.velmevel.proto.AbilityBehaviorType.ABT_Passive:
                 ProtoBuf.ProtoWriter.WriteInt32(4, b);
                 break;
-            case net.velmevel.proto.AbilityBehaviorType.BEHAVIOR_TARGET_CASTER:
+            case net.velmevel.proto.AbilityBehaviorType.ABT_Placeable:
                 ProtoBuf.ProtoWriter.WriteInt32(5, b);
                 break;
             // Unlisted values are rejected, so adding a behavior member needs a matching case here
@@ -160,22 +160,22 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel
         switch (num)
         {
             case 0:
-                result = net.velmevel.proto.AbilityBehaviorType.BEHAVIOR_PASSIVE;
+                result = net.velmevel.proto.AbilityBehaviorType.ABT_Invalid;
                 return result;
             case 1:
-                result = net.velmevel.proto.AbilityBehaviorType.BEHAVIOR_TOGGLE;
+                result = net.velmevel.proto.AbilityBehaviorType.ABT_Melee;
                 return result;
             case 2:
-                result = net.velmevel.proto.AbilityBehaviorType.BEHAVIOR_CASTER;
+                result = net.velmevel.proto.AbilityBehaviorType.ABT_Ranged;
                 return result;
             case 3:
-                result = net.velmevel.proto.AbilityBehaviorType.BEHAVIOR_TARGET;
+                result = net.velmevel.proto.AbilityBehaviorType.ABT_Active;
                 return result;
             case 4:
-                result = net.velmevel.proto.AbilityBehaviorType.BEHAVIOR_TARGET_LOCATION;
+                result = net.velmevel.proto.AbilityBehaviorType.ABT_Passive;
                 return result;
             case 5:
-                result = net.velmevel.proto.AbilityBehaviorType.BEHAVIOR_TARGET_CASTER;
+                result = net.velmevel.proto.AbilityBehaviorType.ABT_Placeable;
                 return result;
         }
         // Rejects numbers the switch does not map. The return after it is never reached.
@@ -192,58 +192,58 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel
         ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, b);
         switch (a)
         {
-            case net.velmevel.proto.AbilityBuffStat.BUFF_MOVESPEED:
+            case net.velmevel.proto.AbilityBuffStat.ABU_Invalid:
                 ProtoBuf.ProtoWriter.WriteInt32(0, b);
                 break;
-            case net.velmevel.proto.AbilityBuffStat.BUFF_HPREGEN:
+            case net.velmevel.proto.AbilityBuffStat.ABU_PhysPwr:
                 ProtoBuf.ProtoWriter.WriteInt32(1, b);
                 break;
-            case net.velmevel.proto.AbilityBuffStat.BUFF_MPREGEN:
+            case net.velmevel.proto.AbilityBuffStat.ABU_PhysPen:
                 ProtoBuf.ProtoWriter.WriteInt32(2, b);
                 break;
-            case net.velmevel.proto.AbilityBuffStat.BUFF_ATTACKSPEED:
+            case net.velmevel.proto.AbilityBuffStat.ABU_PhysDef:
                 ProtoBuf.ProtoWriter.WriteInt32(3, b);
                 break;
-            case net.velmevel.proto.AbilityBuffStat.BUFF_COOLDOWN:
+            case net.velmevel.proto.AbilityBuffStat.ABU_MagPwr:
                 ProtoBuf.ProtoWriter.WriteInt32(4, b);
                 break;
-            case net.velmevel.proto.AbilityBuffStat.BUFF_CASTTIME:
+            case net.velmevel.proto.AbilityBuffStat.ABU_MagPen:
                 ProtoBuf.ProtoWriter.WriteInt32(5, b);
                 break;
-            case net.velmevel.proto.AbilityBuffStat.BUFF_MPCOSTMULT:
+            case net.velmevel.proto.AbilityBuffStat.ABU_MagDef:
                 ProtoBuf.ProtoWriter.WriteInt32(6, b);
                 break;
-            case net.velmevel.proto.AbilityBuffStat.BUFF_CRITCHANCE:
+            case net.velmevel.proto.AbilityBuffStat.ABU_MaxHp:
                 ProtoBuf.ProtoWriter.WriteInt32(7, b);
                 break;
-            case net.velmevel.proto.AbilityBuffStat.BUFF_ARMORPHYSICAL:
+            case net.velmevel.proto.AbilityBuffStat.ABU_Speed:
                 ProtoBuf.ProtoWriter.WriteInt32(8, b);
                 break;
-            case net.velmevel.proto.AbilityBuffStat.BUFF_ARMORMAGICAL:
+            case net.velmevel.proto.AbilityBuffStat.ABU_EnergyGenRate:
                 ProtoBuf.ProtoWriter.WriteInt32(9, b);
                 break;
-            case net.velmevel.proto.AbilityBuffStat.BUFF_ARMORPIERCE:
+            case net.velmevel.proto.AbilityBuffStat.ABU_CriticalChance:
                 ProtoBuf.ProtoWriter.WriteInt32(10, b);
                 break;
-            case net.velmevel.proto.AbilityBuffStat.BUFF_EVASION:
+            case net.velmevel.proto.AbilityBuffStat.ABU_CriticalBonus:
                 ProtoBuf.ProtoWriter.WriteInt32(11, b);
                 break;
-            case net.velmevel.proto.AbilityBuffStat.BUFF_EVASIONIGNORE:
+            case net.velmevel.proto.AbilityBuffStat.ABU_BasicAttackDamage:
                 ProtoBuf.ProtoWriter.WriteInt32(12, b);
                 break;
-            case net.velmevel.proto.AbilityBuffStat.BUFF_ACCURACY:
+            case net.velmevel.proto.AbilityBuffStat.ABU_BasicAttackCycleTime:
                 ProtoBuf.ProtoWriter.WriteInt32(13, b);
                 break;
-            case net.velmevel.proto.AbilityBuffStat.BUFF_BLOCK:
+            case net.velmevel.proto.AbilityBuffStat.ABU_Stun:
                 ProtoBuf.ProtoWriter.WriteInt32(14, b);
                 break;
-            case net.velmevel.proto.AbilityBuffStat.BUFF_BLOCKPIERCE:
+            case net.velmevel.proto.AbilityBuffStat.ABU_Turtle:
                 ProtoBuf.ProtoWriter.WriteInt32(15, b);
                 break;
-            case net.velmevel.proto.AbilityBuffStat.BUFF_VISIONRANGE:
+            case net.velmevel.proto.AbilityBuffStat.ABU_DamageShield:
                 ProtoBuf.ProtoWriter.WriteInt32(16, b);
                 break;
-            case net.velmevel.proto.AbilityBuffStat.BUFF_ATTACKRANGE:
+            case net.velmevel.proto.AbilityBuffStat.ABU_LifeSteal:
                 ProtoBuf.ProtoWriter.WriteInt32(17, b);
                 break;
             // Rejects members that have no wire number. New buff kinds need cases on both sides.
@@ -263,58 +263,58 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel
         switch (num)
         {
             case 0:
-                result = net.velmevel.proto.AbilityBuffStat.BUFF_MOVESPEED;
+                result = net.velmevel.proto.AbilityBuffStat.ABU_Invalid;
                 return result;
             case 1:
-                result = net.velmevel.proto.AbilityBuffStat.BUFF_HPREGEN;
+                result = net.velmevel.proto.AbilityBuffStat.ABU_PhysPwr;
                 return result;
             case 2:
-                result = net.velmevel.proto.AbilityBuffStat.BUFF_MPREGEN;
+                result = net.velmevel.proto.AbilityBuffStat.ABU_PhysPen;
                 return result;
             case 3:
-                result = net.velmevel.proto.AbilityBuffStat.BUFF_ATTACKSPEED;
+                result = net.velmevel.proto.AbilityBuffStat.ABU_PhysDef;
                 return result;
             case 4:
-                result = net.velmevel.proto.AbilityBuffStat.BUFF_COOLDOWN;
+                result = net.velmevel.proto.AbilityBuffStat.ABU_MagPwr;
                 return result;
             case 5:
-                result = net.velmevel.proto.AbilityBuffStat.BUFF_CASTTIME;
+                result = net.velmevel.proto.AbilityBuffStat.ABU_MagPen;
                 return result;
             case 6:
-                result = net.velmevel.proto.AbilityBuffStat.BUFF_MPCOSTMULT;
+                result = net.velmevel.proto.AbilityBuffStat.ABU_MagDef;
                 return result;
             case 7:
-                result = net.velmevel.proto.AbilityBuffStat.BUFF_CRITCHANCE;
+                result = net.velmevel.proto.AbilityBuffStat.ABU_MaxHp;
                 return result;
             case 8:
-                result = net.velmevel.proto.AbilityBuffStat.BUFF_ARMORPHYSICAL;
+                result = net.velmevel.proto.AbilityBuffStat.ABU_Speed;
                 return result;
             case 9:
-                result = net.velmevel.proto.AbilityBuffStat.BUFF_ARMORMAGICAL;
+                result = net.velmevel.proto.AbilityBuffStat.ABU_EnergyGenRate;
                 return result;
             case 10:
-                result = net.velmevel.proto.AbilityBuffStat.BUFF_ARMORPIERCE;
+                result = net.velmevel.proto.AbilityBuffStat.ABU_CriticalChance;
                 return result;
             case 11:
-                result = net.velmevel.proto.AbilityBuffStat.BUFF_EVASION;
+                result = net.velmevel.proto.AbilityBuffStat.ABU_CriticalBonus;
                 return result;
             case 12:
-                result = net.velmevel.proto.AbilityBuffStat.BUFF_EVASIONIGNORE;
+                result = net.velmevel.proto.AbilityBuffStat.ABU_BasicAttackDamage;
                 return result;
             case 13:
-                result = net.velmevel.proto.AbilityBuffStat.BUFF_ACCURACY;
+                result = net.velmevel.proto.AbilityBuffStat.ABU_BasicAttackCycleTime;
                 return result;
             case 14:
-                result = net.velmevel.proto.AbilityBuffStat.BUFF_BLOCK;
+                result = net.velmevel.proto.AbilityBuffStat.ABU_Stun;
                 return result;
             case 15:
-                result = net.velmevel.proto.AbilityBuffStat.BUFF_BLOCKPIERCE;
+                result = net.velmevel.proto.AbilityBuffStat.ABU_Turtle;
                 return result;
             case 16:
-                result = net.velmevel.proto.AbilityBuffStat.BUFF_VISIONRANGE;
+                result = net.velmevel.proto.AbilityBuffStat.ABU_DamageShield;
                 return result;
             case 17:
-                result = net.velmevel.proto.AbilityBuffStat.BUFF_ATTACKRANGE;
+                result = net.velmevel.proto.AbilityBuffStat.ABU_LifeSteal;
                 return result;
         }
         // Throws for 18 and above, and for negatives. Control never reaches the following return.
@@ -330,13 +330,13 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel
         ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, b);
         switch (a)
         {
-            case net.velmevel.proto.AbilityBuffTriggerAction.TRIGGER_APPLY:
+            case net.velmevel.proto.AbilityBuffTriggerAction.ABTA_Invalid:
                 ProtoBuf.ProtoWriter.WriteInt32(0, b);
                 break;
-            case net.velmevel.proto.AbilityBuffTriggerAction.TRIGGER_UNAPPLY:
+            case net.velmevel.proto.AbilityBuffTriggerAction.ABTA_Enable:
                 ProtoBuf.ProtoWriter.WriteInt32(1, b);
                 break;
-            case net.velmevel.proto.AbilityBuffTriggerAction.TRIGGER_REAPPLY:
+            case net.velmevel.proto.AbilityBuffTriggerAction.ABTA_Disable:
                 ProtoBuf.ProtoWriter.WriteInt32(2, b);
                 break;
             // Rejects any value outside apply, unapply and reapply.
@@ -355,13 +355,13 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel
         switch (num)
         {
             case 0:
-                result = net.velmevel.proto.AbilityBuffTriggerAction.TRIGGER_APPLY;
+                result = net.velmevel.proto.AbilityBuffTriggerAction.ABTA_Invalid;
                 return result;
             case 1:
-                result = net.velmevel.proto.AbilityBuffTriggerAction.TRIGGER_UNAPPLY;
+                result = net.velmevel.proto.AbilityBuffTriggerAction.ABTA_Enable;
                 return result;
             case 2:
-                result = net.velmevel.proto.AbilityBuffTriggerAction.TRIGGER_REAPPLY;
+                result = net.velmevel.proto.AbilityBuffTriggerAction.ABTA_Disable;
                 return result;
         }
         // The return after the throw is only there for the compiler.
@@ -377,43 +377,43 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel
         ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, b);
         switch (a)
         {
-            case net.velmevel.proto.AbilityBuffTriggerType.TRIGGER_ATTACK:
+            case net.velmevel.proto.AbilityBuffTriggerType.ABTT_Invalid:
                 ProtoBuf.ProtoWriter.WriteInt32(0, b);
                 break;
-            case net.velmevel.proto.AbilityBuffTriggerType.TRIGGER_ATTACKING:
+            case net.velmevel.proto.AbilityBuffTriggerType.ABTT_None:
                 ProtoBuf.ProtoWriter.WriteInt32(1, b);
                 break;
-            case net.velmevel.proto.AbilityBuffTriggerType.TRIGGER_ATTACKED:
+            case net.velmevel.proto.AbilityBuffTriggerType.ABTT_OwnerTakesDamage:
                 ProtoBuf.ProtoWriter.WriteInt32(2, b);
                 break;
-            case net.velmevel.proto.AbilityBuffTriggerType.TRIGGER_ATTACKED_ATTACKER:
+            case net.velmevel.proto.AbilityBuffTriggerType.ABTT_TargetTakesDamage:
                 ProtoBuf.ProtoWriter.WriteInt32(3, b);
                 break;
-            case net.velmevel.proto.AbilityBuffTriggerType.TRIGGER_ATTACKED_VICTIM:
+            case net.velmevel.proto.AbilityBuffTriggerType.ABTT_OnExitTargetRadius:
                 ProtoBuf.ProtoWriter.WriteInt32(4, b);
                 break;
-            case net.velmevel.proto.AbilityBuffTriggerType.TRIGGER_ATTACK_SHORT:
+            case net.velmevel.proto.AbilityBuffTriggerType.ABTT_CountBasicAttacks:
                 ProtoBuf.ProtoWriter.WriteInt32(5, b);
                 break;
-            case net.velmevel.proto.AbilityBuffTriggerType.TRIGGER_ATTACK_LONG:
+            case net.velmevel.proto.AbilityBuffTriggerType.ABTT_CountActiveAttacks:
                 ProtoBuf.ProtoWriter.WriteInt32(6, b);
                 break;
-            case net.velmevel.proto.AbilityBuffTriggerType.TRIGGER_KILLING:
+            case net.velmevel.proto.AbilityBuffTriggerType.ABTT_HealthLessThanPct:
                 ProtoBuf.ProtoWriter.WriteInt32(7, b);
                 break;
-            case net.velmevel.proto.AbilityBuffTriggerType.TRIGGER_KILLED:
+            case net.velmevel.proto.AbilityBuffTriggerType.ABTT_EnemyDeath:
                 ProtoBuf.ProtoWriter.WriteInt32(8, b);
                 break;
-            case net.velmevel.proto.AbilityBuffTriggerType.TRIGGER_DAMAGING:
+            case net.velmevel.proto.AbilityBuffTriggerType.ABTT_AllyDeath:
                 ProtoBuf.ProtoWriter.WriteInt32(9, b);
                 break;
-            case net.velmevel.proto.AbilityBuffTriggerType.TRIGGER_DAMAGED:
+            case net.velmevel.proto.AbilityBuffTriggerType.ABTT_ActiveKilledTarget:
                 ProtoBuf.ProtoWriter.WriteInt32(10, b);
                 break;
-            case net.velmevel.proto.AbilityBuffTriggerType.TRIGGER_PHYSICAL:
+            case net.velmevel.proto.AbilityBuffTriggerType.ABTT_OwnerFiresActive:
                 ProtoBuf.ProtoWriter.WriteInt32(11, b);
                 break;
-            case net.velmevel.proto.AbilityBuffTriggerType.TRIGGER_MAGICAL:
+            case net.velmevel.proto.AbilityBuffTriggerType.ABTT_PercentChance:
                 ProtoBuf.ProtoWriter.WriteInt32(12, b);
                 break;
             // Unmapped trigger types are refused before any value byte is written, but after the
@@ -433,43 +433,43 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel
         switch (num)
         {
             case 0:
-                result = net.velmevel.proto.AbilityBuffTriggerType.TRIGGER_ATTACK;
+                result = net.velmevel.proto.AbilityBuffTriggerType.ABTT_Invalid;
                 return result;
             case 1:
-                result = net.velmevel.proto.AbilityBuffTriggerType.TRIGGER_ATTACKING;
+                result = net.velmevel.proto.AbilityBuffTriggerType.ABTT_None;
                 return result;
             case 2:
-                result = net.velmevel.proto.AbilityBuffTriggerType.TRIGGER_ATTACKED;
+                result = net.velmevel.proto.AbilityBuffTriggerType.ABTT_OwnerTakesDamage;
                 return result;
             case 3:
-                result = net.velmevel.proto.AbilityBuffTriggerType.TRIGGER_ATTACKED_ATTACKER;
+                result = net.velmevel.proto.AbilityBuffTriggerType.ABTT_TargetTakesDamage;
                 return result;
             case 4:
-                result = net.velmevel.proto.AbilityBuffTriggerType.TRIGGER_ATTACKED_VICTIM;
+                result = net.velmevel.proto.AbilityBuffTriggerType.ABTT_OnExitTargetRadius;
                 return result;
             case 5:
-                result = net.velmevel.proto.AbilityBuffTriggerType.TRIGGER_ATTACK_SHORT;
+                result = net.velmevel.proto.AbilityBuffTriggerType.ABTT_CountBasicAttacks;
                 return result;
             case 6:
-                result = net.velmevel.proto.AbilityBuffTriggerType.TRIGGER_ATTACK_LONG;
+                result = net.velmevel.proto.AbilityBuffTriggerType.ABTT_CountActiveAttacks;
                 return result;
             case 7:
-                result = net.velmevel.proto.AbilityBuffTriggerType.TRIGGER_KILLING;
+                result = net.velmevel.proto.AbilityBuffTriggerType.ABTT_HealthLessThanPct;
                 return result;
             case 8:
-                result = net.velmevel.proto.AbilityBuffTriggerType.TRIGGER_KILLED;
+                result = net.velmevel.proto.AbilityBuffTriggerType.ABTT_EnemyDeath;
                 return result;
             case 9:
-                result = net.velmevel.proto.AbilityBuffTriggerType.TRIGGER_DAMAGING;
+                result = net.velmevel.proto.AbilityBuffTriggerType.ABTT_AllyDeath;
                 return result;
             case 10:
-                result = net.velmevel.proto.AbilityBuffTriggerType.TRIGGER_DAMAGED;
+                result = net.velmevel.proto.AbilityBuffTriggerType.ABTT_ActiveKilledTarget;
                 return result;
             case 11:
-                result = net.velmevel.proto.AbilityBuffTriggerType.TRIGGER_PHYSICAL;
+                result = net.velmevel.proto.AbilityBuffTriggerType.ABTT_OwnerFiresActive;
                 return result;
             case 12:
-                result = net.velmevel.proto.AbilityBuffTriggerType.TRIGGER_MAGICAL;
+                result = net.velmevel.proto.AbilityBuffTriggerType.ABTT_PercentChance;
                 return result;
         }
         // Throws on 13 and above, and on negatives.
@@ -486,31 +486,31 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel
         ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, b);
         switch (a)
         {
-            case net.velmevel.proto.AbilityDamageType.DMG_TYPE_NONE:
+            case net.velmevel.proto.AbilityDamageType.ADT_Invalid:
                 ProtoBuf.ProtoWriter.WriteInt32(0, b);
                 break;
-            case net.velmevel.proto.AbilityDamageType.DMG_TYPE_PERCENT:
+            case net.velmevel.proto.AbilityDamageType.ADT_Physical:
                 ProtoBuf.ProtoWriter.WriteInt32(1, b);
                 break;
-            case net.velmevel.proto.AbilityDamageType.DMG_TYPE_DAMAGE:
+            case net.velmevel.proto.AbilityDamageType.ADT_PhysPenetrate:
                 ProtoBuf.ProtoWriter.WriteInt32(2, b);
                 break;
-            case net.velmevel.proto.AbilityDamageType.DMG_TYPE_PIERCE:
+            case net.velmevel.proto.AbilityDamageType.ADT_PhysDefense:
                 ProtoBuf.ProtoWriter.WriteInt32(3, b);
                 break;
-            case net.velmevel.proto.AbilityDamageType.DMG_TYPE_ARMOR_BASE:
+            case net.velmevel.proto.AbilityDamageType.ADT_Magical:
                 ProtoBuf.ProtoWriter.WriteInt32(4, b);
                 break;
-            case net.velmevel.proto.AbilityDamageType.DMG_TYPE_TICK:
+            case net.velmevel.proto.AbilityDamageType.ADT_MagPenetrate:
                 ProtoBuf.ProtoWriter.WriteInt32(5, b);
                 break;
-            case net.velmevel.proto.AbilityDamageType.DMG_TYPE_HEAL:
+            case net.velmevel.proto.AbilityDamageType.ADT_MagDefense:
                 ProtoBuf.ProtoWriter.WriteInt32(6, b);
                 break;
-            case net.velmevel.proto.AbilityDamageType.DMG_TYPE_MANA:
+            case net.velmevel.proto.AbilityDamageType.ADT_True:
                 ProtoBuf.ProtoWriter.WriteInt32(7, b);
                 break;
-            case net.velmevel.proto.AbilityDamageType.DMG_TYPE_LIFESTEAL:
+            case net.velmevel.proto.AbilityDamageType.ADT_Heal:
                 ProtoBuf.ProtoWriter.WriteInt32(8, b);
                 break;
             // Rejects values outside the nine listed damage types.
@@ -530,31 +530,31 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel
         switch (num)
         {
             case 0:
-                result = net.velmevel.proto.AbilityDamageType.DMG_TYPE_NONE;
+                result = net.velmevel.proto.AbilityDamageType.ADT_Invalid;
                 return result;
             case 1:
-                result = net.velmevel.proto.AbilityDamageType.DMG_TYPE_PERCENT;
+                result = net.velmevel.proto.AbilityDamageType.ADT_Physical;
                 return result;
             case 2:
-                result = net.velmevel.proto.AbilityDamageType.DMG_TYPE_DAMAGE;
+                result = net.velmevel.proto.AbilityDamageType.ADT_PhysPenetrate;
                 return result;
             case 3:
-                result = net.velmevel.proto.AbilityDamageType.DMG_TYPE_PIERCE;
+                result = net.velmevel.proto.AbilityDamageType.ADT_PhysDefense;
                 return result;
             case 4:
-                result = net.velmevel.proto.AbilityDamageType.DMG_TYPE_ARMOR_BASE;
+                result = net.velmevel.proto.AbilityDamageType.ADT_Magical;
                 return result;
             case 5:
-                result = net.velmevel.proto.AbilityDamageType.DMG_TYPE_TICK;
+                result = net.velmevel.proto.AbilityDamageType.ADT_MagPenetrate;
                 return result;
             case 6:
-                result = net.velmevel.proto.AbilityDamageType.DMG_TYPE_HEAL;
+                result = net.velmevel.proto.AbilityDamageType.ADT_MagDefense;
                 return result;
             case 7:
-                result = net.velmevel.proto.AbilityDamageType.DMG_TYPE_MANA;
+                result = net.velmevel.proto.AbilityDamageType.ADT_True;
                 return result;
             case 8:
-                result = net.velmevel.proto.AbilityDamageType.DMG_TYPE_LIFESTEAL;
+                result = net.velmevel.proto.AbilityDamageType.ADT_Heal;
                 return result;
         }
         // The default held in the result is never returned on this path, because the call throws.
@@ -569,25 +569,25 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel
         ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, b);
         switch (a)
         {
-            case net.velmevel.proto.AbilityDeathType.DEATHTYPE_SELF:
+            case net.velmevel.proto.AbilityDeathType.AD_Invalid:
                 ProtoBuf.ProtoWriter.WriteInt32(0, b);
                 break;
-            case net.velmevel.proto.AbilityDeathType.DEATHTYPE_OWNER:
+            case net.velmevel.proto.AbilityDeathType.AD_Crumple:
                 ProtoBuf.ProtoWriter.WriteInt32(1, b);
                 break;
-            case net.velmevel.proto.AbilityDeathType.DEATHTYPE_ABILITY:
+            case net.velmevel.proto.AbilityDeathType.AD_ThrowUp:
                 ProtoBuf.ProtoWriter.WriteInt32(2, b);
                 break;
-            case net.velmevel.proto.AbilityDeathType.DEATHTYPE_UNIT:
+            case net.velmevel.proto.AbilityDeathType.AD_ThrowForward:
                 ProtoBuf.ProtoWriter.WriteInt32(3, b);
                 break;
-            case net.velmevel.proto.AbilityDeathType.DEATHTYPE_BUFF:
+            case net.velmevel.proto.AbilityDeathType.AD_ThrowLeft:
                 ProtoBuf.ProtoWriter.WriteInt32(4, b);
                 break;
-            case net.velmevel.proto.AbilityDeathType.DEATHTYPE_DAMAGE:
+            case net.velmevel.proto.AbilityDeathType.AD_ThrowRight:
                 ProtoBuf.ProtoWriter.WriteInt32(5, b);
                 break;
-            case net.velmevel.proto.AbilityDeathType.DEATHTYPE_TIME:
+            case net.velmevel.proto.AbilityDeathType.AD_ThrowRadius:
                 ProtoBuf.ProtoWriter.WriteInt32(6, b);
                 break;
             // Refuses unlisted death causes.
@@ -606,25 +606,25 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel
         switch (num)
         {
             case 0:
-                result = net.velmevel.proto.AbilityDeathType.DEATHTYPE_SELF;
+                result = net.velmevel.proto.AbilityDeathType.AD_Invalid;
                 return result;
             case 1:
-                result = net.velmevel.proto.AbilityDeathType.DEATHTYPE_OWNER;
+                result = net.velmevel.proto.AbilityDeathType.AD_Crumple;
                 return result;
             case 2:
-                result = net.velmevel.proto.AbilityDeathType.DEATHTYPE_ABILITY;
+                result = net.velmevel.proto.AbilityDeathType.AD_ThrowUp;
                 return result;
             case 3:
-                result = net.velmevel.proto.AbilityDeathType.DEATHTYPE_UNIT;
+                result = net.velmevel.proto.AbilityDeathType.AD_ThrowForward;
                 return result;
             case 4:
-                result = net.velmevel.proto.AbilityDeathType.DEATHTYPE_BUFF;
+                result = net.velmevel.proto.AbilityDeathType.AD_ThrowLeft;
                 return result;
             case 5:
-                result = net.velmevel.proto.AbilityDeathType.DEATHTYPE_DAMAGE;
+                result = net.velmevel.proto.AbilityDeathType.AD_ThrowRight;
                 return result;
             case 6:
-                result = net.velmevel.proto.AbilityDeathType.DEATHTYPE_TIME;
+                result = net.velmevel.proto.AbilityDeathType.AD_ThrowRadius;
                 return result;
         }
         // The return after this call is unreachable.
@@ -640,19 +640,19 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel
         ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, b);
         switch (a)
         {
-            case net.velmevel.proto.AbilityDeployTargetLoc.DEPLOY_AT_TARGET_AIM:
+            case net.velmevel.proto.AbilityDeployTargetLoc.ADTL_Invalid:
                 ProtoBuf.ProtoWriter.WriteInt32(0, b);
                 break;
-            case net.velmevel.proto.AbilityDeployTargetLoc.DEPLOY_AT_OWNER_POSITION:
+            case net.velmevel.proto.AbilityDeployTargetLoc.ADTL_Forward:
                 ProtoBuf.ProtoWriter.WriteInt32(1, b);
                 break;
-            case net.velmevel.proto.AbilityDeployTargetLoc.DEPLOY_AT_OWNER_ATTACHMENT:
+            case net.velmevel.proto.AbilityDeployTargetLoc.ADTL_Right:
                 ProtoBuf.ProtoWriter.WriteInt32(2, b);
                 break;
-            case net.velmevel.proto.AbilityDeployTargetLoc.DEPLOY_AT_POINT_BLANK:
+            case net.velmevel.proto.AbilityDeployTargetLoc.ADTL_Back:
                 ProtoBuf.ProtoWriter.WriteInt32(3, b);
                 break;
-            case net.velmevel.proto.AbilityDeployTargetLoc.DEPLOY_AT_TARGET:
+            case net.velmevel.proto.AbilityDeployTargetLoc.ADTL_Left:
                 ProtoBuf.ProtoWriter.WriteInt32(4, b);
                 break;
             // Unknown locations are rejected after the header is already out.
@@ -671,19 +671,19 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel
         switch (num)
         {
             case 0:
-                result = net.velmevel.proto.AbilityDeployTargetLoc.DEPLOY_AT_TARGET_AIM;
+                result = net.velmevel.proto.AbilityDeployTargetLoc.ADTL_Invalid;
                 return result;
             case 1:
-                result = net.velmevel.proto.AbilityDeployTargetLoc.DEPLOY_AT_OWNER_POSITION;
+                result = net.velmevel.proto.AbilityDeployTargetLoc.ADTL_Forward;
                 return result;
             case 2:
-                result = net.velmevel.proto.AbilityDeployTargetLoc.DEPLOY_AT_OWNER_ATTACHMENT;
+                result = net.velmevel.proto.AbilityDeployTargetLoc.ADTL_Right;
                 return result;
             case 3:
-                result = net.velmevel.proto.AbilityDeployTargetLoc.DEPLOY_AT_POINT_BLANK;
+                result = net.velmevel.proto.AbilityDeployTargetLoc.ADTL_Back;
                 return result;
             case 4:
-                result = net.velmevel.proto.AbilityDeployTargetLoc.DEPLOY_AT_TARGET;
+                result = net.velmevel.proto.AbilityDeployTargetLoc.ADTL_Left;
                 return result;
         }
         // The return after the throw exists only for the compiler.
@@ -699,31 +699,31 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel
         ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, b);
         switch (a)
         {
-            case net.velmevel.proto.AbilityGrowthStat.GROW_DAMAGE_MIN:
+            case net.velmevel.proto.AbilityGrowthStat.AGS_Invalid:
                 ProtoBuf.ProtoWriter.WriteInt32(0, b);
                 break;
-            case net.velmevel.proto.AbilityGrowthStat.GROW_DAMAGE_MAX:
+            case net.velmevel.proto.AbilityGrowthStat.AGS_TargetLength:
                 ProtoBuf.ProtoWriter.WriteInt32(1, b);
                 break;
-            case net.velmevel.proto.AbilityGrowthStat.GROW_ATTACK_LONG:
+            case net.velmevel.proto.AbilityGrowthStat.AGS_TargetWidth:
                 ProtoBuf.ProtoWriter.WriteInt32(2, b);
                 break;
-            case net.velmevel.proto.AbilityGrowthStat.GROW_ATTACK_SHORT:
+            case net.velmevel.proto.AbilityGrowthStat.AGS_TargetRadius:
                 ProtoBuf.ProtoWriter.WriteInt32(3, b);
                 break;
-            case net.velmevel.proto.AbilityGrowthStat.GROW_MANA_COST:
+            case net.velmevel.proto.AbilityGrowthStat.AGS_PayloadPersistTime:
                 ProtoBuf.ProtoWriter.WriteInt32(4, b);
                 break;
-            case net.velmevel.proto.AbilityGrowthStat.GROW_AREA:
+            case net.velmevel.proto.AbilityGrowthStat.AGS_TickTime:
                 ProtoBuf.ProtoWriter.WriteInt32(5, b);
                 break;
-            case net.velmevel.proto.AbilityGrowthStat.GROW_DURATION:
+            case net.velmevel.proto.AbilityGrowthStat.AGS_AddValue:
                 ProtoBuf.ProtoWriter.WriteInt32(6, b);
                 break;
-            case net.velmevel.proto.AbilityGrowthStat.GROW_HEALTH:
+            case net.velmevel.proto.AbilityGrowthStat.AGS_BuffPercentAddValue:
                 ProtoBuf.ProtoWriter.WriteInt32(7, b);
                 break;
-            case net.velmevel.proto.AbilityGrowthStat.GROW_NOCAST:
+            case net.velmevel.proto.AbilityGrowthStat.AGS_BuffDuration:
                 ProtoBuf.ProtoWriter.WriteInt32(8, b);
                 break;
             // Rejects growth stats that have no wire number.
@@ -742,31 +742,31 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel
         switch (num)
         {
             case 0:
-                result = net.velmevel.proto.AbilityGrowthStat.GROW_DAMAGE_MIN;
+                result = net.velmevel.proto.AbilityGrowthStat.AGS_Invalid;
                 return result;
             case 1:
-                result = net.velmevel.proto.AbilityGrowthStat.GROW_DAMAGE_MAX;
+                result = net.velmevel.proto.AbilityGrowthStat.AGS_TargetLength;
                 return result;
             case 2:
-                result = net.velmevel.proto.AbilityGrowthStat.GROW_ATTACK_LONG;
+                result = net.velmevel.proto.AbilityGrowthStat.AGS_TargetWidth;
                 return result;
             case 3:
-                result = net.velmevel.proto.AbilityGrowthStat.GROW_ATTACK_SHORT;
+                result = net.velmevel.proto.AbilityGrowthStat.AGS_TargetRadius;
                 return result;
             case 4:
-                result = net.velmevel.proto.AbilityGrowthStat.GROW_MANA_COST;
+                result = net.velmevel.proto.AbilityGrowthStat.AGS_PayloadPersistTime;
                 return result;
             case 5:
-                result = net.velmevel.proto.AbilityGrowthStat.GROW_AREA;
+                result = net.velmevel.proto.AbilityGrowthStat.AGS_TickTime;
                 return result;
             case 6:
-                result = net.velmevel.proto.AbilityGrowthStat.GROW_DURATION;
+                result = net.velmevel.proto.AbilityGrowthStat.AGS_AddValue;
                 return result;
             case 7:
-                result = net.velmevel.proto.AbilityGrowthStat.GROW_HEALTH;
+                result = net.velmevel.proto.AbilityGrowthStat.AGS_BuffPercentAddValue;
                 return result;
             case 8:
-                result = net.velmevel.proto.AbilityGrowthStat.GROW_NOCAST;
+                result = net.velmevel.proto.AbilityGrowthStat.AGS_BuffDuration;
                 return result;
         }
         // Throws on unmapped numbers, so the return after it never runs.
@@ -782,22 +782,22 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel
         ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, b);
         switch (a)
         {
-            case net.velmevel.proto.AbilityPayloadAction.PAYLOAD_ADD_UNIT:
+            case net.velmevel.proto.AbilityPayloadAction.ABPA_Invalid:
                 ProtoBuf.ProtoWriter.WriteInt32(0, b);
                 break;
-            case net.velmevel.proto.AbilityPayloadAction.PAYLOAD_CREATE_UNIT:
+            case net.velmevel.proto.AbilityPayloadAction.ABPA_ReplaceDefault:
                 ProtoBuf.ProtoWriter.WriteInt32(1, b);
                 break;
-            case net.velmevel.proto.AbilityPayloadAction.PAYLOAD_REMOVE_UNIT:
+            case net.velmevel.proto.AbilityPayloadAction.ABPA_ReplaceActive:
                 ProtoBuf.ProtoWriter.WriteInt32(2, b);
                 break;
-            case net.velmevel.proto.AbilityPayloadAction.PAYLOAD_APPLY_ABILITY:
+            case net.velmevel.proto.AbilityPayloadAction.ABPA_AugmentDefault:
                 ProtoBuf.ProtoWriter.WriteInt32(3, b);
                 break;
-            case net.velmevel.proto.AbilityPayloadAction.PAYLOAD_TELEPORT_OWNER:
+            case net.velmevel.proto.AbilityPayloadAction.ABPA_AugmentActive:
                 ProtoBuf.ProtoWriter.WriteInt32(4, b);
                 break;
-            case net.velmevel.proto.AbilityPayloadAction.PAYLOAD_TELEPORT_TARGET:
+            case net.velmevel.proto.AbilityPayloadAction.ABPA_DirectFire:
                 ProtoBuf.ProtoWriter.WriteInt32(5, b);
                 break;
             // Unknown payload actions throw rather than being sent as raw numbers.

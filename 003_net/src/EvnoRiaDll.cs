@@ -389,14 +389,14 @@ public sealed partial class EvnoRia : TypeModel {
 		net.velmevel.proto.BattleTeamType val = obj.type;
 		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		switch (val) {
-			case net.velmevel.proto.BattleTeamType.Cashcow: ProtoWriter.WriteInt32(0, writer); break;
-			case net.velmevel.proto.BattleTeamType.Loot_destroy: ProtoWriter.WriteInt32(1, writer); break;
-			case net.velmevel.proto.BattleTeamType.Loot_resource: ProtoWriter.WriteInt32(2, writer); break;
-			case net.velmevel.proto.BattleTeamType.Loot_runes: ProtoWriter.WriteInt32(3, writer); break;
-			case net.velmevel.proto.BattleTeamType.Loot_resource_runes: ProtoWriter.WriteInt32(4, writer); break;
-			case net.velmevel.proto.BattleTeamType.Loot_gold: ProtoWriter.WriteInt32(5, writer); break;
-			case net.velmevel.proto.BattleTeamType.Loot_guild_mark: ProtoWriter.WriteInt32(6, writer); break;
-			case net.velmevel.proto.BattleTeamType.Arena_lead_team: ProtoWriter.WriteInt32(7, writer); break;
+			case net.velmevel.proto.BattleTeamType.BattleTeam_None: ProtoWriter.WriteInt32(0, writer); break;
+			case net.velmevel.proto.BattleTeamType.BattleTeam_Campaign: ProtoWriter.WriteInt32(1, writer); break;
+			case net.velmevel.proto.BattleTeamType.BattleTeam_Pvp: ProtoWriter.WriteInt32(2, writer); break;
+			case net.velmevel.proto.BattleTeamType.BattleTeam_Crusader: ProtoWriter.WriteInt32(3, writer); break;
+			case net.velmevel.proto.BattleTeamType.BattleTeam_Dungeon: ProtoWriter.WriteInt32(4, writer); break;
+			case net.velmevel.proto.BattleTeamType.BattleTeam_Raids: ProtoWriter.WriteInt32(5, writer); break;
+			case net.velmevel.proto.BattleTeamType.BattleTeam_Tutorial: ProtoWriter.WriteInt32(6, writer); break;
+			case net.velmevel.proto.BattleTeamType.BattleTeam_Max: ProtoWriter.WriteInt32(7, writer); break;
 			// A value outside the eight listed members throws before anything else is written, so
 			// no partial team is emitted for it.
 			default: ProtoWriter.ThrowEnumException(writer, val); break;
@@ -430,14 +430,14 @@ public sealed partial class EvnoRia : TypeModel {
 					// number throws instead of yielding an undefined enum value.
 					int vtype = reader.ReadInt32();
 					switch (vtype) {
-						case 0: obj.type = net.velmevel.proto.BattleTeamType.Cashcow; break;
-						case 1: obj.type = net.velmevel.proto.BattleTeamType.Loot_destroy; break;
-						case 2: obj.type = net.velmevel.proto.BattleTeamType.Loot_resource; break;
-						case 3: obj.type = net.velmevel.proto.BattleTeamType.Loot_runes; break;
-						case 4: obj.type = net.velmevel.proto.BattleTeamType.Loot_resource_runes; break;
-						case 5: obj.type = net.velmevel.proto.BattleTeamType.Loot_gold; break;
-						case 6: obj.type = net.velmevel.proto.BattleTeamType.Loot_guild_mark; break;
-						case 7: obj.type = net.velmevel.proto.BattleTeamType.Arena_lead_team; break;
+						case 0: obj.type = net.velmevel.proto.BattleTeamType.BattleTeam_None; break;
+						case 1: obj.type = net.velmevel.proto.BattleTeamType.BattleTeam_Campaign; break;
+						case 2: obj.type = net.velmevel.proto.BattleTeamType.BattleTeam_Pvp; break;
+						case 3: obj.type = net.velmevel.proto.BattleTeamType.BattleTeam_Crusader; break;
+						case 4: obj.type = net.velmevel.proto.BattleTeamType.BattleTeam_Dungeon; break;
+						case 5: obj.type = net.velmevel.proto.BattleTeamType.BattleTeam_Raids; break;
+						case 6: obj.type = net.velmevel.proto.BattleTeamType.BattleTeam_Tutorial; break;
+						case 7: obj.type = net.velmevel.proto.BattleTeamType.BattleTeam_Max; break;
 						default: reader.ThrowEnumException(typeof(net.velmevel.proto.BattleTeamType), vtype); break;
 					}
 					break;

@@ -49,25 +49,25 @@ public sealed partial class EvnoRia : global::ProtoBuf.Meta.TypeModel {
               switch (value)
                 {
                     case 0:
-                        newType = global::net.velmevel.proto.ClientErrorType.ERROR_UNKNOWN;
+                        newType = global::net.velmevel.proto.ClientErrorType.CLIENT_ERROR_TYPE_NONE;
                         break;
                     case 1:
-                        newType = global::net.velmevel.proto.ClientErrorType.ERROR_SDK_LOGIN;
+                        newType = global::net.velmevel.proto.ClientErrorType.CLIENT_ERROR_TYPE_LOG;
                         break;
                     case 2:
-                        newType = global::net.velmevel.proto.ClientErrorType.ERROR_SDK_LOGIN_CHECK;
+                        newType = global::net.velmevel.proto.ClientErrorType.CLIENT_ERROR_TYPE_WARNING;
                         break;
                     case 3:
-                        newType = global::net.velmevel.proto.ClientErrorType.ERROR_SDK_REALTIMES;
+                        newType = global::net.velmevel.proto.ClientErrorType.CLIENT_ERROR_TYPE_ERROR;
                         break;
                     case 4:
-                        newType = global::net.velmevel.proto.ClientErrorType.ERROR_LOGIN_IN_BUSINESS;
+                        newType = global::net.velmevel.proto.ClientErrorType.CLIENT_ERROR_TYPE_EXCEPTION;
                         break;
                     case 5:
-                        newType = global::net.velmevel.proto.ClientErrorType.ERROR_PLAY_IMMEDIATELY;
+                        newType = global::net.velmevel.proto.ClientErrorType.CLIENT_ERROR_TYPE_ASSERT;
                         break;
                     case 6:
-                        newType = global::net.velmevel.proto.ClientErrorType.ERROR_FRIENDS_IMMEDIATELY;
+                        newType = global::net.velmevel.proto.ClientErrorType.CLIENT_ERROR_TYPE_DEBUG;
                         break;
                     default:
                         source.ThrowEnumException(typeof(global::net.velmevel.proto.ClientErrorType), value);
@@ -382,22 +382,22 @@ public sealed partial class EvnoRia : global::ProtoBuf.Meta.TypeModel {
         // as tag byte 16 followed by 4.
         switch(obj.mode)
         {
-            case global::net.velmevel.proto.BattleMode.BATTLE_MODE_NORMAL:
+            case global::net.velmevel.proto.BattleMode.BATTLE_MODE_CAMPAIGN:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)0, dest);
                 break;
-            case global::net.velmevel.proto.BattleMode.BATTLE_MODE_NORMAL_DUPLICATE_1:
+            case global::net.velmevel.proto.BattleMode.BATTLE_MODE_SIEGE:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)1, dest);
                 break;
-            case global::net.velmevel.proto.BattleMode.BATTLE_MODE_NORMAL_DUPLICATE_2:
+            case global::net.velmevel.proto.BattleMode.BATTLE_MODE_CRUSADER:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)2, dest);
                 break;
-            case global::net.velmevel.proto.BattleMode.BATTLE_MODE_NORMAL_DUPLICATE_3:
+            case global::net.velmevel.proto.BattleMode.BATTLE_MODE_TUTORIAL:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)3, dest);
                 break;
-            case global::net.velmevel.proto.BattleMode.BATTLE_MODE_MULTI:
+            case global::net.velmevel.proto.BattleMode.BATTLE_MODE_DUNGEON:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)4, dest);
                 break;
-            case global::net.velmevel.proto.BattleMode.BATTLE_MODE_HAREM:
+            case global::net.velmevel.proto.BattleMode.BATTLE_MODE_TOURNAMENT:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)5, dest);
                 break;
             default:
@@ -466,22 +466,22 @@ public sealed partial class EvnoRia : global::ProtoBuf.Meta.TypeModel {
               switch (value)
                 {
                     case 0:
-                        newType = global::net.velmevel.proto.BattleMode.BATTLE_MODE_NORMAL;
+                        newType = global::net.velmevel.proto.BattleMode.BATTLE_MODE_CAMPAIGN;
                         break;
                     case 1:
-                        newType = global::net.velmevel.proto.BattleMode.BATTLE_MODE_NORMAL_DUPLICATE_1;
+                        newType = global::net.velmevel.proto.BattleMode.BATTLE_MODE_SIEGE;
                         break;
                     case 2:
-                        newType = global::net.velmevel.proto.BattleMode.BATTLE_MODE_NORMAL_DUPLICATE_2;
+                        newType = global::net.velmevel.proto.BattleMode.BATTLE_MODE_CRUSADER;
                         break;
                     case 3:
-                        newType = global::net.velmevel.proto.BattleMode.BATTLE_MODE_NORMAL_DUPLICATE_3;
+                        newType = global::net.velmevel.proto.BattleMode.BATTLE_MODE_TUTORIAL;
                         break;
                     case 4:
-                        newType = global::net.velmevel.proto.BattleMode.BATTLE_MODE_MULTI;
+                        newType = global::net.velmevel.proto.BattleMode.BATTLE_MODE_DUNGEON;
                         break;
                     case 5:
-                        newType = global::net.velmevel.proto.BattleMode.BATTLE_MODE_HAREM;
+                        newType = global::net.velmevel.proto.BattleMode.BATTLE_MODE_TOURNAMENT;
                         break;
                     default:
                         source.ThrowEnumException(typeof(global::net.velmevel.proto.BattleMode), value);
@@ -567,16 +567,16 @@ public sealed partial class EvnoRia : global::ProtoBuf.Meta.TypeModel {
         // has been written.
         switch(obj.result)
         {
-            case global::net.velmevel.proto.CombatResult.COM_UNKNOWN:
+            case global::net.velmevel.proto.CombatResult.CombatResult_Unknown:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)0, dest);
                 break;
-            case global::net.velmevel.proto.CombatResult.COM_WIN:
+            case global::net.velmevel.proto.CombatResult.CombatResult_Victory:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)1, dest);
                 break;
-            case global::net.velmevel.proto.CombatResult.COM_FAIL:
+            case global::net.velmevel.proto.CombatResult.CombatResult_Defeat:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)2, dest);
                 break;
-            case global::net.velmevel.proto.CombatResult.COM_TIMEOUT:
+            case global::net.velmevel.proto.CombatResult.CombatResult_Retreat:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)3, dest);
                 break;
             default:

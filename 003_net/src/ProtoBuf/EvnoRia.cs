@@ -12,8 +12,7 @@
 using System;
 using System.Collections.Generic;
 using ProtoBuf.Meta;
-namespace ProtoBuf
-{
+using ProtoBuf;
     #pragma warning disable CS1591, CS0612, CS3021, IDE1006
     public sealed partial class EvnoRia : global::ProtoBuf.Meta.TypeModel {
         /// <summary>
@@ -996,4 +995,4 @@ namespace ProtoBuf
         }
     }
     #pragma warning restore CS1591, CS0612, CS3021, IDE1006
-}
+

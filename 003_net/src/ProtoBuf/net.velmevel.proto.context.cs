@@ -9,8 +9,7 @@
  */
 using ProtoBuf.Meta;
 
-namespace ProtoBuf
-{
+using ProtoBuf;
 	public sealed partial class EvnoRia : TypeModel
 	{
 		/// <summary>
@@ -24,12 +23,12 @@ namespace ProtoBuf
 			int value = source.ReadInt32();
 			switch (value)
 			{
-				case (int)net.velmevel.proto.AbilityPayloadAction.CheckAlive: return net.velmevel.proto.AbilityPayloadAction.CheckAlive;
-				case (int)net.velmevel.proto.AbilityPayloadAction.Damage: return net.velmevel.proto.AbilityPayloadAction.Damage;
-				case (int)net.velmevel.proto.AbilityPayloadAction.Heal: return net.velmevel.proto.AbilityPayloadAction.Heal;
-				case (int)net.velmevel.proto.AbilityPayloadAction.Stun: return net.velmevel.proto.AbilityPayloadAction.Stun;
-				case (int)net.velmevel.proto.AbilityPayloadAction.StatMod: return net.velmevel.proto.AbilityPayloadAction.StatMod;
-				case (int)net.velmevel.proto.AbilityPayloadAction.ThreatMod: return net.velmevel.proto.AbilityPayloadAction.ThreatMod;
+				case (int)net.velmevel.proto.AbilityPayloadAction.ABPA_Invalid: return net.velmevel.proto.AbilityPayloadAction.ABPA_Invalid;
+				case (int)net.velmevel.proto.AbilityPayloadAction.ABPA_ReplaceDefault: return net.velmevel.proto.AbilityPayloadAction.ABPA_ReplaceDefault;
+				case (int)net.velmevel.proto.AbilityPayloadAction.ABPA_ReplaceActive: return net.velmevel.proto.AbilityPayloadAction.ABPA_ReplaceActive;
+				case (int)net.velmevel.proto.AbilityPayloadAction.ABPA_AugmentDefault: return net.velmevel.proto.AbilityPayloadAction.ABPA_AugmentDefault;
+				case (int)net.velmevel.proto.AbilityPayloadAction.ABPA_AugmentActive: return net.velmevel.proto.AbilityPayloadAction.ABPA_AugmentActive;
+				case (int)net.velmevel.proto.AbilityPayloadAction.ABPA_DirectFire: return net.velmevel.proto.AbilityPayloadAction.ABPA_DirectFire;
 			}
 			// ThrowEnumException reports the enum type and the rejected integer, and control does
 			// not return from it.
@@ -47,10 +46,10 @@ namespace ProtoBuf
 			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
 			switch (val)
 			{
-				case net.velmevel.proto.AbilityPayloadBehaviorType.Damage: ProtoBuf.ProtoWriter.WriteInt32((int)val, dest); break;
-				case net.velmevel.proto.AbilityPayloadBehaviorType.Healing: ProtoBuf.ProtoWriter.WriteInt32((int)val, dest); break;
-				case net.velmevel.proto.AbilityPayloadBehaviorType.Immunity: ProtoBuf.ProtoWriter.WriteInt32((int)val, dest); break;
-				case net.velmevel.proto.AbilityPayloadBehaviorType.StatusEffect: ProtoBuf.ProtoWriter.WriteInt32((int)val, dest); break;
+				case net.velmevel.proto.AbilityPayloadBehaviorType.APBT_Invalid: ProtoBuf.ProtoWriter.WriteInt32((int)val, dest); break;
+				case net.velmevel.proto.AbilityPayloadBehaviorType.APBT_Damage: ProtoBuf.ProtoWriter.WriteInt32((int)val, dest); break;
+				case net.velmevel.proto.AbilityPayloadBehaviorType.APBT_Buff: ProtoBuf.ProtoWriter.WriteInt32((int)val, dest); break;
+				case net.velmevel.proto.AbilityPayloadBehaviorType.APBT_DeBuff: ProtoBuf.ProtoWriter.WriteInt32((int)val, dest); break;
 				// This case is reached for an integer cast into the enum that matches none of the
 				// named members here. In that case nothing is written after the header.
 				default: ProtoBuf.ProtoWriter.ThrowEnumException(dest, val); break;
@@ -66,10 +65,10 @@ namespace ProtoBuf
 			int value = source.ReadInt32();
 			switch (value)
 			{
-				case (int)net.velmevel.proto.AbilityPayloadBehaviorType.Damage: return net.velmevel.proto.AbilityPayloadBehaviorType.Damage;
-				case (int)net.velmevel.proto.AbilityPayloadBehaviorType.Healing: return net.velmevel.proto.AbilityPayloadBehaviorType.Healing;
-				case (int)net.velmevel.proto.AbilityPayloadBehaviorType.Immunity: return net.velmevel.proto.AbilityPayloadBehaviorType.Immunity;
-				case (int)net.velmevel.proto.AbilityPayloadBehaviorType.StatusEffect: return net.velmevel.proto.AbilityPayloadBehaviorType.StatusEffect;
+				case (int)net.velmevel.proto.AbilityPayloadBehaviorType.APBT_Invalid: return net.velmevel.proto.AbilityPayloadBehaviorType.APBT_Invalid;
+				case (int)net.velmevel.proto.AbilityPayloadBehaviorType.APBT_Damage: return net.velmevel.proto.AbilityPayloadBehaviorType.APBT_Damage;
+				case (int)net.velmevel.proto.AbilityPayloadBehaviorType.APBT_Buff: return net.velmevel.proto.AbilityPayloadBehaviorType.APBT_Buff;
+				case (int)net.velmevel.proto.AbilityPayloadBehaviorType.APBT_DeBuff: return net.velmevel.proto.AbilityPayloadBehaviorType.APBT_DeBuff;
 			}
 			source.ThrowEnumException(typeof(net.velmevel.proto.AbilityPayloadBehaviorType), value);
 			throw new System.InvalidOperationException(); // just to keep the compiler happy!
@@ -83,10 +82,10 @@ namespace ProtoBuf
 			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
 			switch (val)
 			{
-				case net.velmevel.proto.AbilityPayloadDeliveryType.Blog: ProtoBuf.ProtoWriter.WriteInt32((int)val, dest); break;
-				case net.velmevel.proto.AbilityPayloadDeliveryType.ConstantDamage: ProtoBuf.ProtoWriter.WriteInt32((int)val, dest); break;
-				case net.velmevel.proto.AbilityPayloadDeliveryType.Projectile: ProtoBuf.ProtoWriter.WriteInt32((int)val, dest); break;
-				case net.velmevel.proto.AbilityPayloadDeliveryType.Swing: ProtoBuf.ProtoWriter.WriteInt32((int)val, dest); break;
+				case net.velmevel.proto.AbilityPayloadDeliveryType.APD_Invalid: ProtoBuf.ProtoWriter.WriteInt32((int)val, dest); break;
+				case net.velmevel.proto.AbilityPayloadDeliveryType.APD_Instant: ProtoBuf.ProtoWriter.WriteInt32((int)val, dest); break;
+				case net.velmevel.proto.AbilityPayloadDeliveryType.APD_Projectile: ProtoBuf.ProtoWriter.WriteInt32((int)val, dest); break;
+				case net.velmevel.proto.AbilityPayloadDeliveryType.APD_HomingProjectile: ProtoBuf.ProtoWriter.WriteInt32((int)val, dest); break;
 				default: ProtoBuf.ProtoWriter.ThrowEnumException(dest, val); break;
 			}
 		}
@@ -100,10 +99,10 @@ namespace ProtoBuf
 			int value = source.ReadInt32();
 			switch (value)
 			{
-				case (int)net.velmevel.proto.AbilityPayloadDeliveryType.Blog: return net.velmevel.proto.AbilityPayloadDeliveryType.Blog;
-				case (int)net.velmevel.proto.AbilityPayloadDeliveryType.ConstantDamage: return net.velmevel.proto.AbilityPayloadDeliveryType.ConstantDamage;
-				case (int)net.velmevel.proto.AbilityPayloadDeliveryType.Projectile: return net.velmevel.proto.AbilityPayloadDeliveryType.Projectile;
-				case (int)net.velmevel.proto.AbilityPayloadDeliveryType.Swing: return net.velmevel.proto.AbilityPayloadDeliveryType.Swing;
+				case (int)net.velmevel.proto.AbilityPayloadDeliveryType.APD_Invalid: return net.velmevel.proto.AbilityPayloadDeliveryType.APD_Invalid;
+				case (int)net.velmevel.proto.AbilityPayloadDeliveryType.APD_Instant: return net.velmevel.proto.AbilityPayloadDeliveryType.APD_Instant;
+				case (int)net.velmevel.proto.AbilityPayloadDeliveryType.APD_Projectile: return net.velmevel.proto.AbilityPayloadDeliveryType.APD_Projectile;
+				case (int)net.velmevel.proto.AbilityPayloadDeliveryType.APD_HomingProjectile: return net.velmevel.proto.AbilityPayloadDeliveryType.APD_HomingProjectile;
 			}
 			source.ThrowEnumException(typeof(net.velmevel.proto.AbilityPayloadDeliveryType), value);
 			throw new System.InvalidOperationException(); // just to keep the compiler happy!
@@ -118,10 +117,10 @@ namespace ProtoBuf
 			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
 			switch (val)
 			{
-				case net.velmevel.proto.AbilityPayloadType.Enemy: ProtoBuf.ProtoWriter.WriteInt32((int)val, dest); break;
-				case net.velmevel.proto.AbilityPayloadType.Friendly: ProtoBuf.ProtoWriter.WriteInt32((int)val, dest); break;
-				case net.velmevel.proto.AbilityPayloadType.Self: ProtoBuf.ProtoWriter.WriteInt32((int)val, dest); break;
-				case net.velmevel.proto.AbilityPayloadType.Special: ProtoBuf.ProtoWriter.WriteInt32((int)val, dest); break;
+				case net.velmevel.proto.AbilityPayloadType.APT_Invalid: ProtoBuf.ProtoWriter.WriteInt32((int)val, dest); break;
+				case net.velmevel.proto.AbilityPayloadType.APT_FireOnce: ProtoBuf.ProtoWriter.WriteInt32((int)val, dest); break;
+				case net.velmevel.proto.AbilityPayloadType.APT_Persistent: ProtoBuf.ProtoWriter.WriteInt32((int)val, dest); break;
+				case net.velmevel.proto.AbilityPayloadType.APT_BasicAttack: ProtoBuf.ProtoWriter.WriteInt32((int)val, dest); break;
 				default: ProtoBuf.ProtoWriter.ThrowEnumException(dest, val); break;
 			}
 		}
@@ -134,10 +133,10 @@ namespace ProtoBuf
 			int value = source.ReadInt32();
 			switch (value)
 			{
-				case (int)net.velmevel.proto.AbilityPayloadType.Enemy: return net.velmevel.proto.AbilityPayloadType.Enemy;
-				case (int)net.velmevel.proto.AbilityPayloadType.Friendly: return net.velmevel.proto.AbilityPayloadType.Friendly;
-				case (int)net.velmevel.proto.AbilityPayloadType.Self: return net.velmevel.proto.AbilityPayloadType.Self;
-				case (int)net.velmevel.proto.AbilityPayloadType.Special: return net.velmevel.proto.AbilityPayloadType.Special;
+				case (int)net.velmevel.proto.AbilityPayloadType.APT_Invalid: return net.velmevel.proto.AbilityPayloadType.APT_Invalid;
+				case (int)net.velmevel.proto.AbilityPayloadType.APT_FireOnce: return net.velmevel.proto.AbilityPayloadType.APT_FireOnce;
+				case (int)net.velmevel.proto.AbilityPayloadType.APT_Persistent: return net.velmevel.proto.AbilityPayloadType.APT_Persistent;
+				case (int)net.velmevel.proto.AbilityPayloadType.APT_BasicAttack: return net.velmevel.proto.AbilityPayloadType.APT_BasicAttack;
 			}
 			source.ThrowEnumException(typeof(net.velmevel.proto.AbilityPayloadType), value);
 			throw new System.InvalidOperationException(); // just to keep the compiler happy!
@@ -152,13 +151,13 @@ namespace ProtoBuf
 			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
 			switch (val)
 			{
-				case net.velmevel.proto.AbilitySlot.Default: ProtoBuf.ProtoWriter.WriteInt32((int)val, dest); break;
-				case net.velmevel.proto.AbilitySlot.Slot1: ProtoBuf.ProtoWriter.WriteInt32((int)val, dest); break;
-				case net.velmevel.proto.AbilitySlot.Slot2: ProtoBuf.ProtoWriter.WriteInt32((int)val, dest); break;
-				case net.velmevel.proto.AbilitySlot.Slot3: ProtoBuf.ProtoWriter.WriteInt32((int)val, dest); break;
-				case net.velmevel.proto.AbilitySlot.Slot4: ProtoBuf.ProtoWriter.WriteInt32((int)val, dest); break;
-				case net.velmevel.proto.AbilitySlot.Slot5: ProtoBuf.ProtoWriter.WriteInt32((int)val, dest); break;
-				case net.velmevel.proto.AbilitySlot.Slot6: ProtoBuf.ProtoWriter.WriteInt32((int)val, dest); break;
+				case net.velmevel.proto.AbilitySlot.AS_Invalid: ProtoBuf.ProtoWriter.WriteInt32((int)val, dest); break;
+				case net.velmevel.proto.AbilitySlot.AS_Default: ProtoBuf.ProtoWriter.WriteInt32((int)val, dest); break;
+				case net.velmevel.proto.AbilitySlot.AS_Active: ProtoBuf.ProtoWriter.WriteInt32((int)val, dest); break;
+				case net.velmevel.proto.AbilitySlot.AS_Passive1: ProtoBuf.ProtoWriter.WriteInt32((int)val, dest); break;
+				case net.velmevel.proto.AbilitySlot.AS_Passive2: ProtoBuf.ProtoWriter.WriteInt32((int)val, dest); break;
+				case net.velmevel.proto.AbilitySlot.AS_Passive3: ProtoBuf.ProtoWriter.WriteInt32((int)val, dest); break;
+				case net.velmevel.proto.AbilitySlot.AS_Passive4: ProtoBuf.ProtoWriter.WriteInt32((int)val, dest); break;
 				default: ProtoBuf.ProtoWriter.ThrowEnumException(dest, val); break;
 			}
 		}
@@ -171,13 +170,13 @@ namespace ProtoBuf
 			int value = source.ReadInt32();
 			switch (value)
 			{
-				case (int)net.velmevel.proto.AbilitySlot.Default: return net.velmevel.proto.AbilitySlot.Default;
-				case (int)net.velmevel.proto.AbilitySlot.Slot1: return net.velmevel.proto.AbilitySlot.Slot1;
-				case (int)net.velmevel.proto.AbilitySlot.Slot2: return net.velmevel.proto.AbilitySlot.Slot2;
-				case (int)net.velmevel.proto.AbilitySlot.Slot3: return net.velmevel.proto.AbilitySlot.Slot3;
-				case (int)net.velmevel.proto.AbilitySlot.Slot4: return net.velmevel.proto.AbilitySlot.Slot4;
-				case (int)net.velmevel.proto.AbilitySlot.Slot5: return net.velmevel.proto.AbilitySlot.Slot5;
-				case (int)net.velmevel.proto.AbilitySlot.Slot6: return net.velmevel.proto.AbilitySlot.Slot6;
+				case (int)net.velmevel.proto.AbilitySlot.AS_Invalid: return net.velmevel.proto.AbilitySlot.AS_Invalid;
+				case (int)net.velmevel.proto.AbilitySlot.AS_Default: return net.velmevel.proto.AbilitySlot.AS_Default;
+				case (int)net.velmevel.proto.AbilitySlot.AS_Active: return net.velmevel.proto.AbilitySlot.AS_Active;
+				case (int)net.velmevel.proto.AbilitySlot.AS_Passive1: return net.velmevel.proto.AbilitySlot.AS_Passive1;
+				case (int)net.velmevel.proto.AbilitySlot.AS_Passive2: return net.velmevel.proto.AbilitySlot.AS_Passive2;
+				case (int)net.velmevel.proto.AbilitySlot.AS_Passive3: return net.velmevel.proto.AbilitySlot.AS_Passive3;
+				case (int)net.velmevel.proto.AbilitySlot.AS_Passive4: return net.velmevel.proto.AbilitySlot.AS_Passive4;
 			}
 			source.ThrowEnumException(typeof(net.velmevel.proto.AbilitySlot), value);
 			throw new System.InvalidOperationException(); // just to keep the compiler happy!
@@ -191,12 +190,12 @@ namespace ProtoBuf
 			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
 			switch (val)
 			{
-				case net.velmevel.proto.AbilityStatModType.Shield: ProtoBuf.ProtoWriter.WriteInt32((int)val, dest); break;
-				case net.velmevel.proto.AbilityStatModType.StatBuff: ProtoBuf.ProtoWriter.WriteInt32((int)val, dest); break;
-				case net.velmevel.proto.AbilityStatModType.StatDebuff: ProtoBuf.ProtoWriter.WriteInt32((int)val, dest); break;
-				case net.velmevel.proto.AbilityStatModType.HealShield: ProtoBuf.ProtoWriter.WriteInt32((int)val, dest); break;
-				case net.velmevel.proto.AbilityStatModType.MaxHealthShield: ProtoBuf.ProtoWriter.WriteInt32((int)val, dest); break;
-				case net.velmevel.proto.AbilityStatModType.Reserve: ProtoBuf.ProtoWriter.WriteInt32((int)val, dest); break;
+				case net.velmevel.proto.AbilityStatModType.ASM_Invalid: ProtoBuf.ProtoWriter.WriteInt32((int)val, dest); break;
+				case net.velmevel.proto.AbilityStatModType.ASM_BaseDamage: ProtoBuf.ProtoWriter.WriteInt32((int)val, dest); break;
+				case net.velmevel.proto.AbilityStatModType.ASM_BuffStat: ProtoBuf.ProtoWriter.WriteInt32((int)val, dest); break;
+				case net.velmevel.proto.AbilityStatModType.ASM_BuffDuration: ProtoBuf.ProtoWriter.WriteInt32((int)val, dest); break;
+				case net.velmevel.proto.AbilityStatModType.ASM_PayloadPersistTime: ProtoBuf.ProtoWriter.WriteInt32((int)val, dest); break;
+				case net.velmevel.proto.AbilityStatModType.ASM_PayloadTickTime: ProtoBuf.ProtoWriter.WriteInt32((int)val, dest); break;
 				default: ProtoBuf.ProtoWriter.ThrowEnumException(dest, val); break;
 			}
 		}
@@ -209,12 +208,12 @@ namespace ProtoBuf
 			int value = source.ReadInt32();
 			switch (value)
 			{
-				case (int)net.velmevel.proto.AbilityStatModType.Shield: return net.velmevel.proto.AbilityStatModType.Shield;
-				case (int)net.velmevel.proto.AbilityStatModType.StatBuff: return net.velmevel.proto.AbilityStatModType.StatBuff;
-				case (int)net.velmevel.proto.AbilityStatModType.StatDebuff: return net.velmevel.proto.AbilityStatModType.StatDebuff;
-				case (int)net.velmevel.proto.AbilityStatModType.HealShield: return net.velmevel.proto.AbilityStatModType.HealShield;
-				case (int)net.velmevel.proto.AbilityStatModType.MaxHealthShield: return net.velmevel.proto.AbilityStatModType.MaxHealthShield;
-				case (int)net.velmevel.proto.AbilityStatModType.Reserve: return net.velmevel.proto.AbilityStatModType.Reserve;
+				case (int)net.velmevel.proto.AbilityStatModType.ASM_Invalid: return net.velmevel.proto.AbilityStatModType.ASM_Invalid;
+				case (int)net.velmevel.proto.AbilityStatModType.ASM_BaseDamage: return net.velmevel.proto.AbilityStatModType.ASM_BaseDamage;
+				case (int)net.velmevel.proto.AbilityStatModType.ASM_BuffStat: return net.velmevel.proto.AbilityStatModType.ASM_BuffStat;
+				case (int)net.velmevel.proto.AbilityStatModType.ASM_BuffDuration: return net.velmevel.proto.AbilityStatModType.ASM_BuffDuration;
+				case (int)net.velmevel.proto.AbilityStatModType.ASM_PayloadPersistTime: return net.velmevel.proto.AbilityStatModType.ASM_PayloadPersistTime;
+				case (int)net.velmevel.proto.AbilityStatModType.ASM_PayloadTickTime: return net.velmevel.proto.AbilityStatModType.ASM_PayloadTickTime;
 			}
 			source.ThrowEnumException(typeof(net.velmevel.proto.AbilityStatModType), value);
 			throw new System.InvalidOperationException(); // just to keep the compiler happy!
@@ -227,9 +226,9 @@ namespace ProtoBuf
 			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
 			switch (val)
 			{
-				case net.velmevel.proto.AbilityTargetPoint.Center: ProtoBuf.ProtoWriter.WriteInt32((int)val, dest); break;
-				case net.velmevel.proto.AbilityTargetPoint.Front: ProtoBuf.ProtoWriter.WriteInt32((int)val, dest); break;
-				case net.velmevel.proto.AbilityTargetPoint.Self: ProtoBuf.ProtoWriter.WriteInt32((int)val, dest); break;
+				case net.velmevel.proto.AbilityTargetPoint.ATP_Invalid: ProtoBuf.ProtoWriter.WriteInt32((int)val, dest); break;
+				case net.velmevel.proto.AbilityTargetPoint.ATP_Enemy: ProtoBuf.ProtoWriter.WriteInt32((int)val, dest); break;
+				case net.velmevel.proto.AbilityTargetPoint.ATP_Self: ProtoBuf.ProtoWriter.WriteInt32((int)val, dest); break;
 				default: ProtoBuf.ProtoWriter.ThrowEnumException(dest, val); break;
 			}
 		}
@@ -241,9 +240,9 @@ namespace ProtoBuf
 			int value = source.ReadInt32();
 			switch (value)
 			{
-				case (int)net.velmevel.proto.AbilityTargetPoint.Center: return net.velmevel.proto.AbilityTargetPoint.Center;
-				case (int)net.velmevel.proto.AbilityTargetPoint.Front: return net.velmevel.proto.AbilityTargetPoint.Front;
-				case (int)net.velmevel.proto.AbilityTargetPoint.Self: return net.velmevel.proto.AbilityTargetPoint.Self;
+				case (int)net.velmevel.proto.AbilityTargetPoint.ATP_Invalid: return net.velmevel.proto.AbilityTargetPoint.ATP_Invalid;
+				case (int)net.velmevel.proto.AbilityTargetPoint.ATP_Enemy: return net.velmevel.proto.AbilityTargetPoint.ATP_Enemy;
+				case (int)net.velmevel.proto.AbilityTargetPoint.ATP_Self: return net.velmevel.proto.AbilityTargetPoint.ATP_Self;
 			}
 			source.ThrowEnumException(typeof(net.velmevel.proto.AbilityTargetPoint), value);
 			throw new System.InvalidOperationException(); // just to keep the compiler happy!
@@ -257,20 +256,20 @@ namespace ProtoBuf
 			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
 			switch (val)
 			{
-				case net.velmevel.proto.AbilityTargetShape.Rectangle: ProtoBuf.ProtoWriter.WriteInt32((int)val, dest); break;
-				case net.velmevel.proto.AbilityTargetShape.Circle: ProtoBuf.ProtoWriter.WriteInt32((int)val, dest); break;
-				case net.velmevel.proto.AbilityTargetShape.DoubleCircle: ProtoBuf.ProtoWriter.WriteInt32((int)val, dest); break;
-				case net.velmevel.proto.AbilityTargetShape.Side: ProtoBuf.ProtoWriter.WriteInt32((int)val, dest); break;
-				case net.velmevel.proto.AbilityTargetShape.NoElevationRectangle: ProtoBuf.ProtoWriter.WriteInt32((int)val, dest); break;
-				case net.velmevel.proto.AbilityTargetShape.NoElevationCircle: ProtoBuf.ProtoWriter.WriteInt32((int)val, dest); break;
-				case net.velmevel.proto.AbilityTargetShape.NoElevationDoubleCircle: ProtoBuf.ProtoWriter.WriteInt32((int)val, dest); break;
-				case net.velmevel.proto.AbilityTargetShape.NoElevationSide: ProtoBuf.ProtoWriter.WriteInt32((int)val, dest); break;
-				case net.velmevel.proto.AbilityTargetShape.ChannelBeam: ProtoBuf.ProtoWriter.WriteInt32((int)val, dest); break;
-				case net.velmevel.proto.AbilityTargetShape.NoElevationChannelBeam: ProtoBuf.ProtoWriter.WriteInt32((int)val, dest); break;
-				case net.velmevel.proto.AbilityTargetShape.ThreeCircle: ProtoBuf.ProtoWriter.WriteInt32((int)val, dest); break;
-				case net.velmevel.proto.AbilityTargetShape.NoElevationThreeCircle: ProtoBuf.ProtoWriter.WriteInt32((int)val, dest); break;
-				case net.velmevel.proto.AbilityTargetShape.Cone: ProtoBuf.ProtoWriter.WriteInt32((int)val, dest); break;
-				case net.velmevel.proto.AbilityTargetShape.NoElevationCone: ProtoBuf.ProtoWriter.WriteInt32((int)val, dest); break;
+				case net.velmevel.proto.AbilityTargetShape.ATS_Invalid: ProtoBuf.ProtoWriter.WriteInt32((int)val, dest); break;
+				case net.velmevel.proto.AbilityTargetShape.ATS_Single: ProtoBuf.ProtoWriter.WriteInt32((int)val, dest); break;
+				case net.velmevel.proto.AbilityTargetShape.ATS_Radius: ProtoBuf.ProtoWriter.WriteInt32((int)val, dest); break;
+				case net.velmevel.proto.AbilityTargetShape.ATS_Splash: ProtoBuf.ProtoWriter.WriteInt32((int)val, dest); break;
+				case net.velmevel.proto.AbilityTargetShape.ATS_Wave: ProtoBuf.ProtoWriter.WriteInt32((int)val, dest); break;
+				case net.velmevel.proto.AbilityTargetShape.ATS_Line: ProtoBuf.ProtoWriter.WriteInt32((int)val, dest); break;
+				case net.velmevel.proto.AbilityTargetShape.ATS_Team: ProtoBuf.ProtoWriter.WriteInt32((int)val, dest); break;
+				case net.velmevel.proto.AbilityTargetShape.ATS_TeamWithCaster: ProtoBuf.ProtoWriter.WriteInt32((int)val, dest); break;
+				case net.velmevel.proto.AbilityTargetShape.ATS_Random: ProtoBuf.ProtoWriter.WriteInt32((int)val, dest); break;
+				case net.velmevel.proto.AbilityTargetShape.ATS_RandomUnique: ProtoBuf.ProtoWriter.WriteInt32((int)val, dest); break;
+				case net.velmevel.proto.AbilityTargetShape.ATS_Nearest: ProtoBuf.ProtoWriter.WriteInt32((int)val, dest); break;
+				case net.velmevel.proto.AbilityTargetShape.ATS_NearestUnique: ProtoBuf.ProtoWriter.WriteInt32((int)val, dest); break;
+				case net.velmevel.proto.AbilityTargetShape.ATS_Deploy: ProtoBuf.ProtoWriter.WriteInt32((int)val, dest); break;
+				case net.velmevel.proto.AbilityTargetShape.ATS_NearestDamaged: ProtoBuf.ProtoWriter.WriteInt32((int)val, dest); break;
 				default: ProtoBuf.ProtoWriter.ThrowEnumException(dest, val); break;
 			}
 		}
@@ -283,20 +282,20 @@ namespace ProtoBuf
 			int value = source.ReadInt32();
 			switch (value)
 			{
-				case (int)net.velmevel.proto.AbilityTargetShape.Rectangle: return net.velmevel.proto.AbilityTargetShape.Rectangle;
-				case (int)net.velmevel.proto.AbilityTargetShape.Circle: return net.velmevel.proto.AbilityTargetShape.Circle;
-				case (int)net.velmevel.proto.AbilityTargetShape.DoubleCircle: return net.velmevel.proto.AbilityTargetShape.DoubleCircle;
-				case (int)net.velmevel.proto.AbilityTargetShape.Side: return net.velmevel.proto.AbilityTargetShape.Side;
-				case (int)net.velmevel.proto.AbilityTargetShape.NoElevationRectangle: return net.velmevel.proto.AbilityTargetShape.NoElevationRectangle;
-				case (int)net.velmevel.proto.AbilityTargetShape.NoElevationCircle: return net.velmevel.proto.AbilityTargetShape.NoElevationCircle;
-				case (int)net.velmevel.proto.AbilityTargetShape.NoElevationDoubleCircle: return net.velmevel.proto.AbilityTargetShape.NoElevationDoubleCircle;
-				case (int)net.velmevel.proto.AbilityTargetShape.NoElevationSide: return net.velmevel.proto.AbilityTargetShape.NoElevationSide;
-				case (int)net.velmevel.proto.AbilityTargetShape.ChannelBeam: return net.velmevel.proto.AbilityTargetShape.ChannelBeam;
-				case (int)net.velmevel.proto.AbilityTargetShape.NoElevationChannelBeam: return net.velmevel.proto.AbilityTargetShape.NoElevationChannelBeam;
-				case (int)net.velmevel.proto.AbilityTargetShape.ThreeCircle: return net.velmevel.proto.AbilityTargetShape.ThreeCircle;
-				case (int)net.velmevel.proto.AbilityTargetShape.NoElevationThreeCircle: return net.velmevel.proto.AbilityTargetShape.NoElevationThreeCircle;
-				case (int)net.velmevel.proto.AbilityTargetShape.Cone: return net.velmevel.proto.AbilityTargetShape.Cone;
-				case (int)net.velmevel.proto.AbilityTargetShape.NoElevationCone: return net.velmevel.proto.AbilityTargetShape.NoElevationCone;
+				case (int)net.velmevel.proto.AbilityTargetShape.ATS_Invalid: return net.velmevel.proto.AbilityTargetShape.ATS_Invalid;
+				case (int)net.velmevel.proto.AbilityTargetShape.ATS_Single: return net.velmevel.proto.AbilityTargetShape.ATS_Single;
+				case (int)net.velmevel.proto.AbilityTargetShape.ATS_Radius: return net.velmevel.proto.AbilityTargetShape.ATS_Radius;
+				case (int)net.velmevel.proto.AbilityTargetShape.ATS_Splash: return net.velmevel.proto.AbilityTargetShape.ATS_Splash;
+				case (int)net.velmevel.proto.AbilityTargetShape.ATS_Wave: return net.velmevel.proto.AbilityTargetShape.ATS_Wave;
+				case (int)net.velmevel.proto.AbilityTargetShape.ATS_Line: return net.velmevel.proto.AbilityTargetShape.ATS_Line;
+				case (int)net.velmevel.proto.AbilityTargetShape.ATS_Team: return net.velmevel.proto.AbilityTargetShape.ATS_Team;
+				case (int)net.velmevel.proto.AbilityTargetShape.ATS_TeamWithCaster: return net.velmevel.proto.AbilityTargetShape.ATS_TeamWithCaster;
+				case (int)net.velmevel.proto.AbilityTargetShape.ATS_Random: return net.velmevel.proto.AbilityTargetShape.ATS_Random;
+				case (int)net.velmevel.proto.AbilityTargetShape.ATS_RandomUnique: return net.velmevel.proto.AbilityTargetShape.ATS_RandomUnique;
+				case (int)net.velmevel.proto.AbilityTargetShape.ATS_Nearest: return net.velmevel.proto.AbilityTargetShape.ATS_Nearest;
+				case (int)net.velmevel.proto.AbilityTargetShape.ATS_NearestUnique: return net.velmevel.proto.AbilityTargetShape.ATS_NearestUnique;
+				case (int)net.velmevel.proto.AbilityTargetShape.ATS_Deploy: return net.velmevel.proto.AbilityTargetShape.ATS_Deploy;
+				case (int)net.velmevel.proto.AbilityTargetShape.ATS_NearestDamaged: return net.velmevel.proto.AbilityTargetShape.ATS_NearestDamaged;
 			}
 			source.ThrowEnumException(typeof(net.velmevel.proto.AbilityTargetShape), value);
 			throw new System.InvalidOperationException(); // just to keep the compiler happy!
@@ -311,11 +310,11 @@ namespace ProtoBuf
 			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
 			switch (val)
 			{
-				case net.velmevel.proto.AbilityTargetType.Rectangle: ProtoBuf.ProtoWriter.WriteInt32((int)val, dest); break;
-				case net.velmevel.proto.AbilityTargetType.Circle: ProtoBuf.ProtoWriter.WriteInt32((int)val, dest); break;
-				case net.velmevel.proto.AbilityTargetType.DoubleCircle: ProtoBuf.ProtoWriter.WriteInt32((int)val, dest); break;
-				case net.velmevel.proto.AbilityTargetType.Side: ProtoBuf.ProtoWriter.WriteInt32((int)val, dest); break;
-				case net.velmevel.proto.AbilityTargetType.Beam: ProtoBuf.ProtoWriter.WriteInt32((int)val, dest); break;
+				case net.velmevel.proto.AbilityTargetType.ATT_Invalid: ProtoBuf.ProtoWriter.WriteInt32((int)val, dest); break;
+				case net.velmevel.proto.AbilityTargetType.ATT_Self: ProtoBuf.ProtoWriter.WriteInt32((int)val, dest); break;
+				case net.velmevel.proto.AbilityTargetType.ATT_Friend: ProtoBuf.ProtoWriter.WriteInt32((int)val, dest); break;
+				case net.velmevel.proto.AbilityTargetType.ATT_Enemy: ProtoBuf.ProtoWriter.WriteInt32((int)val, dest); break;
+				case net.velmevel.proto.AbilityTargetType.ATT_Everyone: ProtoBuf.ProtoWriter.WriteInt32((int)val, dest); break;
 				default: ProtoBuf.ProtoWriter.ThrowEnumException(dest, val); break;
 			}
 		}
@@ -327,11 +326,11 @@ namespace ProtoBuf
 			int value = source.ReadInt32();
 			switch (value)
 			{
-				case (int)net.velmevel.proto.AbilityTargetType.Rectangle: return net.velmevel.proto.AbilityTargetType.Rectangle;
-				case (int)net.velmevel.proto.AbilityTargetType.Circle: return net.velmevel.proto.AbilityTargetType.Circle;
-				case (int)net.velmevel.proto.AbilityTargetType.DoubleCircle: return net.velmevel.proto.AbilityTargetType.DoubleCircle;
-				case (int)net.velmevel.proto.AbilityTargetType.Side: return net.velmevel.proto.AbilityTargetType.Side;
-				case (int)net.velmevel.proto.AbilityTargetType.Beam: return net.velmevel.proto.AbilityTargetType.Beam;
+				case (int)net.velmevel.proto.AbilityTargetType.ATT_Invalid: return net.velmevel.proto.AbilityTargetType.ATT_Invalid;
+				case (int)net.velmevel.proto.AbilityTargetType.ATT_Self: return net.velmevel.proto.AbilityTargetType.ATT_Self;
+				case (int)net.velmevel.proto.AbilityTargetType.ATT_Friend: return net.velmevel.proto.AbilityTargetType.ATT_Friend;
+				case (int)net.velmevel.proto.AbilityTargetType.ATT_Enemy: return net.velmevel.proto.AbilityTargetType.ATT_Enemy;
+				case (int)net.velmevel.proto.AbilityTargetType.ATT_Everyone: return net.velmevel.proto.AbilityTargetType.ATT_Everyone;
 			}
 			source.ThrowEnumException(typeof(net.velmevel.proto.AbilityTargetType), value);
 			throw new System.InvalidOperationException(); // just to keep the compiler happy!
@@ -478,9 +477,9 @@ namespace ProtoBuf
 			ProtoBuf.ProtoWriter.WriteFieldHeader(8, ProtoBuf.WireType.Variant, dest);
 			switch (tmp8)
 			{
-				case net.velmevel.proto.AllianceType.Open: ProtoBuf.ProtoWriter.WriteInt32((int)tmp8, dest); break;
-				case net.velmevel.proto.AllianceType.Approval: ProtoBuf.ProtoWriter.WriteInt32((int)tmp8, dest); break;
-				case net.velmevel.proto.AllianceType.Closed: ProtoBuf.ProtoWriter.WriteInt32((int)tmp8, dest); break;
+				case net.velmevel.proto.AllianceType.AT_OPEN: ProtoBuf.ProtoWriter.WriteInt32((int)tmp8, dest); break;
+				case net.velmevel.proto.AllianceType.AT_APPLICATION: ProtoBuf.ProtoWriter.WriteInt32((int)tmp8, dest); break;
+				case net.velmevel.proto.AllianceType.AT_CLOSE: ProtoBuf.ProtoWriter.WriteInt32((int)tmp8, dest); break;
 				default: ProtoBuf.ProtoWriter.ThrowEnumException(dest, tmp8); break;
 			}
 			// appliedSpecified decides whether field 9 is present. When it is false, field 9 is
@@ -502,4 +501,4 @@ namespace ProtoBuf
 			ProtoBuf.ProtoWriter.AppendExtensionData(obj, dest);
 		}
 	}
-}
+

@@ -2,7 +2,7 @@ using ProtoBuf;
 using ProtoBuf.Meta;
 using ProtoBuf.Serializers;
 
-namespace net.velmevel.proto {
+using net.velmevel.proto;
     public sealed partial class EvnoRia : TypeModel {
     /// <summary>
     /// Deserialises one MessageHeader from a protobuf stream, merging into the given instance when
@@ -639,7 +639,7 @@ namespace net.velmevel.proto {
             // Passing the existing version lets the nested reader merge into it rather than
             // replace it. The ?. is redundant at this point, since instance was just ensured
             // non-null.
-            var subval_version1 = global::net.velmevel.proto.EvnoRia.Read(instance?.version, source);
+            var subval_version1 = EvnoRia.Read(instance?.version, source);
             ProtoReader.EndSubItem(subtok, source);
             var tmpuniq_version2 = subval_version1;
             // The nested read only returns null if it was given null and created nothing. In that
@@ -655,7 +655,7 @@ namespace net.velmevel.proto {
             // asset follows the same sub-item pattern as version: it is bracketed by start and end
             // tokens and merged into any existing asset object.
             var subtok0 = ProtoReader.StartSubItem(source);
-            var subval_asset1 = global::net.velmevel.proto.EvnoRia.Read(instance?.asset, source);
+            var subval_asset1 = EvnoRia.Read(instance?.asset, source);
             ProtoReader.EndSubItem(subtok0, source);
             var tmpuniq_asset2 = subval_asset1;
             if (tmpuniq_asset2 != null) instance.asset = tmpuniq_asset2;
@@ -1142,4 +1142,4 @@ namespace net.velmevel.proto {
       return instance;
     }
   }
-}
+

@@ -3,7 +3,7 @@ using ProtoBuf;
 using ProtoBuf.Meta;
 using global::System.Collections.Generic;
 
-namespace net.velmevel.proto {
+using net.velmevel.proto;
 public sealed partial class EvnoRia : TypeModel {
 	#pragma warning disable 1591
 	/// <summary>
@@ -25,13 +25,13 @@ public sealed partial class EvnoRia : TypeModel {
 	default:
 			global::ProtoBuf.ProtoWriter.ThrowEnumException(b, val2);
 			break;
-	case global::net.velmevel.proto.AlliancePosition.ALLIANCE_POS_MEMBER:
+	case global::net.velmevel.proto.AlliancePosition.AlliancePosMember:
 			global::ProtoBuf.ProtoWriter.WriteInt32((int) 0, b);
 			break;
-	case global::net.velmevel.proto.AlliancePosition.ALLIANCE_POS_DEPUTY_LEADER:
+	case global::net.velmevel.proto.AlliancePosition.AlliancePosOfficer:
 			global::ProtoBuf.ProtoWriter.WriteInt32((int) 1, b);
 			break;
-	case global::net.velmevel.proto.AlliancePosition.ALLIANCE_POS_LEADER:
+	case global::net.velmevel.proto.AlliancePosition.AlliancePosLeader:
 			global::ProtoBuf.ProtoWriter.WriteInt32((int) 2, b);
 			break;
 	}
@@ -88,14 +88,14 @@ public sealed partial class EvnoRia : TypeModel {
 					default:
 							b.ThrowEnumException(typeof(global::net.velmevel.proto.AlliancePosition), (int)val);
 							break;
-					case (int)global::net.velmevel.proto.AlliancePosition.ALLIANCE_POS_MEMBER:
-							val2 = global::net.velmevel.proto.AlliancePosition.ALLIANCE_POS_MEMBER;
+					case (int)global::net.velmevel.proto.AlliancePosition.AlliancePosMember:
+							val2 = global::net.velmevel.proto.AlliancePosition.AlliancePosMember;
 							break;
-					case (int)global::net.velmevel.proto.AlliancePosition.ALLIANCE_POS_DEPUTY_LEADER:
-							val2 = global::net.velmevel.proto.AlliancePosition.ALLIANCE_POS_DEPUTY_LEADER;
+					case (int)global::net.velmevel.proto.AlliancePosition.AlliancePosOfficer:
+							val2 = global::net.velmevel.proto.AlliancePosition.AlliancePosOfficer;
 							break;
-					case (int)global::net.velmevel.proto.AlliancePosition.ALLIANCE_POS_LEADER:
-							val2 = global::net.velmevel.proto.AlliancePosition.ALLIANCE_POS_LEADER;
+					case (int)global::net.velmevel.proto.AlliancePosition.AlliancePosLeader:
+							val2 = global::net.velmevel.proto.AlliancePosition.AlliancePosLeader;
 							break;
 					}
 					((global::net.velmevel.proto.MsgAllianceRepositionRsp)a).@newPosition = (global::net.velmevel.proto.AlliancePosition)val2;
@@ -622,25 +622,25 @@ public sealed partial class EvnoRia : TypeModel {
 	default:
 			global::ProtoBuf.ProtoWriter.ThrowEnumException(b, val2);
 			break;
-	case global::net.velmevel.proto.ClientErrorType.CLIENT_ERROR_EXCEPTION:
+	case global::net.velmevel.proto.ClientErrorType.CLIENT_ERROR_TYPE_NONE:
 			global::ProtoBuf.ProtoWriter.WriteInt32((int) 0, b);
 			break;
-	case global::net.velmevel.proto.ClientErrorType.CLIENT_ERROR_LOG:
+	case global::net.velmevel.proto.ClientErrorType.CLIENT_ERROR_TYPE_LOG:
 			global::ProtoBuf.ProtoWriter.WriteInt32((int) 1, b);
 			break;
-	case global::net.velmevel.proto.ClientErrorType.CLIENT_ERROR_ASSIGNMENT_NULL_REF:
+	case global::net.velmevel.proto.ClientErrorType.CLIENT_ERROR_TYPE_WARNING:
 			global::ProtoBuf.ProtoWriter.WriteInt32((int) 2, b);
 			break;
-	case global::net.velmevel.proto.ClientErrorType.CLIENT_ERROR_EXCEPTION_UNHANDLED:
+	case global::net.velmevel.proto.ClientErrorType.CLIENT_ERROR_TYPE_ERROR:
 			global::ProtoBuf.ProtoWriter.WriteInt32((int) 3, b);
 			break;
-	case global::net.velmevel.proto.ClientErrorType.CLIENT_ERROR_UNITY_LOG:
+	case global::net.velmevel.proto.ClientErrorType.CLIENT_ERROR_TYPE_EXCEPTION:
 			global::ProtoBuf.ProtoWriter.WriteInt32((int) 4, b);
 			break;
-	case global::net.velmevel.proto.ClientErrorType.CLIENT_ERROR_UNITY_LOG_EXCEPTION:
+	case global::net.velmevel.proto.ClientErrorType.CLIENT_ERROR_TYPE_ASSERT:
 			global::ProtoBuf.ProtoWriter.WriteInt32((int) 5, b);
 			break;
-	case global::net.velmevel.proto.ClientErrorType.CLIENT_ERROR_SERIALIZE:
+	case global::net.velmevel.proto.ClientErrorType.CLIENT_ERROR_TYPE_DEBUG:
 			global::ProtoBuf.ProtoWriter.WriteInt32((int) 6, b);
 			break;
 	}
@@ -662,4 +662,4 @@ public sealed partial class EvnoRia : TypeModel {
 	global::ProtoBuf.ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible)a, b);
 	}
 }
-}
+

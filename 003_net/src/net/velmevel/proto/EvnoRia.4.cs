@@ -1,5 +1,4 @@
-namespace net.velmevel.proto
-{
+using net.velmevel.proto;
   public sealed partial class EvnoRia : global::ProtoBuf.Meta.TypeModel
   {
     private static void Write(global::net.velmevel.proto.MsgManorBuildCancelRsp obj, global::ProtoBuf.ProtoWriter writer)
@@ -16,46 +15,46 @@ namespace net.velmevel.proto
       global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
       switch (buildingType)
       {
-        case global::net.velmevel.proto.BuildingType.neutral:
+        case global::net.velmevel.proto.BuildingType.BUILDING_NONE:
           global::ProtoBuf.ProtoWriter.WriteInt32(0, writer);
           break;
-        case global::net.velmevel.proto.BuildingType.cityhall:
+        case global::net.velmevel.proto.BuildingType.BUILDING_CASTLE:
           global::ProtoBuf.ProtoWriter.WriteInt32(1, writer);
           break;
-        case global::net.velmevel.proto.BuildingType.smithy:
+        case global::net.velmevel.proto.BuildingType.BUILDING_HEROTEMPLE:
           global::ProtoBuf.ProtoWriter.WriteInt32(2, writer);
           break;
-        case global::net.velmevel.proto.BuildingType.maze:
+        case global::net.velmevel.proto.BuildingType.BUILDING_GEMMINE:
           global::ProtoBuf.ProtoWriter.WriteInt32(3, writer);
           break;
-        case global::net.velmevel.proto.BuildingType.barrack:
+        case global::net.velmevel.proto.BuildingType.BUILDING_TREASURE:
           global::ProtoBuf.ProtoWriter.WriteInt32(4, writer);
           break;
-        case global::net.velmevel.proto.BuildingType.alchemy:
+        case global::net.velmevel.proto.BuildingType.BUILDING_FORTUNETELLER:
           global::ProtoBuf.ProtoWriter.WriteInt32(5, writer);
           break;
-        case global::net.velmevel.proto.BuildingType.mine:
+        case global::net.velmevel.proto.BuildingType.BUILDING_COURTYARD:
           global::ProtoBuf.ProtoWriter.WriteInt32(6, writer);
           break;
-        case global::net.velmevel.proto.BuildingType.lumber:
+        case global::net.velmevel.proto.BuildingType.BUILDING_TOC:
           global::ProtoBuf.ProtoWriter.WriteInt32(7, writer);
           break;
-        case global::net.velmevel.proto.BuildingType.food:
+        case global::net.velmevel.proto.BuildingType.BUILDING_DUNGEON:
           global::ProtoBuf.ProtoWriter.WriteInt32(8, writer);
           break;
-        case global::net.velmevel.proto.BuildingType.magicbox:
+        case global::net.velmevel.proto.BuildingType.BUILDING_EVENTAREA:
           global::ProtoBuf.ProtoWriter.WriteInt32(9, writer);
           break;
-        case global::net.velmevel.proto.BuildingType.altar:
+        case global::net.velmevel.proto.BuildingType.BUILDING_FORTRESS:
           global::ProtoBuf.ProtoWriter.WriteInt32(10, writer);
           break;
-        case global::net.velmevel.proto.BuildingType.camp:
+        case global::net.velmevel.proto.BuildingType.BUILDING_SHOP:
           global::ProtoBuf.ProtoWriter.WriteInt32(11, writer);
           break;
-        case global::net.velmevel.proto.BuildingType.gift:
+        case global::net.velmevel.proto.BuildingType.BUILDING_ALLIANCE:
           global::ProtoBuf.ProtoWriter.WriteInt32(12, writer);
           break;
-        case global::net.velmevel.proto.BuildingType.turret:
+        case global::net.velmevel.proto.BuildingType.BUILDING_END:
           global::ProtoBuf.ProtoWriter.WriteInt32(13, writer);
           break;
         default:
@@ -98,46 +97,46 @@ namespace net.velmevel.proto
             switch (typeValue)
             {
               case 0:
-                buildingType = global::net.velmevel.proto.BuildingType.neutral;
+                buildingType = global::net.velmevel.proto.BuildingType.BUILDING_NONE;
                 break;
               case 1:
-                buildingType = global::net.velmevel.proto.BuildingType.cityhall;
+                buildingType = global::net.velmevel.proto.BuildingType.BUILDING_CASTLE;
                 break;
               case 2:
-                buildingType = global::net.velmevel.proto.BuildingType.smithy;
+                buildingType = global::net.velmevel.proto.BuildingType.BUILDING_HEROTEMPLE;
                 break;
               case 3:
-                buildingType = global::net.velmevel.proto.BuildingType.maze;
+                buildingType = global::net.velmevel.proto.BuildingType.BUILDING_GEMMINE;
                 break;
               case 4:
-                buildingType = global::net.velmevel.proto.BuildingType.barrack;
+                buildingType = global::net.velmevel.proto.BuildingType.BUILDING_TREASURE;
                 break;
               case 5:
-                buildingType = global::net.velmevel.proto.BuildingType.alchemy;
+                buildingType = global::net.velmevel.proto.BuildingType.BUILDING_FORTUNETELLER;
                 break;
               case 6:
-                buildingType = global::net.velmevel.proto.BuildingType.mine;
+                buildingType = global::net.velmevel.proto.BuildingType.BUILDING_COURTYARD;
                 break;
               case 7:
-                buildingType = global::net.velmevel.proto.BuildingType.lumber;
+                buildingType = global::net.velmevel.proto.BuildingType.BUILDING_TOC;
                 break;
               case 8:
-                buildingType = global::net.velmevel.proto.BuildingType.food;
+                buildingType = global::net.velmevel.proto.BuildingType.BUILDING_DUNGEON;
                 break;
               case 9:
-                buildingType = global::net.velmevel.proto.BuildingType.magicbox;
+                buildingType = global::net.velmevel.proto.BuildingType.BUILDING_EVENTAREA;
                 break;
               case 10:
-                buildingType = global::net.velmevel.proto.BuildingType.altar;
+                buildingType = global::net.velmevel.proto.BuildingType.BUILDING_FORTRESS;
                 break;
               case 11:
-                buildingType = global::net.velmevel.proto.BuildingType.camp;
+                buildingType = global::net.velmevel.proto.BuildingType.BUILDING_SHOP;
                 break;
               case 12:
-                buildingType = global::net.velmevel.proto.BuildingType.gift;
+                buildingType = global::net.velmevel.proto.BuildingType.BUILDING_ALLIANCE;
                 break;
               case 13:
-                buildingType = global::net.velmevel.proto.BuildingType.turret;
+                buildingType = global::net.velmevel.proto.BuildingType.BUILDING_END;
                 break;
               default:
                 // An unknown wire value throws rather than falling back to neutral. A peer that
@@ -173,46 +172,46 @@ namespace net.velmevel.proto
       global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
       switch (buildingType)
       {
-        case global::net.velmevel.proto.BuildingType.neutral:
+        case global::net.velmevel.proto.BuildingType.BUILDING_NONE:
           global::ProtoBuf.ProtoWriter.WriteInt32(0, writer);
           break;
-        case global::net.velmevel.proto.BuildingType.cityhall:
+        case global::net.velmevel.proto.BuildingType.BUILDING_CASTLE:
           global::ProtoBuf.ProtoWriter.WriteInt32(1, writer);
           break;
-        case global::net.velmevel.proto.BuildingType.smithy:
+        case global::net.velmevel.proto.BuildingType.BUILDING_HEROTEMPLE:
           global::ProtoBuf.ProtoWriter.WriteInt32(2, writer);
           break;
-        case global::net.velmevel.proto.BuildingType.maze:
+        case global::net.velmevel.proto.BuildingType.BUILDING_GEMMINE:
           global::ProtoBuf.ProtoWriter.WriteInt32(3, writer);
           break;
-        case global::net.velmevel.proto.BuildingType.barrack:
+        case global::net.velmevel.proto.BuildingType.BUILDING_TREASURE:
           global::ProtoBuf.ProtoWriter.WriteInt32(4, writer);
           break;
-        case global::net.velmevel.proto.BuildingType.alchemy:
+        case global::net.velmevel.proto.BuildingType.BUILDING_FORTUNETELLER:
           global::ProtoBuf.ProtoWriter.WriteInt32(5, writer);
           break;
-        case global::net.velmevel.proto.BuildingType.mine:
+        case global::net.velmevel.proto.BuildingType.BUILDING_COURTYARD:
           global::ProtoBuf.ProtoWriter.WriteInt32(6, writer);
           break;
-        case global::net.velmevel.proto.BuildingType.lumber:
+        case global::net.velmevel.proto.BuildingType.BUILDING_TOC:
           global::ProtoBuf.ProtoWriter.WriteInt32(7, writer);
           break;
-        case global::net.velmevel.proto.BuildingType.food:
+        case global::net.velmevel.proto.BuildingType.BUILDING_DUNGEON:
           global::ProtoBuf.ProtoWriter.WriteInt32(8, writer);
           break;
-        case global::net.velmevel.proto.BuildingType.magicbox:
+        case global::net.velmevel.proto.BuildingType.BUILDING_EVENTAREA:
           global::ProtoBuf.ProtoWriter.WriteInt32(9, writer);
           break;
-        case global::net.velmevel.proto.BuildingType.altar:
+        case global::net.velmevel.proto.BuildingType.BUILDING_FORTRESS:
           global::ProtoBuf.ProtoWriter.WriteInt32(10, writer);
           break;
-        case global::net.velmevel.proto.BuildingType.camp:
+        case global::net.velmevel.proto.BuildingType.BUILDING_SHOP:
           global::ProtoBuf.ProtoWriter.WriteInt32(11, writer);
           break;
-        case global::net.velmevel.proto.BuildingType.gift:
+        case global::net.velmevel.proto.BuildingType.BUILDING_ALLIANCE:
           global::ProtoBuf.ProtoWriter.WriteInt32(12, writer);
           break;
-        case global::net.velmevel.proto.BuildingType.turret:
+        case global::net.velmevel.proto.BuildingType.BUILDING_END:
           global::ProtoBuf.ProtoWriter.WriteInt32(13, writer);
           break;
         default:
@@ -250,46 +249,46 @@ namespace net.velmevel.proto
             switch (typeValue)
             {
               case 0:
-                buildingType = global::net.velmevel.proto.BuildingType.neutral;
+                buildingType = global::net.velmevel.proto.BuildingType.BUILDING_NONE;
                 break;
               case 1:
-                buildingType = global::net.velmevel.proto.BuildingType.cityhall;
+                buildingType = global::net.velmevel.proto.BuildingType.BUILDING_CASTLE;
                 break;
               case 2:
-                buildingType = global::net.velmevel.proto.BuildingType.smithy;
+                buildingType = global::net.velmevel.proto.BuildingType.BUILDING_HEROTEMPLE;
                 break;
               case 3:
-                buildingType = global::net.velmevel.proto.BuildingType.maze;
+                buildingType = global::net.velmevel.proto.BuildingType.BUILDING_GEMMINE;
                 break;
               case 4:
-                buildingType = global::net.velmevel.proto.BuildingType.barrack;
+                buildingType = global::net.velmevel.proto.BuildingType.BUILDING_TREASURE;
                 break;
               case 5:
-                buildingType = global::net.velmevel.proto.BuildingType.alchemy;
+                buildingType = global::net.velmevel.proto.BuildingType.BUILDING_FORTUNETELLER;
                 break;
               case 6:
-                buildingType = global::net.velmevel.proto.BuildingType.mine;
+                buildingType = global::net.velmevel.proto.BuildingType.BUILDING_COURTYARD;
                 break;
               case 7:
-                buildingType = global::net.velmevel.proto.BuildingType.lumber;
+                buildingType = global::net.velmevel.proto.BuildingType.BUILDING_TOC;
                 break;
               case 8:
-                buildingType = global::net.velmevel.proto.BuildingType.food;
+                buildingType = global::net.velmevel.proto.BuildingType.BUILDING_DUNGEON;
                 break;
               case 9:
-                buildingType = global::net.velmevel.proto.BuildingType.magicbox;
+                buildingType = global::net.velmevel.proto.BuildingType.BUILDING_EVENTAREA;
                 break;
               case 10:
-                buildingType = global::net.velmevel.proto.BuildingType.altar;
+                buildingType = global::net.velmevel.proto.BuildingType.BUILDING_FORTRESS;
                 break;
               case 11:
-                buildingType = global::net.velmevel.proto.BuildingType.camp;
+                buildingType = global::net.velmevel.proto.BuildingType.BUILDING_SHOP;
                 break;
               case 12:
-                buildingType = global::net.velmevel.proto.BuildingType.gift;
+                buildingType = global::net.velmevel.proto.BuildingType.BUILDING_ALLIANCE;
                 break;
               case 13:
-                buildingType = global::net.velmevel.proto.BuildingType.turret;
+                buildingType = global::net.velmevel.proto.BuildingType.BUILDING_END;
                 break;
               default:
                 reader.ThrowEnumException(typeof (global::net.velmevel.proto.BuildingType), typeValue);
@@ -338,7 +337,7 @@ namespace net.velmevel.proto
           // StartSubItem and EndSubItem must stay paired around the nested write, because the
           // token is what lets the writer fill in this entry's length prefix afterwards.
           global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem((object) building, writer);
-          global::net.velmevel.proto.EvnoRia.Write(building, writer);
+          EvnoRia.Write(building, writer);
           global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
         }
       }
@@ -371,7 +370,7 @@ namespace net.velmevel.proto
               global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
               // Passing null makes the nested Read create a new BuildingInfo for every entry, so
               // list elements never share an instance.
-              global::net.velmevel.proto.BuildingInfo buildingInfo = global::net.velmevel.proto.EvnoRia.Read((global::net.velmevel.proto.BuildingInfo) null, reader);
+              global::net.velmevel.proto.BuildingInfo buildingInfo = EvnoRia.Read((global::net.velmevel.proto.BuildingInfo) null, reader);
               // EndSubItem must follow the nested Read so the reader leaves this length-delimited
               // entry exactly at its end before the next header is read.
               global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
@@ -403,46 +402,46 @@ namespace net.velmevel.proto
       global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
       switch (buildingType)
       {
-        case global::net.velmevel.proto.BuildingType.neutral:
+        case global::net.velmevel.proto.BuildingType.BUILDING_NONE:
           global::ProtoBuf.ProtoWriter.WriteInt32(0, writer);
           break;
-        case global::net.velmevel.proto.BuildingType.cityhall:
+        case global::net.velmevel.proto.BuildingType.BUILDING_CASTLE:
           global::ProtoBuf.ProtoWriter.WriteInt32(1, writer);
           break;
-        case global::net.velmevel.proto.BuildingType.smithy:
+        case global::net.velmevel.proto.BuildingType.BUILDING_HEROTEMPLE:
           global::ProtoBuf.ProtoWriter.WriteInt32(2, writer);
           break;
-        case global::net.velmevel.proto.BuildingType.maze:
+        case global::net.velmevel.proto.BuildingType.BUILDING_GEMMINE:
           global::ProtoBuf.ProtoWriter.WriteInt32(3, writer);
           break;
-        case global::net.velmevel.proto.BuildingType.barrack:
+        case global::net.velmevel.proto.BuildingType.BUILDING_TREASURE:
           global::ProtoBuf.ProtoWriter.WriteInt32(4, writer);
           break;
-        case global::net.velmevel.proto.BuildingType.alchemy:
+        case global::net.velmevel.proto.BuildingType.BUILDING_FORTUNETELLER:
           global::ProtoBuf.ProtoWriter.WriteInt32(5, writer);
           break;
-        case global::net.velmevel.proto.BuildingType.mine:
+        case global::net.velmevel.proto.BuildingType.BUILDING_COURTYARD:
           global::ProtoBuf.ProtoWriter.WriteInt32(6, writer);
           break;
-        case global::net.velmevel.proto.BuildingType.lumber:
+        case global::net.velmevel.proto.BuildingType.BUILDING_TOC:
           global::ProtoBuf.ProtoWriter.WriteInt32(7, writer);
           break;
-        case global::net.velmevel.proto.BuildingType.food:
+        case global::net.velmevel.proto.BuildingType.BUILDING_DUNGEON:
           global::ProtoBuf.ProtoWriter.WriteInt32(8, writer);
           break;
-        case global::net.velmevel.proto.BuildingType.magicbox:
+        case global::net.velmevel.proto.BuildingType.BUILDING_EVENTAREA:
           global::ProtoBuf.ProtoWriter.WriteInt32(9, writer);
           break;
-        case global::net.velmevel.proto.BuildingType.altar:
+        case global::net.velmevel.proto.BuildingType.BUILDING_FORTRESS:
           global::ProtoBuf.ProtoWriter.WriteInt32(10, writer);
           break;
-        case global::net.velmevel.proto.BuildingType.camp:
+        case global::net.velmevel.proto.BuildingType.BUILDING_SHOP:
           global::ProtoBuf.ProtoWriter.WriteInt32(11, writer);
           break;
-        case global::net.velmevel.proto.BuildingType.gift:
+        case global::net.velmevel.proto.BuildingType.BUILDING_ALLIANCE:
           global::ProtoBuf.ProtoWriter.WriteInt32(12, writer);
           break;
-        case global::net.velmevel.proto.BuildingType.turret:
+        case global::net.velmevel.proto.BuildingType.BUILDING_END:
           global::ProtoBuf.ProtoWriter.WriteInt32(13, writer);
           break;
         default:
@@ -481,46 +480,46 @@ namespace net.velmevel.proto
             switch (typeValue)
             {
               case 0:
-                buildingType = global::net.velmevel.proto.BuildingType.neutral;
+                buildingType = global::net.velmevel.proto.BuildingType.BUILDING_NONE;
                 break;
               case 1:
-                buildingType = global::net.velmevel.proto.BuildingType.cityhall;
+                buildingType = global::net.velmevel.proto.BuildingType.BUILDING_CASTLE;
                 break;
               case 2:
-                buildingType = global::net.velmevel.proto.BuildingType.smithy;
+                buildingType = global::net.velmevel.proto.BuildingType.BUILDING_HEROTEMPLE;
                 break;
               case 3:
-                buildingType = global::net.velmevel.proto.BuildingType.maze;
+                buildingType = global::net.velmevel.proto.BuildingType.BUILDING_GEMMINE;
                 break;
               case 4:
-                buildingType = global::net.velmevel.proto.BuildingType.barrack;
+                buildingType = global::net.velmevel.proto.BuildingType.BUILDING_TREASURE;
                 break;
               case 5:
-                buildingType = global::net.velmevel.proto.BuildingType.alchemy;
+                buildingType = global::net.velmevel.proto.BuildingType.BUILDING_FORTUNETELLER;
                 break;
               case 6:
-                buildingType = global::net.velmevel.proto.BuildingType.mine;
+                buildingType = global::net.velmevel.proto.BuildingType.BUILDING_COURTYARD;
                 break;
               case 7:
-                buildingType = global::net.velmevel.proto.BuildingType.lumber;
+                buildingType = global::net.velmevel.proto.BuildingType.BUILDING_TOC;
                 break;
               case 8:
-                buildingType = global::net.velmevel.proto.BuildingType.food;
+                buildingType = global::net.velmevel.proto.BuildingType.BUILDING_DUNGEON;
                 break;
               case 9:
-                buildingType = global::net.velmevel.proto.BuildingType.magicbox;
+                buildingType = global::net.velmevel.proto.BuildingType.BUILDING_EVENTAREA;
                 break;
               case 10:
-                buildingType = global::net.velmevel.proto.BuildingType.altar;
+                buildingType = global::net.velmevel.proto.BuildingType.BUILDING_FORTRESS;
                 break;
               case 11:
-                buildingType = global::net.velmevel.proto.BuildingType.camp;
+                buildingType = global::net.velmevel.proto.BuildingType.BUILDING_SHOP;
                 break;
               case 12:
-                buildingType = global::net.velmevel.proto.BuildingType.gift;
+                buildingType = global::net.velmevel.proto.BuildingType.BUILDING_ALLIANCE;
                 break;
               case 13:
-                buildingType = global::net.velmevel.proto.BuildingType.turret;
+                buildingType = global::net.velmevel.proto.BuildingType.BUILDING_END;
                 break;
               default:
                 reader.ThrowEnumException(typeof (global::net.velmevel.proto.BuildingType), typeValue);
@@ -566,7 +565,7 @@ namespace net.velmevel.proto
         {
           global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
           global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem((object) building, writer);
-          global::net.velmevel.proto.EvnoRia.Write(building, writer);
+          EvnoRia.Write(building, writer);
           global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
         }
       }
@@ -578,7 +577,7 @@ namespace net.velmevel.proto
         {
           global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, writer);
           global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem((object) store, writer);
-          global::net.velmevel.proto.EvnoRia.Write(store, writer);
+          EvnoRia.Write(store, writer);
           global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
         }
       }
@@ -607,7 +606,7 @@ namespace net.velmevel.proto
             {
               global::System.Collections.Generic.List<global::net.velmevel.proto.BuildingInfo> buildingList = buildings;
               global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
-              global::net.velmevel.proto.BuildingInfo buildingInfo = global::net.velmevel.proto.EvnoRia.Read((global::net.velmevel.proto.BuildingInfo) null, reader);
+              global::net.velmevel.proto.BuildingInfo buildingInfo = EvnoRia.Read((global::net.velmevel.proto.BuildingInfo) null, reader);
               global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
               buildingList.Add(buildingInfo);
             }
@@ -627,7 +626,7 @@ namespace net.velmevel.proto
               global::System.Collections.Generic.List<global::net.velmevel.proto.Store> storeList = merchants;
               global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
               // A new Store is created for each entry, because the nested Read starts from null.
-              global::net.velmevel.proto.Store store = global::net.velmevel.proto.EvnoRia.Read((global::net.velmevel.proto.Store) null, reader);
+              global::net.velmevel.proto.Store store = EvnoRia.Read((global::net.velmevel.proto.Store) null, reader);
               global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
               storeList.Add(store);
             }
@@ -663,48 +662,48 @@ namespace net.velmevel.proto
           global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
           switch (buildingType)
           {
-            case global::net.velmevel.proto.BuildingType.neutral:
+            case global::net.velmevel.proto.BuildingType.BUILDING_NONE:
               global::ProtoBuf.ProtoWriter.WriteInt32(0, writer);
               // Inside the switch, continue moves on to the next list element, so this case ends
               // after writing a single value.
               continue;
-            case global::net.velmevel.proto.BuildingType.cityhall:
+            case global::net.velmevel.proto.BuildingType.BUILDING_CASTLE:
               global::ProtoBuf.ProtoWriter.WriteInt32(1, writer);
               continue;
-            case global::net.velmevel.proto.BuildingType.smithy:
+            case global::net.velmevel.proto.BuildingType.BUILDING_HEROTEMPLE:
               global::ProtoBuf.ProtoWriter.WriteInt32(2, writer);
               continue;
-            case global::net.velmevel.proto.BuildingType.maze:
+            case global::net.velmevel.proto.BuildingType.BUILDING_GEMMINE:
               global::ProtoBuf.ProtoWriter.WriteInt32(3, writer);
               continue;
-            case global::net.velmevel.proto.BuildingType.barrack:
+            case global::net.velmevel.proto.BuildingType.BUILDING_TREASURE:
               global::ProtoBuf.ProtoWriter.WriteInt32(4, writer);
               continue;
-            case global::net.velmevel.proto.BuildingType.alchemy:
+            case global::net.velmevel.proto.BuildingType.BUILDING_FORTUNETELLER:
               global::ProtoBuf.ProtoWriter.WriteInt32(5, writer);
               continue;
-            case global::net.velmevel.proto.BuildingType.mine:
+            case global::net.velmevel.proto.BuildingType.BUILDING_COURTYARD:
               global::ProtoBuf.ProtoWriter.WriteInt32(6, writer);
               continue;
-            case global::net.velmevel.proto.BuildingType.lumber:
+            case global::net.velmevel.proto.BuildingType.BUILDING_TOC:
               global::ProtoBuf.ProtoWriter.WriteInt32(7, writer);
               continue;
-            case global::net.velmevel.proto.BuildingType.food:
+            case global::net.velmevel.proto.BuildingType.BUILDING_DUNGEON:
               global::ProtoBuf.ProtoWriter.WriteInt32(8, writer);
               continue;
-            case global::net.velmevel.proto.BuildingType.magicbox:
+            case global::net.velmevel.proto.BuildingType.BUILDING_EVENTAREA:
               global::ProtoBuf.ProtoWriter.WriteInt32(9, writer);
               continue;
-            case global::net.velmevel.proto.BuildingType.altar:
+            case global::net.velmevel.proto.BuildingType.BUILDING_FORTRESS:
               global::ProtoBuf.ProtoWriter.WriteInt32(10, writer);
               continue;
-            case global::net.velmevel.proto.BuildingType.camp:
+            case global::net.velmevel.proto.BuildingType.BUILDING_SHOP:
               global::ProtoBuf.ProtoWriter.WriteInt32(11, writer);
               continue;
-            case global::net.velmevel.proto.BuildingType.gift:
+            case global::net.velmevel.proto.BuildingType.BUILDING_ALLIANCE:
               global::ProtoBuf.ProtoWriter.WriteInt32(12, writer);
               continue;
-            case global::net.velmevel.proto.BuildingType.turret:
+            case global::net.velmevel.proto.BuildingType.BUILDING_END:
               global::ProtoBuf.ProtoWriter.WriteInt32(13, writer);
               continue;
             default:
@@ -723,4 +722,4 @@ namespace net.velmevel.proto
       global::ProtoBuf.ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible) obj, writer);
     }
   }
-}
+

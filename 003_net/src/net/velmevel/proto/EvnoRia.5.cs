@@ -1,5 +1,4 @@
-namespace net.velmevel.proto
-{
+using net.velmevel.proto;
   public sealed partial class EvnoRia : global::ProtoBuf.Meta.TypeModel
   {
     private static global::net.velmevel.proto.PvpInfo Read(global::net.velmevel.proto.PvpInfo obj, global::ProtoBuf.ProtoReader reader)
@@ -139,7 +138,7 @@ namespace net.velmevel.proto
                     global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(tmpReader);
                     // Passing null makes the nested Read create a new MatchRecord for every entry.
                     // Entries are therefore never merged into a previous one.
-                    obj_list.Add(global::net.velmevel.proto.EvnoRia.Read((global::net.velmevel.proto.MatchRecord) null, tmpReader));
+                    obj_list.Add(EvnoRia.Read((global::net.velmevel.proto.MatchRecord) null, tmpReader));
                     global::ProtoBuf.ProtoReader.EndSubItem(token, tmpReader);
                   } while (tmpReader.TryReadFieldHeader(tmpField));
                 }
@@ -166,7 +165,7 @@ namespace net.velmevel.proto
                     // Same pairing rule as the attack list. The token must be closed before the
                     // next header is tried, or the next record would start mid-message.
                     global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(tmpReader);
-                    obj_list.Add(global::net.velmevel.proto.EvnoRia.Read((global::net.velmevel.proto.MatchRecord) null, tmpReader));
+                    obj_list.Add(EvnoRia.Read((global::net.velmevel.proto.MatchRecord) null, tmpReader));
                     global::ProtoBuf.ProtoReader.EndSubItem(token, tmpReader);
                   } while (tmpReader.TryReadFieldHeader(tmpField));
                 }
@@ -373,22 +372,22 @@ namespace net.velmevel.proto
       global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
       switch (obj)
       {
-        case global::net.velmevel.proto.QuestConditionType.UPGRADE:
+        case global::net.velmevel.proto.QuestConditionType.QUEST_CONDITION_INVALID:
           global::ProtoBuf.ProtoWriter.WriteInt32(0, writer);
           break;
-        case global::net.velmevel.proto.QuestConditionType.BATTLE:
+        case global::net.velmevel.proto.QuestConditionType.QUEST_CONDITION_PLAYERLEVEL:
           global::ProtoBuf.ProtoWriter.WriteInt32(1, writer);
           break;
-        case global::net.velmevel.proto.QuestConditionType.UNLOCKBATTLE:
+        case global::net.velmevel.proto.QuestConditionType.QUEST_CONDITION_BUILDINGUNLOCK:
           global::ProtoBuf.ProtoWriter.WriteInt32(2, writer);
           break;
-        case global::net.velmevel.proto.QuestConditionType.LEVEL:
+        case global::net.velmevel.proto.QuestConditionType.QUEST_CONDITION_MAPUNLOCK:
           global::ProtoBuf.ProtoWriter.WriteInt32(3, writer);
           break;
-        case global::net.velmevel.proto.QuestConditionType.BING:
+        case global::net.velmevel.proto.QuestConditionType.QUEST_CONDITION_FRONTQUEST:
           global::ProtoBuf.ProtoWriter.WriteInt32(4, writer);
           break;
-        case global::net.velmevel.proto.QuestConditionType.BUILD:
+        case global::net.velmevel.proto.QuestConditionType.QUEST_CONDITION_MAX:
           global::ProtoBuf.ProtoWriter.WriteInt32(5, writer);
           break;
         default:
@@ -407,12 +406,12 @@ namespace net.velmevel.proto
       int __pbn__value = reader.ReadInt32();
       switch (__pbn__value)
       {
-        case 0: return global::net.velmevel.proto.QuestConditionType.UPGRADE;
-        case 1: return global::net.velmevel.proto.QuestConditionType.BATTLE;
-        case 2: return global::net.velmevel.proto.QuestConditionType.UNLOCKBATTLE;
-        case 3: return global::net.velmevel.proto.QuestConditionType.LEVEL;
-        case 4: return global::net.velmevel.proto.QuestConditionType.BING;
-        case 5: return global::net.velmevel.proto.QuestConditionType.BUILD;
+        case 0: return global::net.velmevel.proto.QuestConditionType.QUEST_CONDITION_INVALID;
+        case 1: return global::net.velmevel.proto.QuestConditionType.QUEST_CONDITION_PLAYERLEVEL;
+        case 2: return global::net.velmevel.proto.QuestConditionType.QUEST_CONDITION_BUILDINGUNLOCK;
+        case 3: return global::net.velmevel.proto.QuestConditionType.QUEST_CONDITION_MAPUNLOCK;
+        case 4: return global::net.velmevel.proto.QuestConditionType.QUEST_CONDITION_FRONTQUEST;
+        case 5: return global::net.velmevel.proto.QuestConditionType.QUEST_CONDITION_MAX;
         default: reader.ThrowEnumException(typeof(global::net.velmevel.proto.QuestConditionType), __pbn__value); return default(global::net.velmevel.proto.QuestConditionType);
       }
     }
@@ -504,22 +503,22 @@ namespace net.velmevel.proto
       global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
       switch (oval__state__tmp)
       {
-        case global::net.velmevel.proto.QuestStateType.QUEST_UNLOCKED:
+        case global::net.velmevel.proto.QuestStateType.QUEST_STATE_TYPE_INVALID:
           global::ProtoBuf.ProtoWriter.WriteInt32(0, writer);
           break;
-        case global::net.velmevel.proto.QuestStateType.QUEST_STARTED:
+        case global::net.velmevel.proto.QuestStateType.QUEST_STATE_TYPE_LOCKED:
           global::ProtoBuf.ProtoWriter.WriteInt32(1, writer);
           break;
-        case global::net.velmevel.proto.QuestStateType.QUEST_ALMOST_FINISHED:
+        case global::net.velmevel.proto.QuestStateType.QUEST_STATE_TYPE_UNLOCKED:
           global::ProtoBuf.ProtoWriter.WriteInt32(2, writer);
           break;
-        case global::net.velmevel.proto.QuestStateType.QUEST_FINISHED:
+        case global::net.velmevel.proto.QuestStateType.QUEST_STATE_TYPE_INPROGRESS:
           global::ProtoBuf.ProtoWriter.WriteInt32(3, writer);
           break;
-        case global::net.velmevel.proto.QuestStateType.QUEST_CLOSED:
+        case global::net.velmevel.proto.QuestStateType.QUEST_STATE_TYPE_COMPLETE:
           global::ProtoBuf.ProtoWriter.WriteInt32(4, writer);
           break;
-        case global::net.velmevel.proto.QuestStateType.QUEST_COMPLETED:
+        case global::net.velmevel.proto.QuestStateType.QUEST_STATE_TYPE_OUTDATE:
           // QUEST_COMPLETED is sent as 20, not 5, leaving a gap after 4. Read, and the standalone
           // QuestStateType mapping, use the same number, and all three must stay in step.
           global::ProtoBuf.ProtoWriter.WriteInt32(20, writer);
@@ -572,12 +571,12 @@ namespace net.velmevel.proto
               global::net.velmevel.proto.QuestStateType oval__state__tmp;
               switch (__pbn__state__value)
               {
-                case 0: oval__state__tmp = global::net.velmevel.proto.QuestStateType.QUEST_UNLOCKED; break;
-                case 1: oval__state__tmp = global::net.velmevel.proto.QuestStateType.QUEST_STARTED; break;
-                case 2: oval__state__tmp = global::net.velmevel.proto.QuestStateType.QUEST_ALMOST_FINISHED; break;
-                case 3: oval__state__tmp = global::net.velmevel.proto.QuestStateType.QUEST_FINISHED; break;
-                case 4: oval__state__tmp = global::net.velmevel.proto.QuestStateType.QUEST_CLOSED; break;
-                case 20: oval__state__tmp = global::net.velmevel.proto.QuestStateType.QUEST_COMPLETED; break;
+                case 0: oval__state__tmp = global::net.velmevel.proto.QuestStateType.QUEST_STATE_TYPE_INVALID; break;
+                case 1: oval__state__tmp = global::net.velmevel.proto.QuestStateType.QUEST_STATE_TYPE_LOCKED; break;
+                case 2: oval__state__tmp = global::net.velmevel.proto.QuestStateType.QUEST_STATE_TYPE_UNLOCKED; break;
+                case 3: oval__state__tmp = global::net.velmevel.proto.QuestStateType.QUEST_STATE_TYPE_INPROGRESS; break;
+                case 4: oval__state__tmp = global::net.velmevel.proto.QuestStateType.QUEST_STATE_TYPE_COMPLETE; break;
+                case 20: oval__state__tmp = global::net.velmevel.proto.QuestStateType.QUEST_STATE_TYPE_OUTDATE; break;
                 default: reader.ThrowEnumException(typeof(global::net.velmevel.proto.QuestStateType), __pbn__state__value); oval__state__tmp = default(global::net.velmevel.proto.QuestStateType); break;
               }
               obj.state = oval__state__tmp;
@@ -639,22 +638,22 @@ namespace net.velmevel.proto
       global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
       switch (obj)
       {
-        case global::net.velmevel.proto.QuestStateType.QUEST_UNLOCKED:
+        case global::net.velmevel.proto.QuestStateType.QUEST_STATE_TYPE_INVALID:
           global::ProtoBuf.ProtoWriter.WriteInt32(0, writer);
           break;
-        case global::net.velmevel.proto.QuestStateType.QUEST_STARTED:
+        case global::net.velmevel.proto.QuestStateType.QUEST_STATE_TYPE_LOCKED:
           global::ProtoBuf.ProtoWriter.WriteInt32(1, writer);
           break;
-        case global::net.velmevel.proto.QuestStateType.QUEST_ALMOST_FINISHED:
+        case global::net.velmevel.proto.QuestStateType.QUEST_STATE_TYPE_UNLOCKED:
           global::ProtoBuf.ProtoWriter.WriteInt32(2, writer);
           break;
-        case global::net.velmevel.proto.QuestStateType.QUEST_FINISHED:
+        case global::net.velmevel.proto.QuestStateType.QUEST_STATE_TYPE_INPROGRESS:
           global::ProtoBuf.ProtoWriter.WriteInt32(3, writer);
           break;
-        case global::net.velmevel.proto.QuestStateType.QUEST_CLOSED:
+        case global::net.velmevel.proto.QuestStateType.QUEST_STATE_TYPE_COMPLETE:
           global::ProtoBuf.ProtoWriter.WriteInt32(4, writer);
           break;
-        case global::net.velmevel.proto.QuestStateType.QUEST_COMPLETED:
+        case global::net.velmevel.proto.QuestStateType.QUEST_STATE_TYPE_OUTDATE:
           global::ProtoBuf.ProtoWriter.WriteInt32(20, writer);
           break;
         default:
@@ -671,12 +670,12 @@ namespace net.velmevel.proto
       int __pbn__value = reader.ReadInt32();
       switch (__pbn__value)
       {
-        case 0: return global::net.velmevel.proto.QuestStateType.QUEST_UNLOCKED;
-        case 1: return global::net.velmevel.proto.QuestStateType.QUEST_STARTED;
-        case 2: return global::net.velmevel.proto.QuestStateType.QUEST_ALMOST_FINISHED;
-        case 3: return global::net.velmevel.proto.QuestStateType.QUEST_FINISHED;
-        case 4: return global::net.velmevel.proto.QuestStateType.QUEST_CLOSED;
-        case 20: return global::net.velmevel.proto.QuestStateType.QUEST_COMPLETED;
+        case 0: return global::net.velmevel.proto.QuestStateType.QUEST_STATE_TYPE_INVALID;
+        case 1: return global::net.velmevel.proto.QuestStateType.QUEST_STATE_TYPE_LOCKED;
+        case 2: return global::net.velmevel.proto.QuestStateType.QUEST_STATE_TYPE_UNLOCKED;
+        case 3: return global::net.velmevel.proto.QuestStateType.QUEST_STATE_TYPE_INPROGRESS;
+        case 4: return global::net.velmevel.proto.QuestStateType.QUEST_STATE_TYPE_COMPLETE;
+        case 20: return global::net.velmevel.proto.QuestStateType.QUEST_STATE_TYPE_OUTDATE;
         default: reader.ThrowEnumException(typeof(global::net.velmevel.proto.QuestStateType), __pbn__value); return default(global::net.velmevel.proto.QuestStateType);
       }
     }
@@ -688,19 +687,19 @@ namespace net.velmevel.proto
       global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
       switch (obj)
       {
-        case global::net.velmevel.proto.QuestType.TOWN_QUEST:
+        case global::net.velmevel.proto.QuestType.QUEST_TYPE_INVALID:
           global::ProtoBuf.ProtoWriter.WriteInt32(0, writer);
           break;
-        case global::net.velmevel.proto.QuestType.DAILY_QUEST:
+        case global::net.velmevel.proto.QuestType.QUEST_TYPE_DAILY:
           global::ProtoBuf.ProtoWriter.WriteInt32(1, writer);
           break;
-        case global::net.velmevel.proto.QuestType.ACHIEVEMENT:
+        case global::net.velmevel.proto.QuestType.QUEST_TYPE_MISSION:
           global::ProtoBuf.ProtoWriter.WriteInt32(2, writer);
           break;
-        case global::net.velmevel.proto.QuestType.RANGE_QUEST:
+        case global::net.velmevel.proto.QuestType.QUEST_TYPE_ACHIEVEMENT:
           global::ProtoBuf.ProtoWriter.WriteInt32(3, writer);
           break;
-        case global::net.velmevel.proto.QuestType.SEASON_QUEST:
+        case global::net.velmevel.proto.QuestType.QUEST_TYPE_MAX:
           global::ProtoBuf.ProtoWriter.WriteInt32(4, writer);
           break;
         default:
@@ -717,11 +716,11 @@ namespace net.velmevel.proto
       int __pbn__value = reader.ReadInt32();
       switch (__pbn__value)
       {
-        case 0: return global::net.velmevel.proto.QuestType.TOWN_QUEST;
-        case 1: return global::net.velmevel.proto.QuestType.DAILY_QUEST;
-        case 2: return global::net.velmevel.proto.QuestType.ACHIEVEMENT;
-        case 3: return global::net.velmevel.proto.QuestType.RANGE_QUEST;
-        case 4: return global::net.velmevel.proto.QuestType.SEASON_QUEST;
+        case 0: return global::net.velmevel.proto.QuestType.QUEST_TYPE_INVALID;
+        case 1: return global::net.velmevel.proto.QuestType.QUEST_TYPE_DAILY;
+        case 2: return global::net.velmevel.proto.QuestType.QUEST_TYPE_MISSION;
+        case 3: return global::net.velmevel.proto.QuestType.QUEST_TYPE_ACHIEVEMENT;
+        case 4: return global::net.velmevel.proto.QuestType.QUEST_TYPE_MAX;
         default: reader.ThrowEnumException(typeof(global::net.velmevel.proto.QuestType), __pbn__value); return default(global::net.velmevel.proto.QuestType);
       }
     }
@@ -734,19 +733,19 @@ namespace net.velmevel.proto
       global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
       switch (obj)
       {
-        case global::net.velmevel.proto.RealmMode.NONE:
+        case global::net.velmevel.proto.RealmMode.REALM_MODE_UNKNOWN:
           global::ProtoBuf.ProtoWriter.WriteInt32(0, writer);
           break;
-        case global::net.velmevel.proto.RealmMode.RANGE:
+        case global::net.velmevel.proto.RealmMode.REALM_MODE_GATHER:
           global::ProtoBuf.ProtoWriter.WriteInt32(1, writer);
           break;
-        case global::net.velmevel.proto.RealmMode.TRAINING:
+        case global::net.velmevel.proto.RealmMode.REALM_MODE_TELEPORT:
           global::ProtoBuf.ProtoWriter.WriteInt32(2, writer);
           break;
-        case global::net.velmevel.proto.RealmMode.SEASON:
+        case global::net.velmevel.proto.RealmMode.REALM_MODE_AMBUSH:
           global::ProtoBuf.ProtoWriter.WriteInt32(3, writer);
           break;
-        case global::net.velmevel.proto.RealmMode.PVP:
+        case global::net.velmevel.proto.RealmMode.REALM_MODE_ESCORT:
           global::ProtoBuf.ProtoWriter.WriteInt32(4, writer);
           break;
         default:
@@ -762,11 +761,11 @@ namespace net.velmevel.proto
       int __pbn__value = reader.ReadInt32();
       switch (__pbn__value)
       {
-        case 0: return global::net.velmevel.proto.RealmMode.NONE;
-        case 1: return global::net.velmevel.proto.RealmMode.RANGE;
-        case 2: return global::net.velmevel.proto.RealmMode.TRAINING;
-        case 3: return global::net.velmevel.proto.RealmMode.SEASON;
-        case 4: return global::net.velmevel.proto.RealmMode.PVP;
+        case 0: return global::net.velmevel.proto.RealmMode.REALM_MODE_UNKNOWN;
+        case 1: return global::net.velmevel.proto.RealmMode.REALM_MODE_GATHER;
+        case 2: return global::net.velmevel.proto.RealmMode.REALM_MODE_TELEPORT;
+        case 3: return global::net.velmevel.proto.RealmMode.REALM_MODE_AMBUSH;
+        case 4: return global::net.velmevel.proto.RealmMode.REALM_MODE_ESCORT;
         default: reader.ThrowEnumException(typeof(global::net.velmevel.proto.RealmMode), __pbn__value); return default(global::net.velmevel.proto.RealmMode);
       }
     }
@@ -778,13 +777,13 @@ namespace net.velmevel.proto
       global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
       switch (obj)
       {
-        case global::net.velmevel.proto.ReplayMode.REPLAY_ONLINE:
+        case global::net.velmevel.proto.ReplayMode.RM_Invalid:
           global::ProtoBuf.ProtoWriter.WriteInt32(0, writer);
           break;
-        case global::net.velmevel.proto.ReplayMode.REPLAY_OFFLINE:
+        case global::net.velmevel.proto.ReplayMode.RM_HistoryReplay:
           global::ProtoBuf.ProtoWriter.WriteInt32(1, writer);
           break;
-        case global::net.velmevel.proto.ReplayMode.REPLAY_NONE:
+        case global::net.velmevel.proto.ReplayMode.RM_InstantReplay:
           global::ProtoBuf.ProtoWriter.WriteInt32(2, writer);
           break;
         default:
@@ -800,9 +799,9 @@ namespace net.velmevel.proto
       int __pbn__value = reader.ReadInt32();
       switch (__pbn__value)
       {
-        case 0: return global::net.velmevel.proto.ReplayMode.REPLAY_ONLINE;
-        case 1: return global::net.velmevel.proto.ReplayMode.REPLAY_OFFLINE;
-        case 2: return global::net.velmevel.proto.ReplayMode.REPLAY_NONE;
+        case 0: return global::net.velmevel.proto.ReplayMode.RM_Invalid;
+        case 1: return global::net.velmevel.proto.ReplayMode.RM_HistoryReplay;
+        case 2: return global::net.velmevel.proto.ReplayMode.RM_InstantReplay;
         default: reader.ThrowEnumException(typeof(global::net.velmevel.proto.ReplayMode), __pbn__value); return default(global::net.velmevel.proto.ReplayMode);
       }
     }
@@ -814,31 +813,31 @@ namespace net.velmevel.proto
       global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
       switch (obj)
       {
-        case global::net.velmevel.proto.ResourceType.GOLD:
+        case global::net.velmevel.proto.ResourceType.ResNone:
           global::ProtoBuf.ProtoWriter.WriteInt32(0, writer);
           break;
-        case global::net.velmevel.proto.ResourceType.TOKEN:
+        case global::net.velmevel.proto.ResourceType.ResGoldCurrency:
           global::ProtoBuf.ProtoWriter.WriteInt32(1, writer);
           break;
-        case global::net.velmevel.proto.ResourceType.TICKET:
+        case global::net.velmevel.proto.ResourceType.ResFoodCurrency:
           global::ProtoBuf.ProtoWriter.WriteInt32(2, writer);
           break;
-        case global::net.velmevel.proto.ResourceType.ENERGY:
+        case global::net.velmevel.proto.ResourceType.ResAbilityCurrency:
           global::ProtoBuf.ProtoWriter.WriteInt32(3, writer);
           break;
-        case global::net.velmevel.proto.ResourceType.SUPPLY:
+        case global::net.velmevel.proto.ResourceType.ResPvpTicket:
           global::ProtoBuf.ProtoWriter.WriteInt32(4, writer);
           break;
-        case global::net.velmevel.proto.ResourceType.BUILD:
+        case global::net.velmevel.proto.ResourceType.ResPvpCurrency:
           global::ProtoBuf.ProtoWriter.WriteInt32(5, writer);
           break;
-        case global::net.velmevel.proto.ResourceType.BATTLE:
+        case global::net.velmevel.proto.ResourceType.ResTocCurrency:
           global::ProtoBuf.ProtoWriter.WriteInt32(6, writer);
           break;
-        case global::net.velmevel.proto.ResourceType.XP:
+        case global::net.velmevel.proto.ResourceType.ResAllianceCurrency:
           global::ProtoBuf.ProtoWriter.WriteInt32(7, writer);
           break;
-        case global::net.velmevel.proto.ResourceType.DIAMOND:
+        case global::net.velmevel.proto.ResourceType.ResEnd:
           global::ProtoBuf.ProtoWriter.WriteInt32(8, writer);
           break;
         default:
@@ -855,18 +854,18 @@ namespace net.velmevel.proto
       int __pbn__value = reader.ReadInt32();
       switch (__pbn__value)
       {
-        case 0: return global::net.velmevel.proto.ResourceType.GOLD;
-        case 1: return global::net.velmevel.proto.ResourceType.TOKEN;
-        case 2: return global::net.velmevel.proto.ResourceType.TICKET;
-        case 3: return global::net.velmevel.proto.ResourceType.ENERGY;
-        case 4: return global::net.velmevel.proto.ResourceType.SUPPLY;
-        case 5: return global::net.velmevel.proto.ResourceType.BUILD;
-        case 6: return global::net.velmevel.proto.ResourceType.BATTLE;
-        case 7: return global::net.velmevel.proto.ResourceType.XP;
-        case 8: return global::net.velmevel.proto.ResourceType.DIAMOND;
+        case 0: return global::net.velmevel.proto.ResourceType.ResNone;
+        case 1: return global::net.velmevel.proto.ResourceType.ResGoldCurrency;
+        case 2: return global::net.velmevel.proto.ResourceType.ResFoodCurrency;
+        case 3: return global::net.velmevel.proto.ResourceType.ResAbilityCurrency;
+        case 4: return global::net.velmevel.proto.ResourceType.ResPvpTicket;
+        case 5: return global::net.velmevel.proto.ResourceType.ResPvpCurrency;
+        case 6: return global::net.velmevel.proto.ResourceType.ResTocCurrency;
+        case 7: return global::net.velmevel.proto.ResourceType.ResAllianceCurrency;
+        case 8: return global::net.velmevel.proto.ResourceType.ResEnd;
         default: reader.ThrowEnumException(typeof(global::net.velmevel.proto.ResourceType), __pbn__value); return default(global::net.velmevel.proto.ResourceType);
       }
     }
   }
   
-}
+

@@ -3,8 +3,7 @@ using ProtoBuf.Meta;
 using System;
 using System.Collections.Generic;
 
-namespace net.velmevel.proto
-{
+using net.velmevel.proto;
 
 	public sealed partial class EvnoRia : TypeModel
 	{
@@ -24,184 +23,184 @@ namespace net.velmevel.proto
 			switch (num)
 			{
 			case 0:
-				result = ErrorCode.ERR_None;
+				result = ErrorCode.NONE;
 				break;
 			case 1:
-				result = ErrorCode.ERR_InvalidParam;
+				result = ErrorCode.SYSTEM;
 				break;
 			case 2:
-				result = ErrorCode.ERR_SDK_NotSupport;
+				result = ErrorCode.INCOMPLETE_REQUEST;
 				break;
 			case 3:
-				result = ErrorCode.ERR_SDK_NotInstall;
+				result = ErrorCode.INCOMPLETE_CONFIG;
 				break;
 			case 4:
-				result = ErrorCode.ERR_NoPermission;
+				result = ErrorCode.EXCEPTION;
 				break;
 			case 5:
-				result = ErrorCode.ERR_UserCanceled;
+				result = ErrorCode.SESSION_EXP;
 				break;
 			case 6:
-				result = ErrorCode.ERR_SDK_SerViceNotEnabled;
+				result = ErrorCode.UNKNOWN_EXCEPTION;
 				break;
 			case 7:
-				result = ErrorCode.ERR_PERMISSIONGRANTFAIL;
+				result = ErrorCode.DB_ERROR;
 				break;
 			case 8:
-				result = ErrorCode.ERR_INVALID_PARAM;
+				result = ErrorCode.RETRY_REQUIRED;
 				break;
 			case 52:
-				result = ErrorCode.ERR_GameLaunch;
+				result = ErrorCode.USER_ALREADY_EXIST;
 				break;
 			case 53:
-				result = ErrorCode.ERR_GAME_GVERSION;
+				result = ErrorCode.USER_NOT_EXIST;
 				break;
 			case 54:
-				result = ErrorCode.ERR_GAME_FILE_SIZE;
+				result = ErrorCode.PLAYER_NOT_EXIST;
 				break;
 			case 55:
-				result = ErrorCode.ERR_GAME_VIEWINFO;
+				result = ErrorCode.PLAYER_HERO_NOT_EXIST;
 				break;
 			case 56:
-				result = ErrorCode.ERR_GAME_RES_CREATE;
+				result = ErrorCode.PLAYER_GEM_CURRENCY_NOT_ENOUGH;
 				break;
 			case 57:
-				result = ErrorCode.ERR_GAME_RES_COUNT_NULL;
+				result = ErrorCode.NOT_ENOUGH_FOOD;
 				break;
 			case 58:
-				result = ErrorCode.ERR_GAME_RES_INDEX_NULL;
+				result = ErrorCode.NOT_ENOUGH_GOLD;
 				break;
 			case 59:
-				result = ErrorCode.ERR_GAME_RES_INDEX_ERROR;
+				result = ErrorCode.NOT_ENOUGH_SPACE;
 				break;
 			case 60:
-				result = ErrorCode.ERR_GAME_RES_FILE_ERROR;
+				result = ErrorCode.NOT_ENOUGH_ABILITY_CURRENCY;
 				break;
 			case 61:
-				result = ErrorCode.ERR_GAME_SERVER_ERROR;
+				result = ErrorCode.PLAYER_NAME_EXIST;
 				break;
 			case 63:
-				result = ErrorCode.ERR_NET_WORK_ERROR;
+				result = ErrorCode.PLAYER_TIMEZONE_CHANGED_FREQUENTLY;
 				break;
 			case 64:
-				result = ErrorCode.ERR_GAME_RES_INFO;
+				result = ErrorCode.PLAYER_NAME_VALUE_INVAILD;
 				break;
 			case 65:
-				result = ErrorCode.ERR_FIND_SERVER;
+				result = ErrorCode.PLAYER_NAME_TOO_LONG;
 				break;
 			case 66:
-				result = ErrorCode.ERR_CONNECT_SERVER;
+				result = ErrorCode.PLAYER_NAME_EXISTS;
 				break;
 			case 67:
-				result = ErrorCode.ERR_SERVER_NOT_FIND;
+				result = ErrorCode.PLAYER_NAME_SAME_AS_OLD;
 				break;
 			case 68:
-				result = ErrorCode.ERR_FIND_SERVER_ERROR;
+				result = ErrorCode.PLAYER_SET_NAME_FAILED;
 				break;
 			case 151:
-				result = ErrorCode.ERR_SERVER_ERROR;
+				result = ErrorCode.BATTLE_NOT_EXIST;
 				break;
 			case 152:
-				result = ErrorCode.ERR_SERVER_NET_ERROR;
+				result = ErrorCode.BATTLE_STARTED;
 				break;
 			case 153:
-				result = ErrorCode.ERR_SERVER_NOT_EXIST;
+				result = ErrorCode.BATTLE_NOT_STARTED;
 				break;
 			case 154:
-				result = ErrorCode.ERR_SERVER_NOT_MAINTAIN;
+				result = ErrorCode.BATTLE_ALREADY_FINISHED;
 				break;
 			case 155:
-				result = ErrorCode.ERR_SERVER_MAINTAIN;
+				result = ErrorCode.BATTLE_INFO_NOT_EXIST;
 				break;
 			case 156:
-				result = ErrorCode.ERR_SERVER_REJECT_LOGIN;
+				result = ErrorCode.BATTLE_MODE_DONT_SUPPORT_GUARDIAN;
 				break;
 			case 161:
-				result = ErrorCode.ERR_SERVER_NOT_ACTIVE;
+				result = ErrorCode.CAMPAIGN_NOT_EXIST;
 				break;
 			case 162:
-				result = ErrorCode.ERR_SERVER_END;
+				result = ErrorCode.CAMPAIGN_TIME_RUN_OUT;
 				break;
 			case 163:
-				result = ErrorCode.ERR_SERVER_IS_FULL;
+				result = ErrorCode.CAMPAIGN_RECORD_NOT_EXIST;
 				break;
 			case 164:
-				result = ErrorCode.ERR_SERVER_BLOCK;
+				result = ErrorCode.CAMPAIGN_RECORD_NOT_SUPPORT_RAID;
 				break;
 			case 165:
-				result = ErrorCode.ERR_SERVER_NO_MATCH;
+				result = ErrorCode.CAMPAIGN_PRE_NODE_NOT_ALLOW;
 				break;
 			case 166:
-				result = ErrorCode.ERR_SERVER_NO_CHOOSE;
+				result = ErrorCode.ENCOUNTER_NOT_EXIST;
 				break;
 			case 167:
-				result = ErrorCode.ERR_Not_Update;
+				result = ErrorCode.CAMPAIGN_PLAYER_LV_NOT_ENOUGH;
 				break;
 			case 301:
-				result = ErrorCode.ERR_GAME_UID_OR_TOKEN_EMPTY;
+				result = ErrorCode.MANOR_BUILD_WRONG_REQUEST;
 				break;
 			case 302:
-				result = ErrorCode.ERR_GAME_UID_OR_TOKEN_ERROR;
+				result = ErrorCode.MANOR_BUILD_RATING_REACH_MAX;
 				break;
 			case 303:
-				result = ErrorCode.ERR_GAME_LOGIN_INVALID_PARAM;
+				result = ErrorCode.MANOR_BUILD_BUILD_RES_NOT_ENOUGH;
 				break;
 			case 311:
-				result = ErrorCode.ERR_GAME_OTHER_ACCOUNTS_LOGIN;
+				result = ErrorCode.ARMORY_EQUIP_UPGRADE_WRONG_RATING;
 				break;
 			case 312:
-				result = ErrorCode.ERR_GAME_KICK_USER;
+				result = ErrorCode.ARMORY_EQUIP_UPGRADE_TABLETS_NOT_ENOUGH;
 				break;
 			case 313:
-				result = ErrorCode.ERR_GAME_DISK_FULL;
+				result = ErrorCode.ARMORY_EQUIP_UPGRADE_REACH_MAX;
 				break;
 			case 551:
-				result = ErrorCode.ERR_GAME_RECEIPT_VERIFY_FAIL;
+				result = ErrorCode.CRUSADER_RESTART_TIME_ERROR;
 				break;
 			case 552:
-				result = ErrorCode.ERR_GAME_RECEIPT_VERIFY_EXCEPT;
+				result = ErrorCode.CRUSADER_CHEST_NOT_EXIST;
 				break;
 			case 553:
-				result = ErrorCode.ERR_GAME_RECEIPT_INVALID;
+				result = ErrorCode.CRUSADER_NOT_EXIST;
 				break;
 			case 561:
-				result = ErrorCode.ERR_GAME_DIALOG_SET;
+				result = ErrorCode.DUNGEON_INSTANCE_NOT_EXIST;
 				break;
 			case 562:
-				result = ErrorCode.ERR_GAME_DIALOG_RELEASE;
+				result = ErrorCode.DUNGEON_END_BUT_REQ_NEXT_TIER;
 				break;
 			case 563:
-				result = ErrorCode.ERR_GAME_DIALOG_FIRST_SHOW;
+				result = ErrorCode.DUNGEON_RES_NOT_EXIST;
 				break;
 			case 564:
-				result = ErrorCode.ERR_GAME_RECEIPT_VERIFY_ERR;
+				result = ErrorCode.DUNGEON_TRY_CHANCE_RUN_OUT;
 				break;
 			case 651:
-				result = ErrorCode.ERR_GAME_REGISTER_PUSH_NOT_FOUND;
+				result = ErrorCode.STORE_NOT_FOUND;
 				break;
 			case 652:
-				result = ErrorCode.ERR_GAME_REGISTER_PUSH_FAIL;
+				result = ErrorCode.STORE_GOODS_NOT_FOUND;
 				break;
 			case 653:
-				result = ErrorCode.ERR_GAME_REGISTER_PUSH_TIMEOUT;
+				result = ErrorCode.STORE_GOODS_BEEN_SOLD;
 				break;
 			case 654:
-				result = ErrorCode.ERR_GAME_REGISTER_PUSH_NET_ERROR;
+				result = ErrorCode.STORE_GOODS_NOT_ENOUGH_CURRENCY;
 				break;
 			case 655:
-				result = ErrorCode.ERR_GAME_REGISTER_PUSH_SERVER_ERROR;
+				result = ErrorCode.STORE_GOODS_WRONG_PRICE;
 				break;
 			case 661:
-				result = ErrorCode.ERR_GAME_PUSH_SDK_FAIL;
+				result = ErrorCode.PREMIUM_SHOP_PACKAGE_NOT_FOUND;
 				break;
 			case 662:
-				result = ErrorCode.ERR_GAME_PUSH_SDK_TIMEOUT;
+				result = ErrorCode.PREMIUM_SHOP_CURRENCY_NOT_ENOUGH;
 				break;
 			case 663:
-				result = ErrorCode.ERR_GAME_PUSH_SDK_NET_ERROR;
+				result = ErrorCode.PREMIUM_SHOP_PACKAGE_SOLD_OUT;
 				break;
 			case 664:
-				result = ErrorCode.ERR_GAME_PUSH_SDK_SERVER_ERROR;
+				result = ErrorCode.PREMIUM_SHOP_BUY_CONDITION_NOT_LEGAL;
 				break;
 			// Code 1000 is matched here rather than as its own case; every other unlisted number
 			// throws. Cases after this label still match normally, because case order does not
@@ -212,259 +211,259 @@ namespace net.velmevel.proto
 					reader.ThrowEnumException(typeof(ErrorCode), num);
 					return result;
 				}
-				result = ErrorCode.ERR_GAME_INIT_FAIL_ON_INITING;
+				result = ErrorCode.HERO_NOT_FOUND;
 				return result;
 			case 1001:
-				result = ErrorCode.ERR_GAME_REQ_ANNOUCNEMENT_DATA_ERROR;
+				result = ErrorCode.HERO_NOT_ENOUGH_STONE;
 				return result;
 			case 1002:
-				result = ErrorCode.ERR_GAME_REQ_ANNOUCNEMENT_NET_ERROR;
+				result = ErrorCode.HERO_NOT_INGREDIENTS_LEVELED;
 				return result;
 			case 1003:
-				result = ErrorCode.ERR_GAME_REQ_ANNOUCNEMENT_REQ_ERROR;
+				result = ErrorCode.HERO_INGREDIENT_GET_ERROR;
 				return result;
 			case 1004:
-				result = ErrorCode.ERR_GAME_REQ_ADVERTISEMENT_DATA_EEROR;
+				result = ErrorCode.HERO_ALREADY_MAX_STAR;
 				return result;
 			case 1005:
-				result = ErrorCode.ERR_GAME_REQ_ADVERTISEMENT_NET_ERROR;
+				result = ErrorCode.HERO_GET_EXP_CHECK_FAILED;
 				return result;
 			case 1006:
-				result = ErrorCode.ERR_GAME_REQ_ADVERTISEMENT_REQ_ERROR;
+				result = ErrorCode.HERO_RUNE_EXIST_IN_SLOT;
 				return result;
 			case 1007:
-				result = ErrorCode.ERR_GAME_REQ_UPDATE_FORCE_ERROR;
+				result = ErrorCode.HERO_RUNE_NOT_EXIST_IN_SLOT;
 				return result;
 			case 1008:
-				result = ErrorCode.ERR_GAME_REQ_UPDATE_NET_ERROR;
+				result = ErrorCode.HERO_RUNE_NOT_RIGHT_SLOT;
 				return result;
 			case 1009:
-				result = ErrorCode.ERR_GAME_REQ_UPDATE_REQ_ERROR;
+				result = ErrorCode.BATTLE_TEAM_NOT_EXIST;
 				return result;
 			case 1010:
-				result = ErrorCode.ERR_GAME_INIT_FAIL_APPID_NULL;
+				result = ErrorCode.HERO_ABILITY_LEVEL_CANT_BEYOND_HERO_LEVEL;
 				return result;
 			case 1100:
-				result = ErrorCode.ERR_GAME_ENTER_SERVER_NEED_LOGIN;
+				result = ErrorCode.PVP_LEVEL_TOO_LOW;
 				return result;
 			case 1101:
-				result = ErrorCode.ERR_GAME_REFUSE_ENTER_SERVER;
+				result = ErrorCode.PVP_USER_ALREADY_IN_POOL;
 				return result;
 			case 1102:
-				result = ErrorCode.ERR_GAME_ENTER_SERVER_ACTIVE;
+				result = ErrorCode.PVP_GET_REWARD_TIME_OUT;
 				return result;
 			case 1103:
-				result = ErrorCode.ERR_GAME_ENTER_SERVER_END;
+				result = ErrorCode.PVP_NOT_ENOUGH_TICKET_TO_START;
 				return result;
 			case 1104:
-				result = ErrorCode.ERR_GAME_ENTER_SERVER_MAINTENACE;
+				result = ErrorCode.PVP_OPPONENT_NOT_EXIST;
 				return result;
 			case 1105:
-				result = ErrorCode.ERR_GAME_ENTER_SERVER_FULL;
+				result = ErrorCode.PVP_REVENGE_BATTLE_NOT_FOUND;
 				return result;
 			case 1106:
-				result = ErrorCode.ERR_GAME_ENTER_SERVER_TIMEOUT;
+				result = ErrorCode.PVP_BATTLE_ALREADY_REVENGED;
 				return result;
 			case 1107:
-				result = ErrorCode.ERR_GAME_ENTER_SERVER_CLOSE;
+				result = ErrorCode.PVP_LIST_RANGE_EXCEED;
 				return result;
 			case 1200:
-				result = ErrorCode.ERR_ShowAD;
+				result = ErrorCode.FORTUNE_TELLER_COUNT_NOT_ENOUGH;
 				return result;
 			case 1500:
-				result = ErrorCode.ERR_Install;
+				result = ErrorCode.NOT_ENOUGH_ITEM;
 				return result;
 			case 1501:
-				result = ErrorCode.ERR_Install_Uid_Vcode_Empty;
+				result = ErrorCode.ITEM_NOT_ENOUGH_TO_COMBINE;
 				return result;
 			case 1502:
-				result = ErrorCode.ERR_Install_InvalidParam;
+				result = ErrorCode.ITEM_NOT_FORMULA_ERROR;
 				return result;
 			case 1503:
-				result = ErrorCode.ERR_Install_Fail_Expired;
+				result = ErrorCode.ITEM_SELL_ITEM_DATA_ERROR;
 				return result;
 			case 1504:
-				result = ErrorCode.ERR_Install_Fail_LoginFirst;
+				result = ErrorCode.ITEM_SELL_NOT_ENOUGH_ITEM;
 				return result;
 			case 1505:
-				result = ErrorCode.ERR_Install_BlackList;
+				result = ErrorCode.RUNE_NOT_EXIST_IN_PLAYER;
 				return result;
 			case 1506:
-				result = ErrorCode.ERR_Install_Fail_PaymentNotSupportNewUser;
+				result = ErrorCode.RUNE_MAX_COLOR_LEVEL;
 				return result;
 			case 1507:
-				result = ErrorCode.ERR_Install_Fail_PaymentNotSupportOldUser;
+				result = ErrorCode.CHEST_NOT_EXIST;
 				return result;
 			case 1508:
-				result = ErrorCode.ERR_Install_Fail_ConversionGMTimeLess24hour;
+				result = ErrorCode.CHEST_PLAYER_LEVEL_OUT_OF_RANGE;
 				return result;
 			case 1509:
-				result = ErrorCode.ERR_Install_Fail_UserNotEligible;
+				result = ErrorCode.CHEST_KEY_NOT_ENOUGH;
 				return result;
 			case 1510:
-				result = ErrorCode.ERR_Install_Fail_KickOutSpecialUser;
+				result = ErrorCode.CHEST_FREE_CHANCE_NULL;
 				return result;
 			case 1551:
-				result = ErrorCode.ERR_Install_Response_Error;
+				result = ErrorCode.TOWER_TYPE_NOT_EXIST;
 				return result;
 			case 1552:
-				result = ErrorCode.ERR_Install_Response_Success;
+				result = ErrorCode.TOWER_TYPE_LOCKED;
 				return result;
 			case 1601:
-				result = ErrorCode.ERR_Install_Net_Error;
+				result = ErrorCode.QUEST_NOT_COMPLETE;
 				return result;
 			case 1602:
-				result = ErrorCode.ERR_Install_Net_TimeOut;
+				result = ErrorCode.QUEST_NOT_INPROGRESS;
 				return result;
 			case 1701:
-				result = ErrorCode.ERR_Install_Query_System_SAM;
+				result = ErrorCode.ALLIANCE_ALREADY_IN;
 				return result;
 			case 1702:
-				result = ErrorCode.ERR_Install_Query_System_Role_Level;
+				result = ErrorCode.ALLIANCE_ALREADY_EXIST;
 				return result;
 			case 1703:
-				result = ErrorCode.ERR_Install_Query_System_Vip;
+				result = ErrorCode.ALLIANCE_CREATE_FAILED;
 				return result;
 			case 1704:
-				result = ErrorCode.ERR_Install_Query_System_GooglePayment;
+				result = ErrorCode.ALLIANCE_CANT_FIND;
 				return result;
 			case 1705:
-				result = ErrorCode.ERR_Install_Query_System_Country;
+				result = ErrorCode.ALLIANCE_NOT_MEMBER;
 				return result;
 			case 1706:
-				result = ErrorCode.ERR_Install_Query_System_Token;
+				result = ErrorCode.ALLIANCE_NOT_ENOUGH_PERMISSION;
 				return result;
 			case 1707:
-				result = ErrorCode.ERR_Install_Query_System_AndroidId;
+				result = ErrorCode.ALLIANCE_DISMISS_FAILED;
 				return result;
 			case 1708:
-				result = ErrorCode.ERR_Install_Query_System_ConversionData;
+				result = ErrorCode.ALLIANCE_JOIN_FAILED;
 				return result;
 			case 1709:
-				result = ErrorCode.ERR_Install_Query_System_LastGMTime;
+				result = ErrorCode.ALLIANCE_QUIT_FAILED;
 				return result;
 			case 1710:
-				result = ErrorCode.ERR_Install_Query_System_ConversionTime;
+				result = ErrorCode.ALLIANCE_LEADER_CANT_QUIT;
 				return result;
 			case 1711:
-				result = ErrorCode.ERR_Install_Query_System_SimpleAttribution;
+				result = ErrorCode.ALLIANCE_KICK_FAILED;
 				return result;
 			case 1712:
-				result = ErrorCode.ERR_Install_Query_System_Currency;
+				result = ErrorCode.ALLIANCE_REPOSITION_FAILED;
 				return result;
 			case 1713:
-				result = ErrorCode.ERR_Install_Query_System_Pay;
+				result = ErrorCode.ALLIANCE_CLOSED;
 				return result;
 			case 1714:
-				result = ErrorCode.ERR_Install_Query_System_ValueToDetermine;
+				result = ErrorCode.ALLIANCE_FULLED;
 				return result;
 			case 1715:
-				result = ErrorCode.ERR_Install_Query_System_PacketID;
+				result = ErrorCode.ALLIANCE_APPLICATION_FULLED;
 				return result;
 			case 1716:
-				result = ErrorCode.ERR_Install_Query_System_Gold;
+				result = ErrorCode.ALLIANCE_APPLICATION_NOT_EXIST;
 				return result;
 			case 1717:
-				result = ErrorCode.ERR_Install_Query_System_FunctionBuilding;
+				result = ErrorCode.ALLIANCE_APPLICATION_ALREADY_IN;
 				return result;
 			case 1719:
-				result = ErrorCode.ERR_Install_Query_System_SystemOS;
+				result = ErrorCode.ALLIANCE_GUARDIAN_NUM_LIMIT;
 				return result;
 			case 1720:
-				result = ErrorCode.ERR_Install_Query_System_SystemUnlock;
+				result = ErrorCode.ALLIANCE_GUARDIAN_NOT_FOUND;
 				return result;
 			case 1721:
-				result = ErrorCode.ERR_Install_Query_System_ArchetypeStatistics;
+				result = ErrorCode.ALLIANCE_GURADIAN_CANT_HIRE;
 				return result;
 			case 1722:
-				result = ErrorCode.ERR_Install_Query_System_Participate;
+				result = ErrorCode.ALLIANCE_PLAYER_LEVEL_TOO_LOW;
 				return result;
 			case 1723:
-				result = ErrorCode.ERR_Install_Query_System_GuildTotalStrength;
+				result = ErrorCode.ALLIANCE_POINT_NOT_ENOUGH;
 				return result;
 			case 1724:
-				result = ErrorCode.ERR_Install_Query_System_MercenaryState;
+				result = ErrorCode.ALLIANCE_NAME_INVAILD;
 				return result;
 			case 1725:
-				result = ErrorCode.ERR_Install_Query_System_BossDamageStatistics;
+				result = ErrorCode.ALLIANCE_PLAYER_RATING_TOO_LOW;
 				return result;
 			case 1726:
-				result = ErrorCode.ERR_Install_Query_System_BossChallengeTimes;
+				result = ErrorCode.ALLIANCE_RAIDS_STILL_IN_PROCESS;
 				return result;
 			case 1727:
-				result = ErrorCode.ERR_Install_Query_System_Pow;
+				result = ErrorCode.ALLIANCE_RAIDS_NOT_STARTED;
 				return result;
 			case 1728:
-				result = ErrorCode.ERR_Install_Query_System_HighestFloor;
+				result = ErrorCode.ALLIANCE_RAIDS_ITEM_NOT_IN_CHAPTER_LOOT;
 				return result;
 			case 1729:
-				result = ErrorCode.ERR_Install_Query_System_FormattedSystemTime;
+				result = ErrorCode.ALLIANCE_RAIDS_CANT_REQUEST_MORE_LOOT;
 				return result;
 			case 1730:
-				result = ErrorCode.ERR_Install_Query_System_CurrentTime;
+				result = ErrorCode.ALLIANCE_RAIDS_CAMPAIGN_HAS_BEEN_DONE;
 				return result;
 			case 1731:
-				result = ErrorCode.ERR_Install_Query_System_InstallDays;
+				result = ErrorCode.ALLIANCE_RAIDS_CHAPTER_SPECIFIC_DIFFICULTY_NOT_DONE;
 				return result;
 			case 1732:
-				result = ErrorCode.ERR_Install_Query_System_PaydOrderNumber;
+				result = ErrorCode.ALLIANCE_RAIDS_CHPATER_INFO_NOT_FOUND;
 				return result;
 			case 1733:
-				result = ErrorCode.ERR_Install_Query_System_InstalledApps;
+				result = ErrorCode.ALLIANCE_RAIDS_PRE_CHAPTER_UNFINISHED;
 				return result;
 			case 1734:
-				result = ErrorCode.ERR_Install_Query_System_InAppTransactions;
+				result = ErrorCode.ALLIANCE_RAIDS_CAMPAIGN_STILL_IN_BATTLE;
 				return result;
 			case 1735:
-				result = ErrorCode.ERR_Install_Query_System_ExchangeRateToUsd;
+				result = ErrorCode.ALLIANCE_RAIDS_RECORD_NOT_FOUND;
 				return result;
 			case 1801:
-				result = ErrorCode.ERR_Install_Fail_AfStatus;
+				result = ErrorCode.RTM_INVALID_WORLD_CHANNEL;
 				return result;
 			case 1851:
-				result = ErrorCode.ERR_Install_LocalCache_Create;
+				result = ErrorCode.MAIL_NOT_FOUND;
 				return result;
 			case 1852:
-				result = ErrorCode.ERR_Install_LocalCache_Read;
+				result = ErrorCode.MAIL_TITLE_TOO_LONG;
 				return result;
 			case 1853:
-				result = ErrorCode.ERR_Install_LocalCache_Write;
+				result = ErrorCode.MAIL_TEXT_TOO_LONG;
 				return result;
 			case 1854:
-				result = ErrorCode.ERR_Install_LocalCache_Update;
+				result = ErrorCode.MAIL_ATTACHMENT_EXISTS;
 				return result;
 			case 1901:
-				result = ErrorCode.ERR_Message;
+				result = ErrorCode.TOURNAMENT_EXIST;
 				return result;
 			case 1902:
-				result = ErrorCode.ERR_Message_Net;
+				result = ErrorCode.TOURNAMENT_NOT_EXIST;
 				return result;
 			case 1903:
-				result = ErrorCode.ERR_Message_Server;
+				result = ErrorCode.TOURNAMENT_PLAYER_ALREADY_IN;
 				return result;
 			case 1904:
-				result = ErrorCode.ERR_Message_GetAccounts;
+				result = ErrorCode.TOURNAMENT_ALREADY_END;
 				return result;
 			case 1905:
-				result = ErrorCode.ERR_Message_AccountNull;
+				result = ErrorCode.TOURNAMENT_OPPONENT_NOT_EXIST;
 				return result;
 			case 1906:
-				result = ErrorCode.ERR_Message_AppId;
+				result = ErrorCode.TOURNAMENT_CURRENT_STAGE_END_ACTION;
 				return result;
 			case 1907:
-				result = ErrorCode.ERR_Message_CacheFileReadWrite;
+				result = ErrorCode.TOURNAMENT_JOIN_ACCESS_CLOSED;
 				return result;
 			case 1911:
-				result = ErrorCode.ERR_Message_SendFail;
+				result = ErrorCode.CLAIM_DATE_ERROR;
 				return result;
 			case 1912:
-				result = ErrorCode.ERR_Message_SendFailAboveLimit;
+				result = ErrorCode.DEBUG_OPTION_DISABLE;
 				return result;
 			case 1920:
-				result = ErrorCode.ERR_Message_GetDeviceAndGoogleInfoFail;
+				result = ErrorCode.NOT_PVE_RESET_INFO;
 				return result;
 			case 1921:
-				result = ErrorCode.ERR_Message_GetCommonInfoFail;
+				result = ErrorCode.NOT_ROL_RESET_INFO;
 				return result;
 			}
 			return result;
@@ -587,7 +586,7 @@ namespace net.velmevel.proto
 						SubItemToken token = ProtoReader.StartSubItem(reader);
 						// Each record is read into a fresh object (null target), so records never
 						// share state with each other.
-						EventRewardRecord item = EvnoRia.Read(null, reader);
+						EventRewardRecord item = EvnoRia.Read((EventRewardRecord)null, reader);
 						ProtoReader.EndSubItem(token, reader);
 						records.Add(item);
 					}
@@ -702,19 +701,19 @@ namespace net.velmevel.proto
 			ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 			switch (value)
 			{
-			case EventStartType.EST_EventPoint:
+			case EventStartType.DayOfWeek:
 				ProtoWriter.WriteInt32(0, writer);
 				return;
-			case EventStartType.EST_EventScore:
+			case EventStartType.DayOfMonth:
 				ProtoWriter.WriteInt32(1, writer);
 				return;
-			case EventStartType.EST_EventTask:
+			case EventStartType.Date:
 				ProtoWriter.WriteInt32(2, writer);
 				return;
-			case EventStartType.EST_EventQuest:
+			case EventStartType.Random:
 				ProtoWriter.WriteInt32(3, writer);
 				return;
-			case EventStartType.EST_EventCombo:
+			case EventStartType.End:
 				ProtoWriter.WriteInt32(4, writer);
 				return;
 			default:
@@ -734,16 +733,16 @@ namespace net.velmevel.proto
 			switch (num)
 			{
 			case 0:
-				result = EventStartType.EST_EventPoint;
+				result = EventStartType.DayOfWeek;
 				break;
 			case 1:
-				result = EventStartType.EST_EventScore;
+				result = EventStartType.DayOfMonth;
 				break;
 			case 2:
-				result = EventStartType.EST_EventTask;
+				result = EventStartType.Date;
 				break;
 			case 3:
-				result = EventStartType.EST_EventQuest;
+				result = EventStartType.Random;
 				break;
 			default:
 				if (num != 4)
@@ -751,7 +750,7 @@ namespace net.velmevel.proto
 					reader.ThrowEnumException(typeof(EventStartType), num);
 					return result;
 				}
-				result = EventStartType.EST_EventCombo;
+				result = EventStartType.End;
 				break;
 			}
 			return result;
@@ -766,13 +765,13 @@ namespace net.velmevel.proto
 			ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 			switch (value)
 			{
-			case FlankBonus.FB_Level:
+			case FlankBonus.FLANK_BONUS_NONE:
 				ProtoWriter.WriteInt32(0, writer);
 				return;
-			case FlankBonus.FB_Exp:
+			case FlankBonus.FLANK_BONUS_FLANK:
 				ProtoWriter.WriteInt32(1, writer);
 				return;
-			case FlankBonus.FB_Silver:
+			case FlankBonus.FLANK_BONUS_PREEMPTIVE_STRIKE:
 				ProtoWriter.WriteInt32(2, writer);
 				return;
 			default:
@@ -791,10 +790,10 @@ namespace net.velmevel.proto
 			switch (num)
 			{
 			case 0:
-				result = FlankBonus.FB_Level;
+				result = FlankBonus.FLANK_BONUS_NONE;
 				break;
 			case 1:
-				result = FlankBonus.FB_Exp;
+				result = FlankBonus.FLANK_BONUS_FLANK;
 				break;
 			default:
 				if (num != 2)
@@ -802,7 +801,7 @@ namespace net.velmevel.proto
 					reader.ThrowEnumException(typeof(FlankBonus), num);
 					return result;
 				}
-				result = FlankBonus.FB_Silver;
+				result = FlankBonus.FLANK_BONUS_PREEMPTIVE_STRIKE;
 				break;
 			}
 			return result;
@@ -917,4 +916,4 @@ namespace net.velmevel.proto
 			return obj;
 		}
 	}
-}
+

@@ -1,0 +1,26 @@
+namespace net.velmevel.proto {
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"MsgQueryUserInfoBySnsReq")]
+  public class MsgQueryUserInfoBySnsReq : global::ProtoBuf.IExtensible {
+    private string _platform;
+    private string _snsid;
+    private string _context;
+    [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"platform", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public string platform {
+      get { return _platform; }
+      set { _platform = value; }
+    }
+    [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"snsid", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public string snsid {
+      get { return _snsid; }
+      set { _snsid = value; }
+    }
+    [global::ProtoBuf.ProtoMember(3, IsRequired = true, Name=@"context", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public string context {
+      get { return _context; }
+      set { _context = value; }
+    }
+    private global::ProtoBuf.IExtension extensionObject;
+    global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+      { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+}

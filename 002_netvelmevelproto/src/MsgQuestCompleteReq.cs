@@ -1,0 +1,14 @@
+namespace net.velmevel.proto {
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"MsgQuestCompleteReq")]
+  public class MsgQuestCompleteReq : global::ProtoBuf.IExtensible {
+    private string _questId;
+    [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"questId", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public string questId {
+      get { return _questId; }
+      set { _questId = value; }
+    }
+    private global::ProtoBuf.IExtension extensionObject;
+    global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+      { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+}

@@ -1,0 +1,8 @@
+namespace net.velmevel.proto {
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"MsgQuestUpdateReq")]
+  public class MsgQuestUpdateReq : global::ProtoBuf.IExtensible {
+    private global::ProtoBuf.IExtension extensionObject;
+    global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+      { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+}
