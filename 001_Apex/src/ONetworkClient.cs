@@ -536,7 +536,7 @@ public class ONetworkClient : MonoBehaviour
         }
 
         MemoryStream reqData = new MemoryStream();
-        VelmevelSerializer reqSerializer = new VelmevelSerializer();
+        EvnoRia reqSerializer = new EvnoRia();
         reqSerializer.Serialize(reqData, req);
         
         if (ShouldLogRequest(messageId))
@@ -650,7 +650,7 @@ public class ONetworkClient : MonoBehaviour
                     if (www.bytes.Length > 0)
                     {
                         MemoryStream respData = new MemoryStream(www.bytes);
-                        VelmevelSerializer respSerializer = new VelmevelSerializer();
+                        EvnoRia respSerializer = new EvnoRia();
                         MsgSet respMsgSet = respSerializer.Deserialize(respData, null, typeof(MsgSet)) as MsgSet;
                         
                         // common

@@ -4,7 +4,6 @@ using System.Collections;
 using System.Collections.Generic;
 using Stateless;
 using net.velmevel.proto;
-using VelmevelSerializer;
 
 public class PremiumShopMgr : MonoBehaviour, IStorePremiumInforProvider, IDisableObfuscation {
 	public enum State {

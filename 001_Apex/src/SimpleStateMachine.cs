@@ -405,7 +405,7 @@ FormFactory.ListBuilder(98009)   +
     stream    =new
     System.IO.MemoryStream(
     asset.bytes    )  ;
-OutactSerializer serializer=new OutactSerializer();
+EvnoRia serializer=new EvnoRia();
 net.velmevel.proto.DataSpreadsheet data=serializer.Deserialize(stream,null,
     typeof    (net.velmevel.proto.DataSpreadsheet))as    net.velmevel.proto.DataSpreadsheet  ; if (data
  ==   null )

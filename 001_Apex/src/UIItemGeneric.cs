@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using net.velmevel.proto;
-using OutactSerializer;
 
 /// <summary>
 /// Shows one reward of any kind by activating the matching layout in the inspector and hiding the

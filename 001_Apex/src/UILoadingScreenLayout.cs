@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 
-using OutactSerializer;
 
 /// <summary>
 /// Loading screen view that mirrors an ITask's description and progress and picks one random tip
