@@ -127,8 +127,8 @@ public sealed partial class EvnoRia : TypeModel
 	}
 
 	/// <summary>
-	/// Encodes the enum as an int32 varint under field 1, mapping STAFF_CTRL through
-	/// SERVER_CONTROL_SET_LEVEL to 0 to 6. The header is written before the member is checked, so
+	/// Encodes the enum as an int32 varint under field 1, mapping GAMEADMIN_NONE through
+	/// GAMEADMIN_END to 0 to 6. The header is written before the member is checked, so
 	/// for a value outside this table the header is already in the output when ThrowEnumException
 	/// raises.
 	/// </summary>
@@ -451,7 +451,7 @@ public sealed partial class EvnoRia : TypeModel
 	}
 
 	/// <summary>
-	/// Encodes as a field 1 varint, from EVENT_MAKE_PEOPLE_FULL as 0 to EVENT_LOTERRY_OPEN as 3.
+	/// Encodes as a field 1 varint, from Day as 0 to Year as 3.
 	/// Any other value throws after the header has already been written.
 	/// </summary>
 	private static void Write(GameDate obj, ProtoWriter writer)
@@ -702,7 +702,7 @@ public sealed partial class EvnoRia : TypeModel
 	}
 
 	/// <summary>
-	/// Writes STORY as 0 through LOOP_TOWER as 5 under field 1. Every matched branch returns, so
+	/// Writes GAMEMODE_NONE as 0 through GAMEMODE_CRUSADER as 5 under field 1. Every matched branch returns, so
 	/// reaching the final call means the value has no wire number.
 	/// </summary>
 	private static void Write(GameMode obj, ProtoWriter writer)
@@ -742,7 +742,7 @@ public sealed partial class EvnoRia : TypeModel
 	}
 
 	/// <summary>
-	/// Inverse of the GameMode writer. STORY stands as result only to give the required return
+	/// Inverse of the GameMode writer. GAMEMODE_NONE stands as result only to give the required return
 	/// after ThrowEnumException.
 	/// </summary>
 	private static GameMode Read(GameMode obj, ProtoReader reader)
@@ -770,8 +770,8 @@ public sealed partial class EvnoRia : TypeModel
 	}
 
 	/// <summary>
-	/// Numbers run from 0 to 9 for GOLD through MINE_BUY_TICKET and from 21 to 30 for
-	/// STAR_GUARDIAN_BLESSING through PVP_TICKET, leaving 10 to 20 unassigned. A new member needs a
+	/// Numbers run from 0 to 9 for GameNone through GameAllianceCurrency and from 21 to 30 for
+	/// GameExp through GameRuneGen, leaving 10 to 20 unassigned. A new member needs a
 	/// branch here and a case with the same number in the reader.
 	/// </summary>
 	private static void Write(GameThing obj, ProtoWriter writer)

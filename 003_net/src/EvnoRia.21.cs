@@ -34,7 +34,7 @@ public sealed partial class EvnoRia : TypeModel
 
         // This is a linear chain of equality tests; the first match wins, and each member appears
         // once, so the order only affects speed. A value near the end, such as
-        // MAINTENANCE_OFF_RES, is compared against nearly every branch before it is written. The
+        // TEST_MSG_PVP_ROBOT_RSP, is compared against nearly every branch before it is written. The
         // numbers are grouped by feature and leave gaps, so 5, 6 or 1166 never appear, and nothing
         // here depends on them being contiguous. Each number is written as a varint with seven
         // bits per byte. For example, 3 takes one byte, 1000 takes two (128 ≤ 1000 < 16384), and

@@ -194,20 +194,20 @@ public sealed partial class EvnoRia : global::ProtoBuf.Meta.TypeModel
 	/// <summary>
 	/// Writes a settings-change request in which every field is optional. Each field is written
 	/// only when its Specified flag is set, and for strings only when the value is also non-null.
-	/// With type Private, logo 5 and nothing else specified, the output is header 0x08 and value 2,
+	/// With type AT_APPLICATION, logo 5 and nothing else specified, the output is header 0x08 and value 2,
 	/// then header 0x10 and value 5.
 	/// </summary>
 	private static void Write(global::net.velmevel.proto.MsgAllianceChangeSettingReq instance, ProtoBuf.ProtoWriter writer)
 	{
 		if(((object) instance).GetType() != typeof(global::net.velmevel.proto.MsgAllianceChangeSettingReq)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::net.velmevel.proto.MsgAllianceChangeSettingReq), ((object) instance).GetType());
-		// The type flag, not the enum value itself, decides presence. Public is the zero value, so
+		// The type flag, not the enum value itself, decides presence. AT_OPEN is the zero value, so
 		// it is sent only when typeSpecified is true.
 		if (instance.typeSpecified)
 		{
 			global::net.velmevel.proto.AllianceType @__typed_item_V15 = instance.type;
 			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
-			// Each enum member is written as an explicit wire number: Public as 0, NeedApprove as
-			// 1 and Private as 2. This mapping and the one in the Read methods must stay the same.
+			// Each enum member is written as an explicit wire number: AT_OPEN as 0, AT_CLOSE as
+			// 1 and AT_APPLICATION as 2. This mapping and the one in the Read methods must stay the same.
 			switch(@__typed_item_V15)
 			{
 				case AllianceType.AT_OPEN:
@@ -317,7 +317,7 @@ public sealed partial class EvnoRia : global::ProtoBuf.Meta.TypeModel
 						break;
 				}
 				// The flag is set after the value so that a later Write sends type again, even
-				// when it is Public.
+				// when it is AT_OPEN.
 				instance.typeSpecified = true;
 				break;
 			case 2:
@@ -611,7 +611,7 @@ public sealed partial class EvnoRia : global::ProtoBuf.Meta.TypeModel
 		ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.String, writer);
 		ProtoBuf.ProtoWriter.WriteString(@__typed_item_V15, writer);
 		}
-		// type is always written as well, so a default Public is sent as 0. Any value outside the
+		// type is always written as well, so a default AT_OPEN is sent as 0. Any value outside the
 		// three known members throws.
 		global::net.velmevel.proto.AllianceType @__typed_item_V16 = instance.type;
 		ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, writer);

@@ -130,7 +130,7 @@ public sealed partial class EvnoRia : TypeModel {
 		return result;
 	}
 	/// <summary>
-	/// Same rule as RtmMType: only VERIFY_S and ACK_TTL can be written, and anything else throws.
+	/// Same rule as RtmMType: only ROTYPE_ADD and ROTYPE_DEL can be written, and anything else throws.
 	/// </summary>
 	private static void Write(RtmOType value, ProtoWriter dest) {
 		ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
@@ -221,7 +221,7 @@ public sealed partial class EvnoRia : TypeModel {
 			case 3: {
 				if(obj == null) ProtoReader.NoteObject(obj = new Rune(), source);
 				// raw is declared outside the switch and reused by the inline enum decode. An
-				// unlisted slot number throws instead of falling back to NONE.
+				// unlisted slot number throws instead of falling back to RUNE_SLOT_NONE.
 				RuneSlot fld_slot = default(RuneSlot);
 				{
 					raw = source.ReadInt32();
@@ -515,7 +515,7 @@ public sealed partial class EvnoRia : TypeModel {
 		return obj;
 	}
 	/// <summary>
-	/// Only CASH and GOLD can be written; any other value throws.
+	/// Only ShopStockPackage and ShopStockCategory can be written; any other value throws.
 	/// </summary>
 	private static void Write(ShopStockType value, ProtoWriter dest) {
 		ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);

@@ -163,7 +163,7 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel
     private static void Write(UnitEquipType instance, ProtoBuf.ProtoWriter dest)
     {
         // An enum value is written as field 1 holding a varint. The mapping is fixed and explicit,
-        // for example HEAD is 1 and WEAPON is 3, so renumbering the C# enum does not change the
+        // for example UNITEQUIP_WEAPON is 1 and UNITEQUIP_END is 3, so renumbering the C# enum does not change the
         // wire.
         ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
         if (instance == UnitEquipType.UNITEQUIP_NONE)
@@ -221,7 +221,7 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel
 
     private static void Write(UnitType instance, ProtoBuf.ProtoWriter dest)
     {
-        // Throne is 0, Soldier 1, Tank 2, Artillery 3 and MG 4. A new unit kind must be added to
+        // UNIT_NONE is 0, INFANTRY 1, CAVALRY 2, ARCHER 3 and UNIT_END 4. A new unit kind must be added to
         // both this method and Read(UnitType), with the same number.
         ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
         if (instance == UnitType.UNIT_NONE)
@@ -276,7 +276,7 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel
         }
         else
         {
-            // An unknown unit number throws instead of falling back to the default value Throne.
+            // An unknown unit number throws instead of falling back to the default value UNIT_NONE.
             source.ThrowEnumException(typeof(UnitType), num);
         }
         return result;
@@ -284,7 +284,7 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel
     // user Settings
     private static void Write(UserDataBlob instance, ProtoBuf.ProtoWriter dest)
     {
-        // USER_SETTINGS is 0 and BUILD_DEFS is 1. Every other value throws, both here and in
+        // UD_PLAYER is 0 and UD_COUNT is 1. Every other value throws, both here and in
         // Read(UserDataBlob).
         ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
         if (instance == UserDataBlob.UD_PLAYER)

@@ -24,12 +24,12 @@ public sealed partial class EvnoRia : TypeModel {
         // it throws instead.
         if (obj.GetType() != typeof(CombatCommandArmyAbility)) TypeModel.ThrowUnexpectedSubtype(typeof(CombatCommandArmyAbility), obj.GetType());
         // The field is written only when the Specified flag is set. This keeps "absent" apart from
-        // "set to NONE": NONE with the flag set writes 08 00, and with the flag clear it writes
+        // "set to AS_Invalid": AS_Invalid with the flag set writes 08 00, and with the flag clear it writes
         // nothing.
         if (obj.abilitySlotSpecified) {
             AbilitySlot slot = obj.abilitySlot;
             // Field 1 with the varint wire type gives the header byte (1 << 3) | 0 = 0x08. For
-            // example, AbilitySlot.THREE goes out as the two bytes 08 03.
+            // example, AbilitySlot.AS_Passive1 goes out as the two bytes 08 03.
             ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
             // Each member is mapped to its wire number explicitly, so the encoding does not depend
             // on the enum's underlying values.
@@ -80,7 +80,7 @@ public sealed partial class EvnoRia : TypeModel {
                 }
                 obj.abilitySlot = slot;
                 // Setting the flag lets a later Write emit the field again, so presence survives a
-                // round trip even when the value is NONE.
+                // round trip even when the value is AS_Invalid.
                 obj.abilitySlotSpecified = true;
                 continue;
             }
@@ -366,7 +366,7 @@ public sealed partial class EvnoRia : TypeModel {
         return obj;
     }
     /// <summary>
-    /// Writes the optional team enum, amount and tag as fields 1 to 3. For example, TEAM_ALL with
+    /// Writes the optional team enum, amount and tag as fields 1 to 3. For example, TEAM_ENEMY with
     /// amount 10 and no tag encodes as 08 02 10 0A.
     /// </summary>
     private static void Write(CombatCommandArmyRemoveEnergy obj, ProtoBuf.ProtoWriter writer) {

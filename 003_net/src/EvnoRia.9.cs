@@ -114,8 +114,7 @@ public sealed partial class EvnoRia : TypeModel
             }
         }
         {
-            // Field 7, tag 0x3A, carries cmdArmyTakeDamage. Its number equals the ArmyTakeDamage
-            // value the header writes.
+            // Field 7, tag 0x3A, carries cmdArmyTakeDamage.
             var obj = instance.cmdArmyTakeDamage;
             if (obj != null)
             {
@@ -249,8 +248,7 @@ public sealed partial class EvnoRia : TypeModel
             }
         }
         {
-            // Field 19 has tag 154, encoded as 0x9A 0x01. It is the highest body field, matching
-            // ArmyStun, the highest per-army command number the header writes.
+            // Field 19 has tag 154, encoded as 0x9A 0x01. It is the highest body field.
             var obj = instance.cmdArmyStun;
             if (obj != null)
             {
@@ -777,7 +775,7 @@ public sealed partial class EvnoRia : TypeModel
     /// <summary>
     /// Serialises a CombatCommandHeader as exactly three fields in a fixed order, without skipping
     /// zero or default values, so every header carries commandId, armyId and timestamp. For
-    /// example, commandId ArmyDie, armyId 7 and timestamp 1.5 give the nine bytes 08 02 10 07 1D 00
+    /// example, commandId COMBAT_COMMAND_ARMY_ABILITY, armyId 7 and timestamp 1.5 give the nine bytes 08 02 10 07 1D 00
     /// 00 C0 3F.
     /// </summary>
     private static void Write(net.velmevel.proto.CombatCommandHeader __pbn__instance, ProtoWriter __pbn__writer)
@@ -802,9 +800,8 @@ public sealed partial class EvnoRia : TypeModel
             // Every value from 1 to 21 fits in one varint byte.
             switch (__pbn__value)
             {
-                // ArmyAbility through ArmyStun map to 1 to 19, the same numbers the body uses as
-                // field numbers for the matching command. For example, ArmyTakeDamage is written
-                // as 7 here, and cmdArmyTakeDamage is field 7 in the body.
+                // COMBAT_COMMAND_INVALID through COMBAT_COMMAND_ARMY_DISABLE_PROCPAYLOAD map to 1 to 19, each
+                // member's own number in CombatCommandId.
                 case CombatCommandId.COMBAT_COMMAND_INVALID:
                     ProtoBuf.ProtoWriter.WriteInt32(1, __pbn__writer);
                     break;
@@ -862,7 +859,7 @@ public sealed partial class EvnoRia : TypeModel
                 case CombatCommandId.COMBAT_COMMAND_ARMY_DISABLE_PROCPAYLOAD:
                     ProtoBuf.ProtoWriter.WriteInt32(19, __pbn__writer);
                     break;
-                // CombatEnd and CombatPause map to 20 and 21. No body field uses those numbers.
+                // COMBAT_COMMAND_ARMY_TELEPORT_POINT and COMBAT_COMMAND_ARMY_TAKE_LIFESTEAL map to 20 and 21.
                 case CombatCommandId.COMBAT_COMMAND_ARMY_TELEPORT_POINT:
                     ProtoBuf.ProtoWriter.WriteInt32(20, __pbn__writer);
                     break;

@@ -16,7 +16,7 @@ using net.velmevel.proto;
 		/// </summary>
 		private static ErrorCode Read(ErrorCode value, ProtoReader reader)
 		{
-			// Only returned if ThrowEnumException somehow returns. That makes ERR_None (the
+			// Only returned if ThrowEnumException somehow returns. That makes NONE (the
 			// default) the fallback rather than a meaningful decode.
 			ErrorCode result = default(ErrorCode);
 			int num = reader.ReadInt32();
@@ -757,7 +757,7 @@ using net.velmevel.proto;
 		}
 
 		/// <summary>
-		/// Wire numbers are 0 FB_Level, 1 FB_Exp, 2 FB_Silver. Adding a new member needs a matching
+		/// Wire numbers are 0 FLANK_BONUS_NONE, 1 FLANK_BONUS_FLANK, 2 FLANK_BONUS_PREEMPTIVE_STRIKE. Adding a new member needs a matching
 		/// case in both this method and Read, or it throws.
 		/// </summary>
 		private static void Write(FlankBonus value, ProtoWriter writer)
