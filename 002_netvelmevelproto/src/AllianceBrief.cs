@@ -16,41 +16,49 @@ namespace net.velmevel.proto {
       get { return _allianceId; }
       set { _allianceId = value; }
     }
+
     [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"logo", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int logo {
       get { return _logo; }
       set { _logo = value; }
     }
+
     [global::ProtoBuf.ProtoMember(3, IsRequired = true, Name=@"country", DataFormat = global::ProtoBuf.DataFormat.Default)]
     public string country {
       get { return _country; }
       set { _country = value; }
     }
+
     [global::ProtoBuf.ProtoMember(4, IsRequired = true, Name=@"name", DataFormat = global::ProtoBuf.DataFormat.Default)]
     public string name {
       get { return _name; }
       set { _name = value; }
     }
+
     [global::ProtoBuf.ProtoMember(5, IsRequired = true, Name=@"memberCount", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int memberCount {
       get { return _memberCount; }
       set { _memberCount = value; }
     }
+
     [global::ProtoBuf.ProtoMember(6, IsRequired = true, Name=@"levelReq", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int levelReq {
       get { return _levelReq; }
       set { _levelReq = value; }
     }
+
     [global::ProtoBuf.ProtoMember(7, IsRequired = true, Name=@"ratingReq", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int ratingReq {
       get { return _ratingReq; }
       set { _ratingReq = value; }
     }
+
     [global::ProtoBuf.ProtoMember(8, IsRequired = true, Name=@"type", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public AllianceType type {
       get { return _type; }
       set { _type = value; }
     }
+
     [global::ProtoBuf.ProtoMember(9, IsRequired = false, Name=@"applied", DataFormat = global::ProtoBuf.DataFormat.Default)]
     public bool applied {
       get { return _applied ?? default(bool); }
@@ -64,11 +72,13 @@ namespace net.velmevel.proto {
     }
     private bool ShouldSerializeapplied() { return appliedSpecified; }
     private void Resetapplied() { appliedSpecified = false; }
+
     [global::ProtoBuf.ProtoMember(10, IsRequired = true, Name=@"declaration", DataFormat = global::ProtoBuf.DataFormat.Default)]
     public string declaration {
       get { return _declaration; }
       set { _declaration = value; }
     }
+
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

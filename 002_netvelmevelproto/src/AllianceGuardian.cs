@@ -10,21 +10,25 @@ namespace net.velmevel.proto {
       get { return _index; }
       set { _index = value; }
     }
+
     [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"heroId", DataFormat = global::ProtoBuf.DataFormat.Default)]
     public string heroId {
       get { return _heroId; }
       set { _heroId = value; }
     }
+
     [global::ProtoBuf.ProtoMember(3, IsRequired = true, Name=@"time", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public long time {
       get { return _time; }
       set { _time = value; }
     }
+
     [global::ProtoBuf.ProtoMember(4, IsRequired = true, Name=@"totalEarned", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int totalEarned {
       get { return _totalEarned; }
       set { _totalEarned = value; }
     }
+
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

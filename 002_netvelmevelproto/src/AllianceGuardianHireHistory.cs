@@ -8,10 +8,12 @@ namespace net.velmevel.proto {
       get { return _userId; }
       set { _userId = value; }
     }
+
     [global::ProtoBuf.ProtoMember(2, Name=@"records", DataFormat = global::ProtoBuf.DataFormat.Default)]
     public global::System.Collections.Generic.List<AllianceGuardianHireRecord> records {
       get { return _records; }
     }
+
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

@@ -9,16 +9,19 @@ namespace net.velmevel.proto {
       get { return _userId; }
       set { _userId = value; }
     }
+
     [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"index", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int index {
       get { return _index; }
       set { _index = value; }
     }
+
     [global::ProtoBuf.ProtoMember(3, IsRequired = true, Name=@"time", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public long time {
       get { return _time; }
       set { _time = value; }
     }
+
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

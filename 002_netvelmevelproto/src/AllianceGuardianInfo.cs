@@ -10,6 +10,7 @@ namespace net.velmevel.proto {
       get { return _hero; }
       set { _hero = value; }
     }
+
     [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"time", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public long time {
       get { return _time ?? default(long); }
@@ -23,6 +24,7 @@ namespace net.velmevel.proto {
     }
     private bool ShouldSerializetime() { return timeSpecified; }
     private void Resettime() { timeSpecified = false; }
+
     [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"totalEarned", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int totalEarned {
       get { return _totalEarned ?? default(int); }
@@ -36,6 +38,7 @@ namespace net.velmevel.proto {
     }
     private bool ShouldSerializetotalEarned() { return totalEarnedSpecified; }
     private void ResettotalEarned() { totalEarnedSpecified = false; }
+
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

@@ -7,10 +7,12 @@ namespace net.velmevel.proto {
     public global::System.Collections.Generic.List<AllianceGuardianInfo> ownGuardians {
       get { return _ownGuardians; }
     }
+
     [global::ProtoBuf.ProtoMember(2, Name=@"otherGuardians", DataFormat = global::ProtoBuf.DataFormat.Default)]
     public global::System.Collections.Generic.List<AllianceGuardianInfo> otherGuardians {
       get { return _otherGuardians; }
     }
+
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

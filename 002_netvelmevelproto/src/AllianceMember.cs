@@ -12,31 +12,37 @@ namespace net.velmevel.proto {
       get { return _userId; }
       set { _userId = value; }
     }
+
     [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"name", DataFormat = global::ProtoBuf.DataFormat.Default)]
     public string name {
       get { return _name; }
       set { _name = value; }
     }
+
     [global::ProtoBuf.ProtoMember(3, IsRequired = true, Name=@"portrait", DataFormat = global::ProtoBuf.DataFormat.Default)]
     public string portrait {
       get { return _portrait; }
       set { _portrait = value; }
     }
+
     [global::ProtoBuf.ProtoMember(4, IsRequired = true, Name=@"level", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int level {
       get { return _level; }
       set { _level = value; }
     }
+
     [global::ProtoBuf.ProtoMember(5, IsRequired = true, Name=@"position", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public AlliancePosition position {
       get { return _position; }
       set { _position = value; }
     }
+
     [global::ProtoBuf.ProtoMember(6, IsRequired = true, Name=@"activityPoint", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int activityPoint {
       get { return _activityPoint; }
       set { _activityPoint = value; }
     }
+
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

@@ -9,16 +9,19 @@ namespace net.velmevel.proto {
       get { return _chapter; }
       set { _chapter = value; }
     }
+
     [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"state", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public AllianceRaidsState state {
       get { return _state; }
       set { _state = value; }
     }
+
     [global::ProtoBuf.ProtoMember(3, IsRequired = true, Name=@"progress", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int progress {
       get { return _progress; }
       set { _progress = value; }
     }
+
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

@@ -8,10 +8,12 @@ namespace net.velmevel.proto {
       get { return _itemId; }
       set { _itemId = value; }
     }
+
     [global::ProtoBuf.ProtoMember(3, Name=@"userIds", DataFormat = global::ProtoBuf.DataFormat.Default)]
     public global::System.Collections.Generic.List<string> userIds {
       get { return _userIds; }
     }
+
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

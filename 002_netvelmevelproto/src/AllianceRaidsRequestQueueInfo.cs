@@ -8,10 +8,12 @@ namespace net.velmevel.proto {
       get { return _itemId; }
       set { _itemId = value; }
     }
+
     [global::ProtoBuf.ProtoMember(2, Name=@"requesters", DataFormat = global::ProtoBuf.DataFormat.Default)]
     public global::System.Collections.Generic.List<AllianceRaidsContribution> requesters {
       get { return _requesters; }
     }
+
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

@@ -10,21 +10,25 @@ namespace net.velmevel.proto {
       get { return _userId; }
       set { _userId = value; }
     }
+
     [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"tryCount", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int tryCount {
       get { return _tryCount; }
       set { _tryCount = value; }
     }
+
     [global::ProtoBuf.ProtoMember(3, IsRequired = true, Name=@"time", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public long time {
       get { return _time; }
       set { _time = value; }
     }
+
     [global::ProtoBuf.ProtoMember(4, IsRequired = true, Name=@"totalDamage", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int totalDamage {
       get { return _totalDamage; }
       set { _totalDamage = value; }
     }
+
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

@@ -11,6 +11,7 @@ namespace net.velmevel.proto {
       get { return _memHero; }
       set { _memHero = value; }
     }
+
     [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"row", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int row {
       get { return _row ?? default(int); }
@@ -24,6 +25,7 @@ namespace net.velmevel.proto {
     }
     private bool ShouldSerializerow() { return rowSpecified; }
     private void Resetrow() { rowSpecified = false; }
+
     [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"column", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int column {
       get { return _column ?? default(int); }
@@ -37,6 +39,7 @@ namespace net.velmevel.proto {
     }
     private bool ShouldSerializecolumn() { return columnSpecified; }
     private void Resetcolumn() { columnSpecified = false; }
+
     [global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"heroId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int heroId {
       get { return _heroId ?? default(int); }
@@ -50,6 +53,7 @@ namespace net.velmevel.proto {
     }
     private bool ShouldSerializeheroId() { return heroIdSpecified; }
     private void ResetheroId() { heroIdSpecified = false; }
+
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

@@ -20,6 +20,7 @@ namespace net.velmevel.proto {
     }
     private bool ShouldSerializebattleId() { return battleIdSpecified; }
     private void ResetbattleId() { battleIdSpecified = false; }
+
     [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"mode", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public BattleMode mode {
       get { return _mode ?? default(BattleMode); }
@@ -33,6 +34,7 @@ namespace net.velmevel.proto {
     }
     private bool ShouldSerializemode() { return modeSpecified; }
     private void Resetmode() { modeSpecified = false; }
+
     [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"result", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public CombatResult result {
       get { return _result ?? default(CombatResult); }
@@ -46,6 +48,7 @@ namespace net.velmevel.proto {
     }
     private bool ShouldSerializeresult() { return resultSpecified; }
     private void Resetresult() { resultSpecified = false; }
+
     [global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"casualtyTroops", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int casualtyTroops {
       get { return _casualtyTroops ?? default(int); }
@@ -59,18 +62,22 @@ namespace net.velmevel.proto {
     }
     private bool ShouldSerializecasualtyTroops() { return casualtyTroopsSpecified; }
     private void ResetcasualtyTroops() { casualtyTroopsSpecified = false; }
+
+    // The serializer never names the type of attacker and defender; BattleInfoPlayer, as in MatchRecord.
     [global::ProtoBuf.ProtoMember(5, IsRequired = false, Name=@"attacker", DataFormat = global::ProtoBuf.DataFormat.Default)]
     [global::System.ComponentModel.DefaultValue(null)]
     public BattleInfoPlayer attacker {
       get { return _attacker; }
       set { _attacker = value; }
     }
+
     [global::ProtoBuf.ProtoMember(6, IsRequired = false, Name=@"defender", DataFormat = global::ProtoBuf.DataFormat.Default)]
     [global::System.ComponentModel.DefaultValue(null)]
     public BattleInfoPlayer defender {
       get { return _defender; }
       set { _defender = value; }
     }
+
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

@@ -21,6 +21,7 @@ namespace net.velmevel.proto {
     }
     private bool ShouldSerializename() { return nameSpecified; }
     private void Resetname() { nameSpecified = false; }
+
     [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"icon", DataFormat = global::ProtoBuf.DataFormat.Default)]
     public string icon {
       get { return _icon ?? ""; }
@@ -34,6 +35,7 @@ namespace net.velmevel.proto {
     }
     private bool ShouldSerializeicon() { return iconSpecified; }
     private void Reseticon() { iconSpecified = false; }
+
     [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"alliance", DataFormat = global::ProtoBuf.DataFormat.Default)]
     public string alliance {
       get { return _alliance ?? ""; }
@@ -47,6 +49,7 @@ namespace net.velmevel.proto {
     }
     private bool ShouldSerializealliance() { return allianceSpecified; }
     private void Resetalliance() { allianceSpecified = false; }
+
     [global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"level", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int level {
       get { return _level ?? default(int); }
@@ -60,6 +63,7 @@ namespace net.velmevel.proto {
     }
     private bool ShouldSerializelevel() { return levelSpecified; }
     private void Resetlevel() { levelSpecified = false; }
+
     [global::ProtoBuf.ProtoMember(5, IsRequired = false, Name=@"power", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int power {
       get { return _power ?? default(int); }
@@ -73,6 +77,7 @@ namespace net.velmevel.proto {
     }
     private bool ShouldSerializepower() { return powerSpecified; }
     private void Resetpower() { powerSpecified = false; }
+
     [global::ProtoBuf.ProtoMember(6, IsRequired = false, Name=@"rating", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int rating {
       get { return _rating ?? default(int); }
@@ -86,6 +91,7 @@ namespace net.velmevel.proto {
     }
     private bool ShouldSerializerating() { return ratingSpecified; }
     private void Resetrating() { ratingSpecified = false; }
+
     [global::ProtoBuf.ProtoMember(7, IsRequired = false, Name=@"ratingChange", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int ratingChange {
       get { return _ratingChange ?? default(int); }
@@ -99,6 +105,7 @@ namespace net.velmevel.proto {
     }
     private bool ShouldSerializeratingChange() { return ratingChangeSpecified; }
     private void ResetratingChange() { ratingChangeSpecified = false; }
+
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

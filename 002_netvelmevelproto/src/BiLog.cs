@@ -8,11 +8,13 @@ namespace net.velmevel.proto {
       get { return _event; }
       set { _event = value; }
     }
+
     [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"properties", DataFormat = global::ProtoBuf.DataFormat.Default)]
     public string properties {
       get { return _properties; }
       set { _properties = value; }
     }
+
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

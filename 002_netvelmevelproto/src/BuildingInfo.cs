@@ -8,11 +8,13 @@ namespace net.velmevel.proto {
       get { return _type; }
       set { _type = value; }
     }
+
     [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"isLock", DataFormat = global::ProtoBuf.DataFormat.Default)]
     public bool isLock {
       get { return _isLock; }
       set { _isLock = value; }
     }
+
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

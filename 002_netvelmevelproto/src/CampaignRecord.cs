@@ -12,24 +12,29 @@ namespace net.velmevel.proto {
       get { return _name; }
       set { _name = value; }
     }
+
     [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"score", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int score {
       get { return _score; }
       set { _score = value; }
     }
+
     [global::ProtoBuf.ProtoMember(3, Name=@"lootRecord", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public global::System.Collections.Generic.List<long> lootRecord {
       get { return _lootRecord; }
     }
+
     [global::ProtoBuf.ProtoMember(4, IsRequired = true, Name=@"playCount", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int playCount {
       get { return _playCount; }
       set { _playCount = value; }
     }
+
     [global::ProtoBuf.ProtoMember(5, Name=@"raidLootRecord", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public global::System.Collections.Generic.List<long> raidLootRecord {
       get { return _raidLootRecord; }
     }
+
     [global::ProtoBuf.ProtoMember(6, IsRequired = false, Name=@"resetCount", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int resetCount {
       get { return _resetCount ?? default(int); }
@@ -43,6 +48,7 @@ namespace net.velmevel.proto {
     }
     private bool ShouldSerializeresetCount() { return resetCountSpecified; }
     private void ResetresetCount() { resetCountSpecified = false; }
+
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

@@ -8,6 +8,7 @@ namespace net.velmevel.proto {
       get { return _id; }
       set { _id = value; }
     }
+
     [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"time", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public long time {
       get { return _time ?? default(long); }
@@ -21,6 +22,7 @@ namespace net.velmevel.proto {
     }
     private bool ShouldSerializetime() { return timeSpecified; }
     private void Resettime() { timeSpecified = false; }
+
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

@@ -10,6 +10,7 @@ namespace net.velmevel.proto {
       get { return _heroId; }
       set { _heroId = value; }
     }
+
     [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"casualty", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int casualty {
       get { return _casualty ?? default(int); }
@@ -23,6 +24,7 @@ namespace net.velmevel.proto {
     }
     private bool ShouldSerializecasualty() { return casualtySpecified; }
     private void Resetcasualty() { casualtySpecified = false; }
+
     [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"defeat", DataFormat = global::ProtoBuf.DataFormat.Default)]
     public bool defeat {
       get { return _defeat ?? default(bool); }
@@ -36,11 +38,13 @@ namespace net.velmevel.proto {
     }
     private bool ShouldSerializedefeat() { return defeatSpecified; }
     private void Resetdefeat() { defeatSpecified = false; }
+
     [global::ProtoBuf.ProtoMember(10, IsRequired = true, Name=@"ownedBy", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public Team ownedBy {
       get { return _ownedBy; }
       set { _ownedBy = value; }
     }
+
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

@@ -8,11 +8,13 @@ namespace net.velmevel.proto {
       get { return _orgRating; }
       set { _orgRating = value; }
     }
+
     [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"ratingOffset", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int ratingOffset {
       get { return _ratingOffset; }
       set { _ratingOffset = value; }
     }
+
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

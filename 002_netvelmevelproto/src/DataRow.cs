@@ -8,10 +8,12 @@ namespace net.velmevel.proto {
       get { return _category; }
       set { _category = value; }
     }
+
     [global::ProtoBuf.ProtoMember(2, Name=@"rowEntries", DataFormat = global::ProtoBuf.DataFormat.Default)]
     public global::System.Collections.Generic.List<string> rowEntries {
       get { return _rowEntries; }
     }
+
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

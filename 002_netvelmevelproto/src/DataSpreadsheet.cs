@@ -9,10 +9,12 @@ namespace net.velmevel.proto {
       get { return _header; }
       set { _header = value; }
     }
+
     [global::ProtoBuf.ProtoMember(2, Name=@"rows", DataFormat = global::ProtoBuf.DataFormat.Default)]
     public global::System.Collections.Generic.List<DataRow> rows {
       get { return _rows; }
     }
+
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

@@ -7,12 +7,14 @@ namespace net.velmevel.proto {
     public global::System.Collections.Generic.List<ProxyDefHero> heros {
       get { return _heros; }
     }
+
     [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"tower", DataFormat = global::ProtoBuf.DataFormat.Default)]
     [global::System.ComponentModel.DefaultValue(null)]
     public ShootingTower tower {
       get { return _tower; }
       set { _tower = value; }
     }
+
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

@@ -12,21 +12,25 @@ namespace net.velmevel.proto {
       get { return _defId; }
       set { _defId = value; }
     }
+
     [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"tier", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int tier {
       get { return _tier; }
       set { _tier = value; }
     }
+
     [global::ProtoBuf.ProtoMember(3, IsRequired = true, Name=@"stage", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int stage {
       get { return _stage; }
       set { _stage = value; }
     }
+
     [global::ProtoBuf.ProtoMember(4, IsRequired = true, Name=@"tryTime", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int tryTime {
       get { return _tryTime; }
       set { _tryTime = value; }
     }
+
     [global::ProtoBuf.ProtoMember(5, IsRequired = false, Name=@"realmProgress", DataFormat = global::ProtoBuf.DataFormat.FixedSize)]
     public float realmProgress {
       get { return _realmProgress ?? default(float); }
@@ -40,6 +44,7 @@ namespace net.velmevel.proto {
     }
     private bool ShouldSerializerealmProgress() { return realmProgressSpecified; }
     private void ResetrealmProgress() { realmProgressSpecified = false; }
+
     [global::ProtoBuf.ProtoMember(6, IsRequired = false, Name=@"resetTime", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int resetTime {
       get { return _resetTime ?? default(int); }
@@ -53,6 +58,7 @@ namespace net.velmevel.proto {
     }
     private bool ShouldSerializeresetTime() { return resetTimeSpecified; }
     private void ResetresetTime() { resetTimeSpecified = false; }
+
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

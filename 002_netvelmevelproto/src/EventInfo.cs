@@ -10,20 +10,24 @@ namespace net.velmevel.proto {
       get { return _eventId; }
       set { _eventId = value; }
     }
+
     [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"endTime", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int endTime {
       get { return _endTime; }
       set { _endTime = value; }
     }
+
     [global::ProtoBuf.ProtoMember(3, IsRequired = true, Name=@"eventPoint", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int eventPoint {
       get { return _eventPoint; }
       set { _eventPoint = value; }
     }
+
     [global::ProtoBuf.ProtoMember(4, Name=@"eventRecords", DataFormat = global::ProtoBuf.DataFormat.Default)]
     public global::System.Collections.Generic.List<EventRewardRecord> eventRecords {
       get { return _eventRecords; }
     }
+
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

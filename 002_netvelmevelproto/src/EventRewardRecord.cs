@@ -8,11 +8,13 @@ namespace net.velmevel.proto {
       get { return _rewardStr; }
       set { _rewardStr = value; }
     }
+
     [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"count", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int count {
       get { return _count; }
       set { _count = value; }
     }
+
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

@@ -13,6 +13,7 @@ namespace net.velmevel.proto {
     public global::System.Collections.Generic.List<int> resource {
       get { return _resource; }
     }
+
     [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"gemCurrency", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int gemCurrency {
       get { return _gemCurrency ?? default(int); }
@@ -26,6 +27,7 @@ namespace net.velmevel.proto {
     }
     private bool ShouldSerializegemCurrency() { return gemCurrencySpecified; }
     private void ResetgemCurrency() { gemCurrencySpecified = false; }
+
     [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"exp", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int exp {
       get { return _exp ?? default(int); }
@@ -39,6 +41,7 @@ namespace net.velmevel.proto {
     }
     private bool ShouldSerializeexp() { return expSpecified; }
     private void Resetexp() { expSpecified = false; }
+
     [global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"level", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int level {
       get { return _level ?? default(int); }
@@ -52,6 +55,7 @@ namespace net.velmevel.proto {
     }
     private bool ShouldSerializelevel() { return levelSpecified; }
     private void Resetlevel() { levelSpecified = false; }
+
     [global::ProtoBuf.ProtoMember(5, IsRequired = false, Name=@"newMail", DataFormat = global::ProtoBuf.DataFormat.Default)]
     public bool newMail {
       get { return _newMail ?? default(bool); }
@@ -65,6 +69,7 @@ namespace net.velmevel.proto {
     }
     private bool ShouldSerializenewMail() { return newMailSpecified; }
     private void ResetnewMail() { newMailSpecified = false; }
+
     [global::ProtoBuf.ProtoMember(6, IsRequired = false, Name=@"foodProductTime", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int foodProductTime {
       get { return _foodProductTime ?? default(int); }
@@ -78,6 +83,7 @@ namespace net.velmevel.proto {
     }
     private bool ShouldSerializefoodProductTime() { return foodProductTimeSpecified; }
     private void ResetfoodProductTime() { foodProductTimeSpecified = false; }
+
     [global::ProtoBuf.ProtoMember(7, IsRequired = false, Name=@"pvpTicketProductTime", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int pvpTicketProductTime {
       get { return _pvpTicketProductTime ?? default(int); }
@@ -91,10 +97,12 @@ namespace net.velmevel.proto {
     }
     private bool ShouldSerializepvpTicketProductTime() { return pvpTicketProductTimeSpecified; }
     private void ResetpvpTicketProductTime() { pvpTicketProductTimeSpecified = false; }
+
     [global::ProtoBuf.ProtoMember(8, Name=@"broadcasts", DataFormat = global::ProtoBuf.DataFormat.Default)]
     public global::System.Collections.Generic.List<Broadcast> broadcasts {
       get { return _broadcasts; }
     }
+
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

@@ -11,11 +11,13 @@ namespace net.velmevel.proto {
       get { return _thing; }
       set { _thing = value; }
     }
+
     [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"count", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int count {
       get { return _count; }
       set { _count = value; }
     }
+
     [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"key", DataFormat = global::ProtoBuf.DataFormat.Default)]
     public string key {
       get { return _key ?? ""; }
@@ -29,12 +31,14 @@ namespace net.velmevel.proto {
     }
     private bool ShouldSerializekey() { return keySpecified; }
     private void Resetkey() { keySpecified = false; }
+
     [global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"rune", DataFormat = global::ProtoBuf.DataFormat.Default)]
     [global::System.ComponentModel.DefaultValue(null)]
     public Rune rune {
       get { return _rune; }
       set { _rune = value; }
     }
+
     [global::ProtoBuf.ProtoMember(5, IsRequired = false, Name=@"note", DataFormat = global::ProtoBuf.DataFormat.Default)]
     public string note {
       get { return _note ?? ""; }
@@ -48,6 +52,7 @@ namespace net.velmevel.proto {
     }
     private bool ShouldSerializenote() { return noteSpecified; }
     private void Resetnote() { noteSpecified = false; }
+
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

@@ -13,6 +13,7 @@ namespace net.velmevel.proto {
       get { return _type; }
       set { _type = value; }
     }
+
     [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"itemId", DataFormat = global::ProtoBuf.DataFormat.Default)]
     public string itemId {
       get { return _itemId ?? ""; }
@@ -26,6 +27,7 @@ namespace net.velmevel.proto {
     }
     private bool ShouldSerializeitemId() { return itemIdSpecified; }
     private void ResetitemId() { itemIdSpecified = false; }
+
     [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"battleId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int battleId {
       get { return _battleId ?? default(int); }
@@ -39,6 +41,7 @@ namespace net.velmevel.proto {
     }
     private bool ShouldSerializebattleId() { return battleIdSpecified; }
     private void ResetbattleId() { battleIdSpecified = false; }
+
     [global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"enemyId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int enemyId {
       get { return _enemyId ?? default(int); }
@@ -52,6 +55,7 @@ namespace net.velmevel.proto {
     }
     private bool ShouldSerializeenemyId() { return enemyIdSpecified; }
     private void ResetenemyId() { enemyIdSpecified = false; }
+
     [global::ProtoBuf.ProtoMember(5, IsRequired = false, Name=@"activity", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int activity {
       get { return _activity ?? default(int); }
@@ -65,6 +69,7 @@ namespace net.velmevel.proto {
     }
     private bool ShouldSerializeactivity() { return activitySpecified; }
     private void Resetactivity() { activitySpecified = false; }
+
     [global::ProtoBuf.ProtoMember(6, IsRequired = false, Name=@"exp", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int exp {
       get { return _exp ?? default(int); }
@@ -78,6 +83,7 @@ namespace net.velmevel.proto {
     }
     private bool ShouldSerializeexp() { return expSpecified; }
     private void Resetexp() { expSpecified = false; }
+
     [global::ProtoBuf.ProtoMember(7, IsRequired = false, Name=@"itemCount", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int itemCount {
       get { return _itemCount ?? default(int); }
@@ -91,6 +97,7 @@ namespace net.velmevel.proto {
     }
     private bool ShouldSerializeitemCount() { return itemCountSpecified; }
     private void ResetitemCount() { itemCountSpecified = false; }
+
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

@@ -14,21 +14,25 @@ namespace net.velmevel.proto {
       get { return _id; }
       set { _id = value; }
     }
+
     [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"level", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int level {
       get { return _level; }
       set { _level = value; }
     }
+
     [global::ProtoBuf.ProtoMember(3, IsRequired = true, Name=@"colorRank", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int colorRank {
       get { return _colorRank; }
       set { _colorRank = value; }
     }
+
     [global::ProtoBuf.ProtoMember(4, IsRequired = true, Name=@"star", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int star {
       get { return _star; }
       set { _star = value; }
     }
+
     [global::ProtoBuf.ProtoMember(5, IsRequired = false, Name=@"casualty", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int casualty {
       get { return _casualty ?? default(int); }
@@ -42,6 +46,7 @@ namespace net.velmevel.proto {
     }
     private bool ShouldSerializecasualty() { return casualtySpecified; }
     private void Resetcasualty() { casualtySpecified = false; }
+
     [global::ProtoBuf.ProtoMember(6, IsRequired = false, Name=@"row", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int row {
       get { return _row ?? default(int); }
@@ -55,6 +60,7 @@ namespace net.velmevel.proto {
     }
     private bool ShouldSerializerow() { return rowSpecified; }
     private void Resetrow() { rowSpecified = false; }
+
     [global::ProtoBuf.ProtoMember(7, IsRequired = false, Name=@"col", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int col {
       get { return _col ?? default(int); }
@@ -68,6 +74,7 @@ namespace net.velmevel.proto {
     }
     private bool ShouldSerializecol() { return colSpecified; }
     private void Resetcol() { colSpecified = false; }
+
     [global::ProtoBuf.ProtoMember(8, IsRequired = false, Name=@"mainAbilityLv", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int mainAbilityLv {
       get { return _mainAbilityLv ?? default(int); }
@@ -81,6 +88,7 @@ namespace net.velmevel.proto {
     }
     private bool ShouldSerializemainAbilityLv() { return mainAbilityLvSpecified; }
     private void ResetmainAbilityLv() { mainAbilityLvSpecified = false; }
+
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

@@ -9,6 +9,7 @@ namespace net.velmevel.proto {
       get { return _name; }
       set { _name = value; }
     }
+
     [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"fvalue", DataFormat = global::ProtoBuf.DataFormat.FixedSize)]
     public float fvalue {
       get { return _fvalue ?? default(float); }
@@ -22,6 +23,7 @@ namespace net.velmevel.proto {
     }
     private bool ShouldSerializefvalue() { return fvalueSpecified; }
     private void Resetfvalue() { fvalueSpecified = false; }
+
     [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"ivalue", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int ivalue {
       get { return _ivalue ?? default(int); }
@@ -35,6 +37,7 @@ namespace net.velmevel.proto {
     }
     private bool ShouldSerializeivalue() { return ivalueSpecified; }
     private void Resetivalue() { ivalueSpecified = false; }
+
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

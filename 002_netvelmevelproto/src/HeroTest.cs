@@ -8,10 +8,12 @@ namespace net.velmevel.proto {
       get { return _heroId; }
       set { _heroId = value; }
     }
+
     [global::ProtoBuf.ProtoMember(2, Name=@"property", DataFormat = global::ProtoBuf.DataFormat.Default)]
     public global::System.Collections.Generic.List<HeroPropertyTest> property {
       get { return _property; }
     }
+
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

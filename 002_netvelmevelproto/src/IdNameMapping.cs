@@ -10,16 +10,19 @@ namespace net.velmevel.proto {
       get { return _userId; }
       set { _userId = value; }
     }
+
     [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"userName", DataFormat = global::ProtoBuf.DataFormat.Default)]
     public string userName {
       get { return _userName; }
       set { _userName = value; }
     }
+
     [global::ProtoBuf.ProtoMember(3, IsRequired = true, Name=@"level", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int level {
       get { return _level; }
       set { _level = value; }
     }
+
     [global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"allianceName", DataFormat = global::ProtoBuf.DataFormat.Default)]
     public string allianceName {
       get { return _allianceName ?? ""; }
@@ -33,6 +36,7 @@ namespace net.velmevel.proto {
     }
     private bool ShouldSerializeallianceName() { return allianceNameSpecified; }
     private void ResetallianceName() { allianceNameSpecified = false; }
+
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

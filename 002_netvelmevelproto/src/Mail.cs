@@ -16,11 +16,13 @@ namespace net.velmevel.proto {
       get { return _mailId; }
       set { _mailId = value; }
     }
+
     [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"senderId", DataFormat = global::ProtoBuf.DataFormat.Default)]
     public string senderId {
       get { return _senderId; }
       set { _senderId = value; }
     }
+
     [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"sender", DataFormat = global::ProtoBuf.DataFormat.Default)]
     public string sender {
       get { return _sender ?? ""; }
@@ -34,21 +36,25 @@ namespace net.velmevel.proto {
     }
     private bool ShouldSerializesender() { return senderSpecified; }
     private void Resetsender() { senderSpecified = false; }
+
     [global::ProtoBuf.ProtoMember(4, IsRequired = true, Name=@"icon", DataFormat = global::ProtoBuf.DataFormat.Default)]
     public string icon {
       get { return _icon; }
       set { _icon = value; }
     }
+
     [global::ProtoBuf.ProtoMember(5, IsRequired = true, Name=@"title", DataFormat = global::ProtoBuf.DataFormat.Default)]
     public string title {
       get { return _title; }
       set { _title = value; }
     }
+
     [global::ProtoBuf.ProtoMember(6, IsRequired = true, Name=@"sendTime", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public long sendTime {
       get { return _sendTime; }
       set { _sendTime = value; }
     }
+
     [global::ProtoBuf.ProtoMember(7, IsRequired = false, Name=@"expireTime", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public long expireTime {
       get { return _expireTime ?? default(long); }
@@ -62,6 +68,7 @@ namespace net.velmevel.proto {
     }
     private bool ShouldSerializeexpireTime() { return expireTimeSpecified; }
     private void ResetexpireTime() { expireTimeSpecified = false; }
+
     [global::ProtoBuf.ProtoMember(8, IsRequired = false, Name=@"readed", DataFormat = global::ProtoBuf.DataFormat.Default)]
     public bool readed {
       get { return _readed ?? default(bool); }
@@ -75,6 +82,7 @@ namespace net.velmevel.proto {
     }
     private bool ShouldSerializereaded() { return readedSpecified; }
     private void Resetreaded() { readedSpecified = false; }
+
     [global::ProtoBuf.ProtoMember(9, IsRequired = false, Name=@"text", DataFormat = global::ProtoBuf.DataFormat.Default)]
     public string text {
       get { return _text ?? ""; }
@@ -88,10 +96,12 @@ namespace net.velmevel.proto {
     }
     private bool ShouldSerializetext() { return textSpecified; }
     private void Resettext() { textSpecified = false; }
+
     [global::ProtoBuf.ProtoMember(10, Name=@"attachments", DataFormat = global::ProtoBuf.DataFormat.Default)]
     public global::System.Collections.Generic.List<GameThingInfo> attachments {
       get { return _attachments; }
     }
+
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

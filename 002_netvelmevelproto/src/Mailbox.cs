@@ -9,6 +9,7 @@ namespace net.velmevel.proto {
       get { return _availableMailId; }
       set { _availableMailId = value; }
     }
+
     [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"unreadMailNum", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int unreadMailNum {
       get { return _unreadMailNum ?? default(int); }
@@ -22,10 +23,12 @@ namespace net.velmevel.proto {
     }
     private bool ShouldSerializeunreadMailNum() { return unreadMailNumSpecified; }
     private void ResetunreadMailNum() { unreadMailNumSpecified = false; }
+
     [global::ProtoBuf.ProtoMember(3, Name=@"mails", DataFormat = global::ProtoBuf.DataFormat.Default)]
     public global::System.Collections.Generic.List<Mail> mails {
       get { return _mails; }
     }
+
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

@@ -7,10 +7,12 @@ namespace net.velmevel.proto {
     public global::System.Collections.Generic.List<MenArmoryItem> armoryItems {
       get { return _armoryItems; }
     }
+
     [global::ProtoBuf.ProtoMember(2, Name=@"armoryEquipped", DataFormat = global::ProtoBuf.DataFormat.Default)]
     public global::System.Collections.Generic.List<MenUnitEquipInfo> armoryEquipped {
       get { return _armoryEquipped; }
     }
+
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

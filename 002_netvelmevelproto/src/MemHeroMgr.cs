@@ -7,10 +7,12 @@ namespace net.velmevel.proto {
     public global::System.Collections.Generic.List<MemHero> heroList {
       get { return _heroList; }
     }
+
     [global::ProtoBuf.ProtoMember(2, Name=@"teamList", DataFormat = global::ProtoBuf.DataFormat.Default)]
     public global::System.Collections.Generic.List<MemBattleTeam> teamList {
       get { return _teamList; }
     }
+
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

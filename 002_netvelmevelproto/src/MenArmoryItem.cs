@@ -8,11 +8,13 @@ namespace net.velmevel.proto {
       get { return _itemID; }
       set { _itemID = value; }
     }
+
     [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"rating", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int rating {
       get { return _rating; }
       set { _rating = value; }
     }
+
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

@@ -6,6 +6,7 @@ namespace net.velmevel.proto {
     public global::System.Collections.Generic.List<string> armoryItemID {
       get { return _armoryItemID; }
     }
+
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

@@ -8,6 +8,7 @@ namespace net.velmevel.proto {
       get { return _version; }
       set { _version = value; }
     }
+
     [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"info", DataFormat = global::ProtoBuf.DataFormat.Default)]
     public string info {
       get { return _info ?? ""; }
@@ -21,6 +22,7 @@ namespace net.velmevel.proto {
     }
     private bool ShouldSerializeinfo() { return infoSpecified; }
     private void Resetinfo() { infoSpecified = false; }
+
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

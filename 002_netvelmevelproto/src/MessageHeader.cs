@@ -13,6 +13,7 @@ namespace net.velmevel.proto {
       get { return _id; }
       set { _id = value; }
     }
+
     [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"userid", DataFormat = global::ProtoBuf.DataFormat.Default)]
     public string userid {
       get { return _userid ?? ""; }
@@ -26,6 +27,7 @@ namespace net.velmevel.proto {
     }
     private bool ShouldSerializeuserid() { return useridSpecified; }
     private void Resetuserid() { useridSpecified = false; }
+
     [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"sessionid", DataFormat = global::ProtoBuf.DataFormat.Default)]
     public string sessionid {
       get { return _sessionid ?? ""; }
@@ -39,6 +41,7 @@ namespace net.velmevel.proto {
     }
     private bool ShouldSerializesessionid() { return sessionidSpecified; }
     private void Resetsessionid() { sessionidSpecified = false; }
+
     [global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"messageIndex", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int messageIndex {
       get { return _messageIndex ?? default(int); }
@@ -52,18 +55,21 @@ namespace net.velmevel.proto {
     }
     private bool ShouldSerializemessageIndex() { return messageIndexSpecified; }
     private void ResetmessageIndex() { messageIndexSpecified = false; }
+
     [global::ProtoBuf.ProtoMember(5, IsRequired = false, Name=@"version", DataFormat = global::ProtoBuf.DataFormat.Default)]
     [global::System.ComponentModel.DefaultValue(null)]
     public MessageVersion version {
       get { return _version; }
       set { _version = value; }
     }
+
     [global::ProtoBuf.ProtoMember(6, IsRequired = false, Name=@"asset", DataFormat = global::ProtoBuf.DataFormat.Default)]
     [global::System.ComponentModel.DefaultValue(null)]
     public MessageAsset asset {
       get { return _asset; }
       set { _asset = value; }
     }
+
     [global::ProtoBuf.ProtoMember(101, IsRequired = false, Name=@"err", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public ErrorCode err {
       get { return _err ?? default(ErrorCode); }
@@ -77,6 +83,7 @@ namespace net.velmevel.proto {
     }
     private bool ShouldSerializeerr() { return errSpecified; }
     private void Reseterr() { errSpecified = false; }
+
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

@@ -9,6 +9,7 @@ namespace net.velmevel.proto {
       get { return _state; }
       set { _state = value; }
     }
+
     [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"stillNeedWaitTime", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public long stillNeedWaitTime {
       get { return _stillNeedWaitTime ?? default(long); }
@@ -22,6 +23,7 @@ namespace net.velmevel.proto {
     }
     private bool ShouldSerializestillNeedWaitTime() { return stillNeedWaitTimeSpecified; }
     private void ResetstillNeedWaitTime() { stillNeedWaitTimeSpecified = false; }
+
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

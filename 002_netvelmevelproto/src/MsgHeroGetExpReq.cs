@@ -10,11 +10,13 @@ namespace net.velmevel.proto {
       get { return _hero; }
       set { _hero = value; }
     }
+
     [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"exp", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int exp {
       get { return _exp; }
       set { _exp = value; }
     }
+
     [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"levelUp", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int levelUp {
       get { return _levelUp ?? default(int); }
@@ -28,10 +30,12 @@ namespace net.velmevel.proto {
     }
     private bool ShouldSerializelevelUp() { return levelUpSpecified; }
     private void ResetlevelUp() { levelUpSpecified = false; }
+
     [global::ProtoBuf.ProtoMember(4, Name=@"sources", DataFormat = global::ProtoBuf.DataFormat.Default)]
     public global::System.Collections.Generic.List<HeroExpSource> sources {
       get { return _sources; }
     }
+
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

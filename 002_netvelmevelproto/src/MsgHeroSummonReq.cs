@@ -8,11 +8,13 @@ namespace net.velmevel.proto {
       get { return _summoned; }
       set { _summoned = value; }
     }
+
     [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"existHeroUnlock", DataFormat = global::ProtoBuf.DataFormat.Default)]
     public bool existHeroUnlock {
       get { return _existHeroUnlock; }
       set { _existHeroUnlock = value; }
     }
+
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

@@ -8,6 +8,7 @@ namespace net.velmevel.proto {
       get { return _type; }
       set { _type = value; }
     }
+
     [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"gemCurrency", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int gemCurrency {
       get { return _gemCurrency ?? default(int); }
@@ -21,6 +22,7 @@ namespace net.velmevel.proto {
     }
     private bool ShouldSerializegemCurrency() { return gemCurrencySpecified; }
     private void ResetgemCurrency() { gemCurrencySpecified = false; }
+
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

@@ -9,16 +9,19 @@ namespace net.velmevel.proto {
       get { return _type; }
       set { _type = value; }
     }
+
     [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"rating", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int rating {
       get { return _rating; }
       set { _rating = value; }
     }
+
     [global::ProtoBuf.ProtoMember(3, IsRequired = true, Name=@"startTime", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int startTime {
       get { return _startTime; }
       set { _startTime = value; }
     }
+
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

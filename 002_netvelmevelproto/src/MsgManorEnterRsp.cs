@@ -7,10 +7,12 @@ namespace net.velmevel.proto {
     public global::System.Collections.Generic.List<BuildingInfo> buildings {
       get { return _buildings; }
     }
+
     [global::ProtoBuf.ProtoMember(2, Name=@"timeMerchant", DataFormat = global::ProtoBuf.DataFormat.Default)]
     public global::System.Collections.Generic.List<Store> timeMerchant {
       get { return _timeMerchant; }
     }
+
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

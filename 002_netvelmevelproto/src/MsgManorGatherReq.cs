@@ -7,11 +7,13 @@ namespace net.velmevel.proto {
     public global::System.Collections.Generic.List<BuildingType> buildingType {
       get { return _buildingType; }
     }
+
     [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"startTime", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int startTime {
       get { return _startTime; }
       set { _startTime = value; }
     }
+
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

@@ -7,10 +7,12 @@ namespace net.velmevel.proto {
     public global::System.Collections.Generic.List<MatchRecord> attackHistory {
       get { return _attackHistory; }
     }
+
     [global::ProtoBuf.ProtoMember(2, Name=@"defendHistory", DataFormat = global::ProtoBuf.DataFormat.Default)]
     public global::System.Collections.Generic.List<MatchRecord> defendHistory {
       get { return _defendHistory; }
     }
+
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

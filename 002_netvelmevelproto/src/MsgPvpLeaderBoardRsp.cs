@@ -9,6 +9,7 @@ namespace net.velmevel.proto {
     public global::System.Collections.Generic.List<PvpLeaderBoardEntry> pvpLeaderBoard {
       get { return _pvpLeaderBoard; }
     }
+
     [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"rank", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int rank {
       get { return _rank ?? default(int); }
@@ -22,6 +23,7 @@ namespace net.velmevel.proto {
     }
     private bool ShouldSerializerank() { return rankSpecified; }
     private void Resetrank() { rankSpecified = false; }
+
     [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"pvpLevel", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int pvpLevel {
       get { return _pvpLevel ?? default(int); }
@@ -35,6 +37,7 @@ namespace net.velmevel.proto {
     }
     private bool ShouldSerializepvpLevel() { return pvpLevelSpecified; }
     private void ResetpvpLevel() { pvpLevelSpecified = false; }
+
     [global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"rating", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int rating {
       get { return _rating ?? default(int); }
@@ -48,6 +51,7 @@ namespace net.velmevel.proto {
     }
     private bool ShouldSerializerating() { return ratingSpecified; }
     private void Resetrating() { ratingSpecified = false; }
+
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

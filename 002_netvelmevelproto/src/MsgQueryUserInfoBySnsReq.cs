@@ -9,16 +9,19 @@ namespace net.velmevel.proto {
       get { return _platform; }
       set { _platform = value; }
     }
+
     [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"snsid", DataFormat = global::ProtoBuf.DataFormat.Default)]
     public string snsid {
       get { return _snsid; }
       set { _snsid = value; }
     }
+
     [global::ProtoBuf.ProtoMember(3, IsRequired = true, Name=@"context", DataFormat = global::ProtoBuf.DataFormat.Default)]
     public string context {
       get { return _context; }
       set { _context = value; }
     }
+
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

@@ -12,6 +12,7 @@ namespace net.velmevel.proto {
       get { return _retry; }
       set { _retry = value; }
     }
+
     [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"host", DataFormat = global::ProtoBuf.DataFormat.Default)]
     public string host {
       get { return _host ?? ""; }
@@ -25,6 +26,7 @@ namespace net.velmevel.proto {
     }
     private bool ShouldSerializehost() { return hostSpecified; }
     private void Resethost() { hostSpecified = false; }
+
     [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"port", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int port {
       get { return _port ?? default(int); }
@@ -38,6 +40,7 @@ namespace net.velmevel.proto {
     }
     private bool ShouldSerializeport() { return portSpecified; }
     private void Resetport() { portSpecified = false; }
+
     [global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"projectId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int projectId {
       get { return _projectId ?? default(int); }
@@ -51,6 +54,7 @@ namespace net.velmevel.proto {
     }
     private bool ShouldSerializeprojectId() { return projectIdSpecified; }
     private void ResetprojectId() { projectIdSpecified = false; }
+
     [global::ProtoBuf.ProtoMember(5, IsRequired = false, Name=@"projectKey", DataFormat = global::ProtoBuf.DataFormat.Default)]
     public string projectKey {
       get { return _projectKey ?? ""; }
@@ -64,6 +68,7 @@ namespace net.velmevel.proto {
     }
     private bool ShouldSerializeprojectKey() { return projectKeySpecified; }
     private void ResetprojectKey() { projectKeySpecified = false; }
+
     [global::ProtoBuf.ProtoMember(6, IsRequired = false, Name=@"authToken", DataFormat = global::ProtoBuf.DataFormat.Default)]
     public string authToken {
       get { return _authToken ?? ""; }
@@ -77,6 +82,7 @@ namespace net.velmevel.proto {
     }
     private bool ShouldSerializeauthToken() { return authTokenSpecified; }
     private void ResetauthToken() { authTokenSpecified = false; }
+
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

@@ -8,12 +8,14 @@ namespace net.velmevel.proto {
       get { return _id; }
       set { _id = value; }
     }
+
     [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"rune", DataFormat = global::ProtoBuf.DataFormat.Default)]
     [global::System.ComponentModel.DefaultValue(null)]
     public Rune rune {
       get { return _rune; }
       set { _rune = value; }
     }
+
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

@@ -9,10 +9,12 @@ namespace net.velmevel.proto {
       get { return _type; }
       set { _type = value; }
     }
+
     [global::ProtoBuf.ProtoMember(2, Name=@"heroes", DataFormat = global::ProtoBuf.DataFormat.Default)]
     public global::System.Collections.Generic.List<BattleTeamHero> heroes {
       get { return _heroes; }
     }
+
     [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"secondaryType", DataFormat = global::ProtoBuf.DataFormat.Default)]
     public string secondaryType {
       get { return _secondaryType ?? ""; }
@@ -26,6 +28,7 @@ namespace net.velmevel.proto {
     }
     private bool ShouldSerializesecondaryType() { return secondaryTypeSpecified; }
     private void ResetsecondaryType() { secondaryTypeSpecified = false; }
+
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

@@ -7,6 +7,7 @@ namespace net.velmevel.proto {
     public global::System.Collections.Generic.List<MsgProto> messages {
       get { return _messages; }
     }
+
     [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"messageIndex", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int messageIndex {
       get { return _messageIndex ?? default(int); }
@@ -20,6 +21,7 @@ namespace net.velmevel.proto {
     }
     private bool ShouldSerializemessageIndex() { return messageIndexSpecified; }
     private void ResetmessageIndex() { messageIndexSpecified = false; }
+
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

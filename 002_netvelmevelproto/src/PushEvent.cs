@@ -10,6 +10,7 @@ namespace net.velmevel.proto {
       get { return _type; }
       set { _type = value; }
     }
+
     [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"allianceId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public long allianceId {
       get { return _allianceId ?? default(long); }
@@ -23,12 +24,15 @@ namespace net.velmevel.proto {
     }
     private bool ShouldSerializeallianceId() { return allianceIdSpecified; }
     private void ResetallianceId() { allianceIdSpecified = false; }
+
+    // The type of premiumBuy is never named by the serializer; PremiumBuyInfo, as PlayerMessage hands it to MsgPremiumShopBuyRsp.info.
     [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"premiumBuy", DataFormat = global::ProtoBuf.DataFormat.Default)]
     [global::System.ComponentModel.DefaultValue(null)]
     public PremiumBuyInfo premiumBuy {
       get { return _premiumBuy; }
       set { _premiumBuy = value; }
     }
+
     [global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"allianceEvent", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public AllianceEvent allianceEvent {
       get { return _allianceEvent ?? default(AllianceEvent); }
@@ -42,6 +46,7 @@ namespace net.velmevel.proto {
     }
     private bool ShouldSerializeallianceEvent() { return allianceEventSpecified; }
     private void ResetallianceEvent() { allianceEventSpecified = false; }
+
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

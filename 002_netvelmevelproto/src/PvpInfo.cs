@@ -25,6 +25,7 @@ namespace net.velmevel.proto {
     }
     private bool ShouldSerializepvpLevel() { return pvpLevelSpecified; }
     private void ResetpvpLevel() { pvpLevelSpecified = false; }
+
     [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"rating", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int rating {
       get { return _rating ?? default(int); }
@@ -38,6 +39,7 @@ namespace net.velmevel.proto {
     }
     private bool ShouldSerializerating() { return ratingSpecified; }
     private void Resetrating() { ratingSpecified = false; }
+
     [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"aiLevel", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int aiLevel {
       get { return _aiLevel ?? default(int); }
@@ -51,6 +53,7 @@ namespace net.velmevel.proto {
     }
     private bool ShouldSerializeaiLevel() { return aiLevelSpecified; }
     private void ResetaiLevel() { aiLevelSpecified = false; }
+
     [global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"totalAttackWins", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int totalAttackWins {
       get { return _totalAttackWins ?? default(int); }
@@ -64,6 +67,7 @@ namespace net.velmevel.proto {
     }
     private bool ShouldSerializetotalAttackWins() { return totalAttackWinsSpecified; }
     private void ResettotalAttackWins() { totalAttackWinsSpecified = false; }
+
     [global::ProtoBuf.ProtoMember(5, IsRequired = false, Name=@"TotalDefendWins", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int TotalDefendWins {
       get { return _TotalDefendWins ?? default(int); }
@@ -77,6 +81,7 @@ namespace net.velmevel.proto {
     }
     private bool ShouldSerializeTotalDefendWins() { return TotalDefendWinsSpecified; }
     private void ResetTotalDefendWins() { TotalDefendWinsSpecified = false; }
+
     [global::ProtoBuf.ProtoMember(6, IsRequired = false, Name=@"teamPower", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int teamPower {
       get { return _teamPower ?? default(int); }
@@ -90,18 +95,22 @@ namespace net.velmevel.proto {
     }
     private bool ShouldSerializeteamPower() { return teamPowerSpecified; }
     private void ResetteamPower() { teamPowerSpecified = false; }
+
     [global::ProtoBuf.ProtoMember(7, Name=@"opponentUserIds", DataFormat = global::ProtoBuf.DataFormat.Default)]
     public global::System.Collections.Generic.List<string> opponentUserIds {
       get { return _opponentUserIds; }
     }
+
     [global::ProtoBuf.ProtoMember(8, Name=@"attackHistory", DataFormat = global::ProtoBuf.DataFormat.Default)]
     public global::System.Collections.Generic.List<MatchRecord> attackHistory {
       get { return _attackHistory; }
     }
+
     [global::ProtoBuf.ProtoMember(9, Name=@"defendHistory", DataFormat = global::ProtoBuf.DataFormat.Default)]
     public global::System.Collections.Generic.List<MatchRecord> defendHistory {
       get { return _defendHistory; }
     }
+
     [global::ProtoBuf.ProtoMember(10, IsRequired = false, Name=@"refillTime", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int refillTime {
       get { return _refillTime ?? default(int); }
@@ -115,6 +124,7 @@ namespace net.velmevel.proto {
     }
     private bool ShouldSerializerefillTime() { return refillTimeSpecified; }
     private void ResetrefillTime() { refillTimeSpecified = false; }
+
     [global::ProtoBuf.ProtoMember(11, IsRequired = false, Name=@"lastRefillTime", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public long lastRefillTime {
       get { return _lastRefillTime ?? default(long); }
@@ -128,6 +138,7 @@ namespace net.velmevel.proto {
     }
     private bool ShouldSerializelastRefillTime() { return lastRefillTimeSpecified; }
     private void ResetlastRefillTime() { lastRefillTimeSpecified = false; }
+
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

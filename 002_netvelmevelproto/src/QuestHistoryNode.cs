@@ -8,11 +8,13 @@ namespace net.velmevel.proto {
       get { return _baseId; }
       set { _baseId = value; }
     }
+
     [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"completeTime", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int completeTime {
       get { return _completeTime; }
       set { _completeTime = value; }
     }
+
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

@@ -10,16 +10,19 @@ namespace net.velmevel.proto {
       get { return _id; }
       set { _id = value; }
     }
+
     [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"state", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public QuestStateType state {
       get { return _state; }
       set { _state = value; }
     }
+
     [global::ProtoBuf.ProtoMember(3, IsRequired = true, Name=@"updateTime", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int updateTime {
       get { return _updateTime; }
       set { _updateTime = value; }
     }
+
     [global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"progress", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int progress {
       get { return _progress ?? default(int); }
@@ -33,6 +36,7 @@ namespace net.velmevel.proto {
     }
     private bool ShouldSerializeprogress() { return progressSpecified; }
     private void Resetprogress() { progressSpecified = false; }
+
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

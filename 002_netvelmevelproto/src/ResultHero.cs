@@ -10,16 +10,19 @@ namespace net.velmevel.proto {
       get { return _hero; }
       set { _hero = value; }
     }
+
     [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"leveledUp", DataFormat = global::ProtoBuf.DataFormat.Default)]
     public bool leveledUp {
       get { return _leveledUp; }
       set { _leveledUp = value; }
     }
+
     [global::ProtoBuf.ProtoMember(3, IsRequired = true, Name=@"lastExp", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int lastExp {
       get { return _lastExp; }
       set { _lastExp = value; }
     }
+
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

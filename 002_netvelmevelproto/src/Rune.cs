@@ -13,35 +13,42 @@ namespace net.velmevel.proto {
       get { return _id; }
       set { _id = value; }
     }
+
     [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"setSerial", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int setSerial {
       get { return _setSerial; }
       set { _setSerial = value; }
     }
+
     [global::ProtoBuf.ProtoMember(3, IsRequired = true, Name=@"slot", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public RuneSlot slot {
       get { return _slot; }
       set { _slot = value; }
     }
+
     [global::ProtoBuf.ProtoMember(4, IsRequired = true, Name=@"colorRank", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int colorRank {
       get { return _colorRank; }
       set { _colorRank = value; }
     }
+
     [global::ProtoBuf.ProtoMember(5, IsRequired = true, Name=@"star", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int star {
       get { return _star; }
       set { _star = value; }
     }
+
     [global::ProtoBuf.ProtoMember(6, Name=@"attrs", DataFormat = global::ProtoBuf.DataFormat.Default)]
     public global::System.Collections.Generic.List<RuneAttr> attrs {
       get { return _attrs; }
     }
+
     [global::ProtoBuf.ProtoMember(7, IsRequired = true, Name=@"attach", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int attach {
       get { return _attach; }
       set { _attach = value; }
     }
+
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

@@ -10,21 +10,25 @@ namespace net.velmevel.proto {
       get { return _index; }
       set { _index = value; }
     }
+
     [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"attrSerial", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int attrSerial {
       get { return _attrSerial; }
       set { _attrSerial = value; }
     }
+
     [global::ProtoBuf.ProtoMember(3, IsRequired = true, Name=@"qty", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int qty {
       get { return _qty; }
       set { _qty = value; }
     }
+
     [global::ProtoBuf.ProtoMember(4, IsRequired = true, Name=@"isPercent", DataFormat = global::ProtoBuf.DataFormat.Default)]
     public bool isPercent {
       get { return _isPercent; }
       set { _isPercent = value; }
     }
+
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

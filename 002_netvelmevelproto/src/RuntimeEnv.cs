@@ -9,10 +9,12 @@ namespace net.velmevel.proto {
       get { return _sysMailbox; }
       set { _sysMailbox = value; }
     }
+
     [global::ProtoBuf.ProtoMember(2, Name=@"broadcasts", DataFormat = global::ProtoBuf.DataFormat.Default)]
     public global::System.Collections.Generic.List<Broadcast> broadcasts {
       get { return _broadcasts; }
     }
+
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

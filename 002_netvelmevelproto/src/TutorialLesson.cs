@@ -8,6 +8,7 @@ namespace net.velmevel.proto {
       get { return _lessonName; }
       set { _lessonName = value; }
     }
+
     [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"lastFinishTime", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public long lastFinishTime {
       get { return _lastFinishTime ?? default(long); }
@@ -21,6 +22,7 @@ namespace net.velmevel.proto {
     }
     private bool ShouldSerializelastFinishTime() { return lastFinishTimeSpecified; }
     private void ResetlastFinishTime() { lastFinishTimeSpecified = false; }
+
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
