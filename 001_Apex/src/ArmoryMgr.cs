@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using net.velmevel.proto;
+using j;
 
 public class ArmoryMgr
 {

@@ -1,4 +1,5 @@
 using UnityEngine;
+using net.velmevel.proto;
 
 /// <summary>
 /// Debug button that always switches to the Manor mode.

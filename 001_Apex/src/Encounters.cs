@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using net.velmevel.proto;
 
 /// <summary>
 /// Lazy singleton mapping "CAMPAIGN_ENCOUNTER" (upper case) to its rows across every sheet tab.

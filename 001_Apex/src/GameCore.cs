@@ -1088,7 +1088,7 @@ public partial class GameCore : MonoBehaviour,ITask
                     QuitConfirmed);
         // The flag is set only when the dialog was actually opened or queued; otherwise Escape can
         // try again.
-        if(ret == GameUI.OpenDialogResult.Opened || ret == GameUI.OpenDialogResult.Queued)
+        if(ret == GameUI.OpenDialogResult.Success || ret == GameUI.OpenDialogResult.Queued)
         {
             m_promptingQuit = true;
         }

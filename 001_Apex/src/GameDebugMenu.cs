@@ -107,7 +107,7 @@ public class GameDebugMenu : MonoBehaviour
         // The GM command is built as "id=<userId>/<campaignId>"; the player data request
         // afterwards pulls the result back.
         ONetworkClient.Instance.RequestGm("campaign", "id=" + player.m_userId.ToString() + "/" + campaign);
-        PlayerMessage.SendPlayerDataReq();
+        PlayerMessage.SendPlayerDataReq(-1);
     }
 
     public void OnButtonMenuResetClick()
@@ -226,7 +226,7 @@ public class GameDebugMenu : MonoBehaviour
         offset = (cur.exp - offset);
 
         ONetworkClient.Instance.RequestGm("addplayerxp", "id=" + player.m_userId.ToString() + "/" + offset);
-        PlayerMessage.SendPlayerDataReq();
+        PlayerMessage.SendPlayerDataReq(-1);
     }
 
     public void OnButtonMenuConsole()

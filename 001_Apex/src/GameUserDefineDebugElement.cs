@@ -67,7 +67,7 @@ public class GameUserDefineDebugElement
 				}
 				string commandName = null;
 				string commandArgs = null;
-				if (instance.ParseGMCommand(this.argument, out commandName, out commandArgs))
+				if (instance.ParseGMCommand(this.argument, ref commandName, ref commandArgs))
 				{
 					// The whole argument string is lowercased before the user id is substituted,
 					// so the id keeps its own case.

@@ -754,7 +754,7 @@ public class ONetworkClient : MonoBehaviour
                         OnRetryPromptClosed,
                         UIUtility.GetLocal("wifi_settings", false), 
                         UIUtility.GetLocal("retry", false));
-                    if ((result == GameUI.OpenDialogResult.Primary) || (result == GameUI.OpenDialogResult.Queued))
+                    if ((result == GameUI.OpenDialogResult.Success) || (result == GameUI.OpenDialogResult.Queued))
                     {
                         m_errorRetryPromptChoice = RetryPromptChoice.Waiting;
                         Debug.Log("Player choice: " + result);

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
-using GameCore;
+using static GameCore;
 
 public partial class PlayerSnapshot : ISnapshotState, IHeroInfoProvider, IPlayerInfoProvider
 {

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using OIap;
+using static OIap;
 using net.velmevel.proto;
 using UnityEngine;
 

@@ -214,7 +214,7 @@ public class ResourceMgr : MonoBehaviour, ITask, IDisableObfuscation
     void PromptRetry(string url, string error)
     {
         var result = GameUI.Prompt(string.Format(UIUtility.GetLocal("AUTO_UPDATE_PROMPT_RETRY_DLG_MSG", false), error, url), UIUtility.GetLocal("AUTO_UPDATE_PROMPT_RETRY_DLG_TITLE", false), OnRetryPrompt, UIUtility.GetLocal("AUTO_UPDATE_PROMPT_RETRY_DLG_YES", false), UIUtility.GetLocal("AUTO_UPDATE_PROMPT_RETRY_DLG_NO", false), false);
-        if (result == GameUI.OpenDialogResult.Ok || result == GameUI.OpenDialogResult.Queued)
+        if (result == GameUI.OpenDialogResult.Success || result == GameUI.OpenDialogResult.Queued)
             m_downloadRetryState = RetryState.Prompting;
         else
             m_downloadRetryState = RetryState.None;
