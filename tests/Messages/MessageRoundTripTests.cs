@@ -4,6 +4,8 @@ using Xunit;
 
 namespace Tests.Messages
 {
+    using Assert = Xunit.Assert; // the game has an Assert class of its own
+
     public class MessageRoundTripTests
     {
         [Fact]
