@@ -12,7 +12,7 @@ namespace UnityEngine
         public static Camera main => allCameras.FirstOrDefault(c => c.CompareTag("MainCamera"));
 
         public static Camera[] allCameras =>
-            FindObjectsOfType<Camera>().Where(c => c.enabled && c.gameObject.activeInHierarchy).OrderBy(c => c.depth).ToArray();
+            FindObjectsOfType<Camera>().Where(c => c.enabled).OrderBy(c => c.depth).ToArray();
 
         public float fieldOfView = 60f;
         public float nearClipPlane = 0.3f;

@@ -5,7 +5,10 @@ namespace UnityEngine
 {
     public class Material : Object
     {
-        private readonly Dictionary<int, object> m_Properties = new Dictionary<int, object>();
+        // Replaced, never changed in place, on each set: a copy made by Instantiate may share it.
+        private Dictionary<string, object> m_Properties = new Dictionary<string, object>();
+
+        private Material() { }
 
         public Material(Shader shader) { this.shader = shader; }
 
@@ -13,7 +16,7 @@ namespace UnityEngine
         {
             name = source.name;
             shader = source.shader;
-            m_Properties = new Dictionary<int, object>(source.m_Properties);
+            m_Properties = source.m_Properties;
         }
 
         public Shader shader { get; set; }
@@ -22,27 +25,19 @@ namespace UnityEngine
         public Texture mainTexture { get => GetTexture("_MainTex"); set => SetTexture("_MainTex", value); }
 
         // Without shaders to ask, a material has the properties that were set on it.
-        public bool HasProperty(string name) => HasProperty(Shader.PropertyToID(name));
-        public bool HasProperty(int nameID) => m_Properties.ContainsKey(nameID);
+        public bool HasProperty(string name) => m_Properties.ContainsKey(name);
 
-        public void SetColor(string name, Color value) => SetColor(Shader.PropertyToID(name), value);
-        public void SetColor(int nameID, Color value) => m_Properties[nameID] = value;
-        public Color GetColor(string name) => GetColor(Shader.PropertyToID(name));
-        public Color GetColor(int nameID) => Get<Color>(nameID);
+        public void SetColor(string name, Color value) => Set(name, value);
+        public Color GetColor(string name) => Get<Color>(name);
+        public void SetFloat(string name, float value) => Set(name, value);
+        public float GetFloat(string name) => Get<float>(name);
+        public void SetTexture(string name, Texture value) => Set(name, value);
+        public Texture GetTexture(string name) => Get<Texture>(name);
+        public void SetTextureScale(string name, Vector2 value) => Set(name + "/scale", value);
+        public void SetTextureOffset(string name, Vector2 value) => Set(name + "/offset", value);
 
-        public void SetFloat(string name, float value) => SetFloat(Shader.PropertyToID(name), value);
-        public void SetFloat(int nameID, float value) => m_Properties[nameID] = value;
-        public float GetFloat(string name) => GetFloat(Shader.PropertyToID(name));
-        public float GetFloat(int nameID) => Get<float>(nameID);
+        private void Set(string name, object value) => m_Properties = new Dictionary<string, object>(m_Properties) { [name] = value };
 
-        public void SetTexture(string name, Texture value) => SetTexture(Shader.PropertyToID(name), value);
-        public void SetTexture(int nameID, Texture value) => m_Properties[nameID] = value;
-        public Texture GetTexture(string name) => GetTexture(Shader.PropertyToID(name));
-        public Texture GetTexture(int nameID) => Get<Texture>(nameID);
-
-        public void SetTextureScale(string name, Vector2 value) => m_Properties[Shader.PropertyToID(name + "_ST.scale")] = value;
-        public void SetTextureOffset(string name, Vector2 value) => m_Properties[Shader.PropertyToID(name + "_ST.offset")] = value;
-
-        private T Get<T>(int nameID) => m_Properties.TryGetValue(nameID, out object value) && value is T t ? t : default;
+        private T Get<T>(string name) => m_Properties.TryGetValue(name, out object value) && value is T t ? t : default;
     }
 }

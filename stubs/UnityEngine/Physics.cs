@@ -41,7 +41,7 @@ namespace UnityEngine
             var hits = new List<RaycastHit>();
             foreach (Collider collider in Object.FindObjectsOfType<Collider>())
             {
-                if (!collider.enabled || (layerMask & (1 << collider.gameObject.layer)) == 0)
+                if (collider == null || !collider.enabled || (layerMask & (1 << collider.gameObject.layer)) == 0)
                     continue;
                 if (collider.bounds.IntersectRay(ray, out float distance) && distance <= maxDistance)
                     hits.Add(new RaycastHit { collider = collider, m_Distance = distance, point = ray.origin + ray.direction * distance });

@@ -3,6 +3,8 @@ namespace UnityEngine
 {
     public class RenderTexture : Texture
     {
+        private RenderTexture() { }
+
         public RenderTexture(int width, int height, int depth, RenderTextureFormat format)
         {
             this.width = width;

@@ -6,7 +6,6 @@ namespace UnityEngine
     public sealed class Shader : Object
     {
         private static readonly Dictionary<string, Shader> s_shaders = new Dictionary<string, Shader>();
-        private static readonly Dictionary<string, int> s_propertyIds = new Dictionary<string, int>();
 
         public static int globalMaximumLOD { get; set; } = int.MaxValue;
 
@@ -23,16 +22,6 @@ namespace UnityEngine
                 if (!s_shaders.TryGetValue(name, out Shader shader) || shader == null)
                     s_shaders[name] = shader = new Shader { name = name };
                 return shader;
-            }
-        }
-
-        public static int PropertyToID(string name)
-        {
-            lock (s_propertyIds)
-            {
-                if (!s_propertyIds.TryGetValue(name, out int id))
-                    s_propertyIds[name] = id = s_propertyIds.Count + 1;
-                return id;
             }
         }
     }
