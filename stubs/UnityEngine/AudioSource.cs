@@ -7,7 +7,9 @@ namespace UnityEngine
 {
     public class AudioSource : Behaviour
     {
+        // The real time play started at (-1 when stopped), and the seconds into the clip it started from.
         private float m_StartedAt = -1f;
+        private float m_Position;
 
         public AudioClip clip;
         public AudioMixerGroup outputAudioMixerGroup;
@@ -21,21 +23,30 @@ namespace UnityEngine
         public AudioRolloffMode rolloffMode;
         public float maxDistance = 500f;
 
-        private float Elapsed => (Time.realtimeSinceStartup - m_StartedAt) * System.Math.Abs(pitch);
+        private float Elapsed => m_Position + (Time.realtimeSinceStartup - m_StartedAt) * System.Math.Abs(pitch);
 
         public bool isPlaying =>
             m_StartedAt >= 0f && clip != null && (loop || Elapsed < clip.length);
 
-        // The playback position in seconds within the clip.
+        // The playback position in seconds within the clip; set before Play, playing starts there.
         public float time
         {
-            get => isPlaying ? (clip.length > 0f ? Elapsed % clip.length : 0f) : 0f;
-            set { if (m_StartedAt >= 0f) m_StartedAt = Time.realtimeSinceStartup - value / System.Math.Max(System.Math.Abs(pitch), 1e-6f); }
+            get => isPlaying ? (clip.length > 0f ? Elapsed % clip.length : 0f) : m_Position;
+            set
+            {
+                m_Position = value;
+                if (m_StartedAt >= 0f)
+                    m_StartedAt = Time.realtimeSinceStartup;
+            }
         }
 
         public void Play() => m_StartedAt = Time.realtimeSinceStartup;
 
-        public void Stop() => m_StartedAt = -1f;
+        public void Stop()
+        {
+            m_StartedAt = -1f;
+            m_Position = 0f;
+        }
 
         // A one-shot does not take the source's clip, so it leaves isPlaying as it was.
         public void PlayOneShot(AudioClip clip, float volumeScale) { }
