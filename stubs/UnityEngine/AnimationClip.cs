@@ -1,10 +1,7 @@
-// Stand-in for the Unity engine: an animation clip asset, holding its length and wrap mode.
+// Stand-in for the Unity engine: an animation clip asset; there are no curves.
 namespace UnityEngine
 {
     public class AnimationClip : Object
     {
-        public float length;
-        public float frameRate = 60f;
-        public WrapMode wrapMode;
     }
 }

@@ -4,7 +4,6 @@ namespace UnityEngine
     public enum TextureFormat
     {
         RGBA4444 = 13,
-        RGBA32 = 4,
         RGB565 = 7,
         DXT1 = 10,
         DXT5 = 12,
