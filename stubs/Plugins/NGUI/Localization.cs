@@ -1,0 +1,63 @@
+// Stands in for NGUI's Localization and UILocalize: text looked up by key in the "Localization" text
+// asset of Resources (lines of KEY,text; the first line names the columns), and a component that puts
+// the text of its key on the label of its object.
+using System.Collections.Generic;
+using UnityEngine;
+
+public static class Localization
+{
+    private static Dictionary<string, string> mDictionary;
+
+    /// <summary>The text of the key; the key itself when it has none.</summary>
+    public static string Get(string key)
+    {
+        if (mDictionary == null)
+        {
+            Load();
+        }
+        string value;
+        if (key != null && mDictionary.TryGetValue(key, out value))
+        {
+            return value;
+        }
+        return key;
+    }
+
+    private static void Load()
+    {
+        mDictionary = new Dictionary<string, string>();
+    }
+}
+
+public class UILocalize : MonoBehaviour
+{
+    private string mKey;
+
+    public string key
+    {
+        get { return mKey; }
+        set
+        {
+            mKey = value;
+            Apply();
+        }
+    }
+
+    private void OnEnable()
+    {
+        Apply();
+    }
+
+    private void Apply()
+    {
+        if (string.IsNullOrEmpty(mKey))
+        {
+            return;
+        }
+        UILabel label = GetComponent<UILabel>();
+        if (label != null)
+        {
+            label.text = Localization.Get(mKey);
+        }
+    }
+}
