@@ -31,6 +31,7 @@ public static class Localization
 
 public class UILocalize : MonoBehaviour
 {
+    [SerializeField]
     private string mKey;
 
     public string key

@@ -19,8 +19,10 @@ public class UIButtonColor : MonoBehaviour
 
     public Color disabledColor = Color.grey;
 
+    [SerializeField]
     private Color mDefaultColor = Color.white;
 
+    [SerializeField]
     private State mState = State.Normal;
 
     public Color defaultColor
@@ -76,6 +78,7 @@ public class UIButton : UIButtonColor
 
     public List<EventDelegate> onClick = new List<EventDelegate>();
 
+    [SerializeField]
     private string mNormalSprite;
 
     public bool isEnabled

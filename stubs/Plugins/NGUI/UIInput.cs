@@ -20,6 +20,7 @@ public class UIInput : MonoBehaviour
 
     public List<EventDelegate> onSubmit = new List<EventDelegate>();
 
+    [SerializeField]
     private string mValue = "";
 
     public string value

@@ -20,10 +20,13 @@ public class UILabel : UIWidget
         ResizeHeight,
     }
 
+    [SerializeField]
     private string mText = "";
 
+    [SerializeField]
     private int mFontSize = 16;
 
+    [SerializeField]
     private Overflow mOverflow = Overflow.ShrinkContent;
 
     public Object ambigiousFont;

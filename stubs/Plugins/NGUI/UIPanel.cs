@@ -5,8 +5,10 @@ using UnityEngine;
 
 public class UIPanel : UIRect
 {
+    [SerializeField]
     private float mAlpha = 1f;
 
+    [SerializeField]
     private int mDepth = 0;
 
     public List<UIDrawCall> drawCalls = new List<UIDrawCall>();

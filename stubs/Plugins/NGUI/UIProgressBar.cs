@@ -20,6 +20,7 @@ public class UIProgressBar : MonoBehaviour
 
     public List<EventDelegate> onChange = new List<EventDelegate>();
 
+    [SerializeField]
     private float mValue = 1f;
 
     public float value

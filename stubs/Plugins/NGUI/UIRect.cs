@@ -12,6 +12,7 @@ public abstract class UIRect : MonoBehaviour
     }
 
     /// <summary>One edge: relative places it between the target's low (0) and high (1) edge, absolute adds pixels.</summary>
+    [System.Serializable]
     public class AnchorPoint
     {
         public Transform target;

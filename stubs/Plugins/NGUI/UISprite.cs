@@ -5,8 +5,10 @@ using UnityEngine;
 
 public class UISprite : UIWidget
 {
+    [SerializeField]
     private string mSpriteName;
 
+    [SerializeField]
     private float mFillAmount = 1f;
 
     public UIAtlas atlas;
@@ -24,6 +26,7 @@ public class UISprite : UIWidget
     }
 }
 
+[System.Serializable]
 public class UISpriteData
 {
     public string name;

@@ -4,10 +4,13 @@ using UnityEngine;
 
 public class UITexture : UIWidget
 {
+    [SerializeField]
     private Texture mTexture;
 
+    [SerializeField]
     private Material mMaterial;
 
+    [SerializeField]
     private Shader mShader;
 
     public Texture mainTexture

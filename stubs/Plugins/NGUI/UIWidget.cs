@@ -4,12 +4,16 @@ using UnityEngine;
 
 public class UIWidget : UIRect
 {
+    [SerializeField]
     protected Color mColor = Color.white;
 
+    [SerializeField]
     protected int mWidth = 100;
 
+    [SerializeField]
     protected int mHeight = 100;
 
+    [SerializeField]
     protected int mDepth = 0;
 
     public Color color
