@@ -26,6 +26,28 @@ public static class Localization
     private static void Load()
     {
         mDictionary = new Dictionary<string, string>();
+        TextAsset asset = Resources.Load<TextAsset>("Localization");
+        if (asset == null)
+        {
+            return;
+        }
+        string[] lines = asset.text.Split('\n');
+        for (int i = 1; i < lines.Length; i++)
+        {
+            string line = lines[i].TrimEnd('\r');
+            int comma = line.IndexOf(',');
+            if (comma <= 0)
+            {
+                continue;
+            }
+            string text = line.Substring(comma + 1);
+            int next = text.IndexOf(',');
+            if (next >= 0)
+            {
+                text = text.Substring(0, next);
+            }
+            mDictionary[line.Substring(0, comma)] = text.Replace("\\n", "\n");
+        }
     }
 }
 
