@@ -77,7 +77,7 @@ public static class NGUITools
         return depth + 1;
     }
 
-    public static T AddMissingComponent<T>(GameObject go) where T : Component
+    public static T AddMissingComponent<T>(this GameObject go) where T : Component
     {
         T comp = go.GetComponent<T>();
         if (comp == null)
