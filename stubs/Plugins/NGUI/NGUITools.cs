@@ -4,6 +4,8 @@ using UnityEngine;
 
 public static class NGUITools
 {
+    private static AudioSource mSoundSource;
+
     public static void SetActive(GameObject go, bool state)
     {
         if (go != null)
@@ -140,5 +142,21 @@ public static class NGUITools
             }
         }
         return null;
+    }
+
+    /// <summary>Plays the clip once on the UI's own audio source; nothing for no clip or a near-silent volume.</summary>
+    public static AudioSource PlaySound(AudioClip clip, float volume, float pitch)
+    {
+        if (clip == null || volume <= 0.01f)
+        {
+            return null;
+        }
+        if (mSoundSource == null)
+        {
+            mSoundSource = new GameObject("UI Sound").AddComponent<AudioSource>();
+        }
+        mSoundSource.pitch = pitch;
+        mSoundSource.PlayOneShot(clip, volume);
+        return mSoundSource;
     }
 }
