@@ -221,10 +221,9 @@ public class UIFollowTarget : MonoBehaviour
         }
         if (visible || !disableIfInvisible)
         {
-            Vector3 world = uiCamera.ViewportToWorldPoint(pos);
-            transform.position = world;
+            transform.position = uiCamera.ViewportToWorldPoint(pos);
             Vector3 local = transform.localPosition;
-            transform.localPosition = new Vector3(Mathf.Round(local.x), Mathf.Round(local.y), 0f);
+            transform.localPosition = new Vector3(local.x, local.y, 0f);
         }
     }
 }
