@@ -14,9 +14,6 @@ public class UIButtonColor : MonoBehaviour
         Disabled,
     }
 
-    /// <summary>The object whose widget is tinted and whose sprite is swapped; this object when unset.</summary>
-    public GameObject tweenTarget;
-
     public Color disabledColor = Color.grey;
 
     [SerializeField]
@@ -48,11 +45,6 @@ public class UIButtonColor : MonoBehaviour
         }
     }
 
-    protected GameObject target
-    {
-        get { return tweenTarget != null ? tweenTarget : gameObject; }
-    }
-
     protected virtual void OnPress(bool isPressed)
     {
         if (mState != State.Disabled)
@@ -63,7 +55,7 @@ public class UIButtonColor : MonoBehaviour
 
     private void Tint()
     {
-        UIWidget w = target.GetComponent<UIWidget>();
+        UIWidget w = GetComponent<UIWidget>();
         if (w != null)
         {
             w.color = mState == State.Disabled ? disabledColor : mDefaultColor;
@@ -100,14 +92,14 @@ public class UIButton : UIButtonColor
         }
     }
 
-    /// <summary>The sprite the button shows when idle; setting it shows it on the target's sprite.</summary>
+    /// <summary>The sprite the button shows when idle; setting it shows it on the button's sprite.</summary>
     public string normalSprite
     {
         get { return mNormalSprite; }
         set
         {
             mNormalSprite = value;
-            UISprite sprite = target.GetComponent<UISprite>();
+            UISprite sprite = GetComponent<UISprite>();
             if (sprite != null)
             {
                 sprite.spriteName = value;

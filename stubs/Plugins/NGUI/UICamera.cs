@@ -15,9 +15,6 @@ public class UICamera : MonoBehaviour
     /// <summary>Where in the world the last touch that hit the UI landed.</summary>
     public static Vector3 lastWorldPosition = Vector3.zero;
 
-    /// <summary>The object the last hit landed on.</summary>
-    public static GameObject hoveredObject;
-
     /// <summary>Layers whose widgets take this camera's touches.</summary>
     public LayerMask eventReceiverMask = -1;
 
@@ -97,8 +94,8 @@ public class UICamera : MonoBehaviour
     }
 
     /// <summary>
-    /// True when the screen point falls inside a shown widget that takes touches; lastWorldPosition and
-    /// hoveredObject then tell where and what.
+    /// True when the screen point falls inside a shown widget that takes touches; lastWorldPosition then
+    /// tells where.
     /// </summary>
     public static bool Raycast(Vector3 inPos)
     {
@@ -124,7 +121,6 @@ public class UICamera : MonoBehaviour
                 {
                     float fx = b.x != a.x ? (inPos.x - a.x) / (b.x - a.x) : 0.5f;
                     float fy = b.y != a.y ? (inPos.y - a.y) / (b.y - a.y) : 0.5f;
-                    hoveredObject = go;
                     lastWorldPosition = t.TransformPoint(new Vector3((fx - 0.5f) * w.width, (fy - 0.5f) * w.height, 0f));
                     return true;
                 }

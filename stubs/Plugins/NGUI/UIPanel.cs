@@ -1,5 +1,5 @@
-// Stands in for NGUI's UIPanel and UIDrawCall: the container whose alpha and depth apply to the widgets
-// under it. Its size is the screen's in UI units; it keeps one draw call record for its widgets.
+// Stands in for NGUI's UIPanel and UIDrawCall: the container of widgets, holding an alpha and a depth
+// for them. Its size is the screen's in UI units; it keeps one draw call record for its widgets.
 using System.Collections.Generic;
 using UnityEngine;
 

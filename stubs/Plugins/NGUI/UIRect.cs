@@ -50,11 +50,6 @@ public abstract class UIRect : MonoBehaviour
 
     public abstract float alpha { get; set; }
 
-    public GameObject cachedGameObject
-    {
-        get { return gameObject; }
-    }
-
     public Transform cachedTransform
     {
         get { return transform; }

@@ -11,9 +11,6 @@ public class UIToggle : MonoBehaviour
 
     public int group = 0;
 
-    /// <summary>Lets a click turn off the one option of a group that is on.</summary>
-    public bool optionCanBeNone = false;
-
     /// <summary>The value the toggle takes (and announces) when it starts.</summary>
     public bool startsActive = false;
 
@@ -47,7 +44,7 @@ public class UIToggle : MonoBehaviour
 
     public void OnClick()
     {
-        if (!enabled || (mIsActive && group != 0 && !optionCanBeNone))
+        if (!enabled || (mIsActive && group != 0))
         {
             return;
         }
