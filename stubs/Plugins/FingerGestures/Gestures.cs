@@ -107,6 +107,14 @@ public abstract class GestureRecognizer : MonoBehaviour
             sum += f.Position;
         return fingers.Count == 0 ? sum : sum / fingers.Count;
     }
+
+    protected static Vector2 StartCentre(List<FingerGestures.Finger> fingers)
+    {
+        Vector2 sum = Vector2.zero;
+        foreach (FingerGestures.Finger f in fingers)
+            sum += f.StartPosition;
+        return fingers.Count == 0 ? sum : sum / fingers.Count;
+    }
 }
 
 public abstract class GestureRecognizer<T> : GestureRecognizer where T : Gesture, new()
@@ -163,7 +171,7 @@ public class DragRecognizer : GestureRecognizer<DragGesture>
             if (ended || began || Vector2.Distance(finger.Position, finger.StartPosition) <= MoveTolerance)
                 return;
             touches.Sort((a, b) => a.Index.CompareTo(b.Index));
-            m_Gesture = new DragGesture { Fingers = touches, StartPosition = Centre(touches) };
+            m_Gesture = new DragGesture { Fingers = touches, StartPosition = StartCentre(touches) };
             m_Gesture.Position = Centre(touches);
             m_Gesture.DeltaMove = m_Gesture.Position - m_Gesture.StartPosition;
             Raise(m_Gesture, GestureRecognitionState.Started);
@@ -200,7 +208,7 @@ public class PinchRecognizer : GestureRecognizer<PinchGesture>
             float now = Vector2.Distance(touches[0].Position, touches[1].Position);
             if (Mathf.Abs(now - start) <= MoveTolerance)
                 return;
-            m_Gesture = new PinchGesture { Fingers = touches, StartPosition = Centre(touches), Position = Centre(touches), Delta = now - start };
+            m_Gesture = new PinchGesture { Fingers = touches, StartPosition = StartCentre(touches), Position = Centre(touches), Delta = now - start };
             m_Distance = now;
             Raise(m_Gesture, GestureRecognitionState.Started);
             return;
