@@ -38,15 +38,12 @@ namespace Apex.WorldGeometry
 
     public class Cell : IPathNode, IGridCell
     {
-        public Cell(IGrid parent, int x, int z, Vector3 position)
+        public Cell(int x, int z, Vector3 position)
         {
-            this.parent = parent;
             matrixPosX = x;
             matrixPosZ = z;
             this.position = position;
         }
-
-        public IGrid parent { get; private set; }
 
         public int matrixPosX { get; private set; }
 
@@ -85,7 +82,7 @@ namespace Apex.WorldGeometry
             m_Cells = new Cell[sizeX, sizeZ];
             for (int x = 0; x < sizeX; x++)
                 for (int z = 0; z < sizeZ; z++)
-                    m_Cells[x, z] = new Cell(this, x, z, origin + new Vector3((x + 0.5f) * cellSize, 0f, (z + 0.5f) * cellSize));
+                    m_Cells[x, z] = new Cell(x, z, origin + new Vector3((x + 0.5f) * cellSize, 0f, (z + 0.5f) * cellSize));
         }
 
         public int sizeX { get { return m_Cells.GetLength(0); } }

@@ -29,7 +29,6 @@ namespace BehaviorDesigner.Runtime
         readonly List<string> m_Events = new List<string>();
         bool m_Enabled;
         bool m_Awake;
-        bool m_Done;
 
         public bool StartWhenEnabled = true;
 
@@ -62,17 +61,10 @@ namespace BehaviorDesigner.Runtime
             }
         }
 
-        public bool ExecutionComplete { get { return m_Done; } }
-
-        public SharedVariable GetVariable(string name)
+        internal SharedVariable GetVariable(string name)
         {
             SharedVariable variable;
             return m_Variables.TryGetValue(name, out variable) ? variable : null;
-        }
-
-        public void SetVariable(string name, SharedVariable value)
-        {
-            m_Variables[name] = value;
         }
 
         public void SetVariableValue(string name, object value)
@@ -101,7 +93,6 @@ namespace BehaviorDesigner.Runtime
             if (m_Enabled || m_Root == null)
                 return;
             m_Enabled = true;
-            m_Done = false;
             if (!m_Awake)
             {
                 m_Awake = true;
@@ -125,10 +116,7 @@ namespace BehaviorDesigner.Runtime
             if (m_Root == null)
                 return;
             if (m_Root.Run() != TaskStatus.Running && !RestartWhenComplete)
-            {
-                m_Done = true;
                 DisableBehavior();
-            }
         }
 
         void Start()
@@ -251,7 +239,7 @@ namespace BehaviorDesigner.Runtime
             get { return s_Instance ?? (s_Instance = new GlobalVariables()); }
         }
 
-        public SharedVariable GetVariable(string name)
+        internal SharedVariable GetVariable(string name)
         {
             SharedVariable variable;
             return m_Variables.TryGetValue(name, out variable) ? variable : null;

@@ -126,8 +126,6 @@ public class CameraPathAnimator : MonoBehaviour
 
     public float percentage { get { return m_Percentage; } }
 
-    public bool isPlaying { get { return m_Playing; } }
-
     void Awake()
     {
         if (cameraPath == null)

@@ -31,15 +31,13 @@ public static class FingerGestures
     {
         internal Finger(int index) { Index = index; }
 
-        public int Index { get; private set; }
+        internal int Index { get; private set; }
 
-        public bool IsDown { get; internal set; }
+        internal bool IsDown { get; set; }
 
         public Vector2 Position { get; internal set; }
 
-        public Vector2 StartPosition { get; internal set; }
-
-        public Vector2 PreviousPosition { get; internal set; }
+        internal Vector2 StartPosition { get; set; }
     }
 
     static readonly List<Finger> s_Fingers = new List<Finger>();
@@ -52,7 +50,7 @@ public static class FingerGestures
 
     public static event GestureEventHandler OnGestureEvent;
 
-    public static Finger GetFinger(int index)
+    static Finger GetFinger(int index)
     {
         while (s_Fingers.Count <= index)
             s_Fingers.Add(new Finger(s_Fingers.Count));
@@ -60,7 +58,7 @@ public static class FingerGestures
     }
 
     // The fingers currently touching.
-    public static List<Finger> Touches
+    internal static List<Finger> Touches
     {
         get { return s_Fingers.FindAll(f => f.IsDown); }
     }
@@ -76,7 +74,6 @@ public static class FingerGestures
             return;
 
         bool began = down && !finger.IsDown;
-        finger.PreviousPosition = began ? position : finger.Position;
         finger.Position = position;
         if (began)
             finger.StartPosition = position;

@@ -61,7 +61,7 @@ public class LORBEVEL_TimeGroupController : MonoBehaviour
     }
 
     // The speed of the group with that ID, 1 when there is none.
-    public static float SpeedOf(int groupID)
+    internal static float SpeedOf(int groupID)
     {
         LORBEVEL_TimeGroupController group = s_Groups.Find(g => g.GroupID == groupID);
         return group == null ? 1f : group.GroupSpeed;

@@ -31,8 +31,6 @@ namespace WellFired
             }
         }
 
-        public float PlaybackRate { get { return m_PlaybackRate; } }
-
         public bool IsPlaying { get { return m_Playing; } }
 
         public bool IsComplete { get { return !m_Playing && m_RunningTime >= Duration; } }
