@@ -168,8 +168,9 @@ public class iTween : MonoBehaviour
                 m_To = (Vector3)m_Args["amount"];
                 break;
         }
-        if (m_Args.Contains("speed") && distance > 0f)
-            m_Time = distance / Convert.ToSingle(m_Args["speed"]);
+        float speed = m_Args.Contains("speed") ? Convert.ToSingle(m_Args["speed"]) : 0f;
+        if (speed > 0f)
+            m_Time = distance / speed;
         Call("onstart", null, false);
     }
 
