@@ -1,6 +1,7 @@
 // Stand-in for the FingerGestures input asset: finger events and their detectors, gestures and their
 // recognizers (tap, drag, pinch). A detector or recognizer raises its C# event and sends its message
-// (OnFingerDown, OnFingerUp, OnTap, OnDrag, OnPinch) to its own object, as fed by FingerGestures.Touch.
+// (OnFingerDown, OnFingerUp, OnTap, OnDrag, OnPinch) to its own object, a recognizer also to the object
+// under the gesture's start (a raycast from the main camera), as fed by FingerGestures.Touch.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -69,6 +70,10 @@ public class Gesture
     public Vector2 Position { get; internal set; }
 
     public Vector2 StartPosition { get; internal set; }
+
+    // The object under the point where the gesture started (found once, through the main camera).
+    internal GameObject Selection;
+    internal bool Picked;
 }
 
 public class TapGesture : Gesture
@@ -130,7 +135,23 @@ public abstract class GestureRecognizer<T> : GestureRecognizer where T : Gesture
         if (OnGesture != null)
             OnGesture(gesture);
         SendMessage(MessageName, gesture, SendMessageOptions.DontRequireReceiver);
+        if (!gesture.Picked)
+        {
+            gesture.Picked = true;
+            gesture.Selection = Pick(gesture.StartPosition);
+        }
+        if (gesture.Selection != null && gesture.Selection != gameObject)
+            gesture.Selection.SendMessage(MessageName, gesture, SendMessageOptions.DontRequireReceiver);
         FingerGestures.Raise(gesture);
+    }
+
+    static GameObject Pick(Vector2 screenPosition)
+    {
+        Camera camera = Camera.main;
+        RaycastHit hit;
+        if (camera == null || !Physics.Raycast(camera.ScreenPointToRay(screenPosition), out hit))
+            return null;
+        return hit.collider.gameObject;
     }
 }
 
