@@ -2,7 +2,7 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 using Funplus;
-using OIap;
+using static OIap;
 
 /// <summary>
 /// FunplusPayment service provider.

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using GameCore;
+using static GameCore;
 using Rtm.Rpc;
 using net.velmevel.proto;
 using Rtm.Connection;
