@@ -5,7 +5,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 using net.velmevel.proto;
-using j = Strings;
 
 public class ConfigCache
 {

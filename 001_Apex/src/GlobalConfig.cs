@@ -5,7 +5,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using net.velmevel.proto;
-using j = Strings;
 
 public class GlobalConfig : MonoBehaviour
 {

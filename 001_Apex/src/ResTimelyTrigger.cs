@@ -4,7 +4,6 @@
  */
 using UnityEngine;
 using System.Collections.Generic;
-using j = Strings;
 
 public class ResTimelyTrigger
 {

@@ -9,7 +9,6 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 using net.velmevel.proto;
-using j = Strings;
  
 public partial class SoldierThrower {
 

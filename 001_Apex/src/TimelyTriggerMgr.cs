@@ -6,7 +6,6 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using j = Strings;
 
 public class TimelyTriggerMgr
 {
