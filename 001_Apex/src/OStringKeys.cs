@@ -4,6 +4,8 @@
  * lines (see 001_Apex/Resources/builtin_config.txt). The key texts are this class's own; they are
  * spelled like the start's other keys (serverAddr, userName, loginTimeout).
  */
+namespace App;
+
 public class OStringKeys
 {
     // resources and updates

@@ -3,6 +3,8 @@
  * UIUtility.GetLocal. No term of them is found in the code or its data, so each key is the
  * constant's own name; a key the localization lacks shows as "<KEY>".
  */
+namespace App;
+
 public class StringKey
 {
     public const string VERSION_UPDATE_MESSAGE_FORCED_FORMAT = "VERSION_UPDATE_MESSAGE_FORCED_FORMAT";
