@@ -8,6 +8,8 @@ using System.Linq;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 
+#pragma warning disable SYSLIB0050 // the engine's serialization rules follow [Serializable] and [NonSerialized]
+
 namespace UnityEngine
 {
     internal static class Cloner
@@ -92,11 +94,20 @@ namespace UnityEngine
                     if (IsSerialized(f)) yield return f;
         }
 
-        static void CopyFields(object from, object to, Dictionary<Object, Object> map)
+        // A script gets its serialized fields copied; an engine component (declared in this assembly) all of
+        // its state, as the engine keeps it.
+        static void CopyFields(Component from, Component to, Dictionary<Object, Object> map)
         {
-            Type stop = from is MonoBehaviour ? typeof(MonoBehaviour) : from is Component ? typeof(Component) : null;
-            foreach (FieldInfo f in SerializedFields(from.GetType(), stop))
-                f.SetValue(to, CopyValue(f.GetValue(from), f.FieldType, map));
+            if (from is MonoBehaviour)
+            {
+                foreach (FieldInfo f in SerializedFields(from.GetType(), typeof(MonoBehaviour)))
+                    f.SetValue(to, CopyValue(f.GetValue(from), f.FieldType, map));
+                return;
+            }
+            for (Type t = from.GetType(); t != null && t != typeof(Behaviour) && t != typeof(Component); t = t.BaseType)
+                foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                    if (t.Assembly == typeof(Cloner).Assembly ? !f.IsInitOnly : IsSerialized(f))
+                        f.SetValue(to, CopyValue(f.GetValue(from), f.FieldType, map));
         }
 
         static object CopyValue(object value, Type declared, Dictionary<Object, Object> map)

@@ -3,13 +3,14 @@ using System;
 
 namespace UnityEngine
 {
+    // In order of severity, most severe first (Exception passes every filter).
     public enum LogType
     {
-        Error = 0,
-        Assert = 1,
-        Warning = 2,
-        Log = 3,
-        Exception = 4
+        Error,
+        Assert,
+        Warning,
+        Log,
+        Exception
     }
 
     public class Logger

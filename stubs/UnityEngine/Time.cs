@@ -18,6 +18,7 @@ namespace UnityEngine
         public static float maximumDeltaTime { get; set; } = 0.3333333f;
         public static float timeScale { get; set; } = 1f;
         public static int frameCount { get; internal set; }
+        public static int renderedFrameCount => frameCount;
         public static int captureFramerate { get; set; }
         public static float realtimeSinceStartup => (float)s_Clock.Elapsed.TotalSeconds;
 
