@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine: turns asset files into objects, for Resources and AssetBundle alike.
 // "x.prefab" is a GameObject and "x.asset" a data object (both JSON, see PrefabLoader); any file is a
-// TextAsset; any other engine object type asked for (art, sound) is a blank placeholder of that type.
+// TextAsset; any other engine object type asked for (art, sound) is a blank placeholder of that type. Asked
+// for no type, an art or sound file gives the placeholder its extension names (see s_ArtTypes).
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -11,6 +12,14 @@ namespace UnityEngine
 {
     internal static class Assets
     {
+        static readonly Dictionary<string, string> s_ArtTypes = new Dictionary<string, string>
+        {
+            [".mat"] = "Material", [".png"] = "Texture2D", [".jpg"] = "Texture2D", [".tga"] = "Texture2D",
+            [".psd"] = "Texture2D", [".wav"] = "AudioClip", [".ogg"] = "AudioClip", [".mp3"] = "AudioClip",
+            [".anim"] = "AnimationClip", [".controller"] = "RuntimeAnimatorController", [".shader"] = "Shader",
+            [".mesh"] = "Mesh", [".mixer"] = "AudioMixer"
+        };
+
         static readonly ConcurrentDictionary<(string, Type), Type> s_Types = new ConcurrentDictionary<(string, Type), Type>();
 
         // A class of that name (or full name) deriving from baseType, in any loaded assembly.
@@ -56,6 +65,8 @@ namespace UnityEngine
             }
             string any = exts.FirstOrDefault(e => e != ".prefab" && e != ".asset") ?? exts.FirstOrDefault();
             if (any == null) return null;
+            if (type == typeof(Object) && s_ArtTypes.TryGetValue(any, out string artType))
+                type = FindType("UnityEngine." + artType, typeof(Object)) ?? FindType("UnityEngine.Audio." + artType, typeof(Object)) ?? typeof(TextAsset);
             if (type == typeof(TextAsset) || type == typeof(Object)) return new TextAsset(read(any)) { name = name };
             if (type.IsAbstract || typeof(ScriptableObject).IsAssignableFrom(type)) return null;
             var placeholder = (Object)Activator.CreateInstance(type, true);
