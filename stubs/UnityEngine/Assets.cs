@@ -69,7 +69,7 @@ namespace UnityEngine
                 type = FindType("UnityEngine." + artType, typeof(Object)) ?? FindType("UnityEngine.Audio." + artType, typeof(Object)) ?? typeof(TextAsset);
             if (type == typeof(TextAsset) || type == typeof(Object)) return new TextAsset(read(any)) { name = name };
             if (type.IsAbstract || typeof(ScriptableObject).IsAssignableFrom(type)) return null;
-            var placeholder = (Object)Activator.CreateInstance(type, true);
+            Object placeholder = Object.Blank(type);
             placeholder.name = name;
             return placeholder;
         }

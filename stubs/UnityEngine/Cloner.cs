@@ -147,8 +147,8 @@ namespace UnityEngine
             var copy = (Object)RuntimeHelpers.GetUninitializedObject(original.GetType());
             for (Type t = original.GetType(); t != null; t = t.BaseType)
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                    if (!f.IsInitOnly || t != typeof(Object)) f.SetValue(copy, f.GetValue(original));
-            typeof(Object).GetField("m_InstanceId", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(copy, Object.NextId());
+                    f.SetValue(copy, f.GetValue(original));
+            copy.ForgetInstanceId();
             return copy;
         }
     }

@@ -9,10 +9,20 @@ namespace UnityEngine
     public class Object
     {
         static int s_NextId;
-        int m_InstanceId = NextId();
+        int m_InstanceId;
         string m_Name = "";
 
         internal static int NextId() => System.Threading.Interlocked.Increment(ref s_NextId);
+
+        internal void ForgetInstanceId() => m_InstanceId = 0;
+
+        // An engine object of that type with no content (missing art), made even when it has no empty constructor.
+        internal static Object Blank(Type type)
+        {
+            if (type.GetConstructor(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null)
+                return (Object)Activator.CreateInstance(type, true);
+            return (Object)System.Runtime.CompilerServices.RuntimeHelpers.GetUninitializedObject(type);
+        }
         internal bool m_Destroyed;
 
         public string name
@@ -21,14 +31,19 @@ namespace UnityEngine
             set { SetName(value); }
         }
 
-        internal virtual string NameOf() => m_Name;
+        internal virtual string NameOf() => m_Name ?? "";
         internal virtual void SetName(string value) => m_Name = value ?? "";
 
-        public int GetInstanceID() => m_InstanceId;
+        // Numbered when first asked for, so a copy made without a constructor gets its own number too.
+        public int GetInstanceID()
+        {
+            if (m_InstanceId == 0) m_InstanceId = NextId();
+            return m_InstanceId;
+        }
 
         public override string ToString() => name + " (" + GetType().FullName + ")";
         public override bool Equals(object other) => other is Object o ? this == o : (other == null && !Alive(this));
-        public override int GetHashCode() => m_InstanceId;
+        public override int GetHashCode() => GetInstanceID();
 
         internal static bool Alive(Object o) => (object)o != null && !o.m_Destroyed;
 
