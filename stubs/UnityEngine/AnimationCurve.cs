@@ -2,6 +2,7 @@
 // them and held at the first and last key outside their range.
 namespace UnityEngine
 {
+    [System.Serializable]
     public class AnimationCurve
     {
         public Keyframe[] keys;

@@ -3,8 +3,8 @@ namespace UnityEngine
 {
     public struct Bounds
     {
-        private Vector3 m_Center;
-        private Vector3 m_Extents;
+        [SerializeField] private Vector3 m_Center;
+        [SerializeField] private Vector3 m_Extents;
 
         public Bounds(Vector3 center, Vector3 size) { m_Center = center; m_Extents = size * 0.5f; }
 

@@ -7,7 +7,7 @@ namespace UnityEngine
 {
     public struct LayerMask
     {
-        private int m_Mask;
+        [SerializeField] private int m_Mask;
 
         private static readonly string[] s_names = new string[32];
 

@@ -3,8 +3,8 @@ namespace UnityEngine
 {
     public struct Ray
     {
-        private Vector3 m_Origin;
-        private Vector3 m_Direction;
+        [SerializeField] private Vector3 m_Origin;
+        [SerializeField] private Vector3 m_Direction;
 
         public Ray(Vector3 origin, Vector3 direction) { m_Origin = origin; m_Direction = direction.normalized; }
 

@@ -3,8 +3,8 @@ namespace UnityEngine
 {
     public struct Resolution
     {
-        public int width { get; set; }
-        public int height { get; set; }
-        public int refreshRate { get; set; }
+        public int width;
+        public int height;
+        public int refreshRate;
     }
 }
