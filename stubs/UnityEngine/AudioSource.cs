@@ -7,9 +7,15 @@ namespace UnityEngine
 {
     public class AudioSource : Behaviour
     {
-        // The real time play started at (-1 when stopped), and the seconds into the clip it started from.
-        private float m_StartedAt = -1f;
-        private float m_Position;
+        // The real time play started at (-1 when stopped), and the seconds into the clip it started from;
+        // held apart, so that a copy made by Instantiate does not play.
+        private sealed class Playback
+        {
+            internal float startedAt = -1f;
+            internal float position;
+        }
+
+        private readonly Playback m_Playback = new Playback();
 
         public AudioClip clip;
         public AudioMixerGroup outputAudioMixerGroup;
@@ -23,29 +29,29 @@ namespace UnityEngine
         public AudioRolloffMode rolloffMode;
         public float maxDistance = 500f;
 
-        private float Elapsed => m_Position + (Time.realtimeSinceStartup - m_StartedAt) * System.Math.Abs(pitch);
+        private float Elapsed => m_Playback.position + (Time.realtimeSinceStartup - m_Playback.startedAt) * System.Math.Abs(pitch);
 
         public bool isPlaying =>
-            m_StartedAt >= 0f && clip != null && (loop || Elapsed < clip.length);
+            m_Playback.startedAt >= 0f && clip != null && (loop || Elapsed < clip.length);
 
         // The playback position in seconds within the clip; set before Play, playing starts there.
         public float time
         {
-            get => isPlaying ? (clip.length > 0f ? Elapsed % clip.length : 0f) : m_Position;
+            get => isPlaying ? (clip.length > 0f ? Elapsed % clip.length : 0f) : m_Playback.position;
             set
             {
-                m_Position = value;
-                if (m_StartedAt >= 0f)
-                    m_StartedAt = Time.realtimeSinceStartup;
+                m_Playback.position = value;
+                if (m_Playback.startedAt >= 0f)
+                    m_Playback.startedAt = Time.realtimeSinceStartup;
             }
         }
 
-        public void Play() => m_StartedAt = Time.realtimeSinceStartup;
+        public void Play() => m_Playback.startedAt = Time.realtimeSinceStartup;
 
         public void Stop()
         {
-            m_StartedAt = -1f;
-            m_Position = 0f;
+            m_Playback.startedAt = -1f;
+            m_Playback.position = 0f;
         }
 
         // A one-shot does not take the source's clip, so it leaves isPlaying as it was.

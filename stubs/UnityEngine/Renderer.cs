@@ -7,14 +7,18 @@ namespace UnityEngine
     public class Renderer : Component
     {
         [SerializeField] private Material[] m_Materials = new Material[0];
-        private bool m_Instanced;
+        // Whose copies the materials are: a renderer made by Instantiate shares the materials, not their ownership.
+        private readonly object m_Identity = new object();
+        private object m_InstancedFor;
+
+        private bool Instanced { get => m_InstancedFor == m_Identity; set => m_InstancedFor = value ? m_Identity : null; }
 
         public bool enabled = true;
 
         public Material[] sharedMaterials
         {
             get => (Material[])m_Materials.Clone();
-            set { m_Materials = value != null ? (Material[])value.Clone() : new Material[0]; m_Instanced = false; }
+            set { m_Materials = value != null ? (Material[])value.Clone() : new Material[0]; Instanced = false; }
         }
 
         public Material sharedMaterial
@@ -27,18 +31,18 @@ namespace UnityEngine
         {
             get
             {
-                if (!m_Instanced)
+                if (!Instanced)
                 {
                     for (int i = 0; i < m_Materials.Length; i++)
                     {
                         if (m_Materials[i] != null)
                             m_Materials[i] = new Material(m_Materials[i]) { name = m_Materials[i].name + " (Instance)" };
                     }
-                    m_Instanced = true;
+                    Instanced = true;
                 }
                 return (Material[])m_Materials.Clone();
             }
-            set { m_Materials = value != null ? (Material[])value.Clone() : new Material[0]; m_Instanced = true; }
+            set { m_Materials = value != null ? (Material[])value.Clone() : new Material[0]; Instanced = true; }
         }
 
         public Material material
@@ -65,7 +69,7 @@ namespace UnityEngine
             if (m_Materials.Length == 0)
                 m_Materials = new Material[1];
             m_Materials[0] = value;
-            m_Instanced = instanced;
+            Instanced = instanced;
         }
     }
 }
