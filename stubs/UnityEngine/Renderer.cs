@@ -7,6 +7,7 @@ namespace UnityEngine
     public class Renderer : Component
     {
         [SerializeField] private Material[] m_Materials = new Material[0];
+
         // Whose copies the materials are: a renderer made by Instantiate shares the materials, not their ownership.
         private readonly object m_Identity = new object();
         private object m_InstancedFor;
