@@ -84,7 +84,7 @@ namespace UnityEngine
         {
             if (f.IsStatic || f.IsInitOnly || f.IsLiteral || (f.Attributes & FieldAttributes.NotSerialized) != 0) return false;
             if (f.IsPublic) return true;
-            return f.GetCustomAttributes(false).Any(a => a.GetType().Name == "SerializeField");
+            return f.IsDefined(typeof(SerializeField), false);
         }
 
         internal static IEnumerable<FieldInfo> SerializedFields(Type type, Type stopAt)

@@ -114,6 +114,7 @@ namespace UnityEngine
         public Component AddComponent(Type componentType)
         {
             if (componentType == typeof(Transform)) return transform;
+            AddRequired(componentType);
             var c = (Component)Activator.CreateInstance(componentType, true);
             c.m_GameObject = this;
             m_Components.Add(c);
@@ -123,6 +124,15 @@ namespace UnityEngine
                 if (!m_IsAsset) mb.Refresh(activeInHierarchy);
             }
             return c;
+        }
+
+        // The components a script names with [RequireComponent] come first, as the engine adds them.
+        void AddRequired(Type componentType)
+        {
+            foreach (RequireComponent require in componentType.GetCustomAttributes(typeof(RequireComponent), true))
+                foreach (FieldInfo f in typeof(RequireComponent).GetFields())
+                    if (f.GetValue(require) is Type needed && typeof(Component).IsAssignableFrom(needed) && (object)GetComponent(needed) == null)
+                        AddComponent(needed);
         }
 
         // Adds a component without running any lifecycle (the prefab loader and Instantiate fill it first).
