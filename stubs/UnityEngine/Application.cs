@@ -66,12 +66,14 @@ namespace UnityEngine
         public static bool isEditor => false;
         public static bool isMobilePlatform => platform == RuntimePlatform.Android || platform == RuntimePlatform.IPhonePlayer;
         public static bool isPlaying => true;
+        // The player's build values; the start program sets them.
         public static string version { get; set; } = "1.0";
         public static string bundleIdentifier { get; set; } = "";
         public static string unityVersion => "5.6.0f1";
         public static int targetFrameRate { get; set; } = -1;
         public static bool runInBackground { get; set; }
-        public static NetworkReachability internetReachability { get; set; } = NetworkReachability.ReachableViaLocalAreaNetwork;
+        public static NetworkReachability internetReachability =>
+            System.Net.NetworkInformation.NetworkInterface.GetIsNetworkAvailable() ? NetworkReachability.ReachableViaLocalAreaNetwork : NetworkReachability.NotReachable;
 
         // The language of the machine's culture.
         public static SystemLanguage systemLanguage

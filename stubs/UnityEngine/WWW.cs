@@ -27,7 +27,8 @@ namespace UnityEngine
         public WWW(string url, byte[] postData) : this(url, postData, null, null) { }
         public WWW(string url, byte[] postData, Dictionary<string, string> headers) : this(url, postData, headers, null) { }
 
-        // A download kept in the cache folder by url and version (see Caching).
+        // A download kept in the cache folder by url (without its query) and version (see Caching); a crc other
+        // than 0 must be the CRC-32 of the downloaded file, else the request fails.
         public static WWW LoadFromCacheOrDownload(string url, int version) => LoadFromCacheOrDownload(url, version, 0u);
 
         public static WWW LoadFromCacheOrDownload(string url, int version, uint crc) =>
