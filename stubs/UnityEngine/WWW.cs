@@ -12,7 +12,8 @@ namespace UnityEngine
 {
     public class WWW : CustomYieldInstruction, IDisposable
     {
-        static readonly HttpClient s_Client = new HttpClient();
+        // Cookies travel only in the headers the caller sets, as the game keeps them itself.
+        static readonly HttpClient s_Client = new HttpClient(new HttpClientHandler { UseCookies = false });
 
         readonly string m_Url;
         volatile bool m_IsDone;
@@ -84,7 +85,11 @@ namespace UnityEngine
         async Task Http(string url, byte[] postData, Dictionary<string, string> headers)
         {
             var request = new HttpRequestMessage(postData == null ? HttpMethod.Get : HttpMethod.Post, url);
-            if (postData != null) request.Content = new ByteArrayContent(postData);
+            if (postData != null)
+            {
+                request.Content = new ByteArrayContent(postData);
+                request.Content.Headers.TryAddWithoutValidation("Content-Type", "application/x-www-form-urlencoded");
+            }
             if (headers != null)
                 foreach (var h in headers)
                     if (!request.Headers.TryAddWithoutValidation(h.Key, h.Value) && request.Content != null)
