@@ -50,6 +50,12 @@ namespace UnityEngine
                 }
                 else t.SetParent(parent, false);
             }
+            else if ((object)source.transform.m_Parent != null)
+            {
+                // A copy of a child object becomes a root where the original stands.
+                t.localPosition = source.transform.position;
+                t.localRotation = source.transform.rotation;
+            }
             clone.JoinSceneBranch();
             clone.RefreshLifecycle();
             return original is GameObject ? clone : map[original];

@@ -3,12 +3,13 @@
 //   UnityEngine.Host.Step(seconds)  runs one frame: advances Time, runs FixedUpdate (per fixedDeltaTime),
 //       Start of new scripts, Update, due Invoke calls, coroutines, LateUpdate, WaitForEndOfFrame
 //       coroutines, the Destroy queue, then a pending SceneManager.LoadScene.
-//   Host.SetFolders(data, persistent, streaming, temporaryCache, resources)  where Application's paths,
-//       Resources and asset bundles read from (null keeps the current one).
+//   Host.SetFolders(data, persistent, streaming, temporaryCache, resources)  the folders of Application's
+//       paths and the one Resources loads from (null keeps the current one).
 //   Host.AddScene(name, build)  makes a scene loadable by SceneManager (first added = build index 0); build
 //       creates the scene's objects in code, as engine scene files are not shipped.
 //   Application.srcValue  is set by the start program directly.
-//   Host.quitRequested  turns true once Application.Quit ran (OnApplicationQuit has been sent).
+//   Host.quitRequested  turns true once Application.Quit ran (OnApplicationQuit has been sent); the frame
+//       step that follows destroys every object, and the start program stops stepping.
 using System;
 using System.Collections;
 using System.Collections.Concurrent;
@@ -33,6 +34,7 @@ namespace UnityEngine
         static readonly List<Invocation> s_Invokes = new List<Invocation>();
         static readonly List<KeyValuePair<Object, float>> s_DestroyQueue = new List<KeyValuePair<Object, float>>();
         static float s_FixedAccumulator;
+        static bool s_Closed;
 
         public static bool quitRequested { get; internal set; }
 
@@ -71,6 +73,13 @@ namespace UnityEngine
             RunCoroutines(true);
             RunDestroyQueue();
             SceneManagement.SceneManager.RunPendingLoad();
+            if (quitRequested && !s_Closed)
+            {
+                // The player closes: every object is destroyed (OnDisable, OnDestroy) after OnApplicationQuit.
+                s_Closed = true;
+                foreach (GameObject go in GameObject.SceneObjects())
+                    if ((object)go.transform.m_Parent == null) go.DestroyNow();
+            }
             s_Behaviours.RemoveAll(b => b.m_Destroyed);
         }
 
