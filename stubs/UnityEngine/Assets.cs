@@ -63,7 +63,7 @@ namespace UnityEngine
                 Object data = PrefabLoader.LoadData(WWW.Decode(read(".asset")), name, type);
                 return type.IsInstanceOfType(data) ? data : null;
             }
-            string any = exts.FirstOrDefault(e => e != ".prefab" && e != ".asset") ?? exts.FirstOrDefault();
+            string any = exts.FirstOrDefault(e => e != ".prefab" && e != ".asset");
             if (any == null) return null;
             if (type == typeof(Object) && s_ArtTypes.TryGetValue(any, out string artType))
                 type = FindType("UnityEngine." + artType, typeof(Object)) ?? FindType("UnityEngine.Audio." + artType, typeof(Object)) ?? typeof(TextAsset);
