@@ -258,7 +258,7 @@ namespace UnityEngine
 
         static MethodInfo Lookup(Type type, string name, int arity) => s_Cache.GetOrAdd((type, name, arity), key =>
         {
-            for (Type t = key.Item1; t != null && t.Assembly != typeof(Messages).Assembly; t = t.BaseType)
+            for (Type t = key.Item1; t != null && t != typeof(MonoBehaviour) && t != typeof(ScriptableObject) && t != typeof(Object); t = t.BaseType)
                 foreach (MethodInfo m in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                     if (m.Name == key.Item2 && m.GetParameters().Length == key.Item3 && !m.IsGenericMethodDefinition) return m;
             return null;
