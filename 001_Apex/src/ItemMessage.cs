@@ -2,7 +2,7 @@ using UnityEngine;
 
 using net.velmevel.proto;
 using POpt = net.velmevel.proto.MessageOptimizer;
-using PLog = LegionLog;
+using PLog = DebugUtility;
 using PBtr = net.velmevel.preCalc.proto.BattleTranscript;
 
 /// <summary>

@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 
 using net.velmevel.proto;
-using CampaignHUDInfo = UIHUDMgr.CampaignHUDInfo;
+using CampaignHUDInfo = UICampaignHUDInfo;
 
 /// <summary>
 /// Data for one campaign marker. Which of intValue, strValue and progress is read depends on
