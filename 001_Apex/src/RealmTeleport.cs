@@ -77,6 +77,18 @@ public class RealmTeleport : RealmBase
 		return null;
 	}
 
+	public override void GatherAssetsForLoading(string realmId, Action<MemHero> loader)
+	{
+		IList<EncounterInfo> encounterInfos = GetUIEncounterInfo(realmId);
+		if (encounterInfos != null)
+		{
+			foreach (var enemyInfo in encounterInfos)
+			{
+				loader(enemyInfo.ToMemHero());
+			}
+		}
+	}
+
 
 	
 	//------

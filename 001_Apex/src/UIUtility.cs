@@ -5,7 +5,7 @@ using net.velmevel.proto;
 /// Static helpers for interface code: icon and frame names, localized text, sprite or texture
 /// assignment, screen-size conversion and number formatting.
 /// </summary>
-public class UIUtility
+public static class UIUtility
 {
     public const string ICON_UNKNOWN = "missing_texture";
     public const string ABILITY_ICON_DEFAULT = "icon_ability_unknown";
@@ -280,7 +280,7 @@ public class UIUtility
     /// Like SetSprite, returns false whenever the main path fails, even when the fallback texture
     /// was applied.
     /// </summary>
-    public static bool SetTexture(UITexture texture, string path, string defaultPath = null)
+    public static bool SetTexture(this UITexture texture, string path, string defaultPath = null)
     {
         if (texture == null)
         {
@@ -454,7 +454,7 @@ public class UIUtility
         return null;
     }
 
-    public static I2.Loc.Localize SetLocal(UILabel label, string key)
+    public static I2.Loc.Localize SetLocal(this UILabel label, string key)
     {
         if (label == null)
         {
