@@ -1446,6 +1446,26 @@ public class AllianceMgr : MonoBehaviour, IAllianceGuardInfoProvider, IAllianceJ
         return list;
     }
 
+    /// <summary>
+    /// The player's ready heroes to pick a guardian from; a hero already dispatched is listed as
+    /// Selected, so it cannot be picked again.
+    /// </summary>
+    public ICollection<UIAllianceGuardianItemBaseInfo> GetOwnHeroList()
+    {
+        List<UIAllianceGuardianItemBaseInfo> list = new List<UIAllianceGuardianItemBaseInfo>();
+        foreach (Hero hero in PlayerMgr.Instance.GetLocalPlayer().HeroMgr.ReadyHeroes)
+        {
+            HeroDef def = hero.Def;
+            if (def == null)
+            {
+                continue;
+            }
+            var status = GetOwnGuardian(hero.info.id) != null ? HeroItemStatus.Selected : HeroItemStatus.Common;
+            list.Add(new UIAllianceGuardianItemBaseInfo{ heroIcon = def.portrait, roleIcon = def.RoleIcon, unitType = def.type, heroProfession = def.Profession, preamble = def.Preamble, level = hero.info.level, starRating = hero.info.star, name = def.DisplayName, colorRank = hero.info.colorRank, status = status, id = hero.info.id });
+        }
+        return list;
+    }
+
     public UIAllianceGuardianOwnItemInfo GetLockInfo()
     {
         return null;

@@ -36,7 +36,102 @@ public abstract partial class BattleEditTeamBasicSnapshot : IBattleEditTeamBasic
 		this.onHeroListUpdate = s_emptyHeroListUpdate;
 	}
 
+	public BattleEditTeamBasicSnapshot(IList<string> teamInit) : this()
+	{
+		if (teamInit != null)
+		{
+			this._editTeam = new List<string>(teamInit);
+		}
+	}
+
+	/// <summary>
+	/// Edits the caller's list itself, so the caller sees every change.
+	/// </summary>
+	public BattleEditTeamBasicSnapshot(ref IList<string> teamInit) : this()
+	{
+		if (teamInit == null)
+		{
+			teamInit = new List<string>();
+		}
+		this._editTeam = teamInit;
+	}
+
     public IList<string> EditTeam { get { return _editTeam; }}
+
+	/// <summary>
+	/// Keeps each hero's saved hp and defeat state, read when the heroes are listed and selected.
+	/// </summary>
+	protected void AddHeroState(IList<CrusaderHero> heroes)
+	{
+		if (heroes == null)
+			return;
+		if (_unitSnapshot == null)
+			_unitSnapshot = new Dictionary<string, CrusaderHero>();
+		foreach (CrusaderHero hero in heroes)
+		{
+			_unitSnapshot[hero.id] = hero;
+		}
+	}
+
+	/// <summary>
+	/// A hero whose id carries another player's user id is a guardian hired from the alliance.
+	/// </summary>
+	private static bool IsGuardian(string heroId)
+	{
+		string userId = HeroMgr.GetUserIdFromHeroId(heroId);
+		return !string.IsNullOrEmpty(userId) && userId != PlayerMgr.Instance.GetLocalPlayer().m_userId;
+	}
+
+	private bool HasGuardianInTeam()
+	{
+		return this._editTeam.Any(IsGuardian);
+	}
+
+	private UIBattlePlayerHeroInfo GetGuardianUIInfo(AllianceGuardianInfo guardian, HeroItemStatus status)
+	{
+		var hero = guardian.hero;
+		return GetHeroHpRateUIInfo(status, hero.id, hero.level, hero.star, hero.colorRank);
+	}
+
+	public IList<UIBattlePlayerHeroInfo> GetGuardianHeros()
+	{
+		List<UIBattlePlayerHeroInfo> result = new List<UIBattlePlayerHeroInfo>();
+		IList<AllianceGuardianInfo> guardians = AllianceMgr.Instance.guardiansHireable;
+		if (guardians != null)
+		{
+			foreach (AllianceGuardianInfo guardian in guardians)
+			{
+				if (guardian == null || guardian.hero == null)
+					continue;
+				var status = _editTeam.Contains(guardian.hero.id) ? HeroItemStatus.Selected : HeroItemStatus.Common;
+				result.Add(GetGuardianUIInfo(guardian, status));
+			}
+		}
+		return result;
+	}
+
+	/// <summary>
+	/// The team in its edit order; a hero that is neither the player's nor a hireable guardian is skipped.
+	/// </summary>
+	public IList<UIBattlePlayerHeroInfo> GetSelectedHeros()
+	{
+		HeroMgr heroMgr = PlayerMgr.Instance.GetLocalPlayer().HeroMgr;
+		List<UIBattlePlayerHeroInfo> result = new List<UIBattlePlayerHeroInfo>();
+		foreach (string id in _editTeam)
+		{
+			if (IsGuardian(id))
+			{
+				AllianceGuardianInfo guardian = AllianceMgr.Instance.GetHireableGuardian(id);
+				if (guardian != null && guardian.hero != null)
+					result.Add(GetGuardianUIInfo(guardian, HeroItemStatus.Selected));
+				continue;
+			}
+			Hero hero = heroMgr.GetHero(id, false);
+			if (hero != null)
+				result.Add(GetHeroHpRateUIInfo(hero, HeroItemStatus.Selected));
+		}
+		return result;
+	}
 	
 	private UIBattlePlayerHeroInfo GetHeroHpRateUIInfo( HeroItemStatus status, string heroId, int level, int star, int colorRank )
 	{
@@ -122,7 +217,7 @@ public abstract partial class BattleEditTeamBasicSnapshot : IBattleEditTeamBasic
 	
 	public UIBattlePveHeroInfo GetHeroTips( string heroId )
 	{
-		return SnapshotUtility.GetHeroTips( heroId );
+		return SnapshotUtility.GetHeroTips( heroId, false );
 	}
 
 	/// <summary>
