@@ -150,6 +150,34 @@ public partial class ChestSnapshot : IChestInfoProvider
         return res;
     }
 
+    public IList<UIChestInfo> GetChests()
+    {
+        List<UIChestInfo> result = new List<UIChestInfo>();
+        foreach (ResChestInfo chestInfo in ItemMgr.GetAllChestInfo())
+        {
+            result.Add(ToUIChestInfo(chestInfo));
+        }
+        return result;
+    }
+
+    /// <summary>
+    /// The things a chest gave, as items to show.
+    /// </summary>
+    public static IList<UIChestItemInfo> GetChestItems(IList<GameThingInfo> data)
+    {
+        List<UIChestItemInfo> items = new List<UIChestItemInfo>();
+        if (data != null)
+        {
+            foreach (GameThingInfo thing in data)
+            {
+                UIChestItemInfo item = new UIChestItemInfo();
+                SnapshotUtility.GtToCombatReward(thing, item);
+                items.Add(item);
+            }
+        }
+        return items;
+    }
+
     /// <summary>
     /// Maps a key item id to its free-chest timer in epoch milliseconds. After the same stripping
     /// as chestUid and lower-casing, only "silver", "gold" and "bronze" match; any other id returns

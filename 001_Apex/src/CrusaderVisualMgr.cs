@@ -91,7 +91,7 @@ public class CrusaderVisualMgr
 		else
 		{
 			// Server levels are 1-based; the camera config takes a 0-based index, hence the -1.
-			_TocConfig.ExitToGlobalConfig(_CrusaderData.level - 1, force: true);
+			_TocConfig.ExitToGlobalConfig(_CrusaderData.level - 1, immediately: true, null, false);
 			// Node lookup is built only once per config; later loads reuse it, so nodes added to
 			// the scene afterwards are not picked up.
 			if (!_TocConfig.inited)
@@ -199,7 +199,7 @@ public class CrusaderVisualMgr
 		if (_TocConfig != null)
 		{
 			_cacheNextStage = _CrusaderData.level;
-			_TocConfig.ExitToGlobalConfig(-1, force: true, FocusNextLevel, inTurn: false);
+			_TocConfig.ExitToGlobalConfig(-1, immediately: true, FocusNextLevel, toNext: false);
 			CrusaderNode.inLv = _CrusaderData.level;
 		}
 	}
@@ -218,7 +218,7 @@ public class CrusaderVisualMgr
 		// screen.
 		if (_cacheToOpenMudLv > 0 && _cacheToOpenMudLv < _CrusaderData.tier)
 		{
-			GameUI.SwitchScreen("TocFullScreen", destory: false);
+			GameUI.SwitchScreen("TocFullScreen", doTransition: false);
 			string title = string.Format("\u795e\u79d8\u6307\u5f15", _CrusaderData.tier);
 			string desc = $"\u9664\u4e0d\u70ed\uff1a\u6c5f\u6e56\u9ad8\u624b\uff0c\u8d64\u811a\u514d\u8d38\uff0c\u8df3\u8f6c{_CrusaderData.tier}\u91cc\u5f53\u843d\u53d1\u4e9b\u84ec\u677e\u5b50";
 			GameUI.OpenDialogResult openDialogResult = GameUI.CenterMessage(title, desc, 3f, OpenPreBattleScreen);
@@ -227,7 +227,7 @@ public class CrusaderVisualMgr
 		else
 		{
 			CrusaderBattleSetupSnapshot data = new CrusaderBattleSetupSnapshot(_CrusaderData.level);
-			GameUI.SwitchScreen("UI_PreBattleScreen", destory: false, data);
+			GameUI.SwitchScreen("UI_PreBattleScreen", doTransition: false, data);
 		}
 		LoadTocVisual(notifyLoaded: false);
 	}
@@ -235,7 +235,7 @@ public class CrusaderVisualMgr
 	private void OpenPreBattleScreen()
 	{
 		CrusaderBattleSetupSnapshot data = new CrusaderBattleSetupSnapshot(_CrusaderData.level);
-		GameUI.SwitchScreen("UI_PreBattleScreen", destory: false, data);
+		GameUI.SwitchScreen("UI_PreBattleScreen", doTransition: false, data);
 	}
 
 	/// <summary>
@@ -298,7 +298,7 @@ public class CrusaderVisualMgr
 			if (_TocPosDic.ContainsKey(round))
 			{
 				CrusaderNode node = _TocPosDic[round];
-				GameUI.SwitchScreen("TocFullScreen", destory: false);
+				GameUI.SwitchScreen("TocFullScreen", doTransition: false);
 				// Chest sequence runs on the config MonoBehaviour because this class cannot start
 				// coroutines.
 				_TocConfig.StartCoroutine(PlayChestReward(_TocConfig.toc_chest_appear_delay, _TocConfig.toc_chest_open_delay, _TocConfig.toc_chest_screen_delay, node));
@@ -320,7 +320,7 @@ public class CrusaderVisualMgr
 		// Uses the 0-based index of the chest node.
 		_TocConfig.ExitToGlobalConfig(node.toc_level - 1, false, null, true);
 		UIChestOpenInfo window = CrusaderRewardSnapshot.GetOpenInfo(_CrusaderData.chestToOpen.rewards);
-		GameUI.SwitchScreen("RewardScreen_0", destory: false, window);
+		GameUI.SwitchScreen("RewardScreen_0", doTransition: false, window);
 	}
 
 	public void OnRewardConfirm()
@@ -349,7 +349,7 @@ public class CrusaderVisualMgr
 				}
 				}
 			}
-			GameUI.SwitchScreen("TocFullScreen", destory: false);
+			GameUI.SwitchScreen("TocFullScreen", doTransition: false);
 			_cacheToOpenMudLv = _CrusaderData.tier;
 			// Rounds at or past the configured boss round end the run: the next server update
 			// takes the reset path.
@@ -383,7 +383,7 @@ public class CrusaderVisualMgr
 
 	private void FocusNextLevel()
 	{
-		_TocConfig.ExitToGlobalConfig(_cacheNextStage - 1, force: false, EnterNextDetail, inTurn: true);
+		_TocConfig.ExitToGlobalConfig(_cacheNextStage - 1, immediately: false, EnterNextDetail, toNext: true);
 	}
 
 	private void EnterNextDetail()
@@ -450,7 +450,7 @@ public class CrusaderVisualMgr
 	public void EnterDetail(int level, bool toNext)
 	{
 		CrusaderBattleSetupSnapshot data = new CrusaderBattleSetupSnapshot(level);
-		GameUI.SwitchScreen("UI_PreBattleScreen", destory: false, data);
+		GameUI.SwitchScreen("UI_PreBattleScreen", doTransition: false, data);
 		int num = level - 1;
 		// The pre-battle screen always opens; the camera moves only for a level within range.
 		if (_CrusaderData == null || num >= _CrusaderData.allLevels.Count || _CrusaderData.allLevels[num] == null)
@@ -459,11 +459,11 @@ public class CrusaderVisualMgr
 		}
 		if (toNext)
 		{
-			CameraCtrl.SetToDetailConfigInTurnNext(level);
+			CameraCtrl.SetToDetailConfigInTurnNext(level, null);
 		}
 		else
 		{
-			CameraCtrl.SetToDetailConfig(level);
+			CameraCtrl.SetToDetailConfig(level, null);
 		}
 	}
 
@@ -476,7 +476,7 @@ public class CrusaderVisualMgr
 		{
 			level = CrusaderNode.inLv - 1;
 		}
-		CameraCtrl.ExitToGlobalConfig(level);
+		CameraCtrl.ExitToGlobalConfig(level, false, null, false);
 		CrusaderNode.inLv = -1;
 	}
 

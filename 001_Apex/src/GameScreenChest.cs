@@ -491,7 +491,7 @@ public class GameScreenChest : MonoBehaviour, IGameScreen
             info.chest = chest;
             info.items = items;
 
-            GameUI.SwitchScreen("ChestOpen", passbyObject: info, animationTag: "screen_chest_openchest");
+            GameUI.SwitchScreen("ChestOpen", passby: info, context: "screen_chest_openchest");
         }
     }
 

@@ -71,6 +71,65 @@ public class RuneSnapshot : IRuneInfoProvider
         return result;
     }
 
+    /// <summary>
+    /// The runes the owner holds (not those a hero wears) that match, as items; a rune whose set
+    /// has no definition is left out.
+    /// </summary>
+    List<UIRuneItemInfo> GetRuneItems(Predicate<Rune> match)
+    {
+        List<UIRuneItemInfo> result = new List<UIRuneItemInfo>();
+        foreach (Rune _rune in m_owner.Runes)
+        {
+            UIRuneItemInfo info = match(_rune) ? SnapshotUtility.GetRuneItemInfo(_rune) : null;
+            if (info != null)
+                result.Add(info);
+        }
+        return result;
+    }
+
+    /// <summary>
+    /// An empty set string lists every rune the owner holds.
+    /// </summary>
+    public ICollection<UIRuneItemInfo> GetRuneItems(string setStr)
+    {
+        return GetRuneItems(_rune => string.IsNullOrEmpty(setStr) || (RuneMgr.GetSetDef(_rune.setSerial) != null && RuneMgr.GetSetDef(_rune.setSerial).@set == setStr));
+    }
+
+    public ICollection<UIRuneItemInfo> GetRuneItemsBySlot(int slot)
+    {
+        return GetRuneItems(_rune => _rune.slot == (RuneSlot)slot);
+    }
+
+    public int GetRuneCountBySlot(int slot)
+    {
+        return GetRuneItemsBySlot(slot).Count;
+    }
+
+    public ICollection<UIRuneItemInfo> GetRuneItemsSortBySlot()
+    {
+        List<UIRuneItemInfo> result = GetRuneItems(_rune => true);
+        result.Sort(CompareBySlotIndex);
+        return result;
+    }
+
+    /// <summary>
+    /// One entry per rune set, counting the owner's runes of that set, most first.
+    /// </summary>
+    public ICollection<UIRuneSetInfo> GetRuneMenu()
+    {
+        List<UIRuneSetInfo> result = new List<UIRuneSetInfo>();
+        foreach (RuneSetDef _setDef in RuneMgr.AllRuneSets)
+        {
+            UIRuneSetInfo info = SnapshotUtility.GetRuneSetInfo(_setDef.@set);
+            if (info == null)
+                continue;
+            info.runeCount = GetRuneItems(_setDef.@set).Count;
+            result.Add(info);
+        }
+        result.Sort(CompareByRuneCount);
+        return result;
+    }
+
     public UIRuneItemInfo GetRuneItem(string id)
     {
         // Looks only among runes the owner holds, not runes worn by a hero; int.Parse throws on a
