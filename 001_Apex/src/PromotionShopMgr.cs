@@ -251,6 +251,41 @@ public class PromotionShopMgr : MonoBehaviour, IUICommonBuffInfoProvider, IUICom
 		bool result = PremiumShopMgr.Instance.ShowDetail(id.Replace("STORE/DETAIL_PAGE/", string.Empty));
 	}
 
+	/// <summary>
+	/// One entry per campaign trigger whose packages are still on offer, with the seconds left;
+	/// entering one opens that trigger's packages.
+	/// </summary>
+	public IList<UICommonBuffInfo> GetBuffs()
+	{
+		List<UICommonBuffInfo> buffs = new List<UICommonBuffInfo>();
+		Player player = PlayerMgr.Instance.GetLocalPlayer();
+		if (player == null)
+		{
+			return buffs;
+		}
+		foreach (KeyValuePair<int, long> finish in player.m_campaignFinishTriggers)
+		{
+			ResCampaignTrigger resTrigger = CampaignTriggerMgr.GetInfo(finish.Key);
+			if (resTrigger == null)
+			{
+				continue;
+			}
+			System.DateTime endTime = OUtility.MsToLocalTime(finish.Value + (Mathf.RoundToInt(resTrigger.activeHour * 3600)) * 1000L);
+			int leftTime = (int)(endTime - OUtility.Now).TotalSeconds;
+			if (leftTime <= 0)
+			{
+				continue;
+			}
+			UICommonPromotionInfo info = new UICommonPromotionInfo();
+			info.Id = "STORE_UPDATE/CAMPAIGN_ASSISTANT/" + resTrigger.id;
+			info.icon = resTrigger.icon;
+			info.leftTime = leftTime;
+			info.enterCallback = OnCampaignAssistant;
+			buffs.Add(info);
+		}
+		return buffs;
+	}
+
 	private void OnCampaignAssistant(string id)
 	{
 		// Throws if the text left after removing the prefix is not an integer.

@@ -148,6 +148,36 @@ public class PvpSetupSnapshot : IBattlePvpInfoProvider
         return teamInfo;
     }
 
+    /// <summary>
+    /// The opponents of the last search, in the order the server sent them.
+    /// </summary>
+    public IList<UIPVPPlayerTeamInfo> GetMatchList()
+    {
+        List<UIPVPPlayerTeamInfo> matchList = new List<UIPVPPlayerTeamInfo>();
+        foreach (CombatOpponentInfo opponent in opponents)
+        {
+            UIPVPPlayerTeamInfo teamInfo = new UIPVPPlayerTeamInfo();
+            teamInfo.playerID = opponent.userId;
+            teamInfo.name = opponent.name;
+            teamInfo.level = opponent.level;
+            teamInfo.playerIcon = opponent.portrait;
+            teamInfo.power = opponent.power;
+            teamInfo.rating = opponent.rating;
+            teamInfo.fightCost = opponent.cost;
+            teamInfo.heroes = new List<UIBattlePlayerHeroInfo>();
+            foreach (HeroInfo hero in opponent.heros)
+            {
+                UIBattlePlayerHeroInfo heroInfo = SnapshotUtility.CreateUIBattlePvePlayerHeroInfo(HeroItemStatus.Common, hero.id, hero.level, hero.star, hero.colorRank);
+                heroInfo.column = hero.col;
+                heroInfo.row = hero.row;
+                teamInfo.heroes.Add(heroInfo);
+            }
+            matchList.Add(teamInfo);
+        }
+
+        return matchList;
+    }
+
     #region (Pvp主界面)按钮动作
 
     /// <summary>
