@@ -22,6 +22,8 @@ namespace UnityEngine
         Dictionary<string, string> m_ResponseHeaders = new Dictionary<string, string>();
         AssetBundle m_AssetBundle;
         bool m_Disposed;
+        volatile float m_Progress;
+        volatile int m_Received;
 
         public WWW(string url) : this(url, null, null, null) { }
         public WWW(string url, WWWForm form) : this(url, form.data, form.headers, null) { }
@@ -97,14 +99,27 @@ namespace UnityEngine
                         request.Content.Headers.Remove(h.Key);
                         request.Content.Headers.TryAddWithoutValidation(h.Key, h.Value);
                     }
-            using (HttpResponseMessage response = await s_Client.SendAsync(request))
+            using (HttpResponseMessage response = await s_Client.SendAsync(request, HttpCompletionOption.ResponseHeadersRead))
             {
                 var received = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
                 received["STATUS"] = "HTTP/" + response.Version + " " + (int)response.StatusCode + " " + response.ReasonPhrase;
                 foreach (var h in response.Headers.Concat(response.Content.Headers))
                     received[h.Key.ToUpperInvariant()] = string.Join(", ", h.Value);
                 m_ResponseHeaders = received;
-                m_Bytes = await response.Content.ReadAsByteArrayAsync();
+                long? length = response.Content.Headers.ContentLength;
+                var body = new MemoryStream();
+                using (Stream stream = await response.Content.ReadAsStreamAsync())
+                {
+                    var buffer = new byte[81920];
+                    int read;
+                    while ((read = await stream.ReadAsync(buffer, 0, buffer.Length)) > 0)
+                    {
+                        body.Write(buffer, 0, read);
+                        m_Received = (int)body.Length;
+                        if (length > 0) m_Progress = Math.Min(0.99f, (float)body.Length / length.Value);
+                    }
+                }
+                m_Bytes = body.ToArray();
                 if (!response.IsSuccessStatusCode)
                     m_Error = (int)response.StatusCode + " " + response.ReasonPhrase;
             }
@@ -112,9 +127,9 @@ namespace UnityEngine
 
         public string url => m_Url;
         public bool isDone => m_IsDone;
-        public float progress => m_IsDone ? 1f : 0f;
-        public float uploadProgress => m_IsDone ? 1f : 0f;
-        public int bytesDownloaded => m_IsDone ? m_Bytes.Length : 0;
+        public float progress => m_IsDone ? 1f : m_Progress;
+        public float uploadProgress => m_IsDone || m_Received > 0 ? 1f : 0f;
+        public int bytesDownloaded => m_IsDone ? m_Bytes.Length : m_Received;
         public override bool keepWaiting => !m_IsDone;
 
         // Null while running or when the request went well.
