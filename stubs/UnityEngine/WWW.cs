@@ -21,7 +21,7 @@ namespace UnityEngine
         byte[] m_Bytes = new byte[0];
         Dictionary<string, string> m_ResponseHeaders = new Dictionary<string, string>();
         AssetBundle m_AssetBundle;
-        bool m_Disposed;
+        readonly System.Threading.CancellationTokenSource m_Cancel = new System.Threading.CancellationTokenSource();
         volatile float m_Progress;
         volatile int m_Received;
 
@@ -99,7 +99,7 @@ namespace UnityEngine
                         request.Content.Headers.Remove(h.Key);
                         request.Content.Headers.TryAddWithoutValidation(h.Key, h.Value);
                     }
-            using (HttpResponseMessage response = await s_Client.SendAsync(request, HttpCompletionOption.ResponseHeadersRead))
+            using (HttpResponseMessage response = await s_Client.SendAsync(request, HttpCompletionOption.ResponseHeadersRead, m_Cancel.Token))
             {
                 var received = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
                 received["STATUS"] = "HTTP/" + response.Version + " " + (int)response.StatusCode + " " + response.ReasonPhrase;
@@ -108,11 +108,11 @@ namespace UnityEngine
                 m_ResponseHeaders = received;
                 long? length = response.Content.Headers.ContentLength;
                 var body = new MemoryStream();
-                using (Stream stream = await response.Content.ReadAsStreamAsync())
+                using (Stream stream = await response.Content.ReadAsStreamAsync(m_Cancel.Token))
                 {
                     var buffer = new byte[81920];
                     int read;
-                    while ((read = await stream.ReadAsync(buffer, 0, buffer.Length)) > 0)
+                    while ((read = await stream.ReadAsync(buffer, 0, buffer.Length, m_Cancel.Token)) > 0)
                     {
                         body.Write(buffer, 0, read);
                         m_Received = (int)body.Length;
@@ -153,9 +153,10 @@ namespace UnityEngine
             }
         }
 
+        // Aborts a request still running.
         public void Dispose()
         {
-            m_Disposed = true;
+            if (!m_IsDone) m_Cancel.Cancel();
         }
 
         public static string EscapeURL(string s) => Uri.EscapeDataString(s).Replace("%20", "+");
