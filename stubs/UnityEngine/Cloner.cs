@@ -50,6 +50,12 @@ namespace UnityEngine
                 }
                 else t.SetParent(parent, false);
             }
+            else if ((object)source.transform.m_Parent != null)
+            {
+                // A copy of a child object becomes a root where the original stands.
+                t.localPosition = source.transform.position;
+                t.localRotation = source.transform.rotation;
+            }
             clone.JoinSceneBranch();
             clone.RefreshLifecycle();
             return original is GameObject ? clone : map[original];
@@ -84,7 +90,7 @@ namespace UnityEngine
         {
             if (f.IsStatic || f.IsInitOnly || f.IsLiteral || (f.Attributes & FieldAttributes.NotSerialized) != 0) return false;
             if (f.IsPublic) return true;
-            return f.GetCustomAttributes(false).Any(a => a.GetType().Name == "SerializeField");
+            return f.IsDefined(typeof(SerializeField), false);
         }
 
         internal static IEnumerable<FieldInfo> SerializedFields(Type type, Type stopAt)
