@@ -60,6 +60,8 @@ public class HUDText : MonoBehaviour
 
     public int fontSize = 20;
 
+    public FontStyle fontStyle = FontStyle.Normal;
+
     public bool applyGradient;
 
     public Color gradientTop = Color.white;
@@ -79,6 +81,7 @@ public class HUDText : MonoBehaviour
         entry.label.name = counter.ToString();
         entry.label.ambigiousFont = ambigiousFont;
         entry.label.fontSize = fontSize;
+        entry.label.fontStyle = fontStyle;
         entry.label.applyGradient = applyGradient;
         entry.label.gradientTop = gradientTop;
         entry.label.gradientBottom = gradienBottom;

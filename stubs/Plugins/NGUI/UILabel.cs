@@ -31,6 +31,8 @@ public class UILabel : UIWidget
 
     public Object ambigiousFont;
 
+    public FontStyle fontStyle = FontStyle.Normal;
+
     public bool applyGradient;
 
     public Color gradientTop = Color.white;
