@@ -241,7 +241,7 @@ asset
     return asset    ;    }public string
 GetString(string category,string name,int
 
-row,string defaultVal)
+row,string defaultVal = "")
     {return GetValue      (category,name,
 row,
     defaultVal);
@@ -252,7 +252,7 @@ row,
     (string
 category,string name
 
- ,int row,string defaultVal    )
+ ,int row,string defaultVal = ""    )
 {    int
 
 index=
@@ -284,7 +284,7 @@ index    ];}UnityEngine
  m_name+j.FormFactory.ListBuilder(98009)+category+j.FormFactory.ListBuilder(10117));}    }    else
 {UnityEngine.Debug.LogWarning(j.FormFactory.ListBuilder(97928)+m_name+j.FormFactory.ListBuilder(98050)
     +name+j.FormFactory.ListBuilder(10117));}return defaultVal;}
-public  int GetInt(string category,string name,int row,int defaultVal)
+public  int GetInt(string category,string name,int row,int defaultVal = 0)
 {
 string value=GetValue(category,name,row,string.Empty)    ;
 // An empty or missing cell returns defaultVal without a warning. Only text that fails to parse is
@@ -306,7 +306,7 @@ j
 )
 ,    row,j.FormFactory.ListBuilder    (98105    )}    )    );}return defaultVal;}public float GetFloat(   string
    category
-    ,string name,int row,float defaultVal)
+    ,string name,int row,float defaultVal = 0f)
 
 {    string
 value=GetValue(category,name,row    ,string.Empty
@@ -344,7 +344,7 @@ name,int
 
     row,
     type
-defaultVal
+defaultVal = default(type)
  )
 {string
 
@@ -375,7 +375,7 @@ type)    ;}
     }    public type GetContainEnum<type>   (string    category     ,
 string
 name,int     row
-    ,type defaultVal)
+    ,type defaultVal = default(type))
     {      string value=GetValue(   category,name     ,row,string.Empty    )     ;    return ParseContainEnum
     <type
 >(    value,defaultVal);}
