@@ -101,7 +101,7 @@ public class CampaignChapter
 
         foreach (CampaignNode node in allNodes)
         {
-            node.RegionBobFinish ();
+            node.RegionBobFinish (0);
         }
     }
 }

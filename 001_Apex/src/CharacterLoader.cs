@@ -120,7 +120,7 @@ public class CharacterLoader : MonoBehaviour, IDisableObfuscation
 		// A bundle is loaded only for an uncached character, and the flag pairs that load with
 		// exactly one unload below.
 		if (!CharacterDef.IsCached(assetName)) {
-            yield return StartCoroutine(ResourceMgr.LoadAssetBundle(bundleName));
+            yield return StartCoroutine(ResourceMgr.LoadAssetBundle(bundleName, assetName));
             needReleaseAssetBundle = true;
 		}
 
@@ -135,7 +135,7 @@ public class CharacterLoader : MonoBehaviour, IDisableObfuscation
 		}
 
 		if (needReleaseAssetBundle) {
-            ResourceMgr.UnloadAssetBundle(bundleName);
+            ResourceMgr.UnloadAssetBundle(bundleName, assetName);
 		}
 
 		if (loadedCharacter == null) {

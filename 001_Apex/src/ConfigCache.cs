@@ -58,6 +58,22 @@ public class ConfigCache
             return defaultVal;
         return ret;
     }
+
+    /// <summary>
+    /// An entry replaces any earlier one under the same key; listeners hear once per update.
+    /// </summary>
+    public void Update(ConfigEntry[] entries)
+    {
+        if (entries != null)
+        {
+            foreach (ConfigEntry entry in entries)
+            {
+                configs[entry.key] = entry;
+            }
+        }
+        if (OnUpdated != null)
+            OnUpdated(this);
+    }
 }
 
 public class ConfigData : MonoBehaviour

@@ -77,8 +77,8 @@ public class DeathDecay : MonoBehaviour
 		// again.
 		Reset();
 		enabled = true;
-		Soldier.SetBlobShadow(base.transform, enabled: false);
-		Soldier.SetLeaderMark(base.transform, enabled: false);
+		Soldier.SetBlobShadow(base.transform, visible: false);
+		Soldier.SetLeaderMark(base.transform, visible: false);
 		Renderer[] array = OUtility.FindRenderersWithTagOrSMR(base.gameObject, "Decayed");
 		if (array != null && array.Length != 0)
 		{
@@ -110,8 +110,8 @@ public class DeathDecay : MonoBehaviour
 			matInfo.m_material.shader = matInfo.m_beforeShaderPtr;
 		}
 		m_matInfos = new List<MatInfo>();
-		Soldier.SetBlobShadow(base.transform, enabled: true);
-		Soldier.SetLeaderMark(base.transform, enabled: true);
+		Soldier.SetBlobShadow(base.transform, visible: true);
+		Soldier.SetLeaderMark(base.transform, visible: true);
 	}
 
 	private void Update()

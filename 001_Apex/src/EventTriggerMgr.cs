@@ -65,4 +65,20 @@ public class EventTriggerMgr : MonoBehaviour
 			handlers.Add(handler);
 		}
 	}
+
+	/// <summary>
+	/// Hands the event and its arguments to each handler registered for its type, in the order
+	/// they were added.
+	/// </summary>
+	public void NotifyGameEventTrigger(GameEventType type, params object[] args)
+	{
+		IList<IGameEventHandler> handlers = null;
+		if (m_eventHandlers.TryGetValue(type, out handlers))
+		{
+			foreach (IGameEventHandler handler in handlers)
+			{
+				handler.HandleGameEvent(type, args);
+			}
+		}
+	}
 }

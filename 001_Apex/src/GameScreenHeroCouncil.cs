@@ -120,11 +120,11 @@ public class GameScreenHeroCouncil : MonoBehaviour, IGameScreen
 		}
 
 		// Collect all summonable heroes
-		foreach(var info in m_infoProvider.GetSummonableHeroList())
+		foreach(var info in m_infoProvider.GetUnlockedHeroes())
 			ctx.Add(info);
 		
 		// Add all locked (unknown) heroes
-		foreach(var info in m_infoProvider.GetLockedHeoresList())
+		foreach(var info in m_infoProvider.GetLockedHeroes())
 			ctx.Add(info);
 
         // New items are added next to the existing children and old ones are never removed here.

@@ -17,6 +17,11 @@ public interface ICouncilInfoProvider
     /// </summary>
     event Action onForceUpdate;
 
+    /// <summary>
+    /// The list the screen shows, held by the provider; the screen clears and refills it.
+    /// </summary>
+    ICollection<UIHeroCouncilInfo> heroesToSummon { get; }
+
     /// <summary>已解锁的英雄列表</summary>
     ICollection<UIHeroCouncilInfoUnlocked> GetUnlockedHeroes();
 
