@@ -1017,7 +1017,7 @@ public class ONetworkClient : MonoBehaviour
                             MsgExceptionRsp msg = respMsg.body.exceptionRsp;
                             if (msg != null)
                             {
-                                if (msg.descriptionSpecified) exceptionDes = msg.description;
+                                exceptionDes = msg.description;
                             }
                         }
                         ShowServerErrorBox(respMsg.header.err);

@@ -31,7 +31,7 @@ public static class OUtility
 	private static DateTime ORIGIN_TIME = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
 
 	// utility to clear all children of a Transform
-	public static void ClearChildren(Transform trans)
+	public static void ClearChildren(this Transform trans)
 	{
 		if(trans == null)
 		{
@@ -294,7 +294,7 @@ public static class OUtility
 	/// <summary>
 	/// Six digits get opaque alpha appended, for example "#FF8000" becomes 0xFF8000FF.
 	/// </summary>
-	public static Color ToColor(String colorStr)
+	public static Color ToColor(this String colorStr)
 	{
 		// format #FEFEFEFF, alpha is optional
 		if(colorStr[0] == '#')

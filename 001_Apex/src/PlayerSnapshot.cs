@@ -213,6 +213,37 @@ public partial class PlayerSnapshot : ISnapshotState, IHeroInfoProvider, IPlayer
         }
     }
 
+    /// <summary>
+    /// Only a change to the hero on display is passed on.
+    /// </summary>
+    private void OnHeroPowerChanged(Hero hero)
+    {
+        Hero current = GetCurrentSelectedHero();
+        if (current != null && current.info.id == hero.info.id)
+        {
+            onHeroPowerUpdate(hero.info.power);
+        }
+    }
+
+    /// <summary>
+    /// One entry for each hero definition that CollectHeros shows, sorted for display. The roster
+    /// is not changed here.
+    /// </summary>
+    private IList<UIHeroSelectInfo> RefreshHeroLists()
+    {
+        List<UIHeroSelectInfo> heroInfos = new List<UIHeroSelectInfo>();
+        foreach (HeroDef heroDef in HeroMgr.AllHeroDef)
+        {
+            UIHeroSelectInfo info = CollectHeros(heroDef.id);
+            if (info != null)
+            {
+                heroInfos.Add(info);
+            }
+        }
+        heroInfos.Sort(m_compareInfo);
+        return heroInfos;
+    }
+
     private void OnPlayerInfoChanged(Player player)
     {
         PlayerMgr.FillInfo(player, this._PlayerInfo);

@@ -364,7 +364,7 @@ public class UICombatCommanderBar : MonoBehaviour
 		SoundMgr.PlayUISound("combat_trigger_ability_click");
 		if (m_infoProvider != null)
 		{
-			m_infoProvider.TriggerCommanderAbility(id);
+			m_infoProvider.TriggerCommanderAbility(id, true);
 		}
 	}
 

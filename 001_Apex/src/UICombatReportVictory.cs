@@ -350,7 +350,7 @@ public class UICombatReportVictory : UIReportLootBaseView {
             int prevLevel = 0;
             int currLevel = 0;
 
-            hasLevelUp = report.HasPlayerLevelUp(out prevLevel, out currLevel);
+            hasLevelUp = report.HasPlayerLevelUp(ref prevLevel, ref currLevel);
 
             if ( hasLevelUp ) {
                 var p = PlayerMgr.Instance.GetLocalPlayer();

@@ -134,7 +134,7 @@ public class UIGameResourcePanel : MonoBehaviour {
 		if(raidTicketValue != null)
 		{
 			// The raid ticket item id comes from configuration; a missing item shows as zero.
-			PropertyItem item = player.GetItem(GameCore.Configuration.Get<string>("Raid Ticket Item", string.Empty));
+			PropertyItem item = player.GetItem(GameCore.Configuration.Get("Raid Ticket Item", string.Empty));
 			int count = (item == null) ? 0 : item.number;
 			raidTicketValue.SetPlayInfo(raidTicketValue.lastValue, count, duration, 0, "{0}");
 		}

@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class UIInventoryItemFilterCategory : IInventoryItemFilter
 {
-	private UIInventoryItemCategory m_category = null;
+	private UIInventoryItemCategory m_category;
 
 	public UIInventoryItemFilterCategory(UIInventoryItemCategory category)
 	{
