@@ -69,6 +69,14 @@ public class GlobalConfig : MonoBehaviour
         }
     }
 
+    /// <summary>
+    /// As Spreadsheet.ParseContainEnum, with default(type) when nothing matches.
+    /// </summary>
+    public static type ParseContainEnum<type>(string val)
+    {
+        return Spreadsheet.ParseContainEnum(val, default(type));
+    }
+
     public static ResourceType TransResourceType(GameThing thing)
     {
         switch (thing)

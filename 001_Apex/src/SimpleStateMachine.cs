@@ -379,6 +379,18 @@ name,int     row
     {      string value=GetValue(   category,name     ,row,string.Empty    )     ;    return ParseContainEnum
     <type
 >(    value,defaultVal);}
+    /// <summary>
+    /// The member named by the value; else the first member, in declared order, whose name contains
+    /// the value, so "DAILY" gives QUEST_TYPE_DAILY. An empty or unmatched value gives defaultVal.
+    /// </summary>
+    public static type ParseContainEnum<type>(string value, type defaultVal)
+    {
+        if (string.IsNullOrEmpty(value))
+            return defaultVal;
+        string[] names = System.Enum.GetNames(typeof(type));
+        string match = names.Contains(value) ? value : names.FirstOrDefault(n => n.Contains(value));
+        return match == null ? defaultVal : (type)System.Enum.Parse(typeof(type), match);
+    }
     public
    int GetNumRows( string category)
 {
@@ -603,6 +615,29 @@ Node  (    ) {     Letter=     ' '};}public Node RootNode{get {return m_rootNode
 {   word=word.ToLower()+
  '$';Node current=RootNode;foreach(char letter in word){current=(current.AddChild(letter)
 )    ;}}
+/// <summary>
+/// Adds to matches each word stored below node that starts with prefix, current being the letters
+/// on the way to node, and stops once maxMatches words are found.
+/// </summary>
+private void ListBuilder(Node node, HashSet<string> matches, string current, string prefix, int? maxMatches)
+{
+    if (node.Children == null)
+        return;
+    foreach (char letter in node.Keys)
+    {
+        if (maxMatches.HasValue && matches.Count >= maxMatches.Value)
+            return;
+        if (letter == Node.Eow)
+        {
+            if (current.Length >= prefix.Length)
+                matches.Add(current);
+        }
+        else if (current.Length >= prefix.Length || letter == prefix[current.Length])
+        {
+            ListBuilder(node[letter], matches, current + letter, prefix, maxMatches);
+        }
+    }
+}
 public List<string>     Match(string prefix    ,int
 ?maxMatches)    {prefix=prefix.ToLower(
     ) ;
