@@ -45,6 +45,18 @@ public partial class AutoPlayAnimations : MonoBehaviour
 		ShowAssistant();
 	}
 
+	/// <summary>
+	/// Takes the names of every clip the animation holds.
+	/// </summary>
+	void TestBuilder()
+	{
+		m_clips = new List<string>();
+		foreach (AnimationState state in m_anim)
+		{
+			m_clips.Add(state.name);
+		}
+	}
+
 	private Animation GetAnimation()
 	{
 		Animation anim = GetComponent<Animation>();

@@ -24,6 +24,26 @@ public partial class CrusaderEditTeamSnapshot : BattleEditTeamBasicSnapshot
         titleValue = "@Crusader_Edit_Team_UILabel";
     }
 
+    /// <summary>
+    /// Drops from the team each hero the crusade state marks as defeated, as a defeated hero
+    /// cannot be selected.
+    /// </summary>
+    void TestBuilder()
+    {
+        var state = CrusaderMgr.Instance.State;
+        if (state == null)
+        {
+            return;
+        }
+        foreach (CrusaderHero hero in state.playerState)
+        {
+            if (hero.defeat)
+            {
+                EditTeam.Remove(hero.id);
+            }
+        }
+    }
+
     public int EnergyCount
     {
         get

@@ -69,6 +69,42 @@ public partial class DungeonSetupSnapshot : IBattleBaseSetupInfoProvider, IRolSe
 	}
 
 	/// <summary>
+	/// The guardians of the dungeon's current tier, from the encounters of its realm, and their
+	/// summed power. A guardian without a hero definition is left out.
+	/// </summary>
+	private IList<UIBattlePveHeroInfo> ListBuilder (out int guardianPower)
+	{
+		guardianPower = 0;
+		List<UIBattlePveHeroInfo> heros = new List<UIBattlePveHeroInfo> ();
+		net.velmevel.proto.Dungeon dungeon = DungeonMgr.Instance [m_id];
+		ResDungeonTier dungeonTier = DungeonMgr.Instance.GetDungeonTier (m_id, dungeon == null ? 0 : dungeon.tier);
+		IList<EncounterInfo> encounters = dungeonTier == null ? null : RealmMgr.Instance.GetUIEncounterInfo (dungeonTier.realmId);
+		if (encounters == null) {
+			return heros;
+		}
+		foreach (EncounterInfo encounter in encounters) {
+			HeroDef def = HeroMgr.GetDef (encounter.UnitId);
+			if (def == null) {
+				continue;
+			}
+			UIBattlePveHeroInfo heroInfo = new UIBattlePveHeroInfo ();
+			heroInfo.level = encounter.UnitLevel;
+			heroInfo.colorRank = encounter.ColorRank;
+			heroInfo.name = def.DisplayName;
+			heroInfo.starRating = encounter.Stars;
+			heroInfo.unitType = def.type;
+			heroInfo.heroProfession = def.Profession;
+			heroInfo.heroIcon = def.portrait;
+			heroInfo.roleIcon = def.RoleIcon;
+			heroInfo.heroModel = def.GetModel (encounter.Stars);
+			heroInfo.torsoModel = def.torsoModel;
+			heros.Add (heroInfo);
+			guardianPower += HeroMgr.EvaluateHeroPower (encounter.ToMemHero ());
+		}
+		return heros;
+	}
+
+	/// <summary>
 	/// A missing dungeon record falls back to tier 0, stage 0 and full tries.
 	/// </summary>
 	public UICampaignBaseInfo GetCampaignInfo ()
