@@ -62,6 +62,18 @@ public partial class AssetManifestEntry {
 		}
 	}
 
+	/// <summary>
+	/// The form LoadString reads: asset, CRC, size and version, one entry a line, each line ended
+	/// by LineBreak.
+	/// </summary>
+	public static string SaveString(ICollection<AssetManifestEntry> entries) {
+		var sb = new System.Text.StringBuilder();
+		foreach (var entry in entries) {
+			sb.Append(entry.asset).Append(',').Append(entry.crc).Append(',').Append(entry.size).Append(',').Append(entry.version).Append(LineBreak);
+		}
+		return sb.ToString();
+	}
+
 	public static void Save(string file, ICollection<AssetManifestEntry> entries) {
 		using(TextWriter tw = new StreamWriter(file)) {
             tw.Write(SaveString(entries));
