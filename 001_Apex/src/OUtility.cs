@@ -31,7 +31,7 @@ public static class OUtility
 	private static DateTime ORIGIN_TIME = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
 
 	// utility to clear all children of a Transform
-	public static void ClearChildren(Transform trans)
+	public static void ClearChildren(this Transform trans)
 	{
 		if(trans == null)
 		{
