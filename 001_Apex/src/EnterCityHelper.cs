@@ -1,6 +1,10 @@
 using UnityEngine;
 public class EnterCityHelper : MonoBehaviour
 {
+	// The city's level (ManorMgr loads it through LevelMgr), and the custom tag that only previews it.
+	public const string CITY1 = "City1";
+	public const string MODE_PREVIEW = "Preview";
+
 	private static EnterCityHelper s_instance = null;
 	private static float s_checkInterval = 0f;
 	private float m_nextCheckTime = 0f;

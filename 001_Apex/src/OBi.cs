@@ -29,6 +29,10 @@ public class BIEventHelper : Dictionary<string, object>
 /// </summary>
 public class OBi
 {
+    // Keys of a screen button's click event (ContextNodeScreen): the screen goes under "d_c1", as in GameUI's events.
+    public const string SCREEN = "d_c1";
+    public const string UI_BUTTON_CLICKED = "UI_BUTTON_CLICKED";
+
     private class EventEntry
     {
         public EventEntry(string eventName, string properties)
