@@ -6,14 +6,10 @@ using System;
 using UnityEngine;
 
 using App;
-using Holoville.HOTween;
 
 using CombatPrototype;
-using CombatPrototype.FX;
 
 using ProtoBuf;
-using OrangeNet;
-using IxnelixGameClientApi.Model;
 using I2.Loc;
 
 using JetBrains.Annotations;
