@@ -8,7 +8,8 @@
 //        the login: JSON {code, id, sessionId, file}; code "0000" is success.
 //   GET  /version/<platform>?v=   the version check: JSON {a: latest client version, b: update link}.
 //   POST .../service.do           a MsgProto (EvnoRia); the answer is a MsgSet with the request's
-//        messageIndex, holding the reply to the request (id ..._REQ answered by ..._RSP).
+//        messageIndex, holding the reply to the request (id ..._REQ answered by ..._RSP), or no
+//        message for a request this server keeps no state for.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -135,9 +136,9 @@ namespace GameServer
                         reply.body.manorEnterRsp = m_player.Manor();
                         break;
                     default:
-                        // Nothing here keeps state for it: the client gets an empty reply.
-                        Console.WriteLine("no state for " + req.header.id + ", empty reply");
-                        break;
+                        // Nothing here keeps state for it: the set holds no reply, only the index.
+                        Console.WriteLine("no state for " + req.header.id + ", nothing to answer");
+                        return set;
                 }
             set.messages.Add(reply);
             return set;
