@@ -1,6 +1,7 @@
 using System;
 using UnityEngine;
 using net.velmevel.proto;
+using App;
 
 /// <summary>
 /// Drives the client from a ready core to the game: it starts the core, logs in once both the core
