@@ -165,6 +165,22 @@ public class HeroMessage
 		PreCalcClient.RequestServer(net.velmevel.proto.MessageId.HeroChangeRuneReq, body);
 	}
 
+	/// <summary>
+	/// Saves the team as the listed heroes, none of them given a position.
+	/// </summary>
+	public static void SendSaveBattleTeamReq(BattleTeamType type, List<string> heroes)
+	{
+		MsgSaveBattleTeamReq req = new MsgSaveBattleTeamReq();
+		req.type = type;
+		foreach (string hero in heroes)
+		{
+			req.heroes.Add(new BattleTeamHero { heroId = hero, hasValidPos = false });
+		}
+		MessageBody body = new MessageBody();
+		body.saveBattleTeamReq = req;
+		PreCalcClient.RequestServer(net.velmevel.proto.MessageId.MSG_SAVE_BATTLE_TEAM_REQ, body);
+	}
+
 	public static void SendSaveDefenderTeamReq(DefenderInfo definfo)
 	{
 		MsgSaveDefenderTeamReq req = new MsgSaveDefenderTeamReq();

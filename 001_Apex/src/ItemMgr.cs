@@ -266,6 +266,31 @@ public partial class ItemMgr
         return 0;
     }
 
+    /// <summary>
+    /// Every day's rewards of the monthly package, one entry per item with its counts summed over
+    /// the days.
+    /// </summary>
+    public static IList<GameThingInfo> GetTotalRewardsOfMonthlyPackage(string id)
+    {
+        List<GameThingInfo> result = new List<GameThingInfo>();
+        foreach (ResMonthlyPackage package in s_mapMonthlyPackages.Values)
+        {
+            if (package.id != id)
+                continue;
+            foreach (KeyValuePair<string, int> reward in package.GetRewards())
+            {
+                GameThingInfo total = result.Find(gt => gt.key == reward.Key);
+                if (total == null)
+                {
+                    total = new GameThingInfo { thing = GameThing.GameItem, key = reward.Key, count = 0 };
+                    result.Add(total);
+                }
+                total.count += reward.Value;
+            }
+        }
+        return result;
+    }
+
     public static ResMonthlyPackage GetMonthlyPackage(string id,int day)
     {
         string uid = ResMonthlyPackage.GetUID(id, day);
@@ -480,6 +505,17 @@ public partial class ItemMgr
         string item = GameCore.Configuration.Get("raidTicketId", string.Empty);
         return id == item;
 
+    }
+
+    public static void TriggerChestReceived(IList<GameThingInfo> rewards)
+    {
+        onChestOpenReceived(rewards);
+    }
+
+    public static bool IsItemChestKey(string id)
+    {
+        ItemDef def = GetInfo(id);
+        return def != null && def.IsChestKey;
     }
 
     private static void _OnChestOpenReceived(IList<GameThingInfo> rewards)

@@ -16,6 +16,16 @@ public class RuneMessage
 		
 		ONetworkClient.Instance.RequestServer(MessageId.RunePowerUpReq, body);
 	}
+    /// <summary>
+    /// The powered-up rune replaces the stored one, which lets the player announce the power-up.
+    /// </summary>
+    public static void HandleRunePowerUp(MsgRunePowerUpRsp rsp)
+    {
+        Player local = PlayerMgr.Instance.GetLocalPlayer();
+        local.UpdateRune(rsp.id, rsp.rune);
+        local.TriggerPlayerItemChanged(rsp.id.ToString(), Player.ItemEvent.DataUpdated);
+    }
+
     public static void HandleRuneUpdate(MsgRuneUpdate rsp)
     {
         Player local = PlayerMgr.Instance.GetLocalPlayer();
