@@ -251,6 +251,19 @@ public partial class ArmyStats
 		UpdateValue(modifier);
 	}
 	
+	public void UnregisterBuff(int id)
+	{
+		foreach (IList<DockingPaneScope> list in m_statsModifiers.Values)
+		{
+			DockingPaneScope modifier = System.Linq.Enumerable.FirstOrDefault(list, m => m.id == id);
+			if (modifier != null)
+			{
+				list.Remove(modifier);
+				RemoveUpdateValue(modifier);
+			}
+		}
+	}
+
 	#region Value Getters
 
 	private int GetBaseInt(HeroStatsEnum stat)

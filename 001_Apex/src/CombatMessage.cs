@@ -1,0 +1,106 @@
+using net.velmevel.proto;
+
+/// <summary>
+/// Sends the combat requests: starting a battle of each kind, the opponent and battle lists, and
+/// replays.
+/// </summary>
+public static class CombatMessage
+{
+    private static void SendCombatInitReq(MsgCombatInitReq req)
+    {
+        MessageBody body = new MessageBody();
+        body.combatInitReq = req;
+        PreCalcClient.RequestServer(MessageId.MSG_COMBAT_INIT_REQ, body);
+    }
+
+    /// <summary>
+    /// An opponent index of -1 fights the player's own defense.
+    /// </summary>
+    public static void SendPvpCombatInitReq(int opponentUserIndex)
+    {
+        MsgCombatInitReq req = new MsgCombatInitReq();
+        req.mode = BattleMode.BATTLE_MODE_SIEGE;
+        req.opponentUserIndex = opponentUserIndex;
+        SendCombatInitReq(req);
+    }
+
+    public static void SendRevengeCombatInitReq(long battleId, long revengeId)
+    {
+        MsgCombatInitReq req = new MsgCombatInitReq();
+        req.mode = BattleMode.BATTLE_MODE_SIEGE;
+        req.isRevenge = true;
+        req.revengeBattleId = battleId;
+        req.revengeId = revengeId.ToString();
+        SendCombatInitReq(req);
+    }
+
+    public static void SendDungeonCombatInitReq(string dungeonId)
+    {
+        MsgCombatInitReq req = new MsgCombatInitReq();
+        req.mode = BattleMode.BATTLE_MODE_DUNGEON;
+        req.dungeonId = dungeonId;
+        SendCombatInitReq(req);
+    }
+
+    public static void SendTournamentComabtInitReq(string tournamentId)
+    {
+        MsgCombatInitReq req = new MsgCombatInitReq();
+        req.mode = BattleMode.BATTLE_MODE_TOURNAMENT;
+        req.tournamentId = tournamentId;
+        SendCombatInitReq(req);
+    }
+
+    public static void SendCrusaderCombatInitReq()
+    {
+        MsgCombatInitReq req = new MsgCombatInitReq();
+        req.mode = BattleMode.BATTLE_MODE_CRUSADER;
+        SendCombatInitReq(req);
+    }
+
+    /// <summary>
+    /// The tutorial battle is named by its encounter.
+    /// </summary>
+    public static void SendTutorialCombatInitReq(string encounterName)
+    {
+        MsgCombatInitReq req = new MsgCombatInitReq();
+        req.mode = BattleMode.BATTLE_MODE_TUTORIAL;
+        req.encounterName = encounterName;
+        SendCombatInitReq(req);
+    }
+
+    public static void SendCombatOpponentListReq()
+    {
+        MsgCombatOpponentListReq req = new MsgCombatOpponentListReq();
+        MessageBody body = new MessageBody();
+        body.combatOpponentListReq = req;
+        PreCalcClient.RequestServer(MessageId.MSG_COMBAT_OPPONENT_LIST_REQ, body);
+    }
+
+    public static void SendCombatBattleListReq()
+    {
+        MsgCombatBattleListReq req = new MsgCombatBattleListReq();
+        MessageBody body = new MessageBody();
+        body.combatBattleListReq = req;
+        PreCalcClient.RequestServer(MessageId.MSG_COMBAT_BATTLE_LIST_REQ, body);
+    }
+
+    public static void SendCombatReplayReq(ReplayMode mode, long battleId)
+    {
+        MsgCombatReplayReq req = new MsgCombatReplayReq();
+        req.replayMode = mode;
+        req.battleId = battleId;
+        MessageBody body = new MessageBody();
+        body.combatReplayReq = req;
+        PreCalcClient.RequestServer(MessageId.MSG_COMBAT_REPLAY_REQ, body);
+    }
+
+    public static void SendCombatReplaySummaryReq(string userId, long battleId)
+    {
+        MsgCombatReplaySummaryReq req = new MsgCombatReplaySummaryReq();
+        req.userId = userId;
+        req.battleId = battleId;
+        MessageBody body = new MessageBody();
+        body.combatReplaySummaryReq = req;
+        PreCalcClient.RequestServer(MessageId.MSG_COMBAT_REPLAY_SUMMARY_REQ, body);
+    }
+}

@@ -1,0 +1,126 @@
+using System.Collections.Generic;
+using net.velmevel.proto;
+using UnityEngine;
+
+/// <summary>
+/// Carries out the combat commands in order and keeps each one carried out, so a battle can be
+/// sent or written as its list of commands. A replay hands in such a list, and each command is
+/// carried out once combat time reaches the time it was made at.
+/// </summary>
+public class CommandRunner : MonoBehaviour
+{
+	private const int k_heroIdsPerTeam = 1000;
+
+	private static CommandRunner s_instance = null;
+
+	private readonly List<CommandBase> m_executed = new List<CommandBase>();
+
+	private readonly Queue<CommandBase> m_replay = new Queue<CommandBase>();
+
+	private readonly Dictionary<Team, int> m_heroIds = new Dictionary<Team, int>();
+
+	public static CommandRunner Instance
+	{
+		get
+		{
+			if (s_instance == null)
+			{
+				GameObject gameObject = new GameObject("CommandRunner");
+				s_instance = gameObject.AddComponent<CommandRunner>();
+			}
+			return s_instance;
+		}
+	}
+
+	void OnDestroy()
+	{
+		if (s_instance == this)
+		{
+			s_instance = null;
+		}
+	}
+
+	public bool IsReplaying
+	{
+		get { return m_replay.Count > 0; }
+	}
+
+	/// <summary>
+	/// Commands are stamped with combat time.
+	/// </summary>
+	public float GetTime()
+	{
+		return CombatTimebase.Instance.TotalTime;
+	}
+
+	/// <summary>
+	/// Hero ids are unique within a battle; each team has its own block of a thousand.
+	/// </summary>
+	public int CreateHeroId(Team team)
+	{
+		int count;
+		m_heroIds.TryGetValue(team, out count);
+		count++;
+		m_heroIds[team] = count;
+		return (int)team * k_heroIdsPerTeam + count;
+	}
+
+	/// <summary>
+	/// Forgets the commands and hero ids of the last battle.
+	/// </summary>
+	public void Reset()
+	{
+		m_executed.Clear();
+		m_replay.Clear();
+		m_heroIds.Clear();
+	}
+
+	/// <summary>
+	/// A command whose preconditions fail is dropped.
+	/// </summary>
+	public bool Run(CommandBase command)
+	{
+		if (command == null || !command.CheckPreconditions())
+		{
+			return false;
+		}
+		command.Process();
+		m_executed.Add(command);
+		return true;
+	}
+
+	public IList<MsgCombatCommand> GetCommands()
+	{
+		List<MsgCombatCommand> commands = new List<MsgCombatCommand>();
+		foreach (CommandBase command in m_executed)
+		{
+			commands.Add(command.GetProtoBuf());
+		}
+		return commands;
+	}
+
+	/// <summary>
+	/// Queues a recorded battle; commands the game cannot read are skipped.
+	/// </summary>
+	public void LoadReplay(IEnumerable<MsgCombatCommand> commands)
+	{
+		m_replay.Clear();
+		foreach (MsgCombatCommand message in commands)
+		{
+			CommandBase command = CommandBase.CreateCommandFromProto(message);
+			if (command != null)
+			{
+				m_replay.Enqueue(command);
+			}
+		}
+	}
+
+	void Update()
+	{
+		float now = GetTime();
+		while (m_replay.Count > 0 && m_replay.Peek().CreationTime <= now)
+		{
+			Run(m_replay.Dequeue());
+		}
+	}
+}
