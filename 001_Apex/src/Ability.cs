@@ -819,6 +819,23 @@ public partial class Ability : IFXAnimControlOwner
         }
     }
 
+    /// <summary>
+    /// Makes this cast's payloads, one per payload of the ability in order, and queues them in the
+    /// AbilityManager; Execute activates them.
+    /// </summary>
+    protected void FireOffPayloads(int sequenceNumber)
+    {
+        int level = m_myArmy.ICO_GetAbilityLevel(this.AbilityData.Name);
+        foreach (AbilityDataPayload payloadData in this.AbilityData.Payloads)
+        {
+            AbilityPayload payload = m_commander.IASQ_IsCommander
+                ? AbilityPayload.CreateForCommander(sequenceNumber, this, level, this.AbilityData, payloadData, m_myArmy, m_commander, m_target, m_worldTarget, false)
+                : AbilityPayload.CreateForSoldier(sequenceNumber, this, level, this.AbilityData, payloadData, m_myArmy, m_commander, m_target, m_worldTarget, false);
+            AbilityManager.Instance.RegisterPayload(payload);
+            m_pendingPayloads.Add(payload.GetId());
+        }
+    }
+
     private struct PendingPayloadEntry
     {
         public int m_payloadId;

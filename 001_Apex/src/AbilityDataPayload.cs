@@ -22,6 +22,8 @@ public class AbilityDataPayload
 
 	private float m_targetLength;
 
+	private float m_tickTime;
+
 	public string Name { get; private set; }
 
 	public AbilityPayloadType Type { get; private set; }
@@ -51,6 +53,11 @@ public class AbilityDataPayload
 	public AbilityDataPayloadFXPack FXPack { get; private set; }
 
 	public AbilityDataStatMod.ModSet StatMods { get; private set; }
+
+	public IList<AbilityDataBehavior> Behaviors
+	{
+		get { return m_behaviors; }
+	}
 
 	public static void Init()
 	{
@@ -84,6 +91,7 @@ public class AbilityDataPayload
 		m_targetRadius = ss.GetFloat(tabName, "Target_Radius", row, 0f);
 		m_targetLength = ss.GetFloat(tabName, "Target_Length", row, 0f);
 		m_persistTime = ss.GetFloat(tabName, "Persist_Time", row, 0f);
+		m_tickTime = ss.GetFloat(tabName, "Tick_Time", row, 0f);
 		DestroyOnOwnerDeath = ss.GetInt(tabName, "Destroy_On_Owner_Death", row, 0) != 0;
 		SkipFirstTick = ss.GetInt(tabName, "Skip_First_Tick", row, 0) != 0;
 		ChainedPayloadName = ss.GetValue(tabName, "Chained_Payload", row, string.Empty);
@@ -119,6 +127,14 @@ public class AbilityDataPayload
 	public float GetPersistTime(int abilityLevel)
 	{
 		return AbilityDataGrowthMod.GetValue(m_growthModName, AbilityGrowthStat.AGS_PayloadPersistTime, m_persistTime, abilityLevel);
+	}
+
+	/// <summary>
+	/// Seconds between the ticks of a payload that goes on hitting.
+	/// </summary>
+	public float GetTickTime(int abilityLevel)
+	{
+		return AbilityDataGrowthMod.GetValue(m_growthModName, AbilityGrowthStat.AGS_TickTime, m_tickTime, abilityLevel);
 	}
 
 	public float GetTargetRadius(int abilityLevel)

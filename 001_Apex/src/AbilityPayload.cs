@@ -99,6 +99,39 @@ public partial class AbilityPayload : IAbilityPayloadQuery
 		return new AbilityPayload(id, seqNum, parent, abilityLevel, data, payloadData, owner, soldier, target, worldTarget, isProc);
 	}
 
+	/// <summary>
+	/// Builds the payload's targeter, delivery and behaviors from its data, and registers the
+	/// payload chained after it (of the same id type) so that it can be activated when this one
+	/// is delivered.
+	/// </summary>
+	protected AbilityPayload(int id, int seqNum, Ability parent, int abilityLevel, AbilityData data, AbilityDataPayload payloadData, ICombatObject owner, IAbilitySoldierQuery soldier, ICombatObject target, Transform worldTarget, bool isProc)
+	{
+		this.m_info = new PayloadInfo(id, seqNum, abilityLevel, data, payloadData, owner, soldier, target, owner);
+		this.m_parent = parent;
+		this.m_worldTarget = worldTarget;
+		this.m_isProc = isProc;
+		this.m_isFirstTick = true;
+		this.m_tickTime = payloadData.GetTickTime(abilityLevel);
+		this.m_onPayloadEnd = delegate { };
+		this.m_onTargetInactive = delegate { };
+		this.m_targeter = this.CreateTargeter();
+		this.m_delivery = this.CreateDelivery(payloadData.Delivery);
+		this.m_behaviors = new List<AbilityPayloadBehavior>();
+		foreach (AbilityDataBehavior behaviorData in payloadData.Behaviors)
+		{
+			this.m_behaviors.Add(this.CreateBehavior(payloadData.Type, behaviorData));
+		}
+		this.m_fxMgr = new AbilityPayloadFXMgr(payloadData.FXPack.TargetFX);
+		this.m_chainedPayloadId = -1;
+		AbilityDataPayload chained = AbilityDataPayload.GetAbilityDataPayload(payloadData.ChainedPayloadName);
+		if (chained != null)
+		{
+			AbilityPayload next = CreatePayloadOfMyType(seqNum, parent, id, abilityLevel, data, chained, owner, soldier, target, worldTarget, isProc);
+			AbilityManager.Instance.RegisterPayload(next);
+			this.m_chainedPayloadId = next.GetId();
+		}
+	}
+
 	public void SetSequenceNumber(int seqNum)
 	{
 		this.m_info.SequenceNumber = seqNum;

@@ -1,7 +1,8 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// Adds nothing to the base, so it never sets m_done on its own.
+/// Applies the behavior once, on the first tick, and is done.
 /// </summary>
 public class AbilityPayloadBehaviorFireOnce : AbilityPayloadBehavior
 {
@@ -10,5 +11,11 @@ public class AbilityPayloadBehaviorFireOnce : AbilityPayloadBehavior
 	public AbilityPayloadBehaviorFireOnce(PayloadInfo info, AbilityDataBehavior behaviorData, bool isProc) : base(info, behaviorData, isProc)
 	{
 
+	}
+
+	public override void Execute(IList<ICombatObject> targets, Transform location, Vector3 attackDirection)
+	{
+		base.Execute(targets, location, attackDirection);
+		this.m_done = true;
 	}
 }

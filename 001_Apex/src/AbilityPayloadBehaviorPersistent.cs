@@ -16,6 +16,15 @@ public class AbilityPayloadBehaviorPersistent : AbilityPayloadBehavior
 		this.m_persistTime = this.m_info.PayloadData.GetPersistTime(this.m_info.AbilityLevel) + this.m_info.PayloadData.StatMods.GetTotalModValue(AbilityStatModType.MOD_PERSIST_DURATION, this.m_info.Owner.ICO_Stats);
 	}
 
+	/// <summary>
+	/// The persist time runs from the first tick.
+	/// </summary>
+	public override void Execute(System.Collections.Generic.IList<ICombatObject> targets, Transform location, Vector3 attackDirection)
+	{
+		this.m_timeStarted = true;
+		base.Execute(targets, location, attackDirection);
+	}
+
 	public override void Update()
 	{
 		// Time counts only once m_timeStarted is set.

@@ -109,6 +109,20 @@ public class AbilityPayloadFXMgr
         return false;
     }
 
+    /// <summary>
+    /// Starts the FX on each target that does not have it yet.
+    /// </summary>
+    public void ProcessTargets(IList<ICombatObject> targets)
+    {
+        foreach (ICombatObject target in targets)
+        {
+            if (target != null && !Exists(target))
+            {
+                m_fx.Add(new FXContainer(target, m_fxName));
+            }
+        }
+    }
+
     public void Shutdown()
     {
         foreach (FXContainer fx in m_fx)

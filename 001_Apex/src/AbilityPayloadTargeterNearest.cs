@@ -73,6 +73,27 @@ public partial class AbilityPayloadTargeterNearest : AbilityPayloadTargeter
         return false;
     }
 
+    /// <summary>
+    /// Adds the living candidates nearest the position to the results, nearest first, at most
+    /// maxTargets of them.
+    /// </summary>
+    private void FindTargets(Vector3 position, int maxTargets, IList<Army> candidates, List<ICombatObject> results)
+    {
+        ArrayList pairs = new ArrayList();
+        foreach (Army army in candidates)
+        {
+            if (army != null && army.IsAlive)
+            {
+                pairs.Add(new PayloadInfoPair((army.Position - position).sqrMagnitude, army));
+            }
+        }
+        pairs.Sort(new PayloadInfoSorter());
+        for (int i = 0; i < pairs.Count && i < maxTargets; i++)
+        {
+            results.Add(((PayloadInfoPair)pairs[i]).army);
+        }
+    }
+
     private sealed class PayloadInfoPair
     {
         public float dist;

@@ -26,6 +26,9 @@ public class CommandArmyMovePoint : CommandBase
 
   public override void Process()
   {
+    Army army = CombatObjMgr.Instance.GetArmy(this.ArmyId);
+    if (army != null)
+      army.MovePoint(this.location);
   }
 
   protected override CombatCommandBody SerializeBody()
