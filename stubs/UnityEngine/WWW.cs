@@ -12,7 +12,8 @@ namespace UnityEngine
 {
     public class WWW : CustomYieldInstruction, IDisposable
     {
-        static readonly HttpClient s_Client = new HttpClient();
+        // Cookies travel only in the headers the caller sets, as the game keeps them itself.
+        static readonly HttpClient s_Client = new HttpClient(new HttpClientHandler { UseCookies = false });
 
         readonly string m_Url;
         volatile bool m_IsDone;
@@ -20,14 +21,17 @@ namespace UnityEngine
         byte[] m_Bytes = new byte[0];
         Dictionary<string, string> m_ResponseHeaders = new Dictionary<string, string>();
         AssetBundle m_AssetBundle;
-        bool m_Disposed;
+        readonly System.Threading.CancellationTokenSource m_Cancel = new System.Threading.CancellationTokenSource();
+        volatile float m_Progress;
+        volatile int m_Received;
 
         public WWW(string url) : this(url, null, null, null) { }
         public WWW(string url, WWWForm form) : this(url, form.data, form.headers, null) { }
         public WWW(string url, byte[] postData) : this(url, postData, null, null) { }
         public WWW(string url, byte[] postData, Dictionary<string, string> headers) : this(url, postData, headers, null) { }
 
-        // A download kept in the cache folder by url and version (see Caching).
+        // A download kept in the cache folder by url (without its query) and version (see Caching); a crc other
+        // than 0 must be the CRC-32 of the downloaded file, else the request fails.
         public static WWW LoadFromCacheOrDownload(string url, int version) => LoadFromCacheOrDownload(url, version, 0u);
 
         public static WWW LoadFromCacheOrDownload(string url, int version, uint crc) =>
@@ -83,7 +87,11 @@ namespace UnityEngine
         async Task Http(string url, byte[] postData, Dictionary<string, string> headers)
         {
             var request = new HttpRequestMessage(postData == null ? HttpMethod.Get : HttpMethod.Post, url);
-            if (postData != null) request.Content = new ByteArrayContent(postData);
+            if (postData != null)
+            {
+                request.Content = new ByteArrayContent(postData);
+                request.Content.Headers.TryAddWithoutValidation("Content-Type", "application/x-www-form-urlencoded");
+            }
             if (headers != null)
                 foreach (var h in headers)
                     if (!request.Headers.TryAddWithoutValidation(h.Key, h.Value) && request.Content != null)
@@ -91,14 +99,27 @@ namespace UnityEngine
                         request.Content.Headers.Remove(h.Key);
                         request.Content.Headers.TryAddWithoutValidation(h.Key, h.Value);
                     }
-            using (HttpResponseMessage response = await s_Client.SendAsync(request))
+            using (HttpResponseMessage response = await s_Client.SendAsync(request, HttpCompletionOption.ResponseHeadersRead, m_Cancel.Token))
             {
                 var received = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
                 received["STATUS"] = "HTTP/" + response.Version + " " + (int)response.StatusCode + " " + response.ReasonPhrase;
                 foreach (var h in response.Headers.Concat(response.Content.Headers))
                     received[h.Key.ToUpperInvariant()] = string.Join(", ", h.Value);
                 m_ResponseHeaders = received;
-                m_Bytes = await response.Content.ReadAsByteArrayAsync();
+                long? length = response.Content.Headers.ContentLength;
+                var body = new MemoryStream();
+                using (Stream stream = await response.Content.ReadAsStreamAsync(m_Cancel.Token))
+                {
+                    var buffer = new byte[81920];
+                    int read;
+                    while ((read = await stream.ReadAsync(buffer, 0, buffer.Length, m_Cancel.Token)) > 0)
+                    {
+                        body.Write(buffer, 0, read);
+                        m_Received = (int)body.Length;
+                        if (length > 0) m_Progress = Math.Min(0.99f, (float)body.Length / length.Value);
+                    }
+                }
+                m_Bytes = body.ToArray();
                 if (!response.IsSuccessStatusCode)
                     m_Error = (int)response.StatusCode + " " + response.ReasonPhrase;
             }
@@ -106,9 +127,9 @@ namespace UnityEngine
 
         public string url => m_Url;
         public bool isDone => m_IsDone;
-        public float progress => m_IsDone ? 1f : 0f;
-        public float uploadProgress => m_IsDone ? 1f : 0f;
-        public int bytesDownloaded => m_IsDone ? m_Bytes.Length : 0;
+        public float progress => m_IsDone ? 1f : m_Progress;
+        public float uploadProgress => m_IsDone || m_Received > 0 ? 1f : 0f;
+        public int bytesDownloaded => m_IsDone ? m_Bytes.Length : m_Received;
         public override bool keepWaiting => !m_IsDone;
 
         // Null while running or when the request went well.
@@ -132,9 +153,10 @@ namespace UnityEngine
             }
         }
 
+        // Aborts a request still running.
         public void Dispose()
         {
-            m_Disposed = true;
+            if (!m_IsDone) m_Cancel.Cancel();
         }
 
         public static string EscapeURL(string s) => Uri.EscapeDataString(s).Replace("%20", "+");
