@@ -292,6 +292,33 @@ public partial class AiActionMoveLosRanged : IAiActionMoveLos
 		path = null;
 	}
 
+	/// <summary>
+	/// Goes round the blocker on a path to the target, asked of the TargetPather until it has one;
+	/// once the line of sight is clear the army goes straight again.
+	/// </summary>
+	void OnUpdateAvoid()
+	{
+		if (!IsLosBlocked())
+		{
+			stateMachine.Transition(stateDirect);
+			return;
+		}
+		if (path == null)
+		{
+			path = TargetPather.Instance.GetPath(trackedTarget);
+			if (path != null)
+			{
+				var points = new System.Collections.Generic.List<Vector3>();
+				for (int i = 0; i < path.count; i++)
+				{
+					points.Add(path[i].position);
+				}
+				CombatMgr.Instance.FollowPath(ai.MyArmy.ArmyId, points);
+				hasPath = true;
+			}
+		}
+	}
+
 	void ExitMoveToTarget(string stateName)
 	{
 		if(path != null)

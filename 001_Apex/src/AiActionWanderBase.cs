@@ -149,6 +149,24 @@ public abstract partial class AiActionWanderBase : BehaviorDesigner.Runtime.Task
   //-------------------------------------------------------------------------
 
 
+  /// <summary>
+  /// Once the route through the way points is worked out, the army follows it to its end; a
+  /// route that cannot be found is an error.
+  /// </summary>
+  private void OnUpdateFindPath()
+  {
+    if (!myPath.Found || myPath.Route.Count == 0)
+    {
+      simplePathfinding.Transition(ERROR) ;
+      return ;
+    }
+    targetWayPoints = new List<Vector3>(myPath.Route) ;
+    targetPoint = targetWayPoints[targetWayPoints.Count - 1] ;
+    simplePathfinding.Transition(CLEARING) ;
+  }
+
+  //-------------------------------------------------------------------------
+
   private void ExitFollowPath(string from)
   {
     // The path is released on leaving the state and the field is cleared so a stale path is never

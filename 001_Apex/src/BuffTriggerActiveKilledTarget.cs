@@ -54,6 +54,19 @@ public partial class BuffTriggerActiveKilledTarget : BuffTrigger
         }
     }
 
+    /// <summary>
+    /// Listens to the deaths of the monitored unit's living enemies, dropping any earlier list.
+    /// </summary>
+    private void SubscribeEnemyDeaths()
+    {
+        UnsubscribeEnemyDeaths();
+        foreach (Army enemy in CombatMgr.Instance.GetAllEnemies(m_monitoredArmy.ICO_Team))
+        {
+            enemy.ICO_OnDeath += OnEnemyDeath;
+            m_enemies.Add(enemy);
+        }
+    }
+
     private void UnsubscribeEnemyDeaths()
     {
         foreach (ICombatObject col in m_enemies)

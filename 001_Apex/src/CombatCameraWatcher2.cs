@@ -33,9 +33,6 @@ public partial class CombatCameraWatcher2 : MonoBehaviour
     }
 
     private Vector3 m_padDirection = Vector3.zero;
-    /// <summary>
-    /// Not used by the code shown in this file.
-    /// </summary>
     private readonly float k_sizePad = 8.0f;
 
     private void Awake()
@@ -70,5 +67,38 @@ public partial class CombatCameraWatcher2 : MonoBehaviour
                 CameraCtrl.SetBattleWidth(size, Fast);
             }
         }
+    }
+
+    /// <summary>
+    /// Frames the living armies the camera watches: the centre of their spread, its width plus the
+    /// pad, and its depth. False when no such army is left.
+    /// </summary>
+    private bool GetCenterSize(out Vector3 center, out float size, out float depth)
+    {
+        center = Vector3.zero;
+        size = 0.0f;
+        depth = 0.0f;
+        bool found = false;
+        Vector3 min = Vector3.zero;
+        Vector3 max = Vector3.zero;
+        foreach (Army army in CombatObjMgr.Instance.GetAllArmies())
+        {
+            if (army == null || !army.IsAlive || army.IgnoresCameraWatcher)
+            {
+                continue;
+            }
+            Vector3 pos = army.Position;
+            min = found ? Vector3.Min(min, pos) : pos;
+            max = found ? Vector3.Max(max, pos) : pos;
+            found = true;
+        }
+        if (!found)
+        {
+            return false;
+        }
+        center = (min + max) / 2.0f;
+        size = (max.x - min.x) + k_sizePad;
+        depth = max.z - min.z;
+        return true;
     }
 }

@@ -17,6 +17,19 @@ public class MultiPath
     {
     }
 
+    /// <summary>
+    /// True once Go has found every leg.
+    /// </summary>
+    public bool Found { get; private set; }
+
+    /// <summary>
+    /// The joined route from the start through every way point.
+    /// </summary>
+    public IList<Vector3> Route
+    {
+        get { return m_route; }
+    }
+
     public static MultiPath Create()
     {
         return new MultiPath();
@@ -37,6 +50,7 @@ public class MultiPath
     /// </summary>
     public bool Go(Vector3 start, AttributeMask attributes)
     {
+        Found = false;
         m_route.Clear();
         m_route.Add(start);
         PathingAStar engine = new PathingAStar();
@@ -54,6 +68,7 @@ public class MultiPath
             }
             from = to;
         }
+        Found = true;
         return true;
     }
 
@@ -61,5 +76,6 @@ public class MultiPath
     {
         m_wayPoints.Clear();
         m_route.Clear();
+        Found = false;
     }
 }

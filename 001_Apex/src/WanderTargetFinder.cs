@@ -88,4 +88,54 @@ public class WanderTargetFinder
 		return result;
 	}
 
+	/// <summary>
+	/// The free slots around the living armies of the asking army's side, skipping spots already
+	/// taken as wander points.
+	/// </summary>
+	public List<Vector3> GetFriendSlots(ArmyAI inAi)
+	{
+		List<Vector3> result = new List<Vector3>();
+		foreach (TargetSlots slots in GetAllySlots(inAi))
+		{
+			AddFreeSlots(slots, result);
+		}
+		return result;
+	}
+
+	/// <summary>
+	/// The free slots around the ally with the lowest share of its health left.
+	/// </summary>
+	public List<Vector3> GetLowHealthFriend(ArmyAI inAi)
+	{
+		List<Vector3> result = new List<Vector3>();
+		TargetSlots neediest = null;
+		float lowest = float.MaxValue;
+		foreach (TargetSlots slots in GetAllySlots(inAi))
+		{
+			ArmyStats stats = slots.MyAI.MyArmy.Stats;
+			float share = (float)stats.CurrentHp / Mathf.Max(stats.MaxHp, 1);
+			if (share < lowest)
+			{
+				lowest = share;
+				neediest = slots;
+			}
+		}
+		if (neediest != null)
+		{
+			AddFreeSlots(neediest, result);
+		}
+		return result;
+	}
+
+	void AddFreeSlots(TargetSlots slots, List<Vector3> result)
+	{
+		foreach (var slot in slots.MySlots)
+		{
+			var slotPosition = slots.MyPosition + slot.Offset;
+			if (!matchMaker.IsWanderPoint(slotPosition))
+			{
+				result.Add(slotPosition);
+			}
+		}
+	}
 }
