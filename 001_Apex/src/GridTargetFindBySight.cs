@@ -107,6 +107,32 @@ public partial class GridTargetFindBySight : GridTargetProcess
 	}
 
 	/// <summary>
+	/// The open slots of the living enemies that the requester sees past the other sight lines.
+	/// </summary>
+	private List<SlotCandidate> FindQueueConverter(ArmyAI requester)
+	{
+		List<SlotCandidate> queue = new List<SlotCandidate>();
+		foreach (TargetSlots slots in myTargetMgr.MyTargetSlots)
+		{
+			if (slots.MyTeam == requester.MyArmy.Team || !slots.MyAI.MyArmy.IsAlive)
+			{
+				continue;
+			}
+			foreach (SlotInfo slot in slots.MySlots)
+			{
+				if (myMatchMaker.IsSlotOpen(slots.MyAI, slot.SlotNumber) && IsTargetInSight(requester, slots.MyPosition + slot.Offset))
+				{
+					SlotCandidate candidate = new SlotCandidate();
+					candidate.Target = slots;
+					candidate.Slot = slot;
+					queue.Add(candidate);
+				}
+			}
+		}
+		return queue;
+	}
+
+	/// <summary>
 	/// Nearest slot by row gap first, then by column gap; returns null on an empty queue.
 	/// </summary>
 	private SlotCandidate FindClosestTarget(ArmyAI requesterAI, List<SlotCandidate> queue)

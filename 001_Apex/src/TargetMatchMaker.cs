@@ -286,6 +286,25 @@ public partial class TargetMatchMaker
     /// A slot counts as taken only by a valid entry, so stale entries do not block it. Slot 0 is
     /// not special here.
     /// </summary>
+    /// <summary>
+    /// The nearest living of the slotted attackers, to answer on its slot; null when none lives.
+    /// </summary>
+    private TargetInfo ListBuilder(ArmyAI inAi, List<TargetInfo> attackers)
+    {
+        TargetInfo nearest = null;
+        float best = float.MaxValue;
+        foreach (TargetInfo attacker in attackers)
+        {
+            float distance = (attacker.Owner.Position - inAi.Position).magnitude;
+            if (attacker.Owner.MyArmy.IsAlive && distance < best)
+            {
+                best = distance;
+                nearest = attacker;
+            }
+        }
+        return nearest;
+    }
+
     public bool IsSlotOpen(ArmyAI inTarget, int slotNumber)
     {
         foreach (TargetInfo entry in targetPairs)
