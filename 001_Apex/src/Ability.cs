@@ -116,7 +116,7 @@ public partial class Ability : IFXAnimControlOwner
         // null, and every use checks for null.
         if (this.AbilityData.HasPresentation)
         {
-            if (m_myArmy.ICO_Team == Team.TEAM_HERO)
+            if (m_myArmy.ICO_Team == Team.TEAM_FRIEND)
             {
                 this.m_presentation = new AbilityPresentationHero(this, m_myArmy, 
                     this.AbilityData.FXPack.PresentationTime, this.AbilityData.FXPack.PresentationHorizontalOffset);
@@ -413,7 +413,7 @@ public partial class Ability : IFXAnimControlOwner
         //this fires off the payload
         this.m_isRunning = false; //do this before the subscribers get a chance to mess with me somehow
 
-        if (m_myArmy.ICO_Team == Team.TEAM_HERO && m_presentation != null && m_printPresentationTime)
+        if (m_myArmy.ICO_Team == Team.TEAM_FRIEND && m_presentation != null && m_printPresentationTime)
         {
             Debug.Log("PRESENTATION TIME" + ": " + (Time.time - m_presentationStartTime));
         }
@@ -424,7 +424,7 @@ public partial class Ability : IFXAnimControlOwner
             {
                 // Shakes here only when the data puts the shake at Execute. PlayCastFX handles
                 // shakes set to Cast, so each ability shakes at most once per cast.
-                if (m_myArmy.ICO_Team == Team.TEAM_HERO)
+                if (m_myArmy.ICO_Team == Team.TEAM_FRIEND)
                 {
                     CombatCameraControl cam = Camera.main.GetComponent<CombatCameraControl>();
                     if (cam != null)
@@ -594,7 +594,7 @@ public partial class Ability : IFXAnimControlOwner
             {
                 // Only hero-team casts shake the camera. A missing CombatCameraControl on the main
                 // camera skips the shake.
-                if (m_myArmy.ICO_Team == Team.TEAM_HERO)
+                if (m_myArmy.ICO_Team == Team.TEAM_FRIEND)
                 {
                     CombatCameraControl cam = Camera.main.GetComponent<CombatCameraControl>();
                     if (cam != null)

@@ -115,7 +115,7 @@ public partial class TargetMatchMaker
     /// </summary>
     public void TryToStealTarget(TargetInfo inInfo)
     {
-        if (inInfo.TargetType == NetCombatPairType.Flank)
+        if (inInfo.TargetType == NetCombatPairType.COMBAT_PAIR_FLANK)
         {
             if (!inInfo.Owner.IsRanged)
             {
@@ -125,13 +125,13 @@ public partial class TargetMatchMaker
                     if (targetInfo.Target != inInfo.Owner)
                     {
                         targetInfo.Target = inInfo.Owner;
-                        targetInfo.TargetType = NetCombatPairType.Matched;
+                        targetInfo.TargetType = NetCombatPairType.COMBAT_PAIR_MATCHED;
                         targetInfo.SlotNum = inInfo.SlotNum;
-                        inInfo.TargetType = NetCombatPairType.Matched;
+                        inInfo.TargetType = NetCombatPairType.COMBAT_PAIR_MATCHED;
                         foreach (TargetInfo entry in targetPairs)
                         {
                             if (entry.Target == targetInfo.Owner && entry != inInfo)
-                                entry.TargetType = NetCombatPairType.Flank;
+                                entry.TargetType = NetCombatPairType.COMBAT_PAIR_FLANK;
                         }
                     }
                 }
@@ -256,7 +256,7 @@ public partial class TargetMatchMaker
                 if (entry.SlotNum != 0)
                 {
                     knightValues.Add(entry);
-                    if (entry.TargetType != NetCombatPairType.Flank)
+                    if (entry.TargetType != NetCombatPairType.COMBAT_PAIR_FLANK)
                         Debug.LogError(j.FormFactory.ListBuilder(36840));
                 }
             }
@@ -266,13 +266,13 @@ public partial class TargetMatchMaker
             TargetInfo dependencies = ListBuilder(inAi, knightValues);
             if (dependencies != null)
             {
-                dependencies.TargetType = NetCombatPairType.Matched;
+                dependencies.TargetType = NetCombatPairType.COMBAT_PAIR_MATCHED;
                 sourceInfo = new TargetInfo();
                 targetPairs.Add(sourceInfo);
                 sourceInfo.Owner = inAi;
                 sourceInfo.Target = dependencies.Owner;
                 sourceInfo.SlotNum = dependencies.SlotNum;
-                sourceInfo.TargetType = NetCombatPairType.Matched;
+                sourceInfo.TargetType = NetCombatPairType.COMBAT_PAIR_MATCHED;
                 return sourceInfo;
             }
         }
@@ -344,19 +344,19 @@ public partial class TargetMatchMaker
         if (inTarget == null)
         {
             Debug.LogError(j.FormFactory.ListBuilder(36929));
-            return NetCombatPairType.None;
+            return NetCombatPairType.COMBAT_PAIR_NONE;
         }
 
         TargetInfo sourceInfo = targetPairs.Find(entry => entry.Owner == inSource);
 
         if (sourceInfo != null)
-            return NetCombatPairType.None;
+            return NetCombatPairType.COMBAT_PAIR_NONE;
 
 
         foreach (TargetInfo entry in targetPairs)
         {
             if (entry.IsValid && entry.Target == inTarget && entry.SlotNum == slotNum && slotNum != 0)
-                return NetCombatPairType.None;
+                return NetCombatPairType.COMBAT_PAIR_NONE;
 
         }
 
@@ -366,7 +366,7 @@ public partial class TargetMatchMaker
         sourceInfo.Owner = inSource;
         sourceInfo.Target = inTarget;
         sourceInfo.SlotNum = slotNum;
-        sourceInfo.TargetType = NetCombatPairType.Flank;
+        sourceInfo.TargetType = NetCombatPairType.COMBAT_PAIR_FLANK;
 
         // A slotted attack on an idle melee target makes the target fight back at the same slot,
         // but only if that slot around the source is free and the target has line of sight to it.
@@ -381,13 +381,13 @@ public partial class TargetMatchMaker
                 {
                     if (losFinder.IsClearLOS(inTarget, inSource, slotNum))
                     {
-                        sourceInfo.TargetType = NetCombatPairType.Matched;
+                        sourceInfo.TargetType = NetCombatPairType.COMBAT_PAIR_MATCHED;
                         targetInfo = new TargetInfo();
                         targetPairs.Add(targetInfo);
                         targetInfo.Owner = inTarget;
                         targetInfo.Target = inSource;
                         targetInfo.SlotNum = slotNum;
-                        targetInfo.TargetType = NetCombatPairType.Matched;
+                        targetInfo.TargetType = NetCombatPairType.COMBAT_PAIR_MATCHED;
                     }
                 }
             }
@@ -397,8 +397,8 @@ public partial class TargetMatchMaker
             TargetInfo targetInfo = targetPairs.Find(entry => entry.Owner == inTarget);
             if (targetInfo != null && targetInfo.Target == inSource)
             {
-                sourceInfo.TargetType = NetCombatPairType.Matched;
-                targetInfo.TargetType = NetCombatPairType.Matched;
+                sourceInfo.TargetType = NetCombatPairType.COMBAT_PAIR_MATCHED;
+                targetInfo.TargetType = NetCombatPairType.COMBAT_PAIR_MATCHED;
             }
         }
 
@@ -422,14 +422,14 @@ public partial class TargetMatchMaker
         targetInfo = new TargetInfo();
         targetInfo.Owner = inUnit1;
         targetInfo.Target = inUnit2;
-        targetInfo.TargetType = NetCombatPairType.Matched;
+        targetInfo.TargetType = NetCombatPairType.COMBAT_PAIR_MATCHED;
         targetInfo.SlotNum = inSlot;
         targetPairs.Add(targetInfo);
 
         targetInfo = new TargetInfo();
         targetInfo.Owner = inUnit2;
         targetInfo.Target = inUnit1;
-        targetInfo.TargetType = NetCombatPairType.Matched;
+        targetInfo.TargetType = NetCombatPairType.COMBAT_PAIR_MATCHED;
         targetInfo.SlotNum = inSlot;
         targetPairs.Add(targetInfo);
     }
@@ -447,7 +447,7 @@ public partial class TargetMatchMaker
         targetInfo = new TargetInfo();
         targetInfo.Owner = inUnit1;
         targetInfo.Target = inUnit2;
-        targetInfo.TargetType = NetCombatPairType.Flank;
+        targetInfo.TargetType = NetCombatPairType.COMBAT_PAIR_FLANK;
         targetInfo.SlotNum = inSlot;
         targetPairs.Add(targetInfo);
     }
@@ -573,7 +573,7 @@ public partial class TargetMatchMaker
             List<TargetInfo> removeList = new List<TargetInfo>();
             foreach (TargetInfo entry in targetPairs)
             {
-                if (entry.TargetType == NetCombatPairType.None)
+                if (entry.TargetType == NetCombatPairType.COMBAT_PAIR_NONE)
                     removeList.Add(entry);
             }
 
@@ -595,13 +595,13 @@ public partial class TargetMatchMaker
     /// </summary>
     private bool ResolvePair(TargetInfo pair)
     {
-        if (pair.SlotNum != 0 && pair.TargetType == NetCombatPairType.Flank)
+        if (pair.SlotNum != 0 && pair.TargetType == NetCombatPairType.COMBAT_PAIR_FLANK)
         {
             TargetInfo targetInfo = targetPairs.Find(entry => entry.Owner == pair.Target && entry.Target == pair.Owner && entry.SlotNum != 0);
             if (targetInfo != null)
             {
-                pair.TargetType = NetCombatPairType.Matched;
-                targetInfo.TargetType = NetCombatPairType.Matched;
+                pair.TargetType = NetCombatPairType.COMBAT_PAIR_MATCHED;
+                targetInfo.TargetType = NetCombatPairType.COMBAT_PAIR_MATCHED;
                 if (pair.SlotNum != targetInfo.SlotNum)
                 {
                     if (IsSlotOpen(pair.Owner, targetInfo.SlotNum))
@@ -610,8 +610,8 @@ public partial class TargetMatchMaker
                         targetInfo.SlotNum = pair.SlotNum;
                     else
                     {
-                        pair.TargetType = NetCombatPairType.None;
-                        targetInfo.TargetType = NetCombatPairType.None;
+                        pair.TargetType = NetCombatPairType.COMBAT_PAIR_NONE;
+                        targetInfo.TargetType = NetCombatPairType.COMBAT_PAIR_NONE;
                     }
                 }
                 return true;
@@ -631,9 +631,9 @@ public partial class TargetMatchMaker
         {
             TargetInfo targetInfo = targetPairs.Find(down => down.Owner == entry.Target);
             if (!entry.Owner.IsRanged && targetInfo != null && targetInfo.Target != entry.Owner)
-                entry.BonusType = NetCombatPairType.Flank;
+                entry.BonusType = NetCombatPairType.COMBAT_PAIR_FLANK;
             else
-                entry.BonusType = NetCombatPairType.None;
+                entry.BonusType = NetCombatPairType.COMBAT_PAIR_NONE;
         }
     }
 
