@@ -96,7 +96,7 @@ public class Buff
 
         // Duration is the level-based buff duration plus the initiator's duration modifier, e.g. 5
         // seconds at this level plus a 2 second modifier gives 7.
-        m_duration = m_behaviorData.GetBuffDuration(abilityLevel) + m_behaviorData.StatMods.GetTotalModValue(AbilityStatModType.MODIFIER_DURATION, this.initiator.ICO_Stats);
+        m_duration = m_behaviorData.GetBuffDuration(abilityLevel) + m_behaviorData.StatMods.GetTotalModValue(AbilityStatModType.ASM_BuffDuration, this.initiator.ICO_Stats);
 
         // Unsubscribed in OnDisable; if OnDisable never runs, the target keeps a reference to this
         // buff.
