@@ -79,12 +79,12 @@ public partial class Ability : IFXAnimControlOwner
     /// </summary>
     public bool IsPassive
     {
-        get { return AbilityData.BehaviorType == AbilityBehaviorType.ABILITY_Behavior_Passive; }
+        get { return AbilityData.BehaviorType == AbilityBehaviorType.ABT_Passive; }
     }
 
     public bool IsPlaceable
     {
-        get { return AbilityData.BehaviorType == AbilityBehaviorType.ABILITY_Behavior_Placeable; }
+        get { return AbilityData.BehaviorType == AbilityBehaviorType.ABT_Placeable; }
     }
 
     /// <summary>
@@ -129,7 +129,7 @@ public partial class Ability : IFXAnimControlOwner
         }
 
         //instanitiate tactic point
-        if (this.AbilityData.BehaviorType == AbilityBehaviorType.ABILITY_Behavior_Placeable)
+        if (this.AbilityData.BehaviorType == AbilityBehaviorType.ABT_Placeable)
         {
             if (!string.IsNullOrEmpty(this.AbilityData.TacticPoint))
             {
@@ -284,8 +284,8 @@ public partial class Ability : IFXAnimControlOwner
             this.Cancel();
             return false;
         }
-        if (this.AbilityData.BehaviorType == AbilityBehaviorType.ABILITY_Behavior_Passive ||
-           this.AbilityData.BehaviorType == AbilityBehaviorType.ABILITY_Behavior_Placeable)
+        if (this.AbilityData.BehaviorType == AbilityBehaviorType.ABT_Passive ||
+           this.AbilityData.BehaviorType == AbilityBehaviorType.ABT_Placeable)
         {
             Debug.LogWarning("WARNING: " + this.AbilityData.Name + " cannot be fired off as a free ability.");
             this.Cancel();
@@ -459,7 +459,7 @@ public partial class Ability : IFXAnimControlOwner
         m_pendingPayloads.Clear();
         // Resetting the bonus stops a basic attack's flank bonus from carrying into a later
         // non-basic cast, which never sets it.
-        m_flankBonus = FlankBonus.FB_None;
+        m_flankBonus = FlankBonus.FLANK_BONUS_NONE;
 
         if (!string.IsNullOrEmpty(this.AbilityData.FXPack.ExecuteSound))
         {
@@ -723,8 +723,8 @@ public partial class Ability : IFXAnimControlOwner
     /// <param name="targets"></param>
     public void UpdateTargetsHit(int sequenceNumber, HashSet<int> targets)
     {
-        if (this.AbilityData.BehaviorType == AbilityBehaviorType.ABILITY_Behavior_Passive ||
-           this.AbilityData.BehaviorType == AbilityBehaviorType.ABILITY_Behavior_Placeable)
+        if (this.AbilityData.BehaviorType == AbilityBehaviorType.ABT_Passive ||
+           this.AbilityData.BehaviorType == AbilityBehaviorType.ABT_Placeable)
         {
             return;
         }

@@ -251,6 +251,22 @@ public partial class ArmyStats
 		UpdateValue(modifier);
 	}
 	
+	/// <summary>
+	/// Uses up part of the newest buff of the stat, as a shield spends what it absorbed; it does not
+	/// go below zero.
+	/// </summary>
+	private void UpdateValue(AbilityBuffStat stat, float usedUp)
+	{
+		IList<DockingPaneScope> buffList = GetBuffList(stat);
+		if (buffList == null || buffList.Count == 0)
+		{
+			return;
+		}
+		DockingPaneScope modifier = buffList[buffList.Count - 1];
+		modifier.percent = Mathf.Max(modifier.percent - usedUp, 0f);
+		modifier.value = (int)modifier.percent;
+	}
+
 	public void UnregisterBuff(int id)
 	{
 		foreach (IList<DockingPaneScope> list in m_statsModifiers.Values)

@@ -207,7 +207,7 @@ public class Buff
             return;
 
         // first behavior flow; no trigger, remove the buff
-        if (m_behaviorData.BuffTrigger == AbilityBuffTriggerType.BUFF_TYPE_NONE)
+        if (m_behaviorData.BuffTrigger == AbilityBuffTriggerType.ABTT_None)
         {
             // With no trigger the buff asks to be removed on its first state check; DetachBuff
             // does nothing unless the buff is active.
@@ -221,7 +221,7 @@ public class Buff
                 AttachBuff();
         }
         // third behavior flow; activate once the trigger fires
-        else if (m_behaviorData.BuffTriggerAction == AbilityBuffTriggerAction.BUFF_ACTION_SET_INACTIVE)
+        else if (m_behaviorData.BuffTriggerAction == AbilityBuffTriggerAction.ABTA_Disable)
         {
             // if this is not active, see if we met the condition to turn this buff on
             if (!Active)
@@ -309,7 +309,7 @@ public class Buff
         if (m_procTrigger == null)
             return false;
 
-        if (e == AbilityBuffTriggerType.BUFF_TYPE_NONE || e == AbilityBuffTriggerType.BUFF_TYPE_ON_TARGET_ACQUIRE)
+        if (e == AbilityBuffTriggerType.ABTT_None || e == AbilityBuffTriggerType.BUFF_TYPE_ON_TARGET_ACQUIRE)
         {
             return false;
         }
@@ -512,7 +512,7 @@ public class Buff
 
             buffinfo.id = Id;
             buffinfo.icon = ico;
-            buffinfo.isDebuff = m_behaviorData.Type == AbilityPayloadBehaviorType.PAYLOAD_BEHAVIOR_DEBUFF;
+            buffinfo.isDebuff = m_behaviorData.Type == AbilityPayloadBehaviorType.APBT_DeBuff;
 
             buffinfo.time = m_duration;
 
@@ -532,7 +532,7 @@ public class Buff
         if (!m_payloadFxPack.HasBuffColor)
             return;
 
-        SetColor(m_target, m_payloadFxPack.BuffColor);
+        SetColor(m_target.ICO_Transform, m_payloadFxPack.BuffColor);
     }
 
     private void RevertBuffColor()
@@ -540,7 +540,7 @@ public class Buff
         if (!m_payloadFxPack.HasBuffColor)
             return;
 
-        SetColor(m_target, AbilityDataFXPack.DEFAULT_COLOR);
+        SetColor(m_target.ICO_Transform, AbilityDataFXPack.DEFAULT_COLOR);
     }
 
     /// <summary>

@@ -97,6 +97,21 @@ public class BuffManager : MonoBehaviour
     }
 
     /// <summary>
+    /// True while any buff of the stat is on the target.
+    /// </summary>
+    public bool CheckBuffExist(int targetId, net.velmevel.proto.AbilityBuffStat stat)
+    {
+        foreach (Buff buff in GetBuffsOnTarget(targetId))
+        {
+            if (buff.BuffStatType == stat)
+            {
+                return true;
+            }
+        }
+        return false;
+    }
+
+    /// <summary>
     /// Gets all buffs and debuffs affecting a target
     /// </summary>
     public IList<Buff> GetBuffsOnTarget(int targetId)

@@ -100,12 +100,12 @@ public static class CombatCalculator
             damage = (int)(baseDamage * percentModifier * critModifier);
 
             // Add flank bonus
-            if (flankBonus == FlankBonus.Front)
+            if (flankBonus == FlankBonus.FLANK_BONUS_PREEMPTIVE_STRIKE)
             {
                 float percentBonus = damage * (GameCore.Configuration.GetFloat(DebugConstants.f6odNX, 0) / 100.0f);
                 damage += (int)percentBonus;
             }
-            else if (flankBonus == FlankBonus.Back)
+            else if (flankBonus == FlankBonus.FLANK_BONUS_FLANK)
             {
                 float percentBonus = damage * (GameCore.Configuration.GetFloat(DebugConstants.lv65LWyUO, 0) / 100.0f);
                 damage += (int)percentBonus;
@@ -283,7 +283,7 @@ public static class CombatCalculator
     public static bool IsPhysicalDamage(AbilityDataBehavior behaviorData)
     {
         // Damage over time counts as physical here, so it uses physical penetration and defense.
-        return behaviorData.DamageType == AbilityDamageType.Physical || behaviorData.DamageType == AbilityDamageType.PhysicalOverTime;
+        return behaviorData.DamageType == AbilityDamageType.ADT_Physical || behaviorData.DamageType == AbilityDamageType.PhysicalOverTime;
     }
 
     /// <summary>
@@ -293,17 +293,17 @@ public static class CombatCalculator
     /// <param name="behaviorData">Behavior data.</param>
     public static bool IsMagicalDamage(AbilityDataBehavior behaviorData)
     {
-        return behaviorData.DamageType == AbilityDamageType.Magical || behaviorData.DamageType == AbilityDamageType.MagicalOverTime;
+        return behaviorData.DamageType == AbilityDamageType.ADT_Magical || behaviorData.DamageType == AbilityDamageType.MagicalOverTime;
     }
 
     public static bool IsTrueDamage(AbilityDataBehavior behaviorData)
     {
-        return behaviorData.DamageType == AbilityDamageType.True;
+        return behaviorData.DamageType == AbilityDamageType.ADT_True;
     }
 
     private static bool IsDirectDamage(AbilityDataBehavior behaviorData)
     {
-        return behaviorData.DamageType == AbilityDamageType.Physical || behaviorData.DamageType == AbilityDamageType.Magical;
+        return behaviorData.DamageType == AbilityDamageType.ADT_Physical || behaviorData.DamageType == AbilityDamageType.ADT_Magical;
     }
 
     private static bool IsDamageOverTime(AbilityDataBehavior behaviorData)
@@ -323,6 +323,6 @@ public static class CombatCalculator
     /// <param name="behaviorData">Behavior data.</param>
     public static bool IsHeal(AbilityDataBehavior behaviorData)
     {
-        return behaviorData.DamageType == AbilityDamageType.Heal;
+        return behaviorData.DamageType == AbilityDamageType.ADT_Heal;
     }
 }
