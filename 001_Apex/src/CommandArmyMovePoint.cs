@@ -10,7 +10,7 @@ public class CommandArmyMovePoint : CommandBase
   private Vector3 location;
 
   public CommandArmyMovePoint(int armyId, Vector3 location)
-    : base(armyId, CombatCommandId.ARMY_MOVE_POINT)
+    : base(armyId, CombatCommandId.COMBAT_COMMAND_ARMY_MOVE_POINT)
   {
     this.location = location;
   }
@@ -26,6 +26,9 @@ public class CommandArmyMovePoint : CommandBase
 
   public override void Process()
   {
+    Army army = CombatObjMgr.Instance.GetArmy(this.ArmyId);
+    if (army != null)
+      army.MovePoint(this.location);
   }
 
   protected override CombatCommandBody SerializeBody()
