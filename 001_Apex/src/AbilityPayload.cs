@@ -99,6 +99,39 @@ public partial class AbilityPayload : IAbilityPayloadQuery
 		return new AbilityPayload(id, seqNum, parent, abilityLevel, data, payloadData, owner, soldier, target, worldTarget, isProc);
 	}
 
+	/// <summary>
+	/// Builds the payload's targeter, delivery and behaviors from its data, and registers the
+	/// payload chained after it (of the same id type) so that it can be activated when this one
+	/// is delivered.
+	/// </summary>
+	protected AbilityPayload(int id, int seqNum, Ability parent, int abilityLevel, AbilityData data, AbilityDataPayload payloadData, ICombatObject owner, IAbilitySoldierQuery soldier, ICombatObject target, Transform worldTarget, bool isProc)
+	{
+		this.m_info = new PayloadInfo(id, seqNum, abilityLevel, data, payloadData, owner, soldier, target, owner);
+		this.m_parent = parent;
+		this.m_worldTarget = worldTarget;
+		this.m_isProc = isProc;
+		this.m_isFirstTick = true;
+		this.m_tickTime = payloadData.GetTickTime(abilityLevel);
+		this.m_onPayloadEnd = delegate { };
+		this.m_onTargetInactive = delegate { };
+		this.m_targeter = this.CreateTargeter();
+		this.m_delivery = this.CreateDelivery(payloadData.Delivery);
+		this.m_behaviors = new List<AbilityPayloadBehavior>();
+		foreach (AbilityDataBehavior behaviorData in payloadData.Behaviors)
+		{
+			this.m_behaviors.Add(this.CreateBehavior(payloadData.Type, behaviorData));
+		}
+		this.m_fxMgr = new AbilityPayloadFXMgr(payloadData.FXPack.TargetFX);
+		this.m_chainedPayloadId = -1;
+		AbilityDataPayload chained = AbilityDataPayload.GetAbilityDataPayload(payloadData.ChainedPayloadName);
+		if (chained != null)
+		{
+			AbilityPayload next = CreatePayloadOfMyType(seqNum, parent, id, abilityLevel, data, chained, owner, soldier, target, worldTarget, isProc);
+			AbilityManager.Instance.RegisterPayload(next);
+			this.m_chainedPayloadId = next.GetId();
+		}
+	}
+
 	public void SetSequenceNumber(int seqNum)
 	{
 		this.m_info.SequenceNumber = seqNum;
@@ -108,28 +141,28 @@ public partial class AbilityPayload : IAbilityPayloadQuery
 	{
 		switch (this.m_info.PayloadData.TargetShape)
 		{
-		case AbilityTargetShape.TARGET_SINGLE:
+		case AbilityTargetShape.ATS_Single:
 			return new AbilityPayloadTargeterSingle(this.m_info, this.m_worldTarget);
-		case AbilityTargetShape.TARGET_WAVE:
+		case AbilityTargetShape.ATS_Wave:
 			return new AbilityPayloadTargeterWave(this.m_info, this.m_worldTarget);
-		case AbilityTargetShape.TARGET_LINE:
+		case AbilityTargetShape.ATS_Line:
 			return new AbilityPayloadTargeterLine(this.m_info, this.m_worldTarget);
-		case AbilityTargetShape.TARGET_RADIAL:
+		case AbilityTargetShape.ATS_Radius:
 			return new AbilityPayloadTargeterRadius(this.m_info, this.m_worldTarget);
-		case AbilityTargetShape.TARGET_SPLASH:
+		case AbilityTargetShape.ATS_Splash:
 			return new AbilityPayloadTargeterSplash(this.m_info, this.m_worldTarget);
-		case AbilityTargetShape.TARGET_ALL_ENEMIES:
-		case AbilityTargetShape.TARGET_ALL_FRIENDLIES:
+		case AbilityTargetShape.ATS_Team:
+		case AbilityTargetShape.ATS_TeamWithCaster:
 			return new AbilityPayloadTargeterTeam(this.m_info, this.m_worldTarget);
-		case AbilityTargetShape.TARGET_RANDOM_ENEMIES:
-		case AbilityTargetShape.TARGET_RANDOM_FRIENDLIES:
+		case AbilityTargetShape.ATS_Random:
+		case AbilityTargetShape.ATS_RandomUnique:
 			return new AbilityPayloadTargeterRandom(this.m_info, this.m_worldTarget);
-		case AbilityTargetShape.TARGET_NEAREST_ENEMIES:
-		case AbilityTargetShape.TARGET_NEAREST_FRIENDLIES:
+		case AbilityTargetShape.ATS_Nearest:
+		case AbilityTargetShape.ATS_NearestUnique:
 			return new AbilityPayloadTargeterNearest(this.m_info, this.m_worldTarget);
-		case AbilityTargetShape.TARGET_NEAREST_DAMAGED_FRIENDLIES:
+		case AbilityTargetShape.ATS_NearestDamaged:
 			return new AbilityPayloadTargeterNearestDamaged(this.m_info, this.m_worldTarget);
-		case AbilityTargetShape.TARGET_DEPLOYMENT_CELL:
+		case AbilityTargetShape.ATS_Deploy:
 			return new AbilityPayloadTargeterDeploy(this.m_info, this.m_worldTarget);
 		default:
 			Debug.LogError("Unknown Targeting Type " + this.m_info.PayloadData.TargetShape.ToString());
@@ -143,10 +176,10 @@ public partial class AbilityPayload : IAbilityPayloadQuery
 	{
 		switch (eDelivery)
 		{
-		case AbilityPayloadDeliveryType.DELIVERY_INSTANT:
+		case AbilityPayloadDeliveryType.APD_Instant:
 			return new AbilityPayloadDeliveryInstant(this.m_info);
-		case AbilityPayloadDeliveryType.DELIVERY_PROJECTILE_SINGLE:
-		case AbilityPayloadDeliveryType.DELIVERY_PROJECTILE_CASCADE:
+		case AbilityPayloadDeliveryType.APD_Projectile:
+		case AbilityPayloadDeliveryType.APD_HomingProjectile:
 			return new AbilityPayloadDeliveryProjectile(this.m_info);
 		default:
 			Debug.LogError("Unknown delivery type " + eDelivery.ToString());
@@ -157,7 +190,7 @@ public partial class AbilityPayload : IAbilityPayloadQuery
 	private AbilityPayloadBehavior CreateBehavior(AbilityPayloadType type, AbilityDataBehavior behaviorData)
 	{
 		// BHV_NONE always becomes a stub, whatever the payload type.
-		if (behaviorData.Type == AbilityPayloadBehaviorType.BHV_NONE)
+		if (behaviorData.Type == AbilityPayloadBehaviorType.APBT_Invalid)
 		{
 			Debug.LogError(string.Concat(new object[]
 			{
@@ -169,13 +202,13 @@ public partial class AbilityPayload : IAbilityPayloadQuery
 		}
 		switch (type)
 		{
-		case AbilityPayloadType.PYL_DELAY:
+		case AbilityPayloadType.APT_FireOnce:
 		// Delay and tick payloads share the fire-once behavior.
-		case AbilityPayloadType.PYL_TICK:
+		case AbilityPayloadType.APT_BasicAttack:
 			return new AbilityPayloadBehaviorFireOnce(this.m_info, behaviorData, this.m_isProc);
-		case AbilityPayloadType.PYL_PERSISTENT:
+		case AbilityPayloadType.APT_Persistent:
 			return new AbilityPayloadBehaviorPersistent(this.m_info, behaviorData, this.m_isProc);
-		case AbilityPayloadType.PYL_STUB:
+		case AbilityPayloadType.APT_Invalid:
 			return new AbilityPayloadBehaviorStub(this.m_info, behaviorData, this.m_isProc);
 		default:
 			Debug.LogError(string.Concat(new object[]
@@ -297,7 +330,7 @@ public partial class AbilityPayload : IAbilityPayloadQuery
 					behavior.Execute(targets, this.m_targeter.GetCurrentTargetLocation(), this.m_targeter.GetAttackDirection());
 				}
 			}
-			if (this.m_info.PayloadData.Type == AbilityPayloadType.PYL_PERSISTENT)
+			if (this.m_info.PayloadData.Type == AbilityPayloadType.APT_Persistent)
 			{
 				this.m_fxMgr.ProcessTargets(targets);
 			}
