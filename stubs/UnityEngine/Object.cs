@@ -84,6 +84,9 @@ namespace UnityEngine
             Host.QueueDestroy(obj, t);
         }
 
+        // The older name of Destroy.
+        public static void DestroyObject(Object obj) => Destroy(obj);
+
         public static void DestroyImmediate(Object obj) => DestroyImmediate(obj, false);
         public static void DestroyImmediate(Object obj, bool allowDestroyingAssets)
         {
