@@ -144,6 +144,20 @@ public partial class BattleAmbienceMgr : MonoBehaviour
         }
     }
 
+    /// <summary>
+    /// Counts the troops of every army in the battle and plays the ambience for that count.
+    /// </summary>
+    private void UpdateTroopCount()
+    {
+        int total = 0;
+        foreach (Army army in CombatObjMgr.Instance.GetAllArmies())
+        {
+            total += army.GetNumTroops();
+        }
+        m_totalTroop = total;
+        UpdateAmbience(m_totalTroop);
+    }
+
     private void OnDisable()
     {
         m_totalTroop = 0;

@@ -168,7 +168,7 @@ public class BattleHistoryMgr : ICombatReportStatsInfoProvider,IPvpHistoryInfoPr
 
 	public void RequestPvPCombatRevenge(UIReplayInfo info)
 	{
-		CombatMessage.SendRevengeCombatInitReq((long)info.battleId, (long)info.revengeId);
+		CombatMessage.SendRevengeCombatInitReq((long)info.battleId, long.Parse(info.revengeId));
 	}
 	
 	public void RequestPvPCombatStats(UIReplayInfo info)
