@@ -319,6 +319,48 @@ public partial class PrefabMgr : MonoBehaviour {
 	}
 
 
+    /// <summary>
+    /// Downloads the bundle of the requested prefab, up to kRetryCount tries, and caches the prefab
+    /// under its name. A keepOrder request first waits for the loads begun before it. The callback
+    /// hears of the name either way; after a failed load LoadPrefab falls back to its default.
+    /// </summary>
+    IEnumerator LoadPrefabRoutine(LoadRequest request)
+    {
+        LoadingAsset loading = new LoadingAsset(request.name);
+        loading.m_prefabLoadedCallback = request.callback;
+        m_loadingAssets.Add(loading);
+        while (request.keepOrder && m_loadingAssets.IndexOf(loading) > 0)
+        {
+            yield return null;
+        }
+
+        int version;
+        uint crc;
+        string url = ResourceMgr.GetAssetUrl(request.name, out version, out crc);
+        for (int i = 0; i < kRetryCount && !loading.m_isReady; ++i)
+        {
+            loading.m_www = WWW.LoadFromCacheOrDownload(url, version, crc);
+            yield return loading.m_www;
+            loading.m_isReady = string.IsNullOrEmpty(loading.m_www.error) && loading.m_www.assetBundle != null;
+            if (!loading.m_isReady)
+            {
+                Debug.LogWarning("Failed to load prefab " + request.name + ": " + loading.m_www.error);
+                loading.m_www.Dispose();
+                loading.m_www = null;
+            }
+        }
+        m_loadingAssets.Remove(loading);
+
+        if (loading.m_isReady)
+        {
+            AddPreloadedGameObject(loading.m_www.assetBundle.LoadAsset(request.name), loading.m_www);
+        }
+        if (loading.m_prefabLoadedCallback != null)
+        {
+            loading.m_prefabLoadedCallback(request.name);
+        }
+    }
+
     private sealed class LoadRequest
     {
         public LoadRequest(string name, bool keepOrder, PrefabLoadEvent callback)
