@@ -383,7 +383,7 @@ public class RealmTeleport : RealmBase
 		{
 			m_progress = 1.0f;
 			if (m_enemyArmy.IsAlive)
-			{ m_progress = Mathf.Clamp01 (1.0f - ((float)m_enemyArmy.Health / (float)m_enemyArmy.Stats.MaxHp)); }
+			{ m_progress = Mathf.Clamp01 (1.0f - ((float)m_enemyArmy.Stats.CurrentHp / (float)m_enemyArmy.Stats.MaxHp)); }
 
 			CombatMgr.Instance.SetRealmProgress(m_progress, 0.0f);
 
