@@ -342,7 +342,10 @@ public class Army : MonoBehaviour, ICombatObject, IDeployOccupier, IArmySoundEve
 		{
 			passive.Start(ICO_Commander, this);
 		}
-		m_ai.BeginCombat();
+		if (HasAITree)
+		{
+			m_ai.BeginCombat();
+		}
 		UpdateHUD();
 	}
 
@@ -352,7 +355,10 @@ public class Army : MonoBehaviour, ICombatObject, IDeployOccupier, IArmySoundEve
 	public void EndCombat()
 	{
 		ClearPath();
-		m_ai.EndCombat();
+		if (HasAITree)
+		{
+			m_ai.EndCombat();
+		}
 		if (ICO_OnEndCombat != null)
 		{
 			ICO_OnEndCombat();
@@ -420,6 +426,15 @@ public class Army : MonoBehaviour, ICombatObject, IDeployOccupier, IArmySoundEve
 			m_commander.SetCurrentRotation(direction);
 		}
 		return (destination - Position).magnitude <= k_arriveDistance;
+	}
+
+	/// <summary>
+	/// False for an army whose AI got no behaviour tree; such an army only does what the commands
+	/// tell it.
+	/// </summary>
+	private bool HasAITree
+	{
+		get { return m_ai != null && m_ai.MyArmy == this; }
 	}
 
 	private void StartMoving()
@@ -603,7 +618,15 @@ public class Army : MonoBehaviour, ICombatObject, IDeployOccupier, IArmySoundEve
 
 		if (Stats.CurrentHp <= 0)
 		{
-			m_ai.Die();
+			// The AI's tree plays the death out; an army without one dies at once.
+			if (HasAITree)
+			{
+				m_ai.Die();
+			}
+			else
+			{
+				CombatMgr.Instance.Die(ArmyId);
+			}
 		}
 	}
 
@@ -732,7 +755,10 @@ public class Army : MonoBehaviour, ICombatObject, IDeployOccupier, IArmySoundEve
 		{
 			soldier.Die();
 		}
-		m_ai.HasDied();
+		if (HasAITree)
+		{
+			m_ai.HasDied();
+		}
 		if (onDeath != null)
 		{
 			onDeath(UnitType.ToString());

@@ -242,6 +242,11 @@ public class CombatMgr : MonoBehaviour, ICombatInfoProvider, ICombatReportStatsI
 		Army army = go.AddComponent<Army>();
 		army.Init(armyId, hero, team, logCombat, isPlayer, LoadCommanderModel(hero), armyBehavior);
 		army.PlaceOnGrid(GetDeployRelativePos(team, position), team == Team.TEAM_FRIEND && IsInDeploy);
+		DeployAreaArmy area = GetDeployArea(team);
+		if (area != null)
+		{
+			area.Occupy(army, army.OccupyOrigin);
+		}
 		CombatObjMgr.Instance.Add(army);
 		return army;
 	}
@@ -777,11 +782,15 @@ public class CombatMgr : MonoBehaviour, ICombatInfoProvider, ICombatReportStatsI
 		Team winner = playerWon ? Team.TEAM_FRIEND : Team.TEAM_ENEMY;
 		foreach (Army army in GetAllFriends(winner))
 		{
-			Victory(army.ArmyId);
+			// The AI's tree plays the victory out; an army without one celebrates at once.
 			ArmyAI ai = CombatObjMgr.Instance.GetAI(army.ArmyId);
-			if (ai != null)
+			if (ai != null && ai.MyArmy == army)
 			{
 				ai.Victory();
+			}
+			else
+			{
+				Victory(army.ArmyId);
 			}
 		}
 		foreach (Army army in CombatObjMgr.Instance.GetAllArmies())
