@@ -285,7 +285,7 @@ public class Army : MonoBehaviour, ICombatObject, IDeployOccupier, IArmySoundEve
 			m_commander.LoadFrom(hero.Def);
 		}
 
-		for (int slot = 0; slot < hero.Def.ability.Count && slot < hero.info.abilityLevels.Count; slot++)
+		for (int slot = 0; slot < hero.Def.ability.Length && slot < hero.info.abilityLevels.Count; slot++)
 		{
 			string abilityName = hero.Def.ability[slot];
 			if (string.IsNullOrEmpty(abilityName) || hero.info.abilityLevels[slot] <= 0 || AbilityData.GetAbilityData(abilityName) == null)
@@ -996,7 +996,7 @@ public class Army : MonoBehaviour, ICombatObject, IDeployOccupier, IArmySoundEve
 	/// </summary>
 	public int ICO_GetAbilityLevel(string abilityName)
 	{
-		int slot = MyHero.Def.ability.IndexOf(abilityName);
+		int slot = Array.IndexOf(MyHero.Def.ability, abilityName);
 		return slot >= 0 && slot < MyHero.info.abilityLevels.Count ? MyHero.info.abilityLevels[slot] : 0;
 	}
 
