@@ -696,16 +696,27 @@ public class CombatMgr : MonoBehaviour, ICombatInfoProvider, ICombatReportStatsI
 		}
 		IDeployLogic deployLogic = new AutoDeployLogic();
 		deployLogic.Reset();
+		int index = 0;
 		foreach (MemHero memHero in rsp.playerHeroes)
 		{
 			Hero hero = new Hero(memHero);
-			Vector3 position = deployLogic.GetPosition(memHero.id, GetDeployArea(Team.TEAM_FRIEND), hero.Def.type);
+			Vector3 position = GetStartPosition(deployLogic, memHero.id, Team.TEAM_FRIEND, hero, index++);
 			CreateArmy(0, hero, position, Quaternion.LookRotation(GetMarchDirection(Team.TEAM_FRIEND)), Team.TEAM_FRIEND, false, true, 0);
 		}
 		foreach (ArmyProxy proxy in m_proxies)
 		{
 			CreateArmyFromBattleHero(proxy.GetBattleHero(), proxy.m_team, false);
 		}
+	}
+
+	/// <summary>
+	/// Where the deploy logic puts the hero on the side's grid; with no grid, three to a row in the
+	/// order given.
+	/// </summary>
+	private Vector3 GetStartPosition(IDeployLogic deployLogic, string heroId, Team team, Hero hero, int index)
+	{
+		DeployAreaArmy area = GetDeployArea(team);
+		return area != null ? deployLogic.GetPosition(heroId, area, hero.Def.type) : GetDeployPosFor(team, index / 3, index % 3);
 	}
 
 	/// <summary>
@@ -872,6 +883,7 @@ public class CombatMgr : MonoBehaviour, ICombatInfoProvider, ICombatReportStatsI
 		Player player = PlayerMgr.Instance.GetLocalPlayer();
 		IDeployLogic deployLogic = new AutoDeployLogic();
 		deployLogic.Reset();
+		int index = 0;
 		foreach (string heroId in player.GetDefendTeam())
 		{
 			Hero hero = player.HeroMgr.GetHero(heroId);
@@ -879,7 +891,7 @@ public class CombatMgr : MonoBehaviour, ICombatInfoProvider, ICombatReportStatsI
 			{
 				continue;
 			}
-			Vector3 position = deployLogic.GetPosition(heroId, GetDeployArea(Team.TEAM_ENEMY), hero.Def.type);
+			Vector3 position = GetStartPosition(deployLogic, heroId, Team.TEAM_ENEMY, hero, index++);
 			CreateArmy(0, hero, position, Quaternion.LookRotation(GetMarchDirection(Team.TEAM_ENEMY)), Team.TEAM_ENEMY, false, true, 0);
 		}
 	}
