@@ -241,7 +241,7 @@ asset
     return asset    ;    }public string
 GetString(string category,string name,int
 
-row,string defaultVal)
+row,string defaultVal = "")
     {return GetValue      (category,name,
 row,
     defaultVal);
@@ -252,7 +252,7 @@ row,
     (string
 category,string name
 
- ,int row,string defaultVal    )
+ ,int row,string defaultVal = ""    )
 {    int
 
 index=
@@ -284,7 +284,7 @@ index    ];}UnityEngine
  m_name+j.FormFactory.ListBuilder(98009)+category+j.FormFactory.ListBuilder(10117));}    }    else
 {UnityEngine.Debug.LogWarning(j.FormFactory.ListBuilder(97928)+m_name+j.FormFactory.ListBuilder(98050)
     +name+j.FormFactory.ListBuilder(10117));}return defaultVal;}
-public  int GetInt(string category,string name,int row,int defaultVal)
+public  int GetInt(string category,string name,int row,int defaultVal = 0)
 {
 string value=GetValue(category,name,row,string.Empty)    ;
 // An empty or missing cell returns defaultVal without a warning. Only text that fails to parse is
@@ -306,7 +306,7 @@ j
 )
 ,    row,j.FormFactory.ListBuilder    (98105    )}    )    );}return defaultVal;}public float GetFloat(   string
    category
-    ,string name,int row,float defaultVal)
+    ,string name,int row,float defaultVal = 0f)
 
 {    string
 value=GetValue(category,name,row    ,string.Empty
@@ -344,7 +344,7 @@ name,int
 
     row,
     type
-defaultVal
+defaultVal = default(type)
  )
 {string
 
@@ -375,10 +375,22 @@ type)    ;}
     }    public type GetContainEnum<type>   (string    category     ,
 string
 name,int     row
-    ,type defaultVal)
+    ,type defaultVal = default(type))
     {      string value=GetValue(   category,name     ,row,string.Empty    )     ;    return ParseContainEnum
     <type
 >(    value,defaultVal);}
+    /// <summary>
+    /// The member named by the value; else the first member, in declared order, whose name contains
+    /// the value, so "DAILY" gives QUEST_TYPE_DAILY. An empty or unmatched value gives defaultVal.
+    /// </summary>
+    public static type ParseContainEnum<type>(string value, type defaultVal)
+    {
+        if (string.IsNullOrEmpty(value))
+            return defaultVal;
+        string[] names = System.Enum.GetNames(typeof(type));
+        string match = names.Contains(value) ? value : names.FirstOrDefault(n => n.Contains(value));
+        return match == null ? defaultVal : (type)System.Enum.Parse(typeof(type), match);
+    }
     public
    int GetNumRows( string category)
 {
@@ -603,6 +615,29 @@ Node  (    ) {     Letter=     ' '};}public Node RootNode{get {return m_rootNode
 {   word=word.ToLower()+
  '$';Node current=RootNode;foreach(char letter in word){current=(current.AddChild(letter)
 )    ;}}
+/// <summary>
+/// Adds to matches each word stored below node that starts with prefix, current being the letters
+/// on the way to node, and stops once maxMatches words are found.
+/// </summary>
+private void ListBuilder(Node node, HashSet<string> matches, string current, string prefix, int? maxMatches)
+{
+    if (node.Children == null)
+        return;
+    foreach (char letter in node.Keys)
+    {
+        if (maxMatches.HasValue && matches.Count >= maxMatches.Value)
+            return;
+        if (letter == Node.Eow)
+        {
+            if (current.Length >= prefix.Length)
+                matches.Add(current);
+        }
+        else if (current.Length >= prefix.Length || letter == prefix[current.Length])
+        {
+            ListBuilder(node[letter], matches, current + letter, prefix, maxMatches);
+        }
+    }
+}
 public List<string>     Match(string prefix    ,int
 ?maxMatches)    {prefix=prefix.ToLower(
     ) ;
