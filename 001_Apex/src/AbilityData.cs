@@ -1,13 +1,16 @@
+using System;
 using System.Collections.Generic;
+using System.Globalization;
 using net.velmevel.proto;
+using UnityEngine;
 
 /// <summary>
-/// One spreadsheet row: an ability - how it is used (basic attack, active, passive, placeable),
+/// One row of the combat data: an ability - how it is used (basic attack, active, passive, placeable),
 /// its cost and cooldown, the payloads it fires, its look and its texts.
 /// </summary>
 public class AbilityData
 {
-	private static readonly string k_sheetName = "Spreadsheets/HLD_Abilities";
+	private static readonly string k_dataPath = "Combat/Abilities";
 
 	private static Dictionary<string, AbilityData> s_abilities = new Dictionary<string, AbilityData>();
 
@@ -54,41 +57,36 @@ public class AbilityData
 	public static void Init()
 	{
 		s_abilities = new Dictionary<string, AbilityData>();
-		Spreadsheet spreadsheet = new Spreadsheet(k_sheetName);
-		foreach (string category in spreadsheet.Categories)
+		foreach (Dictionary<string, object> row in LoadRows(k_dataPath))
 		{
-			int rows = spreadsheet.GetNumRows(category);
-			for (int row = 0; row < rows; row++)
-			{
-				AbilityData ability = new AbilityData();
-				ability.LoadFrom(spreadsheet, category, row);
-				s_abilities[ability.Name] = ability;
-			}
+			AbilityData ability = new AbilityData();
+			ability.LoadFrom(row);
+			s_abilities[ability.Name] = ability;
 		}
 	}
 
 	/// <summary>
-	/// Payloads are a ';'-separated list of payload names, fired in that order.
+	/// Payloads are a list of payload names, fired in that order.
 	/// </summary>
-	public void LoadFrom(Spreadsheet ss, string tabName, int row)
+	public void LoadFrom(Dictionary<string, object> row)
 	{
-		Name = ss.GetValue(tabName, "Ability_ID", row, string.Empty);
-		DisplayName = ss.GetValue(tabName, "Display_Name", row, string.Empty);
-		Description = ss.GetValue(tabName, "Description", row, string.Empty);
-		Detail = ss.GetValue(tabName, "Detail", row, string.Empty);
-		Icon = ss.GetValue(tabName, "Icon", row, string.Empty);
-		Stats1 = ss.GetValue(tabName, "Stats_1", row, string.Empty);
-		Stats2 = ss.GetValue(tabName, "Stats_2", row, string.Empty);
-		Stats3 = ss.GetValue(tabName, "Stats_3", row, string.Empty);
-		BehaviorType = ss.GetEnum(tabName, "Behavior_Type", row, AbilityBehaviorType.ABT_Invalid);
-		RequiresTarget = ss.GetInt(tabName, "Requires_Target", row, 0) != 0;
-		Cooldown = ss.GetFloat(tabName, "Cooldown", row, 0f);
-		EnergyCost = ss.GetInt(tabName, "Energy_Cost", row, 0);
-		HealthCostPercent = ss.GetFloat(tabName, "Health_Cost_Percent", row, 0f);
-		TacticPoint = ss.GetValue(tabName, "Tactic_Point", row, string.Empty);
-		FXPack = AbilityDataFXPack.GetFXPack(ss.GetValue(tabName, "FX_Pack", row, string.Empty));
+		Name = GetString(row, "Ability_ID", string.Empty);
+		DisplayName = GetString(row, "Display_Name", string.Empty);
+		Description = GetString(row, "Description", string.Empty);
+		Detail = GetString(row, "Detail", string.Empty);
+		Icon = GetString(row, "Icon", string.Empty);
+		Stats1 = GetString(row, "Stats_1", string.Empty);
+		Stats2 = GetString(row, "Stats_2", string.Empty);
+		Stats3 = GetString(row, "Stats_3", string.Empty);
+		BehaviorType = GetEnum(row, "Behavior_Type", AbilityBehaviorType.ABT_Invalid);
+		RequiresTarget = GetBool(row, "Requires_Target");
+		Cooldown = GetFloat(row, "Cooldown", 0f);
+		EnergyCost = GetInt(row, "Energy_Cost", 0);
+		HealthCostPercent = GetFloat(row, "Health_Cost_Percent", 0f);
+		TacticPoint = GetString(row, "Tactic_Point", string.Empty);
+		FXPack = AbilityDataFXPack.GetFXPack(GetString(row, "FX_Pack", string.Empty));
 		Payloads = new List<AbilityDataPayload>();
-		foreach (string payloadName in AbilityDataPayload.SplitList(ss.GetValue(tabName, "Payloads", row, string.Empty)))
+		foreach (string payloadName in GetList(row, "Payloads"))
 		{
 			AbilityDataPayload payload = AbilityDataPayload.GetAbilityDataPayload(payloadName);
 			if (payload != null)
@@ -121,5 +119,99 @@ public class AbilityData
 			return ability;
 		}
 		return null;
+	}
+
+	/// <summary>
+	/// The rows of a combat data file: a text asset under Resources holding a JSON list with one
+	/// object per row. A missing or unreadable file gives no rows and logs an error.
+	/// </summary>
+	internal static List<Dictionary<string, object>> LoadRows(string path)
+	{
+		List<Dictionary<string, object>> rows = new List<Dictionary<string, object>>();
+		TextAsset asset = Resources.Load(path, typeof(TextAsset)) as TextAsset;
+		if (asset == null)
+		{
+			Debug.LogError("Combat data not found: " + path);
+			return rows;
+		}
+		List<object> list = null;
+		try
+		{
+			list = HSMiniJSON.Json.Deserialize(asset.text) as List<object>;
+		}
+		catch (FormatException e)
+		{
+			Debug.LogError("Combat data " + path + " is not JSON: " + e.Message);
+		}
+		if (list != null)
+		{
+			foreach (object item in list)
+			{
+				Dictionary<string, object> row = item as Dictionary<string, object>;
+				if (row != null)
+				{
+					rows.Add(row);
+				}
+			}
+		}
+		return rows;
+	}
+
+	internal static string GetString(Dictionary<string, object> row, string key, string defaultVal)
+	{
+		object value;
+		return row.TryGetValue(key, out value) && value != null ? Convert.ToString(value, CultureInfo.InvariantCulture) : defaultVal;
+	}
+
+	internal static float GetFloat(Dictionary<string, object> row, string key, float defaultVal)
+	{
+		object value;
+		return row.TryGetValue(key, out value) && (value is long || value is double) ? Convert.ToSingle(value, CultureInfo.InvariantCulture) : defaultVal;
+	}
+
+	internal static int GetInt(Dictionary<string, object> row, string key, int defaultVal)
+	{
+		object value;
+		return row.TryGetValue(key, out value) && (value is long || value is double) ? Convert.ToInt32(value, CultureInfo.InvariantCulture) : defaultVal;
+	}
+
+	internal static bool GetBool(Dictionary<string, object> row, string key)
+	{
+		object value;
+		return row.TryGetValue(key, out value) && value is bool && (bool)value;
+	}
+
+	/// <summary>
+	/// A name that is no member of the enum logs a warning and gives the default.
+	/// </summary>
+	internal static T GetEnum<T>(Dictionary<string, object> row, string key, T defaultVal) where T : struct
+	{
+		string name = GetString(row, key, string.Empty);
+		T parsed;
+		if (name.Length == 0)
+		{
+			return defaultVal;
+		}
+		if (Enum.TryParse(name, out parsed) && Enum.IsDefined(typeof(T), parsed))
+		{
+			return parsed;
+		}
+		Debug.LogWarning("Combat data: " + name + " is no " + typeof(T).Name + " (" + key + ")");
+		return defaultVal;
+	}
+
+	internal static List<string> GetList(Dictionary<string, object> row, string key)
+	{
+		List<string> items = new List<string>();
+		object value;
+		List<object> list = row.TryGetValue(key, out value) ? value as List<object> : null;
+		if (list != null)
+		{
+			foreach (object item in list)
+			{
+				items.Add(Convert.ToString(item, CultureInfo.InvariantCulture));
+			}
+		}
+		return items;
 	}
 }

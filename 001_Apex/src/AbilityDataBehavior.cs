@@ -3,13 +3,13 @@ using CombatPrototype;
 using net.velmevel.proto;
 
 /// <summary>
-/// One spreadsheet row: what a payload does to each target - damage or heal of a type, or a buff
+/// One row of the combat data: what a payload does to each target - damage or heal of a type, or a buff
 /// of a stat with its trigger, duration and proc payload. Values grow with the ability level
 /// through the named growth mod and with the caster's stats through the named stat mods.
 /// </summary>
 public class AbilityDataBehavior
 {
-	private static readonly string k_sheetName = "Spreadsheets/HLD_AbilityBehaviors";
+	private static readonly string k_dataPath = "Combat/AbilityBehaviors";
 
 	private static Dictionary<string, AbilityDataBehavior> s_behaviors = new Dictionary<string, AbilityDataBehavior>();
 
@@ -73,43 +73,38 @@ public class AbilityDataBehavior
 	public static void Init()
 	{
 		s_behaviors = new Dictionary<string, AbilityDataBehavior>();
-		Spreadsheet spreadsheet = new Spreadsheet(k_sheetName);
-		foreach (string category in spreadsheet.Categories)
+		foreach (Dictionary<string, object> row in AbilityData.LoadRows(k_dataPath))
 		{
-			int rows = spreadsheet.GetNumRows(category);
-			for (int row = 0; row < rows; row++)
-			{
-				AbilityDataBehavior behavior = new AbilityDataBehavior();
-				behavior.LoadFrom(spreadsheet, category, row);
-				s_behaviors[behavior.Name] = behavior;
-			}
+			AbilityDataBehavior behavior = new AbilityDataBehavior();
+			behavior.LoadFrom(row);
+			s_behaviors[behavior.Name] = behavior;
 		}
 	}
 
 	/// <summary>
 	/// A buff duration of -1 means the buff lasts until something removes it.
 	/// </summary>
-	public void LoadFrom(Spreadsheet ss, string tabName, int row)
+	public void LoadFrom(Dictionary<string, object> row)
 	{
-		Name = ss.GetValue(tabName, "Behavior_ID", row, string.Empty);
-		Type = ss.GetEnum(tabName, "Type", row, AbilityPayloadBehaviorType.APBT_Invalid);
-		DamageType = ss.GetEnum(tabName, "Damage_Type", row, AbilityDamageType.ADT_Invalid);
-		AllowCrit = ss.GetInt(tabName, "Allow_Crit", row, 0) != 0;
-		m_addValue = ss.GetFloat(tabName, "Add_Value", row, 0f);
-		BuffStat = ss.GetEnum(tabName, "Buff_Stat", row, AbilityBuffStat.ABU_Invalid);
-		m_buffPercentAddValue = ss.GetFloat(tabName, "Buff_Percent_Add_Value", row, 0f);
-		m_buffDuration = ss.GetFloat(tabName, "Buff_Duration", row, -1f);
-		BuffTrigger = ss.GetEnum(tabName, "Buff_Trigger", row, AbilityBuffTriggerType.ABTT_None);
-		BuffTriggerParam = ss.GetFloat(tabName, "Buff_Trigger_Param", row, 0f);
-		BuffTriggerAction = ss.GetEnum(tabName, "Buff_Trigger_Action", row, AbilityBuffTriggerAction.ABTA_Invalid);
-		BuffFxName = ss.GetValue(tabName, "Buff_FX", row, string.Empty);
-		PayloadAction = ss.GetEnum(tabName, "Payload_Action", row, AbilityPayloadAction.ABPA_Invalid);
-		m_procPayloadName = ss.GetValue(tabName, "Proc_Payload", row, string.Empty);
-		ProcTrigger = ss.GetEnum(tabName, "Proc_Trigger", row, AbilityBuffTriggerType.ABTT_None);
-		ProcTriggerParam = ss.GetFloat(tabName, "Proc_Trigger_Param", row, 0f);
-		ProcRetriggerable = ss.GetInt(tabName, "Proc_Retriggerable", row, 0) != 0;
-		m_growthModName = ss.GetValue(tabName, "Growth_Mod", row, string.Empty);
-		StatMods = AbilityDataStatMod.GetModSet(ss.GetValue(tabName, "Stat_Mods", row, string.Empty));
+		Name = AbilityData.GetString(row, "Behavior_ID", string.Empty);
+		Type = AbilityData.GetEnum(row, "Type", AbilityPayloadBehaviorType.APBT_Invalid);
+		DamageType = AbilityData.GetEnum(row, "Damage_Type", AbilityDamageType.ADT_Invalid);
+		AllowCrit = AbilityData.GetBool(row, "Allow_Crit");
+		m_addValue = AbilityData.GetFloat(row, "Add_Value", 0f);
+		BuffStat = AbilityData.GetEnum(row, "Buff_Stat", AbilityBuffStat.ABU_Invalid);
+		m_buffPercentAddValue = AbilityData.GetFloat(row, "Buff_Percent_Add_Value", 0f);
+		m_buffDuration = AbilityData.GetFloat(row, "Buff_Duration", -1f);
+		BuffTrigger = AbilityData.GetEnum(row, "Buff_Trigger", AbilityBuffTriggerType.ABTT_None);
+		BuffTriggerParam = AbilityData.GetFloat(row, "Buff_Trigger_Param", 0f);
+		BuffTriggerAction = AbilityData.GetEnum(row, "Buff_Trigger_Action", AbilityBuffTriggerAction.ABTA_Invalid);
+		BuffFxName = AbilityData.GetString(row, "Buff_FX", string.Empty);
+		PayloadAction = AbilityData.GetEnum(row, "Payload_Action", AbilityPayloadAction.ABPA_Invalid);
+		m_procPayloadName = AbilityData.GetString(row, "Proc_Payload", string.Empty);
+		ProcTrigger = AbilityData.GetEnum(row, "Proc_Trigger", AbilityBuffTriggerType.ABTT_None);
+		ProcTriggerParam = AbilityData.GetFloat(row, "Proc_Trigger_Param", 0f);
+		ProcRetriggerable = AbilityData.GetBool(row, "Proc_Retriggerable");
+		m_growthModName = AbilityData.GetString(row, "Growth_Mod", string.Empty);
+		StatMods = AbilityDataStatMod.GetModSet(AbilityData.GetString(row, "Stat_Mods", string.Empty));
 	}
 
 	public float GetAddValue(int abilityLevel)

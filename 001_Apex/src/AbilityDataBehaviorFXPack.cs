@@ -6,12 +6,12 @@ using System.Collections.Generic;
 /// </summary>
 public class AbilityDataBehaviorFXPack
 {
-	private static readonly string k_sheetName = "Spreadsheets/HLD_BuffFXPacks";
+	private static readonly string k_dataPath = "Combat/BuffFXPacks";
 
 	private static Dictionary<string, BuffData> s_buffs = new Dictionary<string, BuffData>();
 
 	/// <summary>
-	/// One spreadsheet row.
+	/// One row of the combat data.
 	/// </summary>
 	public class BuffData
 	{
@@ -21,27 +21,22 @@ public class AbilityDataBehaviorFXPack
 
 		public string BuffIndicatorIcon { get; private set; }
 
-		public void LoadFrom(Spreadsheet ss, string tabName, int row)
+		public void LoadFrom(Dictionary<string, object> row)
 		{
-			Name = ss.GetValue(tabName, "Buff_FX_ID", row, string.Empty);
-			BuffFxName = ss.GetValue(tabName, "FX", row, string.Empty);
-			BuffIndicatorIcon = ss.GetValue(tabName, "Indicator_Icon", row, string.Empty);
+			Name = AbilityData.GetString(row, "Buff_FX_ID", string.Empty);
+			BuffFxName = AbilityData.GetString(row, "FX", string.Empty);
+			BuffIndicatorIcon = AbilityData.GetString(row, "Indicator_Icon", string.Empty);
 		}
 	}
 
 	public static void Init()
 	{
 		s_buffs = new Dictionary<string, BuffData>();
-		Spreadsheet spreadsheet = new Spreadsheet(k_sheetName);
-		foreach (string category in spreadsheet.Categories)
+		foreach (Dictionary<string, object> row in AbilityData.LoadRows(k_dataPath))
 		{
-			int rows = spreadsheet.GetNumRows(category);
-			for (int row = 0; row < rows; row++)
-			{
-				BuffData data = new BuffData();
-				data.LoadFrom(spreadsheet, category, row);
-				s_buffs[data.Name] = data;
-			}
+			BuffData data = new BuffData();
+			data.LoadFrom(row);
+			s_buffs[data.Name] = data;
 		}
 	}
 

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// One spreadsheet row: the look and sound of an ability - cast and execute effects, sounds,
+/// One row of the combat data: the look and sound of an ability - cast and execute effects, sounds,
 /// weapon trails, screen shake and the presentation timing.
 /// </summary>
 public class AbilityDataFXPack
@@ -17,7 +17,7 @@ public class AbilityDataFXPack
 	/// </summary>
 	public const float k_minOffset = 1.0f;
 
-	private static readonly string k_sheetName = "Spreadsheets/HLD_AbilityFXPacks";
+	private static readonly string k_dataPath = "Combat/AbilityFXPacks";
 
 	private static Dictionary<string, AbilityDataFXPack> s_packs = new Dictionary<string, AbilityDataFXPack>();
 
@@ -50,34 +50,29 @@ public class AbilityDataFXPack
 	public static void Init()
 	{
 		s_packs = new Dictionary<string, AbilityDataFXPack>();
-		Spreadsheet spreadsheet = new Spreadsheet(k_sheetName);
-		foreach (string category in spreadsheet.Categories)
+		foreach (Dictionary<string, object> row in AbilityData.LoadRows(k_dataPath))
 		{
-			int rows = spreadsheet.GetNumRows(category);
-			for (int row = 0; row < rows; row++)
-			{
-				AbilityDataFXPack pack = new AbilityDataFXPack();
-				pack.LoadFrom(spreadsheet, category, row);
-				s_packs[pack.Name] = pack;
-			}
+			AbilityDataFXPack pack = new AbilityDataFXPack();
+			pack.LoadFrom(row);
+			s_packs[pack.Name] = pack;
 		}
 	}
 
-	public void LoadFrom(Spreadsheet ss, string tabName, int row)
+	public void LoadFrom(Dictionary<string, object> row)
 	{
-		Name = ss.GetValue(tabName, "FXPack_ID", row, string.Empty);
-		PresentationTime = ss.GetFloat(tabName, "Presentation_Time", row, 0f);
-		PresentationHorizontalOffset = ss.GetFloat(tabName, "Presentation_Offset", row, k_minOffset);
-		CastSound = ss.GetValue(tabName, "Cast_Sound", row, string.Empty);
-		ExecuteSound = ss.GetValue(tabName, "Execute_Sound", row, string.Empty);
-		CoreCastFX = ss.GetValue(tabName, "Core_Cast_FX", row, string.Empty);
-		HandCastFX = ss.GetValue(tabName, "Hand_Cast_FX", row, string.Empty);
-		WeaponTrail01 = ss.GetValue(tabName, "Weapon_Trail_1", row, string.Empty);
-		WeaponTrail02 = ss.GetValue(tabName, "Weapon_Trail_2", row, string.Empty);
-		WeaponTrail03 = ss.GetValue(tabName, "Weapon_Trail_3", row, string.Empty);
-		ScreenShake = ss.GetInt(tabName, "Screen_Shake", row, 0) != 0;
-		ShakePoint = ss.GetEnum(tabName, "Shake_Point", row, ScreenShakePoint.Execute);
-		ShakeSize = ss.GetEnum(tabName, "Shake_Size", row, ScreenShakeSize.Small);
+		Name = AbilityData.GetString(row, "FXPack_ID", string.Empty);
+		PresentationTime = AbilityData.GetFloat(row, "Presentation_Time", 0f);
+		PresentationHorizontalOffset = AbilityData.GetFloat(row, "Presentation_Offset", k_minOffset);
+		CastSound = AbilityData.GetString(row, "Cast_Sound", string.Empty);
+		ExecuteSound = AbilityData.GetString(row, "Execute_Sound", string.Empty);
+		CoreCastFX = AbilityData.GetString(row, "Core_Cast_FX", string.Empty);
+		HandCastFX = AbilityData.GetString(row, "Hand_Cast_FX", string.Empty);
+		WeaponTrail01 = AbilityData.GetString(row, "Weapon_Trail_1", string.Empty);
+		WeaponTrail02 = AbilityData.GetString(row, "Weapon_Trail_2", string.Empty);
+		WeaponTrail03 = AbilityData.GetString(row, "Weapon_Trail_3", string.Empty);
+		ScreenShake = AbilityData.GetBool(row, "Screen_Shake");
+		ShakePoint = AbilityData.GetEnum(row, "Shake_Point", ScreenShakePoint.Execute);
+		ShakeSize = AbilityData.GetEnum(row, "Shake_Size", ScreenShakeSize.Small);
 	}
 
 	/// <summary>

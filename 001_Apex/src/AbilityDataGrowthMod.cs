@@ -4,12 +4,12 @@ using net.velmevel.proto;
 namespace CombatPrototype
 {
 /// <summary>
-/// One spreadsheet row: how much a stat of a payload or behavior grows with each ability level past
+/// One row of the combat data: how much a stat of a payload or behavior grows with each ability level past
 /// the first. Rows that share a name form one growth mod.
 /// </summary>
 public class AbilityDataGrowthMod
 {
-	private static readonly string k_sheetName = "Spreadsheets/HLD_AbilityGrowthMods";
+	private static readonly string k_dataPath = "Combat/AbilityGrowthMods";
 
 	private static Dictionary<string, List<AbilityDataGrowthMod>> s_mods = new Dictionary<string, List<AbilityDataGrowthMod>>();
 
@@ -22,28 +22,23 @@ public class AbilityDataGrowthMod
 	public static void Init()
 	{
 		s_mods = new Dictionary<string, List<AbilityDataGrowthMod>>();
-		Spreadsheet spreadsheet = new Spreadsheet(k_sheetName);
-		foreach (string category in spreadsheet.Categories)
+		foreach (Dictionary<string, object> row in AbilityData.LoadRows(k_dataPath))
 		{
-			int rows = spreadsheet.GetNumRows(category);
-			for (int row = 0; row < rows; row++)
+			AbilityDataGrowthMod mod = new AbilityDataGrowthMod();
+			mod.LoadFrom(row);
+			if (!s_mods.ContainsKey(mod.Name))
 			{
-				AbilityDataGrowthMod mod = new AbilityDataGrowthMod();
-				mod.LoadFrom(spreadsheet, category, row);
-				if (!s_mods.ContainsKey(mod.Name))
-				{
-					s_mods.Add(mod.Name, new List<AbilityDataGrowthMod>());
-				}
-				s_mods[mod.Name].Add(mod);
+				s_mods.Add(mod.Name, new List<AbilityDataGrowthMod>());
 			}
+			s_mods[mod.Name].Add(mod);
 		}
 	}
 
-	public void LoadFrom(Spreadsheet ss, string tabName, int row)
+	public void LoadFrom(Dictionary<string, object> row)
 	{
-		Name = ss.GetValue(tabName, "Growth_ID", row, string.Empty);
-		Stat = ss.GetEnum(tabName, "Stat", row, AbilityGrowthStat.AGS_Invalid);
-		PerLevel = ss.GetFloat(tabName, "Per_Level", row, 0f);
+		Name = AbilityData.GetString(row, "Growth_ID", string.Empty);
+		Stat = AbilityData.GetEnum(row, "Stat", AbilityGrowthStat.AGS_Invalid);
+		PerLevel = AbilityData.GetFloat(row, "Per_Level", 0f);
 	}
 
 	/// <summary>

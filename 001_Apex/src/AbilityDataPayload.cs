@@ -3,12 +3,12 @@ using CombatPrototype;
 using net.velmevel.proto;
 
 /// <summary>
-/// One spreadsheet row: a payload an ability delivers - how it travels, whom it picks, how long
+/// One row of the combat data: a payload an ability delivers - how it travels, whom it picks, how long
 /// it lasts, the payload chained after it and the behaviors it applies to each target.
 /// </summary>
 public class AbilityDataPayload
 {
-	private static readonly string k_sheetName = "Spreadsheets/HLD_AbilityPayloads";
+	private static readonly string k_dataPath = "Combat/AbilityPayloads";
 
 	private static Dictionary<string, AbilityDataPayload> s_payloads = new Dictionary<string, AbilityDataPayload>();
 
@@ -62,50 +62,49 @@ public class AbilityDataPayload
 	public static void Init()
 	{
 		s_payloads = new Dictionary<string, AbilityDataPayload>();
-		Spreadsheet spreadsheet = new Spreadsheet(k_sheetName);
-		foreach (string category in spreadsheet.Categories)
+		foreach (Dictionary<string, object> row in AbilityData.LoadRows(k_dataPath))
 		{
-			int rows = spreadsheet.GetNumRows(category);
-			for (int row = 0; row < rows; row++)
-			{
-				AbilityDataPayload payload = new AbilityDataPayload();
-				payload.LoadFrom(spreadsheet, category, row);
-				s_payloads[payload.Name] = payload;
-			}
+			AbilityDataPayload payload = new AbilityDataPayload();
+			payload.LoadFrom(row);
+			s_payloads[payload.Name] = payload;
 		}
 	}
 
 	/// <summary>
-	/// Behaviors and deploy locations are ';'-separated lists. A persist time of -1 means the
-	/// payload stays until its owner ends it.
+	/// Behaviors and deploy locations are lists of names. A persist time of -1 means the payload
+	/// stays until its owner ends it.
 	/// </summary>
-	public void LoadFrom(Spreadsheet ss, string tabName, int row)
+	public void LoadFrom(Dictionary<string, object> row)
 	{
-		Name = ss.GetValue(tabName, "Payload_ID", row, string.Empty);
-		Type = ss.GetEnum(tabName, "Type", row, AbilityPayloadType.APT_FireOnce);
-		Delivery = ss.GetEnum(tabName, "Delivery", row, AbilityPayloadDeliveryType.APD_Instant);
-		TargetShape = ss.GetEnum(tabName, "Target_Shape", row, AbilityTargetShape.ATS_Single);
-		TargetType = ss.GetEnum(tabName, "Target_Type", row, AbilityTargetType.ATT_Enemy);
-		RadiusTargetPoint = ss.GetEnum(tabName, "Radius_Target_Point", row, AbilityTargetPoint.ATP_Invalid);
-		MaxTargets = ss.GetInt(tabName, "Max_Targets", row, 1);
-		m_targetRadius = ss.GetFloat(tabName, "Target_Radius", row, 0f);
-		m_targetLength = ss.GetFloat(tabName, "Target_Length", row, 0f);
-		m_persistTime = ss.GetFloat(tabName, "Persist_Time", row, 0f);
-		m_tickTime = ss.GetFloat(tabName, "Tick_Time", row, 0f);
-		DestroyOnOwnerDeath = ss.GetInt(tabName, "Destroy_On_Owner_Death", row, 0) != 0;
-		SkipFirstTick = ss.GetInt(tabName, "Skip_First_Tick", row, 0) != 0;
-		ChainedPayloadName = ss.GetValue(tabName, "Chained_Payload", row, string.Empty);
-		ProjectileLaunchAngle = ss.GetFloat(tabName, "Projectile_Launch_Angle", row, 0f);
-		ProjectileSpeed = ss.GetFloat(tabName, "Projectile_Speed", row, 0f);
-		FXPack = AbilityDataPayloadFXPack.GetFXPack(ss.GetValue(tabName, "FX_Pack", row, string.Empty));
-		StatMods = AbilityDataStatMod.GetModSet(ss.GetValue(tabName, "Stat_Mods", row, string.Empty));
-		m_growthModName = ss.GetValue(tabName, "Growth_Mod", row, string.Empty);
+		Name = AbilityData.GetString(row, "Payload_ID", string.Empty);
+		Type = AbilityData.GetEnum(row, "Type", AbilityPayloadType.APT_FireOnce);
+		Delivery = AbilityData.GetEnum(row, "Delivery", AbilityPayloadDeliveryType.APD_Instant);
+		TargetShape = AbilityData.GetEnum(row, "Target_Shape", AbilityTargetShape.ATS_Single);
+		TargetType = AbilityData.GetEnum(row, "Target_Type", AbilityTargetType.ATT_Enemy);
+		RadiusTargetPoint = AbilityData.GetEnum(row, "Radius_Target_Point", AbilityTargetPoint.ATP_Invalid);
+		MaxTargets = AbilityData.GetInt(row, "Max_Targets", 1);
+		m_targetRadius = AbilityData.GetFloat(row, "Target_Radius", 0f);
+		m_targetLength = AbilityData.GetFloat(row, "Target_Length", 0f);
+		m_persistTime = AbilityData.GetFloat(row, "Persist_Time", 0f);
+		m_tickTime = AbilityData.GetFloat(row, "Tick_Time", 0f);
+		DestroyOnOwnerDeath = AbilityData.GetBool(row, "Destroy_On_Owner_Death");
+		SkipFirstTick = AbilityData.GetBool(row, "Skip_First_Tick");
+		ChainedPayloadName = AbilityData.GetString(row, "Chained_Payload", string.Empty);
+		ProjectileLaunchAngle = AbilityData.GetFloat(row, "Projectile_Launch_Angle", 0f);
+		ProjectileSpeed = AbilityData.GetFloat(row, "Projectile_Speed", 0f);
+		FXPack = AbilityDataPayloadFXPack.GetFXPack(AbilityData.GetString(row, "FX_Pack", string.Empty));
+		StatMods = AbilityDataStatMod.GetModSet(AbilityData.GetString(row, "Stat_Mods", string.Empty));
+		m_growthModName = AbilityData.GetString(row, "Growth_Mod", string.Empty);
 		DeployTargetLocations = new List<AbilityDeployTargetLoc>();
-		foreach (string loc in SplitList(ss.GetValue(tabName, "Deploy_Target_Locations", row, string.Empty)))
+		foreach (string loc in AbilityData.GetList(row, "Deploy_Target_Locations"))
 		{
-			DeployTargetLocations.Add((AbilityDeployTargetLoc)System.Enum.Parse(typeof(AbilityDeployTargetLoc), loc));
+			AbilityDeployTargetLoc location;
+			if (System.Enum.TryParse(loc, out location))
+			{
+				DeployTargetLocations.Add(location);
+			}
 		}
-		foreach (string behaviorName in SplitList(ss.GetValue(tabName, "Behaviors", row, string.Empty)))
+		foreach (string behaviorName in AbilityData.GetList(row, "Behaviors"))
 		{
 			AbilityDataBehavior behavior = AbilityDataBehavior.GetAbilityDataBehavior(behaviorName);
 			if (behavior != null)
@@ -160,15 +159,4 @@ public class AbilityDataPayload
 		return null;
 	}
 
-	internal static IEnumerable<string> SplitList(string cell)
-	{
-		foreach (string part in cell.Split(';'))
-		{
-			string item = part.Trim();
-			if (item.Length > 0)
-			{
-				yield return item;
-			}
-		}
-	}
 }

@@ -2,12 +2,12 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// One spreadsheet row: the effects and sounds of a payload - execute, projectile, hits, target
+/// One row of the combat data: the effects and sounds of a payload - execute, projectile, hits, target
 /// marker - and the colour it tints a buffed army.
 /// </summary>
 public class AbilityDataPayloadFXPack
 {
-	private static readonly string k_sheetName = "Spreadsheets/HLD_PayloadFXPacks";
+	private static readonly string k_dataPath = "Combat/PayloadFXPacks";
 
 	private static Dictionary<string, AbilityDataPayloadFXPack> s_packs = new Dictionary<string, AbilityDataPayloadFXPack>();
 
@@ -34,34 +34,29 @@ public class AbilityDataPayloadFXPack
 	public static void Init()
 	{
 		s_packs = new Dictionary<string, AbilityDataPayloadFXPack>();
-		Spreadsheet spreadsheet = new Spreadsheet(k_sheetName);
-		foreach (string category in spreadsheet.Categories)
+		foreach (Dictionary<string, object> row in AbilityData.LoadRows(k_dataPath))
 		{
-			int rows = spreadsheet.GetNumRows(category);
-			for (int row = 0; row < rows; row++)
-			{
-				AbilityDataPayloadFXPack pack = new AbilityDataPayloadFXPack();
-				pack.LoadFrom(spreadsheet, category, row);
-				s_packs[pack.Name] = pack;
-			}
+			AbilityDataPayloadFXPack pack = new AbilityDataPayloadFXPack();
+			pack.LoadFrom(row);
+			s_packs[pack.Name] = pack;
 		}
 	}
 
 	/// <summary>
 	/// The buff colour is a hex RRGGBB cell; an empty or unreadable cell leaves the army untinted.
 	/// </summary>
-	public void LoadFrom(Spreadsheet ss, string tabName, int row)
+	public void LoadFrom(Dictionary<string, object> row)
 	{
-		Name = ss.GetValue(tabName, "FXPack_ID", row, string.Empty);
-		ExecuteFX = ss.GetValue(tabName, "Execute_FX", row, string.Empty);
-		Projectile = ss.GetValue(tabName, "Projectile_FX", row, string.Empty);
-		ProjectileHitFX = ss.GetValue(tabName, "Projectile_Hit_FX", row, string.Empty);
-		SoldierHitFX = ss.GetValue(tabName, "Soldier_Hit_FX", row, string.Empty);
-		TargetFX = ss.GetValue(tabName, "Target_FX", row, string.Empty);
-		ProjLaunchSound = ss.GetValue(tabName, "Projectile_Launch_Sound", row, string.Empty);
-		ProjHitSound = ss.GetValue(tabName, "Projectile_Hit_Sound", row, string.Empty);
+		Name = AbilityData.GetString(row, "FXPack_ID", string.Empty);
+		ExecuteFX = AbilityData.GetString(row, "Execute_FX", string.Empty);
+		Projectile = AbilityData.GetString(row, "Projectile_FX", string.Empty);
+		ProjectileHitFX = AbilityData.GetString(row, "Projectile_Hit_FX", string.Empty);
+		SoldierHitFX = AbilityData.GetString(row, "Soldier_Hit_FX", string.Empty);
+		TargetFX = AbilityData.GetString(row, "Target_FX", string.Empty);
+		ProjLaunchSound = AbilityData.GetString(row, "Projectile_Launch_Sound", string.Empty);
+		ProjHitSound = AbilityData.GetString(row, "Projectile_Hit_Sound", string.Empty);
 		int rgb;
-		HasBuffColor = int.TryParse(ss.GetValue(tabName, "Buff_Color", row, string.Empty).TrimStart('#'), System.Globalization.NumberStyles.HexNumber, null, out rgb);
+		HasBuffColor = int.TryParse(AbilityData.GetString(row, "Buff_Color", string.Empty).TrimStart('#'), System.Globalization.NumberStyles.HexNumber, null, out rgb);
 		BuffColor = HasBuffColor ? new Color(((rgb >> 16) & 0xFF) / 255f, ((rgb >> 8) & 0xFF) / 255f, (rgb & 0xFF) / 255f) : AbilityDataFXPack.DEFAULT_COLOR;
 	}
 

@@ -4,13 +4,13 @@ using net.velmevel.proto;
 namespace CombatPrototype
 {
 /// <summary>
-/// One spreadsheet row: a share of one of the caster's stats that adds to a value of a payload or
+/// One row of the combat data: a share of one of the caster's stats that adds to a value of a payload or
 /// behavior (its damage, buff amount, buff duration or persist time). Rows that share a name form
 /// one set.
 /// </summary>
 public class AbilityDataStatMod
 {
-	private static readonly string k_sheetName = "Spreadsheets/HLD_AbilityStatMods";
+	private static readonly string k_dataPath = "Combat/AbilityStatMods";
 
 	private static Dictionary<string, ModSet> s_sets = new Dictionary<string, ModSet>();
 
@@ -58,29 +58,24 @@ public class AbilityDataStatMod
 	public static void Init()
 	{
 		s_sets = new Dictionary<string, ModSet>();
-		Spreadsheet spreadsheet = new Spreadsheet(k_sheetName);
-		foreach (string category in spreadsheet.Categories)
+		foreach (Dictionary<string, object> row in AbilityData.LoadRows(k_dataPath))
 		{
-			int rows = spreadsheet.GetNumRows(category);
-			for (int row = 0; row < rows; row++)
+			AbilityDataStatMod mod = new AbilityDataStatMod();
+			mod.LoadFrom(row);
+			if (!s_sets.ContainsKey(mod.Name))
 			{
-				AbilityDataStatMod mod = new AbilityDataStatMod();
-				mod.LoadFrom(spreadsheet, category, row);
-				if (!s_sets.ContainsKey(mod.Name))
-				{
-					s_sets.Add(mod.Name, new ModSet());
-				}
-				s_sets[mod.Name].Add(mod);
+				s_sets.Add(mod.Name, new ModSet());
 			}
+			s_sets[mod.Name].Add(mod);
 		}
 	}
 
-	public void LoadFrom(Spreadsheet ss, string tabName, int row)
+	public void LoadFrom(Dictionary<string, object> row)
 	{
-		Name = ss.GetValue(tabName, "StatMod_ID", row, string.Empty);
-		ModType = ss.GetEnum(tabName, "Mod_Type", row, AbilityStatModType.ASM_Invalid);
-		Stat = ss.GetEnum(tabName, "Stat", row, AbilityBuffStat.ABU_Invalid);
-		Percent = ss.GetFloat(tabName, "Percent", row, 0f);
+		Name = AbilityData.GetString(row, "StatMod_ID", string.Empty);
+		ModType = AbilityData.GetEnum(row, "Mod_Type", AbilityStatModType.ASM_Invalid);
+		Stat = AbilityData.GetEnum(row, "Stat", AbilityBuffStat.ABU_Invalid);
+		Percent = AbilityData.GetFloat(row, "Percent", 0f);
 	}
 
 	/// <summary>
