@@ -143,6 +143,8 @@ public class AbilityData
 		{
 			Debug.LogError("Combat data " + path + " is not JSON: " + e.Message);
 		}
+		// Everything is copied out, so the asset is let go at once.
+		Resources.UnloadAsset(asset);
 		if (list != null)
 		{
 			foreach (object item in list)
