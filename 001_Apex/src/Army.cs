@@ -200,8 +200,6 @@ public class Army : MonoBehaviour, ICombatObject, IDeployOccupier, IArmySoundEve
 
 	public Army CurrentTarget { get; private set; }
 
-	public int CurrentTargetSlot { get; private set; }
-
 	public UICombatArmyStatus GetCombatStatus()
 	{
 		UICombatArmyStatus status = new UICombatArmyStatus();
@@ -514,7 +512,6 @@ public class Army : MonoBehaviour, ICombatObject, IDeployOccupier, IArmySoundEve
 	public void SetTargetInfo(Army target, int slotNum, CombatPairType pairType)
 	{
 		CurrentTarget = target;
-		CurrentTargetSlot = slotNum;
 		m_flankBonus = pairType == CombatPairType.COMBAT_PAIR_FLANK ? FlankBonus.FLANK_BONUS_FLANK : FlankBonus.FLANK_BONUS_NONE;
 	}
 

@@ -40,11 +40,6 @@ public class CommandRunner : MonoBehaviour
 		}
 	}
 
-	public bool IsReplaying
-	{
-		get { return m_replay.Count > 0; }
-	}
-
 	/// <summary>
 	/// Commands are stamped with combat time.
 	/// </summary>
