@@ -1001,14 +1001,14 @@ public class DeployMgr : MonoBehaviour, ICombatDeployInfoProvider
             // CAMPAIGN_BATTLE with no campaign info falls through to the default cost of 0.
             switch (CombatMgr.Instance.CurrentBattleMode)
             {
-            case BattleMode.CAMPAIGN_BATTLE:
+            case BattleMode.BATTLE_MODE_CAMPAIGN:
                 ResCampaignInfo resCampInfo = CampaignMgr.Instance.GetResCampaignInfo(CombatMgr.Instance.CampaignBattleId);
                 if (resCampInfo!= null)
                 {
                     return resCampInfo.foodCost;
                 }
                 break;
-            case BattleMode.PVP_BATTLE:
+            case BattleMode.BATTLE_MODE_SIEGE:
                 return 1;
             }
             return 0;
@@ -1022,21 +1022,21 @@ public class DeployMgr : MonoBehaviour, ICombatDeployInfoProvider
         {
             if (isDefendDeploy)
             {
-                return GameThing.TYPE_GOLD;
+                return GameThing.GameGoldCurrency;
             }
 
             switch (CombatMgr.Instance.CurrentBattleMode)
             {
-            case BattleMode.CAMPAIGN_BATTLE:
-                return GameThing.TYPE_FOOD;
-            case BattleMode.PVP_BATTLE:
+            case BattleMode.BATTLE_MODE_CAMPAIGN:
+                return GameThing.GameFoodCurrency;
+            case BattleMode.BATTLE_MODE_SIEGE:
                 if (CombatMgr.Instance.IsTestBattle)
                 {
-                    return GameThing.TYPE_GOLD;
+                    return GameThing.GameGoldCurrency;
                 }
-                return GameThing.TYPE_DRIBBLE;
+                return GameThing.GamePvpTicket;
             }
-            return GameThing.TYPE_GOLD;
+            return GameThing.GameGoldCurrency;
         }
     }
 
