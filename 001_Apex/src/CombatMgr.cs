@@ -242,6 +242,11 @@ public class CombatMgr : MonoBehaviour, ICombatInfoProvider, ICombatReportStatsI
 		Army army = go.AddComponent<Army>();
 		army.Init(armyId, hero, team, logCombat, isPlayer, LoadCommanderModel(hero), armyBehavior);
 		army.PlaceOnGrid(GetDeployRelativePos(team, position), team == Team.TEAM_FRIEND && IsInDeploy);
+		DeployAreaArmy area = GetDeployArea(team);
+		if (area != null)
+		{
+			area.Occupy(army, army.OccupyOrigin);
+		}
 		CombatObjMgr.Instance.Add(army);
 		return army;
 	}
@@ -691,16 +696,27 @@ public class CombatMgr : MonoBehaviour, ICombatInfoProvider, ICombatReportStatsI
 		}
 		IDeployLogic deployLogic = new AutoDeployLogic();
 		deployLogic.Reset();
+		int index = 0;
 		foreach (MemHero memHero in rsp.playerHeroes)
 		{
 			Hero hero = new Hero(memHero);
-			Vector3 position = deployLogic.GetPosition(memHero.id, GetDeployArea(Team.TEAM_FRIEND), hero.Def.type);
+			Vector3 position = GetStartPosition(deployLogic, memHero.id, Team.TEAM_FRIEND, hero, index++);
 			CreateArmy(0, hero, position, Quaternion.LookRotation(GetMarchDirection(Team.TEAM_FRIEND)), Team.TEAM_FRIEND, false, true, 0);
 		}
 		foreach (ArmyProxy proxy in m_proxies)
 		{
 			CreateArmyFromBattleHero(proxy.GetBattleHero(), proxy.m_team, false);
 		}
+	}
+
+	/// <summary>
+	/// Where the deploy logic puts the hero on the side's grid; with no grid, three to a row in the
+	/// order given.
+	/// </summary>
+	private Vector3 GetStartPosition(IDeployLogic deployLogic, string heroId, Team team, Hero hero, int index)
+	{
+		DeployAreaArmy area = GetDeployArea(team);
+		return area != null ? deployLogic.GetPosition(heroId, area, hero.Def.type) : GetDeployPosFor(team, index / 3, index % 3);
 	}
 
 	/// <summary>
@@ -777,11 +793,15 @@ public class CombatMgr : MonoBehaviour, ICombatInfoProvider, ICombatReportStatsI
 		Team winner = playerWon ? Team.TEAM_FRIEND : Team.TEAM_ENEMY;
 		foreach (Army army in GetAllFriends(winner))
 		{
-			Victory(army.ArmyId);
+			// The AI's tree plays the victory out; an army without one celebrates at once.
 			ArmyAI ai = CombatObjMgr.Instance.GetAI(army.ArmyId);
-			if (ai != null)
+			if (ai != null && ai.MyArmy == army)
 			{
 				ai.Victory();
+			}
+			else
+			{
+				Victory(army.ArmyId);
 			}
 		}
 		foreach (Army army in CombatObjMgr.Instance.GetAllArmies())
@@ -863,6 +883,7 @@ public class CombatMgr : MonoBehaviour, ICombatInfoProvider, ICombatReportStatsI
 		Player player = PlayerMgr.Instance.GetLocalPlayer();
 		IDeployLogic deployLogic = new AutoDeployLogic();
 		deployLogic.Reset();
+		int index = 0;
 		foreach (string heroId in player.GetDefendTeam())
 		{
 			Hero hero = player.HeroMgr.GetHero(heroId);
@@ -870,7 +891,7 @@ public class CombatMgr : MonoBehaviour, ICombatInfoProvider, ICombatReportStatsI
 			{
 				continue;
 			}
-			Vector3 position = deployLogic.GetPosition(heroId, GetDeployArea(Team.TEAM_ENEMY), hero.Def.type);
+			Vector3 position = GetStartPosition(deployLogic, heroId, Team.TEAM_ENEMY, hero, index++);
 			CreateArmy(0, hero, position, Quaternion.LookRotation(GetMarchDirection(Team.TEAM_ENEMY)), Team.TEAM_ENEMY, false, true, 0);
 		}
 	}
