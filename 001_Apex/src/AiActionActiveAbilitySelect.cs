@@ -2,7 +2,6 @@ using UnityEngine;
 
 using BehaviorDesigner.Runtime;
 using BehaviorDesigner.Runtime.Tasks;
-using Renrebex.Scripting;
 
 [TaskCategory("WarTide/AI")]
 public class AiActionActiveAbilitySelect : Action
@@ -53,7 +52,7 @@ public class AiActionActiveAbilitySelect : Action
 		}
 
 		abilityState.AiBegin();
-		CombatMgr.Instance.FireAbility(myAI.Value.MyArmy.ArmyId, net.velmevel.proto.AbilitySlot.ActiveAbility);
+		CombatMgr.Instance.FireAbility(myAI.Value.MyArmy.ArmyId, net.velmevel.proto.AbilitySlot.AS_Active);
 		if(AbilityManager.Instance.DebugEnabled)
 		{
 			string output = string.Format(j.FormFactory.ListBuilder(37832),myAI.Value.MyArmy.ArmyId.ToString(), myAI.Value.MyArmy.ActiveAbility.AbilityData.Name);

@@ -77,6 +77,18 @@ public class RealmTeleport : RealmBase
 		return null;
 	}
 
+	public override void GatherAssetsForLoading(string realmId, Action<MemHero> loader)
+	{
+		IList<EncounterInfo> encounterInfos = GetUIEncounterInfo(realmId);
+		if (encounterInfos != null)
+		{
+			foreach (var enemyInfo in encounterInfos)
+			{
+				loader(enemyInfo.ToMemHero());
+			}
+		}
+	}
+
 
 	
 	//------
@@ -371,7 +383,7 @@ public class RealmTeleport : RealmBase
 		{
 			m_progress = 1.0f;
 			if (m_enemyArmy.IsAlive)
-			{ m_progress = Mathf.Clamp01 (1.0f - ((float)m_enemyArmy.Health / (float)m_enemyArmy.Stats.MaxHp)); }
+			{ m_progress = Mathf.Clamp01 (1.0f - ((float)m_enemyArmy.Stats.CurrentHp / (float)m_enemyArmy.Stats.MaxHp)); }
 
 			CombatMgr.Instance.SetRealmProgress(m_progress, 0.0f);
 
