@@ -1,0 +1,76 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// Counts the chat messages that came in, per conversation: one per private partner, one for the
+/// alliance and one for the world. It listens to the chat service from its first use.
+/// </summary>
+public class ChatMessageMonitor
+{
+    private const string k_privatePrefix = "private_";
+    private const string k_alliance = "alliance";
+    private const string k_world = "world";
+
+    private static ChatMessageMonitor s_instance;
+
+    public static ChatMessageMonitor Instance
+    {
+        get
+        {
+            if (s_instance == null)
+            {
+                s_instance = new ChatMessageMonitor();
+                RtmMgr.Instance.onMessageReceived += s_instance.HandleMessageReceived;
+            }
+            return s_instance;
+        }
+    }
+
+    private Dictionary<string, int> m_unread = new Dictionary<string, int>();
+
+    public static string GetPrivateContainerName(long userId)
+    {
+        return k_privatePrefix + userId;
+    }
+
+    private void HandleMessageReceived(RtmMgr.MsgInfo msg)
+    {
+        if (msg.IsSelf)
+        {
+            return;
+        }
+        string container;
+        switch (msg.source)
+        {
+            case RtmMgr.MessageSource.Player:
+                container = GetPrivateContainerName(msg.sender);
+                break;
+            case RtmMgr.MessageSource.Alliance:
+                container = k_alliance;
+                break;
+            default:
+                container = k_world;
+                break;
+        }
+        int count;
+        m_unread.TryGetValue(container, out count);
+        m_unread[container] = count + 1;
+    }
+
+    public bool HasUnread(string container)
+    {
+        int count;
+        return m_unread.TryGetValue(container, out count) && count > 0;
+    }
+
+    public bool HasUnreadPrivate()
+    {
+        foreach (KeyValuePair<string, int> pair in m_unread)
+        {
+            if (pair.Key.StartsWith(k_privatePrefix) && pair.Value > 0)
+            {
+                return true;
+            }
+        }
+        return false;
+    }
+}
