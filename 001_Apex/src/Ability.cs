@@ -79,12 +79,12 @@ public partial class Ability : IFXAnimControlOwner
     /// </summary>
     public bool IsPassive
     {
-        get { return AbilityData.BehaviorType == AbilityBehaviorType.ABILITY_Behavior_Passive; }
+        get { return AbilityData.BehaviorType == AbilityBehaviorType.ABT_Passive; }
     }
 
     public bool IsPlaceable
     {
-        get { return AbilityData.BehaviorType == AbilityBehaviorType.ABILITY_Behavior_Placeable; }
+        get { return AbilityData.BehaviorType == AbilityBehaviorType.ABT_Placeable; }
     }
 
     /// <summary>
@@ -116,7 +116,7 @@ public partial class Ability : IFXAnimControlOwner
         // null, and every use checks for null.
         if (this.AbilityData.HasPresentation)
         {
-            if (m_myArmy.ICO_Team == Team.TEAM_HERO)
+            if (m_myArmy.ICO_Team == Team.TEAM_FRIEND)
             {
                 this.m_presentation = new AbilityPresentationHero(this, m_myArmy, 
                     this.AbilityData.FXPack.PresentationTime, this.AbilityData.FXPack.PresentationHorizontalOffset);
@@ -129,7 +129,7 @@ public partial class Ability : IFXAnimControlOwner
         }
 
         //instanitiate tactic point
-        if (this.AbilityData.BehaviorType == AbilityBehaviorType.ABILITY_Behavior_Placeable)
+        if (this.AbilityData.BehaviorType == AbilityBehaviorType.ABT_Placeable)
         {
             if (!string.IsNullOrEmpty(this.AbilityData.TacticPoint))
             {
@@ -284,8 +284,8 @@ public partial class Ability : IFXAnimControlOwner
             this.Cancel();
             return false;
         }
-        if (this.AbilityData.BehaviorType == AbilityBehaviorType.ABILITY_Behavior_Passive ||
-           this.AbilityData.BehaviorType == AbilityBehaviorType.ABILITY_Behavior_Placeable)
+        if (this.AbilityData.BehaviorType == AbilityBehaviorType.ABT_Passive ||
+           this.AbilityData.BehaviorType == AbilityBehaviorType.ABT_Placeable)
         {
             Debug.LogWarning("WARNING: " + this.AbilityData.Name + " cannot be fired off as a free ability.");
             this.Cancel();
@@ -413,7 +413,7 @@ public partial class Ability : IFXAnimControlOwner
         //this fires off the payload
         this.m_isRunning = false; //do this before the subscribers get a chance to mess with me somehow
 
-        if (m_myArmy.ICO_Team == Team.TEAM_HERO && m_presentation != null && m_printPresentationTime)
+        if (m_myArmy.ICO_Team == Team.TEAM_FRIEND && m_presentation != null && m_printPresentationTime)
         {
             Debug.Log("PRESENTATION TIME" + ": " + (Time.time - m_presentationStartTime));
         }
@@ -424,7 +424,7 @@ public partial class Ability : IFXAnimControlOwner
             {
                 // Shakes here only when the data puts the shake at Execute. PlayCastFX handles
                 // shakes set to Cast, so each ability shakes at most once per cast.
-                if (m_myArmy.ICO_Team == Team.TEAM_HERO)
+                if (m_myArmy.ICO_Team == Team.TEAM_FRIEND)
                 {
                     CombatCameraControl cam = Camera.main.GetComponent<CombatCameraControl>();
                     if (cam != null)
@@ -459,7 +459,7 @@ public partial class Ability : IFXAnimControlOwner
         m_pendingPayloads.Clear();
         // Resetting the bonus stops a basic attack's flank bonus from carrying into a later
         // non-basic cast, which never sets it.
-        m_flankBonus = FlankBonus.FB_None;
+        m_flankBonus = FlankBonus.FLANK_BONUS_NONE;
 
         if (!string.IsNullOrEmpty(this.AbilityData.FXPack.ExecuteSound))
         {
@@ -594,7 +594,7 @@ public partial class Ability : IFXAnimControlOwner
             {
                 // Only hero-team casts shake the camera. A missing CombatCameraControl on the main
                 // camera skips the shake.
-                if (m_myArmy.ICO_Team == Team.TEAM_HERO)
+                if (m_myArmy.ICO_Team == Team.TEAM_FRIEND)
                 {
                     CombatCameraControl cam = Camera.main.GetComponent<CombatCameraControl>();
                     if (cam != null)
@@ -723,8 +723,8 @@ public partial class Ability : IFXAnimControlOwner
     /// <param name="targets"></param>
     public void UpdateTargetsHit(int sequenceNumber, HashSet<int> targets)
     {
-        if (this.AbilityData.BehaviorType == AbilityBehaviorType.ABILITY_Behavior_Passive ||
-           this.AbilityData.BehaviorType == AbilityBehaviorType.ABILITY_Behavior_Placeable)
+        if (this.AbilityData.BehaviorType == AbilityBehaviorType.ABT_Passive ||
+           this.AbilityData.BehaviorType == AbilityBehaviorType.ABT_Placeable)
         {
             return;
         }

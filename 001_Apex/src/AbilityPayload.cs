@@ -108,28 +108,28 @@ public partial class AbilityPayload : IAbilityPayloadQuery
 	{
 		switch (this.m_info.PayloadData.TargetShape)
 		{
-		case AbilityTargetShape.TARGET_SINGLE:
+		case AbilityTargetShape.ATS_Single:
 			return new AbilityPayloadTargeterSingle(this.m_info, this.m_worldTarget);
-		case AbilityTargetShape.TARGET_WAVE:
+		case AbilityTargetShape.ATS_Wave:
 			return new AbilityPayloadTargeterWave(this.m_info, this.m_worldTarget);
-		case AbilityTargetShape.TARGET_LINE:
+		case AbilityTargetShape.ATS_Line:
 			return new AbilityPayloadTargeterLine(this.m_info, this.m_worldTarget);
-		case AbilityTargetShape.TARGET_RADIAL:
+		case AbilityTargetShape.ATS_Radius:
 			return new AbilityPayloadTargeterRadius(this.m_info, this.m_worldTarget);
-		case AbilityTargetShape.TARGET_SPLASH:
+		case AbilityTargetShape.ATS_Splash:
 			return new AbilityPayloadTargeterSplash(this.m_info, this.m_worldTarget);
-		case AbilityTargetShape.TARGET_ALL_ENEMIES:
-		case AbilityTargetShape.TARGET_ALL_FRIENDLIES:
+		case AbilityTargetShape.ATS_Team:
+		case AbilityTargetShape.ATS_TeamWithCaster:
 			return new AbilityPayloadTargeterTeam(this.m_info, this.m_worldTarget);
-		case AbilityTargetShape.TARGET_RANDOM_ENEMIES:
-		case AbilityTargetShape.TARGET_RANDOM_FRIENDLIES:
+		case AbilityTargetShape.ATS_Random:
+		case AbilityTargetShape.ATS_RandomUnique:
 			return new AbilityPayloadTargeterRandom(this.m_info, this.m_worldTarget);
-		case AbilityTargetShape.TARGET_NEAREST_ENEMIES:
-		case AbilityTargetShape.TARGET_NEAREST_FRIENDLIES:
+		case AbilityTargetShape.ATS_Nearest:
+		case AbilityTargetShape.ATS_NearestUnique:
 			return new AbilityPayloadTargeterNearest(this.m_info, this.m_worldTarget);
-		case AbilityTargetShape.TARGET_NEAREST_DAMAGED_FRIENDLIES:
+		case AbilityTargetShape.ATS_NearestDamaged:
 			return new AbilityPayloadTargeterNearestDamaged(this.m_info, this.m_worldTarget);
-		case AbilityTargetShape.TARGET_DEPLOYMENT_CELL:
+		case AbilityTargetShape.ATS_Deploy:
 			return new AbilityPayloadTargeterDeploy(this.m_info, this.m_worldTarget);
 		default:
 			Debug.LogError("Unknown Targeting Type " + this.m_info.PayloadData.TargetShape.ToString());
@@ -143,10 +143,10 @@ public partial class AbilityPayload : IAbilityPayloadQuery
 	{
 		switch (eDelivery)
 		{
-		case AbilityPayloadDeliveryType.DELIVERY_INSTANT:
+		case AbilityPayloadDeliveryType.APD_Instant:
 			return new AbilityPayloadDeliveryInstant(this.m_info);
-		case AbilityPayloadDeliveryType.DELIVERY_PROJECTILE_SINGLE:
-		case AbilityPayloadDeliveryType.DELIVERY_PROJECTILE_CASCADE:
+		case AbilityPayloadDeliveryType.APD_Projectile:
+		case AbilityPayloadDeliveryType.APD_HomingProjectile:
 			return new AbilityPayloadDeliveryProjectile(this.m_info);
 		default:
 			Debug.LogError("Unknown delivery type " + eDelivery.ToString());
@@ -157,7 +157,7 @@ public partial class AbilityPayload : IAbilityPayloadQuery
 	private AbilityPayloadBehavior CreateBehavior(AbilityPayloadType type, AbilityDataBehavior behaviorData)
 	{
 		// BHV_NONE always becomes a stub, whatever the payload type.
-		if (behaviorData.Type == AbilityPayloadBehaviorType.BHV_NONE)
+		if (behaviorData.Type == AbilityPayloadBehaviorType.APBT_Invalid)
 		{
 			Debug.LogError(string.Concat(new object[]
 			{
@@ -169,13 +169,13 @@ public partial class AbilityPayload : IAbilityPayloadQuery
 		}
 		switch (type)
 		{
-		case AbilityPayloadType.PYL_DELAY:
+		case AbilityPayloadType.APT_FireOnce:
 		// Delay and tick payloads share the fire-once behavior.
-		case AbilityPayloadType.PYL_TICK:
+		case AbilityPayloadType.APT_BasicAttack:
 			return new AbilityPayloadBehaviorFireOnce(this.m_info, behaviorData, this.m_isProc);
-		case AbilityPayloadType.PYL_PERSISTENT:
+		case AbilityPayloadType.APT_Persistent:
 			return new AbilityPayloadBehaviorPersistent(this.m_info, behaviorData, this.m_isProc);
-		case AbilityPayloadType.PYL_STUB:
+		case AbilityPayloadType.APT_Invalid:
 			return new AbilityPayloadBehaviorStub(this.m_info, behaviorData, this.m_isProc);
 		default:
 			Debug.LogError(string.Concat(new object[]
@@ -297,7 +297,7 @@ public partial class AbilityPayload : IAbilityPayloadQuery
 					behavior.Execute(targets, this.m_targeter.GetCurrentTargetLocation(), this.m_targeter.GetAttackDirection());
 				}
 			}
-			if (this.m_info.PayloadData.Type == AbilityPayloadType.PYL_PERSISTENT)
+			if (this.m_info.PayloadData.Type == AbilityPayloadType.APT_Persistent)
 			{
 				this.m_fxMgr.ProcessTargets(targets);
 			}

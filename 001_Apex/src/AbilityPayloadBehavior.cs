@@ -20,7 +20,7 @@ public class AbilityPayloadBehavior
 		this.m_info = info;
 		this.m_behaviorData = behaviorData;
 		this.m_isProc = isProc;
-		this.FlankBonus = FlankBonus.NONE;
+		this.FlankBonus = FlankBonus.FLANK_BONUS_NONE;
 	}
 
 	public FlankBonus FlankBonus { get; set; }

@@ -13,7 +13,7 @@ public class AbilityPayloadBehaviorPersistent : AbilityPayloadBehavior
 	{
 		// Duration is the level's persist time plus the owner's MOD_PERSIST_DURATION bonus, e.g. 5
 		// + 2 = 7 seconds.
-		this.m_persistTime = this.m_info.PayloadData.GetPersistTime(this.m_info.AbilityLevel) + this.m_info.PayloadData.StatMods.GetTotalModValue(AbilityStatModType.MOD_PERSIST_DURATION, this.m_info.Owner.ICO_Stats);
+		this.m_persistTime = this.m_info.PayloadData.GetPersistTime(this.m_info.AbilityLevel) + this.m_info.PayloadData.StatMods.GetTotalModValue(AbilityStatModType.ASM_PayloadPersistTime, this.m_info.Owner.ICO_Stats);
 	}
 
 	public override void Update()

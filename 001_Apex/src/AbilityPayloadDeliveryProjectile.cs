@@ -87,7 +87,7 @@ public class AbilityPayloadDeliveryProjectile : AbilityPayloadDelivery
         // hand back to ProjectileHit.
         var resolver = new ProjectileEntry(m_projId++, obj, targetPoint, targetArmy);
 
-        if (m_info.PayloadData.Delivery == AbilityPayloadDeliveryType.Ballistic)
+        if (m_info.PayloadData.Delivery == AbilityPayloadDeliveryType.APD_Projectile)
         {
             TrajectoryHelper.StartBallisticVariG(resolver.fx.GameObject, targetPoint, m_info.PayloadData.ProjectileLaunchAngle, m_info.PayloadData.ProjectileSpeed, ProjectileHit, resolver.targetPoint, resolver.id);
             // An entry is only added after its trajectory starts; an entry that never gets hit
@@ -95,7 +95,7 @@ public class AbilityPayloadDeliveryProjectile : AbilityPayloadDelivery
             m_projectiles.Add(resolver);
         }
 
-        else if (m_info.PayloadData.Delivery == AbilityPayloadDeliveryType.Homing)
+        else if (m_info.PayloadData.Delivery == AbilityPayloadDeliveryType.APD_HomingProjectile)
         {
             // Homing follows the target commander's transform, so it tracks movement, unlike the
             // fixed ballistic point.

@@ -105,7 +105,7 @@ public class AbilityPayloadTargeter
 
     protected bool TargetPointIsEnemy()
     {
-        if (m_info.PayloadData.TargetType == AbilityTargetType.Enemy)
+        if (m_info.PayloadData.TargetType == AbilityTargetType.ATT_Enemy)
             return true;
         else
             return false;
@@ -113,8 +113,8 @@ public class AbilityPayloadTargeter
 
     protected bool TargetPointIsFriend()
     {
-        if (m_info.PayloadData.TargetType == AbilityTargetType.Friend ||
-            m_info.PayloadData.TargetType == AbilityTargetType.Self)
+        if (m_info.PayloadData.TargetType == AbilityTargetType.ATT_Friend ||
+            m_info.PayloadData.TargetType == AbilityTargetType.ATT_Self)
             return true;
         else
             return false;
@@ -144,16 +144,16 @@ public class AbilityPayloadTargeter
     protected IList<Army> GetPotentialTargets()
     {
         IList<Army> targets;
-        if (m_info.PayloadData.TargetType == AbilityTargetType.Enemy)
+        if (m_info.PayloadData.TargetType == AbilityTargetType.ATT_Enemy)
             targets = CombatMgr.Instance.GetAllEnemies(m_info.Owner.ICO_Team);
-        else if (m_info.PayloadData.TargetType == AbilityTargetType.Friend)
+        else if (m_info.PayloadData.TargetType == AbilityTargetType.ATT_Friend)
             targets = CombatMgr.Instance.GetAllFriends(m_info.Owner.ICO_Team);
-        else if (m_info.PayloadData.TargetType == AbilityTargetType.Self)
+        else if (m_info.PayloadData.TargetType == AbilityTargetType.ATT_Self)
         {
             targets = new List<Army>();
             targets.Add(CombatObjMgr.Instance.GetArmy(m_info.Owner.ICO_Id));
         }
-        else if (m_info.PayloadData.TargetType == AbilityTargetType.Any)
+        else if (m_info.PayloadData.TargetType == AbilityTargetType.ATT_Everyone)
         {
             targets = CombatObjMgr.Instance.GetAllArmies();
         }

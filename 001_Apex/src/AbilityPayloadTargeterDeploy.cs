@@ -19,9 +19,9 @@ public class AbilityPayloadTargeterDeploy : AbilityPayloadTargeter
 
     public override void InternalGetTargets()
     {
-        if (m_info.PayloadData.TargetType != AbilityTargetType.Friend)
+        if (m_info.PayloadData.TargetType != AbilityTargetType.ATT_Friend)
         {
-            Debug.LogError(string.Format("Error in payload {0}.  Target Type must be {1} for Deploy Targeter.", m_info.PayloadData.Name, AbilityTargetType.Friend));
+            Debug.LogError(string.Format("Error in payload {0}.  Target Type must be {1} for Deploy Targeter.", m_info.PayloadData.Name, AbilityTargetType.ATT_Friend));
             return;
         }
 
@@ -76,10 +76,10 @@ public class AbilityPayloadTargeterDeploy : AbilityPayloadTargeter
 
     private bool ShouldTarget(ICombatObject other)
     {
-        if ((this.m_info.PayloadData.DeployTargetLocations.Contains(AbilityDeployTargetLoc.FRONT) && this.IsFront(other))
-                || (this.m_info.PayloadData.DeployTargetLocations.Contains(AbilityDeployTargetLoc.RIGHT) && this.IsRight(other))
-                || (this.m_info.PayloadData.DeployTargetLocations.Contains(AbilityDeployTargetLoc.BACK) && this.IsBack(other))
-                || (this.m_info.PayloadData.DeployTargetLocations.Contains(AbilityDeployTargetLoc.LEFT) && this.IsLeft(other)))
+        if ((this.m_info.PayloadData.DeployTargetLocations.Contains(AbilityDeployTargetLoc.ADTL_Forward) && this.IsFront(other))
+                || (this.m_info.PayloadData.DeployTargetLocations.Contains(AbilityDeployTargetLoc.ADTL_Right) && this.IsRight(other))
+                || (this.m_info.PayloadData.DeployTargetLocations.Contains(AbilityDeployTargetLoc.ADTL_Back) && this.IsBack(other))
+                || (this.m_info.PayloadData.DeployTargetLocations.Contains(AbilityDeployTargetLoc.ADTL_Left) && this.IsLeft(other)))
         {
             return true;
         }

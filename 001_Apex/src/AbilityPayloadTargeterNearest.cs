@@ -17,7 +17,7 @@ public partial class AbilityPayloadTargeterNearest : AbilityPayloadTargeter
 
     public override void InternalGetTargets()
     {
-        if (m_info.PayloadData.TargetType != AbilityTargetType.Friend && m_info.PayloadData.TargetType != AbilityTargetType.Enemy)
+        if (m_info.PayloadData.TargetType != AbilityTargetType.ATT_Friend && m_info.PayloadData.TargetType != AbilityTargetType.ATT_Enemy)
         {
             Debug.LogWarning(string.Format("Only enemy and friend target type is currently supported for Nearest.  Target type is {0}", m_info.PayloadData.TargetType));
             return;
@@ -28,7 +28,7 @@ public partial class AbilityPayloadTargeterNearest : AbilityPayloadTargeter
             // Friendly searches centre on the owner, enemy searches on the primary target.
             IList<Army> targets = null;
             Vector3 target_pos;
-            if (AbilityTargetType.Friend == m_info.PayloadData.TargetType)
+            if (AbilityTargetType.ATT_Friend == m_info.PayloadData.TargetType)
             {
                 target_pos = m_info.Owner.ICO_Commander_Transform.position;
                 targets = CombatMgr.Instance.GetAllFriendsEx(m_info.Owner.ICO_Team, FilterFunction);
@@ -65,7 +65,7 @@ public partial class AbilityPayloadTargeterNearest : AbilityPayloadTargeter
     /// </summary>
     public virtual bool FilterFunction(ICombatObject obj)
     {
-        if (AbilityTargetType.Friend == m_info.PayloadData.TargetType)
+        if (AbilityTargetType.ATT_Friend == m_info.PayloadData.TargetType)
         {
             return obj.ICO_Id == m_info.Owner.ICO_Id;
         }

@@ -18,7 +18,7 @@ public class AbilityPayloadTargeterNearestDamaged : AbilityPayloadTargeterNeares
     {
         bool important = false;
         bool undamaged = false;
-        if (AbilityTargetType.Friend == m_info.PayloadData.TargetType)
+        if (AbilityTargetType.ATT_Friend == m_info.PayloadData.TargetType)
         {
             if (obj.ICO_Id == m_info.Owner.ICO_Id)
             {

@@ -24,16 +24,16 @@ public class AbilityPayloadTargeterRadius : AbilityPayloadTargeter
     {
         ICombatObject target = null;
         // An Enemy point with no primary target ends up on the owner through the null check below.
-        if (m_info.PayloadData.RadiusTargetPoint == AbilityTargetPoint.Enemy)
+        if (m_info.PayloadData.RadiusTargetPoint == AbilityTargetPoint.ATP_Enemy)
         {
             if (m_info.PrimaryTarget != null)
                 target = m_info.PrimaryTarget;
         }
-        else if (m_info.PayloadData.RadiusTargetPoint == AbilityTargetPoint.Friend)
+        else if (m_info.PayloadData.RadiusTargetPoint == AbilityTargetPoint.ATP_Self)
         {
             target = m_info.Owner;
         }
-        else if (m_info.PayloadData.RadiusTargetPoint == AbilityTargetPoint.Undefined)
+        else if (m_info.PayloadData.RadiusTargetPoint == AbilityTargetPoint.ATP_Invalid)
         {
             Debug.LogError("Target Point is Undefined, this is probably a typo in the json");
             target = m_info.Owner;

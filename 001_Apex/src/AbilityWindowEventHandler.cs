@@ -294,8 +294,8 @@ public class AbilityWindowEventHandler : MonoBehaviour, IDisableObfuscation
 
                 if (!string.IsNullOrEmpty(payload.FXPack.Projectile))
                 {
-                    if (payload.Delivery == AbilityPayloadDeliveryType.ProjectileBallistic
-                        || payload.Delivery == AbilityPayloadDeliveryType.ProjectileHoming)
+                    if (payload.Delivery == AbilityPayloadDeliveryType.APD_Projectile
+                        || payload.Delivery == AbilityPayloadDeliveryType.APD_HomingProjectile)
                     {
                         FireProjectile(payload);
                     }
@@ -303,21 +303,21 @@ public class AbilityWindowEventHandler : MonoBehaviour, IDisableObfuscation
 
                 // Direct hits play at the near point; projectile and line payloads are excluded
                 // here.
-                if (payload.Delivery != AbilityPayloadDeliveryType.ProjectileBallistic
-                        && payload.Delivery != AbilityPayloadDeliveryType.ProjectileHoming
-                        && payload.TargetShape != AbilityTargetShape.AreaLine
+                if (payload.Delivery != AbilityPayloadDeliveryType.APD_Projectile
+                        && payload.Delivery != AbilityPayloadDeliveryType.APD_HomingProjectile
+                        && payload.TargetShape != AbilityTargetShape.ATS_Line
                         && !string.IsNullOrEmpty(payload.FXPack.SoldierHitFX))
                 {
                     IFXInstance fx = FXMgr.PlayFX(payload.FXPack.SoldierHitFX, m_closeTargetPoint, default(Quaternion));
                     ProcessFX(fx);
                 }
 
-                if (payload.TargetShape == AbilityTargetShape.AreaCircle && !string.IsNullOrEmpty(payload.FXPack.TargetFX))
+                if (payload.TargetShape == AbilityTargetShape.ATS_Radius && !string.IsNullOrEmpty(payload.FXPack.TargetFX))
                 {
                     m_line = new AbilityWindowLineFX(payload, transform, gameObject.layer);
                     m_lineActive = true;
                 }
-                else if (payload.TargetShape == AbilityTargetShape.AreaLine
+                else if (payload.TargetShape == AbilityTargetShape.ATS_Line
                     && !string.IsNullOrEmpty(payload.FXPack.TargetFX) && m_launchObj != null)
                 {
                     m_launchObj.transform.rotation = transform.rotation;
@@ -408,12 +408,12 @@ public class AbilityWindowEventHandler : MonoBehaviour, IDisableObfuscation
             if (m_projectile != null)
             {
                 NGUITools.SetLayer(m_projectile.GameObject, gameObject.layer);
-                if (payload.Delivery == AbilityPayloadDeliveryType.ProjectileBallistic)
+                if (payload.Delivery == AbilityPayloadDeliveryType.APD_Projectile)
                 {
                     TrajectoryHelper.StartBallisticVariG(m_projectile.GameObject, targetPos,
                         payload.ProjectileLaunchAngle, payload.ProjectileSpeed, ProjectileHit, targetPos, 0);
                 }
-                else if (payload.Delivery == AbilityPayloadDeliveryType.ProjectileHoming)
+                else if (payload.Delivery == AbilityPayloadDeliveryType.APD_HomingProjectile)
                 {
                     TrajectoryHelperHoming.StartHoming(m_projectile.GameObject, m_targetPoint.transform, payload.ProjectileSpeed, ProjectileHit, targetPos, 0);
                 }

@@ -27,14 +27,14 @@ public class AbilityWindowLineFX
         m_startPos = startPoint.position;
         m_forward = startPoint.forward;
 
-        if (payloadData.TargetShape == AbilityTargetShape.AreaCircle)
+        if (payloadData.TargetShape == AbilityTargetShape.ATS_Radius)
         {
             // Circle targets travel up to the payload's target length at speed 16; lines travel
             // 100 units at speed 60. m_width holds the speed.
             m_maxLen = payloadData.GetTargetLength(1);
             m_width = m_speed;
         }
-        else if (payloadData.TargetShape == AbilityTargetShape.AreaLine)
+        else if (payloadData.TargetShape == AbilityTargetShape.ATS_Line)
         {
             m_maxLen = m_maxLenLine;
             m_width = m_speedLine;

@@ -43,7 +43,7 @@ public class AiActionAbility : Action
 		}
 
 		abilityState.AiBegin();
-		CombatMgr.Instance.FireAbility(myAI.Value.MyArmy.ArmyId, net.velmevel.proto.AbilitySlot.DefaultAbility);
+		CombatMgr.Instance.FireAbility(myAI.Value.MyArmy.ArmyId, net.velmevel.proto.AbilitySlot.AS_Default);
 		if(AbilityManager.Instance.DebugEnabled)
 		{
 			string output = string.Format(j.FormFactory.ListBuilder(37832),myAI.Value.MyArmy.ArmyId.ToString(), myAI.Value.MyArmy.DefaultAbility.AbilityData.Name);

@@ -53,7 +53,7 @@ public class AiActionActiveAbilitySelect : Action
 		}
 
 		abilityState.AiBegin();
-		CombatMgr.Instance.FireAbility(myAI.Value.MyArmy.ArmyId, net.velmevel.proto.AbilitySlot.ActiveAbility);
+		CombatMgr.Instance.FireAbility(myAI.Value.MyArmy.ArmyId, net.velmevel.proto.AbilitySlot.AS_Active);
 		if(AbilityManager.Instance.DebugEnabled)
 		{
 			string output = string.Format(j.FormFactory.ListBuilder(37832),myAI.Value.MyArmy.ArmyId.ToString(), myAI.Value.MyArmy.ActiveAbility.AbilityData.Name);

@@ -35,7 +35,7 @@ public class AiActionGatherAbility : Action
 
     // AiBegin runs before the fire request; OnEnd pairs it with AiEnd.
     myAbility.AiBegin() ;
-    CombatMgr.Instance.FireAbility(myAI.Value.MyArmy.ArmyId, AbilitySlot.DEFAULT) ;
+    CombatMgr.Instance.FireAbility(myAI.Value.MyArmy.ArmyId, AbilitySlot.AS_Default) ;
 
     // The timeout starts once the ability has fired.
     timeUntilFail = timeBetweenEvaluations ;

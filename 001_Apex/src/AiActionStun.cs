@@ -49,7 +49,7 @@ public class AiActionStun : Action
         {
           // The stun buff is checked once per run; after the first miss, lostTrackTime holds the
           // time of that miss.
-          if (!BuffManager.Instance.CheckBuffExist(myAI.Value.MyArmy.ArmyId, net.velmevel.proto.AbilityBuffStat.STUNSTATUS ))
+          if (!BuffManager.Instance.CheckBuffExist(myAI.Value.MyArmy.ArmyId, net.velmevel.proto.AbilityBuffStat.ABU_Stun ))
           {
             Debug.LogError("Lost trake of stunned army, buff no longer exist") ;
 

@@ -27,7 +27,7 @@ public class AllianceMessage
     // request, keep the field and the id in step.
     MessageBody body = new MessageBody();
     body.allianceCreateReq = msgAllianceCreateReq;
-    ONetworkClient.Instance.RequestServer(MessageId.ALLIANCE_CREATE_REQ, body);
+    ONetworkClient.Instance.RequestServer(MessageId.MSG_ALLIANCE_CREATE_REQ, body);
   }
 
   /// <summary>
@@ -35,7 +35,7 @@ public class AllianceMessage
   /// </summary>
   public static void SendAllianceListReq()
   {
-    ONetworkClient.Instance.RequestServer(MessageId.ALLIANCE_LIST_REQ, null);
+    ONetworkClient.Instance.RequestServer(MessageId.MSG_ALLIANCE_LIST_REQ, null);
   }
 
   public static void SendAllianceFindReq(string name)
@@ -44,7 +44,7 @@ public class AllianceMessage
     msgAllianceFindReq.name = name;
     MessageBody body = new MessageBody();
     body.allianceFindReq = msgAllianceFindReq;
-    ONetworkClient.Instance.RequestServer(MessageId.ALLIANCE_FIND_REQ, body);
+    ONetworkClient.Instance.RequestServer(MessageId.MSG_ALLIANCE_FIND_REQ, body);
   }
 
   /// <summary>
@@ -57,7 +57,7 @@ public class AllianceMessage
     msgAllianceJoinReq.allianceId = allianceId;
     MessageBody body = new MessageBody();
     body.allianceJoinReq = msgAllianceJoinReq;
-    ONetworkClient.Instance.RequestServer(MessageId.ALLIANCE_JOIN_REQ, body);
+    ONetworkClient.Instance.RequestServer(MessageId.MSG_ALLIANCE_JOIN_REQ, body);
   }
 
   /// <summary>
@@ -70,7 +70,7 @@ public class AllianceMessage
     msgAllianceWithdrawReq.allianceId = allianceId;
     MessageBody body = new MessageBody();
     body.allianceWithdrawReq = msgAllianceWithdrawReq;
-    ONetworkClient.Instance.RequestServer(MessageId.ALLIANCE_WITHDRAW_REQ, body);
+    ONetworkClient.Instance.RequestServer(MessageId.MSG_ALLIANCE_WITHDRAW_REQ, body);
   }
 
   /// <summary>
@@ -79,12 +79,12 @@ public class AllianceMessage
   /// </summary>
   public static void SendAllianceQuitReq()
   {
-    ONetworkClient.Instance.RequestServer(MessageId.ALLIANCE_QUIT_REQ, null);
+    ONetworkClient.Instance.RequestServer(MessageId.MSG_ALLIANCE_QUIT_REQ, null);
   }
 
   public static void SendAllianceDismissReq()
   {
-    ONetworkClient.Instance.RequestServer(MessageId.ALLIANCE_DISMISS_REQ, null);
+    ONetworkClient.Instance.RequestServer(MessageId.MSG_ALLIANCE_DISMISS_REQ, null);
   }
 
   /// <summary>
@@ -93,7 +93,7 @@ public class AllianceMessage
   /// </summary>
   public static void SendAllianceDetailReq()
   {
-    ONetworkClient.Instance.RequestServer(MessageId.ALLIANCE_DETAIL_REQ, null);
+    ONetworkClient.Instance.RequestServer(MessageId.MSG_ALLIANCE_DETAIL_REQ, null);
   }
 
   public static void SendAllianceKickReq(string userId)
@@ -102,7 +102,7 @@ public class AllianceMessage
     msgAllianceKickReq.userId = userId;
     MessageBody body = new MessageBody();
     body.allianceKickReq = msgAllianceKickReq;
-    ONetworkClient.Instance.RequestServer(MessageId.ALLIANCE_KICK_REQ, body);
+    ONetworkClient.Instance.RequestServer(MessageId.MSG_ALLIANCE_KICK_REQ, body);
   }
 
   /// <summary>
@@ -116,12 +116,12 @@ public class AllianceMessage
     repositionReq.promote = promote;
     MessageBody body = new MessageBody();
     body.allianceRepositionReq = repositionReq;
-    ONetworkClient.Instance.RequestServer(MessageId.ALLIANCE_REPOSITION_REQ, body);
+    ONetworkClient.Instance.RequestServer(MessageId.MSG_ALLIANCE_REPOSITION_REQ, body);
   }
 
   public static void SendAllianceApplicationsReq()
   {
-    ONetworkClient.Instance.RequestServer(MessageId.ALLIANCE_APPLICATIONS_REQ, null);
+    ONetworkClient.Instance.RequestServer(MessageId.MSG_ALLIANCE_APPLICATIONS_REQ, null);
   }
 
   /// <summary>
@@ -134,7 +134,7 @@ public class AllianceMessage
     applicationOpReq.accepted = accepted;
     MessageBody body = new MessageBody();
     body.allianceApplicationOpReq = applicationOpReq;
-    ONetworkClient.Instance.RequestServer(MessageId.ALLIANCE_APPLICATION_OP_REQ, body);
+    ONetworkClient.Instance.RequestServer(MessageId.MSG_ALLIANCE_APPLICATION_OP_REQ, body);
   }
 
   /// <summary>
@@ -153,7 +153,7 @@ public class AllianceMessage
     changeSettingReq.notice = notice;
     MessageBody body = new MessageBody();
     body.allianceChangeSettingReq = changeSettingReq;
-    ONetworkClient.Instance.RequestServer(MessageId.ALLIANCE_CHANGE_SETTING_REQ, body);
+    ONetworkClient.Instance.RequestServer(MessageId.MSG_ALLIANCE_CHANGE_SETTING_REQ, body);
   }
 
   public static void SendAllianceGroupMailReq(string title, string text)
@@ -163,12 +163,12 @@ public class AllianceMessage
     groupMailReq.text = text;
     MessageBody body = new MessageBody();
     body.allianceGroupMailReq = groupMailReq;
-    ONetworkClient.Instance.RequestServer(MessageId.ALLIANCE_GROUP_MAIL_REQ, body);
+    ONetworkClient.Instance.RequestServer(MessageId.MSG_ALLIANCE_GROUP_MAIL_REQ, body);
   }
 
   public static void SendAllianceGuardiansReq()
   {
-    ONetworkClient.Instance.RequestServer(MessageId.ALLIANCE_GUARDIANS_REQ, null);
+    ONetworkClient.Instance.RequestServer(MessageId.MSG_ALLIANCE_GUARDIANS_REQ, null);
   }
 
   /// <summary>
@@ -181,7 +181,7 @@ public class AllianceMessage
     guardianDispatchReq.heroId = heroId;
     MessageBody body = new MessageBody();
     body.allianceGuardianDispatchReq = guardianDispatchReq;
-    ONetworkClient.Instance.RequestServer(MessageId.ALLIANCE_GUARDIAN_DISPATCH_REQ, body);
+    ONetworkClient.Instance.RequestServer(MessageId.MSG_ALLIANCE_GUARDIAN_DISPATCH_REQ, body);
   }
 
   public static void SendAllianceGuardianRecallReq(string heroId)
@@ -190,7 +190,7 @@ public class AllianceMessage
     guardianRecallReq.heroId = heroId;
     MessageBody body = new MessageBody();
     body.allianceGuardianRecallReq = guardianRecallReq;
-    ONetworkClient.Instance.RequestServer(MessageId.ALLIANCE_GUARDIAN_RECALL_REQ, body);
+    ONetworkClient.Instance.RequestServer(MessageId.MSG_ALLIANCE_GUARDIAN_RECALL_REQ, body);
   }
 
   public static void SendAllianceGuardiansHireableReq(BattleMode mode)
@@ -199,12 +199,12 @@ public class AllianceMessage
     guardiansHireableReq.mode = mode;
     MessageBody body = new MessageBody();
     body.allianceGuardiansHireableReq = guardiansHireableReq;
-    ONetworkClient.Instance.RequestServer(MessageId.ALLIANCE_GUARDIANS_HIREABLE_REQ, body);
+    ONetworkClient.Instance.RequestServer(MessageId.MSG_ALLIANCE_GUARDIANS_HIREABLE_REQ, body);
   }
 
   public static void SendAllianceRaidsBriefReq()
   {
-    ONetworkClient.Instance.RequestServer(MessageId.ALLIANCE_RAIDS_BRIEF_REQ, null);
+    ONetworkClient.Instance.RequestServer(MessageId.MSG_ALLIANCE_RAIDS_BRIEF_REQ, null);
   }
 
   public static void SendAllianceRaidsChapterDetailReq(int chapter)
@@ -213,7 +213,7 @@ public class AllianceMessage
     raidsChapterDetailReq.chapter = chapter;
     MessageBody body = new MessageBody();
     body.allianceRaidsChapterDetailReq = raidsChapterDetailReq;
-    ONetworkClient.Instance.RequestServer(MessageId.ALLIANCE_RAIDS_CHAPTER_DETAIL_REQ, body);
+    ONetworkClient.Instance.RequestServer(MessageId.MSG_ALLIANCE_RAIDS_CHAPTER_DETAIL_REQ, body);
   }
 
   public static void SendAllianceRaidsLootDetailReq(int chapter)
@@ -222,7 +222,7 @@ public class AllianceMessage
     lootDetailReq.chapter = chapter;
     MessageBody body = new MessageBody();
     body.allianceRaidsLootDetailReq = lootDetailReq;
-    ONetworkClient.Instance.RequestServer(MessageId.ALLIANCE_RAIDS_LOOT_DETAIL_REQ, body);
+    ONetworkClient.Instance.RequestServer(MessageId.MSG_ALLIANCE_RAIDS_LOOT_DETAIL_REQ, body);
   }
 
   /// <summary>
@@ -236,7 +236,7 @@ public class AllianceMessage
     lootRequestReq.request = request;
     MessageBody body = new MessageBody();
     body.allianceRaidsLootRequestReq = lootRequestReq;
-    ONetworkClient.Instance.RequestServer(MessageId.ALLIANCE_RAIDS_LOOT_REQUEST_REQ, body);
+    ONetworkClient.Instance.RequestServer(MessageId.MSG_ALLIANCE_RAIDS_LOOT_REQUEST_REQ, body);
   }
 
   /// <summary>
@@ -249,7 +249,7 @@ public class AllianceMessage
     raidsChapterResetReq.chapter = chapter;
     MessageBody body = new MessageBody();
     body.allianceRaidsChapterResetReq = raidsChapterResetReq;
-    ONetworkClient.Instance.RequestServer(MessageId.ALLIANCE_RAIDS_CHAPTER_RESET_REQ, body);
+    ONetworkClient.Instance.RequestServer(MessageId.MSG_ALLIANCE_RAIDS_CHAPTER_RESET_REQ, body);
   }
 
   /// <summary>
@@ -284,7 +284,7 @@ public class AllianceMessage
   /// </summary>
   public static void HandleAllianceListRsp(MsgAllianceListRsp rsp, ErrorCode err)
   {
-    if (err == ErrorCode.ERROR_ALLIANCE_NOT_FOUND)
+    if (err == ErrorCode.ALLIANCE_CANT_FIND)
     {
       if (GameUI.CurrentScreen == "screen_find_alliance")
       {
@@ -371,7 +371,7 @@ public class AllianceMessage
   /// </summary>
   public static void HandleAllianceDetailRsp(MsgAllianceDetailRsp rsp, ErrorCode err)
   {
-    if (err == ErrorCode.ERROR_ALLIANCE_NOT_JOINED)
+    if (err == ErrorCode.ALLIANCE_NOT_MEMBER)
     {
       if (GameUI.CurrentScreen == "screen_alliance_join")
       {

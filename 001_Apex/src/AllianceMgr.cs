@@ -116,15 +116,15 @@ public class AllianceMgr : MonoBehaviour, IAllianceGuardInfoProvider, IAllianceJ
     {
         switch (pos)
         {
-            case net.velmevel.proto.AlliancePosition.PositionLeader:
+            case net.velmevel.proto.AlliancePosition.AlliancePosLeader:
                 {
                     return UIAllianceMemberType.Leader; 
                 }
-            case net.velmevel.proto.AlliancePosition.PositionOfficer:
+            case net.velmevel.proto.AlliancePosition.AlliancePosOfficer:
                 {
                     return UIAllianceMemberType.Officer;
                 }
-            case net.velmevel.proto.AlliancePosition.PositionMember:
+            case net.velmevel.proto.AlliancePosition.AlliancePosMember:
                 {
                     return UIAllianceMemberType.Member;
                 }
@@ -495,7 +495,7 @@ public class AllianceMgr : MonoBehaviour, IAllianceGuardInfoProvider, IAllianceJ
                     // Displayed income is totalEarned times the configured coefficient. For
                     // example, 5 earned with a coefficient of 20 shows 100. A missing setting
                     // gives a coefficient of 0, so the income shows as 0.
-                    var earned = new net.velmevel.proto.GameThingInfo { thing = net.velmevel.proto.GameThing.ExtraStrength, count = guardian.totalEarned * GameCore.Configuration.GetInt("AllianceGuardIncomCoefficient", 0) };
+                    var earned = new net.velmevel.proto.GameThingInfo { thing = net.velmevel.proto.GameThing.GameAllianceCurrency, count = guardian.totalEarned * GameCore.Configuration.GetInt("AllianceGuardIncomCoefficient", 0) };
                     item.earnedItem = new UIGameThingInfo();
                     SnapshotUtility.GtToCombatReward(earned, item.earnedItem, null, false);
                 }
@@ -634,12 +634,12 @@ public class AllianceMgr : MonoBehaviour, IAllianceGuardInfoProvider, IAllianceJ
             }
             // Progress arrives scaled by 10000. For example, 2500 becomes 0.25.
             item.progressValue = chapter.progress / 10000f;
-            if (chapter.state == net.velmevel.proto.AllianceRaidsState.StateLocked)
+            if (chapter.state == net.velmevel.proto.AllianceRaidsState.AllianceRaidsLocked)
             {
                 item.lockStatus = true;
                 // 只有会长，副会长才能解锁副本
-                if (mem.position == net.velmevel.proto.AlliancePosition.PositionLeader
-                    || mem.position == net.velmevel.proto.AlliancePosition.PositionOfficer)
+                if (mem.position == net.velmevel.proto.AlliancePosition.AlliancePosLeader
+                    || mem.position == net.velmevel.proto.AlliancePosition.AlliancePosOfficer)
                 {
                     item.unlockable = true;
                 }
@@ -648,13 +648,13 @@ public class AllianceMgr : MonoBehaviour, IAllianceGuardInfoProvider, IAllianceJ
                     item.unlockable = false;
                 }
             }
-            else if (chapter.state == net.velmevel.proto.AllianceRaidsState.StateDone
-                || chapter.state == net.velmevel.proto.AllianceRaidsState.StateRewarded)
+            else if (chapter.state == net.velmevel.proto.AllianceRaidsState.AllianceRaidsFinished
+                || chapter.state == net.velmevel.proto.AllianceRaidsState.AllianceRaidsFinished)
             {
                 // Finished chapters show as locked and resettable for leaders and officers only.
                 // For other members, lockStatus keeps its default.
-                if (mem.position == net.velmevel.proto.AlliancePosition.PositionLeader
-                    || mem.position == net.velmevel.proto.AlliancePosition.PositionOfficer)
+                if (mem.position == net.velmevel.proto.AlliancePosition.AlliancePosLeader
+                    || mem.position == net.velmevel.proto.AlliancePosition.AlliancePosOfficer)
                 { 
                     item.lockStatus = true;
                     item.unlockable = true;
@@ -664,7 +664,7 @@ public class AllianceMgr : MonoBehaviour, IAllianceGuardInfoProvider, IAllianceJ
                     item.unlockable = false;
                 }
             }
-            else if (chapter.state == net.velmevel.proto.AllianceRaidsState.StateReady)
+            else if (chapter.state == net.velmevel.proto.AllianceRaidsState.AllianceRaidsInProcess)
             {
                 item.goable = true;
             }
@@ -680,7 +680,7 @@ public class AllianceMgr : MonoBehaviour, IAllianceGuardInfoProvider, IAllianceJ
     {
         m_raidsChapterList = null;
         m_raidsChapter = chapter;
-        if(CampaignMgr.Instance.SelectedDifficulty == CampaignDifficulty.RaidBoss)
+        if(CampaignMgr.Instance.SelectedDifficulty == CampaignDifficulty.CampaignDifficultyRaids)
         {
             CampaignMapSnapshot.Instance.RaidsUpdate();
         } else {
@@ -750,7 +750,7 @@ public class AllianceMgr : MonoBehaviour, IAllianceGuardInfoProvider, IAllianceJ
         {
             if(m_raidsChapter.chapter == chapter)
             {
-                canDo = (m_raidsChapter.state == AllianceRaidsState.StateReady && true);
+                canDo = (m_raidsChapter.state == AllianceRaidsState.AllianceRaidsInProcess && true);
             }
         } else if(m_raidsChapterList != null)
         {
@@ -758,7 +758,7 @@ public class AllianceMgr : MonoBehaviour, IAllianceGuardInfoProvider, IAllianceJ
             {
                 if(c.chapter == chapter)
                 {
-                    canDo = (c.state == AllianceRaidsState.StateReady && true);
+                    canDo = (c.state == AllianceRaidsState.AllianceRaidsInProcess && true);
                 }
             }
         }
@@ -766,7 +766,7 @@ public class AllianceMgr : MonoBehaviour, IAllianceGuardInfoProvider, IAllianceJ
         {
             return false;
         }
-        string hardCampaign = CampaignMgr.GetChapterPredifficultyCampaign(chapter, CampaignDifficulty.RaidBoss);
+        string hardCampaign = CampaignMgr.GetChapterPredifficultyCampaign(chapter, CampaignDifficulty.CampaignDifficultyRaids);
         if(!string.IsNullOrEmpty(hardCampaign))
         {
             if(CampaignMgr.Instance.IsCampaignFinished(hardCampaign))
@@ -797,7 +797,7 @@ public class AllianceMgr : MonoBehaviour, IAllianceGuardInfoProvider, IAllianceJ
         {
             return false;
         }
-        if(m_raidsChapter.state != AllianceRaidsState.StateReady)
+        if(m_raidsChapter.state != AllianceRaidsState.AllianceRaidsInProcess)
         {
             return false;
         }
@@ -827,7 +827,7 @@ public class AllianceMgr : MonoBehaviour, IAllianceGuardInfoProvider, IAllianceJ
                 // An unknown prerequisite id blocks the campaign instead of being skipped.
                 return false;
             }
-            if(pre.difficulty != CampaignDifficulty.RaidBoss)
+            if(pre.difficulty != CampaignDifficulty.CampaignDifficultyRaids)
             {
                 if(!CampaignMgr.Instance.IsCampaignFinished(campaign))
                 {
@@ -1098,11 +1098,11 @@ public class AllianceMgr : MonoBehaviour, IAllianceGuardInfoProvider, IAllianceJ
             {
                 return null;
             }
-            if (mem.position == net.velmevel.proto.AlliancePosition.PositionLeader)
+            if (mem.position == net.velmevel.proto.AlliancePosition.AlliancePosLeader)
             {       
                 return menu;
             }
-            else if (mem.position == net.velmevel.proto.AlliancePosition.PositionOfficer)
+            else if (mem.position == net.velmevel.proto.AlliancePosition.AlliancePosOfficer)
             {
                 menu.disband = false;
                 menu.settings = false;
@@ -1246,11 +1246,11 @@ public class AllianceMgr : MonoBehaviour, IAllianceGuardInfoProvider, IAllianceJ
             // Only the leader can demote, and only officers or the leader position. Officers may
             // kick members only, the leader may kick anyone, and only the leader may promote
             // members or message from this menu.
-            info.demoteable = member.position == net.velmevel.proto.AlliancePosition.PositionLeader && !(selectedMember.position == net.velmevel.proto.AlliancePosition.PositionMember);
-            info.kickable = member.position == net.velmevel.proto.AlliancePosition.PositionLeader ||
-                (selectedMember.position == net.velmevel.proto.AlliancePosition.PositionMember && member.position == net.velmevel.proto.AlliancePosition.PositionOfficer);
-            info.messageable = member.position == net.velmevel.proto.AlliancePosition.PositionLeader;
-            info.promoteable = member.position == net.velmevel.proto.AlliancePosition.PositionLeader && selectedMember.position == net.velmevel.proto.AlliancePosition.PositionMember;
+            info.demoteable = member.position == net.velmevel.proto.AlliancePosition.AlliancePosLeader && !(selectedMember.position == net.velmevel.proto.AlliancePosition.AlliancePosMember);
+            info.kickable = member.position == net.velmevel.proto.AlliancePosition.AlliancePosLeader ||
+                (selectedMember.position == net.velmevel.proto.AlliancePosition.AlliancePosMember && member.position == net.velmevel.proto.AlliancePosition.AlliancePosOfficer);
+            info.messageable = member.position == net.velmevel.proto.AlliancePosition.AlliancePosLeader;
+            info.promoteable = member.position == net.velmevel.proto.AlliancePosition.AlliancePosLeader && selectedMember.position == net.velmevel.proto.AlliancePosition.AlliancePosMember;
         }
         return info;
     }
@@ -1482,11 +1482,11 @@ public class AllianceMgr : MonoBehaviour, IAllianceGuardInfoProvider, IAllianceJ
         }
         UIAllianceGuardianIncomeInfo item = new UIAllianceGuardianIncomeInfo();
         item.heroId = heroId;
-        var hire = new net.velmevel.proto.GameThingInfo { thing = net.velmevel.proto.GameThing.ExtraStrength, count = guardian.totalEarned * GameCore.Configuration.GetInt("AllianceGuardIncomCoefficient", 0) };
+        var hire = new net.velmevel.proto.GameThingInfo { thing = net.velmevel.proto.GameThing.GameAllianceCurrency, count = guardian.totalEarned * GameCore.Configuration.GetInt("AllianceGuardIncomCoefficient", 0) };
         item.hireValue = new UIGameThingInfo();
         SnapshotUtility.GtToCombatReward(hire, item.hireValue, null, false);
         var defense = new net.velmevel.proto.GameThingInfo();
-        defense.thing = net.velmevel.proto.GameThing.ExtraStrength;
+        defense.thing = net.velmevel.proto.GameThing.GameAllianceCurrency;
         defense.count = 0;
         // Defense value is the configured hourly loss times whole hours since dispatch. For
         // example, 7,500,000 ms is 2 hours, so with a loss of 3 per hour it shows 6. Less than an
@@ -1538,14 +1538,14 @@ public class AllianceMgr : MonoBehaviour, IAllianceGuardInfoProvider, IAllianceJ
     public bool RaidGo(string chapterId)
     {
         int chapter = int.Parse(chapterId);
-        if(!CampaignMgr.Instance.CanDoChapter(CampaignDifficulty.RaidBoss, chapter))
+        if(!CampaignMgr.Instance.CanDoChapter(CampaignDifficulty.CampaignDifficultyRaids, chapter))
         {
-            GameUI.Message(UIUtility.GetLocal("Tips_TooltipFromServer_" + ErrorCode.DifficultyLevelNotMeet.ToString(), false), GameUI.MessageType.Error);
+            GameUI.Message(UIUtility.GetLocal("Tips_TooltipFromServer_" + ErrorCode.ALLIANCE_RAIDS_CHAPTER_SPECIFIC_DIFFICULTY_NOT_DONE.ToString(), false), GameUI.MessageType.Error);
             return false;
         }
         AllianceMessage.SendAllianceRaidsChapterDetailReq(chapter);
         GameUI.CloseDialog("UIAllianceRaidInfoDialog");
-        ClientContext.Instance.SwitchIn(ContextNodeType.AllianceRaidsMap, "chapter", chapter, "difficulty", CampaignDifficulty.RaidBoss, "refresh", true);
+        ClientContext.Instance.SwitchIn(ContextNodeType.AllianceRaidsMap, "chapter", chapter, "difficulty", CampaignDifficulty.CampaignDifficultyRaids, "refresh", true);
         return true;
     }
 

@@ -86,7 +86,7 @@ public class ArmoryMgr
     /// </summary>
     static public Dictionary<int, string> GetUIItemIDs(UnitType type)
     {
-        if (type == UnitType.UT_NONE)
+        if (type == UnitType.UNIT_NONE)
             return null;
         return s_uiItemID[type];
     }
@@ -119,15 +119,15 @@ public class ArmoryMgr
     {
         MenArmoryItem item = GetArmoryItem(itemID);
         if (item == null)
-            return ErrorCode.ERR_ARMORY_ITEM_NOT_FOUND;
+            return ErrorCode.NOT_ENOUGH_ITEM;
         // Rating 5 is the top. Below that, the cost is read from the next tier, rating + 1.
         if (item.rating >= 5)
-            return ErrorCode.ERR_ARMORY_ITEM_MAXRATING;
+            return ErrorCode.ARMORY_EQUIP_UPGRADE_REACH_MAX;
         ResArmoryItemInfo info = GetStatic(item.itemID, item.rating + 1);
         PropertyItem prop = PlayerMgr.Instance.GetLocalPlayer().GetItem(ItemMgr.GetArmoryTabletsId());
         if (prop == null || prop.number < info.upgradeTablets)
-            return ErrorCode.ERR_ARMORY_NO_RES;
-        return ErrorCode.ERR_SUCCESS;
+            return ErrorCode.ARMORY_EQUIP_UPGRADE_TABLETS_NOT_ENOUGH;
+        return ErrorCode.NONE;
     }
     
     /// <summary>

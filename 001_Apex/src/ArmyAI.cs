@@ -175,7 +175,7 @@ public class ArmyAI : MonoBehaviour
 						}
 
 						GamePath.EndStyle gpStyle = GamePath.EndStyle.Normal;
-						if (targetInfo.BonusType == CombatPairType.FLANKING)
+						if (targetInfo.BonusType == CombatPairType.COMBAT_PAIR_FLANK)
 						{
 							gpStyle = GamePath.EndStyle.Flanking;
 						}
@@ -481,7 +481,7 @@ public class ArmyAI : MonoBehaviour
 
 				if (CurrentTarget != null)
 				{
-					if (ability.AbilityData.BehaviorType == AbilityBehaviorType.ENEMY)
+					if (ability.AbilityData.BehaviorType == AbilityBehaviorType.ABT_Melee)
 					{
 						Vector3 targetPosition = TargetMgr.Instance.GetSlotPosition(CurrentTarget.Target, CurrentTarget.SlotNum);
 
@@ -552,7 +552,7 @@ public class ArmyAI : MonoBehaviour
 			else
 			{
 				// Zero ids report to the combat manager that this army has no target.
-				CombatMgr.Instance.SetArmyTarget(MyArmy.ArmyId, 0, 0, CombatPairType.NORMAL);
+				CombatMgr.Instance.SetArmyTarget(MyArmy.ArmyId, 0, 0, CombatPairType.COMBAT_PAIR_MATCHED);
 			}
 		}
 	}

@@ -190,9 +190,7 @@ public class ArmyProxy : MonoBehaviour
 
 		switch (heroDef.type)
 		{
-			case UnitType.RANGED:
-			case UnitType.MAGICAL:
-			case UnitType.FLYING:
+			case UnitType.ARCHER:
 				Gizmos.DrawIcon(this.transform.position, "plus_" + heroDef.type);
 				break;
 		}

@@ -34,7 +34,7 @@ public partial class ArmyStats
 		get
 		{
 			// Max HP is base plus the newest HP buff, so removing that buff lowers it again.
-			return m_baseHp + GetModifiedInt(AbilityBuffStat.HP);
+			return m_baseHp + GetModifiedInt(AbilityBuffStat.ABU_MaxHp);
 		}
 		
 		set
@@ -60,7 +60,7 @@ public partial class ArmyStats
 	{
 		get
 		{
-			return GetModifiedInt(AbilityBuffStat.DAMAGE_SHIELD);
+			return GetModifiedInt(AbilityBuffStat.ABU_DamageShield);
 		}
 	}
 
@@ -68,7 +68,7 @@ public partial class ArmyStats
 	{
 		get
 		{
-			return GetBaseInt(HeroStatsEnum.PhysicalPower) + GetModifiedInt(AbilityBuffStat.PHYSICAL_POWER);
+			return GetBaseInt(HeroStatsEnum.PhysicalPower) + GetModifiedInt(AbilityBuffStat.ABU_PhysPwr);
 		}
 	}
 
@@ -76,7 +76,7 @@ public partial class ArmyStats
 	{
 		get
 		{
-			return GetBaseInt(HeroStatsEnum.PhysicalPen) + GetModifiedInt(AbilityBuffStat.PHYSICAL_PEN);
+			return GetBaseInt(HeroStatsEnum.PhysicalPen) + GetModifiedInt(AbilityBuffStat.ABU_PhysPen);
 		}
 	}
 
@@ -84,7 +84,7 @@ public partial class ArmyStats
 	{
 		get
 		{
-			return GetBaseInt(HeroStatsEnum.PhysicalDef) + GetModifiedInt(AbilityBuffStat.PHYSICAL_DEF);
+			return GetBaseInt(HeroStatsEnum.PhysicalDef) + GetModifiedInt(AbilityBuffStat.ABU_PhysDef);
 		}
 	}
 
@@ -92,7 +92,7 @@ public partial class ArmyStats
 	{
 		get
 		{
-			return GetBaseInt(HeroStatsEnum.MagicalPower) + GetModifiedInt(AbilityBuffStat.MAGICAL_POWER);
+			return GetBaseInt(HeroStatsEnum.MagicalPower) + GetModifiedInt(AbilityBuffStat.ABU_MagPwr);
 		}
 	}
 
@@ -100,7 +100,7 @@ public partial class ArmyStats
 	{
 		get
 		{
-			return GetBaseInt(HeroStatsEnum.MagicalPen) + GetModifiedInt(AbilityBuffStat.MAGICAL_PEN);
+			return GetBaseInt(HeroStatsEnum.MagicalPen) + GetModifiedInt(AbilityBuffStat.ABU_MagPen);
 		}
 	}
 
@@ -108,7 +108,7 @@ public partial class ArmyStats
 	{
 		get
 		{
-			return GetBaseInt(HeroStatsEnum.MagicalDef) + GetModifiedInt(AbilityBuffStat.MAGICAL_DEF);
+			return GetBaseInt(HeroStatsEnum.MagicalDef) + GetModifiedInt(AbilityBuffStat.ABU_MagDef);
 		}
 	}
 
@@ -124,7 +124,7 @@ public partial class ArmyStats
 	{
 		get
 		{
-			return GetBaseFloat(HeroStatsEnum.EnergyRate) + GetModifiedFloat(AbilityBuffStat.ENERGY_RATE);
+			return GetBaseFloat(HeroStatsEnum.EnergyRate) + GetModifiedFloat(AbilityBuffStat.ABU_EnergyGenRate);
 		}
 	}
 
@@ -132,7 +132,7 @@ public partial class ArmyStats
 	{
 		get
 		{
-			return GetBaseFloat(HeroStatsEnum.CriticalChance) + GetModifiedFloat(AbilityBuffStat.CRITICAL_CHANCE);
+			return GetBaseFloat(HeroStatsEnum.CriticalChance) + GetModifiedFloat(AbilityBuffStat.ABU_CriticalChance);
 		}
 	}
 
@@ -140,7 +140,7 @@ public partial class ArmyStats
 	{
 		get
 		{
-			return GetBaseFloat(HeroStatsEnum.CriticalBonus) + GetModifiedFloat(AbilityBuffStat.CRITICAL_BONUS);
+			return GetBaseFloat(HeroStatsEnum.CriticalBonus) + GetModifiedFloat(AbilityBuffStat.ABU_CriticalBonus);
 		}
 	}
 
@@ -148,7 +148,7 @@ public partial class ArmyStats
 	{
 		get
 		{
-			return GetBaseFloat(HeroStatsEnum.BasicAttackDamage) + GetModifiedFloat(AbilityBuffStat.BASIC_ATTACK_DAMAGE);
+			return GetBaseFloat(HeroStatsEnum.BasicAttackDamage) + GetModifiedFloat(AbilityBuffStat.ABU_BasicAttackDamage);
 		}
 	}
 
@@ -156,7 +156,7 @@ public partial class ArmyStats
 	{
 		get
 		{
-			return GetBaseFloat(HeroStatsEnum.BasicAttackCycleTime) + GetModifiedFloat(AbilityBuffStat.BASIC_ATTACK_SPEED);
+			return GetBaseFloat(HeroStatsEnum.BasicAttackCycleTime) + GetModifiedFloat(AbilityBuffStat.ABU_BasicAttackCycleTime);
 		}
 	}
 
@@ -164,7 +164,7 @@ public partial class ArmyStats
 	{
 		get
 		{
-			return GetBaseFloat(HeroStatsEnum.LifeSteal) + GetModifiedFloat(AbilityBuffStat.LIFE_STEAL);
+			return GetBaseFloat(HeroStatsEnum.LifeSteal) + GetModifiedFloat(AbilityBuffStat.ABU_LifeSteal);
 		}
 	}
 
@@ -172,7 +172,7 @@ public partial class ArmyStats
 	{
 		get
 		{
-			return GetBaseFloat(HeroStatsEnum.Speed) + GetModifiedFloat(AbilityBuffStat.SPEED);
+			return GetBaseFloat(HeroStatsEnum.Speed) + GetModifiedFloat(AbilityBuffStat.ABU_Speed);
 		}
 	}
 
@@ -180,7 +180,7 @@ public partial class ArmyStats
 	{
 		get
 		{
-			return IsModifierPresent(AbilityBuffStat.STUN);
+			return IsModifierPresent(AbilityBuffStat.ABU_Stun);
 		}
 	}
 
@@ -188,7 +188,7 @@ public partial class ArmyStats
 	{
 		get
 		{
-			return IsModifierPresent(AbilityBuffStat.TURTLE);
+			return IsModifierPresent(AbilityBuffStat.ABU_Turtle);
 		}
 	}
 
@@ -196,13 +196,13 @@ public partial class ArmyStats
 	{
 		get
 		{
-			return GetModifiedFloat(AbilityBuffStat.DAMAGE_SHIELD);
+			return GetModifiedFloat(AbilityBuffStat.ABU_DamageShield);
 		}
 	}
 
 	public void RemoveDamageShield(int amount)
 	{
-		UpdateValue(AbilityBuffStat.DAMAGE_SHIELD, (float)amount);
+		UpdateValue(AbilityBuffStat.ABU_DamageShield, (float)amount);
 	}
 
 	public float StandardAttackCycleTime
@@ -297,11 +297,11 @@ public partial class ArmyStats
 
 	private bool CanUpdateInfo(AbilityBuffStat stat)
 	{
-		if (stat == AbilityBuffStat.HP)
+		if (stat == AbilityBuffStat.ABU_MaxHp)
 		{
-			if (m_statsModifiers.ContainsKey(AbilityBuffStat.HP))
+			if (m_statsModifiers.ContainsKey(AbilityBuffStat.ABU_MaxHp))
 			{
-				if (m_statsModifiers[AbilityBuffStat.HP].Count > 0)
+				if (m_statsModifiers[AbilityBuffStat.ABU_MaxHp].Count > 0)
 				{
 					return false;
 				}
@@ -312,7 +312,7 @@ public partial class ArmyStats
 
 	private void UpdateValue(DockingPaneScope modifier)
 	{
-		if (modifier.stat == AbilityBuffStat.HP)
+		if (modifier.stat == AbilityBuffStat.ABU_MaxHp)
 		{
 			// Adds the buff amount then clamps into 0..MaxHp, where MaxHp already includes this
 			// new buff.
@@ -323,7 +323,7 @@ public partial class ArmyStats
 
 	private void RemoveUpdateValue(DockingPaneScope modifier)
 	{
-		if (modifier.stat == AbilityBuffStat.HP)
+		if (modifier.stat == AbilityBuffStat.ABU_MaxHp)
 		{
 			if (CurrentHp > MaxHp)
 			{

@@ -31,8 +31,8 @@ public class BasicDeployLogic : IDeployLogic {
         int currentGridY = 0;
 
         switch(inType) {
-            case net.velmevel.proto.UnitType.ATTACKER:
-            case net.velmevel.proto.UnitType.SPECIAL:
+            case net.velmevel.proto.UnitType.INFANTRY:
+            case net.velmevel.proto.UnitType.CAVALRY:
                 currentGridX = maxX - 3;
                 // For example, a formation height of 4 gives the second attacker a starting y of 4
                 // + 2 = 6.
@@ -40,7 +40,7 @@ public class BasicDeployLogic : IDeployLogic {
                 frontRowCount++;
                 break;
 
-            case net.velmevel.proto.UnitType.DEFENDER:
+            case net.velmevel.proto.UnitType.ARCHER:
                 currentGridX = 3;
                 currentGridY = (this.rearRowCount * formationYSizeMax) + (formationYSizeMax / 2);
                 rearRowCount++;

@@ -92,7 +92,7 @@ public abstract partial class BattleEditTeamBasicSnapshot : IBattleEditTeamBasic
 	public IList<UIBattlePlayerHeroInfo> GetReserveHeros( UnitType type )
 	{
 		HeroMgr heroMgr = PlayerMgr.Instance.GetLocalPlayer().HeroMgr;
-		// Only ready heroes are listed; UnitType.Invalid means no type filter.
+		// Only ready heroes are listed; UnitType.UNIT_NONE means no type filter.
 		List<Hero> readys = heroMgr.ReadyHeroes as List<Hero>;
 
 		//获取英雄列表
@@ -101,7 +101,7 @@ public abstract partial class BattleEditTeamBasicSnapshot : IBattleEditTeamBasic
 		{
 			Hero hero = readys[i];
 
-			if( type != UnitType.Invalid && hero.Def.type != type )
+			if( type != UnitType.UNIT_NONE && hero.Def.type != type )
 			{
 				continue;
 			}

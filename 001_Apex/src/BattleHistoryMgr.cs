@@ -154,7 +154,7 @@ public class BattleHistoryMgr : ICombatReportStatsInfoProvider,IPvpHistoryInfoPr
 	public void RequestPvPCombatReplay(UIReplayInfo info)
 	{		
 		_curReplayInfo = info;
-		CombatMessage.SendCombatReplayReq(ReplayMode.BATTLE_REPLAY, (long)info.battleId);
+		CombatMessage.SendCombatReplayReq(ReplayMode.RM_HistoryReplay, (long)info.battleId);
 	}
 	
 	public void RequestPvPCombatShare(UIReplayInfo info)
@@ -188,7 +188,7 @@ public class BattleHistoryMgr : ICombatReportStatsInfoProvider,IPvpHistoryInfoPr
 		{
 			UnityEngine.Debug.Log("Reply Data : SessionId : "+replayRsp.battleId+" Size : "+replayRsp.replayData.commands.Count);
 			
-			if(replayRsp.replayMode == ReplayMode.BATTLE_REPLAY)
+			if(replayRsp.replayMode == ReplayMode.RM_HistoryReplay)
 			{
 				UIReplayInfo curInfo = GetCurReplayInfo();
 				// The current info is passed only when its battle id matches the response, so a
@@ -202,7 +202,7 @@ public class BattleHistoryMgr : ICombatReportStatsInfoProvider,IPvpHistoryInfoPr
 					CombatMgr.Instance.HandleLoadReplay(null,replayRsp);
 				}
 			}
-			else if(replayRsp.replayMode == ReplayMode.WALL_DEFENSE_REPLAY)
+			else if(replayRsp.replayMode == ReplayMode.RM_InstantReplay)
 			{
 				CombatMgr.Instance.HandleLoadReplay(null,replayRsp);
 			}
@@ -241,17 +241,17 @@ public class BattleHistoryMgr : ICombatReportStatsInfoProvider,IPvpHistoryInfoPr
 	
 	CombatResult InverseResult(CombatResult result)
 	{
-		if(result == CombatResult.Win || result == CombatResult.Escaped)
+		if(result == CombatResult.CombatResult_Victory || result == CombatResult.CombatResult_Retreat)
 		{
-			return CombatResult.Lose;
+			return CombatResult.CombatResult_Defeat;
 		}
 		
-		if(result == CombatResult.Lose)
+		if(result == CombatResult.CombatResult_Defeat)
 		{
-			return CombatResult.Win;
+			return CombatResult.CombatResult_Victory;
 		}
 		
-		return CombatResult.None;
+		return CombatResult.CombatResult_Unknown;
 	}
 	
 	
@@ -259,7 +259,7 @@ public class BattleHistoryMgr : ICombatReportStatsInfoProvider,IPvpHistoryInfoPr
 		
 	bool RequestPvPCombatReplay(long battleId)
 	{
-		RequestCombatReplay(ReplayMode.BATTLE_REPLAY, (long)battleId);
+		RequestCombatReplay(ReplayMode.RM_HistoryReplay, (long)battleId);
 		
 		return true;
 	}
@@ -279,7 +279,7 @@ public class BattleHistoryMgr : ICombatReportStatsInfoProvider,IPvpHistoryInfoPr
 	
 	void HandleRequestReplay(UIReplayInfo info)
 	{
-		RequestCombatReplay(ReplayMode.BATTLE_REPLAY, (long)info.battleId);
+		RequestCombatReplay(ReplayMode.RM_HistoryReplay, (long)info.battleId);
 	}
 	
 	#region ICombatReportStatsInfoProvider implementation

@@ -96,7 +96,7 @@ public class Buff
 
         // Duration is the level-based buff duration plus the initiator's duration modifier, e.g. 5
         // seconds at this level plus a 2 second modifier gives 7.
-        m_duration = m_behaviorData.GetBuffDuration(abilityLevel) + m_behaviorData.StatMods.GetTotalModValue(AbilityStatModType.MODIFIER_DURATION, this.initiator.ICO_Stats);
+        m_duration = m_behaviorData.GetBuffDuration(abilityLevel) + m_behaviorData.StatMods.GetTotalModValue(AbilityStatModType.ASM_BuffDuration, this.initiator.ICO_Stats);
 
         // Unsubscribed in OnDisable; if OnDisable never runs, the target keeps a reference to this
         // buff.
@@ -106,7 +106,7 @@ public class Buff
         {
             if (!m_procTrigger.CanBePolled)
             {
-                if (m_behaviorData.PayloadAction == AbilityPayloadAction.PAYLOAD_ACTION_PROC)
+                if (m_behaviorData.PayloadAction == AbilityPayloadAction.ABPA_DirectFire)
                 {
                     // A proc payload needs a trigger that Update can poll or that something
                     // outside calls through EnableProcPayload; this logs when neither path can
@@ -207,21 +207,21 @@ public class Buff
             return;
 
         // first behavior flow; no trigger, remove the buff
-        if (m_behaviorData.BuffTrigger == AbilityBuffTriggerType.BUFF_TYPE_NONE)
+        if (m_behaviorData.BuffTrigger == AbilityBuffTriggerType.ABTT_Invalid)
         {
             // With no trigger the buff asks to be removed on its first state check; DetachBuff
             // does nothing unless the buff is active.
             DetachBuff();
         }
         // second behavior flow; activate as soon as the target is acquired
-        else if (m_behaviorData.BuffTrigger == AbilityBuffTriggerType.BUFF_TYPE_ON_TARGET_ACQUIRE)
+        else if (m_behaviorData.BuffTrigger == AbilityBuffTriggerType.ABTT_None)
         {
             // if this is not active, then we should set it to active
             if (!Active)
                 AttachBuff();
         }
         // third behavior flow; activate once the trigger fires
-        else if (m_behaviorData.BuffTriggerAction == AbilityBuffTriggerAction.BUFF_ACTION_SET_INACTIVE)
+        else if (m_behaviorData.BuffTriggerAction == AbilityBuffTriggerAction.ABTA_Enable)
         {
             // if this is not active, see if we met the condition to turn this buff on
             if (!Active)
@@ -233,7 +233,7 @@ public class Buff
             }
         }
         // fourth behavior flow; stay active until the trigger fires, then remove
-        else if (m_behaviorData.BuffTriggerAction == AbilityBuffTriggerAction.BUFF_ACTION_REMOVE)
+        else if (m_behaviorData.BuffTriggerAction == AbilityBuffTriggerAction.ABTA_Disable)
         {
             // if this is active, see if we met the condition to turn it off
             if (Active)
@@ -309,7 +309,7 @@ public class Buff
         if (m_procTrigger == null)
             return false;
 
-        if (e == AbilityBuffTriggerType.BUFF_TYPE_NONE || e == AbilityBuffTriggerType.BUFF_TYPE_ON_TARGET_ACQUIRE)
+        if (e == AbilityBuffTriggerType.ABTT_Invalid || e == AbilityBuffTriggerType.ABTT_None)
         {
             return false;
         }
@@ -321,7 +321,7 @@ public class Buff
     /// </summary>
     public void EnableProcPayload()
     {
-        if (m_behaviorData.PayloadAction == AbilityPayloadAction.PAYLOAD_ACTION_PROC)
+        if (m_behaviorData.PayloadAction == AbilityPayloadAction.ABPA_DirectFire)
         {
             FireProcPayload();
             ResetProcTrigger();
@@ -512,7 +512,7 @@ public class Buff
 
             buffinfo.id = Id;
             buffinfo.icon = ico;
-            buffinfo.isDebuff = m_behaviorData.Type == AbilityPayloadBehaviorType.PAYLOAD_BEHAVIOR_DEBUFF;
+            buffinfo.isDebuff = m_behaviorData.Type == AbilityPayloadBehaviorType.APBT_DeBuff;
 
             buffinfo.time = m_duration;
 
@@ -578,46 +578,24 @@ public class Buff
         
         switch (stat)
         {
-            case AbilityBuffStat.ABILITY_BUFF_STAT_SEDATED:
-                return UIUtility.GetLocal(j.FormFactory.ListBuilder(28446), false);
-            case AbilityBuffStat.ABILITY_BUFF_STAT_SILENCE:
-                return UIUtility.GetLocal(j.FormFactory.ListBuilder(28527), false);
-
-            case AbilityBuffStat.ABILITY_BUFF_STAT_ROOT:
-                return UIUtility.GetLocal(j.FormFactory.ListBuilder(28600), false);
-
-            case AbilityBuffStat.ABILITY_BUFF_STAT_STUN:
+            case AbilityBuffStat.ABU_Stun:
                 return UIUtility.GetLocal(j.FormFactory.ListBuilder(28655), false);
-            case AbilityBuffStat.ABILITY_BUFF_STAT_IMMUNE:
-                return UIUtility.GetLocal(j.FormFactory.ListBuilder(28712), false);
-
-            case AbilityBuffStat.ABILITY_BUFF_STAT_DAMAGE_CHARACTER:
-                return UIUtility.GetLocal(j.FormFactory.ListBuilder(28773), false);
-
-            case AbilityBuffStat.ABILITY_BUFF_STAT_MVMT_CONTROL:
-                return UIUtility.GetLocal(j.FormFactory.ListBuilder(28840), false);
-
-            case AbilityBuffStat.ABILITY_BUFF_STAT_MOVEMENT_SPEED:
+            case AbilityBuffStat.ABU_Speed:
                 return UIUtility.GetLocal(j.FormFactory.ListBuilder(28905), false);
-            case AbilityBuffStat.ABILITY_BUFF_STAT_ATTACK_SPEED:
+            case AbilityBuffStat.ABU_BasicAttackCycleTime:
                 return UIUtility.GetLocal(j.FormFactory.ListBuilder(28962), false);
 
-            case AbilityBuffStat.ABILITY_BUFF_STAT_DEFENSIVE_BUFF:
+            case AbilityBuffStat.ABU_Turtle:
                 return UIUtility.GetLocal(j.FormFactory.ListBuilder(29023), false);
 
-            case AbilityBuffStat.ABILITY_BUFF_STAT_POWER:
+            case AbilityBuffStat.ABU_PhysPwr:
                 return UIUtility.GetLocal(j.FormFactory.ListBuilder(29070), false);
 
-            case AbilityBuffStat.ABILITY_BUFF_STAT_DEFENSE:
+            case AbilityBuffStat.ABU_PhysDef:
                     return UIUtility.GetLocal(j.FormFactory.ListBuilder(29137), false);
-            case AbilityBuffStat.ABILITY_BUFF_STAT_ATTACK:
+            case AbilityBuffStat.ABU_BasicAttackDamage:
                 return UIUtility.GetLocal(j.FormFactory.ListBuilder(29196), false);
 
-            case AbilityBuffStat.ABILITY_BUFF_STAT_OVERLAY:
-                return UIUtility.GetLocal(j.FormFactory.ListBuilder(29259), false);
-
-            case AbilityBuffStat.ABILITY_BUFF_STAT_BLEED:
-                return UIUtility.GetLocal(j.FormFactory.ListBuilder(29304), false);
             default:
                 return string.Empty;
         }

@@ -91,29 +91,29 @@ public class BuffTrigger
     {
         switch (type)
         {
-            case AbilityBuffTriggerType.BUFF_TYPE_ON_TARGET_ACQUIRE:
+            case AbilityBuffTriggerType.ABTT_None:
                 return new BuffTriggerStub(behaviorData, initiator, target, payloadId, param, isRetriggerable);
-            case AbilityBuffTriggerType.BUFF_TYPE_ON_OWNER_TAKE_DAMAGE:
+            case AbilityBuffTriggerType.ABTT_OwnerTakesDamage:
                 return new BuffTriggerOwnerTakesDamage(behaviorData, initiator, target, payloadId, param, isRetriggerable);
-            case AbilityBuffTriggerType.BUFF_TYPE_ON_TARGET_TAKE_DAMAGE:
+            case AbilityBuffTriggerType.ABTT_TargetTakesDamage:
                 return new BuffTriggerTargetTakesDamage(behaviorData, initiator, target, payloadId, param, isRetriggerable);
-            case AbilityBuffTriggerType.BUFF_TYPE_ON_EXIT_TARGET_RADIUS:
+            case AbilityBuffTriggerType.ABTT_OnExitTargetRadius:
                 return new BuffTriggerOnExitTargetRadius(behaviorData, initiator, target, payloadId, param, isRetriggerable);
-            case AbilityBuffTriggerType.BUFF_TYPE_COUNT_BASIC_ATTACK:
+            case AbilityBuffTriggerType.ABTT_CountBasicAttacks:
                 return new BuffTriggerCountBasicAttacks(behaviorData, initiator, target, payloadId, param, isRetriggerable);
-            case AbilityBuffTriggerType.BUFF_TYPE_COUNT_ACTIVE_ATTACK:
+            case AbilityBuffTriggerType.ABTT_CountActiveAttacks:
                 return new BuffTriggerCountActiveAttacks(behaviorData, initiator, target, payloadId, param, isRetriggerable);
-            case AbilityBuffTriggerType.BUFF_TYPE_HP_LESS_THAN:
+            case AbilityBuffTriggerType.ABTT_HealthLessThanPct:
                 return new BuffTriggerHealthLessThan(behaviorData, initiator, target, payloadId, param, isRetriggerable);
-            case AbilityBuffTriggerType.BUFF_TYPE_ON_ENEMY_DEATH:
+            case AbilityBuffTriggerType.ABTT_EnemyDeath:
                 return new BuffTriggerEnemyDeath(behaviorData, initiator, target, payloadId, param, isRetriggerable);
-            case AbilityBuffTriggerType.BUFF_TYPE_ON_ALLY_DEATH:
+            case AbilityBuffTriggerType.ABTT_AllyDeath:
                 return new BuffTriggerAllyDeath(behaviorData, initiator, target, payloadId, param, isRetriggerable);
-            case AbilityBuffTriggerType.BUFF_TYPE_ON_ACTIVE_KILLED_TARGET:
+            case AbilityBuffTriggerType.ABTT_ActiveKilledTarget:
                 return new BuffTriggerActiveKilledTarget(behaviorData, initiator, target, payloadId, param, isRetriggerable);
-            case AbilityBuffTriggerType.BUFF_TYPE_ON_OWNER_FIRE_ACTIVE:
+            case AbilityBuffTriggerType.ABTT_OwnerFiresActive:
                 return new BuffTriggerOwnerFiresActive(behaviorData, initiator, target, payloadId, param, isRetriggerable);
-            case AbilityBuffTriggerType.BUFF_TYPE_PERCENT_CHANCE:
+            case AbilityBuffTriggerType.ABTT_PercentChance:
                 return new BuffTriggerPercentChance(behaviorData, initiator, target, payloadId, param, isRetriggerable);
             default:
                 UnityEngine.Debug.LogError(j.FormFactory.ListBuilder(29596) + type.ToString());

@@ -63,7 +63,7 @@ public class BuildingBehavior : MonoBehaviour, IGameEventHandler
 
     void Update()
     {
-    	if(ClientControl.Instance.GameMode == GameMode.MANOR)
+    	if(ClientControl.Instance.GameMode == GameMode.GAMEMODE_MANOR)
 		{
 			// Instances tick only in town mode; their timers pause elsewhere.
 			foreach(var val in buildingInstsList.Values)
@@ -78,7 +78,7 @@ public class BuildingBehavior : MonoBehaviour, IGameEventHandler
     {
         if (!m_isInit)
         {
-            EventTriggerMgr.Instance.AddTriggerHandler(GameEventType.CHECK_PLAYER_ACHIEVEMENT, this);
+            EventTriggerMgr.Instance.AddTriggerHandler(GameEventType.GAME_EVENT_TYPE_PLAYERLEVEL, this);
             m_isInit = true;
         }
     }
@@ -109,9 +109,9 @@ public class BuildingBehavior : MonoBehaviour, IGameEventHandler
 
     public void HandleGameEvent(GameEventType type, params object[] args)
     {
-        if (type == GameEventType.CHECK_PLAYER_ACHIEVEMENT)
+        if (type == GameEventType.GAME_EVENT_TYPE_PLAYERLEVEL)
         {
-            if (ClientControl.Instance.GameMode == GameMode.MANOR)
+            if (ClientControl.Instance.GameMode == GameMode.GAMEMODE_MANOR)
             {
                 CheckUnlockBuilding();
             }
@@ -144,7 +144,7 @@ public class BuildingBehavior : MonoBehaviour, IGameEventHandler
             ctrl.LoadBuilding();
             buildingsList[ctrl.type] = ctrl;
 
-            if (ctrl.type == BuildingType.BUILDING_TYPE_11)
+            if (ctrl.type == BuildingType.BUILDING_SHOP)
             {
                 if (StoreMgr.s_resStoreInfos != null)
                 {
@@ -224,14 +224,14 @@ public class BuildingBehavior : MonoBehaviour, IGameEventHandler
         {
             if (inst.CheckUnLock(level))
             {
-                if (inst.type == BuildingType.BUILDING_TYPE_11)
+                if (inst.type == BuildingType.BUILDING_SHOP)
                 {
 					// Unlocking this building asks the server for both scheduled merchant stores.
 					PlayerMessage.SendStoreUpdateReq("ScheduledMerchant1");
 					PlayerMessage.SendStoreUpdateReq("ScheduledMerchant2");
                 }
 
-                if (inst.type == BuildingType.BUILDING_TYPE_5)                
+                if (inst.type == BuildingType.BUILDING_FORTUNETELLER)                
                     FortuneTellerMgr.SendRefreshDataReq();
                 
                 m_playUnlockType.Add(inst.type);
@@ -246,14 +246,14 @@ public class BuildingBehavior : MonoBehaviour, IGameEventHandler
     {
         // GetInst returns null for a type the server did not send, and the next line would then
         // throw; the same holds for the other Check methods.
-        BuildingInst inst = GetInst(BuildingType.BUILDING_TYPE_7);
+        BuildingInst inst = GetInst(BuildingType.BUILDING_TOC);
         if (inst.isLock && CrusaderMgr.Instance.IsCrusaderEnable())
         {
             inst.isLock = false;
             // Out of town, the unlock is shown as a message at once instead of being queued for
             // the camera animation.
             if (inCity)
-                m_playUnlockType.Add(BuildingType.BUILDING_TYPE_7);
+                m_playUnlockType.Add(BuildingType.BUILDING_TOC);
             else
             {
                 ResBuildingInfo info = inst.StaticInfo;
@@ -282,12 +282,12 @@ public class BuildingBehavior : MonoBehaviour, IGameEventHandler
 
     public void CheckTreasureBuildingUnlock(bool inCity=true)
     {
-        BuildingInst inst = GetInst(BuildingType.BUILDING_TYPE_4);
-        if (inst.isLock && CampaignMgr.Instance.CanDoChapter(CampaignDifficulty.NORMAL, 2))
+        BuildingInst inst = GetInst(BuildingType.BUILDING_TREASURE);
+        if (inst.isLock && CampaignMgr.Instance.CanDoChapter(CampaignDifficulty.CampaignDifficultyNormal, 2))
         {
             inst.isLock = false;
             if (inCity)
-                m_playUnlockType.Add(BuildingType.BUILDING_TYPE_4);
+                m_playUnlockType.Add(BuildingType.BUILDING_TREASURE);
             else
             {
                 ResBuildingInfo info = inst.StaticInfo;
@@ -299,12 +299,12 @@ public class BuildingBehavior : MonoBehaviour, IGameEventHandler
 
     public void CheckDungeonBuildingUnlock(bool inCity=true)
     {
-        BuildingInst inst = GetInst(BuildingType.BUILDING_TYPE_8);
+        BuildingInst inst = GetInst(BuildingType.BUILDING_DUNGEON);
         if (inst.isLock && DungeonMgr.Instance.IsDungeonListEnable())
         {
             inst.isLock = false;
             if (inCity)
-                m_playUnlockType.Add(BuildingType.BUILDING_TYPE_8);
+                m_playUnlockType.Add(BuildingType.BUILDING_DUNGEON);
             else
             {
                 ResBuildingInfo info = inst.StaticInfo;
@@ -316,12 +316,12 @@ public class BuildingBehavior : MonoBehaviour, IGameEventHandler
 
 	public void CheckFortressBuildingUnlock(bool inCity=true)
 	{
-		BuildingInst inst = GetInst(BuildingType.BUILDING_TYPE_10);
+		BuildingInst inst = GetInst(BuildingType.BUILDING_FORTRESS);
 		if(inst.isLock && PlayerMgr.Instance.GetLocalPlayer().CanPvP)
 		{
 			inst.isLock = false;
 			if(inCity)
-				m_playUnlockType.Add(BuildingType.BUILDING_TYPE_10);
+				m_playUnlockType.Add(BuildingType.BUILDING_FORTRESS);
 			else
 			{
 				ResBuildingInfo info = inst.StaticInfo;
@@ -335,13 +335,13 @@ public class BuildingBehavior : MonoBehaviour, IGameEventHandler
 
 	public void CheckAllianceBuildingUnlock(bool inCity=true)
 	{
-		BuildingInst inst = GetInst(BuildingType.BUILDING_TYPE_12);
+		BuildingInst inst = GetInst(BuildingType.BUILDING_ALLIANCE);
 		// Unlike the other Check methods this one leaves isLock unchanged and queues on level
 		// alone.
 		if(inst.isLock && inst.CheckUnLock(PlayerMgr.Instance.GetLocalPlayer().level))
 		{
 			if(inCity)
-				m_playUnlockType.Add(BuildingType.BUILDING_TYPE_12);
+				m_playUnlockType.Add(BuildingType.BUILDING_ALLIANCE);
 			else
 			{
 				ResBuildingInfo info = inst.StaticInfo;
@@ -507,17 +507,17 @@ public class BuildingBehavior : MonoBehaviour, IGameEventHandler
 
         if (inst == null)
         {
-            return ErrorCode.BUILDING_TYPE_INVALID;
+            return ErrorCode.MANOR_BUILD_WRONG_REQUEST;
         }
 
         Player player = PlayerMgr.Instance.GetLocalPlayer();
         // gemCurrency is only compared here; the caller must deduct it itself.
         if (player.gemCurrency < gemCurrency)
         {
-            return ErrorCode.ALREADY_HAVE_GEMS_NOT_ENOUGH;
+            return ErrorCode.PLAYER_GEM_CURRENCY_NOT_ENOUGH;
         }
 
-        return ErrorCode.SUCCESS;
+        return ErrorCode.NONE;
     }
 
     public ErrorCode CheckBuildingCondition(
@@ -528,10 +528,10 @@ public class BuildingBehavior : MonoBehaviour, IGameEventHandler
         // A rating above the highest one found by GetTopBuildingRating is rejected.
         if (rating > GetTopBuildingRating(type))
         {
-            return ErrorCode.BUILDING_TYPE_INVALID;
+            return ErrorCode.MANOR_BUILD_WRONG_REQUEST;
         }
 
-        return ErrorCode.SUCCESS;
+        return ErrorCode.NONE;
     }
 
     [Serializable]
@@ -608,7 +608,7 @@ public class BuildingBehavior : MonoBehaviour, IGameEventHandler
             
             switch (type)
             {
-                case BuildingType.BUILDING_TYPE_2: //if tap hero temple , switch to hero temple screen
+                case BuildingType.BUILDING_HEROTEMPLE: //if tap hero temple , switch to hero temple screen
                     {
                         PlayerSnapshot snapShot = null;
                         if (GameUI.Common.PlayerInfoProvider != null)
@@ -640,10 +640,10 @@ public class BuildingBehavior : MonoBehaviour, IGameEventHandler
 						TutorialMgr.Instance.SetEventCondition(TutorialEventCondition.In_HeroTemple);
                     }
                     break;
-                case BuildingType.BUILDING_TYPE_11: //if tap emporium, switch to emporium screen
+                case BuildingType.BUILDING_SHOP: //if tap emporium, switch to emporium screen
 					PremiumShopMgr.Instance.OpenShop("resources", context);
                     break;
-                case BuildingType.BUILDING_TYPE_12: // if tap alliance , switch 
+                case BuildingType.BUILDING_ALLIANCE: // if tap alliance , switch 
     				if (AllianceMgr.Instance.isInAlliance)
 						AllianceMgr.Instance.OpenAllianceMain(context);
     				else
@@ -652,22 +652,22 @@ public class BuildingBehavior : MonoBehaviour, IGameEventHandler
 						AllianceMessage.SendAllianceListReq();
     				}
                     break;
-                case BuildingType.BUILDING_TYPE_4:
+                case BuildingType.BUILDING_TREASURE:
                     ClientContext.Instance.SwitchIn(ContextNodeType.ChestRoom, "BI", context);
 					TutorialMgr.Instance.SetEventCondition(TutorialEventCondition.In_ChestBuilding);
                     break;                
-                case BuildingType.BUILDING_TYPE_7: // TOC
+                case BuildingType.BUILDING_TOC: // TOC
                     ClientContext.Instance.SwitchIn(ContextNodeType.Crusader);
                     break;
-                case BuildingType.BUILDING_TYPE_9: // Event
+                case BuildingType.BUILDING_EVENTAREA: // Event
                     break;
-                case BuildingType.BUILDING_TYPE_8:
+                case BuildingType.BUILDING_DUNGEON:
                     ClientContext.Instance.SwitchIn(ContextNodeType.RolList);
                     break;
-                case BuildingType.BUILDING_TYPE_5:
+                case BuildingType.BUILDING_FORTUNETELLER:
 				    GameUI.SwitchScreen("FortuneTeller", false, PlayerMgr.Instance.GetLocalPlayer().fortuneTellerMgr, context);
                     break;
-                case BuildingType.BUILDING_TYPE_10:
+                case BuildingType.BUILDING_FORTRESS:
                     // force lets the call made after the name dialog go on even if hasSetName is
                     // still false.
                     if (PlayerMgr.Instance.GetLocalPlayer().hasSetName || force)
@@ -712,17 +712,17 @@ public class BuildingBehavior : MonoBehaviour, IGameEventHandler
 
         switch (type)
         {
-            case BuildingType.BUILDING_TYPE_1: soundKey = "tap_castle"; break ;
-            case BuildingType.BUILDING_TYPE_2: soundKey = "tap_herotemple"; break;
-            case BuildingType.BUILDING_TYPE_10: soundKey = "tap_fortress"; break;
-            case BuildingType.BUILDING_TYPE_11: soundKey = "tap_emporium"; break;
-            case BuildingType.BUILDING_TYPE_12: soundKey = "tap_alliance"; break;
-            case BuildingType.BUILDING_TYPE_3: soundKey = "tap_gem_mine"; break ;
-            case BuildingType.BUILDING_TYPE_5: soundKey = "tap_fortune_teller"; break;
-            case BuildingType.BUILDING_TYPE_7: soundKey = "tap_toc"; break ; // TOC
-            case BuildingType.BUILDING_TYPE_4: soundKey = "tap_treasure"; break ;
-            case BuildingType.BUILDING_TYPE_8: soundKey = "tap_dungeon"; break ;
-            case BuildingType.BUILDING_TYPE_9: 
+            case BuildingType.BUILDING_CASTLE: soundKey = "tap_castle"; break ;
+            case BuildingType.BUILDING_HEROTEMPLE: soundKey = "tap_herotemple"; break;
+            case BuildingType.BUILDING_FORTRESS: soundKey = "tap_fortress"; break;
+            case BuildingType.BUILDING_SHOP: soundKey = "tap_emporium"; break;
+            case BuildingType.BUILDING_ALLIANCE: soundKey = "tap_alliance"; break;
+            case BuildingType.BUILDING_GEMMINE: soundKey = "tap_gem_mine"; break ;
+            case BuildingType.BUILDING_FORTUNETELLER: soundKey = "tap_fortune_teller"; break;
+            case BuildingType.BUILDING_TOC: soundKey = "tap_toc"; break ; // TOC
+            case BuildingType.BUILDING_TREASURE: soundKey = "tap_treasure"; break ;
+            case BuildingType.BUILDING_DUNGEON: soundKey = "tap_dungeon"; break ;
+            case BuildingType.BUILDING_EVENTAREA: 
                 soundKey = "tap_eventarea";
                 // This building shows its unlock text as a warning on every tap, not only while
                 // locked.
@@ -755,7 +755,7 @@ public class BuildingBehavior : MonoBehaviour, IGameEventHandler
         if (ClientControl.Instance == null)
             return;
 
-        if (ClientControl.Instance.GameMode != GameMode.MANOR)
+        if (ClientControl.Instance.GameMode != GameMode.GAMEMODE_MANOR)
             return;
 
         if (!showBuildingView)
@@ -820,6 +820,6 @@ public class BuildingBehavior : MonoBehaviour, IGameEventHandler
 
         m_setNameForPvp = false;
         // try to enter PVP screen again
-        OpenBuildingScreen(BuildingType.BUILDING_TYPE_10, "after_set_playername", true, true);
+        OpenBuildingScreen(BuildingType.BUILDING_FORTRESS, "after_set_playername", true, true);
     }
 }

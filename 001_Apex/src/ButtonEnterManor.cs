@@ -10,19 +10,19 @@ public class ButtonEnterManor : MonoBehaviour
 	{
 		if (confirm)
 		{
-			ClientControl.Instance.ChangeGameMode(GameMode.Manor, true);
+			ClientControl.Instance.ChangeGameMode(GameMode.GAMEMODE_MANOR, true);
 		}
 	}
 
 	private void OnClick()
 	{
 		// Does nothing during a battle.
-		if (ClientControl.Instance.GameMode == GameMode.Battle)
+		if (ClientControl.Instance.GameMode == GameMode.GAMEMODE_BATTLE)
 		{
 		}
 		else
 		{
-			ClientControl.Instance.ChangeGameMode(GameMode.Manor, true);				
+			ClientControl.Instance.ChangeGameMode(GameMode.GAMEMODE_MANOR, true);				
 		}
 	}
 }

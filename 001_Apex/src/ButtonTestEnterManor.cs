@@ -8,6 +8,6 @@ public class ButtonTestEnterManor : MonoBehaviour
 {
 	private void OnClick()
 	{
-		ClientControl.Instance.ChangeGameMode(GameMode.Manor, true);
+		ClientControl.Instance.ChangeGameMode(GameMode.GAMEMODE_MANOR, true);
 	}
 }

@@ -15,13 +15,13 @@ public class CampaignEditTeamSnapshot : BattleEditTeamCostTroopSnapshot
         // Hell difficulty uses its own team slot, and every other difficulty shares the normal
         // slot.
         IList<string> sender;
-        if (CampaignMgr.Instance.SelectedDifficulty == CampaignDifficulty.CampaignDifficulty_Hell)
+        if (CampaignMgr.Instance.SelectedDifficulty == CampaignDifficulty.CampaignDifficultyHell)
         {
-            sender = PlayerMgr.Instance.GetLocalPlayer().HeroMgr.GetTeam(BattleTeamType.BattleTeamType_HeroGame_Hell, null);
+            sender = PlayerMgr.Instance.GetLocalPlayer().HeroMgr.GetTeam(BattleTeamType.BattleTeam_Campaign, null);
         }
         else
         {
-            sender = PlayerMgr.Instance.GetLocalPlayer().HeroMgr.GetTeam(BattleTeamType.BattleTeamType_HeroGame_Normal, null);
+            sender = PlayerMgr.Instance.GetLocalPlayer().HeroMgr.GetTeam(BattleTeamType.BattleTeam_Campaign, null);
         }
         ResCampaignInfo info = CampaignMgr.Instance.GetResCampaignInfo(campaignId);
         if (info == null)

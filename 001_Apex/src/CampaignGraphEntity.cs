@@ -46,9 +46,9 @@ public class CampaignGraphEntity : MonoBehaviour
             if (IgnoreDifficulty)
                 return CampaignMgr.Instance.IsCampaignFinished(CampaignMgr.GetUniqueSpecialNodeName(keyName));
             else
-                return CampaignMgr.Instance.IsCampaignFinished(CampaignMgr.CorrectUnique(keyName, CampaignDifficulty.Normal)) ||
-                       CampaignMgr.Instance.IsCampaignFinished(CampaignMgr.CorrectUnique(keyName, CampaignDifficulty.Hero)) ||
-                       CampaignMgr.Instance.IsCampaignFinished(CampaignMgr.CorrectUnique(keyName, CampaignDifficulty.Myth));
+                return CampaignMgr.Instance.IsCampaignFinished(CampaignMgr.CorrectUnique(keyName, CampaignDifficulty.CampaignDifficultyNormal)) ||
+                       CampaignMgr.Instance.IsCampaignFinished(CampaignMgr.CorrectUnique(keyName, CampaignDifficulty.CampaignDifficultyElite)) ||
+                       CampaignMgr.Instance.IsCampaignFinished(CampaignMgr.CorrectUnique(keyName, CampaignDifficulty.CampaignDifficultyHell));
         }
     }
 

@@ -59,20 +59,8 @@ public class CampaignNodeHud : CampaignNodeComponent
             return;
         }
 
-		// FIRST_CLEAR shows nothing, MATERIAL shows the stage name, and others show stars once
-		// finished or the first-clear reward icon before that.
+		// Stars show once finished, or the first-clear reward icon before that.
 		switch(node_owner.Info.difficulty) {
-			case CampaignDifficulty.FIRST_CLEAR:
-				m_hud.SetContext(null);
-				break;
-			case CampaignDifficulty.MATERIAL:
-				UICampaignHUDInfo material_icon = new UICampaignHUDInfo();
-
-				material_icon.hudType = UICampaignHUDType.World_Name;
-				material_icon.strValue = node_owner.Info.DisplayName;
-
-				m_hud.SetContext(material_icon);
-				break;
 			default:
 				if(node_owner.IsFinished) {
 					UICampaignHUDInfo storyStars = new UICampaignHUDInfo();

@@ -76,7 +76,7 @@ public class CampaignRegionArea : MonoBehaviour, IDisableObfuscation
         }
         // Going back to house mode shows labels again only outside region view, with a 1 second
         // visual time. Any other mode hides them.
-        if (to == GameMode.GameMode_House)
+        if (to == GameMode.GAMEMODE_MANOR)
         {
             if (!CampaignMgr.Instance.IsRegionView)
             {

@@ -44,13 +44,13 @@ public class CenterDeployLogic : IDeployLogic {
         int dirX = 1;
 
         switch(inType) {
-            case net.velmevel.proto.UnitType.ATTACKER:
-            case net.velmevel.proto.UnitType.SPECIAL:
+            case net.velmevel.proto.UnitType.INFANTRY:
+            case net.velmevel.proto.UnitType.CAVALRY:
                 startGridX = 0;
                 dirX = 1;
                 break;
 
-            case net.velmevel.proto.UnitType.DEFENDER:
+            case net.velmevel.proto.UnitType.ARCHER:
                 startGridX = 1;
                 dirX = -1;
                 break;

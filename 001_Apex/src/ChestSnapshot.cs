@@ -211,7 +211,7 @@ public partial class ChestSnapshot : IChestInfoProvider
                 // count shown updates at once and does not wait for the server reply.
                 _players.ModItem(chestInfo.keyItemId, -batchCount);
 
-                EventTriggerMgr.Instance.NotifyGameEventTrigger(GameEventType.COST_ITEM, chestInfo.keyItemId, batchCount);
+                EventTriggerMgr.Instance.NotifyGameEventTrigger(GameEventType.GAME_EVENT_TYPE_USEITEM, chestInfo.keyItemId, batchCount);
             }
         } 
 
@@ -265,7 +265,7 @@ public partial class ChestSnapshot : IChestInfoProvider
 
             ItemMessage.SendChestBuyKey(chestId, keyCount);
 
-            EventTriggerMgr.Instance.NotifyGameEventTrigger(GameEventType.PURCHASE_KEY, chestInfo.keyItemId, keyCount);
+            EventTriggerMgr.Instance.NotifyGameEventTrigger(GameEventType.GAME_EVENT_TYPE_GETITEM, chestInfo.keyItemId, keyCount);
 
             _purchaseKeyCompleted(true, ToUIChestInfo(ItemMgr.GetChestInfo(chestId)));
         }

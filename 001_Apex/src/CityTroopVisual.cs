@@ -380,7 +380,7 @@ public class CityTroopVisualCfg : MonoBehaviour, IDisableObfuscation
                     HeroDef def = entry.Def;
                     // Skips heroes without a definition, of another unit type when one is
                     // required, or already taken by another marker.
-                    if (def == null || (unit_type != UnitType.NONE && def.type != unit_type) || !PlayerHeroRegister(def.id))
+                    if (def == null || (unit_type != UnitType.UNIT_NONE && def.type != unit_type) || !PlayerHeroRegister(def.id))
                     {
                         continue;
                     }

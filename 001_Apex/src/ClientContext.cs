@@ -96,31 +96,31 @@ public class ClientContext : MonoBehaviour
         {
             // Each entry is a fresh node instance; nodes keep per-instance state such as the last
             // parameters.
-            m_nodes[ContextNodeType.Manor] = ContextNodeCommon.Builder.SetMode(net.velmevel.proto.GameMode.Manor).SetScreen("Manor"); 
+            m_nodes[ContextNodeType.Manor] = ContextNodeCommon.Builder.SetMode(net.velmevel.proto.GameMode.GAMEMODE_MANOR).SetScreen("Manor"); 
         }
 
         // 英雄神庙
         {
-            m_nodes[ContextNodeType.HeroTemple] = ContextNodeCommon.Builder.SetMode(net.velmevel.proto.GameMode.Manor).SetScreen("Hero");
-            m_nodes[ContextNodeType.HeroTempleSelect] = ContextNodeCommon.Builder.SetMode(net.velmevel.proto.GameMode.Manor).SetScreen("HeroTempleSelect");
+            m_nodes[ContextNodeType.HeroTemple] = ContextNodeCommon.Builder.SetMode(net.velmevel.proto.GameMode.GAMEMODE_MANOR).SetScreen("Hero");
+            m_nodes[ContextNodeType.HeroTempleSelect] = ContextNodeCommon.Builder.SetMode(net.velmevel.proto.GameMode.GAMEMODE_MANOR).SetScreen("HeroTempleSelect");
         }
 
         // 军团
         {
-            m_nodes[ContextNodeType.AllianceMain] = ContextNodeCommon.Builder.SetMode(net.velmevel.proto.GameMode.Manor).SetScreen("AllianceMain");
-            m_nodes[ContextNodeType.AllianceJoin] = ContextNodeCommon.Builder.SetMode(net.velmevel.proto.GameMode.Manor).SetScreen("AllianceJoin");
+            m_nodes[ContextNodeType.AllianceMain] = ContextNodeCommon.Builder.SetMode(net.velmevel.proto.GameMode.GAMEMODE_MANOR).SetScreen("AllianceMain");
+            m_nodes[ContextNodeType.AllianceJoin] = ContextNodeCommon.Builder.SetMode(net.velmevel.proto.GameMode.GAMEMODE_MANOR).SetScreen("AllianceJoin");
         }
 
         {
-            m_nodes[ContextNodeType.ItemManage] = ContextNodeCommon.Builder.SetMode(net.velmevel.proto.GameMode.Manor).SetScreen("ItemManage");
+            m_nodes[ContextNodeType.ItemManage] = ContextNodeCommon.Builder.SetMode(net.velmevel.proto.GameMode.GAMEMODE_MANOR).SetScreen("ItemManage");
         }
 
         // pvp
         {
-            m_nodes[ContextNodeType.PvpSetup] = ContextNodeCommon.Builder.SetMode(net.velmevel.proto.GameMode.Manor).SetScreen("PvpSetup");
-            m_nodes[ContextNodeType.PvpHistory] = ContextNodeCommon.Builder.SetMode(net.velmevel.proto.GameMode.Manor).SetScreen("PvpHistory");
-            m_nodes[ContextNodeType.PvpEditTeam] = ContextNodeCommon.Builder.SetMode(net.velmevel.proto.GameMode.Manor).SetScreen("PvpEditTeam");
-            m_nodes[ContextNodeType.PvpDefTeam] = ContextNodeCommon.Builder.SetMode(net.velmevel.proto.GameMode.Manor).SetScreen("PvpDefTeam");
+            m_nodes[ContextNodeType.PvpSetup] = ContextNodeCommon.Builder.SetMode(net.velmevel.proto.GameMode.GAMEMODE_MANOR).SetScreen("PvpSetup");
+            m_nodes[ContextNodeType.PvpHistory] = ContextNodeCommon.Builder.SetMode(net.velmevel.proto.GameMode.GAMEMODE_MANOR).SetScreen("PvpHistory");
+            m_nodes[ContextNodeType.PvpEditTeam] = ContextNodeCommon.Builder.SetMode(net.velmevel.proto.GameMode.GAMEMODE_MANOR).SetScreen("PvpEditTeam");
+            m_nodes[ContextNodeType.PvpDefTeam] = ContextNodeCommon.Builder.SetMode(net.velmevel.proto.GameMode.GAMEMODE_MANOR).SetScreen("PvpDefTeam");
             m_nodes[ContextNodeType.DefendTestEditTeam] = ContextNodeScreen.Builder.SetScreen("DefendTestEditTeam");
         }
 
@@ -140,7 +140,7 @@ public class ClientContext : MonoBehaviour
 
         // rol
         {
-            m_nodes[ContextNodeType.RolList] = ContextNodeCommon.Builder.SetMode(net.velmevel.proto.GameMode.Manor).SetScreen("RolCityEntrances");
+            m_nodes[ContextNodeType.RolList] = ContextNodeCommon.Builder.SetMode(net.velmevel.proto.GameMode.GAMEMODE_MANOR).SetScreen("RolCityEntrances");
             m_nodes[ContextNodeType.RolSetup] = ContextNodeScreen.Builder.SetScreen("RolCity");
             // Empty screen name makes ContextUI return without switching screens.
             m_nodes[ContextNodeType.RolEditTeam] = ContextNodeScreen.Builder.SetScreen("");
@@ -153,7 +153,7 @@ public class ClientContext : MonoBehaviour
 
         // Battle
         {
-            m_nodes[ContextNodeType.Battle] = ContextNodeCommon.Builder.SetMode(net.velmevel.proto.GameMode.Battle);
+            m_nodes[ContextNodeType.Battle] = ContextNodeCommon.Builder.SetMode(net.velmevel.proto.GameMode.GAMEMODE_BATTLE);
         }
 
         // emporium

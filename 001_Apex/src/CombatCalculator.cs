@@ -23,7 +23,7 @@ public static class CombatCalculator
             int abilityLevel = attacker.ICO_GetAbilityLevel(data.Name);
             float curStatVal = GetBuffTargetStatValue(buffTarget, behaviorData);
             float baseBuffAmount = behaviorData.GetAddValue(abilityLevel); 
-            float statBasedBuffAmount = behaviorData.StatMods.GetTotalModValue(AbilityStatModType.Buff, attacker.ICO_Stats);
+            float statBasedBuffAmount = behaviorData.StatMods.GetTotalModValue(AbilityStatModType.ASM_BuffStat, attacker.ICO_Stats);
             // Flat amount plus stat-based amount plus a percent of the target's current stat; e.g.
             // 10 + 5 + 200 * (20 / 100) = 55.
             buffAmount = baseBuffAmount + statBasedBuffAmount + curStatVal * (behaviorData.GetBuffPercentAddValue(abilityLevel) / 100.0f);
@@ -84,7 +84,7 @@ public static class CombatCalculator
             else // other abilities are setup in the combat data sheets
             {
                 float baseFlatAmount = behaviorData.GetAddValue(abilityLevel);
-                float bonusFlatAmount = behaviorData.StatMods.GetTotalModValue(AbilityStatModType.Damage, attacker.ICO_Stats);
+                float bonusFlatAmount = behaviorData.StatMods.GetTotalModValue(AbilityStatModType.ASM_BaseDamage, attacker.ICO_Stats);
                 baseDamage = baseFlatAmount + bonusFlatAmount;
             }
 
@@ -100,12 +100,12 @@ public static class CombatCalculator
             damage = (int)(baseDamage * percentModifier * critModifier);
 
             // Add flank bonus
-            if (flankBonus == FlankBonus.Front)
+            if (flankBonus == FlankBonus.FLANK_BONUS_PREEMPTIVE_STRIKE)
             {
                 float percentBonus = damage * (GameCore.Configuration.GetFloat(DebugConstants.f6odNX, 0) / 100.0f);
                 damage += (int)percentBonus;
             }
-            else if (flankBonus == FlankBonus.Back)
+            else if (flankBonus == FlankBonus.FLANK_BONUS_FLANK)
             {
                 float percentBonus = damage * (GameCore.Configuration.GetFloat(DebugConstants.lv65LWyUO, 0) / 100.0f);
                 damage += (int)percentBonus;
@@ -169,7 +169,7 @@ public static class CombatCalculator
             else
             {
                 float baseFlatAmount = behaviorData.GetAddValue(abilityLevel);
-                float bonusFlatAmount = behaviorData.StatMods.GetTotalModValue(AbilityStatModType.Damage, attacker.ICO_Stats);
+                float bonusFlatAmount = behaviorData.StatMods.GetTotalModValue(AbilityStatModType.ASM_BaseDamage, attacker.ICO_Stats);
                 baseDamage = baseFlatAmount + bonusFlatAmount;
             }
 
@@ -238,35 +238,35 @@ public static class CombatCalculator
     {
         switch (behaviorData.BuffStat)
         {
-            case AbilityBuffStat.PhysicalPower:
+            case AbilityBuffStat.ABU_PhysPwr:
                 return buffTarget.Stats.PhysicalPower;
-            case AbilityBuffStat.PhysicalPen:
+            case AbilityBuffStat.ABU_PhysPen:
                 return buffTarget.Stats.PhysicalPen;
-            case AbilityBuffStat.PhysicalDef:
+            case AbilityBuffStat.ABU_PhysDef:
                 return buffTarget.Stats.PhysicalDef;
-            case AbilityBuffStat.MagicalPower:
+            case AbilityBuffStat.ABU_MagPwr:
                 return buffTarget.Stats.MagicalPower;
-            case AbilityBuffStat.MagicalPen:
+            case AbilityBuffStat.ABU_MagPen:
                 return buffTarget.Stats.MagicalPen;
-            case AbilityBuffStat.MagicalDef:
+            case AbilityBuffStat.ABU_MagDef:
                 return buffTarget.Stats.MagicalDef;
-            case AbilityBuffStat.MaxHp:
+            case AbilityBuffStat.ABU_MaxHp:
                 return buffTarget.Stats.MaxHp;
-            case AbilityBuffStat.Speed:
+            case AbilityBuffStat.ABU_Speed:
                 return buffTarget.Stats.Speed;
-            case AbilityBuffStat.EnergyGenRate:
+            case AbilityBuffStat.ABU_EnergyGenRate:
                 return buffTarget.Stats.EnergyGenRate;
-            case AbilityBuffStat.CriticalChance:
+            case AbilityBuffStat.ABU_CriticalChance:
                 return buffTarget.Stats.CriticalChance;
-            case AbilityBuffStat.CriticalBonus:
+            case AbilityBuffStat.ABU_CriticalBonus:
                 return buffTarget.Stats.CriticalBonus;
-            case AbilityBuffStat.BasicAttackDamage:
+            case AbilityBuffStat.ABU_BasicAttackDamage:
                 return buffTarget.Stats.BasicAttackDamage;
-            case AbilityBuffStat.BasicAttackCycleTime:
+            case AbilityBuffStat.ABU_BasicAttackCycleTime:
                 return buffTarget.Stats.BasicAttackCycleTime;
-            case AbilityBuffStat.DamageShield:
+            case AbilityBuffStat.ABU_DamageShield:
                 return buffTarget.Stats.DamageShield;
-            case AbilityBuffStat.LifeSteal:
+            case AbilityBuffStat.ABU_LifeSteal:
                 return buffTarget.Stats.LifeSteal;
             default:
                 // Unlisted buff stats give zero, so only the flat and stat-based parts of the buff
@@ -282,8 +282,7 @@ public static class CombatCalculator
     /// <param name="behaviorData">Behavior data.</param>
     public static bool IsPhysicalDamage(AbilityDataBehavior behaviorData)
     {
-        // Damage over time counts as physical here, so it uses physical penetration and defense.
-        return behaviorData.DamageType == AbilityDamageType.Physical || behaviorData.DamageType == AbilityDamageType.PhysicalOverTime;
+        return behaviorData.DamageType == AbilityDamageType.ADT_Physical;
     }
 
     /// <summary>
@@ -293,27 +292,27 @@ public static class CombatCalculator
     /// <param name="behaviorData">Behavior data.</param>
     public static bool IsMagicalDamage(AbilityDataBehavior behaviorData)
     {
-        return behaviorData.DamageType == AbilityDamageType.Magical || behaviorData.DamageType == AbilityDamageType.MagicalOverTime;
+        return behaviorData.DamageType == AbilityDamageType.ADT_Magical;
     }
 
     public static bool IsTrueDamage(AbilityDataBehavior behaviorData)
     {
-        return behaviorData.DamageType == AbilityDamageType.True;
+        return behaviorData.DamageType == AbilityDamageType.ADT_True;
     }
 
     private static bool IsDirectDamage(AbilityDataBehavior behaviorData)
     {
-        return behaviorData.DamageType == AbilityDamageType.Physical || behaviorData.DamageType == AbilityDamageType.Magical;
+        return behaviorData.DamageType == AbilityDamageType.ADT_Physical || behaviorData.DamageType == AbilityDamageType.ADT_Magical;
     }
 
     private static bool IsDamageOverTime(AbilityDataBehavior behaviorData)
     {
-        return behaviorData.DamageType == AbilityDamageType.PhysicalOverTime || behaviorData.DamageType == AbilityDamageType.MagicalOverTime;
+        return false;
     }
 
     private static bool IsAreaDamage(AbilityDataBehavior behaviorData)
     {
-        return behaviorData.DamageType == AbilityDamageType.PhysicalArea || behaviorData.DamageType == AbilityDamageType.MagicalArea;
+        return false;
     }
 
     /// <summary>
@@ -323,6 +322,6 @@ public static class CombatCalculator
     /// <param name="behaviorData">Behavior data.</param>
     public static bool IsHeal(AbilityDataBehavior behaviorData)
     {
-        return behaviorData.DamageType == AbilityDamageType.Heal;
+        return behaviorData.DamageType == AbilityDamageType.ADT_Heal;
     }
 }

@@ -255,7 +255,7 @@ public class CombatCameraModulePresentationHero : CombatCameraModulePresentation
     private Vector3 GetTargetLoc()
     {
         // The offset runs along the hero team's march direction, not the camera axes.
-        return m_focusPoint.position + CombatMgr.Instance.GetMarchDirection(Team.TEAM_HERO_VALUE) * m_focusPointOffset;
+        return m_focusPoint.position + CombatMgr.Instance.GetMarchDirection(Team.TEAM_FRIEND) * m_focusPointOffset;
     }
     public override void FinishPresentation()
     {

@@ -40,7 +40,7 @@ public class CombatCameraWatcher : MonoBehaviour
     /// </summary>
     private void AddPosition(Vector3 pos, Team team)
     {
-        if (team == Team.TEAM_HERO_VALUE)
+        if (team == Team.TEAM_FRIEND)
         {
             m_friendLoc += pos;
             m_friendLocNum++;

@@ -10,7 +10,7 @@ public class CommandArmyAbility : CommandBase
 	private AbilitySlot m_abilitySlot;
 
 	public CommandArmyAbility( int armyId, AbilitySlot abilitySlot )
-		: base( armyId, CombatCommandId.CmdIdArmyAbility )
+		: base( armyId, CombatCommandId.COMBAT_COMMAND_ARMY_ABILITY )
 	{
 		m_abilitySlot = abilitySlot;
 	}

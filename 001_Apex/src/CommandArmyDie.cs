@@ -7,7 +7,7 @@ using UnityEngine;
 public class CommandArmyDie : CommandBase
 {
 	public CommandArmyDie( int armyId )
-		: base( armyId, CombatCommandId.CmdIdArmyDie )
+		: base( armyId, CombatCommandId.COMBAT_COMMAND_ARMY_DIE )
 	{
 	}
 

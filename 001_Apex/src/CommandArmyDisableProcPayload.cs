@@ -10,7 +10,7 @@ public class CommandArmyDisableProcPayload : CommandBase
 	private int m_buffId;
 
 	public CommandArmyDisableProcPayload( int armyId, int buffId )
-		: base( armyId, CombatCommandId.CmdIdArmyDisableProcPayload )
+		: base( armyId, CombatCommandId.COMBAT_COMMAND_ARMY_DISABLE_PROCPAYLOAD )
 	{
 		BuffId = buffId;
 	}

@@ -10,7 +10,7 @@ public class CommandArmyEnableProcPayload : CommandBase
 	private int m_buffId;
 
 	public CommandArmyEnableProcPayload( int armyId, int buffId )
-		: base( armyId, CombatCommandId.CmdIdArmyEnableProcPayload )
+		: base( armyId, CombatCommandId.COMBAT_COMMAND_ARMY_ENABLE_PROCPAYLOAD )
 	{
 		BuffId = buffId;
 	}

@@ -12,7 +12,7 @@ public class CommandArmyFireProjectile : CommandBase
 	private int m_targetId;
 
 	public CommandArmyFireProjectile( int armyId, int payloadId, int initiatorId, int targetId )
-		: base( armyId, CombatCommandId.CmdIdArmyFireProjectile )
+		: base( armyId, CombatCommandId.COMBAT_COMMAND_ARMY_FIRE_PROJECTILE )
 	{
 		m_payloadId = payloadId;
 		m_initiatorId = initiatorId;

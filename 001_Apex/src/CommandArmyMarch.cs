@@ -8,7 +8,7 @@ public class CommandArmyMarch : CommandBase
 {
 
 	public CommandArmyMarch( int armyId )
-		: base( armyId, CombatCommandId.CmdIdArmyMarch )
+		: base( armyId, CombatCommandId.COMBAT_COMMAND_ARMY_MARCH )
 	{
 	}
 

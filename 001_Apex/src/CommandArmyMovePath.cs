@@ -11,7 +11,7 @@ public class CommandArmyMovePath : CommandBase
 	private List<Vector3> m_path = new List<Vector3>();
 
 	public CommandArmyMovePath( int armyId, List<Vector3> inPath )
-		: base( armyId, CombatCommandId.CmdIdArmyMovePath )
+		: base( armyId, CombatCommandId.COMBAT_COMMAND_ARMY_MOVE_PATH )
 	{
 		if ( inPath != null ) {
 			// Caller's list is kept by reference, not copied; a null path leaves an empty list.

@@ -10,7 +10,7 @@ public class CommandArmyMovePoint : CommandBase
   private Vector3 location;
 
   public CommandArmyMovePoint(int armyId, Vector3 location)
-    : base(armyId, CombatCommandId.ARMY_MOVE_POINT)
+    : base(armyId, CombatCommandId.COMBAT_COMMAND_ARMY_MOVE_POINT)
   {
     this.location = location;
   }

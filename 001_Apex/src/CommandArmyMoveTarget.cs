@@ -14,7 +14,7 @@ public class CommandArmyMoveTarget : CommandBase
   private Vector3 offset = Vector3.zero;
 
   public CommandArmyMoveTarget(int armyId, int targetId, Vector3 offset)
-    : base(armyId, CombatCommandId.ARMY_MOVE_TARGET)
+    : base(armyId, CombatCommandId.COMBAT_COMMAND_ARMY_MOVE_TARGET)
   {
     this.targetId = targetId;
     this.offset = offset;

@@ -22,7 +22,7 @@ public class CommandArmyRemoveBuff : CommandBase
   }
 
   public CommandArmyRemoveBuff(int armyId, int buffId)
-    : base(armyId, CombatCommandId.ARMY_REMOVE_BUFF)
+    : base(armyId, CombatCommandId.COMBAT_COMMAND_ARMY_REMOVE_BUFF)
   {
     this.BuffId = buffId;
   }

@@ -12,7 +12,7 @@ public class CommandArmyRemoveEnergy : CommandBase
   private int tag;
 
   public CommandArmyRemoveEnergy(int armyId, Team team, int amount, int tag)
-    : base(armyId, CombatCommandId.ARMY_REMOVE_ENERGY)
+    : base(armyId, CombatCommandId.COMBAT_COMMAND_ARMY_REMOVE_ENERGY)
   {
     this.team = team;
     this.amount = amount;

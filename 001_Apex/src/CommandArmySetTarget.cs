@@ -15,7 +15,7 @@ public class CommandArmySetTarget : CommandBase
   /// The bonusType argument becomes the pair type.
   /// </summary>
   public CommandArmySetTarget(int armyId, int targetId, int slotNum, CombatPairType bonusType)
-    : base(armyId, CombatCommandId.ARMY_SET_TARGET)
+    : base(armyId, CombatCommandId.COMBAT_COMMAND_ARMY_SET_TARGET)
   {
     this.targetId = targetId;
     this.slotNum = slotNum;

@@ -13,7 +13,7 @@ public class CommandArmySpawn : CommandBase
   private bool logCombat;
 
   public CommandArmySpawn(int armyId, Hero hero, Vector3 position, Quaternion rotation, Team team, bool logCombat)
-    : base(armyId, CombatCommandId.ARMY_SPAWN)
+    : base(armyId, CombatCommandId.COMBAT_COMMAND_ARMY_SPAWN)
   {
     this.hero = hero;
     this.position = position;

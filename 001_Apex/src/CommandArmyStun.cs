@@ -11,7 +11,7 @@ public class CommandArmyStun : CommandBase
   private bool activate;
 
   public CommandArmyStun(int armyId, bool inActivate)
-    : base(armyId, CombatCommandId.ARMY_STUN)
+    : base(armyId, CombatCommandId.COMBAT_COMMAND_ARMY_STUN)
   {
     this.activate = inActivate;
   }

@@ -63,7 +63,7 @@ public class CommandArmyTakeBuff : CommandBase
   }
 
   public CommandArmyTakeBuff(int armyId, int buffId, int attackerId, string abilityName, string behaviorName)
-    : base(armyId, CombatCommandId.ARMY_TAKE_BUFF)
+    : base(armyId, CombatCommandId.COMBAT_COMMAND_ARMY_TAKE_BUFF)
   {
     this.BuffId = buffId;
     this.AttackerId = attackerId;

@@ -144,7 +144,7 @@ public class CommandArmyTakeDamage : CommandBase
   /// order.
   /// </summary>
   public CommandArmyTakeDamage(int armyId, int attackerId, string abilityName, string payloadName, string behaviorName, Vector3 attackDirection, Vector3 attackLocation, bool critIfAllowed, FlankBonus flankBonus, bool isProc, int abilityLevel)
-    : base(armyId, CombatCommandId.ARMY_TAKE_DAMAGE)
+    : base(armyId, CombatCommandId.COMBAT_COMMAND_ARMY_TAKE_DAMAGE)
   {
     this.AttackerId = attackerId;
     this.AbilityName = abilityName;

@@ -22,7 +22,7 @@ public class CommandArmyTakeLifeSteal : CommandBase
   }
 
   public CommandArmyTakeLifeSteal(int armyId, int life)
-    : base(armyId, CombatCommandId.ARMY_TAKE_LIFE_STEAL)
+    : base(armyId, CombatCommandId.COMBAT_COMMAND_ARMY_TAKE_LIFESTEAL)
   {
     this.Life = life;
   }

@@ -11,7 +11,7 @@ public class CommandArmyTeleport : CommandBase
   private Vector3 teleportLocation;
 
   public CommandArmyTeleport(int armyId, Vector3 teleportLocation)
-    : base(armyId, CombatCommandId.ARMY_TELEPORT_POINT)
+    : base(armyId, CombatCommandId.COMBAT_COMMAND_ARMY_TELEPORT_POINT)
   {
     this.teleportLocation = teleportLocation;
   }

@@ -7,7 +7,7 @@ using System;
 public class CommandArmyTurtle : CommandBase
 {
   public CommandArmyTurtle(int armyId)
-    : base(armyId, CombatCommandId.ARMY_TURTLE)
+    : base(armyId, CombatCommandId.COMBAT_COMMAND_ARMY_TURTLE)
   {
   }
 

@@ -7,7 +7,7 @@ using System;
 public class CommandArmyVictory : CommandBase
 {
   public CommandArmyVictory(int armyId)
-    : base(armyId, CombatCommandId.ARMY_VICTORY)
+    : base(armyId, CombatCommandId.COMBAT_COMMAND_ARMY_VICTORY)
   {
   }
 

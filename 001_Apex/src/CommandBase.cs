@@ -13,7 +13,7 @@ public abstract class CommandBase
 	private int m_armyId;
 
 	protected string m_tab = @"	";
-	private CombatCommandId m_commandId = CombatCommandId.NONE;
+	private CombatCommandId m_commandId = CombatCommandId.COMBAT_COMMAND_INVALID;
 
 	public abstract void Process();
 
@@ -121,45 +121,45 @@ public abstract class CommandBase
 	{
 		switch (command.header.commandId)
 		{
-		case CombatCommandId.ABILITY:
+		case CombatCommandId.COMBAT_COMMAND_ARMY_ABILITY:
 			return new CommandArmyAbility(command);
-		case CombatCommandId.DIE:
+		case CombatCommandId.COMBAT_COMMAND_ARMY_DIE:
 			return new CommandArmyDie(command);
-		case CombatCommandId.MOVE_FORM_TARGET:
+		case CombatCommandId.COMBAT_COMMAND_ARMY_MARCH:
 			return new CommandArmyMarch(command);
-		case CombatCommandId.MOVE_TO:
+		case CombatCommandId.COMBAT_COMMAND_ARMY_MOVE_POINT:
 			return new CommandArmyMovePoint(command);
-		case CombatCommandId.MOVE_TO_TARGET:
+		case CombatCommandId.COMBAT_COMMAND_ARMY_MOVE_TARGET:
 			return new CommandArmyMoveTarget(command);
-		case CombatCommandId.REMOVE_BUFF:
+		case CombatCommandId.COMBAT_COMMAND_ARMY_REMOVE_BUFF:
 			return new CommandArmyRemoveBuff(command);
-		case CombatCommandId.SPAWN:
+		case CombatCommandId.COMBAT_COMMAND_ARMY_SPAWN:
 			return new CommandArmySpawn(command);
-		case CombatCommandId.TAKE_BUFF:
+		case CombatCommandId.COMBAT_COMMAND_ARMY_TAKE_BUFF:
 			return new CommandArmyTakeBuff(command);
-		case CombatCommandId.TAKE_DAMAGE:
+		case CombatCommandId.COMBAT_COMMAND_ARMY_TAKE_DAMAGE:
 			return new CommandArmyTakeDamage(command);
-		case CombatCommandId.VICTORY:
+		case CombatCommandId.COMBAT_COMMAND_ARMY_VICTORY:
 			return new CommandArmyVictory(command);
-		case CombatCommandId.REMOVE_ENERGY:
+		case CombatCommandId.COMBAT_COMMAND_ARMY_REMOVE_ENERGY:
 			return new CommandArmyRemoveEnergy(command);
-		case CombatCommandId.MOVE_TO_PATH:
+		case CombatCommandId.COMBAT_COMMAND_ARMY_MOVE_PATH:
 			return new CommandArmyMovePath(command);
-		case CombatCommandId.STUN:
+		case CombatCommandId.COMBAT_COMMAND_ARMY_STUN:
 			return new CommandArmyStun(command);
-		case CombatCommandId.SET_TARGET:
+		case CombatCommandId.COMBAT_COMMAND_ARMY_SET_TARGET:
 			return new CommandArmySetTarget(command);
-		case CombatCommandId.TURTLE:
+		case CombatCommandId.COMBAT_COMMAND_ARMY_TURTLE:
 			return new CommandArmyTurtle(command);
-		case CombatCommandId.FIRE_PROJECTILE:
+		case CombatCommandId.COMBAT_COMMAND_ARMY_FIRE_PROJECTILE:
 			return new CommandArmyFireProjectile(command);
-		case CombatCommandId.ENABLE_ONDAMAGEPROC_ABILITY:
+		case CombatCommandId.COMBAT_COMMAND_ARMY_ENABLE_PROCPAYLOAD:
 			return new CommandArmyEnableProcPayload(command);
-		case CombatCommandId.DISABLE_ONDAMAGEPROC_ABILITY:
+		case CombatCommandId.COMBAT_COMMAND_ARMY_DISABLE_PROCPAYLOAD:
 			return new CommandArmyDisableProcPayload(command);
-		case CombatCommandId.TELEPORT:
+		case CombatCommandId.COMBAT_COMMAND_ARMY_TELEPORT_POINT:
 			return new CommandArmyTeleport(command);
-		case CombatCommandId.TAKE_LIFE_STEAL:
+		case CombatCommandId.COMBAT_COMMAND_ARMY_TAKE_LIFESTEAL:
 			return new CommandArmyTakeLifeSteal(command);
 		default:
 			UnityEngine.Debug.LogWarning(string.Format(@"Unrecognized commandId enumeration: {0}", command.header.commandId.ToString()));

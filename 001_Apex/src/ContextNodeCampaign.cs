@@ -53,7 +53,7 @@ public class ContextNodeCampaign : ContextNodeScreen
 
         // -1 means no region was requested.
         var regionno = param.Contains("WarId") ? (int)param["WarId"] : -1;
-        var difficulty = param.Contains("DifficultyId") ? (CampaignDifficulty)param["DifficultyId"] : CampaignDifficulty.Normal;
+        var difficulty = param.Contains("DifficultyId") ? (CampaignDifficulty)param["DifficultyId"] : CampaignDifficulty.CampaignDifficultyNormal;
         bool backToRoot = param.Contains(CommonParam.BackToRoot) && (bool)param[CommonParam.BackToRoot];
         bool refresh = param.Contains(CommonParam.Refresh) && (bool)param[CommonParam.Refresh];
         bool showSfx = param.Contains(CommonParam.ShowSfx) && (bool)param[CommonParam.ShowSfx];
@@ -78,7 +78,7 @@ public class ContextNodeCampaign : ContextNodeScreen
         }
 
         // Do switch
-        if (ClientControl.Instance.GameMode == GameMode.Campaign)
+        if (ClientControl.Instance.GameMode == GameMode.GAMEMODE_CAMPAIGN)
         {
             // Switch
             if (regionno != -1)
@@ -98,13 +98,13 @@ public class ContextNodeCampaign : ContextNodeScreen
             findSnapshot = this;
 
             // Preload resource
-            if (difficulty == CampaignDifficulty.DIFFCULTY_ELITE ||
+            if (difficulty == CampaignDifficulty.CampaignDifficultyElite ||
                 regionno != -1 && campaignMgr.RegionNo != regionno)
             {
                 bool success = campaignMgr.SetupChapter(regionno, difficulty);
             }
           
-            ClientControl.Instance.ChangeGameMode(GameMode.Campaign, showSfx);
+            ClientControl.Instance.ChangeGameMode(GameMode.GAMEMODE_CAMPAIGN, showSfx);
         }
 
         // Registers for the load callbacks even when already in Campaign mode.

@@ -8,7 +8,7 @@ using UnityEngine;
 public class ContextNodeCommon : ContextNodeScreen
 {
     IDictionary m_param;
-    protected GameMode m_mode = GameMode.None;
+    protected GameMode m_mode = GameMode.GAMEMODE_NONE;
 
     public static new ContextNodeCommon Builder { get { return new ContextNodeCommon(); } }
 

@@ -56,11 +56,11 @@ public class ContextNodeCrusader : ContextNodeScreen
         m_param = param;
         bool showSfx = param.Contains(CommonParam.ShowSfx) && (bool)param[CommonParam.ShowSfx];
 
-        if (ClientControl.Instance.GameMode == net.velmevel.proto.GameMode.Crusader) { base.SwitchIn(m_param); }
+        if (ClientControl.Instance.GameMode == net.velmevel.proto.GameMode.GAMEMODE_CRUSADER) { base.SwitchIn(m_param); }
         else
         {
             findSnapshot = this;
-            var gameModeChanged = ClientControl.Instance.ChangeGameMode(net.velmevel.proto.GameMode.Crusader, showSfx);
+            var gameModeChanged = ClientControl.Instance.ChangeGameMode(net.velmevel.proto.GameMode.GAMEMODE_CRUSADER, showSfx);
         }
     }
 }

@@ -11,7 +11,7 @@ public class ContextNodeDefendDeploy : IClientContextNode
 
     public virtual void SwitchIn(IDictionary param)
     {
-        if (ClientControl.Instance.GameMode != net.velmevel.proto.GameMode.Battle) ClientControl.Instance.ChangeGameMode(net.velmevel.proto.GameMode.Battle);
+        if (ClientControl.Instance.GameMode != net.velmevel.proto.GameMode.GAMEMODE_BATTLE) ClientControl.Instance.ChangeGameMode(net.velmevel.proto.GameMode.GAMEMODE_BATTLE);
         else
         {
             DeployMgr.Instance.Clear();

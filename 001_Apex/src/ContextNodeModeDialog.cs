@@ -8,7 +8,7 @@ using UnityEngine;
 /// </summary>
 public class ContextNodeModeDialog : ContextNodeDialog
 {
-    protected GameMode m_mode = GameMode.None;
+    protected GameMode m_mode = GameMode.GAMEMODE_NONE;
     protected IDictionary m_param;
 
     public static new ContextNodeModeDialog Builder { get { return new ContextNodeModeDialog(); } }

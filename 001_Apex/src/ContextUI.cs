@@ -15,11 +15,11 @@ public class ContextUI
     {
         switch (mode)
         {
-            case GameMode.Manor:
+            case GameMode.GAMEMODE_MANOR:
                 return "Manor";
-            case GameMode.Crusader:
+            case GameMode.GAMEMODE_CRUSADER:
                 return "Crusader";
-            case GameMode.Campaign:
+            case GameMode.GAMEMODE_CAMPAIGN:
                 return "Campaign";
             default:
                 return string.Empty;

@@ -113,9 +113,9 @@ public class CrusaderBattleTocSnapshot : ITocInfoProvider
 
     public bool Back()
     {
-        if (ClientControl.Instance.GameMode == GameMode.PVP)
+        if (ClientControl.Instance.GameMode == GameMode.GAMEMODE_BATTLE)
         {
-            ClientControl.Instance.ChangeGameMode(GameMode.PVE, true);
+            ClientControl.Instance.ChangeGameMode(GameMode.GAMEMODE_CRUSADER, true);
         }
         else
         {
@@ -150,7 +150,7 @@ public class CrusaderBattleTocSnapshot : ITocInfoProvider
     public int food {
         get
         {
-            return m_player.GetResource(ResourceType.FOOD);
+            return m_player.GetResource(ResourceType.ResFoodCurrency);
         }
     }
 
@@ -173,7 +173,7 @@ public class CrusaderBattleTocSnapshot : ITocInfoProvider
     {
         get
         {
-            return m_player.GetResource(ResourceType.TOC_POINT);
+            return m_player.GetResource(ResourceType.ResTocCurrency);
         }
     }
 

@@ -11,7 +11,7 @@ public partial class CrusaderEditTeamSnapshot : BattleEditTeamBasicSnapshot
     private Player playerState;
 
     public CrusaderEditTeamSnapshot():
-        base(PlayerMgr.Instance.GetLocalPlayer().HeroMgr.GetTeam(BattleTeamType.BattleTeamTypeCrusaged))
+        base(PlayerMgr.Instance.GetLocalPlayer().HeroMgr.GetTeam(BattleTeamType.BattleTeam_Crusader))
     {
         playerState = PlayerMgr.Instance.GetLocalPlayer();
         var state = CrusaderMgr.Instance.State;
@@ -50,7 +50,7 @@ public partial class CrusaderEditTeamSnapshot : BattleEditTeamBasicSnapshot
 
     void UpdateBattleTeams()
     {
-        playerState.HeroMgr.UpdateBattleTeams(BattleTeamType.BattleTeamTypeCrusaged, new List<string>(EditTeam));
+        playerState.HeroMgr.UpdateBattleTeams(BattleTeamType.BattleTeam_Crusader, new List<string>(EditTeam));
     }
 
     public override bool TurnForward()

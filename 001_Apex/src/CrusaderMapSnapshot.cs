@@ -137,7 +137,7 @@ public class CrusaderMapSnapshot : IBattleTocMapInfoProvider
 
     public bool Redeem()
     {
-        StoreMgr.Instance.OpenStore(StoreMgr.TAB_EXCHANGE, ResourceType.TOC_POINT.ToString());
+        StoreMgr.Instance.OpenStore(StoreMgr.TAB_EXCHANGE, ResourceType.ResTocCurrency.ToString());
         return true;
     }
 

@@ -16,7 +16,7 @@ public class CrusaderMessage
         MessageBody body = new MessageBody();
         body.crusaderRestartReq = re;
 
-        ONetworkClient.Instance.RequestServer(MessageId.CRUSADER_RESTART_REQ, body);
+        ONetworkClient.Instance.RequestServer(MessageId.MSG_CRUSADER_RESTART_REQ, body);
     }
 
     public static void SendOpenChestReq(int round)
@@ -27,7 +27,7 @@ public class CrusaderMessage
         MessageBody body = new MessageBody();
         body.crusaderOpenChestReq = req;
 
-        ONetworkClient.Instance.RequestServer(MessageId.CRUSADER_OPEN_CHEST_REQ, body);
+        ONetworkClient.Instance.RequestServer(MessageId.MSG_CRUSADER_OPEN_CHEST, body);
     }
 
     public static void HandleCrusaderNty(MsgCrusaderNty nty)

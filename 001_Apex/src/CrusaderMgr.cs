@@ -60,7 +60,7 @@ public class CrusaderMgr : MonoBehaviour, IClientState
         return CampaignMgr.Instance.CanDoCampaign(CampaignMgr.GetUniqueSpecialNodeName("crusader"));
     }
 
-    public int CrusaderChapter { get { ResCampaignInfo info = CampaignMgr.GetResCampaignInfo("crusader", CampaignDifficulty.WORLD); return info != null ? info.chapter : 0; } }
+    public int CrusaderChapter { get { ResCampaignInfo info = CampaignMgr.GetResCampaignInfo("crusader", CampaignDifficulty.CampaignDifficultyNormal); return info != null ? info.chapter : 0; } }
 
     public bool CanCheckRound(int round)
     {

@@ -332,18 +332,18 @@ public class CrusaderVisualMgr
 			{
 				switch (reward.thing)
 				{
-				case net.velmevel.proto.GameThing.GEM:
+				case net.velmevel.proto.GameThing.GameGemCurrency:
 					// Rewards are applied locally at once; the open request goes to the server
 					// only after this loop.
 					localPlayer.gemCurrency += reward.count;
 					break;
-				case net.velmevel.proto.GameThing.RUNE:
+				case net.velmevel.proto.GameThing.GameRune:
 					localPlayer.AddRune(reward.rune);
 					break;
-				case net.velmevel.proto.GameThing.HERO:
+				case net.velmevel.proto.GameThing.GameHero:
 				{
-					net.velmevel.proto.MemHero summonedHeroInfo = HeroMgr.GetSummonedHeroInfo(reward.key, net.velmevel.proto.HeroState.INACTIVE);
-					summonedHeroInfo.state = net.velmevel.proto.HeroState.INACTIVE;
+					net.velmevel.proto.MemHero summonedHeroInfo = HeroMgr.GetSummonedHeroInfo(reward.key, net.velmevel.proto.HeroState.HERO_STATE_INACTIVE);
+					summonedHeroInfo.state = net.velmevel.proto.HeroState.HERO_STATE_INACTIVE;
 					localPlayer.HeroMgr.AddHero(new Hero(summonedHeroInfo));
 					break;
 				}

@@ -434,7 +434,7 @@ public class DebugConsoleMgr : MonoBehaviour
             req.userId = info[0];
             MessageBody body = new MessageBody();
             body.pvpRobotReq = req;
-            ONetworkClient.Instance.RequestServer(MessageId.PvpRobotReq,body);
+            ONetworkClient.Instance.RequestServer(MessageId.TEST_MSG_PVP_ROBOT_REQ,body);
             AppendText(String.Format("[Pvp Attack Simulate Req] opponent id = {0}", info[0]));
         }
         catch (System.Exception ex)
@@ -575,7 +575,7 @@ public class DebugConsoleMgr : MonoBehaviour
             }
             // Team save, dungeon query and combat init are sent in this order so the server has
             // the team before combat starts.
-            HeroMessage.SendSaveBattleTeamReq(BattleTeamType.eDungeonTeam, heroIds);
+            HeroMessage.SendSaveBattleTeamReq(BattleTeamType.BattleTeam_Dungeon, heroIds);
             DungeonMessage.SendDungeonQueryReq(defId);
             CombatMessage.SendDungeonCombatInitReq(defId);
             AppendText(String.Format("[Dungeon Battle Simulate Req] id = {0}",info[0]));

@@ -215,12 +215,12 @@ public class DeployMgr : MonoBehaviour, ICombatDeployInfoProvider
     /// </summary>
     public void SetDeployArea(DeployAreaArmy inArea, Team inTeam)
     {
-        if (inTeam == Team.FRIEND)
+        if (inTeam == Team.TEAM_FRIEND)
         {
             AttackDeployArea = inArea;
             inArea.SetMarchDirections();
         }
-        else if (inTeam == Team.ENEMY)
+        else if (inTeam == Team.TEAM_ENEMY)
         {
             DefendDeployArea = inArea;
         }
@@ -392,7 +392,7 @@ public class DeployMgr : MonoBehaviour, ICombatDeployInfoProvider
             return;
         }
 
-        var heros = CombatMgr.Instance.GetAllFriends(Team.FRIEND);
+        var heros = CombatMgr.Instance.GetAllFriends(Team.TEAM_FRIEND);
         foreach (var occupier in heros)
         {
             UpdateDeployAbilityText(initialize, occupier, occupier.OccupyOrigin);
@@ -451,7 +451,7 @@ public class DeployMgr : MonoBehaviour, ICombatDeployInfoProvider
 
         foreach (var army in armies)
         {
-            if(army.Team!=Team.FRIEND)
+            if(army.Team!=Team.TEAM_FRIEND)
             {
                 continue;
             }
@@ -1001,14 +1001,14 @@ public class DeployMgr : MonoBehaviour, ICombatDeployInfoProvider
             // CAMPAIGN_BATTLE with no campaign info falls through to the default cost of 0.
             switch (CombatMgr.Instance.CurrentBattleMode)
             {
-            case BattleMode.CAMPAIGN_BATTLE:
+            case BattleMode.BATTLE_MODE_CAMPAIGN:
                 ResCampaignInfo resCampInfo = CampaignMgr.Instance.GetResCampaignInfo(CombatMgr.Instance.CampaignBattleId);
                 if (resCampInfo!= null)
                 {
                     return resCampInfo.foodCost;
                 }
                 break;
-            case BattleMode.PVP_BATTLE:
+            case BattleMode.BATTLE_MODE_SIEGE:
                 return 1;
             }
             return 0;
@@ -1022,21 +1022,21 @@ public class DeployMgr : MonoBehaviour, ICombatDeployInfoProvider
         {
             if (isDefendDeploy)
             {
-                return GameThing.TYPE_GOLD;
+                return GameThing.GameGoldCurrency;
             }
 
             switch (CombatMgr.Instance.CurrentBattleMode)
             {
-            case BattleMode.CAMPAIGN_BATTLE:
-                return GameThing.TYPE_FOOD;
-            case BattleMode.PVP_BATTLE:
+            case BattleMode.BATTLE_MODE_CAMPAIGN:
+                return GameThing.GameFoodCurrency;
+            case BattleMode.BATTLE_MODE_SIEGE:
                 if (CombatMgr.Instance.IsTestBattle)
                 {
-                    return GameThing.TYPE_GOLD;
+                    return GameThing.GameGoldCurrency;
                 }
-                return GameThing.TYPE_DRIBBLE;
+                return GameThing.GamePvpTicket;
             }
-            return GameThing.TYPE_GOLD;
+            return GameThing.GameGoldCurrency;
         }
     }
 
@@ -1117,7 +1117,7 @@ public class DeployMgr : MonoBehaviour, ICombatDeployInfoProvider
         IList<UIBattlePlayerHeroInfo> battlePlayerInfoList = new List<UIBattlePlayerHeroInfo>();
         IList<Army> armies = CombatObjMgr.Instance.GetAllArmies();
 
-        Team team = isPlayer ? Team.FRIEND : Team.ENEMY;
+        Team team = isPlayer ? Team.TEAM_FRIEND : Team.TEAM_ENEMY;
 
         foreach (Army item in armies)
         {
@@ -1222,7 +1222,7 @@ public class DeployMgr : MonoBehaviour, ICombatDeployInfoProvider
             if (army.MyHero.info.abilityLevels[i] > 0)
             snapshot.abilitys.Add(SnapshotUtility.CreatAbilityInfo(army.MyHero, i));
         }
-        snapshot.isPlayer = army.IsFriend(Team.FRIEND);
+        snapshot.isPlayer = army.IsFriend(Team.TEAM_FRIEND);
         // Example: an EnergyRate of 0.5 gives an energyGrowsRate of 3.
         snapshot.energyGrowsRate = 6 * army.MyHero.Stats.GetFloat(HeroStatsEnum.EnergyRate);
         return snapshot;

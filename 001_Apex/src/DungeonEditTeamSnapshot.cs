@@ -10,7 +10,7 @@ public class DungeonEditTeamSnapshot : BattleEditTeamBasicSnapshot, IBattleEditT
 {
 	private string id;
 
-	public DungeonEditTeamSnapshot (string id) : base ((IList<string>)PlayerMgr.Instance.GetLocalPlayer ().HeroMgr.GetTeam (BattleTeamType.BATTLE_TEAM_DUNGEON, id))
+	public DungeonEditTeamSnapshot (string id) : base ((IList<string>)PlayerMgr.Instance.GetLocalPlayer ().HeroMgr.GetTeam (BattleTeamType.BattleTeam_Dungeon, id))
 	{
 		this.id = id;
 		titleValue = j.FormFactory.ListBuilder(59519);
@@ -33,7 +33,7 @@ public class DungeonEditTeamSnapshot : BattleEditTeamBasicSnapshot, IBattleEditT
 	private void SaveTeam ()
 	{
 		Player localPlayer = PlayerMgr.Instance.GetLocalPlayer ();
-		localPlayer.HeroMgr.UpdateBattleTeams (BattleTeamType.BATTLE_TEAM_DUNGEON, new List<string> (EditTeam), true, id);
+		localPlayer.HeroMgr.UpdateBattleTeams (BattleTeamType.BattleTeam_Dungeon, new List<string> (EditTeam), true, id);
 	}
 
 	/// <summary>

@@ -120,13 +120,13 @@ public partial class DungeonSetupSnapshot : IBattleBaseSetupInfoProvider, IRolSe
 
 	public int food {
 		get {
-			return m_player.GetResource (net.velmevel.proto.ResourceType.FOOD);
+			return m_player.GetResource (net.velmevel.proto.ResourceType.ResFoodCurrency);
 		}
 	}
 
 	public int foodCapacity {
 		get {
-			return PlayerMgr.Instance.GetResourceLimit (net.velmevel.proto.ResourceType.FOOD);
+			return PlayerMgr.Instance.GetResourceLimit (net.velmevel.proto.ResourceType.ResFoodCurrency);
 		}
 	}
 
@@ -181,7 +181,7 @@ public partial class DungeonSetupSnapshot : IBattleBaseSetupInfoProvider, IRolSe
 	private void GoToEditTeam()
 	{
 		if (AllianceMgr.Instance.isInAlliance) {
-			AllianceMessage.SendAllianceGuardiansHireableReq (BattleMode.BATTLE_DUNGEON);
+			AllianceMessage.SendAllianceGuardiansHireableReq (BattleMode.BATTLE_MODE_DUNGEON);
 		}
 		TutorialMgr.Instance.RemoveEventCondition (TutorialEventCondition.In_RolSetup);
 		TutorialMgr.Instance.OnEventTrigger (TutorialEventTrigger.SetupConifrm);
@@ -260,7 +260,7 @@ public partial class DungeonSetupSnapshot : IBattleBaseSetupInfoProvider, IRolSe
 		// reward.
 		if (dungeonStage == null) {
 			gameThing = new net.velmevel.proto.GameThingInfo ();
-			gameThing.thing = net.velmevel.proto.GameThing.BONUS;
+			gameThing.thing = net.velmevel.proto.GameThing.GameLoot;
 			gameThing.count = 0;
 			uIRolTipsInfo.runeDesc = j.FormFactory.ListBuilder(59294);
 			uIRolTipsInfo.needDescLoc = true;

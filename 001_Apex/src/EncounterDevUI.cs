@@ -19,7 +19,7 @@ public class EncounterDevUI : MonoBehaviour
 
 			public string m_encounter = string.Empty;
 
-			public CampaignDifficulty m_difficulty = CampaignDifficulty.NORMAL;
+			public CampaignDifficulty m_difficulty = CampaignDifficulty.CampaignDifficultyNormal;
 
 			public string m_playerConfig = string.Empty;
 
@@ -291,22 +291,22 @@ public class EncounterDevUI : MonoBehaviour
 	/// </summary>
 	private void CreateEncounters()
 	{
-		ClearArmies(net.velmevel.proto.Team.ENEMY);
+		ClearArmies(net.velmevel.proto.Team.TEAM_ENEMY);
 		IList<EncounterInfo> encounterData = Encounters.Instance.GetEncounterData(m_info.EncounterName, m_info.Difficulty);
 		foreach (EncounterInfo item in encounterData)
 		{
-			CombatMgr.Instance.CreateArmyFromEncounter(item, 0, net.velmevel.proto.Team.ENEMY, isPlayer: false, m_info.EnemyLogCombat);
+			CombatMgr.Instance.CreateArmyFromEncounter(item, 0, net.velmevel.proto.Team.TEAM_ENEMY, isPlayer: false, m_info.EnemyLogCombat);
 		}
 	}
 
 	private void CreatePlayerArmies()
 	{
-		ClearArmies(net.velmevel.proto.Team.PLAYER);
+		ClearArmies(net.velmevel.proto.Team.TEAM_FRIEND);
 		IList<EncounterInfo> encounterData = Encounters.Instance.GetEncounterData(m_info.PlayerConfigName, m_info.Difficulty);
 		foreach (EncounterInfo item in encounterData)
 		{
 			// Player-side armies are also created with isPlayer false.
-			CombatMgr.Instance.CreateArmyFromEncounter(item, 0, net.velmevel.proto.Team.PLAYER, isPlayer: false, m_info.PlayerLogCombat);
+			CombatMgr.Instance.CreateArmyFromEncounter(item, 0, net.velmevel.proto.Team.TEAM_FRIEND, isPlayer: false, m_info.PlayerLogCombat);
 		}
 	}
 }

@@ -234,7 +234,7 @@ public class EncounterInfo
 	{
 		CampaignId = tabName;
 		EncounterId = ss.GetValue(tabName, "Encounter_ID", row, string.Empty);
-		Difficulty = ss.GetContainEnum(tabName, "Difficulty", row, CampaignDifficulty.INVALID);
+		Difficulty = ss.GetContainEnum(tabName, "Difficulty", row, CampaignDifficulty.CampaignDifficultyUnknown);
 		UnitId = ss.GetValue(tabName, "Hero_ID", row, string.Empty);
 		UnitLevel = ss.GetInt(tabName, "Level", row, 0);
 		ColorRank = ss.GetInt(tabName, "Color_Rank", row, 0);

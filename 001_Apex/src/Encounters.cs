@@ -93,7 +93,7 @@ public class Encounters
 		{
 			foreach (EncounterInfo item in m_encounterMap[key])
 			{
-				if (inDifficulty == CampaignDifficulty.INVALID || item.Difficulty == inDifficulty)
+				if (inDifficulty == CampaignDifficulty.CampaignDifficultyUnknown || item.Difficulty == inDifficulty)
 				{
 					list.Add(item);
 				}

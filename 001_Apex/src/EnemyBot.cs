@@ -30,7 +30,7 @@ public partial class EnemyBot : MonoBehaviour
 	public void StartCombat()
 	{
 		// Does nothing until SetTeam has chosen a real team.
-		if (enabled && m_team != Team.NOTEAM)
+		if (enabled && m_team != Team.TEAM_UNKNOWN)
 		{
 			Reset();
 			m_combatActive = true;
@@ -58,13 +58,13 @@ public partial class EnemyBot : MonoBehaviour
 	{
 		// The enemy bot waits while combat is paused or abilities are queued. Any other team fires
 		// without waiting.
-		if (m_combatActive && (m_team != Team.ENEMY || (!CombatTimebase.Instance.CombatPaused && CombatMgr.Instance.IsAbilityQueueEmpty())))
+		if (m_combatActive && (m_team != Team.TEAM_ENEMY || (!CombatTimebase.Instance.CombatPaused && CombatMgr.Instance.IsAbilityQueueEmpty())))
 		{
-			m_infoProvider.GetEnergy(m_team == Team.PLAYER, out var energy, out var maxEnergy);
+			m_infoProvider.GetEnergy(m_team == Team.TEAM_FRIEND, out var energy, out var maxEnergy);
 			if (m_armies == null)
 			{
 				// The army list is fetched once per combat and cached until Reset.
-				m_armies = m_infoProvider.GetArmies(m_team == Team.PLAYER);
+				m_armies = m_infoProvider.GetArmies(m_team == Team.TEAM_FRIEND);
 			}
 			if (!AllArmiesFired() && m_armies != null)
 			{

@@ -63,7 +63,7 @@ public class EnterCityHelper : MonoBehaviour
 	{
 		// While the request is still tracked as pending, no resend happens; the retry only fires
 		// once the monitor no longer holds it.
-		if (ONetworkClient.Instance.Monitor.HasRequest (net.velmevel.proto.MessageId.CITY_INVASION_START))
+		if (ONetworkClient.Instance.Monitor.HasRequest (net.velmevel.proto.MessageId.MSG_MANOR_ENTER_REQ))
 		{
 			Debug.Log ("ManorEnter request still pending");
 			return;

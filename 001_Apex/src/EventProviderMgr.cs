@@ -32,7 +32,7 @@ public class EventProviderMgr : IGameEventHandler {
 	#region Constructors
 
 	public EventProviderMgr(){
-		EventTriggerMgr.Instance.AddTriggerHandler(GameEventType.GAME_CAMPAIGN_FINISH, this);
+		EventTriggerMgr.Instance.AddTriggerHandler(GameEventType.GAME_EVENT_TYPE_CAMPAIGN, this);
 	}
 	#endregion
 	public void HandleGameEvent(GameEventType type, params object[] args)
@@ -43,7 +43,7 @@ public class EventProviderMgr : IGameEventHandler {
         {
 		    switch (type)
 		    {
-			    case GameEventType.GAME_CAMPAIGN_FINISH:
+			    case GameEventType.GAME_EVENT_TYPE_CAMPAIGN:
 				    string campaignId = (string) args[0];
 				    int result = (int) args[1];
 				    onCampaignFinish(campaignId, result);

@@ -112,7 +112,7 @@ public abstract class GameDialogBuildingUpgrade : GameDialogBuilding
         UpdateInstantCost(info);
 
         // Update upgrade cost
-        string format = (PlayerMgr.Instance.GetLocalPlayer().GetResource(net.velmevel.proto.ResourceType.COIN) > info.upgradeCost) ? "{0}" : "[ff0000]{0}";
+        string format = (PlayerMgr.Instance.GetLocalPlayer().GetResource(net.velmevel.proto.ResourceType.ResGoldCurrency) > info.upgradeCost) ? "{0}" : "[ff0000]{0}";
         if (labelUpgradeCost != null)
         {
             labelUpgradeCost.text = string.Format(format, info.upgradeCost);

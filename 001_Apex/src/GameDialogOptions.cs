@@ -179,13 +179,13 @@ public class GameDialogOptions : MonoBehaviour, IGameDialog
             case "gamemode_left_hand":
             if (UIToggle.current.value)
             {
-                m_settings.gameMode = GameMode.LeftHand;
+                m_settings.gameMode = 0;
             }
             break;
             case "gamemode_right_hand":
             if (UIToggle.current.value)
             {
-                m_settings.gameMode = GameMode.RightHand;
+                m_settings.gameMode = 1;
             }
             break;
             case "graphicQuality_low":
@@ -247,10 +247,10 @@ public class GameDialogOptions : MonoBehaviour, IGameDialog
             settingToggle.value = m_settings.notification;
             break;
             case "gamemode_left_hand":
-            settingToggle.value = m_settings.gameMode == GameMode.LeftHand;
+            settingToggle.value = m_settings.gameMode == 0;
             break;
             case "gamemode_right_hand":
-            settingToggle.value = m_settings.gameMode == GameMode.RightHand;
+            settingToggle.value = m_settings.gameMode == 1;
             break;
             case "graphicQuality_low":
             settingToggle.value = GameQualities.Level == GameQualities.QualityLevel.Low;

@@ -134,7 +134,7 @@ public class UIReplayInfo
 	{
 		get
 		{
-			return this.result == CombatResult.Victory;
+			return this.result == CombatResult.CombatResult_Victory;
 		}
 	}
 }
@@ -200,7 +200,7 @@ public class GameDialogReplayInfo : MonoBehaviour, IGameDialog
 		}
 		// The Victory and Defeat roots always show opposite states, and any result other than
 		// Victory shows the defeat root.
-		bool flag = this.m_info.result == CombatResult.Victory;
+		bool flag = this.m_info.result == CombatResult.CombatResult_Victory;
 		if (this.rootVictory != null)
 		{
 			NGUITools.SetActive(this.rootVictory.gameObject, flag);

@@ -32,7 +32,7 @@ public class ResEventAction
 public class ResEventInfo
 {
 	public string eventID = string.Empty;
-	public EventStartType startType = EventStartType.EST_DELAY;
+	public EventStartType startType = EventStartType.DayOfWeek;
 	public string startTime = string.Empty;
 	public int keepTime;
 
@@ -177,7 +177,7 @@ public class GameEventMgr : MonoBehaviour
 
 	public static void SendEventDataReq()
 	{
-		ONetworkClient.Instance.RequestServer(MessageId.EVENT_DATA_REQ, null);
+		ONetworkClient.Instance.RequestServer(MessageId.MSG_EVENT_DATA_REQ, null);
 	}
 
 	public static void HandleEventDataRsq(MsgEventDataRsp rsp)

@@ -111,7 +111,7 @@ public class GameScreenBasicEditTeam : MonoBehaviour, IGameScreen
         SetBaseInfo();
 
         // Guardians come from a separate provider list instead of the filtered reserve list.
-        if (m_filter == UnitType.GUARDIAN)
+        if (m_filter == UnitType.UNIT_END)
         {
             CreateReserves(m_infoProvider.GetGuardianHeros());
         }
@@ -151,7 +151,7 @@ public class GameScreenBasicEditTeam : MonoBehaviour, IGameScreen
         switch (filter)
         {
             case "all":
-                m_filter = UnitType.EVERY;
+                m_filter = UnitType.UNIT_NONE;
                 break;
 
             case "infantry":
@@ -166,7 +166,7 @@ public class GameScreenBasicEditTeam : MonoBehaviour, IGameScreen
                 m_filter = UnitType.CAVALRY;
                 break;
 			case "guardian":
-				m_filter = UnitType.GUARDIAN;
+				m_filter = UnitType.UNIT_END;
                 CreateReserves(m_infoProvider.GetGuardianHeros());
                 return;
             default:

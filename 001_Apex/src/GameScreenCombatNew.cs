@@ -214,7 +214,7 @@ public class GameScreenCombatNew : MonoBehaviour, IGameScreen, IGameScreenPreloa
 		}
 		
 		UICombatReplayInfo info = replayInfoProvider.GetCombatReplayInfo();
-		if (replayInfoProvider.replayMode == ReplayMode.REPLAY_WORLDBOSS && info == null)
+		if (replayInfoProvider.replayMode == ReplayMode.RM_Invalid && info == null)
 		{
 			return;
 		}
@@ -243,7 +243,7 @@ public class GameScreenCombatNew : MonoBehaviour, IGameScreen, IGameScreenPreloa
 		
 		// Attacker and defender panels are shown only for world-boss replays that have info. Every
 		// other replay mode hides them.
-		if (replayInfoProvider.replayMode == ReplayMode.REPLAY_WORLDBOSS)
+		if (replayInfoProvider.replayMode == ReplayMode.RM_Invalid)
 	    {
 			if (info != null)
 			{

@@ -75,16 +75,16 @@ public class GameScreenDeployNew : MonoBehaviour, IGameScreen {
 		if(costValue != null) {
 			costValue.text = m_deployInfoProvoider.thingCost.ToString();
 			// Both the cost label and the icon are hidden when the cost type is
-			// GameThing.UNDEFINED.
+			// GameThing.GameNone.
 			NGUITools.SetActive(costValue.gameObject, 
-			                    m_deployInfoProvoider.thingType != net.velmevel.proto.GameThing.UNDEFINED);
+			                    m_deployInfoProvoider.thingType != net.velmevel.proto.GameThing.GameNone);
 		}
 
 		if(costIcon != null) {
 			UIUtility.SetImage(costIcon, 
 			                   SnapshotUtility.GetIconStrFromGameThing(m_deployInfoProvoider.thingType));
 			NGUITools.SetActive(costIcon.gameObject, 
-			                    m_deployInfoProvoider.thingType != net.velmevel.proto.GameThing.UNDEFINED);
+			                    m_deployInfoProvoider.thingType != net.velmevel.proto.GameThing.GameNone);
 		}
 
 		// Repositioning is deferred by Invoke with a zero delay, so the table lays out after this

@@ -99,7 +99,7 @@ public class GameScreenFortuneTeller : MonoBehaviour, IGameScreen
                 detail.colorRank = info.colorRank;
                 // Game money is read from the gem currency. Every other resource type goes through
                 // GetResource.
-                if(info.resourceType == net.velmevel.proto.ResourceType._GAME_MONEY)
+                if(info.resourceType == net.velmevel.proto.ResourceType.ResNone)
                     detail.ownCount = PlayerMgr.Instance.GetLocalPlayer().gemCurrency;
                 else
                     detail.ownCount = PlayerMgr.Instance.GetLocalPlayer().GetResource(info.resourceType);

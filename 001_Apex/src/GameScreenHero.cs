@@ -649,7 +649,7 @@ public class GameScreenHero : MonoBehaviour, IGameResourceUpdate, IGameScreen, I
             statLess.SetInfo(hero, m_inventoryInfoProvider);
             // The runes tab only applies to summoned heroes. If it is open for an unsummoned hero,
             // the view is forced back to the first tab.
-            if (hero.heroState != HeroState.Summoned)
+            if (hero.heroState != HeroState.HERO_STATE_READY)
             {
                 if (runesPanel.gameObject.activeSelf)
                 {
@@ -693,7 +693,7 @@ public class GameScreenHero : MonoBehaviour, IGameResourceUpdate, IGameScreen, I
                 bool needAdjustRotation;
                 // Summoned heroes load with the Hero model type and all others with the Battle
                 // type. canSummon controls whether the explode effect is available.
-                CharacterDef.LoadType loadType = (hero.heroState == HeroState.Summoned) ? CharacterDef.LoadType.Hero : CharacterDef.LoadType.Battle;
+                CharacterDef.LoadType loadType = (hero.heroState == HeroState.HERO_STATE_READY) ? CharacterDef.LoadType.Hero : CharacterDef.LoadType.Battle;
                 HeroViewer.Instance.SetHero(hero.model, loadType, hero.canSummon, out needAdjustRotation);
                 if (needAdjustRotation && init)
                 {
@@ -706,7 +706,7 @@ public class GameScreenHero : MonoBehaviour, IGameResourceUpdate, IGameScreen, I
             }
             else
             {
-                m_loadType = (hero.heroState == HeroState.Summoned) ? CharacterDef.LoadType.Hero : CharacterDef.LoadType.Battle;
+                m_loadType = (hero.heroState == HeroState.HERO_STATE_READY) ? CharacterDef.LoadType.Hero : CharacterDef.LoadType.Battle;
                 m_loadHeroName = hero.model;
                 m_canExplode = hero.canSummon;
             }
@@ -745,7 +745,7 @@ public class GameScreenHero : MonoBehaviour, IGameResourceUpdate, IGameScreen, I
                 {
                     // The runes tab button is enabled only for summoned heroes, matching the
                     // forced tab switch above.
-                    btn.isEnabled = hero.heroState == HeroState.Summoned;
+                    btn.isEnabled = hero.heroState == HeroState.HERO_STATE_READY;
                 }
             }
         }

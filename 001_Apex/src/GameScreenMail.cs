@@ -144,11 +144,11 @@ public class GameScreenMail : MonoBehaviour, IGameResourceUpdate,  IGameScreen
         if (item == null) return;
         switch (op)
         {
-            case MailOp.READ:
+            case MailOp.MAIL_READ:
                 UIMailListItem listItem = item.GetComponent<UIMailListItem>();
                 if (listItem != null) listItem.SetReadNotice();
                 break;
-            case MailOp.CLAIM:
+            case MailOp.MAIL_CLAIM:
                 // DestroyImmediate is needed so that the Reposition and the child count below no
                 // longer include the claimed mail.
                 DestroyImmediate(item.gameObject);

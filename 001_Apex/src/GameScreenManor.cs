@@ -10,7 +10,7 @@ public class GameScreenManor : MonoBehaviour, IGameResourceUpdate, IGameScreen
     public UIGameResourcePanel      resPanel;
     public UICityContextMenu        contextMenu;
     private ICityInfoProvider       m_infoProvider           = null;
-    private net.velmevel.proto.BuildingType  m_selectedBuilding       = net.velmevel.proto.BuildingType.NONE;
+    private net.velmevel.proto.BuildingType  m_selectedBuilding       = net.velmevel.proto.BuildingType.BUILDING_NONE;
     private float                   m_nextUpdateTime         = 0.0f;
     void Start()
     {
@@ -60,7 +60,7 @@ public class GameScreenManor : MonoBehaviour, IGameResourceUpdate, IGameScreen
             // Schedules from the current time rather than adding to the old deadline, so a long
             // frame does not cause catch-up refreshes; at most one refresh per second.
             m_nextUpdateTime = now+ UPDATE_SELECTED_BUILDING_INTERVAL;
-            if (m_selectedBuilding != net.velmevel.proto.BuildingType.NONE)
+            if (m_selectedBuilding != net.velmevel.proto.BuildingType.BUILDING_NONE)
             {
                 // Periodic refresh keeps costs and timers in the context menu current, with
                 // isUpdate true so the menu treats it as an update rather than a new selection.
@@ -130,7 +130,7 @@ public class GameScreenManor : MonoBehaviour, IGameResourceUpdate, IGameScreen
         }
         else
         {
-            m_selectedBuilding = net.velmevel.proto.BuildingType.NONE;
+            m_selectedBuilding = net.velmevel.proto.BuildingType.BUILDING_NONE;
             // With the selection cleared, the refresh passes a null building info to the menu.
             RefreshSelectedBuilding();
         }
@@ -155,7 +155,7 @@ public class GameScreenManor : MonoBehaviour, IGameResourceUpdate, IGameScreen
             return ;
         }
         // GetBuildingInfo is only asked for a real building; NONE always yields null info.
-        UIBuildingInfo  selectedBuildingInfo    =(m_selectedBuilding!=net.velmevel.proto.BuildingType.NONE)? m_infoProvider.GetBuildingInfo(m_selectedBuilding) : null;
+        UIBuildingInfo  selectedBuildingInfo    =(m_selectedBuilding!=net.velmevel.proto.BuildingType.BUILDING_NONE)? m_infoProvider.GetBuildingInfo(m_selectedBuilding) : null;
         if (contextMenu!=null)
         {
             contextMenu.SetContext(m_selectedBuilding,selectedBuildingInfo,isUpdate,context);
@@ -199,7 +199,7 @@ public class GameScreenManor : MonoBehaviour, IGameResourceUpdate, IGameScreen
             // this screen.
             UnregisterEvents();
             m_infoProvider = infoProvider;
-            m_selectedBuilding = net.velmevel.proto.BuildingType.NONE;
+            m_selectedBuilding = net.velmevel.proto.BuildingType.BUILDING_NONE;
             // Local selection and the provider's selection are both reset, so the new provider
             // starts with nothing selected.
             m_infoProvider.ResetSelection();

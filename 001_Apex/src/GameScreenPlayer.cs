@@ -394,7 +394,7 @@ public class GameScreenPlayer : UIPlayerInfoPanel, IGameResourceUpdate, IGameScr
             // Fills detail from a zero-count, empty-key thing of this type, to obtain its name and
             // resource type.
             SnapshotUtility.GtToCombatReward(new net.velmevel.proto.GameThingInfo { count=0, key=string.Empty, thing=bankItem.gameThingType },detail,null,false);
-            if (bankItem.gameThingType == net.velmevel.proto.GameThing.CITIZEN)
+            if (bankItem.gameThingType == net.velmevel.proto.GameThing.GameExp)
             {
                 detail.ownCount     = 0;
                 // Citizen items show a player-experience description and no owned count.
@@ -405,7 +405,7 @@ public class GameScreenPlayer : UIPlayerInfoPanel, IGameResourceUpdate, IGameScr
                 // The localisation key is derived from the name, for example a name "X" gives the
                 // key "X_DESC".
                 detail.description  = detail.name+"_DESC";
-                if (bankItem.gameThingType == net.velmevel.proto.GameThing.GEM)
+                if (bankItem.gameThingType == net.velmevel.proto.GameThing.GameGemCurrency)
                 {
                     detail.ownCount     = PlayerMgr.Instance.GetLocalPlayer().gemCurrency;
                 }

@@ -30,7 +30,7 @@ public class GameScreenPvpRanking : MonoBehaviour, IGameScreen
     /// <summary>
     /// Starts at bronze until SetContent reads the player's own tier.
     /// </summary>
-    private net.velmevel.proto.LeagueType    m_rankTier = net.velmevel.proto.LeagueType.BRONZE;
+    private net.velmevel.proto.LeagueType    m_rankTier = net.velmevel.proto.LeagueType.LeagueBronze;
 
     void Awake()
     {
@@ -64,19 +64,19 @@ public class GameScreenPvpRanking : MonoBehaviour, IGameScreen
         switch (filter)
         {
         case "diamond" :
-            tab = net.velmevel.proto.LeagueType.DIAMOND;
+            tab = net.velmevel.proto.LeagueType.LeagueDiamond;
             break;
         case "platinum":
-            tab = net.velmevel.proto.LeagueType.PLATINUM;
+            tab = net.velmevel.proto.LeagueType.LeaguePlatinum;
             break;
         case "gold":
-            tab = net.velmevel.proto.LeagueType.GOLD;
+            tab = net.velmevel.proto.LeagueType.LeagueGold;
             break;
         case "silver":
-            tab = net.velmevel.proto.LeagueType.SILVER;
+            tab = net.velmevel.proto.LeagueType.LeagueSilver;
             break;
         case "bronze":
-            tab = net.velmevel.proto.LeagueType.BRONZE;
+            tab = net.velmevel.proto.LeagueType.LeagueBronze;
             break;
         case "rankings":
             // Switching to a list tab only re-lays out the existing items, deferred until the tab

@@ -7,7 +7,7 @@ using net.velmevel.proto;
 public class GameScreenQuest : MonoBehaviour, IGameResourceUpdate, IGameScreen
 {
 	private IQuestInfoProvider m_infoProvider;
-	private QuestType m_curType = QuestType.MISSION;
+	private QuestType m_curType = QuestType.QUEST_TYPE_MISSION;
 
 	public UIButton btnClose;
 
@@ -54,22 +54,22 @@ public class GameScreenQuest : MonoBehaviour, IGameResourceUpdate, IGameScreen
 	{
 		switch (filter) {
 		case "daily": {
-			if (m_curType == QuestType.DAILYTASK || !ButtonMgr.Instance.NotifyButtonActivate ("QuestTab_Daily_Off")) {
+			if (m_curType == QuestType.QUEST_TYPE_DAILY || !ButtonMgr.Instance.NotifyButtonActivate ("QuestTab_Daily_Off")) {
 				return;
 			}
-			SetCurQuestList (QuestType.DAILYTASK);
+			SetCurQuestList (QuestType.QUEST_TYPE_DAILY);
 		}
 			break;
 		case "missions": {
-			if (m_curType == QuestType.MISSION || !ButtonMgr.Instance.NotifyButtonActivate ("QuestTab_Missions_Off"))
+			if (m_curType == QuestType.QUEST_TYPE_MISSION || !ButtonMgr.Instance.NotifyButtonActivate ("QuestTab_Missions_Off"))
 				return;
-			SetCurQuestList (QuestType.MISSION);
+			SetCurQuestList (QuestType.QUEST_TYPE_MISSION);
 		}
 			break;
 		case "achievements": {
-			if (m_curType == QuestType.ACHIVEMENT || !ButtonMgr.Instance.NotifyButtonActivate ("QuestTab_Achi_Off"))
+			if (m_curType == QuestType.QUEST_TYPE_ACHIEVEMENT || !ButtonMgr.Instance.NotifyButtonActivate ("QuestTab_Achi_Off"))
 				return;
-			SetCurQuestList (QuestType.ACHIVEMENT);
+			SetCurQuestList (QuestType.QUEST_TYPE_ACHIEVEMENT);
 		}
 			break;
 		default:
@@ -153,22 +153,22 @@ public class GameScreenQuest : MonoBehaviour, IGameResourceUpdate, IGameScreen
 	{
 		SetResource ();
 		SetTabNotice ();
-		m_curType = QuestType.MISSION;
+		m_curType = QuestType.QUEST_TYPE_MISSION;
 		if (lockDaily != null)
 			NGUITools.SetActive (lockDaily.gameObject, m_infoProvider.IsLockDaily);
 		
         // The order of these checks decides which tab wins when more than one has a notice.
-        if (m_infoProvider.IsNotice(QuestType.MISSION))
+        if (m_infoProvider.IsNotice(QuestType.QUEST_TYPE_MISSION))
         {
-            m_curType = QuestType.MISSION;
+            m_curType = QuestType.QUEST_TYPE_MISSION;
         }
-        else if (m_infoProvider.IsNotice(QuestType.DAILYTASK))
+        else if (m_infoProvider.IsNotice(QuestType.QUEST_TYPE_DAILY))
         {
-            m_curType = QuestType.DAILYTASK;
+            m_curType = QuestType.QUEST_TYPE_DAILY;
         }
-        else if (m_infoProvider.IsNotice(QuestType.ACHIVEMENT))
+        else if (m_infoProvider.IsNotice(QuestType.QUEST_TYPE_ACHIEVEMENT))
         {
-            m_curType = QuestType.ACHIVEMENT;
+            m_curType = QuestType.QUEST_TYPE_ACHIEVEMENT;
         }
         // The tab is switched before the list is built. Because the reselect guard in
         // OnTabFilterChanged sees m_curType already set, a filter callback raised by the switch
@@ -181,12 +181,12 @@ public class GameScreenQuest : MonoBehaviour, IGameResourceUpdate, IGameScreen
 
 	string GetFiterByQuestType(QuestType type) {
 		switch (type) {
-		case QuestType.MISSION:
+		case QuestType.QUEST_TYPE_MISSION:
 			return "missions";
-		case QuestType.ACHIVEMENT:
+		case QuestType.QUEST_TYPE_ACHIEVEMENT:
 			return "achievements";
 		default:
-			return "daily";                         // QuestType.DAILYTASK
+			return "daily";                         // QuestType.QUEST_TYPE_DAILY
 		}
 	}
 
@@ -206,13 +206,13 @@ public class GameScreenQuest : MonoBehaviour, IGameResourceUpdate, IGameScreen
 		if (m_infoProvider == null)
 			return;
 		if (noticeDaily != null)
-			NGUITools.SetActive(noticeDaily.gameObject, m_infoProvider.IsNotice(QuestType.DAILYTASK));
+			NGUITools.SetActive(noticeDaily.gameObject, m_infoProvider.IsNotice(QuestType.QUEST_TYPE_DAILY));
 
 		if (noticeMission != null)
-			NGUITools.SetActive(noticeMission.gameObject, m_infoProvider.IsNotice(QuestType.MISSION));
+			NGUITools.SetActive(noticeMission.gameObject, m_infoProvider.IsNotice(QuestType.QUEST_TYPE_MISSION));
 
 		if (noticeAchievement != null)
-			NGUITools.SetActive(noticeAchievement.gameObject, m_infoProvider.IsNotice(QuestType.ACHIVEMENT));
+			NGUITools.SetActive(noticeAchievement.gameObject, m_infoProvider.IsNotice(QuestType.QUEST_TYPE_ACHIEVEMENT));
 	}
 
 	/// <summary>
@@ -227,7 +227,7 @@ public class GameScreenQuest : MonoBehaviour, IGameResourceUpdate, IGameScreen
 		if (items == null)
 			return;
 		m_curType = type;
-		var bAutoMax = m_curType == QuestType.DAILYTASK;
+		var bAutoMax = m_curType == QuestType.QUEST_TYPE_DAILY;
 
 		if (questRoot != null) {
 			OUtility.ClearChildren(questRoot.transform);

@@ -73,23 +73,13 @@ public class GlobalConfig : MonoBehaviour
     {
         switch (thing)
         {
-            case GameThing.GT_GOLD:
-                return ResourceType.RT_GOLD;
-            case GameThing.GT_WOOD:
-                return ResourceType.RT_WOOD;
-            case GameThing.GT_IRON:
-                return ResourceType.RT_IRON;
-            case GameThing.GT_GEM:
-                return ResourceType.RT_LEGEND_GEM;
-            case GameThing.GT_CHARM:
-                return ResourceType.RT_CHARM;
-            case GameThing.GT_MOVE_POINT:
-                return ResourceType.RT_MOVE_POINT;
-            case GameThing.GT_CAMP_CREDITS:
-                return ResourceType.RT_CAMP_CREDITS;
+            case GameThing.GameGoldCurrency:
+                return ResourceType.ResGoldCurrency;
+            case GameThing.GameGemCurrency:
+                return ResourceType.ResNone;
             // Every GameThing not listed above maps to RT_NONE.
             default:
-                return ResourceType.RT_NONE;
+                return ResourceType.ResNone;
         }
     }
 }

@@ -118,7 +118,7 @@ public class GridTargetFindAdjacent : GridTargetProcess
 		if (attacker.IsRanged)
 			return 0;
 
-		if (attacker.MyArmy.Team == net.velmevel.proto.Team.PLAYER)
+		if (attacker.MyArmy.Team == net.velmevel.proto.Team.TEAM_FRIEND)
 		{
 			if (attacker.MyArmy.DeployRow > defender.MyArmy.DeployRow)
 				return 4;

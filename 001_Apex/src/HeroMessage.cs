@@ -102,7 +102,7 @@ public class HeroMessage
 		}
 		MessageBody body = new MessageBody();
 		body.heroExpReq = MsgHeroGetExpReq;
-		PreCalcClient.RequestServer(net.velmevel.proto.MessageId.HeroExpReq, body);
+		PreCalcClient.RequestServer(net.velmevel.proto.MessageId.MSG_HERO_EXP_REQ, body);
 	}
 
 	public static void SendUseIngredientReq(string hero, string item, int slot)
@@ -113,7 +113,7 @@ public class HeroMessage
 		MsgHeroColorRankReq.slot = slot;
 		MessageBody body = new MessageBody();
 		body.heroColorRankReq = MsgHeroColorRankReq;
-		PreCalcClient.RequestServer(net.velmevel.proto.MessageId.HeroColorRankReq, body);
+		PreCalcClient.RequestServer(net.velmevel.proto.MessageId.MSG_HERO_COLORRANK_REQ, body);
 	}
 
 	public static void SendImproveColorRankReq(string hero)
@@ -122,7 +122,7 @@ public class HeroMessage
 		heroImproveColorRankReq.hero = hero;
 		MessageBody body = new MessageBody();
 		body.heroImproveColorRankReq = heroImproveColorRankReq;
-		PreCalcClient.RequestServer(net.velmevel.proto.MessageId.HeroImproveColorRankReq, body);
+		PreCalcClient.RequestServer(net.velmevel.proto.MessageId.MSG_HERO_IMPROVE_COLORRANK_REQ, body);
 	}
 
 	public static void SendImproveStarReq(string hero)
@@ -131,7 +131,7 @@ public class HeroMessage
 		req.hero = hero;
 		MessageBody body = new MessageBody();
 		body.heroImproveStarReq = req;
-		PreCalcClient.RequestServer(net.velmevel.proto.MessageId.HeroImproveStarReq, body);
+		PreCalcClient.RequestServer(net.velmevel.proto.MessageId.MSG_HERO_IMPROVE_STAR_REQ, body);
 	}
 
 	public static void SendSummonHeroReq(string hero, bool existUnlock)
@@ -141,7 +141,7 @@ public class HeroMessage
 		req.existHeroUnlock = existUnlock;
 		MessageBody body = new MessageBody();
 		body.heroSummonReq = req;
-		PreCalcClient.RequestServer(net.velmevel.proto.MessageId.SummonHeroReq, body);
+		PreCalcClient.RequestServer(net.velmevel.proto.MessageId.MSG_HERO_SUMMON_REQ, body);
 	}
 
 	public static void SendLevelAbility(string hero, int slot)
@@ -151,7 +151,7 @@ public class HeroMessage
 		heroAbilityReq.slot = slot;
 		MessageBody body = new MessageBody();
 		body.heroLevelAbilityReq = heroAbilityReq;
-		PreCalcClient.RequestServer(net.velmevel.proto.MessageId.HeroAbilityReq, body);
+		PreCalcClient.RequestServer(net.velmevel.proto.MessageId.MSG_HERO_LEVEL_ABILITY_REQ, body);
 	}
 
 	public static void SendChangeRune(string hero, int rune, RuneSlot slot)
@@ -162,7 +162,7 @@ public class HeroMessage
 		req.location = slot;
 		MessageBody body = new MessageBody();
 		body.heroChangeRuneReq = req;
-		PreCalcClient.RequestServer(net.velmevel.proto.MessageId.HeroChangeRuneReq, body);
+		PreCalcClient.RequestServer(net.velmevel.proto.MessageId.MSG_HERO_CHANGE_RUNE_REQ, body);
 	}
 
 	public static void SendSaveDefenderTeamReq(DefenderInfo definfo)
@@ -171,7 +171,7 @@ public class HeroMessage
 		req.defenders = definfo;
 		MessageBody body = new MessageBody();
 		body.saveDefenderTeamReq = req;
-		PreCalcClient.RequestServer(net.velmevel.proto.MessageId.SaveDefenderTeamReq, body);
+		PreCalcClient.RequestServer(net.velmevel.proto.MessageId.MSG_SAVE_DEFENDER_TEAM_REQ, body);
 	}
 
 	public static void HandleDefendTeamNty(MsgDefenderTeamNty nty)

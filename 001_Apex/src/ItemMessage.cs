@@ -17,7 +17,7 @@ public class ItemMessage
         req.combine = item;
         MessageBody body = new MessageBody();
         body.combineItemReq = req;
-        PreCalcClient.RequestServer(MessageId.kMsgCombineItemReq, body);
+        PreCalcClient.RequestServer(MessageId.MSG_ITEM_COMBINE_REQ, body);
     }
     public static void SendSellReq(string item, int count)
     {
@@ -26,7 +26,7 @@ public class ItemMessage
         req.count = count;
         MessageBody body = new MessageBody();
         body.sellItemReq = req;
-        PreCalcClient.RequestServer(MessageId.kMsgSellItemReq, body);
+        PreCalcClient.RequestServer(MessageId.MSG_ITEM_SELL_REQ, body);
     }
     public static void SendChestOpenReq(string chest, int number,bool isFree=false)
     {
@@ -42,7 +42,7 @@ public class ItemMessage
         body.openChestReq = req;
         // Chest opening goes through ONetworkClient, while the other requests here go through
         // PreCalcClient.
-        ONetworkClient.Instance.RequestServer(MessageId.kMsgOpenChestReq, body);
+        ONetworkClient.Instance.RequestServer(MessageId.MSG_OPEN_CHEST_REQ, body);
     }
     public static void SendChestBuyKey(string chest, int number)
     {
@@ -51,7 +51,7 @@ public class ItemMessage
         req.number = number;
         MessageBody body = new MessageBody();
         body.chestKeyPurchase = req;
-        PreCalcClient.RequestServer(MessageId.kMsgChestKeyPurchaseReq, body);
+        PreCalcClient.RequestServer(MessageId.MSG_CHEST_KEY_PURCHASE, body);
     }
 
     public static void HandleItemUpdate(MsgItemUpdate upd)
@@ -81,7 +81,7 @@ public class ItemMessage
 
             player.TriggerPlayerItemChanged(item.name, Player.ItemEvent.CountChanged);
             //remove current
-            EventTriggerMgr.Instance.NotifyGameEventTrigger(GameEventType.kUnknown, new object[] { upd.id, item.number });
+            EventTriggerMgr.Instance.NotifyGameEventTrigger(GameEventType.GAME_EVENT_TYPE_INVALID, new object[] { upd.id, item.number });
             return;
         }
 
@@ -99,7 +99,7 @@ public class ItemMessage
 
         // Only gains raise kOnGetItem. Losses and unchanged counts send kUnknown, with amount 0
         // when nothing changed.
-        GameEventType t = added ? GameEventType.kOnGetItem : GameEventType.kUnknown;
+        GameEventType t = added ? GameEventType.GAME_EVENT_TYPE_GETITEM : GameEventType.GAME_EVENT_TYPE_INVALID;
         EventTriggerMgr.Instance.NotifyGameEventTrigger(t, new object[] { upd.id, amount });
     }
 

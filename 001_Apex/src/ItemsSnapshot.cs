@@ -369,7 +369,7 @@ public class ItemsSnapshot : IInventoryInfoProvider, IInventoryManagerInfo, IDis
             {
                 ResCampaignInfo foo = CampaignMgr.Instance.GetResCampaignInfo(item.node);
                 // Challenge and raid campaigns are never listed as drop sources.
-                if (foo == null || foo.difficulty == CampaignDifficulty.CampaignDifficultyChallenge || foo.difficulty == CampaignDifficulty.CampaignDifficultyRaid)
+                if (foo == null || foo.difficulty == CampaignDifficulty.CampaignDifficultyHell || foo.difficulty == CampaignDifficulty.CampaignDifficultyRaids)
                 {
                     continue;
                 }
@@ -414,14 +414,14 @@ public class ItemsSnapshot : IInventoryInfoProvider, IInventoryManagerInfo, IDis
     {
         if (!CampaignMgr.Instance.CanDoCampaign(linkStr))
         {
-            GameUI.Message(UIUtility.GetLocal("ERROR/" + ErrorCode.ErrItemNotUnlock, false), GameUI.MessageType.Error);
+            GameUI.Message(UIUtility.GetLocal("ERROR/" + ErrorCode.CAMPAIGN_PRE_NODE_NOT_ALLOW, false), GameUI.MessageType.Error);
             return;
         }
 
         ResCampaignInfo info = CampaignMgr.Instance.GetResCampaignInfo(linkStr);
         if (info == null)
         {
-            GameUI.Message(UIUtility.GetLocal("ERROR/" + ErrorCode.ErrItemNotExist, false), GameUI.MessageType.Error);
+            GameUI.Message(UIUtility.GetLocal("ERROR/" + ErrorCode.CAMPAIGN_NOT_EXIST, false), GameUI.MessageType.Error);
             return;
         }
 
@@ -472,7 +472,7 @@ public class ItemsSnapshot : IInventoryInfoProvider, IInventoryManagerInfo, IDis
             _player.ModItem(id, -count);
             // The gold credited is the item value times the count, for example a value of 20 on 5
             // items gives 100 gold.
-            _player.AddResource(ResourceType.Gold, info.value * count, false);
+            _player.AddResource(ResourceType.ResGoldCurrency, info.value * count, false);
         }
 
         ItemMessage.SendSellReq(id, count);
@@ -488,7 +488,7 @@ public class ItemsSnapshot : IInventoryInfoProvider, IInventoryManagerInfo, IDis
         }
 
         var raw = new HeroExpSource();
-        raw.type = HeroGetExpSourceType.HeroExpSourceTypeItem;
+        raw.type = HeroGetExpSourceType.ExpSourceItem;
         raw.exp = itemInfo.exp;
         raw.itemId = id;
         raw.itemCount = 1;

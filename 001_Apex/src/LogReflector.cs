@@ -135,7 +135,7 @@ public class LogReflector : MonoBehaviour
 				MessageBody msgBody = new MessageBody();
 				msgBody.clientError = ce;
 
-				ONetworkClient.Instance.RequestServer( MessageId.ClientError, msgBody );
+				ONetworkClient.Instance.RequestServer( MessageId.MSG_CLIENT_ERROR, msgBody );
 			}
 		}
 	}
@@ -164,22 +164,22 @@ public class LogReflector : MonoBehaviour
 		switch( type )
 		{
 			case LogType.Assert:
-				protoType = ClientErrorType.Assert;
+				protoType = ClientErrorType.CLIENT_ERROR_TYPE_ASSERT;
 			break;
 			case LogType.Exception:
-				protoType = ClientErrorType.Exception;
+				protoType = ClientErrorType.CLIENT_ERROR_TYPE_EXCEPTION;
 			break;
 			case LogType.Error:
-				protoType = ClientErrorType.ErrorNonDebug;
+				protoType = ClientErrorType.CLIENT_ERROR_TYPE_ERROR;
 			break;
 			default:
-				protoType = ClientErrorType.Fatal;
+				protoType = ClientErrorType.CLIENT_ERROR_TYPE_NONE;
 			break;
 		}
 
 		// Log and Warning map to Fatal here only to be skipped; real fatal reports go through
 		// FatalError.
-		if( protoType != ClientErrorType.Fatal )
+		if( protoType != ClientErrorType.CLIENT_ERROR_TYPE_NONE )
 		{
 			PaneSettings settings = new PaneSettings();
 			settings.time = Time.time;
@@ -208,14 +208,14 @@ public class LogReflector : MonoBehaviour
 	{
 		MsgClientError ce = new MsgClientError();
 		ce.timeSinceStart = Time.time;
-		ce.errorType = ClientErrorType.Fatal;
+		ce.errorType = ClientErrorType.CLIENT_ERROR_TYPE_NONE;
 		ce.errorMessage = inReason;
 		ce.stackTrace = string.Empty;
 
 		MessageBody msgBody = new MessageBody();
 		msgBody.clientError = ce;
 
-		ONetworkClient.Instance.RequestServer( MessageId.ClientError, msgBody );
+		ONetworkClient.Instance.RequestServer( MessageId.MSG_CLIENT_ERROR, msgBody );
 	}
 
 	void OnApplicationQuit()

@@ -101,10 +101,10 @@ public class MailMgr : MonoBehaviour
 		
 		if((mail.senderSpecified == false) || string.IsNullOrEmpty( mail.sender ))
 		{
-			// Throws if senderId is not a number. Ids strictly between GameAdmin.None and
-			// GameAdmin.Mesh show a localized admin name.
+			// Throws if senderId is not a number. Ids strictly between GameAdmin.GAMEADMIN_NONE and
+			// GameAdmin.GAMEADMIN_END show a localized admin name.
 			long id = long.Parse(mail.senderId);
-			if(id > (long)GameAdmin.None && id < (long)GameAdmin.Mesh)
+			if(id > (long)GameAdmin.GAMEADMIN_NONE && id < (long)GameAdmin.GAMEADMIN_END)
 			{
 				info.sender = UIUtility.GetLocal(((GameAdmin)id).ToString());
 			}
@@ -158,7 +158,7 @@ public class MailMgr : MonoBehaviour
 	{
 		get
 		{
-			return (PlayerMgr.Instance.GetLocalPlayer().GetResource(ResourceType.Resource_Food));
+			return (PlayerMgr.Instance.GetLocalPlayer().GetResource(ResourceType.ResFoodCurrency));
 		}
 	}
 	
@@ -166,7 +166,7 @@ public class MailMgr : MonoBehaviour
 	{
 		get
 		{
-			return (PlayerMgr.Instance.GetResourceLimit(ResourceType.Resource_Food));
+			return (PlayerMgr.Instance.GetResourceLimit(ResourceType.ResFoodCurrency));
 		}
 	}
 	
@@ -174,7 +174,7 @@ public class MailMgr : MonoBehaviour
 	{
 		get
 		{
-			return (PlayerMgr.Instance.GetLocalPlayer().GetResource(ResourceType.Resource_Gold));
+			return (PlayerMgr.Instance.GetLocalPlayer().GetResource(ResourceType.ResGoldCurrency));
 		}
 	}
 	
@@ -234,9 +234,9 @@ public class MailMgr : MonoBehaviour
 		if(!mail.readed)
 		{
 			mail.readed = true;
-			OnMailOperate(MailOp.MAIL_OP_READ, mailID);
+			OnMailOperate(MailOp.MAIL_READ, mailID);
             newMailReceive = HasNewMail();
-			PlayerMessage.SendMailOpReq(int.Parse(mailID), MailOp.MAIL_OP_READ);
+			PlayerMessage.SendMailOpReq(int.Parse(mailID), MailOp.MAIL_READ);
 		}
 		UIMailDetailInfo ret = new UIMailDetailInfo();
 		ret.mailID = mailID;
@@ -294,7 +294,7 @@ public class MailMgr : MonoBehaviour
 		if(mail == null)
 			return false;
 		// Only the request is sent here. The local mail list is not changed.
-		PlayerMessage.SendMailOpReq(int.Parse(mailID), MailOp.MAIL_OP_CLAIM);
+		PlayerMessage.SendMailOpReq(int.Parse(mailID), MailOp.MAIL_CLAIM);
 		return true;
 	}
 
@@ -304,7 +304,7 @@ public class MailMgr : MonoBehaviour
 		Mail mail = GetMail(mailInt);
 		if(mail == null)
 			return false;
-		PlayerMessage.SendMailOpReq(int.Parse(mailID), MailOp.MAIL_OP_DELETE);
+		PlayerMessage.SendMailOpReq(int.Parse(mailID), MailOp.MAIL_DELETE);
 		return true;
 	}
 
@@ -318,7 +318,7 @@ public class MailMgr : MonoBehaviour
 			return;
 
 		bool s = mails.Remove(mail);
-		OnMailOperate(MailOp.MAIL_OP_DELETE, mailID);
+		OnMailOperate(MailOp.MAIL_DELETE, mailID);
 	}
 	
 	#endregion

@@ -9,7 +9,7 @@ public class ManorMessage
 
     public static void SendManorEnterReq()
     {
-        ONetworkClient.Instance.RequestServer(MessageId.MANOR_ENTER_REQ, null);
+        ONetworkClient.Instance.RequestServer(MessageId.MSG_MANOR_ENTER_REQ, null);
     }
 
     public static void SendManorBuildReq(BuildingType type,int rating)
@@ -23,7 +23,7 @@ public class ManorMessage
         MessageBody body = new MessageBody();
         body.manorBuildReq = req;
 
-		PreCalcClient.RequestServer (MessageId.MANOR_BUILD_REQ, body);
+		PreCalcClient.RequestServer (MessageId.MSG_MANOR_BUILD_REQ, body);
     }
 
     public static void SendManorBuildCompleteReq(BuildingType type,int gemCurrency)
@@ -37,11 +37,11 @@ public class ManorMessage
         MessageBody body = new MessageBody();
         body.manorBuildCompleteReq = req;
 
-		PreCalcClient.RequestServer (MessageId.MANOR_BUILD_COMPLETE_REQ,body);
+		PreCalcClient.RequestServer (MessageId.MSG_MANOR_BUILD_COMPLETE_REQ,body);
 
         // The build-finished event fires right after the request is sent, without waiting for the
         // server reply.
-        EventTriggerMgr.Instance.NotifyGameEventTrigger(GameEventType.GAME_EVENT_BUILD_FINISHED, type);
+        EventTriggerMgr.Instance.NotifyGameEventTrigger(GameEventType.GAME_EVENT_TYPE_UPGRADEBUILDING, type);
     }
 
     public static void SendManorBuildCancelReq(BuildingType type)
@@ -52,7 +52,7 @@ public class ManorMessage
         MessageBody body = new MessageBody();
         body.manorBuildCancelReq = req;
 
-        ONetworkClient.Instance.RequestServer(MessageId.MANOR_BUILD_CANCEL_REQ, body);
+        ONetworkClient.Instance.RequestServer(MessageId.MSG_MANOR_BUILD_CANCEL_REQ, body);
     }
 
     public static void SendManorGatherReq(ICollection<BuildingType> types)
@@ -64,7 +64,7 @@ public class ManorMessage
 
         MessageBody body = new MessageBody();
         body.manorGatherReq = req;
-        ONetworkClient.Instance.RequestServer(MessageId.MANOR_GATHER_REQ, body);
+        ONetworkClient.Instance.RequestServer(MessageId.MSG_MANOR_GATHER_REQ, body);
     }
     
     public static void SendChangeTowerTypeReq(string type)
@@ -75,6 +75,6 @@ public class ManorMessage
         MessageBody body = new MessageBody();
         body.towerChangeReq = req;
         
-        PreCalcClient.RequestServer(MessageId.TOWER_CHANGE_REQ, body);
+        PreCalcClient.RequestServer(MessageId.MSG_TOWER_CAHNGE_REQ, body);
     }
 }

@@ -44,7 +44,7 @@ public class ManorMgr : MonoBehaviour, IClientState, ITask, ICancelable, ICityIn
     }
     MsgManorEnterRsp m_manorEnterRsp;
 
-    BuildingType m_buildingSelectionType = BuildingType.NONE;
+    BuildingType m_buildingSelectionType = BuildingType.BUILDING_NONE;
     UIBuildingInfo m_buildingSelection;
 
     bool m_enterForTheFirstTime = true;
@@ -244,7 +244,7 @@ public class ManorMgr : MonoBehaviour, IClientState, ITask, ICancelable, ICityIn
 
     void HandleGameModeChangedForFx(GameMode previous, GameMode state)
     {
-        if (state == GameMode.MANOR)
+        if (state == GameMode.GAMEMODE_MANOR)
         {
             return;
         }
@@ -447,7 +447,7 @@ public class ManorMgr : MonoBehaviour, IClientState, ITask, ICancelable, ICityIn
     /// </summary>
     public int GetTowerLevelFromType(string type)
     {
-        BuildingCtrl ctrl = BuildingBehavior.Instance.GetCtrl(BuildingType.FORTRESS);
+        BuildingCtrl ctrl = BuildingBehavior.Instance.GetCtrl(BuildingType.BUILDING_FORTRESS);
         ShootingTowerDef def = ManorMgr.GetShootingTowerDef(type);
 
         if (ctrl != null)
@@ -478,7 +478,7 @@ public class ManorMgr : MonoBehaviour, IClientState, ITask, ICancelable, ICityIn
         List<UIEditTeamSelectShootingTower> list = new List<UIEditTeamSelectShootingTower>();
         string type = CombatMgr.Instance.PreEditTower.type;
 
-        var bi = BuildingBehavior.Instance.GetInst(BuildingType.FORTRESS);
+        var bi = BuildingBehavior.Instance.GetInst(BuildingType.BUILDING_FORTRESS);
         if (bi != null)
         {
             int rating = bi.rating;
@@ -519,7 +519,7 @@ public class ManorMgr : MonoBehaviour, IClientState, ITask, ICancelable, ICityIn
     public ICollection<UIFortressUpgradeTowerInfo> GetNextUpgradeTowers()
     {
         List<UIFortressUpgradeTowerInfo> list = new List<UIFortressUpgradeTowerInfo>();
-        var bi = BuildingBehavior.Instance.GetCtrl(BuildingType.FORTRESS);
+        var bi = BuildingBehavior.Instance.GetCtrl(BuildingType.BUILDING_FORTRESS);
         if (bi != null)
         {
             // Looks one fortress rating ahead and lists only towers that are newly unlocked at
@@ -592,7 +592,7 @@ public class ManorMgr : MonoBehaviour, IClientState, ITask, ICancelable, ICityIn
         {
             try
             {
-                var fortune_tell_bi = BuildingBehavior.Instance.GetCtrl(BuildingType.TAROT_TELLER);
+                var fortune_tell_bi = BuildingBehavior.Instance.GetCtrl(BuildingType.BUILDING_FORTUNETELLER);
                 var fortune_tell = fortune_tell_bi.transform;
                 var hud_2 = fortune_tell.FindChild("hud_view");
                 var chest = hud_2.FindChild("gp_chest_type");
@@ -653,7 +653,7 @@ public class ManorMgr : MonoBehaviour, IClientState, ITask, ICancelable, ICityIn
 
     private void HandleGameModeChangedForChestFx(GameMode previous, GameMode state)
     {
-        if (state == GameMode.MANOR)
+        if (state == GameMode.GAMEMODE_MANOR)
         {
             return;
         }
@@ -675,7 +675,7 @@ public class ManorMgr : MonoBehaviour, IClientState, ITask, ICancelable, ICityIn
         for (int i = 1; i < 13; i++)
         {
             BuildingType type = (BuildingType)i;
-            if (type == BuildingType.NONE)
+            if (type == BuildingType.BUILDING_NONE)
             {
                 continue;
             }
@@ -692,7 +692,7 @@ public class ManorMgr : MonoBehaviour, IClientState, ITask, ICancelable, ICityIn
     bool m_inGuide;
     void Update()
     {
-        if (ClientControl.Instance.GameMode == GameMode.MANOR)
+        if (ClientControl.Instance.GameMode == GameMode.GAMEMODE_MANOR)
         {
             if (!m_inGuide)
             {
@@ -731,7 +731,7 @@ public class ManorMgr : MonoBehaviour, IClientState, ITask, ICancelable, ICityIn
         for (int i = 1; i < 13; i++)
         {
             BuildingType type = (BuildingType)i;
-            if (type == BuildingType.NONE)
+            if (type == BuildingType.BUILDING_NONE)
             {
                 continue;
             }
@@ -770,7 +770,7 @@ public class ManorMgr : MonoBehaviour, IClientState, ITask, ICancelable, ICityIn
             {
                 return;
             }
-            m_buildingSelectionType = BuildingType.NONE;
+            m_buildingSelectionType = BuildingType.BUILDING_NONE;
             m_buildingSelection = null;
             onBuildingSelectionChanged(type, selected, city);
         }
@@ -778,7 +778,7 @@ public class ManorMgr : MonoBehaviour, IClientState, ITask, ICancelable, ICityIn
 
     public bool IsCurSelectBuilding(UIBuildingHUD hud)
     {
-        if (m_buildingSelectionType == BuildingType.NONE)
+        if (m_buildingSelectionType == BuildingType.BUILDING_NONE)
         {
             return false;
         }
@@ -806,7 +806,7 @@ public class ManorMgr : MonoBehaviour, IClientState, ITask, ICancelable, ICityIn
     void UpdateBuildingHUD(BuildingType type, bool guide)
     {
         // shared logic
-        if (type == BuildingType.NONE)
+        if (type == BuildingType.BUILDING_NONE)
         {
             if (Debug.isDebugBuild)
             {
@@ -859,10 +859,10 @@ public class ManorMgr : MonoBehaviour, IClientState, ITask, ICancelable, ICityIn
         {
             switch (type)
             {
-            case BuildingType.FORTUNE_TELLER:
+            case BuildingType.BUILDING_FORTUNETELLER:
                 hud.FortuneTellerReady = player.fortuneTellerMgr.fortuneTellerCount > 0;
                 break;
-            case BuildingType.BATTLEGROUND:
+            case BuildingType.BUILDING_ALLIANCE:
                 hud.AllianceApply = false;
                 break;
             default:
@@ -901,13 +901,13 @@ public class ManorMgr : MonoBehaviour, IClientState, ITask, ICancelable, ICityIn
         // Upgradable means the top rating defined for this building type is above its current
         // rating.
         info.upgradable = BuildingBehavior.GetTopBuildingRating(inst.type) > inst.rating;
-        if (errorIsBarracksInsufficient != ErrorCode.NO_ERROR)
+        if (errorIsBarracksInsufficient != ErrorCode.NONE)
         {
-            if (errorIsBarracksInsufficient == ErrorCode.E_OPERATION_CONDITION)
+            if (errorIsBarracksInsufficient == ErrorCode.MANOR_BUILD_BUILD_RES_NOT_ENOUGH)
             {
                 info.requirement = ScriptLocalization.Get("speciallist/BuildingListItem/2condition_error1");
             }
-            else if (errorIsBarracksInsufficient == ErrorCode.E_LV_INSUFFICIENT)
+            else if (errorIsBarracksInsufficient == ErrorCode.CAMPAIGN_PLAYER_LV_NOT_ENOUGH)
             {
                 info.requirement = string.Empty;
             }
@@ -977,9 +977,9 @@ public class ManorMgr : MonoBehaviour, IClientState, ITask, ICancelable, ICityIn
 
         switch (building)
         {
-        case BuildingType.NONE:
+        case BuildingType.BUILDING_NONE:
             return null;
-        case BuildingType.ARENA:
+        case BuildingType.BUILDING_FORTRESS:
             info = GetOrCreateBuildingInfo(building);
             break;
         default:
@@ -999,7 +999,7 @@ public class ManorMgr : MonoBehaviour, IClientState, ITask, ICancelable, ICityIn
     public void ResetSelection()
     {
         HideBuildingHUD(m_buildingSelectionType);
-        m_buildingSelectionType = BuildingType.NONE;
+        m_buildingSelectionType = BuildingType.BUILDING_NONE;
         m_buildingSelection = null;
         // The selection type is already NONE here, so this call only raises the deselect event if
         // NONE itself counts as selected, which it does, and listeners receive NONE.

@@ -62,7 +62,7 @@ public class MarchSlot : MonoBehaviour
     {
         // The engagement counts if a non-hero enemy targets this army, or if this army targets the
         // enemy; hero armies only count through this army's own target.
-        if(enemy.ArmyType != UnitType.HERO && enemy.CurrentTarget == this.MyArmy || this.MyArmy.CurrentTarget == enemy)
+        if(enemy.ArmyType != UnitType.UNIT_NONE && enemy.CurrentTarget == this.MyArmy || this.MyArmy.CurrentTarget == enemy)
         {
             return true;
         }

@@ -20,7 +20,7 @@ public class NetworkMonitor
 	/// Root messages are those which are sent out by server directly without request from client
 	/// </summary>
 	private static MessageId[] rootValues = new MessageId[] {
-		MessageId.SC_REQ,
+		MessageId.MSG_PLAYER_PUSH_EVENT_NTY,
 	};
 
 	#endregion

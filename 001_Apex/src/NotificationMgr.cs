@@ -197,7 +197,7 @@ public static class NotificationMgr
             return;
         }
 
-        int playerCurrentFood = player.GetResource(ResourceType.FOOD);
+        int playerCurrentFood = player.GetResource(ResourceType.ResFoodCurrency);
         int playerMaxFood = playerLevelInfo.foodMax;
         int foodProductRate = playerLevelInfo.foodRate;
         int foodProductAmount = playerLevelInfo.foodAmount;
@@ -237,8 +237,8 @@ public static class NotificationMgr
             return;
         }
         
-        int playerCurrentTickets = player.GetResource(ResourceType.PVP_TICKET);
-        int playerMaxTickets = PlayerMgr.Instance.GetResourceLimit(ResourceType.PVP_TICKET);;
+        int playerCurrentTickets = player.GetResource(ResourceType.ResPvpTicket);
+        int playerMaxTickets = PlayerMgr.Instance.GetResourceLimit(ResourceType.ResPvpTicket);;
         int ticketProductRate = GameCore.Configuration.GetInt("PvpTicketProductRate", 0);
         // A rate of zero, which is also the default when the setting is missing, means no reminder
         // and avoids dividing by zero.

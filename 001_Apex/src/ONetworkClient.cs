@@ -659,7 +659,7 @@ public class ONetworkClient : MonoBehaviour
                             MsgProto respMsg = respMsgSet.messages[0];
                             if (respMsg.header.errSpecified)
                             {
-                                if (respMsg.header.err == ErrorCode.E_MessageIndex)
+                                if (respMsg.header.err == ErrorCode.RETRY_REQUIRED)
                                 {
                                     SafeDisposeWWW(ref www);
                                     noManualReconnect = true;
@@ -859,8 +859,8 @@ public class ONetworkClient : MonoBehaviour
     {
         switch (messageId)
         {
-            case MessageId.MSG_PLAYER_STORE_UPDATE_RSP:
-            case MessageId.MSG_PLAYER_STORE_REFRESH_RSP:
+            case MessageId.MSG_STORE_UPDATE_RSP:
+            case MessageId.MSG_STORE_REFRESH_RSP:
             case MessageId.MSG_PREMIUM_SHOP_UPDATE_RSP:
             case MessageId.MSG_PREMIUM_SHOP_BUY_RSP:
             case MessageId.MSG_ALLIANCE_LIST_RSP:
@@ -868,8 +868,8 @@ public class ONetworkClient : MonoBehaviour
         }
         switch (messageId)
         {
-            case MessageId.MSG_ALLIANCE_QUERY_RSP:
-            case MessageId.MSG_PRE_TRIGGER_BUY_PREMIUM_SHOP_ITEM_RSP:
+            case MessageId.MSG_ALLIANCE_DETAIL_RSP:
+            case MessageId.MSG_PREMIUM_SHOP_PREBUY_RSP:
                 return true;
         }
         return false;
@@ -936,7 +936,7 @@ public class ONetworkClient : MonoBehaviour
     
     private static void ShowServerErrorBox(ErrorCode errCode)
     {
-        if (errCode == ErrorCode.E_OK)
+        if (errCode == ErrorCode.NONE)
         {
             return;
         }
@@ -950,7 +950,7 @@ public class ONetworkClient : MonoBehaviour
 
     private static void ShowServerErrorMessage(ErrorCode errCode)
     {
-        if (errCode == ErrorCode.E_OK)
+        if (errCode == ErrorCode.NONE)
         {
             return;
         }
@@ -962,7 +962,7 @@ public class ONetworkClient : MonoBehaviour
     
     public static void DefaultError(ErrorCode err)
     {
-        if (err == ErrorCode.E_OK)
+        if (err == ErrorCode.NONE)
         {
             return;
         }
@@ -976,13 +976,12 @@ public class ONetworkClient : MonoBehaviour
         string errorMessage = string.Empty;
         switch(errCode)
         {
-            case ErrorCode.E_FORMAT_NAME:
+            case ErrorCode.PLAYER_NAME_VALUE_INVAILD:
                 errorMessage = UIUtility.GetLocal("precachedMessage_FORMAT_NAME", false);
                 break;
-            case ErrorCode.E_BUY_GEMS_NOT_ENOUGH:
-            case ErrorCode.E_NOT_ENOUGH_BUY_RESOURCE:
-            case ErrorCode.E_SUPPLY_CRUSADER_NOT_ENOUGH:
-            case ErrorCode.E_SUPPLY_CRUSADER_CD_NOT_FINISH:
+            case ErrorCode.PLAYER_GEM_CURRENCY_NOT_ENOUGH:
+            case ErrorCode.STORE_GOODS_NOT_ENOUGH_CURRENCY:
+            case ErrorCode.CRUSADER_RESTART_TIME_ERROR:
                 errorMessage = UIUtility.GetLocal(string.Format("precachedMessage_{0}", errCode.ToString()), false);
                 break;
         }
@@ -1044,13 +1043,13 @@ public class ONetworkClient : MonoBehaviour
                         Debug.LogWarning("Message Precalc error pre code!=  " + respMsg.header.err);
                         break;
 
-                    case MessageId.MSG_PLAYER_CHANGE_NAME_RSP:
+                    case MessageId.MSG_PLAYER_SET_NAME_RSP:
                         {
                             string localErrorMessage = UIUtility.GetLocal(string.Format("precachedMessage_{0}", respMsg.header.err.ToString()), false);
                             GameUI.Message(localErrorMessage, GameUI.MessageType.Warning);
                         }
                         break;
-                    case MessageId.MSG_MANOR_QUERY_RSP:
+                    case MessageId.MSG_MANOR_ENTER_RSP:
                         {
                             string localErrorMessage = UIUtility.GetLocal(string.Format("precachedMessage_{0}", respMsg.header.err.ToString()), false);
                             GameUI.MessageBox(localErrorMessage, null, null, null, false);
@@ -1062,12 +1061,9 @@ public class ONetworkClient : MonoBehaviour
                         ClientContext.Instance.SwitchTo(ContextNodeType.Manor);
                         break;
 
-                    case MessageId.MSG_ENTER_GUARDIAN_NEST_REQ:
+                    case MessageId.MSG_ALLIANCE_GUARDIANS_RSP:
                         switch (respMsg.header.err)
                         {
-                            case ErrorCode.E_TIME_OUT:
-                                GameUI.Message(UIUtility.GetLocal("compositeMessage_ALLIANCE_GUARDIAN_NEST_CLOSED", false), GameUI.MessageType.Warning);
-                                break;
                             default:
                                 ShowServerErrorMessage(respMsg.header.err);
                                 break;
@@ -1110,10 +1106,10 @@ public class ONetworkClient : MonoBehaviour
             
             // 系统消息
             
-            case MessageId.MSG_SYSTEM_RTM_INFO_RSP:
+            case MessageId.MSG_RTM_INFO_RSP:
                 SystemMessage.HandleRtmInfoRsp(respMsg.body.rtmInfoRsp);
                 break;
-            case MessageId.MSG_SYSTEM_CHANGE_WORLD_CHANNEL_RSP:
+            case MessageId.MSG_CHANGE_WORLD_CHANNEL_RSP:
                 SystemMessage.HandleChangeWorldChannelRsp(respMsg.body.changeWorldChannelRsp);
                 break;
                 
@@ -1123,7 +1119,7 @@ public class ONetworkClient : MonoBehaviour
                 PlayerMessage.HandlePlayerDataRsp(respMsg.body.playerDataRsp);
                 break;
 
-            case MessageId.MSG_PLAYER_BEHAVIOUR_REQ_RSP:
+            case MessageId.MSG_PLAYER_BEHAVIOUR_INFO_RSP:
                 PlayerMessage.HandlePlayerBehaviourInfoRsp(respMsg.body.playerBehaviourInfoRsp);
                 break;
             case MessageId.MSG_PLAYER_UPDATE_ICON_RSP:
@@ -1132,19 +1128,19 @@ public class ONetworkClient : MonoBehaviour
             case MessageId.MSG_PLAYER_UPDATE_TIME_ZONE_RSP:
                 PlayerMessage.HandlePlayerUpdateTimeZoneRsp(respMsg.body.playerUpdateTimeZoneRsp);
                 break;
-            case MessageId.MSG_PLAYER_BUFF_NTF:
+            case MessageId.MSG_PLAYER_BUFFS_NTY:
                 PlayerMessage.HandleBuffsNty(respMsg.body.playerBuffsNotify);
                 break;
-            case MessageId.MSG_PLAYER_CHANGE_NAME_RSP:
+            case MessageId.MSG_PLAYER_SET_NAME_RSP:
                 PlayerMessage.HandlePlayerSetNameRsp(respMsg.body.playerSetNameRsp);
                 break;
-            case MessageId.MSG_GET_ID_NAME_MAPPING_RSP:
+            case MessageId.MSG_ID_NAME_MAPPING_RSP:
                 PlayerMessage.HandleIdNameMappingRsp(respMsg.body.idNameMappingRsp);
                 break;
-            case MessageId.MSG_PLAYER_DATA_NTF:
+            case MessageId.MSG_GAME_DATA_UPDATE_NTY:
                 PlayerMessage.HanldeGameDataChangedNty(respMsg.body.gameDataUpdateNty);
                 break;
-            case MessageId.MSG_PLAYER_PUSH_EVENT_NTF:
+            case MessageId.MSG_PLAYER_PUSH_EVENT_NTY:
                 PlayerMessage.HandlePlayerPushEventNty(respMsg.body.playerPushEventNty);
                 break;
 
@@ -1153,31 +1149,31 @@ public class ONetworkClient : MonoBehaviour
             case MessageId.MSG_PVP_LEADER_BOARD_RSP:
                 PlayerMessage.HandlePvpLeaderBoardRsp(respMsg.body.pvpLeaderBoardRsp);
                 break;
-            case MessageId.MSG_PVP_HISTORY_DUE_RSP:
+            case MessageId.MSG_PVP_HISTORY_RSP:
                 PlayerMessage.HandlePvpHistoryRsp(respMsg.body.pvpHistoryRsp);
                 break; 
             case MessageId.MSG_PVP_REFILL_RSP:
                 PlayerMessage.HandlePvpRefillRsp(respMsg.body.pvpRefillRsp);
                 break;
-            case MessageId.MSG_PVP_LEVEL_CHANGED_NTF:
+            case MessageId.MSG_PVP_LEVEL_CHANGED_NTY:
                 PlayerMessage.HandlePvpLevelChangedNty(respMsg.body.pvpLevelChangedNty);
                 break;
 
             // 十字军
 
-            case MessageId.MSG_CRUSADER_CMD_NTF:
+            case MessageId.MSG_CRUSADER_NTY:
                 CrusaderMessage.HandleCrusaderNty(respMsg.body.crusaderNty);
                 break;
 
             // 地牢
 
-            case MessageId.MSG_DUNGEON_NTF:
+            case MessageId.MSG_DUNGEON_NTY:
                 DungeonMessage.HandleDungeonNty(respMsg.body.dungeonNty);
                 break;
 
             // 后台统计
                 
-            case MessageId.MSG_UPLOAD_BILOG_RSP:
+            case MessageId.MSG_BI_LOG:
                 OBi.HandleServerBiLog(respMsg.body.biLog);
                 break;
                 
@@ -1196,7 +1192,7 @@ public class ONetworkClient : MonoBehaviour
             case MessageId.MSG_COMBAT_END_RSP:
                 CombatMgr.Instance.HandleCombatResult(respMsg.body.combatEndRsp);
                 break;
-            case MessageId.MSG_COMBAT_CAMPAIGN_RAID_RSP:
+            case MessageId.MSG_CAMPAIGN_RAID_RSP:
                 CampaignMgr.HandleCampaignRaidRsp(respMsg.body.campaignRaidRsp);
                 break;
                 
@@ -1212,13 +1208,13 @@ public class ONetworkClient : MonoBehaviour
                 
             // 内城
                 
-            case MessageId.MSG_MANOR_QUERY_RSP:
+            case MessageId.MSG_MANOR_ENTER_RSP:
                 ManorMgr.Instance.HandleManorEnterRsp(respMsg.body.manorEnterRsp);
                 break;
-            case MessageId.MSG_MANOR_COLLECT_RSP:
+            case MessageId.MSG_MANOR_GATHER_RSP:
                 ManorMgr.Instance.HandleManorGatherRsp(respMsg.body.manorGatherRsp);
                 break;
-            case MessageId.MSG_MANOR_CANCEL_BUILDING_RSP:
+            case MessageId.MSG_MANOR_BUILD_CANCEL_RSP:
                 ManorMgr.Instance.HandleManorBuildCancelRsp(respMsg.body.manorBuildCancelRsp);
                 break;
 
@@ -1230,28 +1226,28 @@ public class ONetworkClient : MonoBehaviour
 
             // 事件系统
 
-            case MessageId.MSG_QUERY_EVENT_DATA_RSP:
+            case MessageId.MSG_EVENT_DATA_RSP:
                 GameEventMgr.HandleEventDataRsq(respMsg.body.eventDataRsp);
                 break;
-            case MessageId.MSG_TRIGGER_CAMPAIGN_COMPLETE_RSP:
+            case MessageId.MSG_EVENT_CAMPAIGN_TRIGGER:
                 PlayerMgr.Instance.GetLocalPlayer().TriggerCampaignFinish(respMsg.body.eventCampaignTrigger);
                 break;
 
             // 物品
 
-            case MessageId.MSG_ITEM_UPDATE_RSP:
+            case MessageId.MSG_ITEM_UPDATE:
                 ItemMessage.HandleItemUpdate(respMsg.body.itemUpdate);
                 break;
 
             // 符文
 
-            case MessageId.MSG_PLAYER_RUNE_POWER_UP_RSP:
+            case MessageId.MSG_RUNE_POWER_UP_RSP:
                 RuneMessage.HandleRunePowerUp(respMsg.body.runePowerUpRsp);
                 break;
             case MessageId.MSG_OPEN_CHEST_RSP:
                 ItemMessage.HandleChestOpen(respMsg.body.openChestRsp);
                 break;
-            case MessageId.MSG_PLAYER_RUNE_UPDATE_NTF:
+            case MessageId.MSG_RUNE_UPDATE:
                 RuneMessage.HandleRuneUpdate(respMsg.body.runeUpdateNty);
                 break;
                 
@@ -1275,7 +1271,7 @@ public class ONetworkClient : MonoBehaviour
             case MessageId.MSG_ALLIANCE_QUIT_RSP:
                 AllianceMessage.HandleAllianceQuitRsp();
                 break;
-            case MessageId.MSG_ALLIANCE_QUERY_RSP:
+            case MessageId.MSG_ALLIANCE_DETAIL_RSP:
                 AllianceMessage.HandleAllianceDetailRsp(respMsg.body.allianceDetailRsp, respMsg.header.err);
                 break;
             case MessageId.MSG_ALLIANCE_KICK_RSP:
@@ -1284,19 +1280,19 @@ public class ONetworkClient : MonoBehaviour
             case MessageId.MSG_ALLIANCE_REPOSITION_RSP:
                 AllianceMessage.HanldeAllianceRepositionRsp(respMsg.body.allianceRepositionRsp);
                 break;
-            case MessageId.MSG_ALLIANCE_APPLICATION_LIST_RSP:
+            case MessageId.MSG_ALLIANCE_APPLICATIONS_RSP:
                 AllianceMessage.HandleAllianceApplicationsRsp(respMsg.body.allianceApplicationsRsp);
                 break;
             case MessageId.MSG_ALLIANCE_APPLICATION_OP_RSP:
                 AllianceMessage.HandleAllianceApplicationOpRsp(respMsg.body.allianceApplicationOpRsp);
                 break;
-            case MessageId.MSG_ALLIANCE_SETTING_RSP:
+            case MessageId.MSG_ALLIANCE_CHANGE_SETTING_RSP:
                 AllianceMessage.HandleAllianceChangeSettingRsp(respMsg.body.allianceChangeSettingRsp);
                 break;
-            case MessageId.MSG_ALLIANCE_MAIL_RSP:
+            case MessageId.MSG_ALLIANCE_GROUP_MAIL_RSP:
                 AllianceMessage.HandleAllianceGroupMailRsp();
                 break;
-            case MessageId.MSG_ALLIANCE_GUARDIAN_LIST_RSP:
+            case MessageId.MSG_ALLIANCE_GUARDIANS_RSP:
                 AllianceMessage.HandleAllianceGuardiansRsp(respMsg.body.allianceGuardiansRsp);
                 break;
             case MessageId.MSG_ALLIANCE_GUARDIAN_DISPATCH_RSP:
@@ -1305,22 +1301,22 @@ public class ONetworkClient : MonoBehaviour
             case MessageId.MSG_ALLIANCE_GUARDIAN_RECALL_RSP:
                 AllianceMessage.HandleAllianceGuardianRecallRsp(respMsg.body.allianceGuardianRecallRsp);
                 break;
-            case MessageId.MSG_ALLIANCE_GUARDIAN_HIRE_LIST_RSP:
+            case MessageId.MSG_ALLIANCE_GUARDIANS_HIREABLE_RSP:
                 AllianceMessage.HandleAllianceGuardiansHireableRsp(respMsg.body.allianceGuardiansHireableRsp);
                 break;
-            case MessageId.MSG_ALLIANCE_STAR_CHAPTER_BRIEF_RSP:
+            case MessageId.MSG_ALLIANCE_RAIDS_BRIEF_RSP:
                 AllianceMessage.HandleAllianceRaidsBriefRsp(respMsg.body.allianceRaidsBriefRsp);
                 break;
-            case MessageId.MSG_ALLIANCE_STAR_CHAPTER_RSP:
+            case MessageId.MSG_ALLIANCE_RAIDS_CHAPTER_DETAIL_RSP:
                 AllianceMessage.HandleAllianceRaidsChapterDetailRsp(respMsg.body.allianceRaidsChapterDetailRsp);
                 break;
-            case MessageId.MSG_ALLIANCE_STAR_LOOT_RSP:
+            case MessageId.MSG_ALLIANCE_RAIDS_LOOT_DETAIL_RSP:
                 AllianceMessage.HandleAllianceRaidsLootDetailRsp(respMsg.body.allianceRaidsLootDetailRsp);
                 break;
-            case MessageId.MSG_ALLIANCE_STAR_LOOT_REQUEST_RSP:
+            case MessageId.MSG_ALLIANCE_RAIDS_LOOT_REQUEST_RSP:
                 AllianceMessage.HandleAllianceRaidsLootRequestRsp(respMsg.body.allianceRaidsLootRequestRsp);
                 break;
-            case MessageId.MSG_ALLIANCE_STAR_CHAPTER_RESET_RSP:
+            case MessageId.MSG_ALLIANCE_RAIDS_CHAPTER_RESET_RSP:
                 AllianceMessage.HandleAllianceRaidsChapterResetRsp(respMsg.body.allianceRaidsChapterResetRsp);
                 break;
             case MessageId.MSG_ALLIANCE_WITHDRAW_RSP:
@@ -1330,22 +1326,22 @@ public class ONetworkClient : MonoBehaviour
 
             // 英雄
 
-            case MessageId.MSG_HERO_POWER_NTF:
+            case MessageId.MSG_HERO_POWER_CHANGED_NTY:
                 HeroMessage.HandleHeroPowerChangeNty(respMsg.body.heroPowerChangedNty);
                 break;
 
-            case MessageId.MSG_DEFEND_TEAM_NTF:
+            case MessageId.MSG_DEFENDER_TEAM_NTY:
                 HeroMessage.HandleDefendTeamNty(respMsg.body.defendTeamNty);
                 break;
 
             // 商店
-            case MessageId.MSG_PLAYER_STORE_UPDATE_RSP:
+            case MessageId.MSG_STORE_UPDATE_RSP:
                 PlayerMessage.HandleStoreUpdateRsp(respMsg.body.storeUpdateRsp, respMsg.header.err);
                 break;
-            case MessageId.MSG_PLAYER_STORE_REFRESH_RSP:
+            case MessageId.MSG_STORE_REFRESH_RSP:
                 PlayerMessage.HandleStoreRefreshRsp(respMsg.body.storeRefreshRsp, respMsg.header.err);
                 break;
-            case MessageId.MSG_PLAYER_BUY_STORE_ITEM_RSP:
+            case MessageId.MSG_STORE_BUY_RSP:
                 PlayerMessage.HandleStoreBuyRsp(respMsg.body.storeBuyRsp);
                 break;
             case MessageId.MSG_PREMIUM_SHOP_UPDATE_RSP:
@@ -1354,7 +1350,7 @@ public class ONetworkClient : MonoBehaviour
             case MessageId.MSG_PREMIUM_SHOP_BUY_RSP:
                 PremiumShopMgr.Instance.HandlePremiumShopBuyRsp(respMsg.header.err, respMsg.body != null ? respMsg.body.premiumShopBuyRsp : null);
                 break;
-            case MessageId.MSG_PRE_TRIGGER_BUY_PREMIUM_SHOP_ITEM_RSP:
+            case MessageId.MSG_PREMIUM_SHOP_PREBUY_RSP:
                 PremiumShopMgr.Instance.HandlePremiumShopPreBuyRsp(respMsg.header.err);
                 break;
             
@@ -1374,8 +1370,6 @@ public class ONetworkClient : MonoBehaviour
             case MessageId.MSG_QUEST_UPDATE_RSP:
                 QuestMgr.HandleQuestUpdateRsp(respMsg.body.questUpdateRsp);
                 break;
-            case MessageId.MSG_QUEST_UPDATE_NTF:
-                break;
             
             // 锦标赛世界排行
             
@@ -1385,45 +1379,43 @@ public class ONetworkClient : MonoBehaviour
             
             // 成就统计
             
-            case MessageId.MSG_PLAYER_ACHIEVEMENTS_UPDATE_RSP:
-                break;
             
             // 用户
             
-            case MessageId.MSG_PLAYER_INFO_SNS_RSP:
+            case MessageId.MSG_QUERY_USER_INFO_BY_SNS_RSP:
                 UserMgr.HandleQueryUserInfoBySnsRsp(respMsg.body.queryUserInfoBySnsRsp);
                 break;
             
             // 教程
             
-            case MessageId.MSG_TUTORIAL_QRY_RSP:
-            case MessageId.MSG_TUTORIAL_RCV_RSP:
-            case MessageId.MSG_TUTORIAL_STATISTIC_RSP:
+            case MessageId.MSG_TUTORIAL_LESSON_UPDATE:
+            case MessageId.MSG_TUTORIAL_LESSON_COMPLETE:
+            case MessageId.MSG_TUTORIAL_RESET:
                 TutorialMessage.HandleTutorialResponse(respMsg.header.id, respMsg.body);
                 break;
             
             // 算卦
             
-            case MessageId.MSG_PLAYER_FORTUNE_DO_RSP:
+            case MessageId.MSG_FORTUNE_TELLER_DOREWARD_RSP:
                 PlayerMessage.HandleFortuneTellerDoRewardRsp(respMsg.body.fortuneTellerDoRewardRsp);
                 break;
-            case MessageId.MSG_PLAYER_FORTUNE_INFO_RSP:
+            case MessageId.MSG_FORTUNE_TELLER_INFO_RSP:
                 PlayerMessage.HandleFortuneTellerInfoRsp(respMsg.body.fortuneTellerInfoRsp);
                 break;
             
             // daily bonus
             
-            case MessageId.MSG_DAILY_BONUS_RSP:
+            case MessageId.MSG_DAILY_REWARD_RSP:
                 PlayerMessage.HandleDailyRewardRsp(respMsg.body.dailyRewardRsp);
                 break;
             
             // 控制台
 
-            case MessageId.MSG_CMD_PVPROBOT_RSP:
+            case MessageId.TEST_MSG_PVP_ROBOT_RSP:
                 DebugConsoleMgr.HandleCmdPvpRobotRsp(respMsg.body.pvpRobotRsp);
                 break;
 
-            case MessageId.MSG_CLIENT_LOG_UPLOAD_COMPLETE_NTF:
+            case MessageId.MSG_CLIENT_ERROR:
                 LogReflector.Instance.MessageComplete();
                 break;
 

@@ -22,7 +22,7 @@ public class PlayerMessage
 		body.playerDataReq = req;
 		// Sent under the reply id S2CplayerDataRsp rather than a C2S command id, so RequestServer
 		// receives whatever id its caller expects for this request.
-		ONetworkClient.Instance.RequestServer (MessageId.S2CplayerDataRsp, body);
+		ONetworkClient.Instance.RequestServer (MessageId.MSG_PLAYER_DATA_REQ, body);
     }
 
 	public static void SendPlayerSetNameReq(string name) {
@@ -30,7 +30,7 @@ public class PlayerMessage
 		req.name = name;
 		MessageBody body = new MessageBody ();
 		body.playerSetNameReq = req;
-		ONetworkClient.Instance.RequestServer (MessageId.C2ScmdSetNameReq, body);
+		ONetworkClient.Instance.RequestServer (MessageId.MSG_PLAYER_SET_NAME_REQ, body);
 	}
 
 	public static void SendPlayeUpdateIconReq(String iconStr) {
@@ -38,7 +38,7 @@ public class PlayerMessage
 		req.iconStr = iconStr;
 		MessageBody body = new MessageBody ();
 		body.playerUpdateIconReq = req;
-		ONetworkClient.Instance.RequestServer (MessageId.C2ScmdUpdateIconReq, body);
+		ONetworkClient.Instance.RequestServer (MessageId.MSG_PLAYER_UPDATE_ICON_REQ, body);
 	}
 
 	public static void SendPlayerUpdateTimeZoneReq(int timeZone) {
@@ -46,11 +46,11 @@ public class PlayerMessage
 		req.timeZone = timeZone;
 		MessageBody body = new MessageBody ();
 		body.playerUpdateTimeZoneReq = req;
-		ONetworkClient.Instance.RequestServer (MessageId.C2ScmdUpdateTimezoneReq, body);
+		ONetworkClient.Instance.RequestServer (MessageId.MSG_PLAYER_UPDATE_TIME_ZONE_REQ, body);
 	}
 
 	public static void SendPlayerBehaviourInfoReq () {
-		ONetworkClient.Instance.RequestServer (MessageId.C2ScmdPlayerBehaviourInfoReq, null);
+		ONetworkClient.Instance.RequestServer (MessageId.MSG_PLAYER_BEHAVIOUR_INFO_REQ, null);
 	}
 
 	public static void SendIdNameMappingReq (List<string> ids)
@@ -63,17 +63,17 @@ public class PlayerMessage
 		}
 		MessageBody body = new MessageBody ();
 		body.idNameMappingReq = req;
-		ONetworkClient.Instance.RequestServer (MessageId.S2CidNameMappingRsp, body);
+		ONetworkClient.Instance.RequestServer (MessageId.MSG_ID_NAME_MAPPING_REQ, body);
 	}
 
 	public static void SendPvpLeaderBoardReq()
 	{
-		ONetworkClient.Instance.RequestServer (MessageId.C2ScmdPvpLeaderBoardReq, null);
+		ONetworkClient.Instance.RequestServer (MessageId.MSG_PVP_LEADER_BOARD_REQ, null);
 	}
 
 	public static void SendPvpHistoryReq()
 	{
-		ONetworkClient.Instance.RequestServer (MessageId.C2ScmdPvpHistoryReq, null);
+		ONetworkClient.Instance.RequestServer (MessageId.MSG_PVP_HISTORY_REQ, null);
 	}
 
 	public static void SendStoreUpdateReq(string name)
@@ -82,7 +82,7 @@ public class PlayerMessage
 		req.name = name;
 		MessageBody body = new MessageBody ();
 		body.storeUpdateReq = req;
-		ONetworkClient.Instance.RequestServer (MessageId.C2ScmdStoreUpdateReq, body);
+		ONetworkClient.Instance.RequestServer (MessageId.MSG_STORE_UPDATE_REQ, body);
 	}
 
 	public static void SendStoreRefreshReq(string name)
@@ -91,7 +91,7 @@ public class PlayerMessage
 		req.name = name;
 		MessageBody body = new MessageBody ();
 		body.storeRefreshReq = req;
-		ONetworkClient.Instance.RequestServer (MessageId.C2ScmdStoreRefreshReq, body);
+		ONetworkClient.Instance.RequestServer (MessageId.MSG_STORE_REFRESH_REQ, body);
 	}
 
 	public static void SendStoreBuyReq(string name, int index)
@@ -101,12 +101,12 @@ public class PlayerMessage
 		req.goodsIndex = index;
 		MessageBody body = new MessageBody ();
 		body.storeBuyReq = req;
-		ONetworkClient.Instance.RequestServer (MessageId.C2ScmdStoreBuyReq, body);
+		ONetworkClient.Instance.RequestServer (MessageId.MSG_STORE_BUY_REQ, body);
 	}
 
 	public static void SendPremiumShopUpdateReq()
 	{
-		ONetworkClient.Instance.RequestServer (MessageId.C2ScmdPremiumShopUpdateReq, null);
+		ONetworkClient.Instance.RequestServer (MessageId.MSG_PREMIUM_SHOP_UPDATE_REQ, null);
 	}
 
 	public static void SendPremiumShopBuyReq(string packageId)
@@ -115,7 +115,7 @@ public class PlayerMessage
 		req.packageId = packageId;
 		MessageBody body = new MessageBody ();
 		body.premiumShopBuyReq = req;
-		ONetworkClient.Instance.RequestServer (MessageId.C2ScmdPremiumShopBuyReq, body);
+		ONetworkClient.Instance.RequestServer (MessageId.MSG_PREMIUM_SHOP_BUY_REQ, body);
 	}
 
 	public static void SendPremiumShopPreBuyReq(string packageId)
@@ -124,7 +124,7 @@ public class PlayerMessage
 		req.packageId = packageId;
 		MessageBody body = new MessageBody ();
 		body.premiumShopPreBuyReq = req;
-		ONetworkClient.Instance.RequestServer (MessageId.C2ScmdPremiumShopPrebuyReq, body);
+		ONetworkClient.Instance.RequestServer (MessageId.MSG_PREMIUM_SHOP_PREBUY_REQ, body);
 	}
 
 	public static void SendPvpRefillReq (bool query)
@@ -134,7 +134,7 @@ public class PlayerMessage
 		MessageBody body = new MessageBody ();
 		body.pvpRefillReq = req;
 		// isQuery true asks about the refill; false is passed through as the other request.
-		ONetworkClient.Instance.RequestServer (MessageId.S2CpvpRefillRsp, body);
+		ONetworkClient.Instance.RequestServer (MessageId.MSG_PVP_REFILL_REQ, body);
 	}
 
 	public static void SendDailyClaimReq(bool debug = false) {
@@ -145,11 +145,11 @@ public class PlayerMessage
 		}
 		MessageBody body = new MessageBody ();
 		body.dailyRewardReq = req;
-		ONetworkClient.Instance.RequestServer (MessageId.S2CdailyRewardRsp, body);
+		ONetworkClient.Instance.RequestServer (MessageId.MSG_DAILY_REWARD_REQ, body);
 	}
 
 	public static void SendMailListReq() {
-		ONetworkClient.Instance.RequestServer (MessageId.C2ScmdMailListReq, null);
+		ONetworkClient.Instance.RequestServer (MessageId.MSG_MAIL_LIST_REQ, null);
 	}
 
 	public static void SendMailOpReq(int mailId, MailOp op) {
@@ -158,7 +158,7 @@ public class PlayerMessage
 		req.op = op;
 		MessageBody body = new MessageBody ();
 		body.mailOpReq = req;
-		ONetworkClient.Instance.RequestServer (MessageId.C2ScmdMailOpReq, body);
+		ONetworkClient.Instance.RequestServer (MessageId.MSG_MAIL_OP_REQ, body);
 	}
 
 	public static void SendMailSendReq(string toUserId, string title, string text) {
@@ -168,7 +168,7 @@ public class PlayerMessage
 		req.text = text;
 		MessageBody body = new MessageBody ();
 		body.mailSendReq = req;
-		ONetworkClient.Instance.RequestServer (MessageId.C2ScmdMailSendReq, body);
+		ONetworkClient.Instance.RequestServer (MessageId.MSG_MAIL_SEND_REQ, body);
 	}
 
 	public static void SendPveResetReq(string id) {
@@ -178,7 +178,7 @@ public class PlayerMessage
 		body.pveResetReq = req;
 		// Routed through PreCalcClient so the pending request is counted; PreCalcClient.Init must
 		// have run first.
-		PreCalcClient.RequestServer (MessageId.S2CpveResetRsp, body);
+		PreCalcClient.RequestServer (MessageId.MSG_PVE_RESET_REQ, body);
 	}
 
     public delegate void DailyRewardRspHandlerMethod ( int count, ODate date, List<GameThingInfo> list);
@@ -337,7 +337,7 @@ public class PlayerMessage
         {
             // The trigger fires before level is overwritten, so handlers that read
             // localplayer.level still see the old level.
-            EventTriggerMgr.Instance.NotifyGameEventTrigger(GameEventType.Level, nty.data.level);
+            EventTriggerMgr.Instance.NotifyGameEventTrigger(GameEventType.GAME_EVENT_TYPE_PLAYERLEVEL, nty.data.level);
             Debug.Log("Level Changed from " + localplayer.level + " to" + nty.data.level);
             localplayer.level = nty.data.level;
         }
@@ -408,7 +408,7 @@ public class PlayerMessage
 		if (rsp.timeZone != GameCore.Instance.UserMgr.TimeZone) {
 			GameCore.Instance.UserMgr.TimeZone = rsp.timeZone;
 		} else {
-			GameUI.Message(UIUtility.GetLocal(UIValue.ErrorCodePrefix + ErrorCode.ERR_PLAYER_NAME_USED, false), GameUI.MessageType.Warning);
+			GameUI.Message(UIUtility.GetLocal(UIValue.ErrorCodePrefix + ErrorCode.PLAYER_NAME_EXISTS, false), GameUI.MessageType.Warning);
 		}
 
 		GameCore.Instance.UserMgr.SaveUserSettings ();
@@ -452,7 +452,7 @@ public class PlayerMessage
 		StoreMgr.Instance.UpdateStore (rsp.store, false);
 		// ERR_UNKNOWN is treated as success; any other code still applies the store update first
 		// and then shows the error.
-		if (err != ErrorCode.ERR_UNKNOWN) {
+		if (err != ErrorCode.NONE) {
 			GameUI.Message(UIUtility.GetLocal(string.Format(UIValue.SomeWrong, err.ToString()), false), GameUI.MessageType.Error);
 		}
 	}
@@ -460,7 +460,7 @@ public class PlayerMessage
 	public static void HandleStoreRefreshRsp (MsgStoreRefreshRsp rsp, ErrorCode err)
 	{
 		StoreMgr.Instance.UpdateStore (rsp.store, true);
-		if (err != ErrorCode.ERR_UNKNOWN) {
+		if (err != ErrorCode.NONE) {
 			GameUI.Message(UIUtility.GetLocal(string.Format(UIValue.SomeWrong, err.ToString()), false), GameUI.MessageType.Error);
 		}
 	}
@@ -473,7 +473,7 @@ public class PlayerMessage
 	public static void HandlePremiumShopUpdateRsp (MsgPremiumShopUpdateRsp rsp, ErrorCode err)
 	{
 		PremiumShopMgr.Instance.UpdateShop (rsp.records);
-		if (err != ErrorCode.ERR_UNKNOWN)
+		if (err != ErrorCode.NONE)
 		{
 			GameUI.Message(UIUtility.GetLocal(string.Format(UIValue.SomeWrong, err.ToString()), false), GameUI.MessageType.Error);
 		}
@@ -517,7 +517,7 @@ public class PlayerMessage
 	public static void HandlePlayerPushEventNty(MsgPlayerPushEventNty nty) {
 		foreach(PushEvent push in nty.pushEvents){
 			switch(push.type){
-			case PushEventType.ALLIANCE:
+			case PushEventType.PET_ALLIANCE_CHANGED:
 				if(push.allianceIdSpecified){
 					BIEventHelper be = OBi.CreatBIEvent();
 				// The previous alliance id is recorded for analytics before it is overwritten just
@@ -529,7 +529,7 @@ public class PlayerMessage
 					// disband show different warnings.
 					if(push.allianceId == 0){
 						elog = UIValue.BILog_AlliancePlayerLeave;
-						if(push.allianceEvent == AllianceEvent.ALLIANCE_EXPEL){
+						if(push.allianceEvent == AllianceEvent.AE_KICK){
 							GameUI.Message(UIUtility.GetLocal(UITip.BeExpelled, false),GameUI.MessageType.Warning);
 						}else{
 							GameUI.Message(UIUtility.GetLocal(UITip.BeAllianceDisband, false),GameUI.MessageType.Warning);
@@ -538,20 +538,20 @@ public class PlayerMessage
 						AllianceMgr.Instance.NotifyAllianceUpdate();
 					}else{
 						elog = UIValue.BILog_AlliancePlayerJoin;
-						if(push.allianceEvent == AllianceEvent.ALLIANCE_ACCEPT)
+						if(push.allianceEvent == AllianceEvent.AE_JOIN)
 							GameUI.Message(UIUtility.GetLocal(UITip.BeenAcceptMSG, false),GameUI.MessageType.Normal);
 					}
 				OBi.TraceEvent(elog, be);
 				}
 				break;
-			case PushEventType.BUY_PREMIUM_PACK:
+			case PushEventType.PET_PREMIUM_BUYED:
 				if(push.premiumBuy != null)
 				{
 					// A pushed purchase is wrapped as a normal buy reply with ERR_UNKNOWN, the
 					// code the handlers here treat as success, so one code path grants it.
 					MsgPremiumShopBuyRsp rsp = new MsgPremiumShopBuyRsp();
 					rsp.info = push.premiumBuy;
-					PremiumShopMgr.Instance.HandlePremiumShopBuyRsp(ErrorCode.ERR_UNKNOWN, rsp);
+					PremiumShopMgr.Instance.HandlePremiumShopBuyRsp(ErrorCode.NONE, rsp);
 				}
 				break;
 			default:

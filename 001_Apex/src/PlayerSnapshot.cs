@@ -379,7 +379,7 @@ public partial class PlayerSnapshot : ISnapshotState, IHeroInfoProvider, IPlayer
         if (hero != null)
         {
             net.velmevel.proto.MemHero memHero = hero.info;
-            if (memHero.state == net.velmevel.proto.HeroState.HERO_HIDDEN)
+            if (memHero.state == net.velmevel.proto.HeroState.HERO_STATE_NONE)
             {
                 // 不展示该英雄
                 return null;
@@ -394,12 +394,12 @@ public partial class PlayerSnapshot : ISnapshotState, IHeroInfoProvider, IPlayer
             produceInfos.heroState = memHero.state;
             produceInfos.stoneCurrent = stoneCurrent;
             var _starUnlockNeed = HeroMgr.GetStarUnlockNeed(heroDef.defaultStarRating);
-            if (memHero.state == net.velmevel.proto.HeroState.HERO_SUMMONED)
+            if (memHero.state == net.velmevel.proto.HeroState.HERO_STATE_READY)
             { 
                 // 召唤，进化，升级提醒结束，取消提醒召唤条件
                 produceInfos.CanBeSummoned = false;
             }
-            else if (memHero.state == net.velmevel.proto.HeroState.HERO_DEFAULT)
+            else if (memHero.state == net.velmevel.proto.HeroState.HERO_STATE_STATUE)
             {
                 produceInfos.CanBeSummoned = true;
             }
@@ -413,7 +413,7 @@ public partial class PlayerSnapshot : ISnapshotState, IHeroInfoProvider, IPlayer
             // not yet equipped has its item in stock or craftable and no higher in level than the
             // hero.
             bool isNotice = false;
-            if (produceInfos.heroState == net.velmevel.proto.HeroState.HERO_SUMMONED)
+            if (produceInfos.heroState == net.velmevel.proto.HeroState.HERO_STATE_READY)
             {
                 isNotice = true;
                 HeroColorRank colorRank = hero.RankDef;
@@ -482,12 +482,12 @@ public partial class PlayerSnapshot : ISnapshotState, IHeroInfoProvider, IPlayer
                 if (produceInfos.stoneCurrent >= _starUnlockNeed)
                 {
                     produceInfos.CanBeSummoned = true;
-                    produceInfos.heroState = net.velmevel.proto.HeroState.HERO_DEFAULT;
+                    produceInfos.heroState = net.velmevel.proto.HeroState.HERO_STATE_STATUE;
                 }
                 else
                 {
                     produceInfos.CanBeSummoned = false;
-                    produceInfos.heroState = net.velmevel.proto.HeroState.HERO_HIDDEN;
+                    produceInfos.heroState = net.velmevel.proto.HeroState.HERO_STATE_NONE;
                 }
                 produceInfos.notice = false;
             }
@@ -517,7 +517,7 @@ public partial class PlayerSnapshot : ISnapshotState, IHeroInfoProvider, IPlayer
 
     public int AvailableAbilityPoint
     {
-        get { return _player.GetResource(net.velmevel.proto.ResourceType.AbilityPoints); }
+        get { return _player.GetResource(net.velmevel.proto.ResourceType.ResAbilityCurrency); }
     }
 
     public int gemCurrency
@@ -527,12 +527,12 @@ public partial class PlayerSnapshot : ISnapshotState, IHeroInfoProvider, IPlayer
 
     public int goldPoint
     {
-        get { return _player.GetResource(net.velmevel.proto.ResourceType.GoldPoints); }
+        get { return _player.GetResource(net.velmevel.proto.ResourceType.ResGoldCurrency); }
     }
 
     public int MaxAbilityPoint
     {
-        get { return PlayerMgr.Instance.GetResourceLimit(net.velmevel.proto.ResourceType.AbilityPoints); }
+        get { return PlayerMgr.Instance.GetResourceLimit(net.velmevel.proto.ResourceType.ResAbilityCurrency); }
     }
     #endregion
 
@@ -645,10 +645,10 @@ public partial class PlayerSnapshot : ISnapshotState, IHeroInfoProvider, IPlayer
         outputInfo.evolveMax = HeroMgr.GetStarNeed(memHero.star + 1);
         outputInfo.canEvolve = outputInfo.evolveCurrent >= outputInfo.evolveMax;
 
-        if (memHero.state != net.velmevel.proto.HeroState.HERO_SUMMONED)
+        if (memHero.state != net.velmevel.proto.HeroState.HERO_STATE_READY)
         {
             outputInfo.evolveMax = HeroMgr.GetStarUnlockNeed(memHero.star);
-            if (memHero.state == net.velmevel.proto.HeroState.HERO_DEFAULT)
+            if (memHero.state == net.velmevel.proto.HeroState.HERO_STATE_STATUE)
             {
                 outputInfo.canSummon = true;
             }
@@ -846,7 +846,7 @@ public partial class PlayerSnapshot : ISnapshotState, IHeroInfoProvider, IPlayer
                 //发送后就等服务器响应函数
                 HeroMessage.SendImproveStarReq(dog.info.id);
 
-                EventTriggerMgr.Instance.NotifyGameEventTrigger(net.velmevel.proto.GameEventType.HEROQUALITY, new object[] { newPropHero.info.star });
+                EventTriggerMgr.Instance.NotifyGameEventTrigger(net.velmevel.proto.GameEventType.GAME_EVENT_TYPE_EVOLVEHEROES, new object[] { newPropHero.info.star });
             }
             else
             {
@@ -912,7 +912,7 @@ public partial class PlayerSnapshot : ISnapshotState, IHeroInfoProvider, IPlayer
         }
 
         _player.HeroMgr.UpdateHero(newProp, ConstStringTable.GetString(ConstIDs.HEROPROMOTE));
-        EventTriggerMgr.Instance.NotifyGameEventTrigger(net.velmevel.proto.GameEventType.HERORANK, new object[] { newProp.info.colorRank });
+        EventTriggerMgr.Instance.NotifyGameEventTrigger(net.velmevel.proto.GameEventType.GAME_EVENT_TYPE_PROMOTEHEROES, new object[] { newProp.info.colorRank });
 
         HeroMessage.SendImproveColorRankReq(hero.info.id);
         return true;
@@ -948,13 +948,13 @@ public partial class PlayerSnapshot : ISnapshotState, IHeroInfoProvider, IPlayer
 			if (heroMgr.IsHeroSummoned(summonId))
 			{
 				Hero handle = heroMgr.GetHero(summonId);
-				handle.info.state = net.velmevel.proto.HeroState.HERO_SUMMONED;
+				handle.info.state = net.velmevel.proto.HeroState.HERO_STATE_READY;
 				heroMgr.DirtyNewHero(handle);
 				HeroMessage.SendSummonHeroReq(summonId, true);
 			}
 			else
 			{
-				net.velmevel.proto.MemHero rosterInfo = HeroMgr.GetSummonedHeroInfo(summonId, net.velmevel.proto.HeroState.HERO_SUMMONED);
+				net.velmevel.proto.MemHero rosterInfo = HeroMgr.GetSummonedHeroInfo(summonId, net.velmevel.proto.HeroState.HERO_STATE_READY);
 				string stoneId = ItemMgr.GetHeroStoneId(summonId);
 				int requestAmount = HeroMgr.GetStarUnlockNeed(rosterInfo.star);
 				this._player.ModItem(stoneId, -requestAmount);
@@ -968,7 +968,7 @@ public partial class PlayerSnapshot : ISnapshotState, IHeroInfoProvider, IPlayer
 
             heroMgr.getNewHero -= this.OnHeroSummonedFeedBack;
 
-            EventTriggerMgr.Instance.NotifyGameEventTrigger(net.velmevel.proto.GameEventType.HEROSUMMON);
+            EventTriggerMgr.Instance.NotifyGameEventTrigger(net.velmevel.proto.GameEventType.GAME_EVENT_TYPE_ACQUIREHEROES);
             return true;
         }
     }
@@ -1034,7 +1034,7 @@ public partial class PlayerSnapshot : ISnapshotState, IHeroInfoProvider, IPlayer
         int requestAmount = defAbility.GetApCost(heroAbilityIndex);
 
         // When there are too few ability points, the recharge dialog opens and nothing is spent.
-        if (_player.GetResource(net.velmevel.proto.ResourceType.AbilityPoints) < requestAmount)
+        if (_player.GetResource(net.velmevel.proto.ResourceType.ResAbilityCurrency) < requestAmount)
         {
             UIResourceRechargeInfo rechargeInfo = new UIResourceRechargeInfo();
             rechargeInfo.desc = string.Format(UIUtility.GetLocal(ConstStringTable.GetString(ConstIDs.DETAIL_AP_MESSAGE)), UIUtility.GetLocal(ConstStringTable.GetString(ConstIDs.ACCOUNT_APPOINT)));
@@ -1045,7 +1045,7 @@ public partial class PlayerSnapshot : ISnapshotState, IHeroInfoProvider, IPlayer
         }
         else
         {
-            int feedBack = _player.AddResource(net.velmevel.proto.ResourceType.AbilityPoints, -requestAmount, false);
+            int feedBack = _player.AddResource(net.velmevel.proto.ResourceType.ResAbilityCurrency, -requestAmount, false);
         }
 
         heroProp.info.abilityLevels[heroAbilityIndex] = abilityCurrentLevel + 1;

@@ -114,12 +114,12 @@ public class PremiumShopMgr : MonoBehaviour, IStorePremiumInforProvider, IDisabl
                 resPremium.name = sheet.GetString(cat, "LocTagName", i, string.Empty);
                 resPremium.qty = sheet.GetString(cat, "LocTagQTY", i, string.Empty);
                 resPremium.desc = sheet.GetString(cat, "LocTagDesc", i, string.Empty);
-                resPremium.currency = sheet.GetEnum<GameThing>(cat, "Currency", i, GameThing.None);
+                resPremium.currency = sheet.GetEnum<GameThing>(cat, "Currency", i, GameThing.GameNone);
                 // A missing price defaults to 999999 so that an unpriced row cannot be bought for
                 // free with in-game currency.
                 resPremium.price = sheet.GetInt(cat, "Price", i, 999999);
                 resPremium.promotion = sheet.GetString(cat, "Promotion", i, string.Empty);
-                resPremium.stockType = sheet.GetEnum<ShopStockType>(cat, "Stock Type", i, ShopStockType.Unlimited);
+                resPremium.stockType = sheet.GetEnum<ShopStockType>(cat, "Stock Type", i, ShopStockType.ShopStockPackage);
                 resPremium.stock = sheet.GetInt(cat, "Stock", i, 0);
                 resPremium.refreshTime = sheet.GetInt(cat, "Refresh Time", i, 0);
                 resPremium.timeUnit = sheet.GetEnum<GameDate>(cat, "Time Unit", i, GameDate.Year);
@@ -130,8 +130,8 @@ public class PremiumShopMgr : MonoBehaviour, IStorePremiumInforProvider, IDisabl
                 // Each row has up to eight reward slots numbered 1 to 8. Slots whose thing is None
                 // are skipped, so gaps are allowed.
                 for (var j = 1; j <= 8; ++j) {
-                    var thing = sheet.GetEnum<GameThing>(cat, "Thing " + j, i, GameThing.None);
-                    if (thing == GameThing.None) {
+                    var thing = sheet.GetEnum<GameThing>(cat, "Thing " + j, i, GameThing.GameNone);
+                    if (thing == GameThing.GameNone) {
                         continue;
                     }
 
@@ -287,7 +287,7 @@ public class PremiumShopMgr : MonoBehaviour, IStorePremiumInforProvider, IDisabl
     }
 
 	public void HandlePremiumShopBuyRsp(ErrorCode err, MsgPremiumShopBuyRsp rsp) {
-        if (err == ErrorCode.Success) {
+        if (err == ErrorCode.NONE) {
             // This dereferences rsp.info before the null checks below, so a success response must
             // always carry info.
             UpdatePackage(rsp.info.packageId, rsp.info.record);
@@ -316,7 +316,7 @@ public class PremiumShopMgr : MonoBehaviour, IStorePremiumInforProvider, IDisabl
     }
 
 	public void HandlePremiumShopPreBuyRsp(ErrorCode err) {
-        if (err == ErrorCode.Success) {
+        if (err == ErrorCode.NONE) {
             if (m_sm.CanFire(Trigger.PrePurchaseSuccess)) {
 				Debug.Log("Pre-purchase success " + m_iapPurchasingItem);
 
@@ -385,7 +385,7 @@ public class PremiumShopMgr : MonoBehaviour, IStorePremiumInforProvider, IDisabl
 				continue;
 			}
 
-            if (item.Value.stockType != ShopStockType.UnlimitedUntilReached) {
+            if (item.Value.stockType != ShopStockType.ShopStockCategory) {
                 continue;
             }
 
@@ -626,7 +626,7 @@ public class PremiumShopMgr : MonoBehaviour, IStorePremiumInforProvider, IDisabl
 
         // The request id is closed in OnExitInitializing, which runs on every way out of
         // Initializing, so the indicator cannot stay open.
-        m_iapInitializeRequestId = ONetworkClient.Instance.Monitor.BeginRequest(MessageId.CsGtl, UIUtility.GetLocal("PREMIUM/INITIALIZE_MSG"), true);
+        m_iapInitializeRequestId = ONetworkClient.Instance.Monitor.BeginRequest(MessageId.MSG_PREMIUM_SHOP_BUY_REQ, UIUtility.GetLocal("PREMIUM/INITIALIZE_MSG"), true);
 
 		OIap.Init();
 	}
@@ -686,7 +686,7 @@ public class PremiumShopMgr : MonoBehaviour, IStorePremiumInforProvider, IDisabl
 
         // The purchasing indicator is deliberately left open across the pre-purchase, purchase and
         // confirm states, and it is closed only on entering Ready.
-        m_iapPurchasingRequestId = ONetworkClient.Instance.Monitor.BeginRequest(MessageId.CsGtl, "Purchasing " + m_iapPurchasingItem.LocalizedName + "...", true);
+        m_iapPurchasingRequestId = ONetworkClient.Instance.Monitor.BeginRequest(MessageId.MSG_PREMIUM_SHOP_BUY_REQ, "Purchasing " + m_iapPurchasingItem.LocalizedName + "...", true);
 
 		PlayerMessage.SendPremiumShopPreBuyReq(m_iapPurchasingItem.packageId);
 	}
@@ -770,7 +770,7 @@ public class PremiumShopMgr : MonoBehaviour, IStorePremiumInforProvider, IDisabl
         // Confirming. A matching buy response, an error or the timeout leaves the state, and that
         // ends the loop.
         while (m_sm.State == State.Confirming) {
-            yield return StartCoroutine(ONetworkClient.Instance.WaitForRequest(MessageId.PremiumShopConfirmRsp, body));
+            yield return StartCoroutine(ONetworkClient.Instance.WaitForRequest(MessageId.MSG_PREMIUM_SHOP_CONFIRM_REQ, body));
 
             // The state is checked again after the yield because a buy response or a timeout may
             // have moved the machine on while this was waiting.
@@ -860,7 +860,7 @@ public class PremiumShopMgr : MonoBehaviour, IStorePremiumInforProvider, IDisabl
             return;
         }
         
-        if (resPremium.currency == GameThing.RealMoney) {
+        if (resPremium.currency == GameThing.GameCashCurrency) {
 			// Purchase is permitted only from Ready, so a second buy while one is in progress, or
 			// before the store has finished initializing, is rejected here.
 			if (!OIap.CanMakePurchases || !m_sm.CanFire(Trigger.Purchase)) {
@@ -903,17 +903,17 @@ public class PremiumShopMgr : MonoBehaviour, IStorePremiumInforProvider, IDisabl
         // Gems come from their own player field. Other currencies are mapped to a resource type,
         // and an unmapped one leaves the owned amount at 0, so the price is affordable only when
         // it is 0 or less.
-        if (currency == GameThing.Gem) {
+        if (currency == GameThing.GameGemCurrency) {
             ownedCurrency = PlayerMgr.Instance.GetLocalPlayer().gemCurrency;
         }
         else {
-            if (currency == GameThing.RealMoney) {
+            if (currency == GameThing.GameCashCurrency) {
                 // NOTE: Special value
                 return true;
             }
             ResourceType limitedResType = SnapshotUtility.GetResTypeFromGameThing(currency);
 
-            if (limitedResType != ResourceType.None) {
+            if (limitedResType != ResourceType.ResNone) {
                 ownedCurrency = PlayerMgr.Instance.GetLocalPlayer().GetResource(limitedResType);
             }
         }
@@ -976,7 +976,7 @@ public class PremiumShopMgr : MonoBehaviour, IStorePremiumInforProvider, IDisabl
         
         foreach (GameThingInfo pkvp in resPremium.things) {
             // NOTE: Special handling monthly card (package)
-            if (pkvp.thing == GameThing.MonthlyPackage){
+            if (pkvp.thing == GameThing.GameMonthlyPackage){
                 // Monthly-card packages list the total rewards of the card, each tagged with its
                 // day count, instead of the card itself.
                 int pkgDay = ItemMgr.GetMonthlyPackageDay(pkvp.key);

@@ -220,13 +220,13 @@ public class PromotionShopMgr : MonoBehaviour, IUICommonBuffInfoProvider, IUICom
 			{
 				foreach (var thingInfo in res.things)
 				{
-					if (thingInfo.thing == GameThing.Hero)
+					if (thingInfo.thing == GameThing.GameHero)
 					{
 						// Adds the hero only when it is not already owned, so a repeated response
 						// never duplicates it.
 						if (heroMgr.GetHero(thingInfo.key) == null)
 						{
-							heroMgr.AddHero(new Hero(HeroMgr.GetSummonedHeroInfo(thingInfo.key, HeroState.InBattle)));
+							heroMgr.AddHero(new Hero(HeroMgr.GetSummonedHeroInfo(thingInfo.key, HeroState.HERO_STATE_READY)));
 						}
 						ChestSnapshot.NotifyNewHeroGet(thingInfo.key, false);
 					}

@@ -8,14 +8,14 @@ using net.velmevel.proto;
 /// </summary>
 public class PvpEditTeamSnapshot : BattleEditTeamCostTroopSnapshot
 {
-    public PvpEditTeamSnapshot() : base(PlayerMgr.Instance.GetLocalPlayer().HeroMgr.GetTeam(BattleTeamType.Pvp))
+    public PvpEditTeamSnapshot() : base(PlayerMgr.Instance.GetLocalPlayer().HeroMgr.GetTeam(BattleTeamType.BattleTeam_Pvp))
     {
         owner = PlayerMgr.Instance.GetLocalPlayer();
     }
 
     protected void SaveTeam()
     {
-        owner.HeroMgr.UpdateBattleTeams(BattleTeamType.Pvp, new List<string>(this.EditTeam));
+        owner.HeroMgr.UpdateBattleTeams(BattleTeamType.BattleTeam_Pvp, new List<string>(this.EditTeam));
     }
 
     public override bool TurnForward()
@@ -41,7 +41,7 @@ public class PvpEditTeamSnapshot : BattleEditTeamCostTroopSnapshot
         SaveTeam();
 
         // Consume Ticket
-        owner.AddResource(ResourceType.PvpTicket, -1);
+        owner.AddResource(ResourceType.ResPvpTicket, -1);
 
         CombatObjMgr.Instance.Clear();
         TutorialMgr.Instance.OnEventTrigger(TutorialEventTrigger.EditTeamConfirm);

@@ -7,9 +7,9 @@ public class PvpLeagueInfo
 {
     public void Load(Spreadsheet sheet, string tab, int row)
     {
-        // Rows missing the league cell fall back to LeagueType.Bed, which can overwrite another
+        // Rows missing the league cell fall back to LeagueType.LeagueNone, which can overwrite another
         // Bed row in the league table.
-        league = sheet.GetEnum<LeagueType>(tab, j.FormFactory.ListBuilder(76553), row, LeagueType.Bed);
+        league = sheet.GetEnum<LeagueType>(tab, j.FormFactory.ListBuilder(76553), row, LeagueType.LeagueNone);
         level = sheet.GetInt(tab, j.FormFactory.ListBuilder(76727), row, 0);
         item = sheet.GetString(tab, j.FormFactory.ListBuilder(76762), row, string.Empty);
     }

@@ -177,7 +177,7 @@ public class PvpMgr : MonoBehaviour
         // instead.
         if (!PlayerMgr.Instance.GetLocalPlayer().CanPvP)
         {
-            GameUI.Message(UIUtility.GetLocal(j.FormFactory.ListBuilder(8063) + ErrorCode.PvpFunctionNotUnlock.ToString(), false), GameUI.MessageType.Warning);
+            GameUI.Message(UIUtility.GetLocal(j.FormFactory.ListBuilder(8063) + ErrorCode.PVP_LEVEL_TOO_LOW.ToString(), false), GameUI.MessageType.Warning);
             return false;
         }
 
@@ -216,7 +216,7 @@ public class PvpTiresInfo
 {
     public void Load(Spreadsheet sheet, string tab, int row)
     {
-        league = sheet.GetEnum(tab, j.FormFactory.ListBuilder(76553), row, LeagueType.Bed);
+        league = sheet.GetEnum(tab, j.FormFactory.ListBuilder(76553), row, LeagueType.LeagueNone);
 
         rankMax = sheet.GetInt(tab, j.FormFactory.ListBuilder(76566), row, 1);
         rankMin = sheet.GetInt(tab, j.FormFactory.ListBuilder(76583), row, -1);
@@ -244,12 +244,12 @@ public class PvpTiresInfo
             itemRewards[i] = new GameThingInfo();
             if (string.IsNullOrEmpty(key) || count == 0)
             {
-                itemRewards[i].thing = GameThing.New;
+                itemRewards[i].thing = GameThing.GameNone;
                 itemRewards[i].count = 0;
             }
             else
             {
-                itemRewards[i].thing = GameThing.ITEM;
+                itemRewards[i].thing = GameThing.GameItem;
                 itemRewards[i].key = key;
                 itemRewards[i].count = count;
             }

@@ -61,7 +61,7 @@ public class PvpSetupSnapshot : IBattlePvpInfoProvider
     {
         get
         {
-            return PlayerMgr.Instance.GetLocalPlayer().GetResource(ResourceType.PvpTicket);
+            return PlayerMgr.Instance.GetLocalPlayer().GetResource(ResourceType.ResPvpTicket);
         }
     }
 
@@ -69,7 +69,7 @@ public class PvpSetupSnapshot : IBattlePvpInfoProvider
     {
         get
         {
-            return PlayerMgr.Instance.GetResourceLimit(ResourceType.PvpTicket);
+            return PlayerMgr.Instance.GetResourceLimit(ResourceType.ResPvpTicket);
         }
     }
 
@@ -77,7 +77,7 @@ public class PvpSetupSnapshot : IBattlePvpInfoProvider
     {
         get
         {
-            return PlayerMgr.Instance.GetLocalPlayer().GetResource(ResourceType.Gold);
+            return PlayerMgr.Instance.GetLocalPlayer().GetResource(ResourceType.ResGoldCurrency);
         }
     }
 
@@ -93,7 +93,7 @@ public class PvpSetupSnapshot : IBattlePvpInfoProvider
     {
         get
         {
-            return PlayerMgr.Instance.GetLocalPlayer().GetResource(ResourceType.PvpPoint);
+            return PlayerMgr.Instance.GetLocalPlayer().GetResource(ResourceType.ResPvpCurrency);
         }
     }
 
@@ -190,7 +190,7 @@ public class PvpSetupSnapshot : IBattlePvpInfoProvider
         Player local = PlayerMgr.Instance.GetLocalPlayer();
         // Asking for int.MaxValue relies on AddResource capping at the ticket limit, refilling to
         // full.
-        int actualIncrease = local.AddResource(ResourceType.PvpTicket, int.MaxValue);
+        int actualIncrease = local.AddResource(ResourceType.ResPvpTicket, int.MaxValue);
         // The gem cost is taken locally before the server request, using the count from the last
         // refill response.
         local.gemCurrency -= refillCost;
@@ -215,7 +215,7 @@ public class PvpSetupSnapshot : IBattlePvpInfoProvider
         }
 
         // Gold is deducted locally before the search request, whatever RequestSearch returns.
-        int actual = PlayerMgr.Instance.GetLocalPlayer().AddResource(ResourceType.Gold, -refreshCost);
+        int actual = PlayerMgr.Instance.GetLocalPlayer().AddResource(ResourceType.ResGoldCurrency, -refreshCost);
         bool ret2 = ManorMgr.Instance.RequestSearch();
         
         return true;

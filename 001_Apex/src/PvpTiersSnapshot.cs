@@ -12,7 +12,7 @@ public class PvpTiersSnapshot : IPvpRankInfoProvider
         rankList = new List<UIRankListItemInfo>();
         // Only asks for the leaderboard when the arena building exists; otherwise the list stays
         // empty.
-        var pvpBuilding = BuildingBehavior.Instance.GetInst(BuildingType.Pvp);
+        var pvpBuilding = BuildingBehavior.Instance.GetInst(BuildingType.BUILDING_FORTRESS);
         if (pvpBuilding != null)
         {
             // PvP 主界面前置, 设置离开时停止监听.
@@ -102,7 +102,7 @@ public class PvpTiersSnapshot : IPvpRankInfoProvider
 
     public IList<UIPvpRankingRotateRewardInfo> GetRewardTips(LeagueType league)
     {
-        if (league == LeagueType.Bed)
+        if (league == LeagueType.LeagueNone)
         {
             return null;
         }
@@ -129,7 +129,7 @@ public class PvpTiersSnapshot : IPvpRankInfoProvider
                 {
                     var con = SnapshotUtility.GtToCombatReward(new GameThingInfo()
                     {
-                        thing = GameThing.ITEM,
+                        thing = GameThing.GameItem,
                         key = tires[control].itemRewards[i].key,
                         count = 0
                     }, current);
@@ -168,7 +168,7 @@ public class PvpTiersSnapshot : IPvpRankInfoProvider
                 resource = new UICombatReward();
                 resource.itemType = UIItemType.Resource;
                 resource.count = tiresInfo.pvpPoint;
-                resource.icon = UIUtility.GetResourceTypeIcon(ResourceType.PvpPoint);
+                resource.icon = UIUtility.GetResourceTypeIcon(ResourceType.ResPvpCurrency);
                 reward.rewards.Add(resource);
             }
 

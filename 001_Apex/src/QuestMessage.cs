@@ -21,7 +21,7 @@ public class QuestMessage
 
         // Commit goes through PreCalcClient while completion uses ONetworkClient.Instance, so the
         // two requests travel different send paths.
-        PreCalcClient.RequestServer(MessageId.ID_QUEST_COMMIT_REQ, body);
+        PreCalcClient.RequestServer(MessageId.MSG_QUEST_COMMIT_REQ, body);
     }
 
     public static void SendQuestCompleteReq(string questID)
@@ -32,6 +32,6 @@ public class QuestMessage
         MessageBody body = new MessageBody();
         body.questCompleteReq = req;
 
-        ONetworkClient.Instance.RequestServer(MessageId.ID_QUEST_COMPLETE_REQ, body);
+        ONetworkClient.Instance.RequestServer(MessageId.MSG_QUEST_COMPLETE_REQ, body);
     }
 }

@@ -167,7 +167,7 @@ public class QuestionnaireMgr : MonoBehaviour
                 OnSubmitFail();
             }
             // Sent after any accept, whether or not the browser managed to open the page.
-            EventTriggerMgr.Instance.NotifyGameEventTrigger(net.velmevel.proto.GameEventType.QUESTIONNAIRE_COLLECTED, m_currentSurveyInfo.SurveyId);
+            EventTriggerMgr.Instance.NotifyGameEventTrigger(net.velmevel.proto.GameEventType.GAME_EVENT_TYPE_QUESTIONNAIRE, m_currentSurveyInfo.SurveyId);
         }
         else
         {

@@ -17,7 +17,7 @@ public class RealmAmbush : RealmBase
 
     public RealmAmbush()
     {
-        Mode = RealmMode.RAMBUSH;
+        Mode = RealmMode.REALM_MODE_AMBUSH;
 
         // Starts empty so lookups before LoadData return false or null instead of throwing.
         m_ambushInfo = new List<RealmAmbushInfo>();
@@ -39,7 +39,7 @@ public class RealmAmbush : RealmBase
         if(rai != null)
         {
             // Always asks for the EASY difficulty data regardless of any other setting.
-            return Encounters.Instance.GetEncounterData(rai.EncounterId, CampaignDifficulty.EASY);
+            return Encounters.Instance.GetEncounterData(rai.EncounterId, CampaignDifficulty.CampaignDifficultyNormal);
         }
 
         return null;
@@ -79,7 +79,7 @@ public class RealmAmbush : RealmBase
     /// </summary>
     public override void GetFinalResults(out CombatResult result, out int score, out float progress)
     {
-        result = CombatResult.COMBAT_RESULT_UNKNOWN;
+        result = CombatResult.CombatResult_Unknown;
         score = 0;
         progress = 0.0f;
     }

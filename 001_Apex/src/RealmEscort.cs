@@ -17,7 +17,7 @@ public class RealmEscort : RealmBase
 
     public RealmEscort()
     {
-        Mode = RealmMode.RESCORT;
+        Mode = RealmMode.REALM_MODE_ESCORT;
 
         // Empty until LoadData, so lookups return false or null rather than throwing.
         m_escortInfo = new List<RealmEscortInfo>();
@@ -36,7 +36,7 @@ public class RealmEscort : RealmBase
         {
             // Encounter data comes from EscortId at EASY difficulty; null is returned for unknown
             // realms.
-            return Encounters.Instance.GetEncounterData(rai.EscortId, CampaignDifficulty.EASY);
+            return Encounters.Instance.GetEncounterData(rai.EscortId, CampaignDifficulty.CampaignDifficultyNormal);
         }
 
         return null;
@@ -75,7 +75,7 @@ public class RealmEscort : RealmBase
 
     public override void GetFinalResults(out CombatResult result, out int score, out float progress)
     {
-        result = CombatResult.COMBAT_RESULT_UNKNOWN;
+        result = CombatResult.CombatResult_Unknown;
         score = 0;
         progress = 0.0f;
     }

@@ -146,7 +146,7 @@ public class RealmGather : RealmBase, IDisableObfuscation
 	/// </summary>
 	public RealmGather()
 	{
-		Mode = RealmMode.RealmMode_Gather;
+		Mode = RealmMode.REALM_MODE_GATHER;
 		m_RealmGatherInfoSheet = new List<RealmGatherInfo>();
 
 		m_CombatMgr = CombatMgr.Instance;
@@ -177,7 +177,7 @@ public class RealmGather : RealmBase, IDisableObfuscation
 		RealmGatherInfo gatherInfo = GetGatherInfo(realmId);
 		if (gatherInfo != null)
 		{
-			return Encounters.Instance.GetEncounterData(gatherInfo.EncounterId, CampaignDifficulty.CampaignDifficulty_Easy);
+			return Encounters.Instance.GetEncounterData(gatherInfo.EncounterId, CampaignDifficulty.CampaignDifficultyNormal);
 		}
 
 		return null;
@@ -194,7 +194,7 @@ public class RealmGather : RealmBase, IDisableObfuscation
 		m_GatherComplete = false;
 		m_UnitToGather = null;
 		m_TriggerClimbFxValue = k_TriggerDuration;
-		m_LastResult = CombatResult.CombatResult_UNINITIALIZED;
+		m_LastResult = CombatResult.CombatResult_Unknown;
 		m_LastScore = 0;
 		m_LastActualProgress = 0f;
 		CombatMgr.Instance.SetRealmProgress(0.0f, 0.0f);
@@ -239,7 +239,7 @@ public class RealmGather : RealmBase, IDisableObfuscation
 			GatherLocations.Add(endPosition);
 
 			// create the enemy unit
-			IList<EncounterInfo> encounterInfos = Encounters.Instance.GetEncounterData(gatherInfo.EncounterId, CampaignDifficulty.CampaignDifficulty_Easy);
+			IList<EncounterInfo> encounterInfos = Encounters.Instance.GetEncounterData(gatherInfo.EncounterId, CampaignDifficulty.CampaignDifficultyNormal);
 			if (encounterInfos.Count > 0)
 			{
 				if (encounterInfos.Count > 1)
@@ -254,7 +254,7 @@ public class RealmGather : RealmBase, IDisableObfuscation
 				{
 					heroId = replayList [0].heroId;
 				}
-				m_UnitToGather = CombatMgr.Instance.CreateArmyFromEncounter(enemyInfo, heroId, Team.Team_2, true, false);
+				m_UnitToGather = CombatMgr.Instance.CreateArmyFromEncounter(enemyInfo, heroId, Team.TEAM_ENEMY, true, false);
 
 				if (m_UnitToGather != null)
 				{
@@ -335,7 +335,7 @@ public class RealmGather : RealmBase, IDisableObfuscation
 		{
 			// where different encounters are based on difficulty,
 			// can use encounters.getencounter(encounterid, diff) instead
-			IList<EncounterInfo> encounterInfos = Encounters.Instance.GetEncounterData(gatherInfo.EncounterId, CampaignDifficulty.CampaignDifficulty_Easy);
+			IList<EncounterInfo> encounterInfos = Encounters.Instance.GetEncounterData(gatherInfo.EncounterId, CampaignDifficulty.CampaignDifficultyNormal);
 			foreach (var enemyInfo in encounterInfos)
 			{
 				loader(enemyInfo.ToMemHero());
@@ -399,7 +399,7 @@ public class RealmGather : RealmBase, IDisableObfuscation
 			m_AIUnitToGather.HasRetreat ();
 		}
 
-		m_LastResult = CombatResult.CombatResult_FAIL;
+		m_LastResult = CombatResult.CombatResult_Defeat;
 		m_GatherComplete = true;
 
 		// some delay
@@ -425,7 +425,7 @@ public class RealmGather : RealmBase, IDisableObfuscation
 	public override bool ResultShouldInclude(Army army)
 	{
 		// of the enemy team, only the gathered unit is included
-		return (army.Team == Team.Team_2) ? (army == m_UnitToGather) : true;
+		return (army.Team == Team.TEAM_ENEMY) ? (army == m_UnitToGather) : true;
 	}
 
 	#endregion
@@ -591,14 +591,14 @@ public class RealmGather : RealmBase, IDisableObfuscation
 		if (ResolveAspect)
 		{
 			// full score reached - win
-			m_LastResult = CombatResult.CombatResult_WIN;
+			m_LastResult = CombatResult.CombatResult_Victory;
 			m_LastScore = m_NumberOfClimbFx;
 			m_LastActualProgress = 1;
 			return true;
 		}
 
 		// not resolved yet - counts as failed until then
-		m_LastResult = CombatResult.CombatResult_FAIL;
+		m_LastResult = CombatResult.CombatResult_Defeat;
 
 		return false;
 	}

@@ -110,7 +110,7 @@ public class RealmMgr
 			return realmBase.Mode;
 		}
 
-		return RealmMode.RealmMode_Unknown;
+		return RealmMode.REALM_MODE_UNKNOWN;
 	}
 
 	/// <summary>
@@ -256,7 +256,7 @@ public class RealmMgr
 		{
 			score = 0;
 			progress = 0;
-			result = CombatResult.CombatResult_UNINITIALIZED;
+			result = CombatResult.CombatResult_Unknown;
 		}
 	}
 

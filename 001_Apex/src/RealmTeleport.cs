@@ -18,7 +18,7 @@ public class RealmTeleport : RealmBase
 	ExternalBehaviorTree m_EnemyBt;
 	bool m_isComplete = false;
 	float m_specialDelay = 0.0f;
-	CombatResult m_result = CombatResult.COMBATRESULT_NONE;
+	CombatResult m_result = CombatResult.CombatResult_Unknown;
 	int m_score = 0;
 	float m_progress = 0.0f;
 	string m_droppingFx = string.Empty;
@@ -46,7 +46,7 @@ public class RealmTeleport : RealmBase
 	public RealmTeleport()
 	{
 		// Derived members
-		Mode = RealmMode.REALMMODE_TELEPORT;
+		Mode = RealmMode.REALM_MODE_TELEPORT;
 
 		// Local members
 		m_Info = new List<RealmTeleportInfo>();
@@ -71,7 +71,7 @@ public class RealmTeleport : RealmBase
 		RealmTeleportInfo Info = GetTeleportInfo(realmId);
 		if (Info != null)
 		{
-			return Encounters.Instance.GetEncounterData(Info.EncounterId, CampaignDifficulty.DIFFICULTY_NORMAL);
+			return Encounters.Instance.GetEncounterData(Info.EncounterId, CampaignDifficulty.CampaignDifficultyNormal);
 		}
 		
 		return null;
@@ -87,7 +87,7 @@ public class RealmTeleport : RealmBase
 	{
 		// Refresh member variables
 		m_isComplete = false;
-		m_result = CombatResult.COMBATRESULT_NONE;
+		m_result = CombatResult.CombatResult_Unknown;
 		m_score = 0;
 		m_progress = 0.0f;
 		m_enemyArmy = null;
@@ -134,7 +134,7 @@ public class RealmTeleport : RealmBase
 			m_droppingSound = Info.DropSound;
 
 			// Fetch the Encounter
-			IList<EncounterInfo> wavesToSpawn = Encounters.Instance.GetEncounterData(Info.EncounterId, CampaignDifficulty.DIFFICULTY_NORMAL);
+			IList<EncounterInfo> wavesToSpawn = Encounters.Instance.GetEncounterData(Info.EncounterId, CampaignDifficulty.CampaignDifficultyNormal);
 			
 			// We're not going to have parallel encounters, so cache off the first one and just work with that.
 			if (wavesToSpawn.Count > 0)
@@ -148,7 +148,7 @@ public class RealmTeleport : RealmBase
 					// different replay entry.
 					if( hero != null ) { heroId = hero.heroId; replayList.Remove(hero); }
 				}
-				m_enemyArmy = CombatMgr.Instance.CreateArmyFromEncounter(wavesToSpawn[0], heroId, Team.TEAM_TWO, true, false);
+				m_enemyArmy = CombatMgr.Instance.CreateArmyFromEncounter(wavesToSpawn[0], heroId, Team.TEAM_ENEMY, true, false);
 				if (m_enemyArmy != null)
 				{
 					// The enemy's starting spot is a teleport location too
@@ -191,7 +191,7 @@ public class RealmTeleport : RealmBase
 					}
 					// Units after the first only hold their place and hide indicators. Only the
 					// first unit counts toward the result, progress and teleports.
-					Army back = CombatMgr.Instance.CreateArmyFromEncounter(wavesToSpawn[i], innerHeroId, Team.TEAM_TWO, true, false);
+					Army back = CombatMgr.Instance.CreateArmyFromEncounter(wavesToSpawn[i], innerHeroId, Team.TEAM_ENEMY, true, false);
 					
 					// Make sure we're in place
 					ArmyAI backAi = CombatObjMgr.Instance.GetAI(back.ArmyId);
@@ -255,7 +255,7 @@ public class RealmTeleport : RealmBase
 	public override void Retreat()
 	{
 		// Note the result and convince the UI to move on
-		m_result = CombatResult.COMBATRESULT_RETREAT;
+		m_result = CombatResult.CombatResult_Retreat;
 		m_isComplete = true;
 		m_specialDelay = 2.0f;
 		RealmPropMgr.Instance.OnPropContinuous(true);
@@ -281,7 +281,7 @@ public class RealmTeleport : RealmBase
 	{
 		// Only m_enemyArmy counts on TEAM_TWO. Every other army on that team is left out, and all
 		// other teams are counted.
-		if (army.Team == Team.TEAM_TWO)
+		if (army.Team == Team.TEAM_ENEMY)
 		{
 			if (army == m_enemyArmy)
 			{
@@ -336,10 +336,10 @@ public class RealmTeleport : RealmBase
 		{
 			if(m_enemyArmy.IsAlive)
 			{
-				if(!CombatMgr.Instance.HasEnemies(Team.TEAM_TWO))
+				if(!CombatMgr.Instance.HasEnemies(Team.TEAM_ENEMY))
 				{
 					// Nobody left to fight the enemy, end the battle
-					m_result = CombatResult.COMBATRESULT_RETREAT;
+					m_result = CombatResult.CombatResult_Retreat;
 					m_isComplete = true;
 					m_specialDelay = 2.0f;
 					RealmPropMgr.Instance.OnPropContinuous(true);
@@ -348,7 +348,7 @@ public class RealmTeleport : RealmBase
 			else
 			{
 				//Enemy died, so we top off score and progress
-				m_result = CombatResult.COMBATRESULT_VICTORIOUS;
+				m_result = CombatResult.CombatResult_Victory;
 				m_score = 4;
 				m_progress = 1.0f;
 				m_isComplete = true;

@@ -50,7 +50,7 @@ public class ResPremiumPackage
         {
             // Premium bundles count as valid only once store data has been attached through
             // Update.
-            if (currency == GameThing.premiumCurrency)
+            if (currency == GameThing.GameCashCurrency)
             {
                 return m_storeProduct != null;
             }

@@ -24,10 +24,10 @@ public class ResQuestInfoComparer : IComparer<UIQuestItemInfo> {
 public class ResQuestInfo {
 	public string questID = string.Empty;
 	public int priority;
-	public QuestType questType = QuestType.NO_QUEST_TYPE;
+	public QuestType questType = QuestType.QUEST_TYPE_INVALID;
 	public bool showRemainTime;
 
-	public GameEventType tempType = GameEventType.NO_GAME_EVENT_TYPE;
+	public GameEventType tempType = GameEventType.GAME_EVENT_TYPE_INVALID;
 	public string	startTime;
 	public string	endTime;
 
@@ -55,7 +55,7 @@ public class ResQuestInfo {
 	public string	rewardID5;
 	public int rewardCount5;
 
-	public QuestConditionType	conditionType = QuestConditionType.NO_QUEST_CONDITION;
+	public QuestConditionType	conditionType = QuestConditionType.QUEST_CONDITION_INVALID;
 	public string	conditionID;
 	public int conditionCount;
 	public string locTagName;
@@ -70,7 +70,7 @@ public class ResQuestInfo {
 	/// <summary>
 	/// Each call overwrites every field, so reusing one object for another row carries nothing over
 	/// from the previous row. Text cells default to empty, numbers to 0, reward things to
-	/// GameThing.Nothing, and enum columns to their NO_* name before parsing.
+	/// GameThing.GameNone, and enum columns to their NO_* name before parsing.
 	/// </summary>
 	public void LoadFrom(Spreadsheet sheet, string tab, int row) {
 		questID = sheet.GetValue(tab, "QuestID", row, string.Empty);
@@ -88,11 +88,11 @@ public class ResQuestInfo {
 		requireCount = sheet.GetInt(tab, "RequireCount", row, 0);
 		
 		requireID = sheet.GetValue(tab, "RequireID", row, string.Empty);		
-		rewardThing1 = sheet.GetEnum<GameThing>(tab, "RewardThing1", row, GameThing.Nothing);
-		rewardThing2 = sheet.GetEnum<GameThing>(tab, "RewardThing2", row, GameThing.Nothing);
-		rewardThing3 = sheet.GetEnum<GameThing>(tab, "RewardThing3", row, GameThing.Nothing);
-		rewardThing4 = sheet.GetEnum<GameThing>(tab, "RewardThing4", row, GameThing.Nothing);
-		rewardThing5 = sheet.GetEnum<GameThing>(tab, "RewardThing5", row, GameThing.Nothing);
+		rewardThing1 = sheet.GetEnum<GameThing>(tab, "RewardThing1", row, GameThing.GameNone);
+		rewardThing2 = sheet.GetEnum<GameThing>(tab, "RewardThing2", row, GameThing.GameNone);
+		rewardThing3 = sheet.GetEnum<GameThing>(tab, "RewardThing3", row, GameThing.GameNone);
+		rewardThing4 = sheet.GetEnum<GameThing>(tab, "RewardThing4", row, GameThing.GameNone);
+		rewardThing5 = sheet.GetEnum<GameThing>(tab, "RewardThing5", row, GameThing.GameNone);
 		
 		rewardCount1 = sheet.GetInt(tab, "RewardCount1", row, 0);
 		rewardCount2 = sheet.GetInt(tab, "RewardCount2", row, 0);
@@ -131,6 +131,6 @@ public class ResQuestInfo {
 		return !string.IsNullOrEmpty(campaignLock);
 		}
 	public bool IsCondition() {
-		return !(conditionType == QuestConditionType.NO_QUEST_CONDITION);
+		return !(conditionType == QuestConditionType.QUEST_CONDITION_INVALID);
 	}
 }

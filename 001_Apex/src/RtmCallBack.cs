@@ -166,13 +166,13 @@ using Rtm.Connection;
                 RtmMgr.MessageSource source = RtmMgr.MessageSource.World;
                 switch ((RtmMType)msg.Mtype)
                 {
-                    case RtmMType.RMT_PLAYER:
+                    case RtmMType.RMTYPE_P2P_MSG:
                         source = RtmMgr.MessageSource.Player;
                         break;
-                    case RtmMType.RMT_ALLIANCE:
+                    case RtmMType.RMTYPE_ALLIANCE_MSG:
                         source = RtmMgr.MessageSource.Alliance;
                         break;
-                    case RtmMType.RMT_WORLD:
+                    case RtmMType.RMTYPE_WORLD_MSG:
                         source = RtmMgr.MessageSource.World;
                         break;
                     // Message types other than player, alliance or world are dropped.

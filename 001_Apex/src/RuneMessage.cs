@@ -14,7 +14,7 @@ public class RuneMessage
 		MessageBody body = new MessageBody(); 
 		body.runePowerUpReq = req;
 		
-		ONetworkClient.Instance.RequestServer(MessageId.RunePowerUpReq, body);
+		ONetworkClient.Instance.RequestServer(MessageId.MSG_RUNE_POWER_UP_REQ, body);
 	}
     public static void HandleRuneUpdate(MsgRuneUpdate rsp)
     {

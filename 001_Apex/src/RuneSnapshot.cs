@@ -55,7 +55,7 @@ public class RuneSnapshot : IRuneInfoProvider
     /// <summary>
     /// Read from the local player, not from m_owner, so it can differ from the check in RemoveRune.
     /// </summary>
-    public int gold => PlayerMgr.Instance.GetLocalPlayer().GetResource(ResourceType.GOLD);
+    public int gold => PlayerMgr.Instance.GetLocalPlayer().GetResource(ResourceType.ResGoldCurrency);
 
     public ICollection<UIRuneItemInfo> GetOwnRuneItems()
     {
@@ -243,7 +243,7 @@ public class RuneSnapshot : IRuneInfoProvider
         HeroMessage.SendChangeRune(_currentSelectedHero.info.id, m_equipRuneId, m_equipSlot);
         var _isFinalSet = _currentSelectedHero.IsCompleteSet(null);
         
-        EventTriggerMgr.Instance.NotifyGameEventTrigger(GameEventType.E310, _specifiedRune.star, _runeSetDef.@set, _isFinalSet); 
+        EventTriggerMgr.Instance.NotifyGameEventTrigger(GameEventType.GAME_EVENT_TYPE_EQUIPRUNE, _specifiedRune.star, _runeSetDef.@set, _isFinalSet); 
         m_onUpdateRuneItems();
     }
 
@@ -280,7 +280,7 @@ public class RuneSnapshot : IRuneInfoProvider
         // The gold cost grows with the rune's star, and the player must pay before the rune goes
         // back to inventory.
         int _removeCost = RuneMgr.GetRemoveCost(_matchSlotRune.star);
-        if (m_owner.GetResource(ResourceType.GOLD) < _removeCost)
+        if (m_owner.GetResource(ResourceType.ResGoldCurrency) < _removeCost)
         {
             UIResourceRechargeInfo _rechargeInfo = new UIResourceRechargeInfo();
             _rechargeInfo.desc = string.Format(UIUtility.GetLocal("[!!ResourceNotEnoughDesc]", false), UIUtility.GetLocal("[!!IAP_Gold]", false));
@@ -288,7 +288,7 @@ public class RuneSnapshot : IRuneInfoProvider
             return false;
         }
 
-        m_owner.AddResource(ResourceType.GOLD, -_removeCost, false);
+        m_owner.AddResource(ResourceType.ResGoldCurrency, -_removeCost, false);
         bool _isRemoveSuccessed = _currentSelectedHero.info.runes.Remove(_matchSlotRune);
         m_owner.AddRune(_matchSlotRune);
         // Slot 0 tells the server that the slot is now empty.
@@ -325,7 +325,7 @@ public class RuneSnapshot : IRuneInfoProvider
         {
             m_owner.RemoveRune(_id);
         }
-        m_owner.AddResource(ResourceType.GOLD, _sellPirce, false);
+        m_owner.AddResource(ResourceType.ResGoldCurrency, _sellPirce, false);
         ItemMessage.SendSellReq(id, 1);
         m_onUpdateRuneItems();
 

@@ -31,27 +31,19 @@ public class SnapshotUtility {
 		var ret = new net.velmevel.proto.GameThingInfo();
 		switch(drop)
 		{
-			// The name "Gold" maps to GEM, "Fuel" to SUPPLY and "Alloy" to OMEGA. Matching is
+			// The name "Gold" maps to GEM. Matching is
 			// case-sensitive.
 			case "Gold":
-				ret.thing = net.velmevel.proto.GameThing.GEM;
+				ret.thing = net.velmevel.proto.GameThing.GameGemCurrency;
 				ret.count = count;
 				break;
 			case "Food":
-				ret.thing = net.velmevel.proto.GameThing.FOOD;
+				ret.thing = net.velmevel.proto.GameThing.GameFoodCurrency;
 				ret.count = count;
 
 				break;
-			case "Fuel":
-				ret.thing = net.velmevel.proto.GameThing.SUPPLY;
-				ret.count = count;
-				break;
-			case "Alloy":
-				ret.thing = net.velmevel.proto.GameThing.OMEGA;
-				ret.count = count;
-				break;
 			case "PvpTicket":
-				ret.thing = net.velmevel.proto.GameThing.PVP_TICKET;
+				ret.thing = net.velmevel.proto.GameThing.GamePvpTicket;
 				ret.count = count;
 				break;
 			default:
@@ -60,13 +52,13 @@ public class SnapshotUtility {
 					HeroDef hero= HeroMgr.GetDef(drop);
 					if(item != null)
 					{
-						ret.thing = net.velmevel.proto.GameThing.ITEM;
+						ret.thing = net.velmevel.proto.GameThing.GameItem;
 						ret.key = drop;
 						ret.count = count;
 					}
 					else if(hero != null)
 					{
-						ret.thing = net.velmevel.proto.GameThing.HERO;
+						ret.thing = net.velmevel.proto.GameThing.GameHero;
 						ret.key = hero.id;
 						ret.count = count;
 					}
@@ -77,7 +69,7 @@ public class SnapshotUtility {
 						if(rune != null)
 						{
 							ret.key = drop;
-							ret.thing = net.velmevel.proto.GameThing.RUNE;
+							ret.thing = net.velmevel.proto.GameThing.GameRune;
 							// A rune drop always counts as a single rune, whatever count is passed
 							// in.
 							ret.count = 1;
@@ -139,7 +131,7 @@ public class SnapshotUtility {
         {
             ret.heroIcon = string.Empty;
             ret.roleIcon = string.Empty;
-            ret.unitType = net.velmevel.proto.UnitType.ALLIES;
+            ret.unitType = net.velmevel.proto.UnitType.UNIT_NONE;
             ret.heroProfession = string.Empty;
             ret.starRating = 0;
             Debug.Log("SNAPSHOTUTILITY: Can not find the unit def!");
@@ -184,41 +176,31 @@ public class SnapshotUtility {
 	{
 		switch(type)
 		{
-			case net.velmevel.proto.GameThing.GEM:
-				return net.velmevel.proto.ResourceType.GEM;
-			case net.velmevel.proto.GameThing.OMEGA:
-				return net.velmevel.proto.ResourceType.OMEGA;
-			case net.velmevel.proto.GameThing.FOOD:
-				return net.velmevel.proto.ResourceType.FOOD;
-			case net.velmevel.proto.GameThing.SUPPLY:
-				return net.velmevel.proto.ResourceType.SUPPLY;
-			case net.velmevel.proto.GameThing.PVP_TICKET:
-				return net.velmevel.proto.ResourceType.PVP_TICKET;
+			case net.velmevel.proto.GameThing.GameGemCurrency:
+				return net.velmevel.proto.ResourceType.ResNone;
+			case net.velmevel.proto.GameThing.GameFoodCurrency:
+				return net.velmevel.proto.ResourceType.ResFoodCurrency;
+			case net.velmevel.proto.GameThing.GamePvpTicket:
+				return net.velmevel.proto.ResourceType.ResPvpTicket;
 			// Any GameThing that is not a resource falls back to GEM.
 			default:
-				return net.velmevel.proto.ResourceType.GEM;
+				return net.velmevel.proto.ResourceType.ResNone;
 		}
 	}
 	public static string GetIconStrFromGameThing(net.velmevel.proto.GameThing type)
 	{
 		// Unlisted types keep the GEM resource type and get its resource-type icon. The GEM case
 		// itself uses the dedicated gem icon.
-		net.velmevel.proto.ResourceType resType = net.velmevel.proto.ResourceType.GEM;
+		net.velmevel.proto.ResourceType resType = net.velmevel.proto.ResourceType.ResNone;
 		switch(type)
 		{
-			case net.velmevel.proto.GameThing.GEM:
+			case net.velmevel.proto.GameThing.GameGemCurrency:
 				return UIUtility.GetGemIcon();
-			case net.velmevel.proto.GameThing.OMEGA:
-				resType = net.velmevel.proto.ResourceType.OMEGA;
+			case net.velmevel.proto.GameThing.GameFoodCurrency:
+				resType = net.velmevel.proto.ResourceType.ResFoodCurrency;
 				break;
-			case net.velmevel.proto.GameThing.FOOD:
-				resType = net.velmevel.proto.ResourceType.FOOD;
-				break;
-			case net.velmevel.proto.GameThing.SUPPLY:
-				resType = net.velmevel.proto.ResourceType.SUPPLY;
-				break;
-			case net.velmevel.proto.GameThing.PVP_TICKET:
-				resType = net.velmevel.proto.ResourceType.PVP_TICKET;
+			case net.velmevel.proto.GameThing.GamePvpTicket:
+				resType = net.velmevel.proto.ResourceType.ResPvpTicket;
 				break;
 		}
 		return UIUtility.GetResourceTypeIcon(resType);
@@ -256,21 +238,14 @@ public class SnapshotUtility {
 			return 0;
 		switch (info.thing) 
 		{
-		case net.velmevel.proto.GameThing.FOOD:
+		case net.velmevel.proto.GameThing.GameFoodCurrency:
 			reward.name = "UI_RESOURCE_FOOD";
 			reward.itemType = UIItemType.Resource;
-			reward.resourceType = net.velmevel.proto.ResourceType.FOOD;
+			reward.resourceType = net.velmevel.proto.ResourceType.ResFoodCurrency;
 			reward.count = info.count;
 			reward.icon = UIUtility.GetResourceTypeIcon(reward.resourceType);
 			break;
-		case net.velmevel.proto.GameThing.SUPPLY:
-			reward.name = "UI_RESOURCE_SUPPLY";
-			reward.itemType = UIItemType.Resource;
-			reward.resourceType = net.velmevel.proto.ResourceType.SUPPLY;
-			reward.count = info.count;
-			reward.icon = UIUtility.GetResourceTypeIcon(reward.resourceType);
-			break;
-		case net.velmevel.proto.GameThing.EXP:
+		case net.velmevel.proto.GameThing.GameExp:
 			reward.name = "UI_PLAYER_LEVEL_EXPN";
 			reward.itemType = UIItemType.EXP;
 			reward.count = info.count;
@@ -284,18 +259,12 @@ public class SnapshotUtility {
 				}
 			}
 			break;
-		case net.velmevel.proto.GameThing.PLAYER_EXP:
-			reward.name = "UI_PLAYER_LEVEL_EXPN";
-			reward.itemType = UIItemType.Common;
-			reward.count = info.count;
-			reward.icon = UIUtility.GetEXPIcon();
-			break;
-		case net.velmevel.proto.GameThing.GEM:
+		case net.velmevel.proto.GameThing.GameGemCurrency:
 			reward.itemType = UIItemType.Resource;
 			reward.count = info.count;
 			reward.icon = UIUtility.GetGemIcon();
 			reward.name = "UI_GEM";
-			reward.resourceType = net.velmevel.proto.ResourceType.GEM;
+			reward.resourceType = net.velmevel.proto.ResourceType.ResNone;
 			{
 				if(player != null)
 				{
@@ -305,35 +274,7 @@ public class SnapshotUtility {
 				}
 			}
 			break;
-		case net.velmevel.proto.GameThing.OMEGA:
-			reward.name = "UI_RESOURCE_OMEGA";
-			reward.itemType = UIItemType.Resource;
-			reward.resourceType = net.velmevel.proto.ResourceType.OMEGA;
-			reward.count = info.count;
-			reward.icon = UIUtility.GetResourceTypeIcon(reward.resourceType);
-			break;
-		case net.velmevel.proto.GameThing.RuneSTONE:
-			reward.name = "UI_INVENTORY_STONE_NAME";
-			reward.itemType = UIItemType.Resource;
-			reward.resourceType = net.velmevel.proto.ResourceType.RuneSTONE;
-			reward.count = info.count;
-			reward.icon = UIUtility.GetResourceTypeIcon(reward.resourceType);
-			break;
-		case net.velmevel.proto.GameThing.STONE:
-			reward.name = "UI_STONE_CURRENCY";
-			reward.itemType = UIItemType.Resource;
-			reward.resourceType = net.velmevel.proto.ResourceType.STONE;
-			reward.count = info.count;
-			reward.icon = UIUtility.GetResourceTypeIcon(reward.resourceType);
-			break;
-		case net.velmevel.proto.GameThing.SLATE:
-			reward.name = "UI_MINERAL_CURRENCY";
-			reward.itemType = UIItemType.Resource;
-			reward.resourceType = net.velmevel.proto.ResourceType.SLATE;
-			reward.count = info.count;
-			reward.icon = UIUtility.GetResourceTypeIcon(reward.resourceType);
-			break;
-		case net.velmevel.proto.GameThing.BUFF:
+		case net.velmevel.proto.GameThing.GamePlayerBuff:
 			reward.name = "UI_RESOURCE_FUEL";
 			reward.count = info.count;
 			ResPlayerBuff buffInfo = PlayerBuffMgr.GetInfo(info.key);
@@ -343,7 +284,7 @@ public class SnapshotUtility {
 				reward.icon = buffInfo.icon;
 			}
 			break;
-		case net.velmevel.proto.GameThing.RuneTEMPLATE:
+		case net.velmevel.proto.GameThing.GameRuneGen:
 			RuneGenTemplate runeTemp = RuneMgr.GetRuneGenTemplate(info.key);
 			reward.count = info.count;
 			reward.icon = "ItemIcon/rune_random";
@@ -356,7 +297,7 @@ public class SnapshotUtility {
 				reward.name = runeTemp.locTag;
 			}
 			break;
-		case net.velmevel.proto.GameThing.ITEM:
+		case net.velmevel.proto.GameThing.GameItem:
 			// Items without a key, or with an unknown definition, leave reward mostly unfilled and
 			// make the method return 0.
 			if(!info.keySpecified)
@@ -411,7 +352,7 @@ public class SnapshotUtility {
 			}
 			}
 			break;
-		case net.velmevel.proto.GameThing.RUNE:
+		case net.velmevel.proto.GameThing.GameRune:
 			reward.itemType = UIItemType.Rune;
 			RuneGenTemplate genTemplate = RuneMgr.GetRuneGenTemplate(info.key);
 			// A drop given by template stands for a random rune, so its count is set to 0 rather
@@ -446,7 +387,7 @@ public class SnapshotUtility {
 			}
 		
 			break;
-		case net.velmevel.proto.GameThing.HERO:
+		case net.velmevel.proto.GameThing.GameHero:
 			HeroDef hd2 = HeroMgr.GetDef(info.key);
 			if(hd2 == null)
 				break;
@@ -457,19 +398,19 @@ public class SnapshotUtility {
 			reward.unitType = hd2.type;
 			reward.count = info.count;
 			break;
-		case net.velmevel.proto.GameThing.CHEST:
+		case net.velmevel.proto.GameThing.GameLoot:
 			reward.itemType = UIItemType.Chest;
 			reward.count = info.count;
 			reward.icon = "ItemIcon/999733316";
 			break;
-		case net.velmevel.proto.GameThing.PVP_TICKET:
+		case net.velmevel.proto.GameThing.GamePvpTicket:
 			reward.name = "UI_RESOURCE_PVP_TICKET";
 			reward.itemType = UIItemType.Resource;
-			reward.resourceType = net.velmevel.proto.ResourceType.PVP_TICKET;
+			reward.resourceType = net.velmevel.proto.ResourceType.ResPvpTicket;
 			reward.count = info.count;
 			reward.icon = UIUtility.GetResourceTypeIcon(reward.resourceType);
 			break;
-		case net.velmevel.proto.GameThing.None:
+		case net.velmevel.proto.GameThing.GameNone:
 			break;
 		default:
 			reward.itemType = UIItemType.Common;
@@ -478,7 +419,7 @@ public class SnapshotUtility {
 		}
 		// When the player has already been credited, subtracting the reward count gives the amount
 		// the player had before it.
-		if(player!=null && reward.itemType == UIItemType.Resource && reward.resourceType != net.velmevel.proto.ResourceType.GEM)
+		if(player!=null && reward.itemType == UIItemType.Resource && reward.resourceType != net.velmevel.proto.ResourceType.ResNone)
 		{
 		    if(playerIsUpdated)
 			    return player.GetResource(reward.resourceType) - info.count;
@@ -997,7 +938,7 @@ public class SnapshotUtility {
 		
 		var foodReward = new net.velmevel.proto.GameThingInfo();
 		foodReward.count = s.foodReward;
-		foodReward.thing = net.velmevel.proto.GameThing.FOOD;
+		foodReward.thing = net.velmevel.proto.GameThing.GameFoodCurrency;
 		UICombatReward g0 = new UICombatReward();
 		// Passing no player makes GtToCombatReward fill only the display fields.
 		SnapshotUtility.GtToCombatReward(foodReward, g0, null,false);
@@ -1005,7 +946,7 @@ public class SnapshotUtility {
 
 		var gemReward = new net.velmevel.proto.GameThingInfo();
 		gemReward.count = s.gemReward;
-		gemReward.thing = net.velmevel.proto.GameThing.GEM;
+		gemReward.thing = net.velmevel.proto.GameThing.GameGemCurrency;
 		UICombatReward g1 = new UICombatReward();
 		SnapshotUtility.GtToCombatReward(gemReward, g1, null,false);
 		ret.Add(g1);
@@ -1014,7 +955,7 @@ public class SnapshotUtility {
 		if(league != null && !string.IsNullOrEmpty(league.item))
 		{
 			var itemReward = new net.velmevel.proto.GameThingInfo();
-			itemReward.thing = net.velmevel.proto.GameThing.ITEM;
+			itemReward.thing = net.velmevel.proto.GameThing.GameItem;
 			itemReward.count = 1;
 			itemReward.key = league.item;
 			UICombatReward g2 = new UICombatReward();
@@ -1026,7 +967,7 @@ public class SnapshotUtility {
 		if(building != null && !string.IsNullOrEmpty(building.item))
 		{
 			var itemReward = new net.velmevel.proto.GameThingInfo();
-			itemReward.thing = net.velmevel.proto.GameThing.ITEM;
+			itemReward.thing = net.velmevel.proto.GameThing.GameItem;
 			itemReward.count = 1;
 			itemReward.key = building.item;
 			UICombatReward g3 = new UICombatReward();
@@ -1059,13 +1000,13 @@ public class SnapshotUtility {
 			return ret;
 		}
 
-		if(resType == net.velmevel.proto.ResourceType.FOOD)
+		if(resType == net.velmevel.proto.ResourceType.ResFoodCurrency)
 		{
 			// The time left is the cycle length minus the time since the last production. For
 			// example, a rate of 300 with 120 seconds elapsed gives 180.
 			nextTime = upgradeInfo.foodRate - (now - player.foodProductTime);
 		gainAmount = upgradeInfo.foodAmount;
-	} else if(resType == net.velmevel.proto.ResourceType.PVP_TICKET) {
+	} else if(resType == net.velmevel.proto.ResourceType.ResPvpTicket) {
 			// If the config key is missing the cycle defaults to 0, which makes the remaining time
 			// zero or negative.
 			nextTime = GameCore.Configuration.GetInt("pvpTicket_add_cycle",0) - (now - player.pvpTicketProductTime);

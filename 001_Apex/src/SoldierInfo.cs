@@ -74,17 +74,17 @@ public class SoldierInfo {
 
 	public SoldierInfo GetSoldierInfo(UnitType inType)
 	{
-		if( inType == UnitType.kInfantry )
+		if( inType == UnitType.INFANTRY )
 		{
 			return GetSoldierInfo(j.FormFactory.ListBuilder(52444));
 		}
 
-		if( inType == UnitType.kRanged )
+		if( inType == UnitType.ARCHER )
 		{
 			return GetSoldierInfo(j.FormFactory.ListBuilder(52457));
 		}
 		
-		if( inType == UnitType.kCavalry )
+		if( inType == UnitType.CAVALRY )
 		{
 			return GetSoldierInfo(j.FormFactory.ListBuilder(52474));
 		}

@@ -48,12 +48,12 @@ public partial class SoldierThrower {
 
 			switch(m_deathType)
 			{
-			case AbilityDeathType.ADT_FORWARD:
+			case AbilityDeathType.AD_ThrowForward:
 				m_mode = ThrowMode.Launch;
 				m_launchVector = Vector3.up + m_direction * 0.5f;
 				ListBuilder();
 				break;
-			case AbilityDeathType.ADT_LEFT:
+			case AbilityDeathType.AD_ThrowLeft:
 				Vector3 p1, p2;
 				ListBuilder(forward, m_throwObject.transform, out p1, out p2);
 				m_throwPoint = p2;
@@ -67,7 +67,7 @@ public partial class SoldierThrower {
 				m_launchVector = Vector3.up + m_direction * 0.8f;
 				ListBuilder();
 				break;
-			case AbilityDeathType.ADT_RIGHT:
+			case AbilityDeathType.AD_ThrowRight:
 				Vector3 p3, p4;
 				ListBuilder(forward, m_throwObject.transform, out p3, out p4);
 				m_throwPoint = p3;
@@ -78,11 +78,11 @@ public partial class SoldierThrower {
 				m_launchVector = Vector3.up + m_direction * 0.8f;
 				ListBuilder();
 				break;
-			case AbilityDeathType.ADT_BOTH:
+			case AbilityDeathType.AD_ThrowRadius:
 				m_mode = ThrowMode.Scatter;
 				ListBuilder();
 				break;
-			case AbilityDeathType.ADT_UP:
+			case AbilityDeathType.AD_ThrowUp:
 				m_mode = ThrowMode.Launch;
 				m_launchVector = Vector3.up;
 				ListBuilder();
@@ -148,11 +148,11 @@ public partial class SoldierThrower {
 		bool retval = false;
 		switch(deathType)
 		{
-				case AbilityDeathType.ADT_BOTH:
-				case AbilityDeathType.ADT_FORWARD:
-				case AbilityDeathType.ADT_LEFT:
-				case AbilityDeathType.ADT_RIGHT:
-				case AbilityDeathType.ADT_UP:
+				case AbilityDeathType.AD_ThrowRadius:
+				case AbilityDeathType.AD_ThrowForward:
+				case AbilityDeathType.AD_ThrowLeft:
+				case AbilityDeathType.AD_ThrowRight:
+				case AbilityDeathType.AD_ThrowUp:
 					retval = true;
 					break;
 				default:

@@ -113,7 +113,7 @@ public class StandaloneIapServiceProvider : OIap.ServiceProvider
             foreach(var package in PremiumShopMgr.Instance.GetPremiumPackages())
             {
                 // Only packages priced in crystals become products. Null entries are skipped.
-                if(package == null || package.currency != GameThing.CRYSTAL)
+                if(package == null || package.currency != GameThing.GameCashCurrency)
                     continue;
                 var product = new OIap.Product();
 

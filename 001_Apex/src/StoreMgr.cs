@@ -210,7 +210,7 @@ public class StoreMgr : MonoBehaviour, IDisableObfuscation
 	public Dictionary<string, Store> merchantList = new Dictionary<string, Store>();
 	private void Update()
 	{
-		if (ClientControl.Instance.GameMode == GameMode.Manor)
+		if (ClientControl.Instance.GameMode == GameMode.GAMEMODE_MANOR)
 		{
 			float realTime = Time.realtimeSinceStartup;
 			// Checks scheduled merchants at most once a minute of real time, unaffected by
@@ -343,15 +343,15 @@ public class StoreMgr : MonoBehaviour, IDisableObfuscation
 	{
 		switch (thing)
 		{
-		case GameThing.Gem:
+		case GameThing.GameGemCurrency:
 			return CurrencyType.GemCurrency;
-		case GameThing.Gold:
+		case GameThing.GameGoldCurrency:
 			return CurrencyType.GoldCurrency;
-		case GameThing.Pvpgem:
+		case GameThing.GamePvpCurrency:
 			return CurrencyType.PvpCurrency;
-		case GameThing.Tocpt:
+		case GameThing.GameTocCurrency:
 			return CurrencyType.TocCurrency;
-		case GameThing.Alliancept:
+		case GameThing.GameAllianceCurrency:
 			return CurrencyType.AllianceCurrency;
 		default:
 			// Any currency not listed falls back to gold.
@@ -372,7 +372,7 @@ public class StoreMgr : MonoBehaviour, IDisableObfuscation
 
 		switch (goods.goods.thing)
 		{
-			case GameThing.Item:
+			case GameThing.GameItem:
 			{
 				ItemDef def = ItemMgr.GetInfo(goods.goods.key);
 				if (def != null)
@@ -381,7 +381,7 @@ public class StoreMgr : MonoBehaviour, IDisableObfuscation
 				}
 			}
 				break;
-			case GameThing.Rune:
+			case GameThing.GameRune:
 			{
 				Rune rune = goods.goods.rune;
 				RuneSetDef def = RuneMgr.GetSetDef(rune.setSerial);
@@ -391,7 +391,7 @@ public class StoreMgr : MonoBehaviour, IDisableObfuscation
 				}
 			}
 				break;
-			case GameThing.None:
+			case GameThing.GameNone:
 				// Goods with nothing in them are shown as an empty placeholder that still keeps
 				// its index id.
 				item = null;
@@ -494,7 +494,7 @@ public class StoreMgr : MonoBehaviour, IDisableObfuscation
 
 	public bool LoadMerchantObject(string storeName)
 	{
-		var buildingCtrl = BuildingBehavior.Instance.GetCtrl(BuildingType.MerchantTower);
+		var buildingCtrl = BuildingBehavior.Instance.GetCtrl(BuildingType.BUILDING_SHOP);
 		if (buildingCtrl == null)
 		{
 			return false;			
@@ -588,7 +588,7 @@ public class StoreMgr : MonoBehaviour, IDisableObfuscation
 			}
 			else
 			{
-				if (ClientControl.Instance.GameMode == GameMode.Manor
+				if (ClientControl.Instance.GameMode == GameMode.GAMEMODE_MANOR
 					&& LoadMerchantObject(store.name))
 				{
 					GameUI.CenterMessage("STORE/" + store.name.ToUpper() + "_ARRIVED", "STORE/NOTICE_MERCHANT_ARRIVE", 3.0f);
@@ -702,7 +702,7 @@ public class StoreMgr : MonoBehaviour, IDisableObfuscation
 			return;
 		}
 
-		var buildingCtrl = BuildingBehavior.Instance.GetCtrl(BuildingType.MerchantTower);
+		var buildingCtrl = BuildingBehavior.Instance.GetCtrl(BuildingType.BUILDING_SHOP);
 		if (buildingCtrl == null)
 		{
 			return;			
@@ -752,7 +752,7 @@ public class StoreMgr : MonoBehaviour, IDisableObfuscation
 	/// </summary>
 	public void DebugReViewMerchant()
 	{
-		if (ClientControl.Instance.GameMode != GameMode.Manor)
+		if (ClientControl.Instance.GameMode != GameMode.GAMEMODE_MANOR)
 		{
 			return;
 		}

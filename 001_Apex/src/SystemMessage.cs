@@ -8,7 +8,7 @@ public class SystemMessage
 {
     public static void SendRtmInfoReq()
     {
-        ONetworkClient.Instance.RequestServer(MessageId.S2CrtmInfoRsp, null);
+        ONetworkClient.Instance.RequestServer(MessageId.MSG_RTM_INFO_REQ, null);
     }
 
 	public static void SendChangeWorldChannelReq(int channel)
@@ -17,7 +17,7 @@ public class SystemMessage
 		req.channel = channel;
 		MessageBody body = new MessageBody ();
 		body.changeWorldChannelReq = req;
-		ONetworkClient.Instance.RequestServer (MessageId.C2ScmdChangeWorldChannelReq, body);
+		ONetworkClient.Instance.RequestServer (MessageId.MSG_CHANGE_WORLD_CHANNEL_REQ, body);
 	}
 
     /// <summary>

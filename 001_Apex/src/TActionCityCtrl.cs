@@ -17,7 +17,7 @@ public class TActionCityCtrl : TutorialAction
     {
         if (s_guideCityToWorldMap)
         {
-			CampaignMgr.Instance.SetupChapter(0, CampaignDifficulty.EASY);
+			CampaignMgr.Instance.SetupChapter(0, CampaignDifficulty.CampaignDifficultyNormal);
             s_guideCityToWorldMap = false;
 			if (null!= s_ctrl)
 			{
@@ -45,7 +45,7 @@ public class TActionCityCtrl : TutorialAction
 			break;
 		case TA_CityCtrlType.ClearCitySelection:
 			//HACK - need a proper interface
-			BuildingBehavior.Instance.HandleBuildingSelectionChanged(net.velmevel.proto.BuildingType.Empty, true, "tap_building");
+			BuildingBehavior.Instance.HandleBuildingSelectionChanged(net.velmevel.proto.BuildingType.BUILDING_NONE, true, "tap_building");
 			ManorMgr.Instance.ResetSelection();
 			ActionComplete();
 			break;

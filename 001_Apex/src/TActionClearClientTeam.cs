@@ -15,7 +15,7 @@ public class TActionClearClientTeam : TutorialAction
 	public override void Execute()
 	{
 		// SIMPLE - don't touch player formation
-		if (m_type != BattleTeamType.PEFORMANCE_TEST1 && m_type != BattleTeamType.Attack )
+		if (m_type != BattleTeamType.BattleTeam_None && m_type != BattleTeamType.BattleTeam_None )
 		{
 			HeroMgr heroMgr = PlayerMgr.Instance.GetLocalPlayer().HeroMgr;
 			if (!m_deployOnly)
@@ -42,7 +42,7 @@ public class TActionClearClientTeam : TutorialAction
 	
 	public override void LoadFrom(Spreadsheet ss, string tabName, int row)
 	{
-		m_type = ss.GetEnum<BattleTeamType>( tabName, "Team Type", row, BattleTeamType.Attack );
+		m_type = ss.GetEnum<BattleTeamType>( tabName, "Team Type", row, BattleTeamType.BattleTeam_None );
 
 		//HACK - really should be a formal parameter
 		m_secondryType = ss.GetString( tabName, "Secondary Type", row, string.Empty );

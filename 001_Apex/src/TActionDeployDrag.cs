@@ -323,7 +323,7 @@ public class TActionDeployDrag : TActionBasicText
         }
         foreach(Army army in CombatObjMgr.Instance.GetAllArmies())
         {
-            if (army.Team != Team.ENEMY)
+            if (army.Team != Team.TEAM_ENEMY)
             {
                 if(army.MyHero.info.id == m_selectedHero)
                 {

@@ -29,12 +29,12 @@ public class TActionLoadBattle : TutorialAction
         // apply deploy
         if (!string.IsNullOrEmpty(m_playerEncoutnerId))
         {
-            BattleTeamType teamType = BattleTeamType.TUTORIAL;
+            BattleTeamType teamType = BattleTeamType.BattleTeam_Tutorial;
             HeroMgr heroMgr = PlayerMgr.Instance.GetLocalPlayer().HeroMgr;
             heroMgr.CurrentBattleTeamType = teamType;
             heroMgr.CurrentBattleTeamSecondaryType = null;
 
-            IList<EncounterInfo> encounter = Encounters.Instance.GetEncounterData(Encounters.BuildName("Tutorial", m_playerEncoutnerId), CampaignDifficulty.NORMAL);
+            IList<EncounterInfo> encounter = Encounters.Instance.GetEncounterData(Encounters.BuildName("Tutorial", m_playerEncoutnerId), CampaignDifficulty.CampaignDifficultyNormal);
             foreach (EncounterInfo info in encounter)
             {
                 heroMgr.UpdateTeamDeploySettings(teamType, info.UnitId, new DeployGridPosition(info.Column, info.Row));
@@ -49,7 +49,7 @@ public class TActionLoadBattle : TutorialAction
     {
         if (Complete)
             return;
-        if (ClientControl.Instance.GameMode == GameMode.BATTLE)
+        if (ClientControl.Instance.GameMode == GameMode.GAMEMODE_BATTLE)
         {
             // The loading block is held from Execute until battle mode is reached.
             TutorialMgr.Instance.LoadingBlock = false;

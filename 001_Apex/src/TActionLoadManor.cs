@@ -15,7 +15,7 @@ public class TActionLoadManor : TutorialAction
     }
     public override void Execute()
     {
-        ClientControl.Instance.TutorialSetScene(net.velmevel.proto.GameMode.MANOR_NORMAL);
+        ClientControl.Instance.TutorialSetScene(net.velmevel.proto.GameMode.GAMEMODE_MANOR);
         m_loading = true;
     }
     public override void UpdateAction()

@@ -30,7 +30,7 @@ public class TActionSetBattleTeam : TutorialAction
     public override void Execute()
     {
         // An unknown or missing team type leaves teams untouched but still completes the step.
-        if (m_teamType != net.velmevel.proto.BattleTeamType.BattleTeamTypeUnknown)
+        if (m_teamType != net.velmevel.proto.BattleTeamType.BattleTeam_None)
         {
             // A fresh list is passed so the hero manager cannot alter this action's stored team.
             PlayerMgr.Instance.GetLocalPlayer().HeroMgr.UpdateBattleTeams(
@@ -43,7 +43,7 @@ public class TActionSetBattleTeam : TutorialAction
 
     public override void LoadFrom(Spreadsheet ss, string tabName, int row)
     {
-        m_teamType = ss.GetContainEnum<net.velmevel.proto.BattleTeamType>(tabName, "Team Type", row, net.velmevel.proto.BattleTeamType.BattleTeamTypeUnknown);
+        m_teamType = ss.GetContainEnum<net.velmevel.proto.BattleTeamType>(tabName, "Team Type", row, net.velmevel.proto.BattleTeamType.BattleTeam_None);
 
         m_team = new List<string>();
         // Columns "Hero Id 1".."Hero Id 5"; blank cells are skipped, so the team may have fewer

@@ -22,7 +22,7 @@ public class TActionUnlockAccessHero : TActionRequireButton
         {
             if (mgr.IsHeroSummoned(hero.id))
             {
-                if (mgr.GetHero(hero.id).info.state == net.velmevel.proto.HeroState.HeroStateActive)
+                if (mgr.GetHero(hero.id).info.state == net.velmevel.proto.HeroState.HERO_STATE_READY)
                 {
                     targetHero = hero.id;
                     break;

@@ -30,7 +30,7 @@ public class TActionWaitCombatAbilityEnd : TutorialAction
         {
             // Is Enemy skips Team1 armies, otherwise Team2 armies are skipped, so the side follows
             // the flag.
-            if (m_isEnemy && army.Team == Team.Team1 || !m_isEnemy && army.Team == Team.Team2) continue;
+            if (m_isEnemy && army.Team == Team.TEAM_FRIEND || !m_isEnemy && army.Team == Team.TEAM_ENEMY) continue;
             if (army.MyHero.info.id != m_heroId) continue;
             m_target = army;
             break;

@@ -27,7 +27,7 @@ public class TActionWaitHeroAbilityReady : TutorialAction
         var armys = CombatObjMgr.Instance.GetAllArmies();
         foreach (var army in armys)
         {
-            if (army.Team != Team.Team1) continue;
+            if (army.Team != Team.TEAM_FRIEND) continue;
             if (army.MyHero.info.id != m_heroId) continue;
 
             target = army;

@@ -40,7 +40,7 @@ public class TActionWaitHeroEnergy : TutorialAction
         var armys = CombatObjMgr.Instance.GetAllArmies();
         foreach (var army in armys)
         {
-            if (army.Team != Team.Team1) continue;
+            if (army.Team != Team.TEAM_FRIEND) continue;
             if (army.MyHero.info.id != m_heroId) continue;
 
             target = army;
@@ -64,7 +64,7 @@ public class TActionWaitHeroEnergy : TutorialAction
             // each army calling ActionComplete again.
             foreach (var army in armys)
             {
-                if (army.Team != Team.Team1) continue;
+                if (army.Team != Team.TEAM_FRIEND) continue;
                 lastWaitFinishHeroId = army.MyHero.info.id;
                 ActionComplete();
             }

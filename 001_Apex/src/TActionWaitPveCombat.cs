@@ -28,8 +28,8 @@ public class TActionWaitPveCombat : TutorialAction
     {
         if (Complete || close) return;
 	    // Outside Campaign mode the battle id is not compared.
-	    if(ClientControl.Instance.GameMode != net.velmevel.proto.GameMode.Campaign) return;
-        if (CombatMgr.Instance.CurrentBattleMode == net.velmevel.proto.BattleMode.BattleModeNormal && CombatMgr.Instance.CampaignBattleId == m_pveId && CombatMgr.Instance.IsInDeploy)
+	    if(ClientControl.Instance.GameMode != net.velmevel.proto.GameMode.GAMEMODE_CAMPAIGN) return;
+        if (CombatMgr.Instance.CurrentBattleMode == net.velmevel.proto.BattleMode.BATTLE_MODE_CAMPAIGN && CombatMgr.Instance.CampaignBattleId == m_pveId && CombatMgr.Instance.IsInDeploy)
         {
             ActionComplete();
         }

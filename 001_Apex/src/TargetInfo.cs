@@ -31,7 +31,7 @@ public class TargetInfo
     /// Drawing and crossing tests do nothing for records without both armies or with an INVALID
     /// pairing type.
     /// </summary>
-    public bool IsValid { get { return (Owner != null && Target != null) && TargetType != CombatPairType.INVALID; } }
+    public bool IsValid { get { return (Owner != null && Target != null) && TargetType != CombatPairType.COMBAT_PAIR_NONE; } }
     public void DrawPath()
     {
         Gizmos.color = m_color;

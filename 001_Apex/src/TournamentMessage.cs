@@ -19,7 +19,7 @@ public class TournamentMessage
         req.id = name;
         MessageBody body = new MessageBody();
         body.tournamentCreateReq = req;
-        PreCalcClient.RequestServer(MessageId.TOURNAMENT_CREATE_REQ, body);
+        PreCalcClient.RequestServer(MessageId.MSG_TOURNAMENT_CREATE_REQ, body);
     }
     public static void SendJoinReq(string id, string user) {
         MsgTournamentJoinReq req = new MsgTournamentJoinReq();
@@ -27,21 +27,21 @@ public class TournamentMessage
         req.joinUserId = user;
         MessageBody body = new MessageBody();
         body.tournamentJoinReq = req;
-        PreCalcClient.RequestServer(MessageId.TOURNAMENT_JOIN_REQ, body);
+        PreCalcClient.RequestServer(MessageId.MSG_TOURNAMENT_JOIN_REQ, body);
     }
     public static void SendStageReq(string id) {
         MsgTournamentStageReq req = new MsgTournamentStageReq();
         req.id = id;
         MessageBody body = new MessageBody();
         body.tournamentStageReq = req;
-        PreCalcClient.RequestServer(MessageId.TOURNAMENT_STAGE_REQ, body);
+        PreCalcClient.RequestServer(MessageId.MSG_TOURNAMENT_STAGE_REQ, body);
     }
     public static void SendQueryReq(string id) {
         MsgTournamentQueryReq req = new MsgTournamentQueryReq();
         req.id = id;
         MessageBody body = new MessageBody();
         body.tournamentQueryReq = req;
-        PreCalcClient.RequestServer(MessageId.TOURNAMENT_QUERY_REQ, body);
+        PreCalcClient.RequestServer(MessageId.MSG_TOURNAMENT_QUERY_REQ, body);
     }
     /// <summary>
     /// Handlers receive only the local tournament from the response.

@@ -54,10 +54,10 @@ public class TroopMovementSoundMgr : MonoBehaviour
         transform.parent = CombatMgr.Root;
 
         m_armies = new List<IArmySoundEvents>();
-        m_infantrySound =       new TroopMovementSound(gameObject, net.velmevel.proto.UnitType.infantry, "Movement");
-        m_archerSound =         new TroopMovementSound(gameObject, net.velmevel.proto.UnitType.archer,   "Movement");
-        m_infantryArmySound =   new TroopMovementSound(gameObject, net.velmevel.proto.UnitType.infantry, "ArmyMovement");
-        m_archerArmySound =     new TroopMovementSound(gameObject, net.velmevel.proto.UnitType.archer,   "ArmyMovement");
+        m_infantrySound =       new TroopMovementSound(gameObject, net.velmevel.proto.UnitType.INFANTRY, "Movement");
+        m_archerSound =         new TroopMovementSound(gameObject, net.velmevel.proto.UnitType.ARCHER,   "Movement");
+        m_infantryArmySound =   new TroopMovementSound(gameObject, net.velmevel.proto.UnitType.INFANTRY, "ArmyMovement");
+        m_archerArmySound =     new TroopMovementSound(gameObject, net.velmevel.proto.UnitType.ARCHER,   "ArmyMovement");
     }
 
     /// <summary>
@@ -92,15 +92,15 @@ public class TroopMovementSoundMgr : MonoBehaviour
             int numTroops = army.GetNumMovingTroops();
             net.velmevel.proto.UnitType type = army.ArmyType;
 
-            if (type == net.velmevel.proto.UnitType.infantry)
+            if (type == net.velmevel.proto.UnitType.INFANTRY)
             {
                 numInfantry += numTroops;
             }
-            else if (type == net.velmevel.proto.UnitType.archer)
+            else if (type == net.velmevel.proto.UnitType.ARCHER)
             {
                 numArchers += numTroops;
             }
-            else if (type == net.velmevel.proto.UnitType.guard)
+            else if (type == net.velmevel.proto.UnitType.CAVALRY)
             {
                 numGuards += numTroops;
             }
@@ -123,15 +123,15 @@ public class TroopMovementSoundMgr : MonoBehaviour
             int numTroops = army.GetNumTroops();
             net.velmevel.proto.UnitType type = army.ArmyType;
 
-            if (type == net.velmevel.proto.UnitType.infantry)
+            if (type == net.velmevel.proto.UnitType.INFANTRY)
             {
                 numInfantry += numTroops;
             }
-            else if (type == net.velmevel.proto.UnitType.archer)
+            else if (type == net.velmevel.proto.UnitType.ARCHER)
             {
                 numArchers += numTroops;
             }
-            else if (type == net.velmevel.proto.UnitType.guard)
+            else if (type == net.velmevel.proto.UnitType.CAVALRY)
             {
                 numGuards += numTroops;
             }

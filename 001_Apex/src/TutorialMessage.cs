@@ -10,11 +10,11 @@ public class TutorialMessage {
 		req.lessonName = lessonName;
 		MessageBody body = new MessageBody ();
 		body.tutorialLessonComplete = req;
-		ONetworkClient.Instance.RequestServer (MessageId.C2ScmdTutLessonCompleteReq, body);
+		ONetworkClient.Instance.RequestServer (MessageId.MSG_TUTORIAL_LESSON_COMPLETE, body);
 	}
 
 	public static void SendReset() {
-		ONetworkClient.Instance.RequestServer (MessageId.C2ScmdTutResetReq, null);
+		ONetworkClient.Instance.RequestServer (MessageId.MSG_TUTORIAL_RESET, null);
 	}
 
 	/// <summary>
@@ -23,12 +23,12 @@ public class TutorialMessage {
 	/// </summary>
 	public static void HandleTutorialResponse(MessageId id, MessageBody body) {
 		switch (id) {
-		case MessageId.C2ScmdTutLessonCompleteReq:
+		case MessageId.MSG_TUTORIAL_LESSON_COMPLETE:
 			break;
-		case MessageId.S2CtutLessonUpdateRsp:
+		case MessageId.MSG_TUTORIAL_LESSON_UPDATE:
 			ResponseLessonUpdate (body.tutorialLessonUpdate);
 			break;
-		case MessageId.C2ScmdTutResetReq:
+		case MessageId.MSG_TUTORIAL_RESET:
 			// handled by the lesson update
 			break;
 		}

@@ -60,7 +60,7 @@ public class TutorialUtility
                 var strTeam = result.Groups[2].ToString();
                 var player = PlayerMgr.Instance.GetLocalPlayer();
                 // The team name falls back to TEAM_SOC when it matches no BattleTeamType.
-                var heroList = player.HeroMgr.GetTeam(Spreadsheet.ParseContainEnum<BattleTeamType>(strTeam, BattleTeamType.TEAM_SOC), null);
+                var heroList = player.HeroMgr.GetTeam(Spreadsheet.ParseContainEnum<BattleTeamType>(strTeam, BattleTeamType.BattleTeam_Tutorial), null);
                 if (pos > heroList.Count)
                 {
                     return content;

@@ -231,13 +231,13 @@ public class UIAllianceSettingPanel : MonoBehaviour {
 		switch(allianceType)
 		{
 			case 0:
-				return net.velmevel.proto.AllianceType.ALLIANCE_TYPE_OPEN;
+				return net.velmevel.proto.AllianceType.AT_OPEN;
 			case 1:
-				return net.velmevel.proto.AllianceType.ALLIANCE_TYPE_LIMIT;
+				return net.velmevel.proto.AllianceType.AT_APPLICATION;
 			case 2:
-				return net.velmevel.proto.AllianceType.ALLIANCE_TYPE_LOCKED;
+				return net.velmevel.proto.AllianceType.AT_CLOSE;
 			default:
-				return net.velmevel.proto.AllianceType.ALLIANCE_TYPE_OPEN;
+				return net.velmevel.proto.AllianceType.AT_OPEN;
 		}
 
 	}
@@ -247,15 +247,15 @@ public class UIAllianceSettingPanel : MonoBehaviour {
 	/// </summary>
 	public static int GetUITypeByType(net.velmevel.proto.AllianceType allianceType)
 	{
-		if(allianceType == net.velmevel.proto.AllianceType.ALLIANCE_TYPE_OPEN)
+		if(allianceType == net.velmevel.proto.AllianceType.AT_OPEN)
 		{
 			return 0;
 		}
-		else if(allianceType == net.velmevel.proto.AllianceType.ALLIANCE_TYPE_LIMIT)
+		else if(allianceType == net.velmevel.proto.AllianceType.AT_APPLICATION)
 		{
 			return 1;
 		}
-		else if(allianceType == net.velmevel.proto.AllianceType.ALLIANCE_TYPE_LOCKED)
+		else if(allianceType == net.velmevel.proto.AllianceType.AT_CLOSE)
 		{
 			return 2;
 		}

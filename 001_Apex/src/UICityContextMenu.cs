@@ -202,16 +202,16 @@ public class UICityContextMenu : MonoBehaviour
 		{
 			switch (building)
 			{
-			case BuildingType.OFFICIAL:
-			case BuildingType.BUILDING_4_TROOPS://寰宇
-			case BuildingType.BUILDING_5_MAIL://资源点坐标开处理
-			case BuildingType.BUILDING_6_DECREE://学宫
-			case BuildingType.BUILDING_7_break://军械厂
-			case BuildingType.BUILDING_8_BLACK_SHOP://黑市 
-			case BuildingType.BUILDING_9_office://将府（训练场）
-			case BuildingType.BUILDING_10_RACE://科举
-			case BuildingType.BUILDING_11_PLUNDER://洗掠
-			case BuildingType.BUILDING_12_FUN://街市
+			case BuildingType.BUILDING_CASTLE:
+			case BuildingType.BUILDING_TREASURE://寰宇
+			case BuildingType.BUILDING_FORTUNETELLER://资源点坐标开处理
+			case BuildingType.BUILDING_COURTYARD://学宫
+			case BuildingType.BUILDING_TOC://军械厂
+			case BuildingType.BUILDING_DUNGEON://黑市 
+			case BuildingType.BUILDING_EVENTAREA://将府（训练场）
+			case BuildingType.BUILDING_FORTRESS://科举
+			case BuildingType.BUILDING_SHOP://洗掠
+			case BuildingType.BUILDING_ALLIANCE://街市
 				// For the listed buildings, an update call only refreshes state; a fresh selection
 				// opens the building at once and skips the reposition below.
 				if (isUpdate)

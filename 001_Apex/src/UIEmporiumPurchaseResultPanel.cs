@@ -131,9 +131,9 @@ public class UIEmporiumPurchaseResultPanel : MonoBehaviour, IGameDialog
 	{
 		switch(resType)
 		{
-			case net.velmevel.proto.ResourceType.AMETHYST:
-			case net.velmevel.proto.ResourceType.DIAMOND:
-			case net.velmevel.proto.ResourceType.OPAL:
+			case net.velmevel.proto.ResourceType.ResFoodCurrency:
+			case net.velmevel.proto.ResourceType.ResAbilityCurrency:
+			case net.velmevel.proto.ResourceType.ResPvpTicket:
                 return PlayerMgr.Instance.GetResourceLimit(resType);
 		}
 		return 0;

@@ -71,7 +71,7 @@ public class UIGameResourcePanel : MonoBehaviour {
 		result.x += transform.localPosition.x;
 		result.y += transform.localPosition.y;
 		result.z += transform.localPosition.z;
-		UIResTipsInfo info = SnapshotUtility.GetResRateTips(ResourceType.RT_FOOD);
+		UIResTipsInfo info = SnapshotUtility.GetResRateTips(ResourceType.ResFoodCurrency);
 		GameUI.Common.ShowResTips(result , info);
 	}
 	
@@ -84,7 +84,7 @@ public class UIGameResourcePanel : MonoBehaviour {
 		result.x += transform.localPosition.x;
 		result.y += transform.localPosition.y;
 		result.z += transform.localPosition.z;
-		UIResTipsInfo info = SnapshotUtility.GetResRateTips(ResourceType.RT_PVPTICKET);
+		UIResTipsInfo info = SnapshotUtility.GetResRateTips(ResourceType.ResPvpTicket);
 		GameUI.Common.ShowResTips(result, info);
 	}
 	
@@ -105,31 +105,31 @@ public class UIGameResourcePanel : MonoBehaviour {
 		Player player = PlayerMgr.Instance.GetLocalPlayer();
 		
 		if(goldValue != null)
-			goldValue.SetPlayInfo(goldValue.lastValue, player.GetResource(ResourceType.RT_GOLD), duration , 0  ,"{0}");
+			goldValue.SetPlayInfo(goldValue.lastValue, player.GetResource(ResourceType.ResGoldCurrency), duration , 0  ,"{0}");
 		
 		if(gemValue != null)
 			gemValue.SetPlayInfo(gemValue.lastValue, player.gemCurrency, duration , 0  ,  "{0}");
 		
 		if(manaValue != null)
-			manaValue.SetPlayInfo(manaValue.lastValue , player.GetResource(ResourceType.RT_MANA), duration , 0 , "{0}");
+			manaValue.SetPlayInfo(manaValue.lastValue , player.GetResource(ResourceType.ResAbilityCurrency), duration , 0 , "{0}");
 		
 		if(pvpRatingValue != null)
 			pvpRatingValue.SetPlayInfo(pvpRatingValue.lastValue , player.rating , duration , 0 , "{0}");
 		
 		if(foodValue != null)
-			foodValue.SetPlayInfo(foodValue.lastValue, player.GetResource(ResourceType.RT_FOOD), duration , 0  ,"{0}");
+			foodValue.SetPlayInfo(foodValue.lastValue, player.GetResource(ResourceType.ResFoodCurrency), duration , 0  ,"{0}");
 		
 		if(pvpTicketValue != null)
-			pvpTicketValue.SetPlayInfo(pvpTicketValue.lastValue , player.GetResource(ResourceType.RT_PVPTICKET) , duration , 0 , "{0}");
+			pvpTicketValue.SetPlayInfo(pvpTicketValue.lastValue , player.GetResource(ResourceType.ResPvpTicket) , duration , 0 , "{0}");
 		
 		if(PvpValue != null)
-			PvpValue.SetPlayInfo(PvpValue.lastValue, player.GetResource(ResourceType.RT_KP), duration, 0, "{0}");
+			PvpValue.SetPlayInfo(PvpValue.lastValue, player.GetResource(ResourceType.ResPvpCurrency), duration, 0, "{0}");
 		
 		if(TocValue != null)
-			TocValue.SetPlayInfo(TocValue.lastValue, player.GetResource(ResourceType.RT_TOKEN), duration, 0, "{0}");
+			TocValue.SetPlayInfo(TocValue.lastValue, player.GetResource(ResourceType.ResTocCurrency), duration, 0, "{0}");
 		
 		if(AllianceValue != null)
-			AllianceValue.SetPlayInfo(AllianceValue.lastValue, player.GetResource(ResourceType.RT_ALLIANCE), duration, 0, "{0}");
+			AllianceValue.SetPlayInfo(AllianceValue.lastValue, player.GetResource(ResourceType.ResAllianceCurrency), duration, 0, "{0}");
 
 		if(raidTicketValue != null)
 		{
@@ -140,12 +140,12 @@ public class UIGameResourcePanel : MonoBehaviour {
 		}
 
 		if(foodCapacity != null)
-			foodCapacity.text = UIUtility.NumFormat(PlayerMgr.Instance.GetResourceLimit(ResourceType.RT_FOOD)) ;
+			foodCapacity.text = UIUtility.NumFormat(PlayerMgr.Instance.GetResourceLimit(ResourceType.ResFoodCurrency)) ;
 		
 		if(manaCapacity != null)
-			manaCapacity.text = UIUtility.NumFormat(PlayerMgr.Instance.GetResourceLimit(ResourceType.RT_MANA));
+			manaCapacity.text = UIUtility.NumFormat(PlayerMgr.Instance.GetResourceLimit(ResourceType.ResAbilityCurrency));
 		
 		if(pvpTicketCapacity != null)
-			pvpTicketCapacity.text = UIUtility.NumFormat(PlayerMgr.Instance.GetResourceLimit(ResourceType.RT_PVPTICKET));
+			pvpTicketCapacity.text = UIUtility.NumFormat(PlayerMgr.Instance.GetResourceLimit(ResourceType.ResPvpTicket));
 	}
 }

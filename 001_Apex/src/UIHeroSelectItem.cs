@@ -64,9 +64,9 @@ public class UIHeroSelectItem : MonoBehaviour, IDisableObfuscation
 			UIUtility.SetTexture (heroIcon, hero.icon);
 			//gray icon
 			int iconGray = 0;
-			if (hero.heroState == net.velmevel.proto.HeroState.ON_TEAM) {
+			if (hero.heroState == net.velmevel.proto.HeroState.HERO_STATE_READY) {
 				iconGray = 0;	
-			}else if (hero.heroState == net.velmevel.proto.HeroState.OWN) {
+			}else if (hero.heroState == net.velmevel.proto.HeroState.HERO_STATE_INACTIVE) {
 				iconGray = 1;
 			} else {
 				//default is others.

@@ -240,11 +240,11 @@ public class UIHeroStatLess : MonoBehaviour {
 			UIUtility.SetTexture(iconHero, info.icon);
             // 0 is owned, 1 is in inventory, and every other state is 2.
             int graystatus = 0;
-            if (info.heroState == HeroState.HERO_STATE_OWN)
+            if (info.heroState == HeroState.HERO_STATE_READY)
             {
                 graystatus = 0;
             }
-            else if (info.heroState == HeroState.HERO_STATE_INVENTORY)
+            else if (info.heroState == HeroState.HERO_STATE_INACTIVE)
             {
                 graystatus = 1;
             }
@@ -345,7 +345,7 @@ public class UIHeroStatLess : MonoBehaviour {
 			progressBarEvolve.value = (float)info.evolveCurrent / (float)info.evolveMax;
 		}
 
-        if (info.heroState == HeroState.HERO_STATE_UNLOCKED)
+        if (info.heroState == HeroState.HERO_STATE_STATUE)
         {
             if (labelEvolveUnlock != null)
             {
@@ -394,7 +394,7 @@ public class UIHeroStatLess : MonoBehaviour {
 
         // Heroes not owned always show the story panel and unlock panel, with no way to close the
         // story or add experience.
-        if (info.heroState != HeroState.HERO_STATE_OWN)
+        if (info.heroState != HeroState.HERO_STATE_READY)
         {
             NGUITools.SetActive(panelStory.gameObject, true);
             SwitchAddXPPanel(false);

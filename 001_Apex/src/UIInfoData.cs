@@ -2645,7 +2645,7 @@ public class UIStoreItemPremiumInfo
   /// <summary>
   /// 当时是否类型, 如果是 REALMONEY的格式化金额 price 为0， 相应价格从json中获取
   /// </summary>
-  public bool isRealMoney { get { return this.premiumType == GameThing.RealMoney; } }
+  public bool isRealMoney { get { return this.premiumType == GameThing.GameCashCurrency; } }
 
   /// <summary>
   /// 格式化后的价格

@@ -126,7 +126,7 @@ public class UILootToolTipsHelper : MonoBehaviour
                     newItem.colorRank = info.colorRank;
                     // Premium currency is read from the player's gem balance rather than the
                     // generic resource lookup.
-                    if (info.resourceType == ResourceType.eCASH)
+                    if (info.resourceType == ResourceType.ResNone)
                     {
                         newItem.ownCount = PlayerMgr.Instance.GetLocalPlayer().gemCurrency;
                     }

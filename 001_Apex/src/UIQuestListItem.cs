@@ -71,7 +71,7 @@ public class UIQuestListItem : MonoBehaviour
         }
         // Random quests go to claim or show depending on claim state; all others open the detail
         // view. btnTarget and btnDetail both use this handler.
-        if (m_questItem.questType == QuestType.RANDOM)
+        if (m_questItem.questType == QuestType.QUEST_TYPE_DAILY)
         {
             if (m_questItem.claim)
             {
@@ -112,7 +112,7 @@ public class UIQuestListItem : MonoBehaviour
             return;
         }
         // Only random quests claim straight from the row; other quests open the detail view.
-        if (m_questItem.questType == QuestType.RANDOM)
+        if (m_questItem.questType == QuestType.QUEST_TYPE_DAILY)
         {
             SendMessageUpwards("OnQuestItemClaimClick", m_questItem, SendMessageOptions.DontRequireReceiver);
         }

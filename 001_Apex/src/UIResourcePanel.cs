@@ -29,7 +29,7 @@ public class UIResourcePanel : MonoBehaviour
 
             ind.ResValue = res.resValue;
 
-            if (res.resType == ResourceType.RT_HONOR)
+            if (res.resType == ResourceType.ResPvpCurrency)
             {
                 ind.CapacityValue = res.capacity;
             }

@@ -97,19 +97,19 @@ public class UIStoreItem : MonoBehaviour
         int amount = 0;
         switch (currency) {
             case CurrencyType.GoldCurrency:
-                amount = player.GetResource(net.velmevel.proto.ResourceType.RT_GOLD);
+                amount = player.GetResource(net.velmevel.proto.ResourceType.ResGoldCurrency);
                 break;
             case CurrencyType.GemCurrency:
                 amount = player.gemCurrency;
                 break;
             case CurrencyType.PvpCurrency:
-                amount = player.GetResource(net.velmevel.proto.ResourceType.RT_PVP_EXPERIENCE);
+                amount = player.GetResource(net.velmevel.proto.ResourceType.ResPvpCurrency);
                 break;
             case CurrencyType.TocCurrency:
-                amount = player.GetResource(net.velmevel.proto.ResourceType.RT_GAUNTLET_POINTS);
+                amount = player.GetResource(net.velmevel.proto.ResourceType.ResTocCurrency);
                 break;
             case CurrencyType.AllianceCurrency:
-                amount = player.GetResource(net.velmevel.proto.ResourceType.RT_ALLIANCE_POINTS);
+                amount = player.GetResource(net.velmevel.proto.ResourceType.ResAllianceCurrency);
                 break;
             default:
                 return true;

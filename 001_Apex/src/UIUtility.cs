@@ -158,11 +158,11 @@ public class UIUtility
     {
         switch (type)
         {
-            case UnitType.Infantry:
+            case UnitType.INFANTRY:
                 return "INFANTRY";
-            case UnitType.Cavalry:
+            case UnitType.CAVALRY:
                 return "CAVALRY";
-            case UnitType.Ranged:
+            case UnitType.ARCHER:
                 return "RANGED";
             default:
                 // Returns null for any other unit type, so callers must check before using it as a
@@ -181,7 +181,7 @@ public class UIUtility
     /// </summary>
     public static string GetResourceTypeIcon(ResourceType type)
     {
-        if (type == ResourceType.None)
+        if (type == ResourceType.ResNone)
         {
             return string.Empty;
         }

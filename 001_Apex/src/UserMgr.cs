@@ -269,7 +269,7 @@ public class UserMgr
         MessageBody body = new MessageBody();
         body.userOptionSettings = optionSettings;
 
-        ONetworkClient.Instance.RequestServer(MessageId.MSG_USER_OPTION_SETTINGS, body);
+        ONetworkClient.Instance.RequestServer(MessageId.MSG_USER_OPTION_SETTINGS_CHANGE_REQ, body);
     }
 
     public void LoadUserSettings(UserSettings settings)
