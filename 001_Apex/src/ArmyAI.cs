@@ -481,7 +481,7 @@ public class ArmyAI : MonoBehaviour
 
 				if (CurrentTarget != null)
 				{
-					if (ability.AbilityData.BehaviorType == AbilityBehaviorType.ABT_Melee)
+					if (ability.AbilityData.BehaviorType == AbilityBehaviorType.ENEMY)
 					{
 						Vector3 targetPosition = TargetMgr.Instance.GetSlotPosition(CurrentTarget.Target, CurrentTarget.SlotNum);
 
@@ -552,7 +552,7 @@ public class ArmyAI : MonoBehaviour
 			else
 			{
 				// Zero ids report to the combat manager that this army has no target.
-				CombatMgr.Instance.SetArmyTarget(MyArmy.ArmyId, 0, 0, CombatPairType.COMBAT_PAIR_MATCHED);
+				CombatMgr.Instance.SetArmyTarget(MyArmy.ArmyId, 0, 0, CombatPairType.COMBAT_PAIR_NONE);
 			}
 		}
 	}

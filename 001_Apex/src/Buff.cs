@@ -106,7 +106,7 @@ public class Buff
         {
             if (!m_procTrigger.CanBePolled)
             {
-                if (m_behaviorData.PayloadAction == AbilityPayloadAction.ABPA_DirectFire)
+                if (m_behaviorData.PayloadAction == AbilityPayloadAction.PAYLOAD_ACTION_PROC)
                 {
                     // A proc payload needs a trigger that Update can poll or that something
                     // outside calls through EnableProcPayload; this logs when neither path can
@@ -207,21 +207,21 @@ public class Buff
             return;
 
         // first behavior flow; no trigger, remove the buff
-        if (m_behaviorData.BuffTrigger == AbilityBuffTriggerType.ABTT_Invalid)
+        if (m_behaviorData.BuffTrigger == AbilityBuffTriggerType.ABTT_None)
         {
             // With no trigger the buff asks to be removed on its first state check; DetachBuff
             // does nothing unless the buff is active.
             DetachBuff();
         }
         // second behavior flow; activate as soon as the target is acquired
-        else if (m_behaviorData.BuffTrigger == AbilityBuffTriggerType.ABTT_None)
+        else if (m_behaviorData.BuffTrigger == AbilityBuffTriggerType.BUFF_TYPE_ON_TARGET_ACQUIRE)
         {
             // if this is not active, then we should set it to active
             if (!Active)
                 AttachBuff();
         }
         // third behavior flow; activate once the trigger fires
-        else if (m_behaviorData.BuffTriggerAction == AbilityBuffTriggerAction.ABTA_Enable)
+        else if (m_behaviorData.BuffTriggerAction == AbilityBuffTriggerAction.ABTA_Disable)
         {
             // if this is not active, see if we met the condition to turn this buff on
             if (!Active)
@@ -233,7 +233,7 @@ public class Buff
             }
         }
         // fourth behavior flow; stay active until the trigger fires, then remove
-        else if (m_behaviorData.BuffTriggerAction == AbilityBuffTriggerAction.ABTA_Disable)
+        else if (m_behaviorData.BuffTriggerAction == AbilityBuffTriggerAction.BUFF_ACTION_REMOVE)
         {
             // if this is active, see if we met the condition to turn it off
             if (Active)
@@ -309,7 +309,7 @@ public class Buff
         if (m_procTrigger == null)
             return false;
 
-        if (e == AbilityBuffTriggerType.ABTT_Invalid || e == AbilityBuffTriggerType.ABTT_None)
+        if (e == AbilityBuffTriggerType.ABTT_None || e == AbilityBuffTriggerType.BUFF_TYPE_ON_TARGET_ACQUIRE)
         {
             return false;
         }
@@ -321,7 +321,7 @@ public class Buff
     /// </summary>
     public void EnableProcPayload()
     {
-        if (m_behaviorData.PayloadAction == AbilityPayloadAction.ABPA_DirectFire)
+        if (m_behaviorData.PayloadAction == AbilityPayloadAction.PAYLOAD_ACTION_PROC)
         {
             FireProcPayload();
             ResetProcTrigger();
@@ -532,7 +532,7 @@ public class Buff
         if (!m_payloadFxPack.HasBuffColor)
             return;
 
-        SetColor(m_target, m_payloadFxPack.BuffColor);
+        SetColor(m_target.ICO_Transform, m_payloadFxPack.BuffColor);
     }
 
     private void RevertBuffColor()
@@ -540,7 +540,7 @@ public class Buff
         if (!m_payloadFxPack.HasBuffColor)
             return;
 
-        SetColor(m_target, AbilityDataFXPack.DEFAULT_COLOR);
+        SetColor(m_target.ICO_Transform, AbilityDataFXPack.DEFAULT_COLOR);
     }
 
     /// <summary>
@@ -578,24 +578,46 @@ public class Buff
         
         switch (stat)
         {
-            case AbilityBuffStat.ABU_Stun:
+            case AbilityBuffStat.ABILITY_BUFF_STAT_SEDATED:
+                return UIUtility.GetLocal(j.FormFactory.ListBuilder(28446), false);
+            case AbilityBuffStat.ABILITY_BUFF_STAT_SILENCE:
+                return UIUtility.GetLocal(j.FormFactory.ListBuilder(28527), false);
+
+            case AbilityBuffStat.ABILITY_BUFF_STAT_ROOT:
+                return UIUtility.GetLocal(j.FormFactory.ListBuilder(28600), false);
+
+            case AbilityBuffStat.ABILITY_BUFF_STAT_STUN:
                 return UIUtility.GetLocal(j.FormFactory.ListBuilder(28655), false);
-            case AbilityBuffStat.ABU_Speed:
+            case AbilityBuffStat.ABILITY_BUFF_STAT_IMMUNE:
+                return UIUtility.GetLocal(j.FormFactory.ListBuilder(28712), false);
+
+            case AbilityBuffStat.ABILITY_BUFF_STAT_DAMAGE_CHARACTER:
+                return UIUtility.GetLocal(j.FormFactory.ListBuilder(28773), false);
+
+            case AbilityBuffStat.ABILITY_BUFF_STAT_MVMT_CONTROL:
+                return UIUtility.GetLocal(j.FormFactory.ListBuilder(28840), false);
+
+            case AbilityBuffStat.ABILITY_BUFF_STAT_MOVEMENT_SPEED:
                 return UIUtility.GetLocal(j.FormFactory.ListBuilder(28905), false);
-            case AbilityBuffStat.ABU_BasicAttackCycleTime:
+            case AbilityBuffStat.ABILITY_BUFF_STAT_ATTACK_SPEED:
                 return UIUtility.GetLocal(j.FormFactory.ListBuilder(28962), false);
 
-            case AbilityBuffStat.ABU_Turtle:
+            case AbilityBuffStat.ABILITY_BUFF_STAT_DEFENSIVE_BUFF:
                 return UIUtility.GetLocal(j.FormFactory.ListBuilder(29023), false);
 
-            case AbilityBuffStat.ABU_PhysPwr:
+            case AbilityBuffStat.ABILITY_BUFF_STAT_POWER:
                 return UIUtility.GetLocal(j.FormFactory.ListBuilder(29070), false);
 
-            case AbilityBuffStat.ABU_PhysDef:
+            case AbilityBuffStat.ABILITY_BUFF_STAT_DEFENSE:
                     return UIUtility.GetLocal(j.FormFactory.ListBuilder(29137), false);
-            case AbilityBuffStat.ABU_BasicAttackDamage:
+            case AbilityBuffStat.ABILITY_BUFF_STAT_ATTACK:
                 return UIUtility.GetLocal(j.FormFactory.ListBuilder(29196), false);
 
+            case AbilityBuffStat.ABILITY_BUFF_STAT_OVERLAY:
+                return UIUtility.GetLocal(j.FormFactory.ListBuilder(29259), false);
+
+            case AbilityBuffStat.ABILITY_BUFF_STAT_BLEED:
+                return UIUtility.GetLocal(j.FormFactory.ListBuilder(29304), false);
             default:
                 return string.Empty;
         }
