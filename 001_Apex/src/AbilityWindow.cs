@@ -1,4 +1,3 @@
-using o3;
 using net.velmevel.proto;
 using System;
 using UnityEngine;

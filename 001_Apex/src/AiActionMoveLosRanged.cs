@@ -2,7 +2,6 @@ using UnityEngine;
 using BehaviorDesigner.Runtime;
 using BehaviorDesigner.Runtime.Tasks;
 using Apex.PathFinding;
-using Renrebex.Scripting;
 
 public partial class AiActionMoveLosRanged : IAiActionMoveLos
 {

@@ -2,7 +2,6 @@ using UnityEngine;
 
 using BehaviorDesigner.Runtime;
 using BehaviorDesigner.Runtime.Tasks;
-using Renrebex.Scripting;
 
 [TaskCategory("WarTide/AI")]
 public class AiActionRetreat : Action

@@ -27,7 +27,7 @@ public class ClientControl : MonoBehaviour
     /// </summary>
     public event Action<GameMode, GameMode> onGameModeChanged;
 
-    private GameMode m_gameMode = GameMode.None;
+    private GameMode m_gameMode = GameMode.GAMEMODE_NONE;
     private IClientState m_state;
     private Action m_onChanged;
     private bool m_coreReady;
@@ -132,7 +132,7 @@ public class ClientControl : MonoBehaviour
         IsReady = true;
         Debug.Log("[ClientControl] player data of " + player.name + " received");
 
-        if (ForceGameMode != GameMode.None && ForceGameMode != GameMode.Manor)
+        if (ForceGameMode != GameMode.GAMEMODE_NONE && ForceGameMode != GameMode.GAMEMODE_MANOR)
         {
             ChangeGameMode(ForceGameMode);
         }
@@ -189,11 +189,11 @@ public class ClientControl : MonoBehaviour
 
     private static IClientState StateOf(GameMode mode)
     {
-        if (mode == GameMode.Manor)
+        if (mode == GameMode.GAMEMODE_MANOR)
         {
             return ManorMgr.Instance;
         }
-        if (mode == GameMode.Crusader)
+        if (mode == GameMode.GAMEMODE_CRUSADER)
         {
             return CrusaderMgr.Instance;
         }

@@ -2,7 +2,6 @@ using System;
 using net.velmevel.proto;
 using UnityEngine;
 using j;
-using i;
 
 public class EventProviderMgr : IGameEventHandler {
 	#region Fields

@@ -3,7 +3,6 @@ using net.velmevel.proto;
 using j;
 using System.Collections.Generic;
 using System;
-using i;
 
 /// <summary>
 /// Event trigger mgr.

@@ -1,7 +1,5 @@
 using UnityEngine;
 using net.velmevel.proto;
-using UnityEngine.UI;
-using UnityEngine.EventSystems;
 
 /// <summary>
 /// Armory info dialog that adds the current capacity to the base building info.

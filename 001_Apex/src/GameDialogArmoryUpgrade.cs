@@ -1,7 +1,5 @@
 using UnityEngine;
 using net.velmevel.proto;
-using UnityEngine.UI;
-using UnityEngine.EventSystems;
 
 /// <summary>
 /// Armory upgrade dialog that shows current capacity, the gain from upgrading, and any newly

@@ -1,7 +1,5 @@
 using UnityEngine;
 using net.velmevel.proto;
-using UnityEngine.UI;
-using UnityEngine.EventSystems;
 
 /// <summary>
 /// Barrack dialog that refreshes once per second and shows troop capacity and training status.

@@ -1,7 +1,5 @@
 using UnityEngine;
 using net.velmevel.proto;
-using UnityEngine.UI;
-using UnityEngine.EventSystems;
 
 /// <summary>
 /// Confirmation dialog that re-reads barrack info every second and closes itself once training is

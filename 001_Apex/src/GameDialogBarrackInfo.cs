@@ -1,6 +1,5 @@
 using UnityEngine;
 using net.velmevel.proto;
-using UnityEngine.UI;
 
 public class GameDialogBarrackInfo : GameDialogBuildingInfo
 {

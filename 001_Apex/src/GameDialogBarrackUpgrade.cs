@@ -1,7 +1,5 @@
 using UnityEngine;
 using net.velmevel.proto;
-using UnityEngine.UI;
-using UnityEngine.EventSystems;
 
 public class GameDialogBarrackUpgrade : GameDialogBuildingUpgrade
 {

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using ClientServerCommon;
 using I2.Loc;
 
 /// <summary>

@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using net.velmevel.proto;
 using j;
-using i;
 
 public class ResEventAction 
 {

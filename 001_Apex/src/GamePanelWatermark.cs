@@ -1,7 +1,5 @@
 using UnityEngine;
-using ONetCore;
 using System.Collections;
-using OutOfLine;
 using System.Collections.Generic;
 
 public class GamePanelWatermark : MonoBehaviour

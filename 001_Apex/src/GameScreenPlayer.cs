@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using GameDataCollection;
 
 /// <summary>
 /// Player profile screen: statistics, name and portrait editor, settings. Behaviour stats arrive

@@ -1,6 +1,4 @@
-using Apollo;
 using net.velmevel.proto;
-using net.velmevel.proto.quest;
 using UnityEngine;
 
 /// <summary>

@@ -1,4 +1,3 @@
-using Apollo;
 using net.velmevel.proto;
 using System;
 using System.Collections.Generic;

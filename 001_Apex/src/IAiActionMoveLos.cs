@@ -1,4 +1,3 @@
-using Apollo;
 using BehaviorDesigner.Runtime;
 using BehaviorDesigner.Runtime.Tasks;
 using net.velmevel.proto;

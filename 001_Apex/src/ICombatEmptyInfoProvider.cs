@@ -1,4 +1,3 @@
-using Apollo;
 using net.velmevel.proto;
 
 /// <summary>

@@ -1,7 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
 using System;
-using Apollo;
 using UnityEngine;
 using net.velmevel.proto;
 

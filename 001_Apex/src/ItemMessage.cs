@@ -1,9 +1,6 @@
 using UnityEngine;
 
 using net.velmevel.proto;
-using POpt = net.velmevel.proto.MessageOptimizer;
-using PLog = LegionLog;
-using PBtr = net.velmevel.preCalc.proto.BattleTranscript;
 
 /// <summary>
 /// Builds and sends item, chest and key requests, and applies the server's item and chest updates

@@ -4,7 +4,6 @@
  * object and sets that flag.
  */
 using UnityEngine;
-using UnityEngine.UI;
 
 public class MouseDragHelper : MonoBehaviour
 {

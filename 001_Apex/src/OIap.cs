@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using UnityEngine;
 
 using net.velmevel.proto;
-using POpt = net.velmevel.proto.MessageOptimizer;
 
 /// <summary>
 /// Static facade over one pluggable store. Callers register a ServiceProvider, call Init, then Buy,

@@ -5,7 +5,6 @@
  * in Awake and, with zoom on, the default field of view.
  */
 using UnityEngine;
-using UnityEngine.UI;
 
 public class OrbitCamera : MonoBehaviour
 {

@@ -1,4 +1,3 @@
-using com.calrezo.gdocs;
 using net.velmevel.proto;
 using System;
 using System.Collections.Generic;

@@ -3,7 +3,6 @@
  * outline colour, and removes itself at once when its object is deselected.
  */
 using UnityEngine;
-using UIControls;
 
 public class ShowOutline : MaterialModifier, IDisableObfuscation
 {

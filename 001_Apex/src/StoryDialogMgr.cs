@@ -1,5 +1,4 @@
 using UnityEngine;
-using SharedLib;
 
 public class StoryDialogMgr : MonoBehaviour {
     public delegate void StoryDialogTapCB();

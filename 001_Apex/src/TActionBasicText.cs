@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 
 
-using ExtensionMethods;
 
 /// <summary>
 /// Shared base for tutorial text steps: shows localized text with typewriter output, optional

@@ -1,8 +1,3 @@
-using Assets.Scripts;
-using Assets.Scripts.Model;
-using Assets.Scripts.Model.Combat;
-using Assets.Scripts.Model.Combat.Geom;
-using Assets.Scripts.Model.Map;
 using UnityEngine;
 using System.Collections.Generic;
 using NetCombatPairType = net.velmevel.proto.CombatPairType;

@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using j;
-using i;
 
 // Provides functions to add trajectory to normal unity gameobjects & fire events when they reach their target.
 public class TrajectoryHelper : MonoBehaviour

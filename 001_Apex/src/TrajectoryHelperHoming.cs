@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using j;
-using i;
 
 /*
  * Provides an easy means to attach straight-line movement to projectiles, which will track a target's position.

@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using j;
-using i;
 
 /*
  * Use Launch() to cast an object into the air (ie, to launch a pod at end-of-mission)...

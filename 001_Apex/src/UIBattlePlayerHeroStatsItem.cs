@@ -1,6 +1,4 @@
 using net.velmevel.proto;
-using SkillDamageType = net.velmevel.proto.SkillDamageType;
-using SkillEffectType = net.velmevel.proto.SkillEffectType;
 using PB = net.velmevel.proto;
 
 /// <summary>

@@ -1,4 +1,3 @@
-using OutcastGame.Utils;
 using UnityEngine;
 
 /// <summary>

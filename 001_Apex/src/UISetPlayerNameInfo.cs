@@ -1,5 +1,4 @@
 using UnityEngine;
-using PW;
 
 /// <summary>
 /// Passby callbacks for setting a player name. The confirm callback receives the entered name.
