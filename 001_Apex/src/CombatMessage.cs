@@ -68,9 +68,10 @@ public static class CombatMessage
         SendCombatInitReq(req);
     }
 
-    public static void SendCombatOpponentListReq()
+    public static void SendCombatOpponentListReq(bool isGetCurrent = false)
     {
         MsgCombatOpponentListReq req = new MsgCombatOpponentListReq();
+        req.isGetCurrent = isGetCurrent;
         MessageBody body = new MessageBody();
         body.combatOpponentListReq = req;
         PreCalcClient.RequestServer(MessageId.MSG_COMBAT_OPPONENT_LIST_REQ, body);

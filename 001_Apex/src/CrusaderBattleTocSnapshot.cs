@@ -86,7 +86,7 @@ public class CrusaderBattleTocSnapshot : ITocInfoProvider
                         CrusaderHero cHero = crusader.levelState.Find(item => item.id == h.id);
                         if (cHero != null)
                         {
-                            state = cHero.defeat ? HeroItemStatus.Curse : HeroItemStatus.Normal;
+                            state = cHero.defeat ? HeroItemStatus.Dead : HeroItemStatus.Common;
                             // hpRate is scaled by 10000; e.g. 7500 gives 0.75 health.
                             hp = cHero.hpRate / 10000.0f;
                         }

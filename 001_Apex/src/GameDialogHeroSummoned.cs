@@ -109,8 +109,8 @@ public class GameDialogHeroSummoned : MonoBehaviour, IGameDialog, IModelViewerHo
             // Passes this dialog as the host, so the viewer can call back SetupViewport.
             HeroSummonedViewer.Instance.SetViewport(this);
             bool fullscreen;
-            // Statues load with the HeroStatue type and all other summons with HeroSummon.
-            HeroSummonedViewer.Instance.SetHero(info.model, info.statue ? CharacterDef.LoadType.HeroStatue : CharacterDef.LoadType.HeroSummon, out fullscreen);
+            // Statues load with the Statue type and all other summons with Summoned.
+            HeroSummonedViewer.Instance.SetHero(info.model, info.statue ? CharacterDef.LoadType.Statue : CharacterDef.LoadType.Summoned, out fullscreen);
         }
 
         SoundMgr.PlayUISound("new_hero_summoned");

@@ -327,7 +327,7 @@ public class GameScreenBasicEditTeam : MonoBehaviour, IGameScreen
                 if (item.heroID == heroID)
                 {
                     item.SetClickable(true);
-					item.SetStatus(selected ? HeroItemStatus.Recruit : HeroItemStatus.Common);
+					item.SetStatus(selected ? HeroItemStatus.Selected : HeroItemStatus.Common);
                 }
             }
         }

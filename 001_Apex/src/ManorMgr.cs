@@ -842,7 +842,9 @@ public class ManorMgr : MonoBehaviour, IClientState, ITask, ICancelable, ICityIn
         bool isIdle = true;
         switch (info.status)
         {
-        case UIBuildingStatus.Busy:
+        case UIBuildingStatus.Upgrading:
+        case UIBuildingStatus.Training:
+        case UIBuildingStatus.UpgradingAndTraining:
             isIdle = false;
             break;
         default:

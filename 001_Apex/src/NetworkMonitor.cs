@@ -68,7 +68,7 @@ public class NetworkMonitor
 			var connecting = new UIConnectingInfo { text = FirstRequestInfo };
 			var result = GameUI.OpenDialog(DialogFormID.Connecting, connecting, string.Empty);
 			// Close is called later only if this open succeeded or was queued.
-			if (result == GameUI.OpenDialogResult.Succeeded || result == GameUI.OpenDialogResult.Queued)
+			if (result == GameUI.OpenDialogResult.Success || result == GameUI.OpenDialogResult.Queued)
 				mLogCollection = true;
 		}
 		else if (mLogCollection)

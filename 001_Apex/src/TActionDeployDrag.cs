@@ -291,7 +291,7 @@ public class TActionDeployDrag : TActionBasicText
         
         base.LoadFrom(ss, tabName, row);
         // default settings
-        m_style = string.IsNullOrEmpty(m_portrait) ? UITutorialText.Style.NoPortrait : UITutorialText.Style.HavePortrait;
+        m_style = string.IsNullOrEmpty(m_portrait) ? UITutorialText.Style.Text : UITutorialText.Style.TextWithPortrait;
     }
 
     public override void OnEventTrigger(TutorialEventTrigger inTrigger)

@@ -13,6 +13,9 @@ namespace j
 	{
 		internal static byte[] rootValues;
 
+		// The armory sheet ArmoryMgr loads; the code names it nowhere else, so it is the constant's own name.
+		internal const string ArmoryList = "ArmoryList";
+
 		static FormFactory()
 		{
 			if (rootValues == null)
