@@ -200,8 +200,6 @@ public class Army : MonoBehaviour, ICombatObject, IDeployOccupier, IArmySoundEve
 
 	public Army CurrentTarget { get; private set; }
 
-	public int CurrentTargetSlot { get; private set; }
-
 	public UICombatArmyStatus GetCombatStatus()
 	{
 		UICombatArmyStatus status = new UICombatArmyStatus();
@@ -285,7 +283,7 @@ public class Army : MonoBehaviour, ICombatObject, IDeployOccupier, IArmySoundEve
 			m_commander.LoadFrom(hero.Def);
 		}
 
-		for (int slot = 0; slot < hero.Def.ability.Count && slot < hero.info.abilityLevels.Count; slot++)
+		for (int slot = 0; slot < hero.Def.ability.Length && slot < hero.info.abilityLevels.Count; slot++)
 		{
 			string abilityName = hero.Def.ability[slot];
 			if (string.IsNullOrEmpty(abilityName) || hero.info.abilityLevels[slot] <= 0 || AbilityData.GetAbilityData(abilityName) == null)
@@ -342,7 +340,10 @@ public class Army : MonoBehaviour, ICombatObject, IDeployOccupier, IArmySoundEve
 		{
 			passive.Start(ICO_Commander, this);
 		}
-		m_ai.BeginCombat();
+		if (HasAITree)
+		{
+			m_ai.BeginCombat();
+		}
 		UpdateHUD();
 	}
 
@@ -352,7 +353,10 @@ public class Army : MonoBehaviour, ICombatObject, IDeployOccupier, IArmySoundEve
 	public void EndCombat()
 	{
 		ClearPath();
-		m_ai.EndCombat();
+		if (HasAITree)
+		{
+			m_ai.EndCombat();
+		}
 		if (ICO_OnEndCombat != null)
 		{
 			ICO_OnEndCombat();
@@ -420,6 +424,15 @@ public class Army : MonoBehaviour, ICombatObject, IDeployOccupier, IArmySoundEve
 			m_commander.SetCurrentRotation(direction);
 		}
 		return (destination - Position).magnitude <= k_arriveDistance;
+	}
+
+	/// <summary>
+	/// False for an army whose AI got no behaviour tree; such an army only does what the commands
+	/// tell it.
+	/// </summary>
+	private bool HasAITree
+	{
+		get { return m_ai != null && m_ai.MyArmy == this; }
 	}
 
 	private void StartMoving()
@@ -499,7 +512,6 @@ public class Army : MonoBehaviour, ICombatObject, IDeployOccupier, IArmySoundEve
 	public void SetTargetInfo(Army target, int slotNum, CombatPairType pairType)
 	{
 		CurrentTarget = target;
-		CurrentTargetSlot = slotNum;
 		m_flankBonus = pairType == CombatPairType.COMBAT_PAIR_FLANK ? FlankBonus.FLANK_BONUS_FLANK : FlankBonus.FLANK_BONUS_NONE;
 	}
 
@@ -603,7 +615,15 @@ public class Army : MonoBehaviour, ICombatObject, IDeployOccupier, IArmySoundEve
 
 		if (Stats.CurrentHp <= 0)
 		{
-			m_ai.Die();
+			// The AI's tree plays the death out; an army without one dies at once.
+			if (HasAITree)
+			{
+				m_ai.Die();
+			}
+			else
+			{
+				CombatMgr.Instance.Die(ArmyId);
+			}
 		}
 	}
 
@@ -732,7 +752,10 @@ public class Army : MonoBehaviour, ICombatObject, IDeployOccupier, IArmySoundEve
 		{
 			soldier.Die();
 		}
-		m_ai.HasDied();
+		if (HasAITree)
+		{
+			m_ai.HasDied();
+		}
 		if (onDeath != null)
 		{
 			onDeath(UnitType.ToString());
@@ -970,7 +993,7 @@ public class Army : MonoBehaviour, ICombatObject, IDeployOccupier, IArmySoundEve
 	/// </summary>
 	public int ICO_GetAbilityLevel(string abilityName)
 	{
-		int slot = MyHero.Def.ability.IndexOf(abilityName);
+		int slot = Array.IndexOf(MyHero.Def.ability, abilityName);
 		return slot >= 0 && slot < MyHero.info.abilityLevels.Count ? MyHero.info.abilityLevels[slot] : 0;
 	}
 
