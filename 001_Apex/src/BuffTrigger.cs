@@ -91,7 +91,7 @@ public class BuffTrigger
     {
         switch (type)
         {
-            case AbilityBuffTriggerType.BUFF_TYPE_ON_TARGET_ACQUIRE:
+            case AbilityBuffTriggerType.ABTT_None:
                 return new BuffTriggerStub(behaviorData, initiator, target, payloadId, param, isRetriggerable);
             case AbilityBuffTriggerType.ABTT_OwnerTakesDamage:
                 return new BuffTriggerOwnerTakesDamage(behaviorData, initiator, target, payloadId, param, isRetriggerable);

@@ -282,8 +282,7 @@ public static class CombatCalculator
     /// <param name="behaviorData">Behavior data.</param>
     public static bool IsPhysicalDamage(AbilityDataBehavior behaviorData)
     {
-        // Damage over time counts as physical here, so it uses physical penetration and defense.
-        return behaviorData.DamageType == AbilityDamageType.ADT_Physical || behaviorData.DamageType == AbilityDamageType.PhysicalOverTime;
+        return behaviorData.DamageType == AbilityDamageType.ADT_Physical;
     }
 
     /// <summary>
@@ -293,7 +292,7 @@ public static class CombatCalculator
     /// <param name="behaviorData">Behavior data.</param>
     public static bool IsMagicalDamage(AbilityDataBehavior behaviorData)
     {
-        return behaviorData.DamageType == AbilityDamageType.ADT_Magical || behaviorData.DamageType == AbilityDamageType.MagicalOverTime;
+        return behaviorData.DamageType == AbilityDamageType.ADT_Magical;
     }
 
     public static bool IsTrueDamage(AbilityDataBehavior behaviorData)
@@ -308,12 +307,12 @@ public static class CombatCalculator
 
     private static bool IsDamageOverTime(AbilityDataBehavior behaviorData)
     {
-        return behaviorData.DamageType == AbilityDamageType.PhysicalOverTime || behaviorData.DamageType == AbilityDamageType.MagicalOverTime;
+        return false;
     }
 
     private static bool IsAreaDamage(AbilityDataBehavior behaviorData)
     {
-        return behaviorData.DamageType == AbilityDamageType.PhysicalArea || behaviorData.DamageType == AbilityDamageType.MagicalArea;
+        return false;
     }
 
     /// <summary>

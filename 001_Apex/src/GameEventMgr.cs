@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using net.velmevel.proto;
 using j;
-using i;
 
 public class ResEventAction 
 {
@@ -32,7 +31,7 @@ public class ResEventAction
 public class ResEventInfo
 {
 	public string eventID = string.Empty;
-	public EventStartType startType = EventStartType.EST_DELAY;
+	public EventStartType startType = EventStartType.DayOfWeek;
 	public string startTime = string.Empty;
 	public int keepTime;
 
@@ -177,7 +176,7 @@ public class GameEventMgr : MonoBehaviour
 
 	public static void SendEventDataReq()
 	{
-		ONetworkClient.Instance.RequestServer(MessageId.EVENT_DATA_REQ, null);
+		ONetworkClient.Instance.RequestServer(MessageId.MSG_EVENT_DATA_REQ, null);
 	}
 
 	public static void HandleEventDataRsq(MsgEventDataRsp rsp)

@@ -1,4 +1,3 @@
-using com.calrezo.gdocs;
 using net.velmevel.proto;
 using System;
 using System.Collections.Generic;
@@ -17,7 +16,7 @@ public class RealmAmbush : RealmBase
 
     public RealmAmbush()
     {
-        Mode = RealmMode.RAMBUSH;
+        Mode = RealmMode.REALM_MODE_AMBUSH;
 
         // Starts empty so lookups before LoadData return false or null instead of throwing.
         m_ambushInfo = new List<RealmAmbushInfo>();
@@ -39,7 +38,7 @@ public class RealmAmbush : RealmBase
         if(rai != null)
         {
             // Always asks for the EASY difficulty data regardless of any other setting.
-            return Encounters.Instance.GetEncounterData(rai.EncounterId, CampaignDifficulty.EASY);
+            return Encounters.Instance.GetEncounterData(rai.EncounterId, CampaignDifficulty.CampaignDifficultyNormal);
         }
 
         return null;
@@ -79,7 +78,7 @@ public class RealmAmbush : RealmBase
     /// </summary>
     public override void GetFinalResults(out CombatResult result, out int score, out float progress)
     {
-        result = CombatResult.COMBAT_RESULT_UNKNOWN;
+        result = CombatResult.CombatResult_Unknown;
         score = 0;
         progress = 0.0f;
     }
