@@ -31,6 +31,13 @@ public class GameUI
     private const string DIALOG_MESSAGE_TOP = "MessageTop";
     private const string DIALOG_PROMPT = "Prompt";
 
+    // The crusader screens' names: home is the root screen ContextUI opens with the campaign map
+    // snapshot, the edit-team screen is the one that takes a CrusaderEditTeamSnapshot, and the rule
+    // dialog is the one GameDialogRule names.
+    public const string HOME = "Campaign";
+    public const string EDIT_TEAM = Constants.SwitchScreenToCrusaderScreen;
+    public const string RULE = "Rule";
+
     /// <summary>
     /// Only ChangeUIStatus writes this, and only after objects are registered, so it can stay true
     /// while nothing is registered.

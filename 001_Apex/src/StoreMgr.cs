@@ -63,6 +63,8 @@ public class StoreMgr : MonoBehaviour, IDisableObfuscation
     public const string S_PVP_STORE_NAME = "BattleStore";
 	public const string ALLIANCE_STORE_NAM = "AllianceStore";
     public const string TOC_STORE_NAME = "ChampionStore";
+    // The crusader (TOC) mode redeems its points in the TOC store.
+    public const string TAB_EXCHANGE = TOC_STORE_NAME;
     public const string NORMAL_MERCHANT_NAME = "ItemStore";
 
 	public Dictionary<string, MerchantSelectHelper> merchantObjectList = new Dictionary<string, MerchantSelectHelper>();
