@@ -20,7 +20,7 @@ public class NetworkMonitor
 	/// Root messages are those which are sent out by server directly without request from client
 	/// </summary>
 	private static MessageId[] rootValues = new MessageId[] {
-		MessageId.SC_REQ,
+		MessageId.MSG_PLAYER_PUSH_EVENT_NTY,
 	};
 
 	#endregion
@@ -68,7 +68,7 @@ public class NetworkMonitor
 			var connecting = new UIConnectingInfo { text = FirstRequestInfo };
 			var result = GameUI.OpenDialog(DialogFormID.Connecting, connecting, string.Empty);
 			// Close is called later only if this open succeeded or was queued.
-			if (result == GameUI.OpenDialogResult.Succeeded || result == GameUI.OpenDialogResult.Queued)
+			if (result == GameUI.OpenDialogResult.Success || result == GameUI.OpenDialogResult.Queued)
 				mLogCollection = true;
 		}
 		else if (mLogCollection)
