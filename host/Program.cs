@@ -47,6 +47,9 @@ namespace Host
             UnityEngine.Host.SetFolders(game, Path.Combine(local, "Persistent"), Path.Combine(local, "StreamingAssets"),
                 Path.Combine(local, "Temp"), Path.Combine(game, "Resources"));
             Application.srcValue = srcValue;
+            // The game's string table is embedded by the engine's build, which is not here: a blank one
+            // (every string empty) stands in for it.
+            UnityEngine.Host.SetMissingResource(File.ReadAllBytes(Path.Combine(game, "Resources", "blank_string_table.bytes")));
 
             // The first scene: the launcher, which loads the two below.
             UnityEngine.Host.AddScene("Start", () => Add("GameLauncher", "GameLauncher"));

@@ -19,7 +19,7 @@ using System.Reflection;
 
 namespace UnityEngine
 {
-    public static class Host
+    public static partial class Host
     {
         sealed class Invocation
         {
