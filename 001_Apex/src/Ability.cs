@@ -312,7 +312,7 @@ public partial class Ability : IFXAnimControlOwner
         }
 
 		//energy costs are handled here
-		if (CombatMgr.Instance.GetCombatMode () != GameMode.GM_Tutorial) 
+		if (CombatMgr.Instance.CurrentBattleMode != BattleMode.BATTLE_MODE_TUTORIAL) 
 		{
 			// Spending with the reservation tag settles the earlier ReserveEnergyCost. In tutorial
 			// mode nothing is spent, yet the tag and reserved flag are still cleared below, so a

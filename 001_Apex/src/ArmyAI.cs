@@ -481,7 +481,7 @@ public class ArmyAI : MonoBehaviour
 
 				if (CurrentTarget != null)
 				{
-					if (ability.AbilityData.BehaviorType == AbilityBehaviorType.ENEMY)
+					if (ability.AbilityData.BehaviorType == AbilityBehaviorType.ABT_Active)
 					{
 						Vector3 targetPosition = TargetMgr.Instance.GetSlotPosition(CurrentTarget.Target, CurrentTarget.SlotNum);
 

@@ -106,7 +106,7 @@ public class Buff
         {
             if (!m_procTrigger.CanBePolled)
             {
-                if (m_behaviorData.PayloadAction == AbilityPayloadAction.PAYLOAD_ACTION_PROC)
+                if (m_behaviorData.PayloadAction == AbilityPayloadAction.ABPA_DirectFire)
                 {
                     // A proc payload needs a trigger that Update can poll or that something
                     // outside calls through EnableProcPayload; this logs when neither path can
@@ -207,21 +207,21 @@ public class Buff
             return;
 
         // first behavior flow; no trigger, remove the buff
-        if (m_behaviorData.BuffTrigger == AbilityBuffTriggerType.ABTT_None)
+        if (m_behaviorData.BuffTrigger == AbilityBuffTriggerType.ABTT_Invalid)
         {
             // With no trigger the buff asks to be removed on its first state check; DetachBuff
             // does nothing unless the buff is active.
             DetachBuff();
         }
         // second behavior flow; activate as soon as the target is acquired
-        else if (m_behaviorData.BuffTrigger == AbilityBuffTriggerType.BUFF_TYPE_ON_TARGET_ACQUIRE)
+        else if (m_behaviorData.BuffTrigger == AbilityBuffTriggerType.ABTT_None)
         {
             // if this is not active, then we should set it to active
             if (!Active)
                 AttachBuff();
         }
         // third behavior flow; activate once the trigger fires
-        else if (m_behaviorData.BuffTriggerAction == AbilityBuffTriggerAction.ABTA_Disable)
+        else if (m_behaviorData.BuffTriggerAction == AbilityBuffTriggerAction.ABTA_Enable)
         {
             // if this is not active, see if we met the condition to turn this buff on
             if (!Active)
@@ -233,7 +233,7 @@ public class Buff
             }
         }
         // fourth behavior flow; stay active until the trigger fires, then remove
-        else if (m_behaviorData.BuffTriggerAction == AbilityBuffTriggerAction.BUFF_ACTION_REMOVE)
+        else if (m_behaviorData.BuffTriggerAction == AbilityBuffTriggerAction.ABTA_Disable)
         {
             // if this is active, see if we met the condition to turn it off
             if (Active)
@@ -309,7 +309,7 @@ public class Buff
         if (m_procTrigger == null)
             return false;
 
-        if (e == AbilityBuffTriggerType.ABTT_None || e == AbilityBuffTriggerType.BUFF_TYPE_ON_TARGET_ACQUIRE)
+        if (e == AbilityBuffTriggerType.ABTT_Invalid || e == AbilityBuffTriggerType.ABTT_None)
         {
             return false;
         }
@@ -321,7 +321,7 @@ public class Buff
     /// </summary>
     public void EnableProcPayload()
     {
-        if (m_behaviorData.PayloadAction == AbilityPayloadAction.PAYLOAD_ACTION_PROC)
+        if (m_behaviorData.PayloadAction == AbilityPayloadAction.ABPA_DirectFire)
         {
             FireProcPayload();
             ResetProcTrigger();
@@ -578,46 +578,27 @@ public class Buff
         
         switch (stat)
         {
-            case AbilityBuffStat.ABILITY_BUFF_STAT_SEDATED:
-                return UIUtility.GetLocal(j.FormFactory.ListBuilder(28446), false);
-            case AbilityBuffStat.ABILITY_BUFF_STAT_SILENCE:
-                return UIUtility.GetLocal(j.FormFactory.ListBuilder(28527), false);
-
-            case AbilityBuffStat.ABILITY_BUFF_STAT_ROOT:
-                return UIUtility.GetLocal(j.FormFactory.ListBuilder(28600), false);
-
-            case AbilityBuffStat.ABILITY_BUFF_STAT_STUN:
+            case AbilityBuffStat.ABU_Stun:
                 return UIUtility.GetLocal(j.FormFactory.ListBuilder(28655), false);
-            case AbilityBuffStat.ABILITY_BUFF_STAT_IMMUNE:
-                return UIUtility.GetLocal(j.FormFactory.ListBuilder(28712), false);
 
-            case AbilityBuffStat.ABILITY_BUFF_STAT_DAMAGE_CHARACTER:
-                return UIUtility.GetLocal(j.FormFactory.ListBuilder(28773), false);
-
-            case AbilityBuffStat.ABILITY_BUFF_STAT_MVMT_CONTROL:
-                return UIUtility.GetLocal(j.FormFactory.ListBuilder(28840), false);
-
-            case AbilityBuffStat.ABILITY_BUFF_STAT_MOVEMENT_SPEED:
+            case AbilityBuffStat.ABU_Speed:
                 return UIUtility.GetLocal(j.FormFactory.ListBuilder(28905), false);
-            case AbilityBuffStat.ABILITY_BUFF_STAT_ATTACK_SPEED:
+            case AbilityBuffStat.ABU_BasicAttackCycleTime:
                 return UIUtility.GetLocal(j.FormFactory.ListBuilder(28962), false);
 
-            case AbilityBuffStat.ABILITY_BUFF_STAT_DEFENSIVE_BUFF:
+            case AbilityBuffStat.ABU_DamageShield:
                 return UIUtility.GetLocal(j.FormFactory.ListBuilder(29023), false);
 
-            case AbilityBuffStat.ABILITY_BUFF_STAT_POWER:
+            case AbilityBuffStat.ABU_PhysPwr:
+            case AbilityBuffStat.ABU_MagPwr:
                 return UIUtility.GetLocal(j.FormFactory.ListBuilder(29070), false);
 
-            case AbilityBuffStat.ABILITY_BUFF_STAT_DEFENSE:
+            case AbilityBuffStat.ABU_PhysDef:
+            case AbilityBuffStat.ABU_MagDef:
                     return UIUtility.GetLocal(j.FormFactory.ListBuilder(29137), false);
-            case AbilityBuffStat.ABILITY_BUFF_STAT_ATTACK:
+            case AbilityBuffStat.ABU_BasicAttackDamage:
                 return UIUtility.GetLocal(j.FormFactory.ListBuilder(29196), false);
 
-            case AbilityBuffStat.ABILITY_BUFF_STAT_OVERLAY:
-                return UIUtility.GetLocal(j.FormFactory.ListBuilder(29259), false);
-
-            case AbilityBuffStat.ABILITY_BUFF_STAT_BLEED:
-                return UIUtility.GetLocal(j.FormFactory.ListBuilder(29304), false);
             default:
                 return string.Empty;
         }

@@ -78,6 +78,27 @@ public partial class EnemyBot : MonoBehaviour
 		}
 	}
 
+	/// <summary>
+	/// Fires, in list order, the ability of each army not yet fired this round whose cost the
+	/// energy still covers; an army with no ability has nothing to fire and counts as fired.
+	/// </summary>
+	private void FireArmies(IList<UICombatArmyInfo> armies, float energy)
+	{
+		foreach (UICombatArmyInfo army in armies)
+		{
+			if (m_firedArmies.Contains(army.id) || (army.hasAbility && army.abilityCost > energy))
+			{
+				continue;
+			}
+			if (army.hasAbility)
+			{
+				m_infoProvider.TriggerCommanderAbility(army.id, false);
+				energy -= army.abilityCost;
+			}
+			m_firedArmies.Add(army.id);
+		}
+	}
+
 	private bool AllArmiesFired()
 	{
 		// Compares counts only, so ids in the set must be unique armies from the list.

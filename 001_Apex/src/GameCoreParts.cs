@@ -19,6 +19,14 @@ public partial class GameCore
     public const string kHomeScreen = GFUI.MAIN_SCREEN;
 
     /// <summary>
+    /// The kinds of campaign whose chapters CampaignMgr.CanDoChapter is asked about.
+    /// </summary>
+    public enum ECampaignType
+    {
+        CHARACTER_CHALLENGE,
+    }
+
+    /// <summary>
     /// A debug build; it shows no version watermark.
     /// </summary>
     public bool IsDebugMode

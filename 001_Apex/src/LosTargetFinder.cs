@@ -55,6 +55,71 @@ public partial class LosTargetFinder
         }
     }
 
+    /// <summary>
+    /// The nearest open slot of a living enemy that the army reaches along a clear line; with none,
+    /// the target is null and the slot 0.
+    /// </summary>
+    private void ListBuilder(ArmyAI ai, out ArmyAI target, out int slot)
+    {
+        target = null;
+        slot = 0;
+        float best = float.MaxValue;
+        foreach (TargetSlots slots in this.targetMgr.MyTargetSlots)
+        {
+            if (slots.MyTeam == ai.MyArmy.Team || !slots.MyAI.MyArmy.IsAlive)
+            {
+                continue;
+            }
+            foreach (SlotInfo info in slots.MySlots)
+            {
+                float distance = (slots.MyPosition + info.Offset - ai.Position).magnitude;
+                if (distance < best && this.matchMaker.IsSlotOpen(slots.MyAI, info.SlotNumber) && this.IsClearLOS(ai, slots.MyAI, info.SlotNumber))
+                {
+                    best = distance;
+                    target = slots.MyAI;
+                    slot = info.SlotNumber;
+                }
+            }
+        }
+        if (target != null)
+        {
+            GizmoRay ray = new GizmoRay();
+            ray.origin = ai.Position;
+            ray.direction = (TargetMgr.Instance.GetSlotPosition(target, slot) - ai.Position).normalized;
+            ray.length = best;
+            this.gizmoRays.Add(ray);
+        }
+    }
+
+    /// <summary>
+    /// One ranged army per call, removed first like the melee ones: an untargeted living one takes
+    /// the nearest living enemy, on no slot, as it shoots from where it stands.
+    /// </summary>
+    private void ListBuilder()
+    {
+        ArmyAI ai = this.rangedPending[0];
+        this.rangedPending.RemoveAt(0);
+        if (ai == null || !ai.MyArmy.IsAlive || this.matchMaker.HasTarget(ai))
+        {
+            return;
+        }
+        ArmyAI nearest = null;
+        float best = float.MaxValue;
+        foreach (TargetSlots slots in this.targetMgr.MyTargetSlots)
+        {
+            float distance = (slots.MyPosition - ai.Position).magnitude;
+            if (slots.MyTeam != ai.MyArmy.Team && slots.MyAI.MyArmy.IsAlive && distance < best)
+            {
+                best = distance;
+                nearest = slots.MyAI;
+            }
+        }
+        if (nearest != null)
+        {
+            this.matchMaker.DynamicTargetPairing(ai, nearest, 0);
+        }
+    }
+
     public bool IsClearLOS(ArmyAI srcAi, ArmyAI dstAi, int slot)
     {
         if (srcAi != null)

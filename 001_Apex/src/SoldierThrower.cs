@@ -109,6 +109,61 @@ public partial class SoldierThrower {
 		}
 	}
 
+	// Throws the army's living soldiers that the throw point has reached, up to the number asked
+	// for: a Launch or Sweep throw takes those it has passed along its direction and throws them
+	// by the launch vector, a Scatter throw takes those within the distance travelled and throws
+	// them up and away from the start point.
+	private void ListBuilder()
+	{
+		m_soldiers.Clear();
+		foreach (Soldier soldier in m_army.ICO_Soldiers)
+		{
+			if (soldier != null && !soldier.IsDead && soldier.gameObject.activeSelf)
+				m_soldiers.Add(soldier);
+		}
+		Vector3 travelled = m_throwPoint - m_startPoint;
+		foreach (Soldier soldier in m_soldiers)
+		{
+			if (m_numThrown >= m_numToThrow)
+				break;
+			Vector3 offset = soldier.transform.position - m_startPoint;
+			offset.y = 0;
+			Vector3 launch = m_launchVector;
+			if (m_mode == ThrowMode.Scatter)
+			{
+				if (offset.sqrMagnitude > travelled.sqrMagnitude)
+					continue;
+				launch = Vector3.up + offset.normalized;
+			}
+			else if (Vector3.Dot(offset, m_direction) > Vector3.Dot(travelled, m_direction))
+				continue;
+			soldier.Throw(launch + RandomVariance(), m_speed);
+			m_numThrown++;
+		}
+	}
+
+	// The two ends of the army's living soldiers across forward, seen from the helper at the throw
+	// point: the first is the leftmost, the second the rightmost; with no soldier both are the
+	// helper's position.
+	private void ListBuilder(Vector3 forward, Transform helper, out Vector3 left, out Vector3 right)
+	{
+		left = helper.position;
+		right = helper.position;
+		Vector3 side = Quaternion.AngleAxis(90, Vector3.up) * forward;
+		side.y = 0;
+		side.Normalize();
+		float min = 0, max = 0;
+		foreach (Soldier soldier in m_army.ICO_Soldiers)
+		{
+			if (soldier == null || soldier.IsDead)
+				continue;
+			Vector3 offset = soldier.transform.position - helper.position;
+			float across = Vector3.Dot(offset, side);
+			if (across < min) { min = across; left = helper.position + side * across; }
+			if (across > max) { max = across; right = helper.position + side * across; }
+		}
+	}
+
 	// Is the thrower done?  
 	public bool IsDone() { return m_done; }
 
