@@ -215,6 +215,74 @@ public partial class ItemMgr
         s_mapChestRaceReward = new Dictionary<string, IList<KeyValuePair<string, int>>>();
     }
 
+    /// <summary>
+    /// Reads the item table (each craftable item also under the shard it is made from, the
+    /// reflex map), then the chest and monthly package tables.
+    /// </summary>
+    private static void _InitItems()
+    {
+        Spreadsheet sheet = new Spreadsheet("Item.csv");
+        foreach (var tab in sheet.Categories)
+        {
+            for (int i = 0; i < sheet.GetNumRows(tab); i++)
+            {
+                ItemDef def = new ItemDef();
+                def.LoadFrom(sheet, tab, i);
+                s_mapItems[def.id] = def;
+                if (def.IsCraftable())
+                    s_mapCraftable[def.shard] = def.id;
+            }
+        }
+
+        sheet = new Spreadsheet("Chest.csv");
+        foreach (var tab in sheet.Categories)
+        {
+            for (int i = 0; i < sheet.GetNumRows(tab); i++)
+            {
+                ResChestInfo chest = new ResChestInfo();
+                chest.Load(sheet, tab, i);
+                s_mapChests[chest.id] = chest;
+            }
+        }
+
+        sheet = new Spreadsheet("MonthlyPackage.csv");
+        foreach (var tab in sheet.Categories)
+        {
+            for (int i = 0; i < sheet.GetNumRows(tab); i++)
+            {
+                ResMonthlyPackage package = new ResMonthlyPackage();
+                package.Load(sheet, tab, i);
+                s_mapMonthlyPackages[package.UID] = package;
+            }
+        }
+    }
+
+    /// <summary>
+    /// Links each item to the heroes whose promotion asks for it, one entry per hero and colour
+    /// rank (key "heroId_colorRank"), for ranks 0 to HERO_MAX_COLOR.
+    /// </summary>
+    private static void ShowAssistant()
+    {
+        foreach (HeroDef def in HeroMgr.AllHeroDef)
+        {
+            for (int colorRank = 0; colorRank <= HERO_MAX_COLOR; colorRank++)
+            {
+                HeroColorRank rank = HeroMgr.GetColorRank(def.heroColorPromotionID, colorRank);
+                if (rank == null)
+                    continue;
+                for (int slot = 1; slot <= 4; slot++)
+                {
+                    if (!rank.IsSlotExist(slot))
+                        continue;
+                    string item = rank.Slots(slot).item;
+                    if (!s_mapCombines.ContainsKey(item))
+                        s_mapCombines[item] = new Dictionary<string, ItemHeroLinkInfo>();
+                    s_mapCombines[item][def.id + "_" + colorRank] = new ItemHeroLinkInfo { hero = def.id, colorRank = colorRank };
+                }
+            }
+        }
+    }
+
     private static void _InitItemFrame()
     {
         // The table can hold ranks 0 to ITEM_MAX_FRAME_RANK - 1. A rank outside that range in the
