@@ -757,6 +757,8 @@ public class CombatMgr : MonoBehaviour, ICombatInfoProvider, ICombatReportStatsI
 		CombatTimebase.Instance.Reset();
 		SetEnergy(Team.TEAM_FRIEND, 0f);
 		SetEnergy(Team.TEAM_ENEMY, 0f);
+		// Targeting starts once every army is done marching.
+		TargetMgr.Instance.EnableMarch();
 		foreach (Army army in CombatObjMgr.Instance.GetAllArmies())
 		{
 			army.BeginCombat();
