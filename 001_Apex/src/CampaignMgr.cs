@@ -249,6 +249,22 @@ public class CampaignMgr
         return false;
     }
 
+    /// <summary>
+    /// A campaign kind is open when one of its chapters is. The character challenge is the hero
+    /// game, whose campaigns stand at the Hell difficulty.
+    /// </summary>
+    public bool CanDoChapter(GameCore.ECampaignType type)
+    {
+        foreach (int chapter in s_chapters.Keys)
+        {
+            if (CanDoChapter(CampaignDifficulty.CampaignDifficultyHell, chapter))
+            {
+                return true;
+            }
+        }
+        return false;
+    }
+
     /// <summary>How many chapters are open at the selected difficulty.</summary>
     public int ChapterFlag
     {
