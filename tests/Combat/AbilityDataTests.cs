@@ -25,21 +25,10 @@ namespace Tests.Combat
             AbilityData.Init();
         }
 
-        static string GameResources()
-        {
-            for (var dir = new DirectoryInfo(AppContext.BaseDirectory); dir != null; dir = dir.Parent)
-            {
-                string path = Path.Combine(dir.FullName, "001_Apex", "Resources");
-                if (Directory.Exists(path))
-                    return path;
-            }
-            throw new DirectoryNotFoundException("001_Apex/Resources");
-        }
-
         [Fact]
         public void ShippedBasicAttackReachesItsPayloadAndDamage()
         {
-            LoadCombatData(GameResources());
+            LoadCombatData(Path.Combine(Game.Folder(), "Resources"));
 
             AbilityData melee = AbilityData.GetAbilityData("BasicMelee");
             Assert.True(melee.IsBasicAttack());

@@ -1,0 +1,24 @@
+using System;
+using System.IO;
+
+namespace Tests
+{
+    // Does for a test what the start program does before the game's code runs.
+    static class Game
+    {
+        public static string Folder()
+        {
+            for (var dir = new DirectoryInfo(AppContext.BaseDirectory); dir != null; dir = dir.Parent)
+                if (Directory.Exists(Path.Combine(dir.FullName, "001_Apex", "Resources")))
+                    return Path.Combine(dir.FullName, "001_Apex");
+            throw new DirectoryNotFoundException("001_Apex");
+        }
+
+        public static void Boot()
+        {
+            string resources = Path.Combine(Folder(), "Resources");
+            UnityEngine.Host.SetFolders(Folder(), null, null, null, resources);
+            UnityEngine.Host.SetMissingResource(File.ReadAllBytes(Path.Combine(resources, "blank_string_table.bytes")));
+        }
+    }
+}
