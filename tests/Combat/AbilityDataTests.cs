@@ -12,7 +12,7 @@ namespace Tests.Combat
     public class AbilityDataTests
     {
         // Loads every kind of combat data in the order GameCore starts them.
-        static void LoadCombatData(string resources)
+        internal static void LoadCombatData(string resources)
         {
             UnityEngine.Host.SetFolders(null, null, null, null, resources);
             AbilityDataGrowthMod.Init();
