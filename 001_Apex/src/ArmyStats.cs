@@ -381,7 +381,7 @@ public partial class ArmyStats
 		{
 			return 0.0f;
 		}
-		return buffList[buffList.Count - 1].value;
+		return buffList[buffList.Count - 1].percent;
 	}
 
 	public class BuffInfo : System.IEquatable<BuffInfo>

@@ -67,5 +67,19 @@ namespace Tests.Combat
             Assert.Equal(100, stats.MaxHp);
             Assert.Equal(100, stats.CurrentHp);
         }
+
+        [Fact]
+        public void A_buff_of_a_fractional_stat_keeps_its_fraction_until_removed()
+        {
+            var baseStats = new HeroStatsState();
+            baseStats.Set(HeroStatsEnum.CriticalChance, 0.1f);
+            var stats = new ArmyStats(baseStats);
+
+            // Crit chance is a fraction (AbilityPayloadBehavior rolls Random.value against it).
+            stats.RegisterBuff(1, new ArmyStats.BuffInfo(0, "Focus", "Crit", false), AbilityBuffStat.ABU_CriticalChance, 0.25f, 10f);
+            Assert.Equal(0.35f, stats.CriticalChance, 5);
+            stats.UnregisterBuff(1);
+            Assert.Equal(0.1f, stats.CriticalChance, 5);
+        }
     }
 }
