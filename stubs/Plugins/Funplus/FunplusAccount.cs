@@ -1,4 +1,4 @@
-// Stand-in for the Funplus SDK's FunplusAccount component: signing in with any account type opens a
+// Stand-in for the platform SDK's FunplusAccount component: signing in with any account type opens a
 // session for one local test account, kept for as long as the program runs; binding gives that
 // account the new type; there is no user center to show.
 using UnityEngine;
@@ -19,7 +19,7 @@ namespace Funplus
         }
 
         /// <summary>
-        /// The Funplus id of the local test account.
+        /// The id of the local test account.
         /// </summary>
         public const string TestAccountFpid = "local-test-account";
 

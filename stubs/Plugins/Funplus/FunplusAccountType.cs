@@ -1,4 +1,4 @@
-// Stand-in for the Funplus SDK's FunplusAccountType: the kinds of account a player signs in with.
+// Stand-in for the platform SDK's FunplusAccountType: the kinds of account a player signs in with.
 namespace Funplus
 {
     public enum FunplusAccountType

@@ -1,4 +1,4 @@
-// Stand-in for the Funplus SDK's FunplusError: the code and messages an SDK call fails with.
+// Stand-in for the platform SDK's FunplusError: the code and messages an SDK call fails with.
 namespace Funplus
 {
     public class FunplusError

@@ -1,4 +1,4 @@
-// Stand-in for the Funplus SDK's FunplusPayment component. No store is reachable from this machine,
+// Stand-in for the platform SDK's FunplusPayment component. No store is reachable from this machine,
 // so payment answers unpaid: starting the helper reports that billing is unavailable and every
 // purchase is refused. Only a test may hand in a Store that takes payment.
 using System.Collections.Generic;

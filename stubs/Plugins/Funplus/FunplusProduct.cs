@@ -1,4 +1,4 @@
-// Stand-in for the Funplus SDK's FunplusProduct: one product of the store's catalogue, its price in
+// Stand-in for the platform SDK's FunplusProduct: one product of the store's catalogue, its price in
 // ten-thousandths of the currency unit.
 namespace Funplus
 {

@@ -1,4 +1,4 @@
-// Stand-in for the Funplus SDK's FunplusSdk component: installing the SDK succeeds on this machine
+// Stand-in for the platform SDK's FunplusSdk component: installing the SDK succeeds on this machine
 // at once, with nothing to reach; the user info it is given goes nowhere.
 using UnityEngine;
 

@@ -1,4 +1,4 @@
-// Stand-ins for the Funplus SDK's analytics (FunplusBi), monitoring (FunplusRum) and help desk
+// Stand-ins for the platform SDK's analytics (FunplusBi), monitoring (FunplusRum) and help desk
 // (FunplusHelpshift) services: none is reachable from this machine, so what they are given goes
 // nowhere and no help page opens.
 namespace Funplus

@@ -1,4 +1,4 @@
-// Stand-in for the Funplus SDK's FunplusSession: the signed-in account, its Funplus id and the
+// Stand-in for the platform SDK's FunplusSession: the signed-in account, its id and the
 // social account bound to it.
 namespace Funplus
 {
