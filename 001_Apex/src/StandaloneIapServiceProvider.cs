@@ -112,7 +112,7 @@ public class StandaloneIapServiceProvider : OIap.ServiceProvider
         {
             foreach(var package in PremiumShopMgr.Instance.GetPremiumPackages())
             {
-                // Only packages priced in crystals become products. Null entries are skipped.
+                // Only packages priced in cash (real money) become products. Null entries are skipped.
                 if(package == null || package.currency != GameThing.GameCashCurrency)
                     continue;
                 var product = new OIap.Product();
