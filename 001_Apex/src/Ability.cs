@@ -346,7 +346,7 @@ public partial class Ability : IFXAnimControlOwner
         if (this.AbilityData.IsBasicAttack())
         {
             // Only basic attacks pick up a flank bonus; other abilities fire with whatever
-            // m_flankBonus holds, which Execute resets to FB_None after each firing.
+            // m_flankBonus holds, which Execute resets to FLANK_BONUS_NONE after each firing.
             m_flankBonus = m_myArmy.ICO_FlankBonusClear;
         }
 

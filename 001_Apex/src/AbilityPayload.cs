@@ -189,7 +189,7 @@ public partial class AbilityPayload : IAbilityPayloadQuery
 
 	private AbilityPayloadBehavior CreateBehavior(AbilityPayloadType type, AbilityDataBehavior behaviorData)
 	{
-		// BHV_NONE always becomes a stub, whatever the payload type.
+		// APBT_Invalid always becomes a stub, whatever the payload type.
 		if (behaviorData.Type == AbilityPayloadBehaviorType.APBT_Invalid)
 		{
 			Debug.LogError(string.Concat(new object[]

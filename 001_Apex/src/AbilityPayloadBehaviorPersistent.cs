@@ -11,7 +11,7 @@ public class AbilityPayloadBehaviorPersistent : AbilityPayloadBehavior
 
 	public AbilityPayloadBehaviorPersistent(PayloadInfo info, AbilityDataBehavior behaviorData, bool isProc) : base(info, behaviorData, isProc)
 	{
-		// Duration is the level's persist time plus the owner's MOD_PERSIST_DURATION bonus, e.g. 5
+		// Duration is the level's persist time plus the owner's ASM_PayloadPersistTime bonus, e.g. 5
 		// + 2 = 7 seconds.
 		this.m_persistTime = this.m_info.PayloadData.GetPersistTime(this.m_info.AbilityLevel) + this.m_info.PayloadData.StatMods.GetTotalModValue(AbilityStatModType.ASM_PayloadPersistTime, this.m_info.Owner.ICO_Stats);
 	}

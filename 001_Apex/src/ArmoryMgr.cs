@@ -82,7 +82,7 @@ public class ArmoryMgr
     }
 
     /// <summary>
-    /// Throws KeyNotFoundException when no sheet row uses this unit type. Only UT_NONE is guarded.
+    /// Throws KeyNotFoundException when no sheet row uses this unit type. Only UNIT_NONE is guarded.
     /// </summary>
     static public Dictionary<int, string> GetUIItemIDs(UnitType type)
     {

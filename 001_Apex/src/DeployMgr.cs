@@ -998,7 +998,7 @@ public class DeployMgr : MonoBehaviour, ICombatDeployInfoProvider
     public int thingCost
     {
         get {
-            // CAMPAIGN_BATTLE with no campaign info falls through to the default cost of 0.
+            // BATTLE_MODE_CAMPAIGN with no campaign info falls through to the default cost of 0.
             switch (CombatMgr.Instance.CurrentBattleMode)
             {
             case BattleMode.BATTLE_MODE_CAMPAIGN:

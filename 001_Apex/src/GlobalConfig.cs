@@ -85,7 +85,7 @@ public class GlobalConfig : MonoBehaviour
                 return ResourceType.ResGoldCurrency;
             case GameThing.GameGemCurrency:
                 return ResourceType.ResNone;
-            // Every GameThing not listed above maps to RT_NONE.
+            // Every GameThing not listed above maps to ResNone.
             default:
                 return ResourceType.ResNone;
         }

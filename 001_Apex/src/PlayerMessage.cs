@@ -450,7 +450,7 @@ public class PlayerMessage
 	public static void HandleStoreUpdateRsp (MsgStoreUpdateRsp rsp, ErrorCode err)
 	{
 		StoreMgr.Instance.UpdateStore (rsp.store, false);
-		// ERR_UNKNOWN is treated as success; any other code still applies the store update first
+		// NONE is success; any other code still applies the store update first
 		// and then shows the error.
 		if (err != ErrorCode.NONE) {
 			GameUI.Message(UIUtility.GetLocal(string.Format(UIValue.SomeWrong, err.ToString()), false), GameUI.MessageType.Error);
@@ -547,7 +547,7 @@ public class PlayerMessage
 			case PushEventType.PET_PREMIUM_BUYED:
 				if(push.premiumBuy != null)
 				{
-					// A pushed purchase is wrapped as a normal buy reply with ERR_UNKNOWN, the
+					// A pushed purchase is wrapped as a normal buy reply with NONE, the
 					// code the handlers here treat as success, so one code path grants it.
 					MsgPremiumShopBuyRsp rsp = new MsgPremiumShopBuyRsp();
 					rsp.info = push.premiumBuy;

@@ -37,7 +37,7 @@ public class RealmAmbush : RealmBase
         RealmAmbushInfo rai = GetAmbushInfo(realmId);
         if(rai != null)
         {
-            // Always asks for the EASY difficulty data regardless of any other setting.
+            // Always asks for the Normal difficulty data regardless of any other setting.
             return Encounters.Instance.GetEncounterData(rai.EncounterId, CampaignDifficulty.CampaignDifficultyNormal);
         }
 

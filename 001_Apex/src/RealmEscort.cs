@@ -33,7 +33,7 @@ public class RealmEscort : RealmBase
         RealmEscortInfo rai = GetEscortInfo(realmId);
         if (rai != null)
         {
-            // Encounter data comes from EscortId at EASY difficulty; null is returned for unknown
+            // Encounter data comes from EscortId at Normal difficulty; null is returned for unknown
             // realms.
             return Encounters.Instance.GetEncounterData(rai.EscortId, CampaignDifficulty.CampaignDifficultyNormal);
         }

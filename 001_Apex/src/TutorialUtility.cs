@@ -59,7 +59,7 @@ public class TutorialUtility
                 var pos = int.Parse(result.Groups[1].ToString());
                 var strTeam = result.Groups[2].ToString();
                 var player = PlayerMgr.Instance.GetLocalPlayer();
-                // The team name falls back to TEAM_SOC when it matches no BattleTeamType.
+                // The team name falls back to BattleTeam_Tutorial when it matches no BattleTeamType.
                 var heroList = player.HeroMgr.GetTeam(Spreadsheet.ParseContainEnum<BattleTeamType>(strTeam, BattleTeamType.BattleTeam_Tutorial), null);
                 if (pos > heroList.Count)
                 {
