@@ -70,7 +70,7 @@ public class ItemMessage
             player.ModItem(upd.id, upd.count);
         }
 
-        // A count of 0 removes the item and raises a kUnknown trigger carrying the old number,
+        // A count of 0 removes the item and raises an INVALID trigger carrying the old number,
         // skipping the gain or loss logic below.
         if (upd.count == 0)
         {
@@ -94,7 +94,7 @@ public class ItemMessage
 
         }
 
-        // Only gains raise kOnGetItem. Losses and unchanged counts send kUnknown, with amount 0
+        // Only gains raise GETITEM. Losses and unchanged counts send INVALID, with amount 0
         // when nothing changed.
         GameEventType t = added ? GameEventType.GAME_EVENT_TYPE_GETITEM : GameEventType.GAME_EVENT_TYPE_INVALID;
         EventTriggerMgr.Instance.NotifyGameEventTrigger(t, new object[] { upd.id, amount });
