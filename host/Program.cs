@@ -9,6 +9,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Reflection;
 using System.Threading;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -75,7 +76,13 @@ namespace Host
                 if (type == null)
                     UnityEngine.Debug.LogError("The script " + script + " of " + name + " is not in the game's build.");
                 else
-                    go.AddComponent(type);
+                {
+                    // A scene file holds each serialized array, empty where the scene sets none.
+                    Component c = go.AddComponent(type);
+                    foreach (FieldInfo f in type.GetFields(BindingFlags.Public | BindingFlags.Instance))
+                        if (f.FieldType.IsArray && f.GetValue(c) == null)
+                            f.SetValue(c, Array.CreateInstance(f.FieldType.GetElementType(), 0));
+                }
             }
         }
     }
