@@ -145,7 +145,7 @@ public class GmPvpEditTeamSnapshot : PvpEditTeamSnapshot
 
         SaveTeam();
         // Takes one gem from the owner each time the team is confirmed.
-        owner.AddResource(ResourceType.ResNone, -1);
+        owner.gemCurrency -= 1;
         CombatObjMgr.Instance.Clear();
 
         TutorialMgr.Instance.OnEventTrigger(TutorialEventTrigger.EditTeamConfirm);

@@ -20,8 +20,6 @@ public class PlayerMessage
         req.timeZoneOffset = GameCore.Instance.UserMgr.TimeZone;
         MessageBody body = new MessageBody();
 		body.playerDataReq = req;
-		// Sent under the reply id S2CplayerDataRsp rather than a C2S command id, so RequestServer
-		// receives whatever id its caller expects for this request.
 		ONetworkClient.Instance.RequestServer (MessageId.MSG_PLAYER_DATA_REQ, body);
     }
 

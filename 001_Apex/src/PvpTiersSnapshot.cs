@@ -167,6 +167,7 @@ public class PvpTiersSnapshot : IPvpRankInfoProvider
             {
                 resource = new UICombatReward();
                 resource.itemType = UIItemType.Resource;
+                resource.resourceType = ResourceType.ResPvpCurrency;
                 resource.count = tiresInfo.pvpPoint;
                 resource.icon = UIUtility.GetResourceTypeIcon(ResourceType.ResPvpCurrency);
                 reward.rewards.Add(resource);
