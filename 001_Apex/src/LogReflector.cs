@@ -177,7 +177,7 @@ public class LogReflector : MonoBehaviour
 			break;
 		}
 
-		// Log and Warning map to Fatal here only to be skipped; real fatal reports go through
+		// Log and Warning map to NONE here only to be skipped; real fatal reports go through
 		// FatalError.
 		if( protoType != ClientErrorType.CLIENT_ERROR_TYPE_NONE )
 		{

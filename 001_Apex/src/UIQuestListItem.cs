@@ -70,8 +70,9 @@ public class UIQuestListItem : MonoBehaviour
             return;
         }
         // Random quests go to claim or show depending on claim state; all others open the detail
-        // view. btnTarget and btnDetail both use this handler.
-        if (m_questItem.questType == QuestType.QUEST_TYPE_DAILY)
+        // view. btnTarget and btnDetail both use this handler. 002 has no random type: no quest
+        // carries QUEST_TYPE_MAX, so daily quests keep their detail view.
+        if (m_questItem.questType == QuestType.QUEST_TYPE_MAX)
         {
             if (m_questItem.claim)
             {
@@ -112,7 +113,7 @@ public class UIQuestListItem : MonoBehaviour
             return;
         }
         // Only random quests claim straight from the row; other quests open the detail view.
-        if (m_questItem.questType == QuestType.QUEST_TYPE_DAILY)
+        if (m_questItem.questType == QuestType.QUEST_TYPE_MAX)
         {
             SendMessageUpwards("OnQuestItemClaimClick", m_questItem, SendMessageOptions.DontRequireReceiver);
         }
