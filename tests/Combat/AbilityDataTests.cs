@@ -12,7 +12,7 @@ namespace Tests.Combat
     public class AbilityDataTests
     {
         // Loads every kind of combat data in the order GameCore starts them.
-        static void LoadCombatData(string resources)
+        internal static void LoadCombatData(string resources)
         {
             UnityEngine.Host.SetFolders(null, null, null, null, resources);
             AbilityDataGrowthMod.Init();
@@ -25,21 +25,10 @@ namespace Tests.Combat
             AbilityData.Init();
         }
 
-        static string GameResources()
-        {
-            for (var dir = new DirectoryInfo(AppContext.BaseDirectory); dir != null; dir = dir.Parent)
-            {
-                string path = Path.Combine(dir.FullName, "001_Apex", "Resources");
-                if (Directory.Exists(path))
-                    return path;
-            }
-            throw new DirectoryNotFoundException("001_Apex/Resources");
-        }
-
         [Fact]
         public void ShippedBasicAttackReachesItsPayloadAndDamage()
         {
-            LoadCombatData(GameResources());
+            LoadCombatData(Path.Combine(Game.Folder(), "Resources"));
 
             AbilityData melee = AbilityData.GetAbilityData("BasicMelee");
             Assert.True(melee.IsBasicAttack());
