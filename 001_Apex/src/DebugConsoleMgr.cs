@@ -633,7 +633,7 @@ public class DebugConsoleMgr : MonoBehaviour
         {
             return;
         }
-        GameCore.SaveBuiltinConfig("GameServer", address);
+        GameCore.SaveBuiltinConfig("serverAddr", address);
     }
 
     private void HandleCmdFortuneTellerDoReward(string costGem)
