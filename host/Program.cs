@@ -56,11 +56,13 @@ namespace Host
             UnityEngine.Host.AddScene("Start", () => Add("GameLauncher", "GameLauncher"));
             // The UI root (SceneUtility.Launcher).
             UnityEngine.Host.AddScene("Launcher", () => UnityEngine.Object.Instantiate(Resources.Load<GameObject>("GameUI")));
-            // The core (SceneUtility.Core): GameCore with the components it looks up, then the client.
+            // The core (SceneUtility.Core): GameCore with the components it looks up, then the client and
+            // the building behaviour that the player data and city handlers use.
             UnityEngine.Host.AddScene("Core", () =>
             {
                 Add("GameCore", "GameCore", "FPSDisplay", "ClientControl");
                 Add("ONetworkClient", "ONetworkClient");
+                Add("BuildingBehavior", "BuildingBehavior");
             });
             // The city's level (EnterCityHelper.CITY1); its art is not here, so it is empty.
             UnityEngine.Host.AddScene("City1", () => { });

@@ -13,7 +13,8 @@ namespace Tests.Player
         public void The_player_data_the_server_sends_reaches_the_local_player()
         {
             Game.Boot();
-            // The city scene holds the building behaviour that the handler resets.
+            // The core scene, which the start program builds and a test does not, holds the building
+            // behaviour whose register the handler resets.
             new GameObject("BuildingBehavior").AddComponent<BuildingBehavior>();
 
             var rsp = new MsgPlayerDataRsp();
