@@ -331,6 +331,9 @@ public partial class GameCore : MonoBehaviour,ITask
         yield return new WaitForEndOfFrame();
 
         yield return new WaitForEndOfFrame();
+        // The quality levels and the console's completion list are read from the chaos bundle, which
+        // is not preloaded: it is loaded here and kept.
+        yield return StartCoroutine(ResourceMgr.LoadAssetBundle(CommonDef.AB_CHAOS, CommonDef.AB_CHAOS));
         ResolutionSelector.Create();
         GameQualities.Load();
         if(ResolutionSelector.Instance != null
