@@ -265,7 +265,7 @@ public class AllianceMessage
     OBi.TraceEvent("DaWang_CreateAlliance", biEventCopy);
     // Leaves the find screen for the guild main screen. On any other screen, only the data is
     // updated.
-    if (GameUI.CurrentScreen == "screen_find_alliance")
+    if (GameUI.CurrentScreen == "AllianceJoin")
     {
       ClientContext.Instance.SwitchOut(ContextNodeType.None);
       AllianceMgr.Instance.OpenAllianceMain("screen_alliance_main");
@@ -286,7 +286,7 @@ public class AllianceMessage
   {
     if (err == ErrorCode.ALLIANCE_CANT_FIND)
     {
-      if (GameUI.CurrentScreen == "screen_find_alliance")
+      if (GameUI.CurrentScreen == "AllianceJoin")
       {
         AllianceMgr.Instance.Close();
         ClientContext.Instance.SwitchOut(ContextNodeType.None);
@@ -334,7 +334,7 @@ public class AllianceMessage
     {
       // Closes the find screen only when it is the current screen, then opens the guild main
       // screen.
-      if (GameUI.CurrentScreen == "screen_find_alliance")
+      if (GameUI.CurrentScreen == "AllianceJoin")
       {
         AllianceMgr.Instance.Close();
         ClientContext.Instance.SwitchOut(ContextNodeType.None);
@@ -373,7 +373,7 @@ public class AllianceMessage
   {
     if (err == ErrorCode.ALLIANCE_NOT_MEMBER)
     {
-      if (GameUI.CurrentScreen == "screen_alliance_join")
+      if (GameUI.CurrentScreen == "AllianceJoin")
       {
         AllianceMgr.Instance.Close();
         ClientContext.Instance.SwitchOut(ContextNodeType.None);
@@ -478,10 +478,12 @@ public class AllianceMessage
   }
 
   /// <summary>
-  /// The loot detail reply is received but changes no local state.
+  /// The reply carries no loot: the loot list is read from the open chapter, and the loot dialog
+  /// draws it now.
   /// </summary>
   public static void HandleAllianceRaidsLootDetailRsp(MsgAllianceRaidsLootDetailRsp rsp)
   {
+    CampaignMapSnapshot.Instance.RaidsRequestUpdate(null);
   }
 
   public static void HandleAllianceRaidsLootRequestRsp(MsgAllianceRaidsLootRequestRsp rsp)

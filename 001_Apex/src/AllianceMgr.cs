@@ -137,13 +137,13 @@ public class AllianceMgr : MonoBehaviour, IAllianceGuardInfoProvider, IAllianceJ
 
     public void OpenAllianceMain(string context = "")
     {
-        ClientContext.Instance.SwitchIn(ContextNodeType.AllianceMain, "core", this, "context", context);
+        ClientContext.Instance.SwitchIn(ContextNodeType.AllianceMain, "Snapshot", this, "context", context);
 
     }
 
     public void OpenAlliancejoin(string context = "")
     {
-        ClientContext.Instance.SwitchIn(ContextNodeType.AllianceJoin, "core", this, "context", context);
+        ClientContext.Instance.SwitchIn(ContextNodeType.AllianceJoin, "Snapshot", this, "context", context);
 
     }
 
@@ -649,9 +649,9 @@ public class AllianceMgr : MonoBehaviour, IAllianceGuardInfoProvider, IAllianceJ
                 }
             }
             else if (chapter.state == net.velmevel.proto.AllianceRaidsState.AllianceRaidsFinished
-                || chapter.state == net.velmevel.proto.AllianceRaidsState.AllianceRaidsFinished)
+                || chapter.state == net.velmevel.proto.AllianceRaidsState.AllianceRaidsFailed)
             {
-                // Finished chapters show as locked and resettable for leaders and officers only.
+                // Finished or failed chapters show as locked and resettable for leaders and officers only.
                 // For other members, lockStatus keeps its default.
                 if (mem.position == net.velmevel.proto.AlliancePosition.AlliancePosLeader
                     || mem.position == net.velmevel.proto.AlliancePosition.AlliancePosOfficer)
@@ -1565,7 +1565,7 @@ public class AllianceMgr : MonoBehaviour, IAllianceGuardInfoProvider, IAllianceJ
         }
         AllianceMessage.SendAllianceRaidsChapterDetailReq(chapter);
         GameUI.CloseDialog("UIAllianceRaidInfoDialog");
-        ClientContext.Instance.SwitchIn(ContextNodeType.AllianceRaidsMap, "chapter", chapter, "difficulty", CampaignDifficulty.CampaignDifficultyRaids, "refresh", true);
+        ClientContext.Instance.SwitchIn(ContextNodeType.AllianceRaidsMap, "WarId", chapter, "DifficultyId", CampaignDifficulty.CampaignDifficultyRaids, "refresh", true);
         return true;
     }
 

@@ -137,9 +137,17 @@ public class CampaignMapSnapshot : ICampaignInfoProvider, IAllianceRaidsMapInfoP
         return notice;
     }
 
+    /// <summary>
+    /// The raids map may open after its chapter arrived: the chapter then shows at once.
+    /// </summary>
     public void OnStartUpdate()
     {
         OnCityNoticeUpdate();
+        if (CampaignMgr.Instance.SelectedDifficulty == CampaignDifficulty.CampaignDifficultyRaids &&
+            AllianceMgr.Instance.GetCurrentRaidsChapter() != null)
+        {
+            OnRaidDataReady();
+        }
     }
 
     #endregion

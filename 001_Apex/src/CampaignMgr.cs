@@ -122,13 +122,16 @@ public class CampaignMgr
         return string.Empty;
     }
 
-    /// <summary>The last campaign of a chapter at a difficulty: finishing it finishes the chapter there.</summary>
+    /// <summary>
+    /// The last campaign of a chapter at the difficulty before this one: finishing it finishes the
+    /// chapter there and opens this difficulty.
+    /// </summary>
     public static string GetChapterPredifficultyCampaign(int chapter, CampaignDifficulty difficulty)
     {
         ResCampaignInfo last = null;
         foreach (ResCampaignInfo info in s_campaigns.Values)
         {
-            if (info.chapter == chapter && info.difficulty == difficulty &&
+            if (info.chapter == chapter && info.difficulty == difficulty - 1 &&
                 (last == null || string.CompareOrdinal(info.numstr, last.numstr) > 0))
             {
                 last = info;
@@ -207,7 +210,7 @@ public class CampaignMgr
 
     /// <summary>
     /// A campaign is open once every campaign before it is finished and the player has reached
-    /// its chapter's level.
+    /// its chapter's level. A raid campaign is open as the alliance's raid records say.
     /// </summary>
     public bool CanDoCampaign(string uniqueName)
     {
@@ -215,6 +218,10 @@ public class CampaignMgr
         if (info == null)
         {
             return false;
+        }
+        if (info.difficulty == CampaignDifficulty.CampaignDifficultyRaids)
+        {
+            return AllianceMgr.Instance.CanDoRaidsCampaign(info);
         }
         ResChapterInfo chapter = GetChapterInfo(info.chapter);
         if (chapter != null && PlayerMgr.Instance.GetLocalPlayer().level < chapter.minLv)
@@ -236,9 +243,16 @@ public class CampaignMgr
         return CanDoChapter(m_selectedDifficulty, chapter);
     }
 
-    /// <summary>A chapter is open at a difficulty when one of its campaigns there is.</summary>
+    /// <summary>
+    /// A chapter is open at a difficulty when one of its campaigns there is; a raid chapter when
+    /// the alliance's raid of it is in process.
+    /// </summary>
     public bool CanDoChapter(CampaignDifficulty difficulty, int chapter)
     {
+        if (difficulty == CampaignDifficulty.CampaignDifficultyRaids)
+        {
+            return AllianceMgr.Instance.CanDoRaidsChapter(chapter);
+        }
         foreach (ResCampaignInfo info in s_campaigns.Values)
         {
             if (info.chapter == chapter && info.difficulty == difficulty && CanDoCampaign(info.uniqueName))

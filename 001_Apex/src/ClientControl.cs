@@ -55,6 +55,14 @@ public class ClientControl : MonoBehaviour
         GameCore.Instance.StartGameCore();
     }
 
+    void Update()
+    {
+        if (IsReady)
+        {
+            TutorialMgr.Instance.UpdateTutorial();
+        }
+    }
+
     void OnDestroy()
     {
         if (s_instance == this)
@@ -141,6 +149,8 @@ public class ClientControl : MonoBehaviour
             // The city and its home screen.
             ClientContext.Instance.SwitchTo(ContextNodeType.Manor);
         }
+        // The lesson the player's progress calls for starts; Update runs it.
+        TutorialMgr.Instance.StartTutorial();
     }
 
     /// <summary>

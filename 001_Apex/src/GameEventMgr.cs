@@ -133,8 +133,8 @@ public class GameEventMgr : MonoBehaviour
 
     private void Update()
 	{
-		// m_isInit is never set in this class, so Update and IsEventActive do nothing until it is
-		// set to true.
+		// Update and IsEventActive do nothing until the first event list arrives with the
+		// player's data.
 		if (!m_isInit)
 			return;
 
@@ -151,6 +151,7 @@ public class GameEventMgr : MonoBehaviour
 	public void InitEventList(List<EventInfo> eventList)
 	{
 		this.m_eventList = eventList;
+		m_isInit = true;
 	}
 
 	/// <summary>

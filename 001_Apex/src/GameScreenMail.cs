@@ -149,8 +149,9 @@ public class GameScreenMail : MonoBehaviour, IGameResourceUpdate,  IGameScreen
                 if (listItem != null) listItem.SetReadNotice();
                 break;
             case MailOp.MAIL_CLAIM:
+            case MailOp.MAIL_DELETE:
                 // DestroyImmediate is needed so that the Reposition and the child count below no
-                // longer include the claimed mail.
+                // longer include the claimed or deleted mail.
                 DestroyImmediate(item.gameObject);
 
                 FilterAndSortItems();

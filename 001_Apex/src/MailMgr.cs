@@ -71,6 +71,7 @@ public class MailMgr : MonoBehaviour
 			// refresh the mail icon because of the language reason
 			mailItems.Add( GetMailItemInfo(mail));
 		}
+		OnMailUpdate();
 	}
 
 	private UIMailItemInfo GetMailItemInfo(Mail mail)
@@ -309,16 +310,18 @@ public class MailMgr : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Only the server response removes the mail. DeleteMail itself leaves the list untouched.
+	/// Only the server response removes the mail, deleted or claimed (op). DeleteMail and
+	/// ClaimMail themselves leave the list untouched.
 	/// </summary>
-	public void HandleDeleteMailRsp(string mailID)
+	public void HandleDeleteMailRsp(string mailID, MailOp op = MailOp.MAIL_DELETE)
 	{
 		Mail mail = GetMail(int.Parse(mailID));
 		if(mail == null)
 			return;
 
 		bool s = mails.Remove(mail);
-		OnMailOperate(MailOp.MAIL_DELETE, mailID);
+		mailItems.Remove(GetMailItemInfo(mailID));
+		OnMailOperate(op, mailID);
 	}
 	
 	#endregion

@@ -484,10 +484,11 @@ public class PlayerMessage
 
 	public static void HandleMailOpRsp(MsgMailOpRsp rsp) {
 		MailOp op = rsp.op;
-		// Only MAIL_DELETE changes local state; other ops are ignored.
+		// A claimed or deleted mail leaves the list; a read changes nothing more.
 		switch(op) {
+		case MailOp.MAIL_CLAIM:
 		case MailOp.MAIL_DELETE:
-			MailMgr.Instance.HandleDeleteMailRsp (rsp.mailId.ToString());
+			MailMgr.Instance.HandleDeleteMailRsp (rsp.mailId.ToString(), op);
 			break;
 		}
 	}

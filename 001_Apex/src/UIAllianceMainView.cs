@@ -240,7 +240,15 @@ public class UIAllianceMainView : MonoBehaviour
     }
     void HandleBtnRaidClick()
     {
-        GameUI.Message(UIUtility.GetLocal("ALLIANCE/RAID_COMEIN_NOTICE"));
+        if (m_infoProvider == null)
+        {
+            return ;
+        }
+        SwitchView(AllianceMainViewType.Raids);
+        if(raidView != null)
+        {
+            raidView.SetInfo(m_infoProvider.allianceRaidInfoProvider);
+        }
     }
     void HandleBtnGuardiansClick()
     {
