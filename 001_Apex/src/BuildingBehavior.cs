@@ -113,7 +113,8 @@ public class BuildingBehavior : MonoBehaviour, IGameEventHandler
         {
             if (ClientControl.Instance.GameMode == GameMode.GAMEMODE_MANOR)
             {
-                CheckUnlockBuilding();
+                // The event comes before the player's level is set; its argument is the new level.
+                CheckUnlockBuilding((int)args[0]);
             }
         }
     }
@@ -214,12 +215,11 @@ public class BuildingBehavior : MonoBehaviour, IGameEventHandler
         }
     }
 
-    public void CheckUnlockBuilding()
+    public void CheckUnlockBuilding(int level)
     {
         if (this.buildingInstsList == null)
             return;
 
-        int level = PlayerMgr.Instance.GetLocalPlayer().level;
         foreach (BuildingInst inst in buildingInstsList.Values)
         {
             if (inst.CheckUnLock(level))

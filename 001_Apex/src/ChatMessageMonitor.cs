@@ -62,6 +62,12 @@ public class ChatMessageMonitor
         return m_unread.TryGetValue(container, out count) && count > 0;
     }
 
+    /// <summary>The conversation is shown: what came in so far is read.</summary>
+    public void MarkRead(string container)
+    {
+        m_unread.Remove(container);
+    }
+
     public bool HasUnreadPrivate()
     {
         foreach (KeyValuePair<string, int> pair in m_unread)

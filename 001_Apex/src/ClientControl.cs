@@ -131,6 +131,8 @@ public class ClientControl : MonoBehaviour
         m_loggingIn = false;
         IsReady = true;
         Debug.Log("[ClientControl] player data of " + player.name + " received");
+        // The chat client connects for the player now known (its id and world channel).
+        RtmMgr.Instance.RequestInfo(true);
 
         if (ForceGameMode != GameMode.GAMEMODE_NONE && ForceGameMode != GameMode.GAMEMODE_MANOR)
         {

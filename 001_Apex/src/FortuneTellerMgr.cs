@@ -16,6 +16,7 @@ public class FortuneTellerMgr : IFortuneTellerInfoProvider
 
     private List<GameThingInfo> m_loot = new List<GameThingInfo>();
     private GameThingInfo m_reward;
+    private int? m_requestedRefreshTime;
 
     public void InitFortuneTeller(int count, int refreshedTime, string lootStr)
     {
@@ -75,9 +76,26 @@ public class FortuneTellerMgr : IFortuneTellerInfoProvider
 
     #region IFortuneTellerInfoProvider
 
+    /// <summary>
+    /// Once the refresh time has passed, the new table is asked for (once per refresh time), and the
+    /// screen counts one more second for it: at 0 the screen reloads the table and reads this again.
+    /// </summary>
     public int refreshRemainTime
     {
-        get { return Math.Max(0, fortuneTellerRefreshedTime - OUtility.NowSecond); }
+        get
+        {
+            int remain = fortuneTellerRefreshedTime - OUtility.NowSecond;
+            if (remain > 0)
+            {
+                return remain;
+            }
+            if (m_requestedRefreshTime != fortuneTellerRefreshedTime)
+            {
+                m_requestedRefreshTime = fortuneTellerRefreshedTime;
+                SendRefreshDataReq();
+            }
+            return 1;
+        }
     }
 
     public bool isFreePlay

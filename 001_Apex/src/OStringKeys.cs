@@ -43,7 +43,7 @@ public class OStringKeys
     public const string KEY_FLURRY_KEY = "flurryKey";
     public const string KEY_DEV_MODE = "devMode";
     public const string KEY_ADVERTISE_MODE = "advertiseMode";
-    public const string KEY_BI_ENABLED = "biEnabled";
+    public const string KEY_BI_ENABLED = "BiEnabled"; // as OFunplus reads it
 
     // the app
     public const string KEY_LOG_LEVEL = "logLevel";

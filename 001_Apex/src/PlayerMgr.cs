@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using net.velmevel.proto;
+using Funplus;
 
 /// <summary>
 /// Holds the local player, the per-level static table (Config/LevelInfo, the sheet ExpIndicator
@@ -121,6 +122,7 @@ public class PlayerMgr : IPlayerCenterInfoProvider
         info.icon = player.portrait;
         info.rating = player.rating;
         info.allianceName = player.allianceName;
+        info.gemCurrency = player.gemCurrency;
     }
 
     #region id-name cache
@@ -146,25 +148,26 @@ public class PlayerMgr : IPlayerCenterInfoProvider
         }
     }
 
+    /// <summary>An id not in the cache is asked of the server and reads as null until the answer
+    /// comes (onNameCacheUpdated).</summary>
     public IdNameMapping GetInfoById(string userId)
     {
         IdNameMapping mapping;
-        return userId != null && m_idNameCache.TryGetValue(userId, out mapping) ? mapping : null;
-    }
-
-    /// <summary>An id not in the cache is asked of the server and read as itself until then.</summary>
-    public string GetNameById(string userId)
-    {
-        IdNameMapping mapping = GetInfoById(userId);
-        if (mapping != null)
+        if (userId != null && m_idNameCache.TryGetValue(userId, out mapping))
         {
-            return mapping.userName;
+            return mapping;
         }
         if (!string.IsNullOrEmpty(userId))
         {
             PlayerMessage.SendIdNameMappingReq(new List<string> { userId });
         }
-        return userId;
+        return null;
+    }
+
+    public string GetNameById(string userId)
+    {
+        IdNameMapping mapping = GetInfoById(userId);
+        return mapping != null ? mapping.userName : null;
     }
 
     #endregion
@@ -232,7 +235,24 @@ public class PlayerMgr : IPlayerCenterInfoProvider
         settings.soundsEffect = userMgr.SoundsEffect;
         settings.musicVolume = userMgr.MusicVolume;
         settings.soundEffectVolume = userMgr.SoundEffectVolume;
+        settings.notification = userMgr.Notification;
+        settings.enemyDeployTargetLines = userMgr.EnemyDeployTargetLines;
+        settings.gameMode = userMgr.GameMode;
+        settings.faceBookCallback = callback => OIxnelix.BindAccount(FunplusAccountType.FPAccountTypeFacebook, callback);
+        settings.googlePlusCallback = callback => OIxnelix.BindAccount(FunplusAccountType.FPAccountTypeGooglePlus, callback);
+        settings.snsNameFacebook = GetSnsName(FunplusAccountType.FPAccountTypeFacebook);
+        settings.snsNameGooglePlus = GetSnsName(FunplusAccountType.FPAccountTypeGooglePlus);
+        settings.FQACallBack = OIxnelix.ShowFAQs;
+        settings.helpCallBack = OIxnelix.ShowConversation;
+        settings.logoutCallBack = () => OIxnelix.Logout();
         return settings;
+    }
+
+    /// <summary>The social account the signed-in account is bound to, when it is of that type.</summary>
+    private static string GetSnsName(FunplusAccountType type)
+    {
+        FunplusSession session = OIxnelix.Session;
+        return session != null && session.AccountType == type ? session.SnsId : null;
     }
 
     public bool SaveGameSettings(UIGameSettings settings)
@@ -242,6 +262,9 @@ public class PlayerMgr : IPlayerCenterInfoProvider
         userMgr.SoundsEffect = settings.soundsEffect;
         userMgr.MusicVolume = settings.musicVolume;
         userMgr.SoundEffectVolume = settings.soundEffectVolume;
+        userMgr.Notification = settings.notification;
+        userMgr.EnemyDeployTargetLines = settings.enemyDeployTargetLines;
+        userMgr.GameMode = settings.gameMode;
         userMgr.SaveUserSettings();
         return true;
     }

@@ -348,7 +348,7 @@ public class UserMgr
     {
         switch (rsp.context)
         {
-            case "QUERY_FOR_BIND_CHECK":
+            case OFunplus.CONTEXT_QUERYING_BOUND_SNS_INFO:
                 OFunplus.HandleQueryingBoundSnsInfoRsp(rsp);
                 break;
             default:

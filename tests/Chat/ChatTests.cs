@@ -1,0 +1,86 @@
+using System;
+using System.Diagnostics;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Threading;
+using net.velmevel.proto;
+using UnityEngine;
+using Xunit;
+
+namespace Tests.Chat
+{
+    using Assert = Xunit.Assert;
+
+    public class ChatTests
+    {
+        static void StepUntil(Func<bool> done)
+        {
+            var watch = Stopwatch.StartNew();
+            while (!done())
+            {
+                Assert.True(watch.Elapsed.TotalSeconds < 20, "timed out");
+                Host.Step(0.05f);
+                Thread.Sleep(10);
+            }
+        }
+
+        static T Child<T>(GameObject parent) where T : Component
+        {
+            return NGUITools.AddChild(parent).AddComponent<T>();
+        }
+
+        [Fact]
+        public void A_world_message_typed_in_the_panel_goes_through_the_chat_server_and_shows_in_the_panel()
+        {
+            Game.Boot();
+            // The start's configuration: the world channel's size.
+            typeof(GameCore).GetMethod("ShowAssistant", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            new Thread(() => ChatServer.Program.Main(new[] { port.ToString() })) { IsBackground = true }.Start();
+            StepUntil(() => { try { new TcpClient("127.0.0.1", port).Close(); return true; } catch (SocketException) { return false; } });
+
+            if (ONetworkClient.Instance == null)
+                new GameObject("ONetworkClient").AddComponent<ONetworkClient>();
+            ONetworkClient.Instance.UserId = "1001";
+            PlayerMgr.Instance.GetLocalPlayer().m_userId = "1001";
+
+            var panelObject = new GameObject("Chat");
+            panelObject.SetActive(false);
+            var panel = panelObject.AddComponent<GamePanelChat>();
+            panel.input = Child<UIInput>(panelObject);
+            panel.btnSend = Child<UIButton>(panelObject);
+            panel.messageTable = Child<UITable>(panelObject);
+            panel.messagePrefab = new GameObject("Line");
+            panel.messagePrefab.AddComponent<UIChatMessage>().labelMsg = Child<UILabel>(panel.messagePrefab);
+            panelObject.SetActive(true);
+            try
+            {
+                // The game server's chat info.
+                SystemMessage.HandleRtmInfoRsp(new MsgRtmInfoRsp { host = "127.0.0.1", port = port, projectId = 1, projectKey = "key", authToken = "token" });
+                StepUntil(() => RtmMgr.Instance.WorldGroupId != 0);
+
+                panel.input.value = "hello";
+                panel.btnSend.OnClick();
+                // The sender's name is asked of the game server; its answer lets the line through.
+                StepUntil(() => ONetworkClient.Instance.Monitor.HasRequest(MessageId.MSG_ID_NAME_MAPPING_REQ));
+                var names = new MsgIdNameMappingRsp();
+                names.idnames.Add(new IdNameMapping { userId = "1001", userName = "Ayla", level = 3 });
+                PlayerMessage.HandleIdNameMappingRsp(names);
+                StepUntil(() => panel.messageTable.GetComponentsInChildren<UIChatMessage>().Length > 0);
+
+                UIChatMessage line = panel.messageTable.GetComponentsInChildren<UIChatMessage>()[0];
+                Assert.Equal("hello", line.labelMsg.text);
+                Assert.Equal("Ayla", line.Msg.senderName);
+            }
+            finally
+            {
+                RtmMgr.Instance.Close();
+                UnityEngine.Object.DestroyImmediate(panelObject);
+            }
+        }
+    }
+}

@@ -1,0 +1,59 @@
+using System.Reflection;
+using net.velmevel.proto;
+using UnityEngine;
+using Xunit;
+
+namespace Tests.City
+{
+    using Assert = Xunit.Assert;
+
+    public class CityTests
+    {
+        [Fact]
+        public void A_building_gated_by_level_unlocks_when_the_player_levels_up_in_the_city()
+        {
+            Game.Boot();
+            if (BuildingBehavior.Instance == null)
+                new GameObject("BuildingBehavior").AddComponent<BuildingBehavior>();
+            BuildingBehavior city = BuildingBehavior.Instance;
+            var client = new GameObject("ClientControl").AddComponent<ClientControl>();
+            // The player is in the city.
+            typeof(ClientControl).GetField("m_gameMode", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(client, GameMode.GAMEMODE_MANOR);
+            // The building sheet's row: the dungeon opens at level 5.
+            var sheet = (ResBuildingInfo[,])typeof(BuildingBehavior).GetField("s_buildingStaticInfos", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            sheet[(int)BuildingType.BUILDING_DUNGEON, 1] = new ResBuildingInfo { type = BuildingType.BUILDING_DUNGEON, rating = 1, playerLevel = 5 };
+            try
+            {
+                city.InitPlayerRegister();
+                city.ResetBuildingInst(new[] { new BuildingInfo { type = BuildingType.BUILDING_DUNGEON, isLock = true } });
+                PlayerMgr.Instance.GetLocalPlayer().level = 4;
+
+                PlayerMessage.HanldeGameDataChangedNty(new MsgGameDataUpdateNty { data = new GameDataSync { level = 5 } });
+
+                Assert.False(city.GetInst(BuildingType.BUILDING_DUNGEON).isLock);
+            }
+            finally
+            {
+                sheet[(int)BuildingType.BUILDING_DUNGEON, 1] = null;
+                Object.DestroyImmediate(client.gameObject);
+            }
+        }
+
+        [Fact]
+        public void A_fortune_teller_table_past_its_refresh_time_asks_for_the_next_and_the_countdown_goes_on()
+        {
+            Game.Boot();
+            if (ONetworkClient.Instance == null)
+                new GameObject("ONetworkClient").AddComponent<ONetworkClient>();
+            FortuneTellerMgr fortuneTeller = PlayerMgr.Instance.GetLocalPlayer().fortuneTellerMgr;
+
+            PlayerMessage.HandleFortuneTellerInfoRsp(new MsgFortuneTellerInfoRsp { count = 1, refreshTime = OUtility.NowSecond - 60, lootStr = "" });
+            // At 0 the fortune teller screen reloads the table and reads the time again.
+            Assert.True(fortuneTeller.refreshRemainTime > 0);
+            Assert.True(ONetworkClient.Instance.Monitor.HasRequest(MessageId.MSG_FORTUNE_TELLER_INFO_REQ));
+
+            PlayerMessage.HandleFortuneTellerInfoRsp(new MsgFortuneTellerInfoRsp { count = 1, refreshTime = OUtility.NowSecond + 3600, lootStr = "" });
+            Assert.InRange(fortuneTeller.refreshRemainTime, 3599, 3600);
+        }
+    }
+}
