@@ -23,10 +23,10 @@ namespace Tests.Alliance
             if (ClientControl.Instance == null)
                 new GameObject("ClientControl").AddComponent<ClientControl>();
             ClientContext.Instance.SwitchTo(ContextNodeType.Manor);
-            PlayerMgr.Instance.GetLocalPlayer().m_userId = "u1";
+            PlayerMgr.Instance.GetLocalPlayer().m_userId = "101";
             var alliance = new AllianceDetail { allianceId = 7, name = "Wolves" };
-            alliance.members.Add(new AllianceMember { userId = "u1", portrait = "", position = AlliancePosition.AlliancePosLeader });
-            alliance.members.Add(new AllianceMember { userId = "u2", portrait = "", position = AlliancePosition.AlliancePosMember });
+            alliance.members.Add(new AllianceMember { userId = "101", portrait = "", position = AlliancePosition.AlliancePosLeader });
+            alliance.members.Add(new AllianceMember { userId = "102", portrait = "", position = AlliancePosition.AlliancePosMember });
             return alliance;
         }
 

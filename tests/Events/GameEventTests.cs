@@ -23,7 +23,8 @@ namespace Tests.Events
             Assert.True(GameEventMgr.Instance.IsEventActive("harvest"));
             Assert.False(GameEventMgr.Instance.IsEventActive("festival"));
 
-            // The manager's next frame, as the engine runs it.
+            // The manager's next frame once its interval has passed (an earlier test's frames may have asked).
+            typeof(GameEventMgr).GetField("updateTime", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(GameEventMgr.Instance, 0f);
             typeof(GameEventMgr).GetMethod("Update", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(GameEventMgr.Instance, null);
             Assert.True(client.Monitor.HasRequest(MessageId.MSG_EVENT_DATA_REQ));
         }
