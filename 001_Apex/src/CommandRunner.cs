@@ -19,6 +19,8 @@ public class CommandRunner : MonoBehaviour
 
 	private readonly Dictionary<Team, int> m_heroIds = new Dictionary<Team, int>();
 
+	private bool m_isReplay;
+
 	public static CommandRunner Instance
 	{
 		get
@@ -68,19 +70,27 @@ public class CommandRunner : MonoBehaviour
 		m_executed.Clear();
 		m_replay.Clear();
 		m_heroIds.Clear();
+		m_isReplay = false;
 	}
 
 	/// <summary>
-	/// A command whose preconditions fail is dropped.
+	/// A command whose preconditions fail is dropped. While a replay plays, only its recorded
+	/// commands are carried out: those its payloads and hits make again are dropped.
 	/// </summary>
 	public bool Run(CommandBase command)
+	{
+		return !m_isReplay && Execute(command);
+	}
+
+	private bool Execute(CommandBase command)
 	{
 		if (command == null || !command.CheckPreconditions())
 		{
 			return false;
 		}
-		command.Process();
+		// Kept before it is carried out: a command that ends the battle is in the record sent then.
 		m_executed.Add(command);
+		command.Process();
 		return true;
 	}
 
@@ -100,6 +110,7 @@ public class CommandRunner : MonoBehaviour
 	public void LoadReplay(IEnumerable<MsgCombatCommand> commands)
 	{
 		m_replay.Clear();
+		m_isReplay = true;
 		foreach (MsgCombatCommand message in commands)
 		{
 			CommandBase command = CommandBase.CreateCommandFromProto(message);
@@ -115,7 +126,7 @@ public class CommandRunner : MonoBehaviour
 		float now = GetTime();
 		while (m_replay.Count > 0 && m_replay.Peek().CreationTime <= now)
 		{
-			Run(m_replay.Dequeue());
+			Execute(m_replay.Dequeue());
 		}
 	}
 }

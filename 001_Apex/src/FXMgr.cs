@@ -59,7 +59,11 @@ public class FXMgr
             if (GameObject != null)
             {
                 Object.Destroy(GameObject, delay);
-                GameObject = null;
+                // An effect given a lifetime keeps its object until then.
+                if (delay <= 0f)
+                {
+                    GameObject = null;
+                }
             }
         }
 
