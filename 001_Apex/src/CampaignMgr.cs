@@ -187,6 +187,12 @@ public class CampaignMgr
         }
     }
 
+    /// <summary>A campaign's record as a battle's end left it.</summary>
+    public void UpdateRecord(CampaignRecord record)
+    {
+        m_records[record.name] = record;
+    }
+
     public CampaignRecord GetRecord(string uniqueName)
     {
         CampaignRecord record;

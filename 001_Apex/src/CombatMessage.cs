@@ -6,11 +6,25 @@ using net.velmevel.proto;
 /// </summary>
 public static class CombatMessage
 {
+    private static MsgCombatInitReq s_lastInitReq;
+
     private static void SendCombatInitReq(MsgCombatInitReq req)
     {
+        s_lastInitReq = req;
         MessageBody body = new MessageBody();
         body.combatInitReq = req;
         PreCalcClient.RequestServer(MessageId.MSG_COMBAT_INIT_REQ, body);
+    }
+
+    /// <summary>
+    /// The last battle asked for, asked for again.
+    /// </summary>
+    public static void ResendCombatInitReq()
+    {
+        if (s_lastInitReq != null)
+        {
+            SendCombatInitReq(s_lastInitReq);
+        }
     }
 
     /// <summary>

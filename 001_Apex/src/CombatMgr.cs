@@ -27,7 +27,7 @@ public class CombatMgr : MonoBehaviour, ICombatInfoProvider, ICombatReportStatsI
 	/// </summary>
 	private const float k_rangeEpsilon = 0.25f;
 
-	private const float k_maxEnergy = 10f;
+	private const float k_maxEnergy = 50f;
 
 	private const float k_deployCellSize = 4f;
 
@@ -73,7 +73,17 @@ public class CombatMgr : MonoBehaviour, ICombatInfoProvider, ICombatReportStatsI
 
 	private UIReplayInfo m_replayInfo;
 
-	private MsgCombatEndRsp m_lastResult;
+	private string m_scene;
+
+	private string m_opponentUserId;
+
+	private int m_levelBefore;
+
+	private EnemyBot m_enemyBot;
+
+	private EnemyBot m_autoBot;
+
+	private bool m_autoBattle;
 
 	#region events
 
@@ -198,7 +208,22 @@ public class CombatMgr : MonoBehaviour, ICombatInfoProvider, ICombatReportStatsI
 	public void Init()
 	{
 		CameraSettings = new CameraInfo();
+		if (m_enemyBot == null)
+		{
+			m_enemyBot = AddBot(Team.TEAM_ENEMY);
+			m_autoBot = AddBot(Team.TEAM_FRIEND);
+		}
 		ResetBattle();
+	}
+
+	/// <summary>
+	/// A bot fires its side's hero abilities; it reads the battle through this manager.
+	/// </summary>
+	private EnemyBot AddBot(Team team)
+	{
+		EnemyBot bot = gameObject.AddComponent<EnemyBot>();
+		bot.SetTeam(team);
+		return bot;
 	}
 
 	/// <summary>
@@ -217,6 +242,7 @@ public class CombatMgr : MonoBehaviour, ICombatInfoProvider, ICombatReportStatsI
 		m_inCombat = false;
 		IsInDeploy = false;
 		m_replay = null;
+		m_proxies.Clear();
 	}
 
 	#endregion
@@ -492,6 +518,21 @@ public class CombatMgr : MonoBehaviour, ICombatInfoProvider, ICombatReportStatsI
 		if (army != null && ai != null && army.IsAlive && army.ActiveAbility != null && army.ActiveAbility.IsReady())
 		{
 			ai.TriggerActiveAbility();
+			if (army.IsFriend(Team.TEAM_FRIEND))
+			{
+				Tutorial(TutorialEventTrigger.HeroAbilityCast);
+			}
+		}
+	}
+
+	/// <summary>
+	/// Tells a running tutorial of a moment of the battle.
+	/// </summary>
+	private static void Tutorial(TutorialEventTrigger trigger)
+	{
+		if (TutorialMgr.Instance != null)
+		{
+			TutorialMgr.Instance.OnEventTrigger(trigger);
 		}
 	}
 
@@ -669,13 +710,52 @@ public class CombatMgr : MonoBehaviour, ICombatInfoProvider, ICombatReportStatsI
 	#region battle flow
 
 	/// <summary>
-	/// The server's battle: the other side's armies as configured, the player's heroes placed by
-	/// their saved deploy positions, and the player deploys next.
+	/// The battle's level is loaded first; the battle is set up once it is there.
 	/// </summary>
 	public void HandleLoadBattle(MsgCombatInitRsp rsp)
 	{
+		LoadScene(rsp.scene, delegate { LoadBattle(rsp); });
+	}
+
+	/// <summary>
+	/// Loads the battle's level, then goes on; with no level named, or while another level is
+	/// loading, it goes on at once.
+	/// </summary>
+	private void LoadScene(string scene, Action onLoaded)
+	{
+		m_scene = scene;
+		if (string.IsNullOrEmpty(scene) || !LevelMgr.Instance.LoadLevelAsync(scene, error => onLoaded()))
+		{
+			onLoaded();
+		}
+	}
+
+	/// <summary>
+	/// The battle is a node of the screen history, so leaving it goes back to where it was begun.
+	/// </summary>
+	private void EnterBattleMode()
+	{
+		if (ClientContext.Instance.GetStackTopType() != ContextNodeType.Battle)
+		{
+			ClientContext.Instance.SwitchIn(ContextNodeType.Battle);
+		}
+	}
+
+	/// <summary>
+	/// The server's battle: the other side's armies as configured (and those the level places),
+	/// the player's heroes placed by their saved deploy positions, each hero as the server left
+	/// it, and the player deploys next.
+	/// </summary>
+	private void LoadBattle(MsgCombatInitRsp rsp)
+	{
 		ResetBattle();
+		foreach (ArmyProxy proxy in FindObjectsOfType<ArmyProxy>())
+		{
+			proxy.Register();
+		}
 		m_battleId = rsp.battleId;
+		m_opponentUserId = rsp.opponentUserId;
+		m_levelBefore = PlayerMgr.Instance.GetLocalPlayer().level;
 		CurrentBattleMode = rsp.mode;
 		CampaignBattleId = Encounters.BuildName(rsp.campaignName, rsp.encounterName);
 		RealmId = rsp.realmId;
@@ -707,6 +787,35 @@ public class CombatMgr : MonoBehaviour, ICombatInfoProvider, ICombatReportStatsI
 		{
 			CreateArmyFromBattleHero(proxy.GetBattleHero(), proxy.m_team, false);
 		}
+		ApplyHeroStates(rsp.state);
+		EnterBattleMode();
+		GameUI.SwitchScreen("CombatDeploy", true, DeployMgr.Instance);
+	}
+
+	/// <summary>
+	/// A hero the server counts as defeated stays off the field; one with casualties starts with
+	/// that much health gone (the health it ends with is sent back the same way).
+	/// </summary>
+	private void ApplyHeroStates(List<CombatHeroState> states)
+	{
+		foreach (CombatHeroState state in states)
+		{
+			foreach (Army army in GetAllFriends(state.ownedBy))
+			{
+				if (army.MyHero.info.id != state.heroId)
+				{
+					continue;
+				}
+				if (state.defeat)
+				{
+					CombatObjMgr.Instance.Remove(army.ArmyId);
+				}
+				else
+				{
+					army.Stats.CurrentHp = Mathf.Max(army.Stats.MaxHp - state.casualty, 1);
+				}
+			}
+		}
 	}
 
 	/// <summary>
@@ -725,6 +834,7 @@ public class CombatMgr : MonoBehaviour, ICombatInfoProvider, ICombatReportStatsI
 	public void FinishDeploy()
 	{
 		IsInDeploy = false;
+		Tutorial(TutorialEventTrigger.DeployExit);
 		foreach (Army army in CombatObjMgr.Instance.GetAllArmies())
 		{
 			army.PlaceOnGrid(army.OccupyOrigin, false);
@@ -748,14 +858,16 @@ public class CombatMgr : MonoBehaviour, ICombatInfoProvider, ICombatReportStatsI
 	}
 
 	/// <summary>
-	/// Combat begins for every army on the field, with both sides' energy at zero.
+	/// Combat begins for every army on the field, with both sides' energy at zero (a tutorial
+	/// battle gives the player the energy its lesson set), and the battle screen shows it. Out of
+	/// a replay, a bot fires the other side's abilities, and the player's too in auto battle.
 	/// </summary>
 	public void GoCombat()
 	{
 		IsInDeploy = false;
 		m_inCombat = true;
 		CombatTimebase.Instance.Reset();
-		SetEnergy(Team.TEAM_FRIEND, 0f);
+		SetEnergy(Team.TEAM_FRIEND, CurrentBattleMode == BattleMode.BATTLE_MODE_TUTORIAL ? TActionLoadBattle.TutorialEnergy : 0f);
 		SetEnergy(Team.TEAM_ENEMY, 0f);
 		// Targeting starts once every army is done marching.
 		TargetMgr.Instance.EnableMarch();
@@ -763,10 +875,21 @@ public class CombatMgr : MonoBehaviour, ICombatInfoProvider, ICombatReportStatsI
 		{
 			army.BeginCombat();
 		}
+		if (m_replay == null)
+		{
+			// A realm has an other side to fire for only when it says so.
+			if (!isRolMode || RealmMgr.Instance.RequiresEnemyBot())
+			{
+				m_enemyBot.StartCombat();
+			}
+			AutoBattleMode = m_autoBattle;
+		}
 		if (onCombatReady != null)
 		{
 			onCombatReady();
 		}
+		Tutorial(TutorialEventTrigger.CombatStart);
+		GameUI.SwitchScreen("CombatNew", true, this);
 	}
 
 	/// <summary>
@@ -779,6 +902,8 @@ public class CombatMgr : MonoBehaviour, ICombatInfoProvider, ICombatReportStatsI
 			return;
 		}
 		m_inCombat = false;
+		m_enemyBot.StopCombat();
+		m_autoBot.StopCombat();
 		foreach (Army army in CombatObjMgr.Instance.GetAllArmies())
 		{
 			army.EndCombat();
@@ -789,9 +914,11 @@ public class CombatMgr : MonoBehaviour, ICombatInfoProvider, ICombatReportStatsI
 	/// The winners celebrate, every army stops, and the result goes to the server with the
 	/// battle's commands (a replay or a test battle sends nothing).
 	/// </summary>
-	private void EndBattle(bool playerWon)
+	private void EndBattle(bool playerWon, bool retreat = false)
 	{
 		m_inCombat = false;
+		m_enemyBot.StopCombat();
+		m_autoBot.StopCombat();
 		Team winner = playerWon ? Team.TEAM_FRIEND : Team.TEAM_ENEMY;
 		foreach (Army army in GetAllFriends(winner))
 		{
@@ -812,37 +939,112 @@ public class CombatMgr : MonoBehaviour, ICombatInfoProvider, ICombatReportStatsI
 		}
 		if (m_replay == null && !IsTestBattle && m_battleId != 0)
 		{
-			SendCombatEnd(playerWon);
+			SendCombatEnd(playerWon, retreat);
 		}
 		if (onCombatFinish != null)
 		{
 			onCombatFinish();
 		}
+		Tutorial(TutorialEventTrigger.CombatEnd);
 	}
 
-	private void SendCombatEnd(bool playerWon)
+	/// <summary>
+	/// The result with its score (a victory earns three stars, one less for each army the player
+	/// lost, at least one), each hero's health, and the battle's record: the armies as they were
+	/// placed (which the replay is built from) and the commands.
+	/// </summary>
+	private void SendCombatEnd(bool playerWon, bool retreat)
 	{
 		MsgCombatEndReq req = new MsgCombatEndReq();
 		req.battleId = m_battleId;
-		req.result = playerWon ? CombatResult.CombatResult_Victory : CombatResult.CombatResult_Defeat;
+		req.result = playerWon ? CombatResult.CombatResult_Victory : retreat ? CombatResult.CombatResult_Retreat : CombatResult.CombatResult_Defeat;
 		req.teamEnergy = (int)GetCurrentEnergy(Team.TEAM_FRIEND);
 		req.replayData = new MsgCombatCommandSet();
+		MsgCombatCommandSetHeader header = new MsgCombatCommandSetHeader();
+		header.battleId = m_battleId;
+		header.mode = CurrentBattleMode;
+		header.scene = m_scene ?? string.Empty;
+		header.opponentUserId = m_opponentUserId;
+		int lost = 0;
+		foreach (Army army in CombatObjMgr.Instance.GetAllArmies())
+		{
+			BattleHero hero = new BattleHero();
+			hero.memHero = army.MyHero.info;
+			hero.row = army.OccupyOrigin.y;
+			hero.column = army.OccupyOrigin.x;
+			hero.heroId = army.ArmyId;
+			(army.IsFriend(Team.TEAM_FRIEND) ? header.playerHeroes : header.enemyHeroes).Add(hero);
+			CombatHeroStatus status = new CombatHeroStatus();
+			status.ownedBy = army.Team;
+			status.heroId = army.MyHero.info.id;
+			status.hp = army.Stats.CurrentHp;
+			status.troopCount = army.GetNumTroops();
+			status.causalty = army.Stats.MaxHp - army.Stats.CurrentHp;
+			status.hpRate = army.Stats.MaxHp > 0 ? army.Stats.CurrentHp * 10000 / army.Stats.MaxHp : 0;
+			req.heroStatus.Add(status);
+			if (!army.IsAlive && army.IsFriend(Team.TEAM_FRIEND))
+			{
+				lost++;
+			}
+		}
+		req.score = playerWon ? Mathf.Max(3 - lost, 1) : 0;
+		req.progress = playerWon ? 1f : 0f;
+		req.replayData.header = header;
 		req.replayData.commands.AddRange(CommandRunner.Instance.GetCommands());
 		MessageBody body = new MessageBody();
 		body.combatEndReq = req;
 		PreCalcClient.RequestServer(MessageId.MSG_COMBAT_END_REQ, body);
 	}
 
+	/// <summary>
+	/// The server's result reaches the player (the heroes' new levels and experience, the campaign
+	/// record, the crusade, the dungeon and the pvp rating; gems, resources and items come in
+	/// their own updates), a finished campaign is told to whoever waits for it, and the report
+	/// opens.
+	/// </summary>
 	public void HandleCombatResult(MsgCombatEndRsp rsp)
 	{
-		m_lastResult = rsp;
+		Player player = PlayerMgr.Instance.GetLocalPlayer();
+		foreach (ResultHero result in rsp.resultHeroes)
+		{
+			player.HeroMgr.UpdateHero(new Hero(result.hero), "Combat");
+		}
+		if (rsp.record != null)
+		{
+			CampaignMgr.Instance.UpdateRecord(rsp.record);
+			EventTriggerMgr.Instance.NotifyGameEventTrigger(GameEventType.GAME_EVENT_TYPE_CAMPAIGN, rsp.record.name, rsp.score);
+		}
+		if (rsp.crusader != null)
+		{
+			CrusaderMgr.Instance.UpdateState(rsp.crusader);
+		}
+		if (rsp.dungeon != null)
+		{
+			DungeonMessage.HandleDungeonNty(new MsgDungeonNty { dungeons = { rsp.dungeon } });
+		}
+		CombatPvpRatingNty rating = rsp.pvpSelf != null ? rsp.pvpSelf.ratingNty : rsp.pvpSelfMini;
+		if (rating != null)
+		{
+			player.rating = rating.orgRating + rating.ratingOffset;
+		}
+		CombatReportSnapshot report = new CombatReportSnapshot(rsp, CurrentBattleMode, m_levelBefore);
+		GameUI.SwitchScreen(report.ScreenName, true, report);
+	}
+
+	/// <summary>
+	/// The recorded battle's level is loaded first.
+	/// </summary>
+	public void HandleLoadReplay(UIReplayInfo info, MsgCombatReplayRsp rsp)
+	{
+		MsgCombatCommandSetHeader header = rsp.replayData.header;
+		LoadScene(header != null ? header.scene : null, delegate { LoadReplay(info, rsp); });
 	}
 
 	/// <summary>
 	/// A recorded battle: its armies from the record's header, then its commands carried out at
 	/// their times.
 	/// </summary>
-	public void HandleLoadReplay(UIReplayInfo info, MsgCombatReplayRsp rsp)
+	private void LoadReplay(UIReplayInfo info, MsgCombatReplayRsp rsp)
 	{
 		ResetBattle();
 		m_replayInfo = info;
@@ -862,6 +1064,7 @@ public class CombatMgr : MonoBehaviour, ICombatInfoProvider, ICombatReportStatsI
 		}
 		m_replay = rsp;
 		CommandRunner.Instance.LoadReplay(rsp.replayData.commands);
+		EnterBattleMode();
 		GoCombat();
 	}
 
@@ -977,7 +1180,7 @@ public class CombatMgr : MonoBehaviour, ICombatInfoProvider, ICombatReportStatsI
 				ai.Retreat();
 			}
 		}
-		EndBattle(false);
+		EndBattle(false, true);
 		return true;
 	}
 
@@ -988,7 +1191,25 @@ public class CombatMgr : MonoBehaviour, ICombatInfoProvider, ICombatReportStatsI
 		AutoCameraSuspended = false;
 	}
 
-	public bool AutoBattleMode { get; set; }
+	/// <summary>
+	/// While it is on in combat, a bot fires the player's abilities too.
+	/// </summary>
+	public bool AutoBattleMode
+	{
+		get { return m_autoBattle; }
+		set
+		{
+			m_autoBattle = value;
+			if (value && m_inCombat)
+			{
+				m_autoBot.StartCombat();
+			}
+			else
+			{
+				m_autoBot.StopCombat();
+			}
+		}
+	}
 
 	public bool CanAutoBattleMode
 	{
@@ -1024,19 +1245,27 @@ public class CombatMgr : MonoBehaviour, ICombatInfoProvider, ICombatReportStatsI
 		get { return m_replay != null ? m_replay.replayMode : ReplayMode.RM_HistoryReplay; }
 	}
 
+	/// <summary>
+	/// Only a battle fought against the player can be avenged: its record carries the revenge.
+	/// </summary>
 	public bool Revenge()
 	{
 		if (m_replayInfo == null)
 		{
 			return false;
 		}
-		BattleHistoryMgr.Instance.RequestPvPCombatRevenge(m_replayInfo);
+		m_replayInfo.revengeCallback(m_replayInfo);
 		return true;
 	}
 
+	/// <summary>
+	/// The battle stops and is cleared, and the game goes back to where it was begun.
+	/// </summary>
 	public bool Leave()
 	{
 		AbortCombat();
+		ResetBattle();
+		ClientContext.Instance.SwitchOut();
 		return true;
 	}
 
@@ -1063,7 +1292,7 @@ public class CombatMgr : MonoBehaviour, ICombatInfoProvider, ICombatReportStatsI
 	public UICombatReplayInfo GetCombatReplayInfo()
 	{
 		UICombatReplayInfo info = new UICombatReplayInfo();
-		info.showRevenge = m_replayInfo != null;
+		info.showRevenge = m_replayInfo != null && m_replayInfo.userId != PlayerMgr.Instance.GetLocalPlayer().m_userId;
 		info.showShare = m_replayInfo != null;
 		if (m_replayInfo != null)
 		{

@@ -1,0 +1,163 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using net.velmevel.proto;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+namespace Tests.Combat
+{
+    using Assert = Xunit.Assert;
+
+    // A battle from the server's replies to its report, through CombatMgr as ONetworkClient hands them
+    // on. The blank `j` table leaves the attack clips without trigger names, so no hit lands: an army
+    // is made to die instead.
+    public class BattleFlowTests
+    {
+        const string Scene = "test_battle";
+
+        // The start of the game as far as a battle needs it: the combat data, the two heroes' sheets
+        // (from the battle data shipped for tests), the screen history, the client's mode and the UI.
+        static void Start()
+        {
+            Game.Boot();
+            ResourceMgr.ExternalLoader = (string bundle, string name, Type type, out UnityEngine.Object res) =>
+            {
+                res = Resources.Load(name, type) ?? Resources.Load(bundle + "/" + name, type);
+                return res != null;
+            };
+            AbilityDataTests.LoadCombatData(Path.Combine(Game.Folder(), "Resources"));
+            HeroMgr.Init();
+            PreCalcClient.Init();
+            ClientContext.Instance.Init();
+            // Awake makes it the client; Start, which would start the whole core, is kept from running.
+            new GameObject("ClientControl").AddComponent<ClientControl>().enabled = false;
+            UnityEngine.Object.Instantiate(Resources.Load<GameObject>("GameUI"));
+            Host.AddScene(Scene, () => { });
+            CombatMgr.Instance.Init();
+        }
+
+        static MemHero Hero(string id)
+        {
+            return new MemHero { id = id, level = 1, star = 1, colorRank = 1, abilityLevels = { 1 } };
+        }
+
+        // A pvp battle against one configured bandit, the knight on the player's side.
+        static void LoadPvpBattle()
+        {
+            var rsp = new MsgCombatInitRsp { battleId = 7, mode = BattleMode.BATTLE_MODE_SIEGE, scene = Scene, opponentUserId = "rival" };
+            rsp.playerHeroes.Add(Hero("knight"));
+            rsp.configuredHeros.Add(new BattleHero { heroId = 50, row = 0, column = 1, memHero = Hero("bandit") });
+            CombatMgr.Instance.HandleLoadBattle(rsp);
+            Step(() => ClientControl.Instance.GameMode == GameMode.GAMEMODE_BATTLE);
+        }
+
+        static void Step(Func<bool> until)
+        {
+            for (int i = 0; i < 200 && !until(); i++)
+                Host.Step(0.1f);
+            Assert.True(until());
+        }
+
+        static Army Army(Team team)
+        {
+            return Assert.Single(CombatObjMgr.Instance.GetAllArmies(), a => a.Team == team);
+        }
+
+        [Fact]
+        public void A_pvp_battle_loads_its_level_then_its_armies_and_enters_battle_mode_at_the_deploy_screen()
+        {
+            Start();
+            LoadPvpBattle();
+
+            Assert.Equal(Scene, SceneManager.GetActiveScene().name);
+            Assert.Equal("Knight", Army(Team.TEAM_FRIEND).Name);
+            Assert.Equal(50, Army(Team.TEAM_ENEMY).ArmyId);
+            Assert.Equal(ContextNodeType.Battle, ClientContext.Instance.GetStackTopType());
+            Assert.Equal("CombatDeploy", GameUI.CurrentScreen);
+
+            CombatMgr.Instance.HandleCombatStartRsp(new MsgCombatStartRsp());
+            Assert.Equal("CombatNew", GameUI.CurrentScreen);
+            float energy, total;
+            CombatMgr.Instance.GetEnergy(true, out energy, out total);
+            Assert.Equal(50f, total);
+        }
+
+        [Fact]
+        public void A_campaign_victory_applies_the_record_and_heroes_tells_the_waiting_lesson_and_opens_the_report()
+        {
+            Start();
+            global::Player player = PlayerMgr.Instance.GetLocalPlayer();
+            player.HeroMgr.AddHero(new global::Hero(Hero("knight")), false);
+            var wait = new TActionWaitPveComplete();
+            typeof(TActionWaitPveComplete).GetField("m_id", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(wait, "1_Normal");
+            wait.Execute();
+
+            var rsp = new MsgCombatEndRsp { result = CombatResult.CombatResult_Victory, score = 2, record = new CampaignRecord { name = "1_Normal", score = 2 } };
+            var knight = Hero("knight");
+            knight.level = 2;
+            rsp.resultHeroes.Add(new ResultHero { hero = knight, leveledUp = true });
+            rsp.rewards.Add(new GameThingInfo { thing = GameThing.GameGemCurrency, count = 5 });
+            CombatMgr.Instance.HandleCombatResult(rsp);
+
+            Assert.Equal(2, CampaignMgr.Instance.GetRecord("1_Normal").score);
+            Assert.Equal(2, player.HeroMgr.GetHero("knight").info.level);
+            Assert.True(wait.Complete);
+            Assert.Equal("CombatReport", GameUI.CurrentScreen);
+            var report = (ICombatReportNormalInfo)UnityEngine.Object.FindObjectOfType<GameUIObjects>().Current.passby;
+            Assert.Equal(UICombatResult.Victory, report.Result());
+            Assert.Equal(2, report.GetScoreStars());
+            Assert.Equal(5, Assert.Single(report.GetRewards()).count);
+            Assert.True(((UICombatReportHeroInfo)Assert.Single(report.GetPlayerHeroes())).levelUped);
+        }
+
+        [Fact]
+        public void The_replay_set_a_won_battle_sends_passes_validation_and_replays_the_same_armies()
+        {
+            Start();
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            var server = new HttpListener();
+            server.Prefixes.Add("http://127.0.0.1:" + port + "/");
+            server.Start();
+            var client = new GameObject("ONetworkClient").AddComponent<ONetworkClient>();
+            typeof(ONetworkClient).GetField("m_serverAddr", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(client, "http://127.0.0.1:" + port + "/");
+            try
+            {
+                LoadPvpBattle();
+                CombatMgr.Instance.HandleCombatStartRsp(new MsgCombatStartRsp());
+                int enemy = Army(Team.TEAM_ENEMY).ArmyId;
+                IAsyncResult sending = server.BeginGetContext(null, null);
+                CombatMgr.Instance.Die(enemy);
+                Assert.True(sending.AsyncWaitHandle.WaitOne(10000));
+                HttpListenerContext sent = server.EndGetContext(sending);
+                var req = (MsgProto)new EvnoRia().Deserialize(sent.Request.InputStream, null, typeof(MsgProto));
+                sent.Response.Close();
+                MsgCombatEndReq end = req.body.combatEndReq;
+                Assert.Equal(CombatResult.CombatResult_Victory, end.result);
+                Assert.Equal(3, end.score);
+                Assert.Equal(2, end.heroStatus.Count);
+
+                BattleHistoryMgr.Instance.HandleCombatReplayRsp(new MsgCombatReplayRsp { battleId = 7, replayMode = ReplayMode.RM_InstantReplay, replayData = end.replayData });
+                Step(() => CombatMgr.Instance.isReplay);
+                Assert.Equal(BattleMode.BATTLE_MODE_SIEGE, CombatMgr.Instance.CurrentBattleMode);
+                Assert.Equal("Knight", Army(Team.TEAM_FRIEND).Name);
+                Army replayed = Army(Team.TEAM_ENEMY);
+                Assert.Equal(enemy, replayed.ArmyId);
+                Assert.Equal("CombatNew", GameUI.CurrentScreen);
+                // Its recorded death comes again, once.
+                Step(() => !replayed.IsAlive);
+            }
+            finally
+            {
+                server.Close();
+                ResourceMgr.ExternalLoader = null;
+            }
+        }
+    }
+}
