@@ -6,25 +6,12 @@ using net.velmevel.proto;
 /// </summary>
 public static class CombatMessage
 {
-    private static MsgCombatInitReq s_lastInitReq;
-
     private static void SendCombatInitReq(MsgCombatInitReq req)
     {
-        s_lastInitReq = req;
         MessageBody body = new MessageBody();
         body.combatInitReq = req;
+        s_lastInitReq = req;
         PreCalcClient.RequestServer(MessageId.MSG_COMBAT_INIT_REQ, body);
-    }
-
-    /// <summary>
-    /// The last battle asked for, asked for again.
-    /// </summary>
-    public static void ResendCombatInitReq()
-    {
-        if (s_lastInitReq != null)
-        {
-            SendCombatInitReq(s_lastInitReq);
-        }
     }
 
     /// <summary>
@@ -117,5 +104,18 @@ public static class CombatMessage
         MessageBody body = new MessageBody();
         body.combatReplaySummaryReq = req;
         PreCalcClient.RequestServer(MessageId.MSG_COMBAT_REPLAY_SUMMARY_REQ, body);
+    }
+
+    private static MsgCombatInitReq s_lastInitReq;
+
+    /// <summary>
+    /// The last battle asked for, asked for again.
+    /// </summary>
+    public static void ResendCombatInitReq()
+    {
+        if (s_lastInitReq != null)
+        {
+            SendCombatInitReq(s_lastInitReq);
+        }
     }
 }

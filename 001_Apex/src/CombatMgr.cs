@@ -238,11 +238,11 @@ public class CombatMgr : MonoBehaviour, ICombatInfoProvider, ICombatReportStatsI
 		CombatTimebase.Instance.Reset();
 		m_energy.Clear();
 		m_energyReservations.Clear();
+		m_proxies.Clear();
 		m_nextArmyId = 1;
 		m_inCombat = false;
 		IsInDeploy = false;
 		m_replay = null;
-		m_proxies.Clear();
 	}
 
 	#endregion
@@ -710,11 +710,17 @@ public class CombatMgr : MonoBehaviour, ICombatInfoProvider, ICombatReportStatsI
 	#region battle flow
 
 	/// <summary>
-	/// The battle's level is loaded first; the battle is set up once it is there.
+	/// The battle's level is loaded first; once it is there the battle is set up, the game enters
+	/// battle mode and the player deploys.
 	/// </summary>
 	public void HandleLoadBattle(MsgCombatInitRsp rsp)
 	{
-		LoadScene(rsp.scene, delegate { LoadBattle(rsp); });
+		LoadScene(rsp.scene, delegate
+		{
+			LoadBattle(rsp);
+			EnterBattleMode();
+			GameUI.SwitchScreen("CombatDeploy", true, DeployMgr.Instance);
+		});
 	}
 
 	/// <summary>
@@ -744,7 +750,7 @@ public class CombatMgr : MonoBehaviour, ICombatInfoProvider, ICombatReportStatsI
 	/// <summary>
 	/// The server's battle: the other side's armies as configured (and those the level places),
 	/// the player's heroes placed by their saved deploy positions, each hero as the server left
-	/// it, and the player deploys next.
+	/// it.
 	/// </summary>
 	private void LoadBattle(MsgCombatInitRsp rsp)
 	{
@@ -783,13 +789,11 @@ public class CombatMgr : MonoBehaviour, ICombatInfoProvider, ICombatReportStatsI
 			Vector3 position = GetStartPosition(deployLogic, memHero.id, Team.TEAM_FRIEND, hero, index++);
 			CreateArmy(0, hero, position, Quaternion.LookRotation(GetMarchDirection(Team.TEAM_FRIEND)), Team.TEAM_FRIEND, false, true, 0);
 		}
+		ApplyHeroStates(rsp.state);
 		foreach (ArmyProxy proxy in m_proxies)
 		{
 			CreateArmyFromBattleHero(proxy.GetBattleHero(), proxy.m_team, false);
 		}
-		ApplyHeroStates(rsp.state);
-		EnterBattleMode();
-		GameUI.SwitchScreen("CombatDeploy", true, DeployMgr.Instance);
 	}
 
 	/// <summary>
@@ -949,9 +953,9 @@ public class CombatMgr : MonoBehaviour, ICombatInfoProvider, ICombatReportStatsI
 	}
 
 	/// <summary>
-	/// The result with its score (a victory earns three stars, one less for each army the player
-	/// lost, at least one), each hero's health, and the battle's record: the armies as they were
-	/// placed (which the replay is built from) and the commands.
+	/// The result with its score (out of a realm, a victory earns three stars, one less for each
+	/// army the player lost, at least one), each hero's health, and the battle's record: the
+	/// armies as they were placed (which the replay is built from) and the commands.
 	/// </summary>
 	private void SendCombatEnd(bool playerWon, bool retreat)
 	{
@@ -987,8 +991,12 @@ public class CombatMgr : MonoBehaviour, ICombatInfoProvider, ICombatReportStatsI
 				lost++;
 			}
 		}
-		req.score = playerWon ? Mathf.Max(3 - lost, 1) : 0;
-		req.progress = playerWon ? 1f : 0f;
+		// A realm's score and progress are its own.
+		if (!isRolMode)
+		{
+			req.score = playerWon ? Mathf.Max(3 - lost, 1) : 0;
+			req.progress = playerWon ? 1f : 0f;
+		}
 		req.replayData.header = header;
 		req.replayData.commands.AddRange(CommandRunner.Instance.GetCommands());
 		MessageBody body = new MessageBody();
