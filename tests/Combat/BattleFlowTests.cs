@@ -15,9 +15,14 @@ namespace Tests.Combat
     // A battle from the server's replies to its report, through CombatMgr as ONetworkClient hands them
     // on. The blank `j` table leaves the attack clips without trigger names, so no hit lands: an army
     // is made to die instead.
-    public class BattleFlowTests
+    public class BattleFlowTests : IDisposable
     {
         const string Scene = "test_battle";
+
+        public void Dispose()
+        {
+            ResourceMgr.ExternalLoader = null;
+        }
 
         // The start of the game as far as a battle needs it: the combat data, the two heroes' sheets
         // (from the battle data shipped for tests), the screen history, the client's mode and the UI.
@@ -146,17 +151,20 @@ namespace Tests.Combat
                 BattleHistoryMgr.Instance.HandleCombatReplayRsp(new MsgCombatReplayRsp { battleId = 7, replayMode = ReplayMode.RM_InstantReplay, replayData = end.replayData });
                 Step(() => CombatMgr.Instance.isReplay);
                 Assert.Equal(BattleMode.BATTLE_MODE_SIEGE, CombatMgr.Instance.CurrentBattleMode);
-                Assert.Equal("Knight", Army(Team.TEAM_FRIEND).Name);
+                Army knight = Army(Team.TEAM_FRIEND);
+                Assert.Equal("Knight", knight.Name);
                 Army replayed = Army(Team.TEAM_ENEMY);
                 Assert.Equal(enemy, replayed.ArmyId);
                 Assert.Equal("CombatNew", GameUI.CurrentScreen);
-                // Its recorded death comes again, once.
+                // While it plays, a command made anew (as a payload's hit makes one) is dropped, and
+                // the recorded death comes again.
+                Assert.False(CommandRunner.Instance.Run(new CommandArmyDie(knight.ArmyId)));
                 Step(() => !replayed.IsAlive);
+                Assert.True(knight.IsAlive);
             }
             finally
             {
                 server.Close();
-                ResourceMgr.ExternalLoader = null;
             }
         }
     }
