@@ -112,7 +112,9 @@ namespace Tests.Combat
             Assert.Equal(2, player.HeroMgr.GetHero("knight").info.level);
             Assert.True(wait.Complete);
             Assert.Equal("CombatReport", GameUI.CurrentScreen);
-            var report = (ICombatReportNormalInfo)UnityEngine.Object.FindObjectOfType<GameUIObjects>().Current.passby;
+            // The UI registered last (an earlier test may have left its own in the scene).
+            var ui = (GameUIObjects)typeof(GameUI).GetField("s_UIObjects", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            var report = (ICombatReportNormalInfo)ui.Current.passby;
             Assert.Equal(UICombatResult.Victory, report.Result());
             Assert.Equal(2, report.GetScoreStars());
             Assert.Equal(5, Assert.Single(report.GetRewards()).count);
