@@ -66,6 +66,7 @@ namespace GameServer
         public string UpdateLink = "OAppStore";
 
         readonly PlayerState m_player = new PlayerState();
+        readonly AllianceState m_alliance = new AllianceState();
         string m_sessionId;
 
         public void Serve(HttpListenerContext context)
@@ -124,12 +125,18 @@ namespace GameServer
             var reply = new MsgProto { header = header, body = new MessageBody() };
             if (m_sessionId == null || req.header.sessionid != m_sessionId || req.header.userid != m_player.UserId)
                 header.err = ErrorCode.SESSION_EXP;
+            else if (m_alliance.Answer(req, reply.body, m_player))
+            {
+                set.messages.Add(reply);
+                return set;
+            }
             else
                 switch (req.header.id)
                 {
                     case MessageId.MSG_PLAYER_DATA_REQ:
                     case MessageId.MSG_PLAYER_DATA_RSP:
                         reply.body.playerDataRsp = m_player.Data(req.body?.playerDataReq);
+                        m_alliance.Fill(reply.body.playerDataRsp);
                         break;
                     case MessageId.MSG_MANOR_ENTER_REQ:
                     case MessageId.MSG_MANOR_ENTER_RSP:
