@@ -30,21 +30,7 @@ namespace GameServer
             listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
             listener.Start();
             Console.WriteLine("Game server listening on http://127.0.0.1:" + port + "/");
-            var server = new Server();
-            while (listener.IsListening)
-            {
-                HttpListenerContext context = listener.GetContext();
-                try
-                {
-                    server.Serve(context);
-                }
-                catch (Exception e)
-                {
-                    Console.WriteLine("error: " + e);
-                    context.Response.StatusCode = 500;
-                }
-                context.Response.Close();
-            }
+            new Server().Run(listener);
             return 0;
         }
 
@@ -59,7 +45,7 @@ namespace GameServer
         }
     }
 
-    public sealed class Server
+    public sealed partial class Server
     {
         // The client version this server expects, and where an older client is sent to update.
         public string LatestClientVersion = Environment.GetEnvironmentVariable("GAME_CLIENT_VERSION") ?? "1.0";
@@ -68,6 +54,33 @@ namespace GameServer
         readonly PlayerState m_player = new PlayerState();
         readonly AllianceState m_alliance = new AllianceState();
         string m_sessionId;
+
+        // Answers the listener's requests, one at a time, until it is stopped.
+        public void Run(HttpListener listener)
+        {
+            while (listener.IsListening)
+            {
+                HttpListenerContext context;
+                try
+                {
+                    context = listener.GetContext();
+                }
+                catch (HttpListenerException)
+                {
+                    break;
+                }
+                try
+                {
+                    Serve(context);
+                }
+                catch (Exception e)
+                {
+                    Console.WriteLine("error: " + e);
+                    context.Response.StatusCode = 500;
+                }
+                context.Response.Close();
+            }
+        }
 
         public void Serve(HttpListenerContext context)
         {
@@ -121,7 +134,10 @@ namespace GameServer
         public MsgSet Answer(MsgProto req)
         {
             var set = new MsgSet { messageIndex = req.header.messageIndex };
-            var header = new MessageHeader { id = ReplyId(req.header.id) };
+            MessageId? id = ReplyId(req.header.id);
+            if (id == null)
+                return set;
+            var header = new MessageHeader { id = id.Value };
             var reply = new MsgProto { header = header, body = new MessageBody() };
             if (m_sessionId == null || req.header.sessionid != m_sessionId || req.header.userid != m_player.UserId)
                 header.err = ErrorCode.SESSION_EXP;
@@ -131,31 +147,26 @@ namespace GameServer
                 return set;
             }
             else
-                switch (req.header.id)
+            {
+                GeneralReply(req, reply.body);
+                ErrorCode err = m_player.Answer(req, reply.body);
+                if (err != ErrorCode.NONE)
+                    header.err = err;
+                if (reply.body.playerDataRsp != null)
+                    m_alliance.Fill(reply.body.playerDataRsp);
+                if (reply.body.rtmInfoRsp != null)
                 {
-                    case MessageId.MSG_PLAYER_DATA_REQ:
-                    case MessageId.MSG_PLAYER_DATA_RSP:
-                        reply.body.playerDataRsp = m_player.Data(req.body?.playerDataReq);
-                        m_alliance.Fill(reply.body.playerDataRsp);
-                        break;
-                    case MessageId.MSG_MANOR_ENTER_REQ:
-                    case MessageId.MSG_MANOR_ENTER_RSP:
-                        reply.body.manorEnterRsp = m_player.Manor();
-                        break;
-                    default:
-                        // Nothing here keeps state for it: the set holds no reply, only the index.
-                        Console.WriteLine("no state for " + req.header.id + ", nothing to answer");
-                        return set;
+                    // Where the chat server stand-in listens: its own port setting.
+                    MsgRtmInfoRsp chat = reply.body.rtmInfoRsp;
+                    chat.host = "127.0.0.1";
+                    chat.port = int.TryParse(Environment.GetEnvironmentVariable("CHAT_SERVER_PORT"), out int port) ? port : 7031;
+                    chat.projectId = 1;
+                    chat.projectKey = "local";
+                    chat.authToken = m_sessionId;
                 }
+            }
             set.messages.Add(reply);
             return set;
-        }
-
-        // The reply to X_REQ is X_RSP where there is one; otherwise the request's own id.
-        static MessageId ReplyId(MessageId id)
-        {
-            string name = id.ToString();
-            return name.EndsWith("_REQ") && Enum.TryParse(name.Substring(0, name.Length - 4) + "_RSP", out MessageId rsp) ? rsp : id;
         }
     }
 
@@ -173,6 +184,150 @@ namespace GameServer
         public readonly Dictionary<BuildingType, bool> Buildings =
             Enum.GetValues<BuildingType>().Where(t => t != BuildingType.BUILDING_NONE).ToDictionary(t => t, t => t != BuildingType.BUILDING_CASTLE);
 
+        // What the player sets.
+        public string Portrait = "";
+        public int WorldChannel;
+        public UserSettings Settings = new UserSettings();
+        public MsgUserUpdateAccountInfoReq Account;
+        // The mail sent to the player or by it.
+        public readonly List<Mail> Mails = new List<Mail>();
+        // The teams saved.
+        public readonly List<MemBattleTeam> BattleTeams = new List<MemBattleTeam>();
+        public DefenderInfo Defenders = new DefenderInfo();
+        // The battles begun, and those the client ended with their replays.
+        readonly Dictionary<long, MsgCombatInitReq> m_battles = new Dictionary<long, MsgCombatInitReq>();
+        public readonly List<MatchRecord> Battles = new List<MatchRecord>();
+        readonly Dictionary<long, MsgCombatCommandSet> m_replays = new Dictionary<long, MsgCombatCommandSet>();
+
+        static long Now => DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+
+        public Mail AddMail(string title, string text)
+        {
+            var mail = new Mail { mailId = Mails.Count == 0 ? 1 : Mails.Max(m => m.mailId) + 1, senderId = UserId, sender = Name, icon = Portrait, title = title, text = text, sendTime = Now };
+            Mails.Add(mail);
+            return mail;
+        }
+
+        // Keeps what the request changes and puts the kept state in the general reply; an error
+        // code refuses the request.
+        public ErrorCode Answer(MsgProto req, MessageBody reply)
+        {
+            MessageBody body = req.body ?? new MessageBody();
+            switch (req.header.id)
+            {
+                case MessageId.MSG_PLAYER_DATA_REQ:
+                case MessageId.MSG_PLAYER_DATA_RSP:
+                    reply.playerDataRsp = Data(body.playerDataReq);
+                    break;
+                case MessageId.MSG_MANOR_ENTER_REQ:
+                case MessageId.MSG_MANOR_ENTER_RSP:
+                    reply.manorEnterRsp = Manor();
+                    break;
+                case MessageId.MSG_PLAYER_SET_NAME_REQ:
+                    Name = body.playerSetNameReq.name;
+                    break;
+                case MessageId.MSG_PLAYER_UPDATE_ICON_REQ:
+                    Portrait = body.playerUpdateIconReq.iconStr;
+                    break;
+                case MessageId.MSG_PLAYER_UPDATE_TIME_ZONE_REQ:
+                    TimeZoneOffset = body.playerUpdateTimeZoneReq.timeZone;
+                    break;
+                case MessageId.MSG_USER_OPTION_SETTINGS_CHANGE_REQ:
+                    Settings = body.userOptionSettings.settings ?? new UserSettings();
+                    break;
+                case MessageId.MSG_USER_UPDATE_ACCOUNT_INFO_REQ:
+                    Account = body.userUpdateAccountInfoReq;
+                    break;
+                case MessageId.MSG_QUERY_USER_INFO_BY_SNS_REQ:
+                    if (Account != null && Account.platform == body.queryUserInfoBySnsReq.platform && Account.snsid == body.queryUserInfoBySnsReq.snsid)
+                    {
+                        reply.queryUserInfoBySnsRsp.userId = UserId;
+                        reply.queryUserInfoBySnsRsp.name = Name;
+                        reply.queryUserInfoBySnsRsp.level = Level;
+                    }
+                    break;
+                case MessageId.MSG_ID_NAME_MAPPING_REQ:
+                    if (body.idNameMappingReq.userIds.Contains(UserId))
+                        reply.idNameMappingRsp.idnames.Add(new IdNameMapping { userId = UserId, userName = Name, level = Level });
+                    break;
+                case MessageId.MSG_CHANGE_WORLD_CHANNEL_REQ:
+                    WorldChannel = body.changeWorldChannelReq.channel;
+                    break;
+                case MessageId.MSG_MAIL_SEND_REQ:
+                    AddMail(body.mailSendReq.title, body.mailSendReq.text);
+                    break;
+                case MessageId.MSG_MAIL_LIST_REQ:
+                    reply.mailListRsp.mails.AddRange(Mails);
+                    break;
+                case MessageId.MSG_MAIL_OP_REQ:
+                    Mail mail = Mails.FirstOrDefault(m => m.mailId == body.mailOpReq.mailId);
+                    if (mail == null)
+                        return ErrorCode.MAIL_NOT_FOUND;
+                    if (body.mailOpReq.op == MailOp.MAIL_DELETE)
+                        Mails.Remove(mail);
+                    else if (body.mailOpReq.op == MailOp.MAIL_CLAIM)
+                        mail.attachments.Clear();
+                    mail.readed = true;
+                    break;
+                case MessageId.MSG_SAVE_BATTLE_TEAM_REQ:
+                    MsgSaveBattleTeamReq team = body.saveBattleTeamReq;
+                    BattleTeams.RemoveAll(t => t.type == team.type && t.secondaryType == team.secondaryType);
+                    var saved = new MemBattleTeam { type = team.type };
+                    if (team.secondaryTypeSpecified)
+                        saved.secondaryType = team.secondaryType;
+                    saved.heroes.AddRange(team.heroes);
+                    BattleTeams.Add(saved);
+                    break;
+                case MessageId.MSG_SAVE_DEFENDER_TEAM_REQ:
+                    Defenders = body.saveDefenderTeamReq.defenders ?? new DefenderInfo();
+                    break;
+                case MessageId.MSG_COMBAT_INIT_REQ:
+                    long battleId = m_battles.Count + 1;
+                    m_battles[battleId] = body.combatInitReq;
+                    reply.combatInitRsp.battleId = battleId;
+                    break;
+                case MessageId.MSG_COMBAT_END_REQ:
+                    MsgCombatEndReq end = body.combatEndReq;
+                    if (!m_battles.TryGetValue(end.battleId, out MsgCombatInitReq begun))
+                        return ErrorCode.BATTLE_NOT_EXIST;
+                    Battles.RemoveAll(b => b.battleId == end.battleId);
+                    Battles.Add(new MatchRecord { battleId = end.battleId, opponentId = "", revengeId = "", score = end.score, endTime = Now, mode = begun.mode, result = end.result });
+                    m_replays[end.battleId] = end.replayData ?? new MsgCombatCommandSet();
+                    break;
+                case MessageId.MSG_COMBAT_BATTLE_LIST_REQ:
+                    reply.combatBattleListRsp.attackHistory.AddRange(Battles);
+                    break;
+                case MessageId.MSG_PVP_HISTORY_REQ:
+                    reply.pvpHistoryRsp.attackHistory.AddRange(Battles);
+                    break;
+                case MessageId.MSG_COMBAT_REPLAY_REQ:
+                case MessageId.MSG_COMBAT_REPLAY_SUMMARY_REQ:
+                    long replayed = body.combatReplayReq?.battleId ?? body.combatReplaySummaryReq.battleId;
+                    MatchRecord record = Battles.FirstOrDefault(b => b.battleId == replayed);
+                    if (record == null)
+                        return ErrorCode.BATTLE_INFO_NOT_EXIST;
+                    if (reply.combatReplayRsp != null)
+                    {
+                        reply.combatReplayRsp.replayData = m_replays[replayed];
+                        reply.combatReplayRsp.replayInfo = record;
+                    }
+                    else
+                        reply.combatReplaySummaryRsp.matchRecord = record;
+                    break;
+                case MessageId.MSG_CRUSADER_RESTART_REQ:
+                    reply.crusaderNty.state = new Crusader();
+                    break;
+                case MessageId.MSG_DAILY_REWARD_REQ:
+                    DateTime today = DateTime.UtcNow;
+                    reply.dailyRewardRsp.date = new ODate { year = today.Year, month = today.Month, day = today.Day };
+                    break;
+                case MessageId.MSG_PREMIUM_SHOP_CONFIRM_REQ:
+                    // The billing stand-in made no purchase to confirm.
+                    return ErrorCode.PREMIUM_SHOP_BUY_CONDITION_NOT_LEGAL;
+            }
+            return ErrorCode.NONE;
+        }
+
         public MsgPlayerDataRsp Data(MsgPlayerDataReq req)
         {
             if (req != null)
@@ -184,9 +339,12 @@ namespace GameServer
                 name = Name,
                 exp = Exp,
                 level = Level,
-                portrait = "",
+                portrait = Portrait,
                 gemCurrency = Gems,
-                defenders = new DefenderInfo(),
+                settings = Settings,
+                defenders = Defenders,
+                worldChannel = WorldChannel,
+                freeChest = new FreeChestSnapshot(),
                 pvpTicketProductTime = now,
                 foodProductTime = now,
                 fortuneTellerLootStr = "",
@@ -194,6 +352,7 @@ namespace GameServer
                 timeZoneOffset = TimeZoneOffset,
             };
             rsp.resources.AddRange(Resources);
+            rsp.battleTeam.AddRange(BattleTeams);
             return rsp;
         }
 
