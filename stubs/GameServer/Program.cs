@@ -7,9 +7,10 @@
 //   GET  .../open?user=&appId=&appVersion=&configVersion=&platform=&addonVersion=
 //        the login: JSON {code, id, sessionId, file}; code "0000" is success.
 //   GET  /version/<platform>?v=   the version check: JSON {a: latest client version, b: update link}.
+//   GET  .../GM?gmCmd=&gmParam=   a GM command: an HTML page the client reads as done.
 //   POST .../service.do           a MsgProto (EvnoRia); the answer is a MsgSet with the request's
-//        messageIndex, holding the reply to the request (id ..._REQ answered by ..._RSP), or no
-//        message for a request this server keeps no state for.
+//        messageIndex, holding the reply to the request: the general answer (Replies.cs) with
+//        the player's kept state (PlayerState), or the alliance's (Alliance.cs).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -90,6 +91,14 @@ namespace GameServer
                 WriteJson(context, Login(request.QueryString["user"], request.QueryString["configVersion"]));
             else if (request.HttpMethod == "GET" && path.StartsWith("/version/"))
                 WriteJson(context, new Dictionary<string, string> { ["a"] = LatestClientVersion, ["b"] = UpdateLink });
+            else if (request.HttpMethod == "GET" && path.EndsWith("/GM"))
+            {
+                // A GM command changes nothing here; the client reads a page whose body holds
+                // neither "error" nor "invalid" as done.
+                byte[] page = Encoding.UTF8.GetBytes("<html><body>done: " + request.QueryString["gmCmd"] + "</body></html>");
+                context.Response.ContentType = "text/html";
+                context.Response.OutputStream.Write(page, 0, page.Length);
+            }
             else if (request.HttpMethod == "POST" && path.EndsWith("/service.do"))
             {
                 var body = new MemoryStream();

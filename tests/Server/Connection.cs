@@ -36,6 +36,8 @@ namespace Tests.Server
             m_objects[0].AddComponent<GameCore>();
             GameCore.Configuration.Load("serverAddr=http://127.0.0.1:" + port + "/service.do");
             PreCalcClient.Init();
+            SoundMgr.Initialize();
+            BackgroundMusicMgr.Initialize();
             m_objects[1] = new GameObject("ResourceMgr");
             m_objects[1].AddComponent<ResourceMgr>();
             Client = new GameObject("ONetworkClient").AddComponent<ONetworkClient>();
@@ -65,8 +67,13 @@ namespace Tests.Server
         // has been handed to its handler.
         public void Request(Action send)
         {
+            string failure = null;
+            Application.LogCallback fault = (text, stack, type) => failure = text.StartsWith("error in response process") ? text : failure;
+            Application.logMessageReceived += fault;
             send();
             StepUntil(() => Index("m_responseMessageIndex") == Index("m_messageIndex"));
+            Application.logMessageReceived -= fault;
+            Assert.True(failure == null, failure);
         }
 
         int Index(string name) => (int)typeof(ONetworkClient).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Client);
