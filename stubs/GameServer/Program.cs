@@ -300,7 +300,11 @@ namespace GameServer
                     if (!m_battles.TryGetValue(end.battleId, out MsgCombatInitReq begun))
                         return ErrorCode.BATTLE_NOT_EXIST;
                     Battles.RemoveAll(b => b.battleId == end.battleId);
-                    Battles.Add(new MatchRecord { battleId = end.battleId, opponentId = "", revengeId = "", score = end.score, endTime = Now, mode = begun.mode, result = end.result });
+                    Battles.Add(new MatchRecord
+                    {
+                        battleId = end.battleId, opponentId = "", revengeId = "", score = end.score, endTime = Now, mode = begun.mode, result = end.result,
+                        attacker = new BattleInfoPlayer { name = Name, icon = Portrait, level = Level }, defender = new BattleInfoPlayer(),
+                    });
                     m_replays[end.battleId] = end.replayData ?? new MsgCombatCommandSet();
                     break;
                 case MessageId.MSG_COMBAT_BATTLE_LIST_REQ:

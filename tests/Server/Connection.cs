@@ -17,31 +17,27 @@ namespace Tests.Server
         public readonly GameServer.Server Server = new GameServer.Server();
         public readonly ONetworkClient Client;
         readonly HttpListener m_listener = new HttpListener();
-        readonly GameObject[] m_objects = new GameObject[3];
 
         public Connection()
         {
             Game.Boot();
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
+            Clear();
+            int port = FreePort();
             m_listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
             m_listener.Start();
             new Thread(() => Server.Run(m_listener)) { IsBackground = true }.Start();
 
-            // GameCore's own start (the built-in configuration, pointed at this port) and the managers
-            // the login and the requests use.
-            m_objects[0] = new GameObject("GameCore");
-            m_objects[0].AddComponent<GameCore>();
+            // The core scene's GameCore and BuildingBehavior, GameCore's own start (the built-in
+            // configuration, pointed at this port) and the managers the login and the requests use.
+            var core = new GameObject("GameCore");
+            core.AddComponent<GameCore>();
+            core.AddComponent<BuildingBehavior>();
             GameCore.Configuration.Load("serverAddr=http://127.0.0.1:" + port + "/service.do");
             PreCalcClient.Init();
             SoundMgr.Initialize();
             BackgroundMusicMgr.Initialize();
-            m_objects[1] = new GameObject("ResourceMgr");
-            m_objects[1].AddComponent<ResourceMgr>();
+            new GameObject("ResourceMgr").AddComponent<ResourceMgr>();
             Client = new GameObject("ONetworkClient").AddComponent<ONetworkClient>();
-            m_objects[2] = Client.gameObject;
             ONetworkClient.Error? login = null;
             Client.onLogin += (error, message) => login = error;
             Client.RequestLogin(Client.UserName, "");
@@ -49,6 +45,15 @@ namespace Tests.Server
             Assert.Equal(ONetworkClient.Error.None, login);
             // The core lets replies through once it is ready (GameCore).
             Client.CanProcessResponse = true;
+        }
+
+        public static int FreePort()
+        {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            return port;
         }
 
         // Steps frames until the condition holds; fails after 10 s.
@@ -76,12 +81,21 @@ namespace Tests.Server
             Assert.True(failure == null, failure);
         }
 
+        // The requests PreCalcClient still waits to see confirmed.
+        public static int PreCalcPending => ((System.Collections.Specialized.StringCollection)typeof(PreCalcClient).GetField("sendSet", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Count;
+
         int Index(string name) => (int)typeof(ONetworkClient).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Client);
+
+        // The test's scene starts and ends empty: the managers the frames run are the test's own.
+        static void Clear()
+        {
+            foreach (GameObject go in UnityEngine.Object.FindObjectsOfType<GameObject>())
+                UnityEngine.Object.DestroyImmediate(go);
+        }
 
         public void Dispose()
         {
-            foreach (GameObject go in m_objects)
-                UnityEngine.Object.DestroyImmediate(go);
+            Clear();
             m_listener.Stop();
             m_listener.Close();
         }
