@@ -205,7 +205,7 @@ namespace GameServer
         public DefenderInfo Defenders = new DefenderInfo();
         // The battles begun, and those the client ended with their replays.
         readonly Dictionary<long, MsgCombatInitReq> m_battles = new Dictionary<long, MsgCombatInitReq>();
-        public readonly List<MatchRecord> Battles = new List<MatchRecord>();
+        readonly List<MatchRecord> m_ended = new List<MatchRecord>();
         readonly Dictionary<long, MsgCombatCommandSet> m_replays = new Dictionary<long, MsgCombatCommandSet>();
 
         static long Now => DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
@@ -272,11 +272,11 @@ namespace GameServer
                     Mail mail = Mails.FirstOrDefault(m => m.mailId == body.mailOpReq.mailId);
                     if (mail == null)
                         return ErrorCode.MAIL_NOT_FOUND;
-                    if (body.mailOpReq.op == MailOp.MAIL_DELETE)
+                    // A claimed or deleted mail leaves the list, as it leaves the client's.
+                    if (body.mailOpReq.op == MailOp.MAIL_READ)
+                        mail.readed = true;
+                    else
                         Mails.Remove(mail);
-                    else if (body.mailOpReq.op == MailOp.MAIL_CLAIM)
-                        mail.attachments.Clear();
-                    mail.readed = true;
                     break;
                 case MessageId.MSG_SAVE_BATTLE_TEAM_REQ:
                     MsgSaveBattleTeamReq team = body.saveBattleTeamReq;
@@ -299,8 +299,8 @@ namespace GameServer
                     MsgCombatEndReq end = body.combatEndReq;
                     if (!m_battles.TryGetValue(end.battleId, out MsgCombatInitReq begun))
                         return ErrorCode.BATTLE_NOT_EXIST;
-                    Battles.RemoveAll(b => b.battleId == end.battleId);
-                    Battles.Add(new MatchRecord
+                    m_ended.RemoveAll(b => b.battleId == end.battleId);
+                    m_ended.Add(new MatchRecord
                     {
                         battleId = end.battleId, opponentId = "", revengeId = "", score = end.score, endTime = Now, mode = begun.mode, result = end.result,
                         attacker = new BattleInfoPlayer { name = Name, icon = Portrait, level = Level }, defender = new BattleInfoPlayer(),
@@ -308,15 +308,15 @@ namespace GameServer
                     m_replays[end.battleId] = end.replayData ?? new MsgCombatCommandSet();
                     break;
                 case MessageId.MSG_COMBAT_BATTLE_LIST_REQ:
-                    reply.combatBattleListRsp.attackHistory.AddRange(Battles);
+                    reply.combatBattleListRsp.attackHistory.AddRange(m_ended);
                     break;
                 case MessageId.MSG_PVP_HISTORY_REQ:
-                    reply.pvpHistoryRsp.attackHistory.AddRange(Battles);
+                    reply.pvpHistoryRsp.attackHistory.AddRange(m_ended);
                     break;
                 case MessageId.MSG_COMBAT_REPLAY_REQ:
                 case MessageId.MSG_COMBAT_REPLAY_SUMMARY_REQ:
                     long replayed = body.combatReplayReq?.battleId ?? body.combatReplaySummaryReq.battleId;
-                    MatchRecord record = Battles.FirstOrDefault(b => b.battleId == replayed);
+                    MatchRecord record = m_ended.FirstOrDefault(b => b.battleId == replayed);
                     if (record == null)
                         return ErrorCode.BATTLE_INFO_NOT_EXIST;
                     if (reply.combatReplayRsp != null)
