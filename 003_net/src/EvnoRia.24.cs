@@ -148,7 +148,7 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel {
                     var x = instance.alliances;
                     // Reuses the list already on the instance when there is one, so reading into
                     // an existing object appends to its entries.
-                    if(x == null) x = new System.Collections.Generic.List<net.velmevel.proto.AllianceBrief>();
+                    if(x == null) instance.alliances = x = new System.Collections.Generic.List<net.velmevel.proto.AllianceBrief>();
                     // Captures the field number that started the run, so TryReadFieldHeader only
                     // accepts a repeat of it; any other header is left for the outer loop.
                     var tmp6 = source.FieldNumber;
