@@ -12,6 +12,7 @@ namespace GameServer
     public sealed class AllianceState
     {
         readonly List<AllianceDetail> m_alliances = new List<AllianceDetail>();
+        long m_lastId;
         readonly Dictionary<long, List<AllianceApplicationInfo>> m_applications = new Dictionary<long, List<AllianceApplicationInfo>>();
         // The player's guardian slots, by index; a recalled guardian leaves its slot empty.
         readonly List<AllianceGuardianInfo> m_guardians = new List<AllianceGuardianInfo>();
@@ -73,7 +74,7 @@ namespace GameServer
                         return ErrorCode.ALLIANCE_ALREADY_EXIST;
                     mine = new AllianceDetail
                     {
-                        allianceId = m_alliances.Count == 0 ? 1 : m_alliances.Max(a => a.allianceId) + 1, name = create.name, logo = create.logo,
+                        allianceId = ++m_lastId, name = create.name, logo = create.logo,
                         country = create.country, type = create.type, declaration = create.declaration, notice = "",
                     };
                     mine.members.Add(new AllianceMember { userId = player.UserId, name = player.Name ?? "", portrait = player.Portrait, level = player.Level, position = AlliancePosition.AlliancePosLeader });
