@@ -152,6 +152,8 @@ namespace GameServer
                 header.err = ErrorCode.SESSION_EXP;
             else if (m_alliance.Answer(req, reply.body, m_player))
             {
+                if (m_alliance.Error != ErrorCode.NONE)
+                    header.err = m_alliance.Error;
                 set.messages.Add(reply);
                 return set;
             }
