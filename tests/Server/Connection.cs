@@ -27,13 +27,16 @@ namespace Tests.Server
             m_listener.Start();
             new Thread(() => Server.Run(m_listener)) { IsBackground = true }.Start();
 
-            // The core scene's GameCore and BuildingBehavior, GameCore's own start (the built-in
+            // The core scene's GameCore, BuildingBehavior and ClientControl, GameCore's own start (the built-in
             // configuration, pointed at this port) and the managers the login and the requests use.
             var core = new GameObject("GameCore");
             core.AddComponent<GameCore>();
             core.AddComponent<BuildingBehavior>();
+            // The client's mode, which screens switch through; its Start, which starts the whole core, is kept from running.
+            core.AddComponent<ClientControl>().enabled = false;
             GameCore.Configuration.Load("serverAddr=http://127.0.0.1:" + port + "/service.do");
             PreCalcClient.Init();
+            ClientContext.Instance.Init();
             SoundMgr.Initialize();
             BackgroundMusicMgr.Initialize();
             new GameObject("ResourceMgr").AddComponent<ResourceMgr>();

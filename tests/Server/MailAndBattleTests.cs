@@ -13,7 +13,6 @@ namespace Tests.Server
         public void Sent_mail_is_listed_until_it_is_deleted()
         {
             using var server = new Connection();
-            ClientContext.Instance.Init();
             server.Request(() => PlayerMessage.SendMailSendReq("1", "hello", "text"));
             server.Request(() => PlayerMessage.SendMailListReq());
             UIMailItemInfo mail = Assert.Single(MailMgr.Instance.GetMailList());
@@ -28,6 +27,8 @@ namespace Tests.Server
         public void An_ended_battle_is_listed_in_the_battle_history()
         {
             using var server = new Connection();
+            // GameCore's start readies the battle manager.
+            CombatMgr.Instance.Init();
             server.Request(() => CombatMessage.SendPvpCombatInitReq(0));
             server.Request(() => CombatMgr.Instance.FinishDeploy());
             // The last enemy falls: the combat ends and sends its result.
