@@ -319,6 +319,54 @@ public class Army : MonoBehaviour, ICombatObject, IDeployOccupier, IArmySoundEve
 		{
 			m_ai.Initialize(tree, this);
 		}
+
+		// The line-of-sight blocker, the deploy preview (an arrow for melee, an arc for ranged) and
+		// the marker of a deploy ability's cells.
+		TargetMgr.Instance.Register(this);
+		GameObject preview = new GameObject("DeployPath");
+		preview.transform.parent = transform;
+		preview.SetActive(false);
+		if (IsRanged)
+		{
+			DeployGameProjectile = preview.AddComponent<GamePath>();
+		}
+		else
+		{
+			DeployGamePath = preview.AddComponent<GamePath>();
+		}
+		DeployAbility = CreateDeployAbility();
+	}
+
+	/// <summary>
+	/// The first ability with a payload aimed at deploy neighbours marks their cells, as
+	/// AbilityPayloadTargeterDeploy finds them: forward is the column before, back the column after,
+	/// right the row after and left the row before.
+	/// </summary>
+	private DeployAbilityIndicator CreateDeployAbility()
+	{
+		List<Ability> abilities = new List<Ability>(m_passiveAbilities);
+		abilities.Insert(0, ActiveAbility);
+		foreach (Ability ability in abilities)
+		{
+			AbilityDataPayload payload = ability == null ? null : ability.AbilityData.Payloads.Find(p => p.TargetShape == AbilityTargetShape.ATS_Deploy);
+			if (payload == null)
+			{
+				continue;
+			}
+			DeployAbilityIndicator indicator = new GameObject("DeployAbility").AddComponent<DeployAbilityIndicator>();
+			indicator.transform.parent = transform;
+			indicator.IconName = ability.AbilityData.Icon;
+			indicator.ActivateText = ability.AbilityData.DisplayName;
+			indicator.DeactivateText = ability.AbilityData.DisplayName;
+			foreach (AbilityDeployTargetLoc location in payload.DeployTargetLocations)
+			{
+				int x = location == AbilityDeployTargetLoc.ADTL_Forward ? -1 : location == AbilityDeployTargetLoc.ADTL_Back ? 1 : 0;
+				int y = location == AbilityDeployTargetLoc.ADTL_Left ? -1 : location == AbilityDeployTargetLoc.ADTL_Right ? 1 : 0;
+				indicator.targetOffsets.Add(new DeployGridPosition(x, y));
+			}
+			return indicator;
+		}
+		return null;
 	}
 
 	/// <summary>
@@ -1084,6 +1132,7 @@ public class Army : MonoBehaviour, ICombatObject, IDeployOccupier, IArmySoundEve
 	{
 		OccupyOrigin = origin;
 		CanDeployMove = movable;
+		m_ai.InDeploy = movable;
 	}
 
 	public void PlayDropFXs()

@@ -6,11 +6,38 @@ using net.velmevel.proto;
 /// </summary>
 public static class CombatMessage
 {
+    /// <summary>
+    /// The battle deploys, and saves its layout, under the team of its kind (a dungeon's team is
+    /// kept per dungeon).
+    /// </summary>
     private static void SendCombatInitReq(MsgCombatInitReq req)
     {
+        HeroMgr heroMgr = PlayerMgr.Instance.GetLocalPlayer().HeroMgr;
+        heroMgr.CurrentBattleTeamType = TeamTypeOf(req.mode);
+        heroMgr.CurrentBattleTeamSecondaryType = req.dungeonIdSpecified ? req.dungeonId : null;
         MessageBody body = new MessageBody();
         body.combatInitReq = req;
         PreCalcClient.RequestServer(MessageId.MSG_COMBAT_INIT_REQ, body);
+    }
+
+    private static BattleTeamType TeamTypeOf(BattleMode mode)
+    {
+        switch (mode)
+        {
+            case BattleMode.BATTLE_MODE_CAMPAIGN:
+                return BattleTeamType.BattleTeam_Campaign;
+            case BattleMode.BATTLE_MODE_SIEGE:
+            case BattleMode.BATTLE_MODE_TOURNAMENT:
+                return BattleTeamType.BattleTeam_Pvp;
+            case BattleMode.BATTLE_MODE_CRUSADER:
+                return BattleTeamType.BattleTeam_Crusader;
+            case BattleMode.BATTLE_MODE_DUNGEON:
+                return BattleTeamType.BattleTeam_Dungeon;
+            case BattleMode.BATTLE_MODE_TUTORIAL:
+                return BattleTeamType.BattleTeam_Tutorial;
+            default:
+                return BattleTeamType.BattleTeam_None;
+        }
     }
 
     /// <summary>

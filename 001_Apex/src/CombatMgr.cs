@@ -69,6 +69,8 @@ public class CombatMgr : MonoBehaviour, ICombatInfoProvider, ICombatReportStatsI
 
 	private long m_battleId;
 
+	private Team m_deployTeam;
+
 	private MsgCombatReplayRsp m_replay;
 
 	private UIReplayInfo m_replayInfo;
@@ -165,7 +167,7 @@ public class CombatMgr : MonoBehaviour, ICombatInfoProvider, ICombatReportStatsI
 
 	public string RealmId { get; private set; }
 
-	public ShootingTower PreEditTower { get; private set; }
+	public ShootingTower PreEditTower { get; set; }
 
 	public CameraInfo CameraSettings { get; private set; }
 
@@ -217,6 +219,7 @@ public class CombatMgr : MonoBehaviour, ICombatInfoProvider, ICombatReportStatsI
 		m_inCombat = false;
 		IsInDeploy = false;
 		m_replay = null;
+		RealmId = null;
 	}
 
 	#endregion
@@ -241,11 +244,15 @@ public class CombatMgr : MonoBehaviour, ICombatInfoProvider, ICombatReportStatsI
 		go.transform.rotation = rotation;
 		Army army = go.AddComponent<Army>();
 		army.Init(armyId, hero, team, logCombat, isPlayer, LoadCommanderModel(hero), armyBehavior);
-		army.PlaceOnGrid(GetDeployRelativePos(team, position), team == Team.TEAM_FRIEND && IsInDeploy);
+		army.PlaceOnGrid(GetDeployRelativePos(team, position), team == m_deployTeam && IsInDeploy);
 		DeployAreaArmy area = GetDeployArea(team);
 		if (area != null)
 		{
 			area.Occupy(army, army.OccupyOrigin);
+			if (army.DeployAbility != null)
+			{
+				army.DeployAbility.MoveTo(area, army.OccupyOrigin);
+			}
 		}
 		CombatObjMgr.Instance.Add(army);
 		return army;
@@ -682,6 +689,12 @@ public class CombatMgr : MonoBehaviour, ICombatInfoProvider, ICombatReportStatsI
 		PreEditTower = rsp.shootingTower;
 		IsTestBattle = false;
 		IsInDeploy = true;
+		m_deployTeam = Team.TEAM_FRIEND;
+		DeployMgr deployMgr = DeployMgr.Instance;
+		if (deployMgr != null)
+		{
+			deployMgr.Init(false);
+		}
 
 		foreach (BattleHero battleHero in rsp.configuredHeros)
 		{
@@ -707,6 +720,15 @@ public class CombatMgr : MonoBehaviour, ICombatInfoProvider, ICombatReportStatsI
 		{
 			CreateArmyFromBattleHero(proxy.GetBattleHero(), proxy.m_team, false);
 		}
+		if (!string.IsNullOrEmpty(RealmId))
+		{
+			RealmMgr.Instance.InstallRealm(RealmId, null);
+		}
+		if (deployMgr != null)
+		{
+			deployMgr.Begin();
+		}
+		TargetMgr.Instance.RunDeployTargeting();
 	}
 
 	/// <summary>
@@ -728,6 +750,10 @@ public class CombatMgr : MonoBehaviour, ICombatInfoProvider, ICombatReportStatsI
 		foreach (Army army in CombatObjMgr.Instance.GetAllArmies())
 		{
 			army.PlaceOnGrid(army.OccupyOrigin, false);
+		}
+		if (DeployMgr.Instance != null)
+		{
+			DeployMgr.Instance.TriggerDeployFinished();
 		}
 		MsgCombatStartReq req = new MsgCombatStartReq();
 		req.battleId = m_battleId;
@@ -759,6 +785,10 @@ public class CombatMgr : MonoBehaviour, ICombatInfoProvider, ICombatReportStatsI
 		SetEnergy(Team.TEAM_ENEMY, 0f);
 		// Targeting starts once every army is done marching.
 		TargetMgr.Instance.EnableMarch();
+		if (isRolMode)
+		{
+			RealmMgr.Instance.InitUpdate();
+		}
 		foreach (Army army in CombatObjMgr.Instance.GetAllArmies())
 		{
 			army.BeginCombat();
@@ -826,6 +856,15 @@ public class CombatMgr : MonoBehaviour, ICombatInfoProvider, ICombatReportStatsI
 		req.battleId = m_battleId;
 		req.result = playerWon ? CombatResult.CombatResult_Victory : CombatResult.CombatResult_Defeat;
 		req.teamEnergy = (int)GetCurrentEnergy(Team.TEAM_FRIEND);
+		if (isRolMode)
+		{
+			CombatResult result;
+			int score;
+			float progress;
+			RealmMgr.Instance.GetFinalResults(out result, out score, out progress);
+			req.score = score;
+			req.progress = progress;
+		}
 		req.replayData = new MsgCombatCommandSet();
 		req.replayData.commands.AddRange(CommandRunner.Instance.GetCommands());
 		MessageBody body = new MessageBody();
@@ -874,40 +913,61 @@ public class CombatMgr : MonoBehaviour, ICombatInfoProvider, ICombatReportStatsI
 	}
 
 	/// <summary>
-	/// The player's defense, laid out for editing: the given defender, or with none the player's
-	/// saved defense team, as a test battle.
+	/// The player's defense, laid out for editing on the defense grid: the given defender at its
+	/// places, or with none the player's saved defense, as a test battle. A hero whose place is
+	/// taken goes where the deploy logic puts it.
 	/// </summary>
 	public void DeployDefender(DefenderInfo defender)
 	{
 		ResetBattle();
 		IsTestBattle = defender == null;
 		IsInDeploy = true;
+		m_deployTeam = Team.TEAM_ENEMY;
+		DeployMgr deployMgr = DeployMgr.Instance;
+		if (deployMgr != null)
+		{
+			deployMgr.Init(true);
+		}
 		Player player = PlayerMgr.Instance.GetLocalPlayer();
 		IDeployLogic deployLogic = new AutoDeployLogic();
 		deployLogic.Reset();
 		int index = 0;
-		foreach (string heroId in player.GetDefendTeam())
+		DeployAreaArmy area = GetDeployArea(Team.TEAM_ENEMY);
+		foreach (ProxyDefHero defHero in defender != null ? defender.heros : player.GetDefendTeamSetting())
 		{
-			Hero hero = player.HeroMgr.GetHero(heroId);
+			Hero hero = player.HeroMgr.GetHero(defHero.id);
 			if (hero == null)
 			{
 				continue;
 			}
-			Vector3 position = GetStartPosition(deployLogic, heroId, Team.TEAM_ENEMY, hero, index++);
+			DeployGridPosition cell = new DeployGridPosition(defHero.column, defHero.row);
+			Vector3 position = area == null || area.CanOccupy(null, cell, CenterDeployLogic.DeployGrid) ? GetDeployPosFor(Team.TEAM_ENEMY, defHero.row, defHero.column) : GetStartPosition(deployLogic, defHero.id, Team.TEAM_ENEMY, hero, index);
+			index++;
 			CreateArmy(0, hero, position, Quaternion.LookRotation(GetMarchDirection(Team.TEAM_ENEMY)), Team.TEAM_ENEMY, false, true, 0);
+		}
+		if (deployMgr != null)
+		{
+			deployMgr.Begin();
 		}
 	}
 
 	/// <summary>
-	/// Keeps the defense layout as the player left it.
+	/// Sends the defense as the player left it: each hero at its cell, with the player's tower.
 	/// </summary>
 	public void SaveDefenderCfg()
 	{
-		DeployAreaArmy area = GetDeployArea(Team.TEAM_ENEMY);
-		if (area != null)
+		Player player = PlayerMgr.Instance.GetLocalPlayer();
+		DefenderInfo defender = new DefenderInfo();
+		defender.tower = player.defInfo != null ? player.defInfo.tower : null;
+		foreach (Army army in GetAllFriends(Team.TEAM_ENEMY))
 		{
-			area.SaveDeploySettings();
+			ProxyDefHero hero = new ProxyDefHero();
+			hero.id = army.MyHero.info.id;
+			hero.row = army.DeployRow;
+			hero.column = army.DeployColumn;
+			defender.heros.Add(hero);
 		}
+		HeroMessage.SendSaveDefenderTeamReq(defender);
 	}
 
 	public void FinishPvpDefenderDeploy()
@@ -923,6 +983,19 @@ public class CombatMgr : MonoBehaviour, ICombatInfoProvider, ICombatReportStatsI
 			return;
 		}
 		GenerateEnergy(CombatTimebase.Instance.DeltaTime);
+		// A realm runs its own course and ends the battle with its result.
+		if (isRolMode)
+		{
+			RealmMgr.Instance.UpdateRealm();
+			if (m_inCombat && RealmMgr.Instance.IsRealmComplete())
+			{
+				CombatResult result;
+				int score;
+				float progress;
+				RealmMgr.Instance.GetFinalResults(out result, out score, out progress);
+				EndBattle(result == CombatResult.CombatResult_Victory);
+			}
+		}
 	}
 
 	#endregion

@@ -24,6 +24,11 @@ public class DeployAreaArmy : MonoBehaviour
 		}
 	}
 
+	/// <summary>
+	/// The side that deploys here: the attack grid is the player's, the defense grid the other side's.
+	/// </summary>
+	public Team team = Team.TEAM_FRIEND;
+
 	public int gridSizeX = 3;
 
 	public int gridSizeY = 5;
@@ -69,6 +74,10 @@ public class DeployAreaArmy : MonoBehaviour
 	void Awake()
 	{
 		MarchDirection = transform.forward;
+		if (DeployMgr.Instance != null)
+		{
+			DeployMgr.Instance.SetDeployArea(this, team);
+		}
 	}
 
 	/// <summary>
@@ -201,8 +210,8 @@ public class DeployAreaArmy : MonoBehaviour
 				continue;
 			}
 			saved.Add(army);
-			heroMgr.UpdateTeamDeploySettings(heroMgr.CurrentBattleTeamType, army.MyHero.info.id, army.OccupyOrigin);
+			heroMgr.UpdateTeamDeploySettings(heroMgr.CurrentBattleTeamType, army.MyHero.info.id, army.OccupyOrigin, heroMgr.CurrentBattleTeamSecondaryType);
 		}
-		heroMgr.SaveTeamDeploySettings(heroMgr.CurrentBattleTeamType);
+		heroMgr.SaveTeamDeploySettings(heroMgr.CurrentBattleTeamType, heroMgr.CurrentBattleTeamSecondaryType);
 	}
 }

@@ -113,6 +113,8 @@ public abstract class DeployDraggingObject : MonoBehaviour
 			Area.Occupy(Occupier, m_startOrigin);
 		}
 		Occupier.IsPositionValid = true;
+		// The deploy previews aim anew from the new layout.
+		TargetMgr.Instance.RunDeployTargeting();
 		mgr.UpdateDeployAbilityTargetIndicators(Occupier, Occupier.OccupyOrigin, true);
 		Occupier.PlayDropFXs();
 		mgr.TriggerArmyReleased();

@@ -17,10 +17,14 @@ public class FortressEditTeamSnapshot : BattleEditTeamBasicSnapshot, IBattleEdit
         m_owner = PlayerMgr.Instance.GetLocalPlayer();
     }
 
-    /// <summary>The team the deployment starts from is the saved defend team.</summary>
+    /// <summary>
+    /// The team and the tower the editing starts from are the saved defense's; with no tower, none
+    /// is selected.
+    /// </summary>
     public void ResetPreDefenderTeam()
     {
         CombatMgr.Instance.m_preDefenderEditTeam = m_owner.GetDefendTeam();
+        CombatMgr.Instance.PreEditTower = m_owner.defInfo != null && m_owner.defInfo.tower != null ? m_owner.defInfo.tower : new ShootingTower();
     }
 
     public UIEditTeamShootingTower GetTower()

@@ -14,9 +14,9 @@ public partial class HeroMgr
     }
 
     /// <summary>Places a hero of a team on the grid; a hero not in the team joins it.</summary>
-    public void UpdateTeamDeploySettings(BattleTeamType type, string heroId, DeployGridPosition pos)
+    public void UpdateTeamDeploySettings(BattleTeamType type, string heroId, DeployGridPosition pos, string secondaryType = null)
     {
-        BattleTeamSettings team = GetOrAddTeamSettings(type, null);
+        BattleTeamSettings team = GetOrAddTeamSettings(type, secondaryType);
         BattleTeamHeroSettings hero = team.Find(heroId);
         if (hero == null)
         {
