@@ -6,9 +6,9 @@ using net.velmevel.proto;
 /// <summary>
 /// The campaign: its static campaigns and chapters (the CampaignInfo and ChapterInfo sheets, read
 /// by Init), where each item drops, the player's records from the server, and which chapter and
-/// difficulty the campaign map shows.
+/// difficulty the campaign map shows. It is the battle setup's model of the campaign chosen.
 /// </summary>
-public class CampaignMgr
+public class CampaignMgr : IBattlePveInfoProvider
 {
     private static CampaignMgr s_instance = new CampaignMgr();
     private static Dictionary<string, ResCampaignInfo> s_campaigns = new Dictionary<string, ResCampaignInfo>();
@@ -29,6 +29,7 @@ public class CampaignMgr
     private int m_regionNo = -1;
     private bool m_regionView;
     private CampaignDifficulty m_selectedDifficulty = CampaignDifficulty.CampaignDifficultyNormal;
+    private ResCampaignInfo m_campaign;
 
     #region static data
 
@@ -169,6 +170,10 @@ public class CampaignMgr
             snapshot.items.Add(reward);
         }
         GameUI.OpenDialog(DialogType.GainGameThing, snapshot, string.Empty);
+        if (Instance.OnRainComplete != null)
+        {
+            Instance.OnRainComplete();
+        }
     }
 
     #endregion
@@ -357,6 +362,7 @@ public class CampaignMgr
 
     public void SetupCampaign(ResCampaignInfo info)
     {
+        m_campaign = info;
         m_selectedDifficulty = info.difficulty;
         m_regionNo = info.chapter;
         m_regionView = true;
@@ -413,6 +419,134 @@ public class CampaignMgr
     public void NotifyFlushCache()
     {
         m_regionView = false;
+    }
+
+    #endregion
+
+    #region IBattlePveInfoProvider
+
+    public event Action OnRainComplete;
+
+    /// <summary>
+    /// The campaign chosen: its name, cost, stars, the enemies of its encounter and its first
+    /// conquering loot.
+    /// </summary>
+    public UICampaignBaseInfo GetCampaignInfo()
+    {
+        UICampaignInfo info = new UICampaignInfo();
+        info.armyHeros = new List<UIBattlePveHeroInfo>();
+        info.loots = new List<UIGameThingInfo>();
+        if (m_campaign == null)
+        {
+            return info;
+        }
+        info.campaignName = m_campaign.DisplayName;
+        info.foodCost = m_campaign.foodCost;
+        info.isLock = !CanDoCampaign(m_campaign.uniqueName);
+        info.isRaidLock = !CanRaid;
+        info.raidCost = 1;
+        CampaignRecord record = GetRecord(m_campaign.uniqueName);
+        info.starLevel = record != null ? record.score : 0;
+        foreach (EncounterInfo encounter in Encounters.Instance.GetEncounterData(m_campaign.uniqueName, m_campaign.difficulty))
+        {
+            UIBattlePveHeroInfo hero = SnapshotUtility.CreateHeroTipsInfo(encounter.UnitId);
+            hero.level = encounter.UnitLevel;
+            hero.colorRank = encounter.ColorRank;
+            hero.starRating = encounter.Stars;
+            info.armyHeros.Add(hero);
+            info.enemiesPower += HeroMgr.EvaluateHeroPower(encounter.ToMemHero());
+        }
+        info.loots = SnapshotUtility.GetCombatRewardsFromLoots(m_campaign.firstConqueringLoot);
+        return info;
+    }
+
+    public int foodCapacity
+    {
+        get { return PlayerMgr.Instance.GetResourceLimit(ResourceType.ResFoodCurrency); }
+    }
+
+    public int raidTicket
+    {
+        get
+        {
+            PropertyItem item = PlayerMgr.Instance.GetLocalPlayer().GetItem(GameCore.Configuration.Get("Raid Ticket Item", string.Empty));
+            return item != null ? item.number : 0;
+        }
+    }
+
+    /// <summary>Tries left today at the campaign chosen, of its sheet's maximum (0: no limit).</summary>
+    public int chance
+    {
+        get
+        {
+            CampaignRecord record = m_campaign != null ? GetRecord(m_campaign.uniqueName) : null;
+            return Mathf.Max(0, maxchance - (record != null ? record.playCount : 0));
+        }
+    }
+
+    public int maxchance
+    {
+        get { return m_campaign != null ? m_campaign.maxTry : 0; }
+    }
+
+    public bool NeedChance
+    {
+        get { return maxchance > 0; }
+    }
+
+    /// <summary>A finished campaign may be raided with a ticket while it has tries left.</summary>
+    public bool CanRaid
+    {
+        get { return m_campaign != null && IsCampaignFinished(m_campaign.uniqueName) && raidTicket > 0 && (!NeedChance || chance > 0); }
+    }
+
+    /// <summary>Food and raid tickets can always be bought.</summary>
+    public bool CanAddResource
+    {
+        get { return true; }
+    }
+
+    /// <summary>With the runes full a warning may be shown first, whose confirm raids.</summary>
+    public bool RaidCampaign(bool canDialogManaFull)
+    {
+        if (!CanRaid)
+        {
+            return false;
+        }
+        string uniqueName = m_campaign.uniqueName;
+        if (!RuneFullWarning(canDialogManaFull, () => RaidCampaign(uniqueName)))
+        {
+            return false;
+        }
+        RaidCampaign(uniqueName);
+        return true;
+    }
+
+    public bool Back()
+    {
+        ClientContext.Instance.SwitchOut();
+        return true;
+    }
+
+    /// <summary>An open campaign goes on to its team; with the runes full a warning is shown first.</summary>
+    public bool EnterEdit()
+    {
+        if (m_campaign == null || !CanDoCampaign(m_campaign.uniqueName) || !RuneFullWarning(true, OpenEditTeam))
+        {
+            return false;
+        }
+        OpenEditTeam();
+        return true;
+    }
+
+    private void OpenEditTeam()
+    {
+        ClientContext.Instance.SwitchIn(ContextNodeType.CampaignEditTeam);
+    }
+
+    public UICombatRewardDetail GetRewardDetail(string id)
+    {
+        return SnapshotUtility.GetRewardDetail(id);
     }
 
     #endregion

@@ -180,6 +180,17 @@ public class ClientControl : MonoBehaviour
         {
             CrusaderMgr.Instance.Requeset(CustomTag);
         }
+        else if (mode == GameMode.GAMEMODE_CAMPAIGN && previous != GameMode.GAMEMODE_MANOR)
+        {
+            // The campaign map stands in the city's level: from the city it opens at once, from
+            // elsewhere once the city's level is back.
+            LevelMgr.Instance.LoadLevelAsync(ManorMgr.Instance.ManorUrl, OnCampaignLevelLoaded);
+        }
+        else if (mode == GameMode.GAMEMODE_CAMPAIGN)
+        {
+            OnCampaignLevelLoaded(false);
+            RunOnChanged();
+        }
         else
         {
             RunOnChanged();
@@ -198,6 +209,15 @@ public class ClientControl : MonoBehaviour
             return CrusaderMgr.Instance;
         }
         return null;
+    }
+
+    /// <summary>
+    /// The campaign node waiting for its map enters its chapter, then opens its screen.
+    /// </summary>
+    private void OnCampaignLevelLoaded(bool error)
+    {
+        ContextNodeCampaign.OnCampaignLoadedBegin();
+        ContextNodeCampaign.OnCampaignLoadedFinish();
     }
 
     /// <summary>

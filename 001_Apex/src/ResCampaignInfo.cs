@@ -18,6 +18,8 @@ public class ResCampaignInfo : IComparable<ResCampaignInfo>
     public string baseUnableMat = string.Empty;
     public string firstConqueringLoot = string.Empty;
     public int foodCost;
+    /// <summary>Tries a day; 0 for no limit.</summary>
+    public int maxTry;
     public List<string> preCampaignsId = new List<string>();
     /// <summary>Item id to its drop rate, out of 10000.</summary>
     public Dictionary<string, int> materials = new Dictionary<string, int>();
@@ -36,6 +38,7 @@ public class ResCampaignInfo : IComparable<ResCampaignInfo>
         baseUnableMat = sheet.GetValue(tab, "base_unable_mat", row, string.Empty);
         firstConqueringLoot = sheet.GetValue(tab, "first_loot", row, string.Empty);
         foodCost = sheet.GetInt(tab, "food_cost", row, 0);
+        maxTry = sheet.GetInt(tab, "max_try", row, 0);
         foreach (string id in sheet.GetValue(tab, "pre_campaigns", row, string.Empty).Split(';'))
         {
             if (!string.IsNullOrEmpty(id))
