@@ -376,6 +376,8 @@ public class Army : MonoBehaviour, ICombatObject, IDeployOccupier, IArmySoundEve
 	public void BeginCombat()
 	{
 		CanDeployMove = false;
+		// The deploy preview goes with the deploy.
+		(DeployGamePath ?? DeployGameProjectile).gameObject.SetActive(false);
 		if (m_commander != null)
 		{
 			m_commander.OnBeginCombat();
