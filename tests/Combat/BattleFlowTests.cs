@@ -19,43 +19,24 @@ namespace Tests.Combat
     {
         const string Scene = "test_battle";
 
-        public void Dispose()
-        {
-            ResourceMgr.ExternalLoader = null;
-        }
+        public void Dispose() { Battle.Unload(); }
 
         // The start of the game as far as a battle needs it: the combat data, the two heroes' sheets
         // (from the battle data shipped for tests), the screen history, the client's mode and the UI.
         static void Start()
         {
-            Game.Boot();
-            ResourceMgr.ExternalLoader = (string bundle, string name, Type type, out UnityEngine.Object res) =>
-            {
-                res = Resources.Load(name, type) ?? Resources.Load(bundle + "/" + name, type);
-                return res != null;
-            };
-            AbilityDataTests.LoadCombatData(Path.Combine(Game.Folder(), "Resources"));
-            HeroMgr.Init();
+            Battle.Load();
             PreCalcClient.Init();
-            ClientContext.Instance.Init();
-            // Awake makes it the client; Start, which would start the whole core, is kept from running.
-            new GameObject("ClientControl").AddComponent<ClientControl>().enabled = false;
             UnityEngine.Object.Instantiate(Resources.Load<GameObject>("GameUI"));
             Host.AddScene(Scene, () => { });
-            CombatMgr.Instance.Init();
-        }
-
-        static MemHero Hero(string id)
-        {
-            return new MemHero { id = id, level = 1, star = 1, colorRank = 1, abilityLevels = { 1 } };
         }
 
         // A pvp battle against one configured bandit, the knight on the player's side.
         static void LoadPvpBattle()
         {
             var rsp = new MsgCombatInitRsp { battleId = 7, mode = BattleMode.BATTLE_MODE_SIEGE, scene = Scene, opponentUserId = "rival" };
-            rsp.playerHeroes.Add(Hero("knight"));
-            rsp.configuredHeros.Add(new BattleHero { heroId = 50, row = 0, column = 1, memHero = Hero("bandit") });
+            rsp.playerHeroes.Add(Battle.Hero("knight"));
+            rsp.configuredHeros.Add(new BattleHero { heroId = 50, row = 0, column = 1, memHero = Battle.Hero("bandit") });
             CombatMgr.Instance.HandleLoadBattle(rsp);
             Step(() => ClientControl.Instance.GameMode == GameMode.GAMEMODE_BATTLE);
         }
@@ -96,13 +77,13 @@ namespace Tests.Combat
         {
             Start();
             global::Player player = PlayerMgr.Instance.GetLocalPlayer();
-            player.HeroMgr.AddHero(new global::Hero(Hero("knight")), false);
+            player.HeroMgr.AddHero(new global::Hero(Battle.Hero("knight")), false);
             var wait = new TActionWaitPveComplete();
             typeof(TActionWaitPveComplete).GetField("m_id", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(wait, "1_Normal");
             wait.Execute();
 
             var rsp = new MsgCombatEndRsp { result = CombatResult.CombatResult_Victory, score = 2, record = new CampaignRecord { name = "1_Normal", score = 2 } };
-            var knight = Hero("knight");
+            var knight = Battle.Hero("knight");
             knight.level = 2;
             rsp.resultHeroes.Add(new ResultHero { hero = knight, leveledUp = true });
             rsp.rewards.Add(new GameThingInfo { thing = GameThing.GameGemCurrency, count = 5 });
