@@ -13,6 +13,8 @@ namespace Tests.Combat
     // ResourceMgr's loader hook, and the battle scene's parts (camera, deploy manager, both grids).
     static class Battle
     {
+        static GameObject s_scene;
+
         public static void Load()
         {
             Game.Boot();
@@ -23,37 +25,50 @@ namespace Tests.Combat
             };
             HeroMgr.Init();
             AbilityDataTests.LoadCombatData(Path.Combine(Game.Folder(), "Resources"));
-            // The screen history a battle enters as a node of, and the client that changes the mode:
-            // Awake makes it the client; Start, which would start the whole core, is kept from running.
+            // The screen history a battle enters as a node of, and a new client, in no mode yet, that changes
+            // the mode: Awake makes it the client; Start, which would start the whole core, is kept from running.
             ClientContext.Instance.Init();
-            if (ClientControl.Instance == null)
-                new GameObject("ClientControl").AddComponent<ClientControl>().enabled = false;
+            new GameObject("ClientControl").AddComponent<ClientControl>().enabled = false;
             CombatMgr.Instance.Init();
         }
 
-        // Leaving the battle scene takes the battle's objects with it (BattleScene.OnDisable).
+        // Leaving the battle scene takes the battle's objects with it (BattleScene.OnDisable); the
+        // client's mode and a level still loading go too, so no battle lands in the next test.
         public static void Unload()
         {
             ResourceMgr.ExternalLoader = null;
+            DeployMgr.Instance.Clear();
             CombatObjMgr.Instance.Clear();
             CombatMgr.DestroyRoot();
+            UnityEngine.Object.DestroyImmediate(s_scene);
+            UnityEngine.Object.DestroyImmediate(ClientControl.Instance.gameObject);
+            UnityEngine.Object.DestroyImmediate(LevelMgr.Instance.gameObject);
             UnityEngine.Host.Step(0.01f);
         }
 
         // The attack grid faces +z behind the origin, the defense grid faces it from the other side.
         public static DeployMgr Scene(out DeployAreaArmy attack, out DeployAreaArmy defend)
         {
-            new GameObject("Camera").AddComponent<Camera>().gameObject.tag = "MainCamera";
-            DeployMgr mgr = new GameObject("DeployMgr").AddComponent<DeployMgr>();
+            s_scene = new GameObject("BattleScene");
+            Part<Camera>("Camera").gameObject.tag = "MainCamera";
+            DeployMgr mgr = Part<DeployMgr>("DeployMgr");
             attack = Area(Team.TEAM_FRIEND, new Vector3(-6, 0, -24), 0);
             defend = Area(Team.TEAM_ENEMY, new Vector3(6, 0, 24), 180);
             return mgr;
+        }
+
+        static T Part<T>(string name) where T : Component
+        {
+            var go = new GameObject(name);
+            go.transform.parent = s_scene.transform;
+            return go.AddComponent<T>();
         }
 
         static DeployAreaArmy Area(Team team, Vector3 position, float yaw)
         {
             // Inactive until its team is set, as a scene's object wakes with its fields loaded.
             var go = new GameObject("DeployArea");
+            go.transform.parent = s_scene.transform;
             go.SetActive(false);
             go.transform.position = position;
             go.transform.rotation = Quaternion.Euler(0, yaw, 0);

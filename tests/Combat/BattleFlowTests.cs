@@ -1,7 +1,4 @@
 using System;
-using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using net.velmevel.proto;
 using UnityEngine;
@@ -106,49 +103,27 @@ namespace Tests.Combat
         public void The_replay_set_a_won_battle_sends_passes_validation_and_replays_the_same_armies()
         {
             Start();
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            var server = new HttpListener();
-            server.Prefixes.Add("http://127.0.0.1:" + port + "/");
-            server.Start();
-            var client = new GameObject("ONetworkClient").AddComponent<ONetworkClient>();
-            typeof(ONetworkClient).GetField("m_serverAddr", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(client, "http://127.0.0.1:" + port + "/");
-            try
-            {
-                LoadPvpBattle();
-                CombatMgr.Instance.HandleCombatStartRsp(new MsgCombatStartRsp());
-                int enemy = Army(Team.TEAM_ENEMY).ArmyId;
-                IAsyncResult sending = server.BeginGetContext(null, null);
-                CombatMgr.Instance.Die(enemy);
-                Assert.True(sending.AsyncWaitHandle.WaitOne(10000));
-                HttpListenerContext sent = server.EndGetContext(sending);
-                var req = (MsgProto)new EvnoRia().Deserialize(sent.Request.InputStream, null, typeof(MsgProto));
-                sent.Response.Close();
-                MsgCombatEndReq end = req.body.combatEndReq;
-                Assert.Equal(CombatResult.CombatResult_Victory, end.result);
-                Assert.Equal(3, end.score);
-                Assert.Equal(2, end.heroStatus.Count);
+            LoadPvpBattle();
+            CombatMgr.Instance.HandleCombatStartRsp(new MsgCombatStartRsp());
+            int enemy = Army(Team.TEAM_ENEMY).ArmyId;
+            MsgCombatEndReq end = Battle.SentRequest(MessageId.MSG_COMBAT_END_REQ, () => CombatMgr.Instance.Die(enemy)).body.combatEndReq;
+            Assert.Equal(CombatResult.CombatResult_Victory, end.result);
+            Assert.Equal(3, end.score);
+            Assert.Equal(2, end.heroStatus.Count);
 
-                BattleHistoryMgr.Instance.HandleCombatReplayRsp(new MsgCombatReplayRsp { battleId = 7, replayMode = ReplayMode.RM_InstantReplay, replayData = end.replayData });
-                Step(() => CombatMgr.Instance.isReplay);
-                Assert.Equal(BattleMode.BATTLE_MODE_SIEGE, CombatMgr.Instance.CurrentBattleMode);
-                Army knight = Army(Team.TEAM_FRIEND);
-                Assert.Equal("Knight", knight.Name);
-                Army replayed = Army(Team.TEAM_ENEMY);
-                Assert.Equal(enemy, replayed.ArmyId);
-                Assert.Equal("CombatNew", GameUI.CurrentScreen);
-                // While it plays, a command made anew (as a payload's hit makes one) is dropped, and
-                // the recorded death comes again.
-                Assert.False(CommandRunner.Instance.Run(new CommandArmyDie(knight.ArmyId)));
-                Step(() => !replayed.IsAlive);
-                Assert.True(knight.IsAlive);
-            }
-            finally
-            {
-                server.Close();
-            }
+            BattleHistoryMgr.Instance.HandleCombatReplayRsp(new MsgCombatReplayRsp { battleId = 7, replayMode = ReplayMode.RM_InstantReplay, replayData = end.replayData });
+            Step(() => CombatMgr.Instance.isReplay);
+            Assert.Equal(BattleMode.BATTLE_MODE_SIEGE, CombatMgr.Instance.CurrentBattleMode);
+            Army knight = Army(Team.TEAM_FRIEND);
+            Assert.Equal("Knight", knight.Name);
+            Army replayed = Army(Team.TEAM_ENEMY);
+            Assert.Equal(enemy, replayed.ArmyId);
+            Assert.Equal("CombatNew", GameUI.CurrentScreen);
+            // While it plays, a command made anew (as a payload's hit makes one) is dropped, and
+            // the recorded death comes again.
+            Assert.False(CommandRunner.Instance.Run(new CommandArmyDie(knight.ArmyId)));
+            Step(() => !replayed.IsAlive);
+            Assert.True(knight.IsAlive);
         }
     }
 }

@@ -9,22 +9,18 @@ namespace Tests.Combat
 
     public class CampaignTests : IDisposable
     {
-        // The UI root with its screens and the client's control, as the core scene holds them.
+        // The UI root with its screens, as the core scene holds it.
         readonly UnityEngine.Object m_ui;
-        readonly ClientControl m_control;
 
         public CampaignTests()
         {
             Battle.Load();
             m_ui = UnityEngine.Object.Instantiate(Resources.Load("GameUI", typeof(GameObject)));
-            m_control = new GameObject("ClientControl").AddComponent<ClientControl>();
-            ClientContext.Instance.Init();
         }
 
         public void Dispose()
         {
             UnityEngine.Object.DestroyImmediate(m_ui);
-            UnityEngine.Object.DestroyImmediate(m_control.gameObject);
             Battle.Unload();
         }
 
