@@ -1,7 +1,4 @@
 using System;
-using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using net.velmevel.proto;
 using UnityEngine;
@@ -19,43 +16,24 @@ namespace Tests.Combat
     {
         const string Scene = "test_battle";
 
-        public void Dispose()
-        {
-            ResourceMgr.ExternalLoader = null;
-        }
+        public void Dispose() { Battle.Unload(); }
 
         // The start of the game as far as a battle needs it: the combat data, the two heroes' sheets
         // (from the battle data shipped for tests), the screen history, the client's mode and the UI.
         static void Start()
         {
-            Game.Boot();
-            ResourceMgr.ExternalLoader = (string bundle, string name, Type type, out UnityEngine.Object res) =>
-            {
-                res = Resources.Load(name, type) ?? Resources.Load(bundle + "/" + name, type);
-                return res != null;
-            };
-            AbilityDataTests.LoadCombatData(Path.Combine(Game.Folder(), "Resources"));
-            HeroMgr.Init();
+            Battle.Load();
             PreCalcClient.Init();
-            ClientContext.Instance.Init();
-            // Awake makes it the client; Start, which would start the whole core, is kept from running.
-            new GameObject("ClientControl").AddComponent<ClientControl>().enabled = false;
             UnityEngine.Object.Instantiate(Resources.Load<GameObject>("GameUI"));
             Host.AddScene(Scene, () => { });
-            CombatMgr.Instance.Init();
-        }
-
-        static MemHero Hero(string id)
-        {
-            return new MemHero { id = id, level = 1, star = 1, colorRank = 1, abilityLevels = { 1 } };
         }
 
         // A pvp battle against one configured bandit, the knight on the player's side.
         static void LoadPvpBattle()
         {
             var rsp = new MsgCombatInitRsp { battleId = 7, mode = BattleMode.BATTLE_MODE_SIEGE, scene = Scene, opponentUserId = "rival" };
-            rsp.playerHeroes.Add(Hero("knight"));
-            rsp.configuredHeros.Add(new BattleHero { heroId = 50, row = 0, column = 1, memHero = Hero("bandit") });
+            rsp.playerHeroes.Add(Battle.Hero("knight"));
+            rsp.configuredHeros.Add(new BattleHero { heroId = 50, row = 0, column = 1, memHero = Battle.Hero("bandit") });
             CombatMgr.Instance.HandleLoadBattle(rsp);
             Step(() => ClientControl.Instance.GameMode == GameMode.GAMEMODE_BATTLE);
         }
@@ -96,13 +74,13 @@ namespace Tests.Combat
         {
             Start();
             global::Player player = PlayerMgr.Instance.GetLocalPlayer();
-            player.HeroMgr.AddHero(new global::Hero(Hero("knight")), false);
+            player.HeroMgr.AddHero(new global::Hero(Battle.Hero("knight")), false);
             var wait = new TActionWaitPveComplete();
             typeof(TActionWaitPveComplete).GetField("m_id", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(wait, "1_Normal");
             wait.Execute();
 
             var rsp = new MsgCombatEndRsp { result = CombatResult.CombatResult_Victory, score = 2, record = new CampaignRecord { name = "1_Normal", score = 2 } };
-            var knight = Hero("knight");
+            var knight = Battle.Hero("knight");
             knight.level = 2;
             rsp.resultHeroes.Add(new ResultHero { hero = knight, leveledUp = true });
             rsp.rewards.Add(new GameThingInfo { thing = GameThing.GameGemCurrency, count = 5 });
@@ -125,49 +103,27 @@ namespace Tests.Combat
         public void The_replay_set_a_won_battle_sends_passes_validation_and_replays_the_same_armies()
         {
             Start();
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            var server = new HttpListener();
-            server.Prefixes.Add("http://127.0.0.1:" + port + "/");
-            server.Start();
-            var client = new GameObject("ONetworkClient").AddComponent<ONetworkClient>();
-            typeof(ONetworkClient).GetField("m_serverAddr", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(client, "http://127.0.0.1:" + port + "/");
-            try
-            {
-                LoadPvpBattle();
-                CombatMgr.Instance.HandleCombatStartRsp(new MsgCombatStartRsp());
-                int enemy = Army(Team.TEAM_ENEMY).ArmyId;
-                IAsyncResult sending = server.BeginGetContext(null, null);
-                CombatMgr.Instance.Die(enemy);
-                Assert.True(sending.AsyncWaitHandle.WaitOne(10000));
-                HttpListenerContext sent = server.EndGetContext(sending);
-                var req = (MsgProto)new EvnoRia().Deserialize(sent.Request.InputStream, null, typeof(MsgProto));
-                sent.Response.Close();
-                MsgCombatEndReq end = req.body.combatEndReq;
-                Assert.Equal(CombatResult.CombatResult_Victory, end.result);
-                Assert.Equal(3, end.score);
-                Assert.Equal(2, end.heroStatus.Count);
+            LoadPvpBattle();
+            CombatMgr.Instance.HandleCombatStartRsp(new MsgCombatStartRsp());
+            int enemy = Army(Team.TEAM_ENEMY).ArmyId;
+            MsgCombatEndReq end = Battle.SentRequest(MessageId.MSG_COMBAT_END_REQ, () => CombatMgr.Instance.Die(enemy)).body.combatEndReq;
+            Assert.Equal(CombatResult.CombatResult_Victory, end.result);
+            Assert.Equal(3, end.score);
+            Assert.Equal(2, end.heroStatus.Count);
 
-                BattleHistoryMgr.Instance.HandleCombatReplayRsp(new MsgCombatReplayRsp { battleId = 7, replayMode = ReplayMode.RM_InstantReplay, replayData = end.replayData });
-                Step(() => CombatMgr.Instance.isReplay);
-                Assert.Equal(BattleMode.BATTLE_MODE_SIEGE, CombatMgr.Instance.CurrentBattleMode);
-                Army knight = Army(Team.TEAM_FRIEND);
-                Assert.Equal("Knight", knight.Name);
-                Army replayed = Army(Team.TEAM_ENEMY);
-                Assert.Equal(enemy, replayed.ArmyId);
-                Assert.Equal("CombatNew", GameUI.CurrentScreen);
-                // While it plays, a command made anew (as a payload's hit makes one) is dropped, and
-                // the recorded death comes again.
-                Assert.False(CommandRunner.Instance.Run(new CommandArmyDie(knight.ArmyId)));
-                Step(() => !replayed.IsAlive);
-                Assert.True(knight.IsAlive);
-            }
-            finally
-            {
-                server.Close();
-            }
+            BattleHistoryMgr.Instance.HandleCombatReplayRsp(new MsgCombatReplayRsp { battleId = 7, replayMode = ReplayMode.RM_InstantReplay, replayData = end.replayData });
+            Step(() => CombatMgr.Instance.isReplay);
+            Assert.Equal(BattleMode.BATTLE_MODE_SIEGE, CombatMgr.Instance.CurrentBattleMode);
+            Army knight = Army(Team.TEAM_FRIEND);
+            Assert.Equal("Knight", knight.Name);
+            Army replayed = Army(Team.TEAM_ENEMY);
+            Assert.Equal(enemy, replayed.ArmyId);
+            Assert.Equal("CombatNew", GameUI.CurrentScreen);
+            // While it plays, a command made anew (as a payload's hit makes one) is dropped, and
+            // the recorded death comes again.
+            Assert.False(CommandRunner.Instance.Run(new CommandArmyDie(knight.ArmyId)));
+            Step(() => !replayed.IsAlive);
+            Assert.True(knight.IsAlive);
         }
     }
 }
