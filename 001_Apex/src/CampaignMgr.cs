@@ -56,6 +56,7 @@ public class CampaignMgr
                 s_chapters[info.chapter] = info;
             }
         }
+        CampaignTriggerMgr.Load();
     }
 
     /// <summary>Indexes every campaign's materials by item, so an item can tell where it drops.</summary>

@@ -161,7 +161,8 @@ public partial class ChestSnapshot : IChestInfoProvider
     }
 
     /// <summary>
-    /// The things a chest gave, as items to show.
+    /// The things a chest gave, as items to show; a hero is marked for the chest-open screen to
+    /// announce.
     /// </summary>
     public static IList<UIChestItemInfo> GetChestItems(IList<GameThingInfo> data)
     {
@@ -172,6 +173,7 @@ public partial class ChestSnapshot : IChestInfoProvider
             {
                 UIChestItemInfo item = new UIChestItemInfo();
                 SnapshotUtility.GtToCombatReward(thing, item);
+                item.IsDisplayHero = item.itemType == UIItemType.Hero;
                 items.Add(item);
             }
         }

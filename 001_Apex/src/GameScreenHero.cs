@@ -691,9 +691,9 @@ public class GameScreenHero : MonoBehaviour, IGameResourceUpdate, IGameScreen, I
             if (!HeroViewer.Instance.IsInLoadingHero())
             {
                 bool needAdjustRotation;
-                // Summoned heroes load with the Viewer model type and all others with the Combat
-                // type. canSummon controls whether the explode effect is available.
-                CharacterDef.LoadType loadType = (hero.heroState == HeroState.HERO_STATE_READY) ? CharacterDef.LoadType.Viewer : CharacterDef.LoadType.Combat;
+                // Summoned heroes load with the Viewer model type and all others as a Statue.
+                // canSummon controls whether the explode effect is available.
+                CharacterDef.LoadType loadType = (hero.heroState == HeroState.HERO_STATE_READY) ? CharacterDef.LoadType.Viewer : CharacterDef.LoadType.Statue;
                 HeroViewer.Instance.SetHero(hero.model, loadType, hero.canSummon, out needAdjustRotation);
                 if (needAdjustRotation && init)
                 {
@@ -706,7 +706,7 @@ public class GameScreenHero : MonoBehaviour, IGameResourceUpdate, IGameScreen, I
             }
             else
             {
-                m_loadType = (hero.heroState == HeroState.HERO_STATE_READY) ? CharacterDef.LoadType.Viewer : CharacterDef.LoadType.Combat;
+                m_loadType = (hero.heroState == HeroState.HERO_STATE_READY) ? CharacterDef.LoadType.Viewer : CharacterDef.LoadType.Statue;
                 m_loadHeroName = hero.model;
                 m_canExplode = hero.canSummon;
             }

@@ -441,7 +441,10 @@ public partial class HeroMgr
         }
     }
 
-    /// <summary>mustExist logs an error when the player has no such hero.</summary>
+    /// <summary>
+    /// mustExist gives a hero the player doesn't own as a stand-in, not yet summoned (state NONE,
+    /// level 1, its default star), so a screen can show any hero; else such a hero is null.
+    /// </summary>
     public Hero GetHero(string id, bool mustExist = false)
     {
         Hero hero;
@@ -451,7 +454,7 @@ public partial class HeroMgr
         }
         if (mustExist)
         {
-            Debug.LogError("Hero not found: " + id);
+            return new Hero(GetSummonedHeroInfo(id, HeroState.HERO_STATE_NONE));
         }
         return null;
     }
@@ -546,7 +549,7 @@ public partial class HeroMgr
             info.starOld = before.star;
             info.starNew = after.star;
             info.powerOld = before.power;
-            info.powerNew = after.power;
+            info.powerNew = EvaluateHeroPower(after);
             heroEvolved(newHero, info);
         }
         if (args != null && args.Length > 0 && args[0] is HeroIngredient && heroEquip != null)

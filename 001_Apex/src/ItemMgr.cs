@@ -217,7 +217,8 @@ public partial class ItemMgr
 
     /// <summary>
     /// Reads the item table (each craftable item also under the shard it is made from, the
-    /// reflex map), then the chest and monthly package tables.
+    /// reflex map), then the chest and monthly package tables (each package's last day is its
+    /// number of days).
     /// </summary>
     private static void _InitItems()
     {
@@ -253,6 +254,7 @@ public partial class ItemMgr
                 ResMonthlyPackage package = new ResMonthlyPackage();
                 package.Load(sheet, tab, i);
                 s_mapMonthlyPackages[package.UID] = package;
+                s_mapMonthlyPackageStatus[package.id] = Mathf.Max(package.day, GetMonthlyPackageDay(package.id));
             }
         }
     }

@@ -318,11 +318,30 @@ public class Player
         m_runes.Remove(id);
     }
 
-    /// <summary>Replaces a known rune; a higher star or colour rank counts as a power-up.</summary>
+    /// <summary>
+    /// Replaces a known rune, loose or worn by a hero (the hero's copy is replaced then); a higher
+    /// star or colour rank counts as a power-up.
+    /// </summary>
     public void UpdateRune(int id, Rune rune)
     {
         Rune old = GetRune(id);
-        m_runes[id] = rune;
+        if (old == null)
+        {
+            foreach (Hero hero in HeroMgr.AllHeroes)
+            {
+                int worn = hero.info.runes.FindIndex(r => r.id == id);
+                if (worn >= 0)
+                {
+                    old = hero.info.runes[worn];
+                    hero.info.runes[worn] = rune;
+                    break;
+                }
+            }
+        }
+        if (old == null || m_runes.ContainsKey(id))
+        {
+            m_runes[id] = rune;
+        }
         if (old != null && rune != null && (rune.star > old.star || rune.colorRank > old.colorRank) && OnRunePowerUp != null)
         {
             OnRunePowerUp(rune);

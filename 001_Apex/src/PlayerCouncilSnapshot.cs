@@ -31,7 +31,7 @@ public class PlayerCouncilSnapshot : ICouncilInfoProvider
         onForceUpdate();
     }
 
-    /// <summary>A hero the local player has not summoned yet, with the stones gathered for it; null for an owned or unknown hero.</summary>
+    /// <summary>A hero the local player has not summoned yet (unowned, or kept as a statue or inactive), with the stones gathered for it; null for another owned or an unknown hero.</summary>
     public static UIHeroCouncilInfo GetLockHeroInfo(string defId)
     {
         return GetLockHeroInfo(PlayerMgr.Instance.GetLocalPlayer(), defId);
@@ -40,7 +40,8 @@ public class PlayerCouncilSnapshot : ICouncilInfoProvider
     private static UIHeroCouncilInfoLocked GetLockHeroInfo(Player player, string defId)
     {
         HeroDef def = HeroMgr.GetDef(defId);
-        if (def == null || player.HeroMgr.IsHeroSummoned(defId))
+        Hero owned = player.HeroMgr.GetHero(defId);
+        if (def == null || owned != null && owned.info.state != HeroState.HERO_STATE_STATUE && owned.info.state != HeroState.HERO_STATE_INACTIVE)
         {
             return null;
         }
@@ -52,10 +53,12 @@ public class PlayerCouncilSnapshot : ICouncilInfoProvider
         info.starRating = def.defaultStarRating;
         info.colorRank = 1;
         info.unitType = def.type;
+        info.icon = def.portrait;
         PropertyItem stones = player.GetItem(ItemMgr.GetHeroStoneId(def.id));
         info.stoneCurrent = stones != null ? stones.number : 0;
         info.stoneRequired = HeroMgr.GetStarUnlockNeed(def.defaultStarRating);
-        info.CanBeSummoned = info.stoneCurrent >= info.stoneRequired;
+        // A statue needs no stones.
+        info.CanBeSummoned = owned != null && owned.info.state == HeroState.HERO_STATE_STATUE || info.stoneCurrent >= info.stoneRequired;
         return info;
     }
 
@@ -81,10 +84,11 @@ public class PlayerCouncilSnapshot : ICouncilInfoProvider
                 info.name = def.DisplayName;
                 info.preamble = def.Preamble;
                 info.unitType = def.type;
+                info.icon = def.portrait;
             }
             info.expCurrent = hero.info.exp - HeroMgr.GetTotalXpFromLevel(hero.info.level);
             info.expMax = HeroMgr.GetLevelXpToNext(hero.info.level);
-            info.equipments = new List<UIHeroEquipSlotInfo>();
+            info.equipments = PlayerSnapshot.GetEquipSlots(hero);
             list.Add(info);
         }
         return list;
@@ -104,12 +108,23 @@ public class PlayerCouncilSnapshot : ICouncilInfoProvider
         return list;
     }
 
-    /// <summary>Spends the stones a locked hero needs and asks the server to summon it.</summary>
+    /// <summary>
+    /// Spends the stones a locked hero needs and asks the server to summon it; a hero the server
+    /// keeps as a statue or inactive is only switched to summoned, as PlayerSnapshot.SummonHero does.
+    /// </summary>
     public void SummonHero(string id)
     {
         UIHeroCouncilInfoLocked info = GetLockHeroInfo(m_player, id);
         if (info == null || !info.CanBeSummoned)
         {
+            return;
+        }
+        Hero owned = m_player.HeroMgr.GetHero(id);
+        if (owned != null)
+        {
+            owned.info.state = HeroState.HERO_STATE_READY;
+            m_player.HeroMgr.DirtyNewHero(owned);
+            HeroMessage.SendSummonHeroReq(id, true);
             return;
         }
         MemHero summoned = HeroMgr.GetSummonedHeroInfo(id, HeroState.HERO_STATE_READY);
@@ -120,7 +135,7 @@ public class PlayerCouncilSnapshot : ICouncilInfoProvider
 
     public void OpenInventory()
     {
-        ClientContext.Instance.SwitchIn(ContextNodeType.ItemManage);
+        ClientContext.Instance.SwitchIn(ContextNodeType.ItemManage, "Snapshot", ItemsSnapshot.Instance);
     }
 
     public void TurnBack()

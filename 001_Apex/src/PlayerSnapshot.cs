@@ -226,8 +226,8 @@ public partial class PlayerSnapshot : ISnapshotState, IHeroInfoProvider, IPlayer
     }
 
     /// <summary>
-    /// One entry for each hero definition that CollectHeros shows, sorted for display. The roster
-    /// is not changed here.
+    /// One entry for each hero definition that CollectHeros shows, sorted for display; the roster
+    /// becomes their ids in that order.
     /// </summary>
     private IList<UIHeroSelectInfo> RefreshHeroLists()
     {
@@ -241,6 +241,7 @@ public partial class PlayerSnapshot : ISnapshotState, IHeroInfoProvider, IPlayer
             }
         }
         heroInfos.Sort(m_compareInfo);
+        m_heroRosters = heroInfos.ConvertAll(info => info.id);
         return heroInfos;
     }
 
@@ -575,9 +576,8 @@ public partial class PlayerSnapshot : ISnapshotState, IHeroInfoProvider, IPlayer
     /// </summary>
     UIHeroInfo outputMemory()
     {
-        // When the roster is missing or the index is past its end, the lists are rebuilt first.
-        // The result is not assigned here, so m_heroRosters must be filled through other means
-        // before it is indexed below.
+        // When the roster is missing or the index is past its end, the lists are rebuilt first,
+        // which refills m_heroRosters.
         if (m_heroRosters == null || m_heroRosters.Count <= m_currIndex)
         {
             var heroInfos = this.GetAllHeroInfo();
@@ -606,8 +606,8 @@ public partial class PlayerSnapshot : ISnapshotState, IHeroInfoProvider, IPlayer
         {
             return null;
         }
-        // The hero is fetched with the extra flag set to true, and hero.info is read right away
-        // without a null check on hero.
+        // The hero is fetched with the extra flag set to true, so a hero not yet owned comes as a
+        // stand-in and hero.info is read right away.
         Hero hero = _player.HeroMgr.GetHero(id, true);
         net.velmevel.proto.MemHero memHero = hero.info;
         if (memHero == null)
@@ -692,68 +692,7 @@ public partial class PlayerSnapshot : ISnapshotState, IHeroInfoProvider, IPlayer
         outputInfo.star = memHero.star;
 
         // 装备
-        outputInfo.equipments = new List<UIHeroEquipSlotInfo>();
-        // Equipment slots are numbered from 1 up to the configured maximum, inclusive. A config
-        // value of 0 means no slots.
-        for (int i = 1; i <= Configuration.GetInt(ConstStringTable.GetString(ConstIDs.HERO_MAX_EQUIPMENT), 0); ++i)
-        {
-            UIHeroEquipSlotInfo equip = new UIHeroEquipSlotInfo();
-            string equipId = colorRank.Slots(i).item;
-            if (string.IsNullOrEmpty(equipId))
-            {
-                equip.status = HeroEquipItemStatus.Miss;
-                outputInfo.equipments.Add(equip);
-                continue;
-            }
-
-            var equipDetail = InventoryInfoProvider.GetInventoryItemDetail(equipId);
-            if (equipDetail == null)
-            {
-                equip.status = HeroEquipItemStatus.Miss;
-                outputInfo.equipments.Add(equip);
-                continue;
-            }
-
-            equip.itemId = equipId;
-            equip.level = equipDetail.level;
-            equip.colorRank = equipDetail.colorRank;
-            equip.icon = equipDetail.icon;
-
-            // Slot status is checked in order: equipped, then too high a level for the hero, then
-            // in stock, then craftable. Anything else is Miss.
-            if (memHero.ingredients.Find(_item => _item.slot == i) != null)
-            {
-                equip.status = HeroEquipItemStatus.Equiped;
-            }
-            else if (equipDetail.level > outputInfo.levelCurrent)
-            {
-                equip.status = HeroEquipItemStatus.CantEquip;
-            }
-            else if (equipDetail.quantity > 0)
-            {
-                equip.status = HeroEquipItemStatus.Available;
-            }
-            else
-            {
-                if (equipDetail.quantity <= 0 && equipDetail.isCraftable)
-                {
-					if (equipDetail.canCrafable)
-					{
-						equip.status = HeroEquipItemStatus.Craft;
-					}
-					else
-					{
-						equip.status = HeroEquipItemStatus.Miss;
-					}
-                }
-                else
-                {
-                    equip.status = HeroEquipItemStatus.Miss;
-                }
-            }
-
-            outputInfo.equipments.Add(equip);
-        }
+        outputInfo.equipments = GetEquipSlots(hero);
 
         // 技能
         outputInfo.abilities = new List<UIHeroAbilityInfo>();
@@ -843,6 +782,79 @@ public partial class PlayerSnapshot : ISnapshotState, IHeroInfoProvider, IPlayer
         return outputInfo;
     }
     #endregion
+    /// <summary>
+    /// The equipment slots of the hero's colour rank, each with its item and status; the hero
+    /// screen and the council show them.
+    /// </summary>
+    public static List<UIHeroEquipSlotInfo> GetEquipSlots(Hero hero)
+    {
+        HeroColorRank colorRank = hero.RankDef;
+        net.velmevel.proto.MemHero memHero = hero.info;
+        List<UIHeroEquipSlotInfo> equipments = new List<UIHeroEquipSlotInfo>();
+        // Equipment slots are numbered from 1 up to the configured maximum, inclusive. A config
+        // value of 0 means no slots.
+        for (int i = 1; i <= Configuration.GetInt(ConstStringTable.GetString(ConstIDs.HERO_MAX_EQUIPMENT), 0); ++i)
+        {
+            UIHeroEquipSlotInfo equip = new UIHeroEquipSlotInfo();
+            string equipId = colorRank.Slots(i).item;
+            if (string.IsNullOrEmpty(equipId))
+            {
+                equip.status = HeroEquipItemStatus.Miss;
+                equipments.Add(equip);
+                continue;
+            }
+
+            var equipDetail = ItemsSnapshot.Instance.GetInventoryItemDetail(equipId);
+            if (equipDetail == null)
+            {
+                equip.status = HeroEquipItemStatus.Miss;
+                equipments.Add(equip);
+                continue;
+            }
+
+            equip.itemId = equipId;
+            equip.level = equipDetail.level;
+            equip.colorRank = equipDetail.colorRank;
+            equip.icon = equipDetail.icon;
+
+            // Slot status is checked in order: equipped, then too high a level for the hero, then
+            // in stock, then craftable. Anything else is Miss.
+            if (memHero.ingredients.Find(_item => _item.slot == i) != null)
+            {
+                equip.status = HeroEquipItemStatus.Equiped;
+            }
+            else if (equipDetail.level > memHero.level)
+            {
+                equip.status = HeroEquipItemStatus.CantEquip;
+            }
+            else if (equipDetail.quantity > 0)
+            {
+                equip.status = HeroEquipItemStatus.Available;
+            }
+            else
+            {
+                if (equipDetail.quantity <= 0 && equipDetail.isCraftable)
+                {
+					if (equipDetail.canCrafable)
+					{
+						equip.status = HeroEquipItemStatus.Craft;
+					}
+					else
+					{
+						equip.status = HeroEquipItemStatus.Miss;
+					}
+                }
+                else
+                {
+                    equip.status = HeroEquipItemStatus.Miss;
+                }
+            }
+
+            equipments.Add(equip);
+        }
+        return equipments;
+    }
+
     #region HERO_ACTIONS
     /// <summary>
     /// Evolution is applied locally first, by spending shards and adding one star, and then sent to

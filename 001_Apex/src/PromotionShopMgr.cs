@@ -205,8 +205,8 @@ public class PromotionShopMgr : MonoBehaviour, IUICommonBuffInfoProvider, IUICom
 	string m_lastBuy = null;
 
 	/// <summary>
-	/// Runs on the buy response: it grants any heroes in the last package locally, then rebuilds
-	/// the displayed list.
+	/// Runs on the buy response: it grants any heroes in the last package locally (OnSummonClicked
+	/// shows each new one), then rebuilds the displayed list.
 	/// </summary>
 	private void ClearMemory()
 	{
@@ -226,7 +226,9 @@ public class PromotionShopMgr : MonoBehaviour, IUICommonBuffInfoProvider, IUICom
 						// never duplicates it.
 						if (heroMgr.GetHero(thingInfo.key) == null)
 						{
+							heroMgr.getNewHero += OnSummonClicked;
 							heroMgr.AddHero(new Hero(HeroMgr.GetSummonedHeroInfo(thingInfo.key, HeroState.HERO_STATE_READY)));
+							heroMgr.getNewHero -= OnSummonClicked;
 						}
 						ChestSnapshot.NotifyNewHeroGet(thingInfo.key, false);
 					}

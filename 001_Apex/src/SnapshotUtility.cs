@@ -114,8 +114,8 @@ public class SnapshotUtility {
                 Player player = PlayerMgr.Instance.GetLocalPlayer();
                 if(player != null)
                 {
-                    // A local player is assumed to own this hero here. The call passes true,
-                    // unlike the other GetHero calls in this file.
+                    // The call passes true, unlike the other GetHero calls in this file, so a
+                    // hero the player doesn't own reads as a stand-in.
                     Hero hero = player.HeroMgr.GetHero(heroId, true);
                     ability.abilityLevel = hero.info.abilityLevels[1];
                 }
@@ -182,6 +182,16 @@ public class SnapshotUtility {
 				return net.velmevel.proto.ResourceType.ResFoodCurrency;
 			case net.velmevel.proto.GameThing.GamePvpTicket:
 				return net.velmevel.proto.ResourceType.ResPvpTicket;
+			case net.velmevel.proto.GameThing.GameGoldCurrency:
+				return net.velmevel.proto.ResourceType.ResGoldCurrency;
+			case net.velmevel.proto.GameThing.GameAbilityCurrency:
+				return net.velmevel.proto.ResourceType.ResAbilityCurrency;
+			case net.velmevel.proto.GameThing.GamePvpCurrency:
+				return net.velmevel.proto.ResourceType.ResPvpCurrency;
+			case net.velmevel.proto.GameThing.GameTocCurrency:
+				return net.velmevel.proto.ResourceType.ResTocCurrency;
+			case net.velmevel.proto.GameThing.GameAllianceCurrency:
+				return net.velmevel.proto.ResourceType.ResAllianceCurrency;
 			// Any GameThing that is not a resource falls back to GEM.
 			default:
 				return net.velmevel.proto.ResourceType.ResNone;
@@ -201,6 +211,13 @@ public class SnapshotUtility {
 				break;
 			case net.velmevel.proto.GameThing.GamePvpTicket:
 				resType = net.velmevel.proto.ResourceType.ResPvpTicket;
+				break;
+			case net.velmevel.proto.GameThing.GameGoldCurrency:
+			case net.velmevel.proto.GameThing.GameAbilityCurrency:
+			case net.velmevel.proto.GameThing.GamePvpCurrency:
+			case net.velmevel.proto.GameThing.GameTocCurrency:
+			case net.velmevel.proto.GameThing.GameAllianceCurrency:
+				resType = GetResTypeFromGameThing(type);
 				break;
 		}
 		return UIUtility.GetResourceTypeIcon(resType);
@@ -407,6 +424,18 @@ public class SnapshotUtility {
 			reward.name = "UI_RESOURCE_PVP_TICKET";
 			reward.itemType = UIItemType.Resource;
 			reward.resourceType = net.velmevel.proto.ResourceType.ResPvpTicket;
+			reward.count = info.count;
+			reward.icon = UIUtility.GetResourceTypeIcon(reward.resourceType);
+			break;
+		case net.velmevel.proto.GameThing.GameGoldCurrency:
+		case net.velmevel.proto.GameThing.GameAbilityCurrency:
+		case net.velmevel.proto.GameThing.GamePvpCurrency:
+		case net.velmevel.proto.GameThing.GameTocCurrency:
+		case net.velmevel.proto.GameThing.GameAllianceCurrency:
+			reward.itemType = UIItemType.Resource;
+			reward.resourceType = GetResTypeFromGameThing(info.thing);
+			// As UI_RESOURCE_FOOD: ResGoldCurrency gives "UI_RESOURCE_GOLD".
+			reward.name = "UI_RESOURCE_" + reward.resourceType.ToString().Replace("Res", string.Empty).Replace("Currency", string.Empty).ToUpper();
 			reward.count = info.count;
 			reward.icon = UIUtility.GetResourceTypeIcon(reward.resourceType);
 			break;
