@@ -64,7 +64,7 @@ namespace Tests.Heroes
             Game.Boot();
             // Evolving sends the star-up request, as the start sets the clients up.
             PreCalcClient.Init();
-            new GameObject("ONetworkClient").AddComponent<ONetworkClient>();
+            var client = new GameObject("ONetworkClient").AddComponent<ONetworkClient>();
             try
             {
                 Sheets.ServeHeroes();
@@ -85,6 +85,7 @@ namespace Tests.Heroes
             }
             finally
             {
+                client.StopAllCoroutines(); // the request, with no server to answer it
                 ResourceMgr.ExternalLoader = null;
             }
         }
