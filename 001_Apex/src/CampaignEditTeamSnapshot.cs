@@ -6,6 +6,12 @@ public class CampaignEditTeamSnapshot : BattleEditTeamCostTroopSnapshot
     private string campaignId;
     private string errorMessage;
 
+    /// <summary>The team of the campaign whose setup opened it.</summary>
+    public CampaignEditTeamSnapshot() : base(PlayerMgr.Instance.GetLocalPlayer().HeroMgr.GetTeam(BattleTeamType.BattleTeam_Campaign, null))
+    {
+        campaignId = CampaignMgr.Instance.SetupCampaignName;
+    }
+
     /// <summary>
     /// Checks run in order and stop at the first failure, leaving its message in errorMessage:
     /// unknown campaign, then empty team, then too little food.
@@ -41,6 +47,28 @@ public class CampaignEditTeamSnapshot : BattleEditTeamCostTroopSnapshot
             errorMessage = j.FormFactory.ListBuilder(13212);
             return false;
         }
+        return true;
+    }
+
+    /// <summary>
+    /// The team is saved and the battle asked for once the checks pass; a failed check shows its
+    /// message.
+    /// </summary>
+    public override bool TurnForward()
+    {
+        PlayerMgr.Instance.GetLocalPlayer().HeroMgr.UpdateBattleTeams(BattleTeamType.BattleTeam_Campaign, new List<string>(EditTeam));
+        if (!CheckValid())
+        {
+            GameUI.MessageBox(UIUtility.GetLocal(errorMessage, false));
+            return false;
+        }
+        if (BattleProgressContextLock.IsLocked)
+        {
+            return false;
+        }
+        BattleProgressContextLock.SetLock(true);
+        TutorialMgr.Instance.OnEventTrigger(TutorialEventTrigger.EditTeamConfirm);
+        CombatMessage.SendCampaignCombatInitReq(campaignId);
         return true;
     }
 

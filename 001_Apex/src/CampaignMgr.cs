@@ -381,6 +381,12 @@ public class CampaignMgr : IBattlePveInfoProvider
         return true;
     }
 
+    /// <summary>The campaign whose setup is open, as SetupCampaign chose it.</summary>
+    public string SetupCampaignName
+    {
+        get { return m_campaign != null ? m_campaign.uniqueName : null; }
+    }
+
     public void SetupCampaign(ResCampaignInfo info)
     {
         m_campaign = info;

@@ -62,6 +62,14 @@ public static class CombatMessage
         SendCombatInitReq(req);
     }
 
+    public static void SendCampaignCombatInitReq(string campaignName)
+    {
+        MsgCombatInitReq req = new MsgCombatInitReq();
+        req.mode = BattleMode.BATTLE_MODE_CAMPAIGN;
+        req.campaignName = campaignName;
+        SendCombatInitReq(req);
+    }
+
     public static void SendDungeonCombatInitReq(string dungeonId)
     {
         MsgCombatInitReq req = new MsgCombatInitReq();

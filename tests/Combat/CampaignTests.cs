@@ -43,5 +43,36 @@ namespace Tests.Combat
             EncounterInfo bandit = Encounters.Instance.GetEncounterData("TEST_ROAD", CampaignDifficulty.CampaignDifficultyNormal)[0];
             Assert.Equal(UIUtility.NumFormat(HeroMgr.EvaluateHeroPower(bandit.ToMemHero())), screen.labelEnemiesPower.text);
         }
+
+        [Fact]
+        public void The_campaign_team_asks_for_its_battle_only_with_a_hero_and_the_food()
+        {
+            var loader = ResourceMgr.ExternalLoader;
+            Sheets.Serve(Sheets.Sheet("CampaignInfo", new[] { "unique_name", "difficulty", "chapter", "food_cost" },
+                new[] { "Campaigns", "TEST_ROAD", "CampaignDifficultyNormal", "2", "3" }));
+            CampaignMgr.Init();
+            ResourceMgr.ExternalLoader = loader;
+            CampaignMgr.Instance.SetupCampaign(CampaignMgr.Instance.GetResCampaignInfo("TEST_ROAD"));
+            global::Player player = PlayerMgr.Instance.GetLocalPlayer();
+            player.HeroMgr.AddHero(new Hero(Battle.Hero("knight")), false);
+            player.HeroMgr.UpdateBattleTeams(BattleTeamType.BattleTeam_Campaign, new System.Collections.Generic.List<string>(), false);
+            player.UpdateResource(ResourceType.ResFoodCurrency, 2);
+            BattleProgressContextLock.SetLock(false);
+            TutorialMgr.Initialize(); // as GameCore's start does
+
+            var team = new CampaignEditTeamSnapshot();
+            MsgProto sent = Battle.SentRequest(MessageId.MSG_COMBAT_INIT_REQ, () =>
+            {
+                Assert.False(team.TurnForward()); // no hero
+                team.HeroSelected("knight");
+                Assert.False(team.TurnForward()); // too little food
+                player.UpdateResource(ResourceType.ResFoodCurrency, 3);
+                Assert.True(team.TurnForward());
+            });
+            Assert.Equal(BattleMode.BATTLE_MODE_CAMPAIGN, sent.body.combatInitReq.mode);
+            Assert.Equal("TEST_ROAD", sent.body.combatInitReq.campaignName);
+            Assert.Equal(new[] { "knight" }, player.HeroMgr.GetTeam(BattleTeamType.BattleTeam_Campaign));
+            BattleProgressContextLock.SetLock(false);
+        }
     }
 }

@@ -21,6 +21,8 @@ namespace Tests.Tutorial
                 Sheets.Sheet("TutorialLessonMap", new[] { "Lesson Name", "Affix", "Enabled", "Event Trigger" },
                     new[] { "LessonMap", "Intro", "", "Yes", "GameEntry" }),
                 Sheets.Sheet("TutorialLessons", new[] { "Affix", "Action1" }, new[] { "Intro", "", "DisablePveShop" }));
+            // Made anew, as the start makes it, so it reads these lessons (an earlier test may have made one).
+            typeof(TutorialMgr).GetField("m_instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
             TutorialMgr.Initialize();
             ResourceMgr.ExternalLoader = null;
             // The core scene (GameCore, ClientControl beside it) and the screen contexts the core sets up.
