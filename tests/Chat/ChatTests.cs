@@ -25,11 +25,6 @@ namespace Tests.Chat
             }
         }
 
-        static T Child<T>(GameObject parent) where T : Component
-        {
-            return NGUITools.AddChild(parent).AddComponent<T>();
-        }
-
         [Fact]
         public void A_world_message_typed_in_the_panel_goes_through_the_chat_server_and_shows_in_the_panel()
         {
@@ -48,15 +43,12 @@ namespace Tests.Chat
             ONetworkClient.Instance.UserId = "1001";
             PlayerMgr.Instance.GetLocalPlayer().m_userId = "1001";
 
-            var panelObject = new GameObject("Chat");
-            panelObject.SetActive(false);
-            var panel = panelObject.AddComponent<GamePanelChat>();
-            panel.input = Child<UIInput>(panelObject);
-            panel.btnSend = Child<UIButton>(panelObject);
-            panel.messageTable = Child<UITable>(panelObject);
-            panel.messagePrefab = new GameObject("Line");
-            panel.messagePrefab.AddComponent<UIChatMessage>().labelMsg = Child<UILabel>(panel.messagePrefab);
-            panelObject.SetActive(true);
+            // The HUD of the game's UI, as the city screen shows it, with its chat panel open.
+            var ui = UnityEngine.Object.Instantiate(Resources.Load<GameObject>("GameUI"));
+            GameUICommon hud = ui.GetComponentInChildren<GameUICommon>(true);
+            hud.gameObject.SetActive(true);
+            hud.SetChatPanel(true);
+            GamePanelChat panel = hud.panelChat;
             try
             {
                 // The game server's chat info.
@@ -79,7 +71,7 @@ namespace Tests.Chat
             finally
             {
                 RtmMgr.Instance.Close();
-                UnityEngine.Object.DestroyImmediate(panelObject);
+                UnityEngine.Object.DestroyImmediate(ui);
             }
         }
     }
