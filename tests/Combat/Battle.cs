@@ -2,7 +2,6 @@ using System;
 using System.Collections.Concurrent;
 using System.IO;
 using System.Net;
-using System.Net.Sockets;
 using System.Threading.Tasks;
 using net.velmevel.proto;
 using UnityEngine;
@@ -89,8 +88,7 @@ namespace Tests.Combat
         // answered with an empty reply set; the first of the id asked for comes back.
         public static MsgProto SentRequest(MessageId id, Action send)
         {
-            int port;
-            using (var probe = new TcpListener(IPAddress.Loopback, 0)) { probe.Start(); port = ((IPEndPoint)probe.LocalEndpoint).Port; }
+            int port = Server.Connection.FreePort();
             var listener = new HttpListener();
             listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
             listener.Start();
