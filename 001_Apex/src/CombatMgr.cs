@@ -1126,7 +1126,7 @@ public class CombatMgr : MonoBehaviour, ICombatInfoProvider, ICombatReportStatsI
 	/// <summary>
 	/// The player's defense, laid out for editing on the defense grid: the given defender at its
 	/// places, or with none the player's saved defense, as a test battle. A hero whose place is
-	/// taken goes where the deploy logic puts it.
+	/// taken goes where the deploy logic puts it. The deploy screen opens on it.
 	/// </summary>
 	public void DeployDefender(DefenderInfo defender)
 	{
@@ -1160,6 +1160,7 @@ public class CombatMgr : MonoBehaviour, ICombatInfoProvider, ICombatReportStatsI
 		{
 			deployMgr.Begin();
 		}
+		GameUI.SwitchScreen("CombatDeploy", true, DeployMgr.Instance);
 	}
 
 	/// <summary>

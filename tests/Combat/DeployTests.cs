@@ -48,10 +48,11 @@ namespace Tests.Combat
             CombatMgr.Instance.AbortDeploy();
         }
             [Fact]
-        public void The_defense_deploys_at_the_defenders_places_moves_on_its_own_grid_and_is_saved_where_it_was_left()
+        public void The_defense_deploys_at_the_defenders_places_on_the_deploy_screen_moves_on_its_own_grid_and_is_saved_where_it_was_left()
         {
             DeployAreaArmy attack, defend;
             DeployMgr deployMgr = Battle.Scene(out attack, out defend);
+            GameObject ui = UnityEngine.Object.Instantiate(Resources.Load<GameObject>("GameUI"));
             global::Player player = PlayerMgr.Instance.GetLocalPlayer();
             player.HeroMgr.AddHero(new Hero(Battle.Hero("knight")), false);
             player.HeroMgr.AddHero(new Hero(Battle.Hero("bandit")), false);
@@ -60,9 +61,9 @@ namespace Tests.Combat
             var defender = new DefenderInfo();
             defender.heros.Add(new ProxyDefHero { id = "knight", row = 0, column = 0 });
             defender.heros.Add(new ProxyDefHero { id = "bandit", row = 0, column = 0 });
-            deployMgr.isDefendDeploy = true;
-            CombatMgr.Instance.DeployDefender(defender);
+            ClientContext.Instance.SwitchIn(ContextNodeType.DefendDeploy, "Override", defender);
 
+            Assert.Equal("CombatDeploy", GameUI.CurrentScreen);
             Assert.Same(defend, deployMgr.armyDeployArea);
             Army knight = CombatMgr.Instance.GetAllFriends(Team.TEAM_ENEMY).First(a => a.MyHero.info.id == "knight");
             Army bandit = CombatMgr.Instance.GetAllFriends(Team.TEAM_ENEMY).First(a => a.MyHero.info.id == "bandit");
@@ -72,9 +73,12 @@ namespace Tests.Combat
             Assert.Same(bandit, defend.GetCell(bandit.OccupyOrigin).occupier);
             Assert.True(knight.CanDeployMove);
 
-            // Dropped on another cell, as a drag ends; then the player is done.
+            // Dropped on another cell, as a drag ends; then the player is done on the screen's provider.
             defend.Occupy(knight, new DeployGridPosition(2, 3));
-            MsgProto sent = Battle.SentRequest(MessageId.MSG_SAVE_DEFENDER_TEAM_REQ, deployMgr.FinishDeploy);
+            var provider = (ICombatDeployInfoProvider)ui.GetComponent<GameUIObjects>().Current.passby;
+            MsgProto sent = Battle.SentRequest(MessageId.MSG_SAVE_DEFENDER_TEAM_REQ, provider.FinishDeploy);
+            UnityEngine.Object.DestroyImmediate(ui);
+            GameUI.Register(null);
 
             DefenderInfo saved = sent.body.saveDefenderTeamReq.defenders;
             Assert.Equal("arrow", saved.tower.type);
