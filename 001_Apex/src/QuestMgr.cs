@@ -185,7 +185,7 @@ public class QuestMgr : IQuestInfoProvider
         return false;
     }
 
-    /// <summary>Claims a complete quest's reward: the server completes it.</summary>
+    /// <summary>Claims a complete quest's reward: the quest is committed, pre-calculated.</summary>
     public bool FinishQuest(string id)
     {
         QuestNode quest = GetQuest(id);
@@ -193,19 +193,19 @@ public class QuestMgr : IQuestInfoProvider
         {
             return false;
         }
-        QuestMessage.SendQuestCompleteReq(id);
+        QuestMessage.SendQuestCommitReq(id);
         return true;
     }
 
-    /// <summary>Starts a quest the player has not taken up yet: the server commits it.</summary>
+    /// <summary>Quickly ends a quest in progress: the server completes it.</summary>
     public bool QuestQuicklyStart(UIQuestItemInfo questItem)
     {
         QuestNode quest = questItem != null ? GetQuest(questItem.questID) : null;
-        if (quest == null || quest.state != QuestStateType.QUEST_STATE_TYPE_UNLOCKED)
+        if (quest == null || quest.state != QuestStateType.QUEST_STATE_TYPE_INPROGRESS)
         {
             return false;
         }
-        QuestMessage.SendQuestCommitReq(quest.id);
+        QuestMessage.SendQuestCompleteReq(quest.id);
         return true;
     }
 

@@ -9,9 +9,10 @@ namespace Tests.Quests
     public class QuestTests
     {
         [Fact]
-        public void The_quest_screen_provider_asks_for_the_quests_hears_the_reply_and_claims_a_complete_quest()
+        public void The_quest_screen_provider_asks_for_the_quests_hears_the_reply_commits_a_claimed_quest_and_completes_a_quick_one()
         {
             Game.Boot();
+            PreCalcClient.Init();
             var client = new GameObject("ONetworkClient").AddComponent<ONetworkClient>();
             // What GameUICommon hands the quest screen.
             IQuestInfoProvider quests = QuestMgr.Instance;
@@ -27,10 +28,14 @@ namespace Tests.Quests
             QuestMgr.HandleQuestUpdateRsp(rsp);
             Assert.Equal(1, updates);
 
-            // Only a complete quest is claimed.
+            // Only a complete quest is claimed: its reward is pre-calculated and the quest committed.
             Assert.False(quests.FinishQuest("win_9"));
-            Assert.False(client.Monitor.HasRequest(MessageId.MSG_QUEST_COMPLETE_REQ));
+            Assert.False(client.Monitor.HasRequest(MessageId.MSG_QUEST_COMMIT_REQ));
             Assert.True(quests.FinishQuest("win_3"));
+            Assert.True(client.Monitor.HasRequest(MessageId.MSG_QUEST_COMMIT_REQ));
+            Assert.False(client.Monitor.HasRequest(MessageId.MSG_QUEST_COMPLETE_REQ));
+            // A quest in progress is completed at once.
+            Assert.True(quests.QuestQuicklyStart(new UIQuestItemInfo { questID = "win_9" }));
             Assert.True(client.Monitor.HasRequest(MessageId.MSG_QUEST_COMPLETE_REQ));
         }
     }
