@@ -2,7 +2,8 @@ using System.Collections.Generic;
 
 /// <summary>
 /// Counts the chat messages that came in, per conversation: one per private partner, one for the
-/// alliance and one for the world. It listens to the chat service from its first use.
+/// alliance and one for the world. RtmMgr hands it the messages from the time it works; the
+/// player's own messages are read.
 /// </summary>
 public class ChatMessageMonitor
 {
@@ -19,7 +20,6 @@ public class ChatMessageMonitor
             if (s_instance == null)
             {
                 s_instance = new ChatMessageMonitor();
-                RtmMgr.Instance.onMessageReceived += s_instance.HandleMessageReceived;
             }
             return s_instance;
         }
@@ -32,9 +32,9 @@ public class ChatMessageMonitor
         return k_privatePrefix + userId;
     }
 
-    private void HandleMessageReceived(RtmMgr.MsgInfo msg)
+    public void HandleMessageReceived(RtmMgr.MsgInfo msg)
     {
-        if (msg.IsSelf)
+        if (msg.IsSelf || msg.sender == RtmMgr.Instance.Uid)
         {
             return;
         }

@@ -560,6 +560,9 @@ public class RtmMgr : MonoBehaviour, IDisableObfuscation
 
     void OnEntryWorking(string previousState)
     {
+        // The unread counts start with the chat service, once however often it reconnects.
+        onMessageReceived -= ChatMessageMonitor.Instance.HandleMessageReceived;
+        onMessageReceived += ChatMessageMonitor.Instance.HandleMessageReceived;
         var channel = PlayerMgr.Instance.GetLocalPlayer().worldChannel;
         // A stored channel below the configured default maximum is retried first: tryingChannel is
         // set one lower because TryNextWorldChannel increments before use. Otherwise the search

@@ -4,6 +4,9 @@ using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
 using net.velmevel.proto;
+using Rtm;
+using Rtm.Connection;
+using Rtm.Rpc;
 using UnityEngine;
 using Xunit;
 
@@ -68,6 +71,61 @@ namespace Tests.Chat
             {
                 RtmMgr.Instance.Close();
                 UnityEngine.Object.DestroyImmediate(ui);
+            }
+        }
+
+        // The chat server on a free port, and the game's chat at work on it for player 1001 from the game
+        // server's chat info; the names the game server gives player 1001 and player 1002.
+        static int ChatOf1001()
+        {
+            Game.Boot();
+            typeof(GameCore).GetMethod("ShowAssistant", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+            int port = Server.Connection.FreePort();
+            new Thread(() => ChatServer.Program.Main(new[] { port.ToString() })) { IsBackground = true }.Start();
+            StepUntil(() => { try { new TcpClient("127.0.0.1", port).Close(); return true; } catch (SocketException) { return false; } });
+            // A chat an earlier test closed stays closed: this test's is a new one.
+            RtmMgr closed = UnityEngine.Object.FindObjectOfType<RtmMgr>();
+            if (closed != null)
+                UnityEngine.Object.DestroyImmediate(closed.gameObject);
+            if (ONetworkClient.Instance == null)
+                new GameObject("ONetworkClient").AddComponent<ONetworkClient>();
+            ONetworkClient.Instance.UserId = "1001";
+            global::Player player = PlayerMgr.Instance.GetLocalPlayer();
+            player.m_userId = "1001";
+            player.allianceId = 0;
+            player.worldChannel = 0;
+            var names = new MsgIdNameMappingRsp();
+            names.idnames.Add(new IdNameMapping { userId = "1001", userName = "Ayla", level = 3 });
+            names.idnames.Add(new IdNameMapping { userId = "1002", userName = "Bram", level = 4 });
+            PlayerMessage.HandleIdNameMappingRsp(names);
+            SystemMessage.HandleRtmInfoRsp(new MsgRtmInfoRsp { host = "127.0.0.1", port = port, projectId = 1, projectKey = "key", authToken = "token" });
+            StepUntil(() => RtmMgr.Instance.WorldGroupId != 0);
+            return port;
+        }
+
+        [Fact]
+        public void Another_players_line_is_unread_and_the_players_own_line_coming_back_is_not()
+        {
+            int port = ChatOf1001();
+            // Player 1002 writes to player 1001, who writes to the world channel, which hands the line back.
+            var other = new TRtmClient(new TSocketClient("127.0.0.1", port), new RtmClientProcessor());
+            other.AsyncConnect((ok, error) =>
+            {
+                other.client.Auth(1, 1002, "token", new RtmClientCallback());
+                other.client.Send(1001, (byte)RTM_MSG_TYPE.TOOL_MSG, "hi Ayla", new RtmClientCallback());
+            });
+            RtmMgr.Instance.SendWorldMsg("hi all");
+            try
+            {
+                StepUntil(() => RtmMgr.Instance.GetMessageLog(0)?.Length == 2);
+
+                Assert.True(ChatMessageMonitor.Instance.HasUnread(ChatMessageMonitor.GetPrivateContainerName(1002)));
+                Assert.False(ChatMessageMonitor.Instance.HasUnread("world"));
+            }
+            finally
+            {
+                other.Close();
+                RtmMgr.Instance.Close();
             }
         }
     }
