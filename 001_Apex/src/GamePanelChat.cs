@@ -131,6 +131,8 @@ public class GamePanelChat : MonoBehaviour
                 RtmMgr.Instance.SendWorldMsg(text);
                 break;
             case RtmMgr.MessageSource.Alliance:
+                if (RtmMgr.Instance.AllianceGroupId == 0)
+                    return;
                 RtmMgr.Instance.SendAllianceMsg(text);
                 break;
             default:

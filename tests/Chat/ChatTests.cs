@@ -128,5 +128,29 @@ namespace Tests.Chat
                 RtmMgr.Instance.Close();
             }
         }
+
+        [Fact]
+        public void A_line_typed_on_the_alliance_tab_with_no_alliance_stays_in_the_input()
+        {
+            ChatOf1001();
+            var ui = UnityEngine.Object.Instantiate(Resources.Load<GameObject>("GameUI"));
+            GameUICommon hud = ui.GetComponentInChildren<GameUICommon>(true);
+            hud.gameObject.SetActive(true);
+            hud.SetChatPanel(true);
+            GamePanelChat panel = hud.panelChat;
+            try
+            {
+                panel.toggleAlliance.OnClick();
+                panel.input.value = "hello";
+                panel.btnSend.OnClick();
+
+                Assert.Equal("hello", panel.input.value);
+            }
+            finally
+            {
+                RtmMgr.Instance.Close();
+                UnityEngine.Object.DestroyImmediate(ui);
+            }
+        }
     }
 }
