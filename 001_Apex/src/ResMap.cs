@@ -1,6 +1,7 @@
 /*
- * Builds a tree of named values that prints as an indented content = { ... } block, and parses
- * such a block back into flat entries. A nested ResMap or array gets its indent when stored, four
+ * Builds a tree of named values that prints as an indented content = { ... } block, and parses a
+ * {key:value,key:['item','item']} text, as the debug menu builds it, into flat entries (each item
+ * may be such a text again). A nested ResMap or array gets its indent when stored, four
  * spaces deeper than its holder, so ToString nests without passing depth around. LoadFrom keeps
  * every value as raw text. Typed getters parse that text on demand, and GetMap and GetArray
  * reparse it on each call.
@@ -28,8 +29,8 @@ public class ResMap : AbstractResMap
 
     private ResMap() { }
 
-    private static readonly Regex contentRegex = new Regex(@"\s*content\s*=\s*{\s*(.+?)\s*}");
-    private static readonly Regex kvRegex = new Regex(@"\s*(.+)=(.+),?");
+    private static readonly Regex contentRegex = new Regex(@"{\s*(.+)\s*}", RegexOptions.Singleline);
+    private static readonly Regex kvRegex = new Regex(@"\s*([^,\[]+(\[.*?\])?),?", RegexOptions.Singleline);
     private static readonly Regex itemRegex = new Regex(@"'(.*?)',?");
 
     public void SetContent(string subName, object obj)
