@@ -282,9 +282,9 @@ public partial class ChestSnapshot : IChestInfoProvider
             rechargePrompt.FunCallback += OnRechargeSelected;
             // Closes any open recharge dialog before showing the prompt, so only one prompt is on
             // screen.
-            GameUI.CloseDialog("ResourceRechargeDialog");
+            GameUI.CloseDialog("ResourceRecharge");
             rechargePrompt.desc = string.Format(UIUtility.GetLocal("PROMPT/CHEST_OPEN_NO_GEM", false), UIUtility.GetLocal("INFO/RESOURCE/GEMS", false));
-            GameUI.OpenDialog("RequestDialog", rechargePrompt, "KeyStore");
+            GameUI.OpenDialog("ResourceRecharge", rechargePrompt, "KeyStore");
         }
         else
         {
