@@ -39,12 +39,14 @@ namespace Tests.Chat
             ONetworkClient.Instance.UserId = "1001";
             PlayerMgr.Instance.GetLocalPlayer().m_userId = "1001";
 
-            // The HUD of the game's UI, as the city screen shows it, with its chat panel open.
+            // The HUD of the game's UI, as the city screen shows it; its chat toggle opens the chat panel.
             var ui = UnityEngine.Object.Instantiate(Resources.Load<GameObject>("GameUI"));
             GameUICommon hud = ui.GetComponentInChildren<GameUICommon>(true);
             hud.gameObject.SetActive(true);
-            hud.SetChatPanel(true);
+            Host.Step(0.05f);
+            hud.panelChatToggleList[0].button.OnClick();
             GamePanelChat panel = hud.panelChat;
+            Assert.True(panel.gameObject.activeSelf);
             try
             {
                 // The game server's chat info.
