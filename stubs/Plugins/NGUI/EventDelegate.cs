@@ -1,12 +1,25 @@
 // Stands in for NGUI's EventDelegate: a callback held in a list (UIButton.onClick, UIToggle.onChange,
-// UITweener.onFinished ...) that the widget runs with Execute when its event happens.
+// UITweener.onFinished ...) that the widget runs with Execute when its event happens. One set in a prefab
+// names its target script and method (mTarget, mMethodName), called without arguments.
+using System;
 using System.Collections.Generic;
+using System.Reflection;
+using UnityEngine;
 
+[Serializable]
 public class EventDelegate
 {
     public delegate void Callback();
 
+    // A copy of the widget keeps the callbacks added in code.
+    [SerializeField]
     private Callback mCallback;
+
+    [SerializeField]
+    private MonoBehaviour mTarget;
+
+    [SerializeField]
+    private string mMethodName;
 
     public EventDelegate(Callback call)
     {
@@ -15,11 +28,17 @@ public class EventDelegate
 
     public bool Execute()
     {
-        if (mCallback == null)
+        Callback call = mCallback;
+        if (call == null && mTarget != null && !string.IsNullOrEmpty(mMethodName))
+        {
+            MethodInfo method = mTarget.GetType().GetMethod(mMethodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
+            call = method != null ? (Callback)Delegate.CreateDelegate(typeof(Callback), mTarget, method) : null;
+        }
+        if (call == null)
         {
             return false;
         }
-        mCallback();
+        call();
         return true;
     }
 
