@@ -109,7 +109,7 @@ namespace UnityEngine
         public static T FindObjectOfType<T>() where T : Object => (T)FindObjectOfType(typeof(T));
         public static T[] FindObjectsOfType<T>() where T : Object => FindObjectsOfType(typeof(T)).Cast<T>().ToArray();
 
-        // Active objects of the loaded scenes only, as the engine returns them.
+        // Active objects of the loaded scenes only, as the engine returns them: an array of the asked type.
         public static Object[] FindObjectsOfType(Type type)
         {
             var found = new List<Object>();
@@ -120,7 +120,9 @@ namespace UnityEngine
                 foreach (Component c in go.m_Components)
                     if (type.IsInstanceOfType(c)) found.Add(c);
             }
-            return found.ToArray();
+            var typed = (Object[])Array.CreateInstance(type, found.Count);
+            found.CopyTo(typed);
+            return typed;
         }
     }
 }
