@@ -66,6 +66,8 @@ namespace Host
             });
             // The city's level (EnterCityHelper.CITY1); its art is not here, so it is empty.
             UnityEngine.Host.AddScene("City1", () => { });
+            // The crusader mode's level (CrusaderMgr), empty for the same reason.
+            UnityEngine.Host.AddScene("TocDemoScene", () => { });
             SceneManager.LoadScene(0);
         }
 
