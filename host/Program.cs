@@ -64,9 +64,10 @@ namespace Host
                 Add("ONetworkClient", "ONetworkClient");
                 Add("BuildingBehavior", "BuildingBehavior");
             });
-            // The city's level (EnterCityHelper.CITY1); its art is not here, so it is empty.
-            UnityEngine.Host.AddScene("City1", () => { });
-            // The crusader mode's level (CrusaderMgr), empty for the same reason.
+            // The city's level (EnterCityHelper.CITY1); its art is not here, so it holds only the troop
+            // visual that the city's start tells of the entry (ManorMgr).
+            UnityEngine.Host.AddScene("City1", () => Add("CityTroopVisual", "CityTroopVisual"));
+            // The crusader mode's level (CrusaderMgr); its art is not here either, so it is empty.
             UnityEngine.Host.AddScene("TocDemoScene", () => { });
             SceneManager.LoadScene(0);
         }
