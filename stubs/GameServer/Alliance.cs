@@ -181,6 +181,10 @@ namespace GameServer
                         return ErrorCode.ALLIANCE_GUARDIAN_NOT_FOUND;
                     m_guardians[slot] = new AllianceGuardianInfo();
                     break;
+                case MessageId.MSG_ALLIANCE_RAIDS_BRIEF_REQ:
+                    // The request names no chapter: the first, at its defaults.
+                    reply.allianceRaidsBriefRsp.chapters.Add(new AllianceRaidsChapterBrief { chapter = 1 });
+                    break;
                 case MessageId.MSG_ALLIANCE_RAIDS_CHAPTER_DETAIL_REQ:
                     reply.allianceRaidsChapterDetailRsp.chapter.chapter = sent.allianceRaidsChapterDetailReq.chapter;
                     break;

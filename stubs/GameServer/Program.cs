@@ -10,7 +10,8 @@
 //   GET  .../GM?gmCmd=&gmParam=   a GM command: an HTML page the client reads as done.
 //   POST .../service.do           a MsgProto (EvnoRia); the answer is a MsgSet with the request's
 //        messageIndex, holding the reply to the request: the general answer (Replies.cs) with
-//        the player's kept state (PlayerState), or the alliance's (Alliance.cs).
+//        the player's kept state (PlayerState), or the alliance's (Alliance.cs); player data is
+//        followed by the tutorial's lesson update.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -164,7 +165,12 @@ namespace GameServer
                 if (err != ErrorCode.NONE)
                     header.err = err;
                 if (reply.body.playerDataRsp != null)
+                {
                     m_alliance.Fill(reply.body.playerDataRsp);
+                    // The lessons completed follow the player data, as the tutorial's handler reads them.
+                    set.messages.Add(reply);
+                    reply = new MsgProto { header = new MessageHeader { id = MessageId.MSG_TUTORIAL_LESSON_UPDATE }, body = new MessageBody { tutorialLessonUpdate = m_player.Lessons() } };
+                }
                 if (reply.body.rtmInfoRsp != null)
                 {
                     // Where the chat server stand-in listens: its own port setting.
@@ -195,13 +201,19 @@ namespace GameServer
         public readonly Dictionary<BuildingType, bool> Buildings =
             Enum.GetValues<BuildingType>().Where(t => t != BuildingType.BUILDING_NONE).ToDictionary(t => t, t => t != BuildingType.BUILDING_CASTLE);
 
+        // The day of the last daily reward claimed; a new player never claimed one: the epoch's day.
+        ODate m_dailyClaimDate = Day(DateTime.UnixEpoch);
+        // The tutorial lessons completed, with the day of their completion.
+        readonly Dictionary<string, ODate> m_lessonsCompleted = new Dictionary<string, ODate>();
+
         // What the player sets.
         public string Portrait = "";
         public int WorldChannel;
         public UserSettings Settings = new UserSettings();
         public MsgUserUpdateAccountInfoReq Account;
-        // The mail sent to the player or by it.
+        // The mail sent to the player, and the mail it sent to others, kept for the player each is addressed to.
         public readonly List<Mail> Mails = new List<Mail>();
+        readonly Dictionary<string, List<Mail>> m_mailsToOthers = new Dictionary<string, List<Mail>>();
         // The teams saved.
         public readonly List<MemBattleTeam> BattleTeams = new List<MemBattleTeam>();
         public DefenderInfo Defenders = new DefenderInfo();
@@ -212,11 +224,26 @@ namespace GameServer
 
         static long Now => DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
 
-        public Mail AddMail(string title, string text)
+        static ODate Day(DateTime time) => new ODate { year = time.Year, month = time.Month, day = time.Day };
+
+        // Today in the player's time zone, the day the client counts in (OUtility.UserNow).
+        ODate Today => Day(DateTime.UtcNow.AddSeconds(TimeZoneOffset));
+
+        public Mail AddMail(string title, string text) => AddMail(Mails, title, text);
+
+        Mail AddMail(List<Mail> box, string title, string text)
         {
-            var mail = new Mail { mailId = Mails.Count == 0 ? 1 : Mails.Max(m => m.mailId) + 1, senderId = UserId, sender = Name, icon = Portrait, title = title, text = text, sendTime = Now };
-            Mails.Add(mail);
+            var mail = new Mail { mailId = box.Count == 0 ? 1 : box.Max(m => m.mailId) + 1, senderId = UserId, sender = Name, icon = Portrait, title = title, text = text, sendTime = Now };
+            box.Add(mail);
             return mail;
+        }
+
+        // The lessons completed, as the tutorial's update carries them.
+        public MsgTutorialLessonUpdate Lessons()
+        {
+            var update = new MsgTutorialLessonUpdate();
+            update.lessonList.AddRange(m_lessonsCompleted.Select(l => new MsgLessonInfo { lessonName = l.Key, lessonComplete = true, lessonEnabled = true, lastZoneDate = l.Value }));
+            return update;
         }
 
         // Keeps what the request changes and puts the kept state in the general reply; an error
@@ -265,7 +292,15 @@ namespace GameServer
                     WorldChannel = body.changeWorldChannelReq.channel;
                     break;
                 case MessageId.MSG_MAIL_SEND_REQ:
-                    AddMail(body.mailSendReq.title, body.mailSendReq.text);
+                    string to = body.mailSendReq.toUserId;
+                    if (to == UserId)
+                        AddMail(body.mailSendReq.title, body.mailSendReq.text);
+                    else
+                    {
+                        if (!m_mailsToOthers.TryGetValue(to, out List<Mail> box))
+                            m_mailsToOthers[to] = box = new List<Mail>();
+                        AddMail(box, body.mailSendReq.title, body.mailSendReq.text);
+                    }
                     break;
                 case MessageId.MSG_MAIL_LIST_REQ:
                     reply.mailListRsp.mails.AddRange(Mails);
@@ -296,6 +331,9 @@ namespace GameServer
                     long battleId = m_battles.Count + 1;
                     m_battles[battleId] = body.combatInitReq;
                     reply.combatInitRsp.battleId = battleId;
+                    // A dungeon's battle is fought in its realm, named by the dungeon's id.
+                    if (body.combatInitReq.mode == BattleMode.BATTLE_MODE_DUNGEON)
+                        reply.combatInitRsp.realmId = body.combatInitReq.dungeonId;
                     break;
                 case MessageId.MSG_COMBAT_END_REQ:
                     MsgCombatEndReq end = body.combatEndReq;
@@ -308,6 +346,7 @@ namespace GameServer
                         attacker = new BattleInfoPlayer { name = Name, icon = Portrait, level = Level }, defender = new BattleInfoPlayer(),
                     });
                     m_replays[end.battleId] = end.replayData ?? new MsgCombatCommandSet();
+                    EndParts(begun, reply.combatEndRsp);
                     break;
                 case MessageId.MSG_COMBAT_BATTLE_LIST_REQ:
                     reply.combatBattleListRsp.attackHistory.AddRange(m_ended);
@@ -333,14 +372,50 @@ namespace GameServer
                     reply.crusaderNty.state = new Crusader();
                     break;
                 case MessageId.MSG_DAILY_REWARD_REQ:
-                    DateTime today = DateTime.UtcNow;
-                    reply.dailyRewardRsp.date = new ODate { year = today.Year, month = today.Month, day = today.Day };
+                    m_dailyClaimDate = Today;
+                    reply.dailyRewardRsp.date = m_dailyClaimDate;
+                    break;
+                case MessageId.MSG_TUTORIAL_LESSON_COMPLETE:
+                    m_lessonsCompleted[body.tutorialLessonComplete.lessonName] = Today;
+                    break;
+                case MessageId.MSG_TUTORIAL_RESET:
+                    // The update clears every lesson kept.
+                    reply.tutorialLessonUpdate.lessonList.AddRange(m_lessonsCompleted.Keys.Select(l => new MsgLessonInfo { lessonName = l, lessonEnabled = true }));
+                    m_lessonsCompleted.Clear();
+                    break;
+                case MessageId.MSG_DUNGEON_QUERY_REQ:
+                    reply.dungeonNty.dungeons.AddRange(body.dungeonQueryReq.open.Select(id => new Dungeon { defId = id }));
                     break;
                 case MessageId.MSG_PREMIUM_SHOP_CONFIRM_REQ:
                     // The billing stand-in made no purchase to confirm.
                     return ErrorCode.PREMIUM_SHOP_BUY_CONDITION_NOT_LEGAL;
             }
             return ErrorCode.NONE;
+        }
+
+        // The end reply holds the part of the battle's own kind alone, as its init request named it:
+        // a campaign's record, a crusade, the pvp sides, a dungeon and its realm's result.
+        static void EndParts(MsgCombatInitReq begun, MsgCombatEndRsp rsp)
+        {
+            BattleMode mode = begun.mode;
+            if (mode == BattleMode.BATTLE_MODE_CAMPAIGN)
+                rsp.record.name = begun.campaignName;
+            else
+                rsp.record = null;
+            if (mode != BattleMode.BATTLE_MODE_CRUSADER)
+                rsp.crusader = null;
+            if (mode != BattleMode.BATTLE_MODE_SIEGE && mode != BattleMode.BATTLE_MODE_TOURNAMENT)
+            {
+                rsp.pvpOpponent = rsp.pvpSelf = null;
+                rsp.pvpSelfMini = null;
+            }
+            if (mode == BattleMode.BATTLE_MODE_DUNGEON)
+                rsp.dungeon.defId = rsp.realmResult.dungeonDefId = begun.dungeonId;
+            else
+            {
+                rsp.dungeon = null;
+                rsp.realmResult = null;
+            }
         }
 
         public MsgPlayerDataRsp Data(MsgPlayerDataReq req)
@@ -363,6 +438,7 @@ namespace GameServer
                 pvpTicketProductTime = now,
                 foodProductTime = now,
                 fortuneTellerLootStr = "",
+                lastDailyLoginClaimDate = m_dailyClaimDate,
                 serverTime = now,
                 timeZoneOffset = TimeZoneOffset,
             };

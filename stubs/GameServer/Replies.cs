@@ -21,6 +21,8 @@ namespace GameServer
             [MessageId.MSG_DUNGEON_QUERY_REQ] = MessageId.MSG_DUNGEON_NTY,
             [MessageId.MSG_PREMIUM_SHOP_CONFIRM_REQ] = MessageId.MSG_PREMIUM_SHOP_BUY_RSP,
             [MessageId.MSG_CHEST_KEY_PURCHASE] = MessageId.MSG_PRE_CALC_RSP,
+            [MessageId.MSG_QUEST_COMPLETE_REQ] = MessageId.MSG_QUEST_UPDATE_RSP,
+            [MessageId.MSG_TUTORIAL_RESET] = MessageId.MSG_TUTORIAL_LESSON_UPDATE,
             [MessageId.MSG_CRUSADER_OPEN_CHEST] = null,
         };
 
