@@ -33,6 +33,7 @@ public class ClientControl : MonoBehaviour
     private bool m_coreReady;
     private bool m_readyToLogin;
     private bool m_loggingIn;
+    private bool m_tutorialStarted;
 
     public GameMode GameMode
     {
@@ -57,8 +58,15 @@ public class ClientControl : MonoBehaviour
 
     void Update()
     {
-        if (IsReady)
+        // The lesson the player's progress calls for starts once the lesson state has arrived
+        // (TutorialMgr is ready); Update runs it.
+        if (IsReady && TutorialMgr.Instance.IsReady)
         {
+            if (!m_tutorialStarted)
+            {
+                m_tutorialStarted = true;
+                TutorialMgr.Instance.StartTutorial();
+            }
             TutorialMgr.Instance.UpdateTutorial();
         }
     }
@@ -151,8 +159,6 @@ public class ClientControl : MonoBehaviour
             // The city and its home screen.
             ClientContext.Instance.SwitchTo(ContextNodeType.Manor);
         }
-        // The lesson the player's progress calls for starts; Update runs it.
-        TutorialMgr.Instance.StartTutorial();
     }
 
     /// <summary>
