@@ -37,6 +37,7 @@ namespace Tests.Server
             GameCore.Configuration.Load("serverAddr=http://127.0.0.1:" + port + "/service.do");
             PreCalcClient.Init();
             ClientContext.Instance.Init();
+            TutorialMgr.Initialize();
             SoundMgr.Initialize();
             BackgroundMusicMgr.Initialize();
             new GameObject("ResourceMgr").AddComponent<ResourceMgr>();
@@ -48,6 +49,19 @@ namespace Tests.Server
             Assert.Equal(ONetworkClient.Error.None, login);
             // The core lets replies through once it is ready (GameCore).
             Client.CanProcessResponse = true;
+        }
+
+        // The client's login as ClientControl carries it on: the player's data asked for (HandleLogin),
+        // then a frame of a new client (its Update; its Start, which starts the whole core, is kept
+        // from running), the replies to what each sends handed on.
+        public ClientControl Login()
+        {
+            var client = new GameObject("ClientControl").AddComponent<ClientControl>();
+            client.enabled = false;
+            Request(() => typeof(ClientControl).GetMethod("HandleLogin", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(client, new object[] { ONetworkClient.Error.None, "" }));
+            Assert.True(client.IsReady);
+            Request(() => typeof(ClientControl).GetMethod("Update", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(client, null));
+            return client;
         }
 
         public static int FreePort()
@@ -99,6 +113,8 @@ namespace Tests.Server
         public void Dispose()
         {
             Clear();
+            // RtmMgr, which a login starts, leaves its handler on PlayerMgr when it goes.
+            typeof(PlayerMgr).GetField("onNameCacheUpdated", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(PlayerMgr.Instance, null);
             m_listener.Stop();
             m_listener.Close();
         }
