@@ -7,25 +7,51 @@ namespace Tests.Server
 {
     using Assert = Xunit.Assert;
 
-    // The city's, heroes', items', store's and quests' requests through ONetworkClient to the game
-    // server stand-in, each reply handed to the game's handler.
+    // The city's, heroes', items', store's, quests' and dungeons' requests through ONetworkClient to
+    // the game server stand-in, each reply handed to the game's handler.
     public class CityTests
     {
         [Fact]
-        public void A_build_is_confirmed_and_the_daily_reward_and_fortune_teller_replies_reach_the_player()
+        public void Entering_the_city_after_login_binds_its_buildings_and_a_later_city_reply_clears_them()
+        {
+            using var server = new Connection();
+            // The city's level with its troop visual and its castle (its art is not here).
+            Host.AddScene(EnterCityHelper.CITY1, () =>
+            {
+                new GameObject("CityTroopVisual").AddComponent<CityTroopVisual>();
+                new GameObject("Castle").AddComponent<BuildingCtrl>().type = BuildingType.BUILDING_CASTLE;
+            });
+            server.Login();
+            server.StepUntil(() => BuildingBehavior.Instance.GetCtrl(BuildingType.BUILDING_CASTLE) != null);
+
+            // The enter's resend finds the city bound: its reply clears the buildings.
+            server.Request(() => ManorMessage.SendManorEnterReq());
+        }
+
+        [Fact]
+        public void A_build_is_confirmed_and_the_fortune_teller_reply_reaches_the_player()
         {
             using var server = new Connection();
             global::Player player = PlayerMgr.Instance.GetLocalPlayer();
             server.Request(() => ManorMessage.SendManorBuildReq(BuildingType.BUILDING_CASTLE, 2));
             Assert.Equal(0, Connection.PreCalcPending);
 
-            player.lastClaimDailyDate = new ODate { year = 2000, month = 1, day = 1 };
-            server.Request(() => ManorMgr.Instance.DailyLogin());
-            Assert.False(DailyLoginMgr.Instance.CanReq());
-
             player.fortuneTellerMgr.InitFortuneTeller(3, 0, "");
             server.Request(() => FortuneTellerMgr.SendDoRewardReq(false));
             Assert.Equal(2, player.fortuneTellerMgr.fortuneTellerCount);
+        }
+
+        [Fact]
+        public void The_daily_reward_of_a_new_player_is_claimed_once_a_day_as_later_player_data_keeps_it()
+        {
+            using var server = new Connection();
+            server.Request(() => PlayerMessage.SendPlayerDataReq(-1));
+            Assert.True(DailyLoginMgr.Instance.CanReq());
+            server.Request(() => ManorMgr.Instance.DailyLogin());
+            Assert.False(DailyLoginMgr.Instance.CanReq());
+
+            server.Request(() => PlayerMessage.SendPlayerDataReq(-1));
+            Assert.False(DailyLoginMgr.Instance.CanReq());
         }
 
         [Fact]
@@ -81,7 +107,7 @@ namespace Tests.Server
         }
 
         [Fact]
-        public void The_quest_list_is_the_servers_and_a_commit_is_confirmed()
+        public void The_quest_list_is_the_servers_after_an_update_or_a_completion_and_a_commit_is_confirmed()
         {
             using var server = new Connection();
             QuestMgr.Instance.InitQuest(new List<QuestNode> { new QuestNode { id = "q1" } }, null);
@@ -89,6 +115,24 @@ namespace Tests.Server
             Assert.Equal(0, Connection.PreCalcPending);
             server.Request(() => QuestMgr.SendQuestUpdateReq());
             Assert.Null(QuestMgr.Instance.GetQuest("q1"));
+
+            QuestMgr.Instance.InitQuest(new List<QuestNode> { new QuestNode { id = "q1" } }, null);
+            server.Request(() => QuestMessage.SendQuestCompleteReq("q1"));
+            Assert.Null(QuestMgr.Instance.GetQuest("q1"));
+        }
+
+        [Fact]
+        public void The_dungeon_setup_asks_for_its_dungeon_and_hears_it()
+        {
+            using var server = new Connection();
+            DungeonSetupSnapshot setup = DungeonSetupSnapshot.GetInstance("d1");
+            int updates = 0;
+            System.Action heard = () => updates++;
+            setup.OnRolDataUpdate += heard;
+            server.Request(() => setup.ReqUpdate());
+            setup.OnRolDataUpdate -= heard;
+            Assert.Equal(1, updates);
+            Assert.Equal("d1", DungeonMgr.Instance["d1"].defId);
         }
     }
 }

@@ -24,6 +24,37 @@ namespace Tests.Server
         }
 
         [Fact]
+        public void Mail_to_another_player_is_not_listed_as_the_senders()
+        {
+            using var server = new Connection();
+            server.Request(() => PlayerMessage.SendMailSendReq("2", "hello", "text"));
+            server.Request(() => PlayerMessage.SendMailListReq());
+            Assert.Empty(MailMgr.Instance.GetMailList());
+        }
+
+        [Fact]
+        public void A_pvp_and_a_campaign_battle_each_open_their_own_report()
+        {
+            using var server = new Connection();
+            CombatMgr.Instance.Init();
+            Object.Instantiate(Resources.Load<GameObject>("GameUI"));
+
+            End(server, () => CombatMessage.SendPvpCombatInitReq(0));
+            Assert.Equal("CombatReportPVP", GameUI.CurrentScreen);
+            End(server, () => CombatMessage.SendCampaignCombatInitReq("1_Normal"));
+            Assert.Equal("CombatReport", GameUI.CurrentScreen);
+            Assert.NotNull(CampaignMgr.Instance.GetRecord("1_Normal"));
+        }
+
+        // The battle asked for, begun, and won as its last enemy falls.
+        static void End(Connection server, System.Action init)
+        {
+            server.Request(init);
+            server.Request(() => CombatMgr.Instance.FinishDeploy());
+            server.Request(() => CombatMgr.Instance.OnArmyDied(new GameObject("Enemy").AddComponent<Army>()));
+        }
+
+        [Fact]
         public void An_ended_battle_is_listed_in_the_battle_history()
         {
             using var server = new Connection();
