@@ -1,12 +1,24 @@
 // Stands in for NGUI's EventDelegate: a callback held in a list (UIButton.onClick, UIToggle.onChange,
-// UITweener.onFinished ...) that the widget runs with Execute when its event happens.
+// UITweener.onFinished ...) that the widget runs with Execute when its event happens. One set in a
+// prefab names its target script and method (mTarget, mMethodName), as the inspector sets them; it is
+// copied with its object, and binds to the copy's method when first run.
+using System;
 using System.Collections.Generic;
+using UnityEngine;
 
+[Serializable]
 public class EventDelegate
 {
     public delegate void Callback();
 
+    [NonSerialized]
     private Callback mCallback;
+
+    [SerializeField]
+    private MonoBehaviour mTarget;
+
+    [SerializeField]
+    private string mMethodName;
 
     public EventDelegate(Callback call)
     {
@@ -15,6 +27,10 @@ public class EventDelegate
 
     public bool Execute()
     {
+        if (mCallback == null && mTarget != null && !string.IsNullOrEmpty(mMethodName))
+        {
+            mCallback = (Callback)Delegate.CreateDelegate(typeof(Callback), mTarget, mMethodName);
+        }
         if (mCallback == null)
         {
             return false;
