@@ -20,6 +20,9 @@ public class GameDialogHeroSummoned : MonoBehaviour, IGameDialog, IModelViewerHo
     public ModelViewerHostHelper viewerHost;
     public UILabel relic_desc;
 
+    // The name the dialog was opened under: HeroSummoned, or HeroInfoDialog for a hero from a chest.
+    private string m_dialogName;
+
     void Awake()
     {
         UIScreenBlur.Init(gameObject);
@@ -66,7 +69,7 @@ public class GameDialogHeroSummoned : MonoBehaviour, IGameDialog, IModelViewerHo
 
         if (ButtonMgr.Instance.NotifyButtonActivate("CloseNewHeroDialog"))
         {
-            GameUI.CloseDialog("HeroSummoned");
+            GameUI.CloseDialog(m_dialogName);
         }
     }
 
@@ -118,6 +121,8 @@ public class GameDialogHeroSummoned : MonoBehaviour, IGameDialog, IModelViewerHo
     
     public bool OnOpen(object passby)
     {
+        // OpenDialog calls this once the dialog stands first on its stack, so that name is this one.
+        m_dialogName = GameUI.GetCurDialogName();
         UIHeroSummonedInfo info = passby as UIHeroSummonedInfo;
         if (info == null)
         {
