@@ -1,0 +1,50 @@
+using System.Collections.Generic;
+using net.velmevel.proto;
+using UnityEngine;
+using Xunit;
+
+namespace Tests.Screens
+{
+    using Assert = Xunit.Assert;
+
+    public class HeroItemScreenTests
+    {
+        [Fact]
+        public void A_hero_summoned_from_the_council_reaches_the_server_and_is_announced()
+        {
+            using var server = new Server.Connection();
+            Object.Instantiate(Resources.Load<GameObject>("GameUI"));
+            try
+            {
+                // The shipped hero sheets; the player owns the knight and has the stones the bandit needs.
+                Sheets.ServeHeroes();
+                global::Player player = PlayerMgr.Instance.GetLocalPlayer();
+                player.HeroMgr.AddHero(new Hero(new MemHero { id = "knight", level = 1, colorRank = 1, star = 1, state = HeroState.HERO_STATE_READY }), false);
+                player.SetItems(new List<PropertyItem> { new PropertyItem { name = "stone_bandit", number = 10 } });
+
+                ContextUI.SwicthScreenWithDefaultSnapshot("HeroCouncil", false, 0);
+                Assert.Equal("HeroCouncil", GameUI.CurrentScreen);
+                var council = Object.FindObjectOfType<GameScreenHeroCouncil>();
+                // The list fills a frame later.
+                server.StepUntil(() => council.gridItems.transform.Find("council_item_bandit") != null);
+                Assert.NotNull(council.gridItems.transform.Find("council_item_knight"));
+                var bandit = council.gridItems.transform.Find("council_item_bandit").GetComponent<UIHeroCouncilListItem>();
+
+                server.Request(() =>
+                {
+                    bandit.buttonSummon.SendMessage("OnClick");
+                    Assert.True(server.Client.Monitor.HasRequest(MessageId.MSG_HERO_SUMMON_REQ));
+                });
+                Assert.Equal(0, Server.Connection.PreCalcPending);
+                Assert.Equal(HeroState.HERO_STATE_READY, player.HeroMgr.GetHero("bandit").info.state);
+                Assert.Equal("HeroSummoned", GameUI.GetCurDialogName());
+                Object.FindObjectOfType<GameDialogHeroSummoned>().buttonClose.SendMessage("OnClick");
+                Assert.Null(GameUI.GetCurDialogName());
+            }
+            finally
+            {
+                ResourceMgr.ExternalLoader = null;
+            }
+        }
+    }
+}
