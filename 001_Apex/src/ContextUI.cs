@@ -55,6 +55,7 @@ public class ContextUI
                 GameUI.SwitchScreen(screen, doTrans, DeployMgr.Instance, string.Empty);
                 break;
             case "BattlePveSetup":
+            case "BattlePveSelCount":
                 GameUI.SwitchScreen(screen, doTrans, CampaignMgr.Instance, string.Empty);
                 break;
             case "BattlePveEditTeam":
