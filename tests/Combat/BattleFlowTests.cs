@@ -62,11 +62,31 @@ namespace Tests.Combat
             Assert.Equal(ContextNodeType.Battle, ClientContext.Instance.GetStackTopType());
             Assert.Equal("CombatDeploy", GameUI.CurrentScreen);
 
+            // The deploy screen's Start asks the server to begin; its answer begins the battle.
+            var deploy = (GameScreenDeployNew)Current().screen;
+            Assert.Equal(7, Battle.SentRequest(MessageId.MSG_COMBAT_START_REQ, () => deploy.buttonStart.SendMessage("OnClick")).body.combatStartReq.battleId);
             CombatMgr.Instance.HandleCombatStartRsp(new MsgCombatStartRsp());
             Assert.Equal("CombatNew", GameUI.CurrentScreen);
             float energy, total;
             CombatMgr.Instance.GetEnergy(true, out energy, out total);
             Assert.Equal(50f, total);
+
+            // The combat screen's pause opens the pause dialog, which holds the game until resumed.
+            Host.Step(0.01f);
+            ((GameScreenCombatNew)Current().screen).buttonPause.SendMessage("OnClick");
+            Assert.Equal("CombatPause", GameUI.GetCurDialogName());
+            Assert.Equal(0f, Time.timeScale);
+            Host.Step(0.01f);
+            UnityEngine.Object.FindObjectOfType<GameDialogCombatPause>().buttonResume.SendMessage("OnClick");
+            Assert.Null(GameUI.GetCurDialogName());
+            Assert.Equal(1f, Time.timeScale);
+        }
+
+        // The screen shown by the UI registered last (an earlier test may have left its own in the scene).
+        static GameUIObjects.ScreenCfg Current()
+        {
+            var ui = (GameUIObjects)typeof(GameUI).GetField("s_UIObjects", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            return ui.Current;
         }
 
         [Fact]
@@ -90,9 +110,7 @@ namespace Tests.Combat
             Assert.Equal(2, player.HeroMgr.GetHero("knight").info.level);
             Assert.True(wait.Complete);
             Assert.Equal("CombatReport", GameUI.CurrentScreen);
-            // The UI registered last (an earlier test may have left its own in the scene).
-            var ui = (GameUIObjects)typeof(GameUI).GetField("s_UIObjects", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-            var report = (ICombatReportNormalInfo)ui.Current.passby;
+            var report = (ICombatReportNormalInfo)Current().passby;
             Assert.Equal(UICombatResult.Victory, report.Result());
             Assert.Equal(2, report.GetScoreStars());
             Assert.Equal(5, Assert.Single(report.GetRewards()).count);

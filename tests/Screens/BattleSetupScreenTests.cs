@@ -1,0 +1,108 @@
+using System;
+using System.Linq;
+using net.velmevel.proto;
+using Tests.Combat;
+using UnityEngine;
+using Xunit;
+
+namespace Tests.Screens
+{
+    using Assert = Xunit.Assert;
+
+    // A battle asked for through the setup and team screens, opened from GameUI.prefab as the game opens them.
+    public class BattleSetupScreenTests : IDisposable
+    {
+        readonly UnityEngine.Object m_ui;
+        readonly global::Player m_player;
+
+        // The UI root, and the knight the player takes into battle.
+        public BattleSetupScreenTests()
+        {
+            Battle.Load();
+            m_ui = UnityEngine.Object.Instantiate(Resources.Load("GameUI", typeof(GameObject)));
+            m_player = PlayerMgr.Instance.GetLocalPlayer();
+            MemHero knight = Battle.Hero("knight");
+            knight.state = HeroState.HERO_STATE_READY;
+            knight.abilityLevels.Add(1); // a team lists a hero by its second ability
+            m_player.HeroMgr.AddHero(new global::Hero(knight), false);
+            BattleProgressContextLock.SetLock(false);
+            TutorialMgr.Initialize(); // as GameCore's start does
+        }
+
+        public void Dispose()
+        {
+            BattleProgressContextLock.SetLock(false);
+            UnityEngine.Object.DestroyImmediate(m_ui);
+            Battle.Unload();
+        }
+
+        // The screen now shown, once its Start has bound its buttons.
+        static T Shown<T>(string name) where T : Component
+        {
+            Host.Step(0.01f);
+            Assert.Equal(name, GameUI.CurrentScreen);
+            return UnityEngine.Object.FindObjectOfType<T>();
+        }
+
+        static void Tap(Component button)
+        {
+            button.SendMessage("OnClick");
+        }
+
+        // The knight taken from the reserves, then the team's fight button: the battle asked for.
+        static MsgCombatInitReq Fight(GameScreenBasicEditTeam team)
+        {
+            Tap(team.grideReserveHeros.GetComponentsInChildren<UIBattlePlayerHeroItem>().Single(h => h.heroID == "knight"));
+            MsgProto sent = Battle.SentRequest(MessageId.MSG_COMBAT_INIT_REQ, () => Tap(team.btnFight));
+            return sent.body.combatInitReq;
+        }
+
+        [Fact]
+        public void A_campaign_node_opens_its_setup_whose_enter_opens_the_team_whose_fight_asks_for_the_battle()
+        {
+            var loader = ResourceMgr.ExternalLoader;
+            Sheets.Serve(Sheets.Sheet("CampaignInfo", new[] { "unique_name", "difficulty", "chapter", "food_cost" },
+                new[] { "Campaigns", "TEST_ROAD", "CampaignDifficultyNormal", "2", "3" }));
+            CampaignMgr.Init();
+            ResourceMgr.ExternalLoader = loader;
+            m_player.HeroMgr.UpdateBattleTeams(BattleTeamType.BattleTeam_Campaign, new System.Collections.Generic.List<string>(), false);
+            m_player.UpdateResource(ResourceType.ResFoodCurrency, 3);
+            ClientContext.Instance.SwitchTo(ContextNodeType.Manor);
+
+            CampaignMgr.Instance.OpenCampaign("TEST_ROAD"); // as its node on the map does when tapped
+            var setup = Shown<GameScreenBattlePveSetup>("BattlePveSelCount");
+            Assert.Equal("3", setup.labelFoodCost.text);
+
+            Tap(setup.btnEnterBattle);
+            MsgCombatInitReq req = Fight(Shown<GameScreenBattlePveEditTeam>("BattlePveEditTeam"));
+            Assert.Equal(BattleMode.BATTLE_MODE_CAMPAIGN, req.mode);
+            Assert.Equal("TEST_ROAD", req.campaignName);
+        }
+
+        [Fact]
+        public void A_crusader_round_shows_its_enemies_and_its_team_asks_for_the_crusader_battle()
+        {
+            var loader = ResourceMgr.ExternalLoader;
+            Sheets.Serve(Sheets.Sheet("res/conf/tocrounddef", new[] { "tier", "toc_loot_table" }, new[] { "Rounds", "1", "" }));
+            CrusaderMgr.Init();
+            ResourceMgr.ExternalLoader = loader;
+            m_player.level = 1;
+            m_player.HeroMgr.UpdateBattleTeams(BattleTeamType.BattleTeam_Crusader, new System.Collections.Generic.List<string>(), false);
+            var crusader = new Crusader { level = 1, tier = 1 };
+            crusader.allLevels.Add(new CrusaderLevel { level = 1 });
+            crusader.allLevels[0].levelHeros.Add(Battle.Hero("bandit"));
+            CrusaderMgr.Instance.UpdateState(crusader);
+
+            // As CrusaderVisualMgr opens a round's detail.
+            GameUI.SwitchScreen("UI_PreBattleScreen", false, new CrusaderBattleSetupSnapshot(1));
+            var round = Shown<GameScreenBattleTocSetup>("UI_PreBattleScreen");
+            Assert.Equal("bandit", round.armyHeroRoot.GetComponentInChildren<UIBattlePlayerHeroItem>().heroID);
+            Assert.Equal(UIUtility.NumFormat(HeroMgr.EvaluateHeroPower(crusader.allLevels[0].levelHeros[0])), round.labelArmyPower.text);
+
+            Tap(round.btnMenu);
+            MsgCombatInitReq req = Fight(Shown<GameScreenTocEditTeam>("BattleTocEditTeam"));
+            Assert.Equal(BattleMode.BATTLE_MODE_CRUSADER, req.mode);
+            Assert.Equal(new[] { "knight" }, m_player.HeroMgr.GetTeam(BattleTeamType.BattleTeam_Crusader));
+        }
+    }
+}
