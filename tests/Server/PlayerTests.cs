@@ -56,6 +56,8 @@ namespace Tests.Server
             server.Request(() => PlayerMessage.SendPlayerDataReq(-1));
             Assert.Equal(channel, player.worldChannel);
             RtmMgr.Instance.Close();
+            // Later logins' chat info leads nowhere: a chat manager left connecting would answer into the next test.
+            Environment.SetEnvironmentVariable("CHAT_SERVER_PORT", null);
             // RtmMgr leaves its handler on PlayerMgr when it goes; other tests' user ids are no numbers.
             typeof(PlayerMgr).GetField("onNameCacheUpdated", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(PlayerMgr.Instance, null);
         }
