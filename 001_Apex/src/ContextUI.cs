@@ -66,16 +66,20 @@ public class ContextUI
             case "BattleTocEditTeam":
                 GameUI.SwitchScreen(screen, doTrans, new CrusaderEditTeamSnapshot(), string.Empty);
                 break;
+            case "PvpSetup":
             case "BattlePvpSetup":
                 // Opens through PvpMgr, so doTrans and forceToTab are not applied.
                 PvpMgr.OpenPVP(string.Empty);
                 break;
+            case "PvpDefTeam":
             case "BattleFortressEditTeam":
                 GameUI.SwitchScreen(screen, doTrans, new FortressEditTeamSnapshot(), string.Empty);
                 break;
+            case "PvpEditTeam":
             case "BattlePvpEditTeam":
                 GameUI.SwitchScreen(screen, doTrans, new PvpEditTeamSnapshot(), string.Empty);
                 break;
+            case "DefendTestEditTeam":
             case "BattleTestPvpEditTeam":
                 // Opens the regular PvP edit-team screen with a test-defender snapshot.
                 GameUI.SwitchScreen("BattlePvpEditTeam", doTrans, new DeployMgr.TestDefenderPvpBattleEditTeamSnapshot(), string.Empty);
