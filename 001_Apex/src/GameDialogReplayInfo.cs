@@ -177,7 +177,7 @@ public class GameDialogReplayInfo : MonoBehaviour, IGameDialog
 
 	protected virtual void OnButtonCloseClick()
 	{
-		GameUI.CloseDialog("ReplayInfo");
+		GameUI.CloseDialog("ID_REPLAY");
 	}
 
 	private void OnButtonReplayClick()
