@@ -24,7 +24,7 @@ namespace Tests.Alliance
                 new GameObject("ClientControl").AddComponent<ClientControl>();
             ClientContext.Instance.SwitchTo(ContextNodeType.Manor);
             PlayerMgr.Instance.GetLocalPlayer().m_userId = "101";
-            var alliance = new AllianceDetail { allianceId = 7, name = "Wolves" };
+            var alliance = new AllianceDetail { allianceId = 7, name = "Wolves", country = "NZ" };
             alliance.members.Add(new AllianceMember { userId = "101", portrait = "", position = AlliancePosition.AlliancePosLeader });
             alliance.members.Add(new AllianceMember { userId = "102", portrait = "", position = AlliancePosition.AlliancePosMember });
             return alliance;
@@ -57,17 +57,36 @@ namespace Tests.Alliance
         }
 
         [Fact]
-        public void An_alliance_created_from_the_join_screen_opens_the_main_screen()
+        public void An_alliance_created_from_the_join_screens_create_view_opens_the_main_screen_whose_leave_button_asks_to_quit()
         {
             AllianceDetail alliance = InCity();
             PlayerMgr.Instance.GetLocalPlayer().allianceId = 0;
 
             AllianceMgr.Instance.OpenAlliancejoin();
             Assert.Equal("AllianceJoin", GameUI.CurrentScreen);
+            var join = Object.FindObjectOfType<GameScreenAllianceJoin>();
+            Host.Step(0.02f); // the tabs start on the join view
+            join.tabMgr.tabs[1].off.SendMessage("OnClick");
+            Assert.True(join.createView.gameObject.activeSelf);
+            join.createView.inputNameValue.value = "Wolves";
+            join.createView.inputMessage.value = "hi";
+            Assert.False(Requested(MessageId.MSG_ALLIANCE_CREATE_REQ));
+            join.createView.btnCreate.SendMessage("OnClick");
+            Assert.True(Requested(MessageId.MSG_ALLIANCE_CREATE_REQ));
 
             AllianceMessage.HandleAllianceCreateRsp(new MsgAllianceCreateRsp { alliance = alliance });
             Assert.Equal("AllianceMain", GameUI.CurrentScreen);
             Assert.Equal(7, PlayerMgr.Instance.GetLocalPlayer().allianceId);
+
+            AllianceMessage.HandleAllianceDetailRsp(new MsgAllianceDetailRsp { alliance = alliance }, ErrorCode.NONE);
+            var view = Object.FindObjectOfType<UIAllianceMainView>();
+            view.btnLeave.SendMessage("OnClick");
+            Assert.Equal("Prompt", GameUI.GetCurDialogName());
+            Host.Step(0.02f); // the prompt binds its buttons as it starts
+            Assert.False(Requested(MessageId.MSG_ALLIANCE_QUIT_REQ));
+            Object.FindObjectOfType<GameDialogPrompt>().buttonConfirm.SendMessage("OnClick");
+            Assert.True(Requested(MessageId.MSG_ALLIANCE_QUIT_REQ));
+            Assert.Null(GameUI.GetCurDialogName());
         }
 
         [Fact]
