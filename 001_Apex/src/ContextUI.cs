@@ -48,6 +48,7 @@ public class ContextUI
                 GameUI.SwitchScreen(screen, doTrans, CampaignMapSnapshot.Instance, string.Empty);
                 break;
             case "Crusader":
+            case "CrusaderMap":
                 GameUI.SwitchScreen(screen, doTrans, new CrusaderMapSnapshot(), string.Empty);
                 break;
             case "DefenderDeploy":

@@ -191,7 +191,7 @@ public class CrusaderConfig : MonoBehaviour, IDisableObfuscation
 
 			CrusaderVisualMgr.Instance.FromEnderStartToNow();
             
-			GameUI.SwitchScreen("CrusaderMap", true, null, string.Empty);
+			ContextUI.SwicthScreenWithDefaultSnapshot("CrusaderMap", true, 0);
 			
 			PlayerPrefs.SetInt(StringUtility.Contact("tocSetCamVisual" , MiscUtility.UDID), 1);
 			PlayerPrefs.Save();
