@@ -16,9 +16,11 @@ namespace Tests.Screens
             Object.Instantiate(Resources.Load<GameObject>("GameUI"));
             try
             {
-                // The shipped hero sheets; the player owns the knight and has the stones the bandit needs.
+                // The shipped hero sheets; the player owns the knight alone (other tests leave heroes, the
+                // bandit among them, on the local player) and has the stones the bandit needs.
                 Sheets.ServeHeroes();
                 global::Player player = PlayerMgr.Instance.GetLocalPlayer();
+                player.HeroMgr.ClearAllHeros();
                 player.HeroMgr.AddHero(new Hero(new MemHero { id = "knight", level = 1, colorRank = 1, star = 1, state = HeroState.HERO_STATE_READY }), false);
                 player.SetItems(new List<PropertyItem> { new PropertyItem { name = "stone_bandit", number = 10 } });
 
