@@ -7,8 +7,18 @@ namespace Tests.Account
 {
     using Assert = Xunit.Assert;
 
-    public class AccountTests
+    public class AccountTests : System.IDisposable
     {
+        // The core and the network client go with the test: a later client's Start would start the
+        // whole core on a GameCore left here.
+        public void Dispose()
+        {
+            if (GameCore.Instance != null)
+                Object.DestroyImmediate(GameCore.Instance.gameObject);
+            if (ONetworkClient.Instance != null)
+                Object.DestroyImmediate(ONetworkClient.Instance.gameObject);
+        }
+
         [Fact]
         public void The_options_dialog_offers_the_account_buttons_and_its_choices_are_saved_and_read_back()
         {

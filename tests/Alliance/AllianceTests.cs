@@ -7,27 +7,45 @@ namespace Tests.Alliance
 {
     using Assert = Xunit.Assert;
 
-    public class AllianceTests
+    public class AllianceTests : System.IDisposable
     {
+        readonly List<GameObject> m_made = new List<GameObject>();
+
         // The UI root, the network client, the screen contexts and the city the alliance screens
-        // open from, as the start leaves them; the local player leads alliance 7.
-        static AllianceDetail InCity()
+        // open from, as the start leaves them; the local player leads alliance 7. The UI root is the
+        // test's own: one another test left holds that test's dialogs.
+        AllianceDetail InCity()
         {
             Game.Boot();
-            if (GameUI.CurrentScreen == null)
-                Object.Instantiate(Resources.Load<GameObject>("GameUI"));
-            new GameObject("ONetworkClient").AddComponent<ONetworkClient>();
+            m_made.Add(Object.Instantiate(Resources.Load<GameObject>("GameUI")));
+            Made<ONetworkClient>();
             ClientContext.Instance.Init();
             if (Object.FindObjectOfType<BuildingBehavior>() == null)
-                new GameObject("BuildingBehavior").AddComponent<BuildingBehavior>();
+                Made<BuildingBehavior>();
+            // The client's Start, which would start the whole core, is kept from running.
             if (ClientControl.Instance == null)
-                new GameObject("ClientControl").AddComponent<ClientControl>();
+                Made<ClientControl>().enabled = false;
             ClientContext.Instance.SwitchTo(ContextNodeType.Manor);
             PlayerMgr.Instance.GetLocalPlayer().m_userId = "101";
             var alliance = new AllianceDetail { allianceId = 7, name = "Wolves", country = "NZ" };
             alliance.members.Add(new AllianceMember { userId = "101", portrait = "", position = AlliancePosition.AlliancePosLeader });
             alliance.members.Add(new AllianceMember { userId = "102", portrait = "", position = AlliancePosition.AlliancePosMember });
             return alliance;
+        }
+
+        T Made<T>() where T : Component
+        {
+            var go = new GameObject(typeof(T).Name);
+            m_made.Add(go);
+            return go.AddComponent<T>();
+        }
+
+        // What the test made goes, its screens and dialogs with the UI root, so none lands in the next test.
+        public void Dispose()
+        {
+            foreach (GameObject go in m_made)
+                Object.DestroyImmediate(go);
+            GameUI.Register(null);
         }
 
         static bool Requested(MessageId id)

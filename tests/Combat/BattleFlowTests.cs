@@ -16,15 +16,23 @@ namespace Tests.Combat
     {
         const string Scene = "test_battle";
 
-        public void Dispose() { Battle.Unload(); }
+        GameObject m_ui;
+
+        // The UI goes with the battle: left registered, its screens and dialogs would land in the next test.
+        public void Dispose()
+        {
+            UnityEngine.Object.DestroyImmediate(m_ui);
+            GameUI.Register(null);
+            Battle.Unload();
+        }
 
         // The start of the game as far as a battle needs it: the combat data, the two heroes' sheets
         // (from the battle data shipped for tests), the screen history, the client's mode and the UI.
-        static void Start()
+        void Start()
         {
             Battle.Load();
             PreCalcClient.Init();
-            UnityEngine.Object.Instantiate(Resources.Load<GameObject>("GameUI"));
+            m_ui = UnityEngine.Object.Instantiate(Resources.Load<GameObject>("GameUI"));
             Host.AddScene(Scene, () => { });
         }
 
