@@ -27,6 +27,14 @@ namespace Tests.Chat
             }
         }
 
+        // The chat closed, and its end heard by the chat manager on the reading thread before the manager
+        // goes: heard later, the end reaches the next test's chat manager or makes one off the main thread.
+        static void CloseChat()
+        {
+            RtmMgr.Instance.Close();
+            StepUntil(() => !RtmMgr.Instance.IsWorking);
+        }
+
         [Fact]
         public void A_world_message_typed_in_the_panel_goes_through_the_chat_server_and_shows_in_the_panel()
         {
@@ -71,7 +79,7 @@ namespace Tests.Chat
             }
             finally
             {
-                RtmMgr.Instance.Close();
+                CloseChat();
                 UnityEngine.Object.DestroyImmediate(ui);
             }
         }
@@ -127,7 +135,7 @@ namespace Tests.Chat
             finally
             {
                 other.Close();
-                RtmMgr.Instance.Close();
+                CloseChat();
             }
         }
 
@@ -150,7 +158,7 @@ namespace Tests.Chat
             }
             finally
             {
-                RtmMgr.Instance.Close();
+                CloseChat();
                 UnityEngine.Object.DestroyImmediate(ui);
             }
         }

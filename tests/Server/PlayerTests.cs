@@ -56,6 +56,9 @@ namespace Tests.Server
             server.Request(() => PlayerMessage.SendPlayerDataReq(-1));
             Assert.Equal(channel, player.worldChannel);
             RtmMgr.Instance.Close();
+            // The chat manager hears its connection end, on the reading thread, before the harness clears it
+            // away: heard later, the end reaches the next test's chat manager or makes one off the main thread.
+            server.StepUntil(() => !RtmMgr.Instance.IsWorking);
             // Later logins' chat info leads nowhere: a chat manager left connecting would answer into the next test.
             Environment.SetEnvironmentVariable("CHAT_SERVER_PORT", null);
             // RtmMgr leaves its handler on PlayerMgr when it goes; other tests' user ids are no numbers.
