@@ -73,14 +73,22 @@ namespace GameServer
                 }
                 try
                 {
-                    Serve(context);
+                    try
+                    {
+                        Serve(context);
+                    }
+                    catch (Exception e)
+                    {
+                        Console.WriteLine("error: " + e);
+                        context.Response.StatusCode = 500;
+                    }
+                    context.Response.Close();
                 }
-                catch (Exception e)
+                catch (ObjectDisposedException)
                 {
-                    Console.WriteLine("error: " + e);
-                    context.Response.StatusCode = 500;
+                    // Stopped while answering: the listener took the answer with it.
+                    break;
                 }
-                context.Response.Close();
             }
         }
 
