@@ -29,10 +29,13 @@ namespace Tests.Chat
 
         // The chat closed, and its end heard by the chat manager on the reading thread before the manager
         // goes: heard later, the end reaches the next test's chat manager or makes one off the main thread.
+        // Then the network client goes with its name request, which no server answers: left waiting, it
+        // would open the Connecting dialog on a later test's UI.
         static void CloseChat()
         {
             RtmMgr.Instance.Close();
             StepUntil(() => !RtmMgr.Instance.IsWorking);
+            UnityEngine.Object.DestroyImmediate(ONetworkClient.Instance.gameObject);
         }
 
         [Fact]

@@ -54,6 +54,9 @@ namespace Tests.City
 
             PlayerMessage.HandleFortuneTellerInfoRsp(new MsgFortuneTellerInfoRsp { count = 1, refreshTime = OUtility.NowSecond + 3600, lootStr = "" });
             Assert.InRange(fortuneTeller.refreshRemainTime, 3599, 3600);
+            // The client goes with its request, which no server answers: left waiting, it would open the
+            // Connecting dialog on a later test's UI.
+            Object.DestroyImmediate(ONetworkClient.Instance.gameObject);
         }
     }
 }

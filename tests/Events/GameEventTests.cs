@@ -27,6 +27,9 @@ namespace Tests.Events
             typeof(GameEventMgr).GetField("updateTime", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(GameEventMgr.Instance, 0f);
             typeof(GameEventMgr).GetMethod("Update", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(GameEventMgr.Instance, null);
             Assert.True(client.Monitor.HasRequest(MessageId.MSG_EVENT_DATA_REQ));
+            // The client goes with its request, which no server answers: left waiting, it would open the
+            // Connecting dialog on a later test's UI.
+            Object.DestroyImmediate(client.gameObject);
         }
     }
 }

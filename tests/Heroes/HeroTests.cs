@@ -85,7 +85,9 @@ namespace Tests.Heroes
             }
             finally
             {
-                client.StopAllCoroutines(); // the request, with no server to answer it
+                // The client and its request, which no server answers: left waiting, it would open the
+                // Connecting dialog on a later test's UI.
+                Object.DestroyImmediate(client.gameObject);
                 ResourceMgr.ExternalLoader = null;
             }
         }

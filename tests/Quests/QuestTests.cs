@@ -37,6 +37,9 @@ namespace Tests.Quests
             // A quest in progress is completed at once.
             Assert.True(quests.QuestQuicklyStart(new UIQuestItemInfo { questID = "win_9" }));
             Assert.True(client.Monitor.HasRequest(MessageId.MSG_QUEST_COMPLETE_REQ));
+            // The client goes with its requests, which no server answers: left waiting, it would open the
+            // Connecting dialog on a later test's UI.
+            Object.DestroyImmediate(client.gameObject);
         }
     }
 }
