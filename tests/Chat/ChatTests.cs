@@ -27,6 +27,17 @@ namespace Tests.Chat
             }
         }
 
+        // The chat closed, and its end heard by the chat manager on the reading thread before the manager
+        // goes: heard later, the end reaches the next test's chat manager or makes one off the main thread.
+        // Then the network client goes with its name request, which no server answers: left waiting, it
+        // would open the Connecting dialog on a later test's UI.
+        static void CloseChat()
+        {
+            RtmMgr.Instance.Close();
+            StepUntil(() => !RtmMgr.Instance.IsWorking);
+            UnityEngine.Object.DestroyImmediate(ONetworkClient.Instance.gameObject);
+        }
+
         [Fact]
         public void A_world_message_typed_in_the_panel_goes_through_the_chat_server_and_shows_in_the_panel()
         {
@@ -71,7 +82,7 @@ namespace Tests.Chat
             }
             finally
             {
-                RtmMgr.Instance.Close();
+                CloseChat();
                 UnityEngine.Object.DestroyImmediate(ui);
             }
         }
@@ -127,7 +138,7 @@ namespace Tests.Chat
             finally
             {
                 other.Close();
-                RtmMgr.Instance.Close();
+                CloseChat();
             }
         }
 
@@ -150,7 +161,7 @@ namespace Tests.Chat
             }
             finally
             {
-                RtmMgr.Instance.Close();
+                CloseChat();
                 UnityEngine.Object.DestroyImmediate(ui);
             }
         }
