@@ -652,6 +652,14 @@ public class CombatMgr : MonoBehaviour, ICombatInfoProvider, ICombatReportStatsI
 		{
 			onEnergyChanged(m_energy[team], k_maxEnergy);
 		}
+		// An ability is ready as its side's energy allows: the side's armies tell their status anew.
+		foreach (Army army in CombatObjMgr.Instance.GetAllArmies())
+		{
+			if (army.Team == team)
+			{
+				OnArmyStatusChanged(army);
+			}
+		}
 	}
 
 	/// <summary>
@@ -918,12 +926,13 @@ public class CombatMgr : MonoBehaviour, ICombatInfoProvider, ICombatReportStatsI
 			}
 			AutoBattleMode = m_autoBattle;
 		}
+		// The combat screen and its hero bar hear the battle ready once they are shown.
+		GameUI.SwitchScreen("CombatNew", true, this);
 		if (onCombatReady != null)
 		{
 			onCombatReady();
 		}
 		Tutorial(TutorialEventTrigger.CombatStart);
-		GameUI.SwitchScreen("CombatNew", true, this);
 	}
 
 	/// <summary>
@@ -1229,6 +1238,7 @@ public class CombatMgr : MonoBehaviour, ICombatInfoProvider, ICombatReportStatsI
 			info.commanderIcon = army.Icon;
 			info.colorRank = army.MyHero.info.colorRank;
 			info.type = army.UnitType;
+			info.status = army.GetCombatStatus();
 			info.hasAbility = army.ActiveAbility != null;
 			if (info.hasAbility)
 			{

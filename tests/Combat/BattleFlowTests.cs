@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Reflection;
 using net.velmevel.proto;
 using UnityEngine;
@@ -22,6 +23,9 @@ namespace Tests.Combat
         public void Dispose()
         {
             UnityEngine.Object.DestroyImmediate(m_ui);
+            var viewer = UnityEngine.Object.FindObjectOfType<HeroIconPortraitViewer>();
+            if (viewer != null)
+                UnityEngine.Object.DestroyImmediate(viewer.gameObject);
             GameUI.Register(null);
             Battle.Unload();
         }
@@ -36,11 +40,25 @@ namespace Tests.Combat
             Host.AddScene(Scene, () => { });
         }
 
-        // A pvp battle against one configured bandit, the knight on the player's side.
-        static void LoadPvpBattle()
+        // A pvp battle against one configured bandit, the knight on the player's side; with rally, the
+        // knight's second slot holds an active ability (the shipped data has none) that needs no target.
+        static void LoadPvpBattle(bool rally = false)
         {
             var rsp = new MsgCombatInitRsp { battleId = 7, mode = BattleMode.BATTLE_MODE_SIEGE, scene = Scene, opponentUserId = "rival" };
             rsp.playerHeroes.Add(Battle.Hero("knight"));
+            if (rally)
+            {
+                string resources = Path.Combine(Game.Folder(), "Resources"), data = Path.Combine(Path.GetTempPath(), "rally-" + Guid.NewGuid().ToString("N"));
+                Directory.CreateDirectory(Path.Combine(data, "Combat"));
+                string shipped = File.ReadAllText(Path.Combine(resources, "Combat", "Abilities.json")).TrimEnd().TrimEnd(']');
+                File.WriteAllText(Path.Combine(data, "Combat", "Abilities.json"), shipped + ", {\"Ability_ID\": \"Rally\", \"Behavior_Type\": \"ABT_Melee\"}]");
+                Host.SetFolders(null, null, null, null, data);
+                AbilityData.Init();
+                Host.SetFolders(null, null, null, null, resources);
+                Directory.Delete(data, true);
+                HeroMgr.GetDef("knight").ability[1] = "Rally";
+                rsp.playerHeroes[0].abilityLevels.Add(1);
+            }
             rsp.configuredHeros.Add(new BattleHero { heroId = 50, row = 0, column = 1, memHero = Battle.Hero("bandit") });
             CombatMgr.Instance.HandleLoadBattle(rsp);
             Step(() => ClientControl.Instance.GameMode == GameMode.GAMEMODE_BATTLE);
@@ -62,7 +80,7 @@ namespace Tests.Combat
         public void A_pvp_battle_loads_its_level_then_its_armies_and_enters_battle_mode_at_the_deploy_screen()
         {
             Start();
-            LoadPvpBattle();
+            LoadPvpBattle(true);
 
             Assert.Equal(Scene, SceneManager.GetActiveScene().name);
             Assert.Equal("Knight", Army(Team.TEAM_FRIEND).Name);
@@ -79,6 +97,14 @@ namespace Tests.Combat
             CombatMgr.Instance.GetEnergy(true, out energy, out total);
             Assert.Equal(50f, total);
 
+            // The hero bar shows the knight's card; a tap on it, once his ability is ready, casts it.
+            Army knight = Army(Team.TEAM_FRIEND);
+            UICombatCommanderBarItem card = ((GameScreenCombatNew)Current().screen).commanderBarPlayer.GetCommanderItem(knight.ArmyId);
+            Step(() => card.GetComponent<UIButton>().isEnabled);
+            card.SendMessage("OnClick");
+            Host.Step(0.01f);
+            Assert.False(knight.ActiveAbility.IsDone());
+
             // The combat screen's pause opens the pause dialog, which holds the game until resumed.
             Host.Step(0.01f);
             ((GameScreenCombatNew)Current().screen).buttonPause.SendMessage("OnClick");
@@ -88,6 +114,17 @@ namespace Tests.Combat
             UnityEngine.Object.FindObjectOfType<GameDialogCombatPause>().buttonResume.SendMessage("OnClick");
             Assert.Null(GameUI.GetCurDialogName());
             Assert.Equal(1f, Time.timeScale);
+
+            // The won battle's result leaves the combat screen for the report, throwing nothing.
+            string fault = null;
+            Application.LogCallback heard = (text, stack, type) => fault = type == LogType.Exception ? text + stack : fault;
+            Application.logMessageReceived += heard;
+            Battle.SentRequest(MessageId.MSG_COMBAT_END_REQ, () => CombatMgr.Instance.Die(Army(Team.TEAM_ENEMY).ArmyId));
+            CombatMgr.Instance.HandleCombatResult(new MsgCombatEndRsp { result = CombatResult.CombatResult_Victory });
+            Host.Step(0.01f);
+            Application.logMessageReceived -= heard;
+            Assert.Equal("CombatReport", GameUI.CurrentScreen);
+            Assert.Null(fault);
         }
 
         // The screen shown by the UI registered last (an earlier test may have left its own in the scene).
