@@ -243,24 +243,26 @@ namespace UnityEngine
     // Finds and calls a script's methods by name, as the engine's messages and callbacks do.
     internal static class Messages
     {
-        static readonly ConcurrentDictionary<(Type, string, int), MethodInfo> s_Cache = new ConcurrentDictionary<(Type, string, int), MethodInfo>();
+        static readonly ConcurrentDictionary<(Type, string, int, Type), MethodInfo> s_Cache = new ConcurrentDictionary<(Type, string, int, Type), MethodInfo>();
 
-        // A method of that name taking no argument or one that fits value, on the type or a base type.
+        // A method of that name taking no argument or one that fits value (of its overloads, the one
+        // whose parameter takes value's type), on the type or a base type.
         internal static MethodInfo Find(Type type, string name, object value)
         {
             MethodInfo none = Lookup(type, name, 0);
-            MethodInfo one = Lookup(type, name, 1);
+            MethodInfo one = Lookup(type, name, 1, value?.GetType());
             if (one != null && (value == null ? !one.GetParameters()[0].ParameterType.IsValueType || Nullable.GetUnderlyingType(one.GetParameters()[0].ParameterType) != null
                                               : one.GetParameters()[0].ParameterType.IsInstanceOfType(value)))
                 return value == null && none != null ? none : one;
             return none;
         }
 
-        static MethodInfo Lookup(Type type, string name, int arity) => s_Cache.GetOrAdd((type, name, arity), key =>
+        static MethodInfo Lookup(Type type, string name, int arity, Type arg = null) => s_Cache.GetOrAdd((type, name, arity, arg), key =>
         {
             for (Type t = key.Item1; t != null && t != typeof(MonoBehaviour) && t != typeof(ScriptableObject) && t != typeof(Object); t = t.BaseType)
                 foreach (MethodInfo m in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                    if (m.Name == key.Item2 && m.GetParameters().Length == key.Item3 && !m.IsGenericMethodDefinition) return m;
+                    if (m.Name == key.Item2 && m.GetParameters().Length == key.Item3 && !m.IsGenericMethodDefinition
+                        && (key.Item4 == null || m.GetParameters()[0].ParameterType.IsAssignableFrom(key.Item4))) return m;
             return null;
         });
 
