@@ -89,6 +89,8 @@ namespace UnityEngine
         internal static bool IsSerialized(FieldInfo f)
         {
             if (f.IsStatic || f.IsInitOnly || f.IsLiteral || (f.Attributes & FieldAttributes.NotSerialized) != 0) return false;
+            // Nor a library collection but List<T> (a Dictionary, a HashSet): a copy keeps its own, as in the engine.
+            if (f.FieldType.IsGenericType && f.FieldType.Namespace == "System.Collections.Generic" && f.FieldType.GetGenericTypeDefinition() != typeof(List<>)) return false;
             if (f.IsPublic) return true;
             return f.IsDefined(typeof(SerializeField), false);
         }
