@@ -48,5 +48,40 @@ namespace Tests.Screens
                 ResourceMgr.ExternalLoader = null;
             }
         }
+
+        [Fact]
+        public void An_item_sold_from_the_item_screen_goes_through_its_confirmation_to_the_server()
+        {
+            using var server = new Server.Connection();
+            Object.Instantiate(Resources.Load<GameObject>("GameUI"));
+            try
+            {
+                // A supply worth 20 gold, two of them owned.
+                Sheets.Serve(Sheets.Sheet("Item.csv", new[] { "ID", "categoryUI", "value" }, new[] { "Items", "potion", "Supplies", "20" }));
+                ItemMgr.Init();
+                global::Player player = PlayerMgr.Instance.GetLocalPlayer();
+                player.SetItems(new List<PropertyItem> { new PropertyItem { name = "potion", number = 2 } });
+
+                // Opened from the city, as the hero council's inventory button opens it.
+                server.Request(() => ClientContext.Instance.SwitchTo(ContextNodeType.Manor));
+                ClientContext.Instance.SwitchIn(ContextNodeType.ItemManage, "Snapshot", ItemsSnapshot.Instance);
+                Assert.Equal("ItemManage", GameUI.CurrentScreen);
+                var screen = Object.FindObjectOfType<GameScreenInventory>();
+                // The first item is selected a frame later.
+                server.StepUntil(() => screen.infoPanel.gameObject.activeSelf);
+                screen.infoPanel.transform.Find("Sell").SendMessage("OnClick");
+                server.Request(() =>
+                {
+                    screen.sellItemConfirm.btnConfirm.SendMessage("OnClick");
+                    Assert.True(server.Client.Monitor.HasRequest(MessageId.MSG_ITEM_SELL_REQ));
+                });
+                Assert.Equal(0, Server.Connection.PreCalcPending);
+                Assert.False(screen.sellItemConfirm.gameObject.activeSelf);
+            }
+            finally
+            {
+                ResourceMgr.ExternalLoader = null;
+            }
+        }
     }
 }
