@@ -61,6 +61,7 @@ namespace Tests.Screens
                 ItemMgr.Init();
                 global::Player player = PlayerMgr.Instance.GetLocalPlayer();
                 player.SetItems(new List<PropertyItem> { new PropertyItem { name = "potion", number = 2 } });
+                player.SetRunes(new List<Rune>()); // other tests leave runes of no set, which the rune list can't show
 
                 // Opened from the city, as the hero council's inventory button opens it.
                 server.Request(() => ClientContext.Instance.SwitchTo(ContextNodeType.Manor));
