@@ -653,12 +653,9 @@ public class CombatMgr : MonoBehaviour, ICombatInfoProvider, ICombatReportStatsI
 			onEnergyChanged(m_energy[team], k_maxEnergy);
 		}
 		// An ability is ready as its side's energy allows: the side's armies tell their status anew.
-		foreach (Army army in CombatObjMgr.Instance.GetAllArmies())
+		foreach (Army army in FindArmies(a => a.Team == team))
 		{
-			if (army.Team == team)
-			{
-				OnArmyStatusChanged(army);
-			}
+			OnArmyStatusChanged(army);
 		}
 	}
 
