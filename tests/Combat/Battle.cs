@@ -31,6 +31,21 @@ namespace Tests.Combat
             CombatMgr.Instance.Init();
         }
 
+        // Load, with the UI root and its screens, as the core scene holds it.
+        public static GameObject LoadWithUI()
+        {
+            Load();
+            return UnityEngine.Object.Instantiate(Resources.Load<GameObject>("GameUI"));
+        }
+
+        // Unload, the UI root going first: left registered, its screens and dialogs would land in the next test.
+        public static void Unload(GameObject ui)
+        {
+            UnityEngine.Object.DestroyImmediate(ui);
+            GameUI.Register(null);
+            Unload();
+        }
+
         // Leaving the battle scene takes the battle's objects with it (BattleScene.OnDisable); the
         // client's mode and a level still loading go too, so no battle lands in the next test.
         public static void Unload()

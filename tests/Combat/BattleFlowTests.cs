@@ -19,24 +19,21 @@ namespace Tests.Combat
 
         GameObject m_ui;
 
-        // The UI goes with the battle: left registered, its screens and dialogs would land in the next test.
+        // The UI goes with the battle, and the portrait viewer its hero icons made.
         public void Dispose()
         {
-            UnityEngine.Object.DestroyImmediate(m_ui);
             var viewer = UnityEngine.Object.FindObjectOfType<HeroIconPortraitViewer>();
             if (viewer != null)
                 UnityEngine.Object.DestroyImmediate(viewer.gameObject);
-            GameUI.Register(null);
-            Battle.Unload();
+            Battle.Unload(m_ui);
         }
 
         // The start of the game as far as a battle needs it: the combat data, the two heroes' sheets
         // (from the battle data shipped for tests), the screen history, the client's mode and the UI.
         void Start()
         {
-            Battle.Load();
+            m_ui = Battle.LoadWithUI();
             PreCalcClient.Init();
-            m_ui = UnityEngine.Object.Instantiate(Resources.Load<GameObject>("GameUI"));
             Host.AddScene(Scene, () => { });
         }
 

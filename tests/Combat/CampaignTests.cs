@@ -9,19 +9,16 @@ namespace Tests.Combat
 
     public class CampaignTests : IDisposable
     {
-        // The UI root with its screens, as the core scene holds it.
-        readonly UnityEngine.Object m_ui;
+        readonly GameObject m_ui;
 
         public CampaignTests()
         {
-            Battle.Load();
-            m_ui = UnityEngine.Object.Instantiate(Resources.Load("GameUI", typeof(GameObject)));
+            m_ui = Battle.LoadWithUI();
         }
 
         public void Dispose()
         {
-            UnityEngine.Object.DestroyImmediate(m_ui);
-            Battle.Unload();
+            Battle.Unload(m_ui);
         }
 
         [Fact]

@@ -12,14 +12,13 @@ namespace Tests.Screens
     // A battle asked for through the setup and team screens, opened from GameUI.prefab as the game opens them.
     public class BattleSetupScreenTests : IDisposable
     {
-        readonly UnityEngine.Object m_ui;
+        readonly GameObject m_ui;
         readonly global::Player m_player;
 
         // The UI root, and the knight the player takes into battle.
         public BattleSetupScreenTests()
         {
-            Battle.Load();
-            m_ui = UnityEngine.Object.Instantiate(Resources.Load("GameUI", typeof(GameObject)));
+            m_ui = Battle.LoadWithUI();
             m_player = PlayerMgr.Instance.GetLocalPlayer();
             MemHero knight = Battle.Hero("knight");
             knight.state = HeroState.HERO_STATE_READY;
@@ -32,8 +31,7 @@ namespace Tests.Screens
         public void Dispose()
         {
             BattleProgressContextLock.SetLock(false);
-            UnityEngine.Object.DestroyImmediate(m_ui);
-            Battle.Unload();
+            Battle.Unload(m_ui);
         }
 
         // The screen now shown, once its Start has bound its buttons.

@@ -11,20 +11,16 @@ namespace Tests.Screens
 
     public class PvpScreenTests : IDisposable
     {
-        // The UI root with its screens, as the core scene holds it.
-        readonly UnityEngine.Object m_ui;
+        readonly GameObject m_ui;
 
         public PvpScreenTests()
         {
-            Battle.Load();
-            m_ui = UnityEngine.Object.Instantiate(Resources.Load("GameUI", typeof(GameObject)));
+            m_ui = Battle.LoadWithUI();
         }
 
         public void Dispose()
         {
-            UnityEngine.Object.DestroyImmediate(m_ui);
-            GameUI.Register(null);
-            Battle.Unload();
+            Battle.Unload(m_ui);
         }
 
         [Fact]

@@ -113,6 +113,8 @@ namespace Tests.Server
         public void Dispose()
         {
             Clear();
+            // The UI root, if the test made one, went with the scene: GameUI forgets it.
+            GameUI.Register(null);
             // RtmMgr, which a login starts, leaves its handler on PlayerMgr when it goes.
             typeof(PlayerMgr).GetField("onNameCacheUpdated", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(PlayerMgr.Instance, null);
             m_listener.Stop();
