@@ -96,6 +96,8 @@ public class GameDialogMessage : MonoBehaviour, IGameDialog
 
     public virtual bool OnOpen(object passby)
     {
+        // OpenDialog calls this once the dialog stands first on its stack: Message or MessageTop.
+        m_dialogName = GameUI.GetCurDialogName();
         var info = passby as UIMessageInfo;
         if (info == null)
         {
