@@ -1,4 +1,6 @@
+using System.Diagnostics;
 using System.Reflection;
+using System.Threading;
 using net.velmevel.proto;
 using UnityEngine;
 using Xunit;
@@ -36,6 +38,49 @@ namespace Tests.City
             {
                 sheet[(int)BuildingType.BUILDING_DUNGEON, 1] = null;
                 Object.DestroyImmediate(client.gameObject);
+            }
+        }
+
+        [Fact]
+        public void A_building_unlocked_out_of_the_city_shows_its_notice_which_closes_itself()
+        {
+            Game.Boot();
+            if (BuildingBehavior.Instance == null)
+                new GameObject("BuildingBehavior").AddComponent<BuildingBehavior>();
+            BuildingBehavior city = BuildingBehavior.Instance;
+            var sheet = (ResBuildingInfo[,])typeof(BuildingBehavior).GetField("s_buildingStaticInfos", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            sheet[(int)BuildingType.BUILDING_ALLIANCE, 1] = new ResBuildingInfo { type = BuildingType.BUILDING_ALLIANCE, rating = 1, playerLevel = 5 };
+            city.ResetBuildingInst(new[] { new BuildingInfo { type = BuildingType.BUILDING_ALLIANCE, isLock = true } });
+            var player = PlayerMgr.Instance.GetLocalPlayer();
+            int level = player.level;
+            // The level is set before the UI root is there: a city screen left by an earlier test
+            // would open its level-up dialog on it.
+            player.level = 5;
+            GameObject ui = Object.Instantiate(Resources.Load<GameObject>("GameUI"));
+            try
+            {
+                city.CheckAllianceBuildingUnlock(false);
+                Assert.Equal("CityNotice", GameUI.GetCurDialogName());
+                var notice = Object.FindObjectOfType<GameDialogCityNoticeInfo>();
+                Assert.True(notice.gameObject.activeSelf);
+
+                // Its duration, three seconds by default, runs on the real clock.
+                var clock = Stopwatch.StartNew();
+                while (GameUI.GetCurDialogName() != null && clock.Elapsed.TotalSeconds < 10)
+                {
+                    Thread.Sleep(10);
+                    Host.Step(0.02f);
+                }
+                Assert.Null(GameUI.GetCurDialogName());
+                Assert.InRange(clock.Elapsed.TotalSeconds, 3, 10);
+                Assert.False(notice.gameObject.activeSelf);
+            }
+            finally
+            {
+                Object.DestroyImmediate(ui);
+                GameUI.Register(null);
+                player.level = level;
+                sheet[(int)BuildingType.BUILDING_ALLIANCE, 1] = null;
             }
         }
 
