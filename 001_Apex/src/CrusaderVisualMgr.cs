@@ -221,7 +221,7 @@ public class CrusaderVisualMgr
 			GameUI.SwitchScreen("TocFullScreen", doTransition: false);
 			string title = string.Format("\u795e\u79d8\u6307\u5f15", _CrusaderData.tier);
 			string desc = $"\u9664\u4e0d\u70ed\uff1a\u6c5f\u6e56\u9ad8\u624b\uff0c\u8d64\u811a\u514d\u8d38\uff0c\u8df3\u8f6c{_CrusaderData.tier}\u91cc\u5f53\u843d\u53d1\u4e9b\u84ec\u677e\u5b50";
-			GameUI.OpenDialogResult openDialogResult = GameUI.CenterMessage(title, desc, 3f, OpenPreBattleScreen);
+			GameUI.OpenDialogResult openDialogResult = GameUI.CenterMessage(desc, title, 3f, OpenPreBattleScreen);
 			_cacheToOpenMudLv = -1;
 		}
 		else

@@ -59,13 +59,13 @@ namespace Tests.City
             GameObject ui = Object.Instantiate(Resources.Load<GameObject>("GameUI"));
             try
             {
+                // Its duration, three seconds by default, runs on the real clock.
+                var clock = Stopwatch.StartNew();
                 city.CheckAllianceBuildingUnlock(false);
                 Assert.Equal("CityNotice", GameUI.GetCurDialogName());
                 var notice = Object.FindObjectOfType<GameDialogCityNoticeInfo>();
                 Assert.True(notice.gameObject.activeSelf);
 
-                // Its duration, three seconds by default, runs on the real clock.
-                var clock = Stopwatch.StartNew();
                 while (GameUI.GetCurDialogName() != null && clock.Elapsed.TotalSeconds < 10)
                 {
                     Thread.Sleep(10);
