@@ -67,7 +67,7 @@ public class PromotionShopMgr : MonoBehaviour, IUICommonBuffInfoProvider, IUICom
 			return;
 		}
 		ShowAssistant();
-		GameUI.OpenDialogResult result = GameUI.OpenDialog("STORE/PROMOTION_TITLE", m_info, string.Empty);
+		GameUI.OpenDialogResult result = GameUI.OpenDialog("PromotionNew", m_info, string.Empty);
 	}
 
 	private void OnTriggerCampaign(int id, long finishPoint)
