@@ -1,11 +1,13 @@
 /*
  * Screen names of the crusader mode's battle setup and team editing. The edit-team screen that
- * takes a CrusaderEditTeamSnapshot is "BattleTocEditTeam" (ContextUI). Which screens the two
- * "back" names stand for is not found in the code, so they are the constants' own names.
+ * takes a CrusaderEditTeamSnapshot is "BattleTocEditTeam" (ContextUI). The pre-battle screen's
+ * Back, once the camera has left the level's detail, returns to the map, "CrusaderMap"; the edit
+ * team's back returns to the pre-battle screen, "UI_PreBattleScreen", which keeps its last
+ * CrusaderBattleSetupSnapshot.
  */
 public class Constants
 {
     public const string SwitchScreenToCrusaderScreen = "BattleTocEditTeam";
-    public const string PrevScreetnName = "PrevScreetnName";
-    public const string SwitchScreenToTocEditTeamScreen = "SwitchScreenToTocEditTeamScreen";
+    public const string PrevScreetnName = "CrusaderMap";
+    public const string SwitchScreenToTocEditTeamScreen = "UI_PreBattleScreen";
 }

@@ -15,7 +15,7 @@ namespace Tests.Screens
         readonly GameObject m_ui;
         readonly global::Player m_player;
 
-        // The UI root, and the knight the player takes into battle.
+        // The UI root, the knight the player takes into battle, and a crusade of one round against a bandit.
         public BattleSetupScreenTests()
         {
             m_ui = Battle.LoadWithUI();
@@ -26,6 +26,17 @@ namespace Tests.Screens
             m_player.HeroMgr.AddHero(new global::Hero(knight), false);
             BattleProgressContextLock.SetLock(false);
             TutorialMgr.Initialize(); // as GameCore's start does
+
+            var loader = ResourceMgr.ExternalLoader;
+            Sheets.Serve(Sheets.Sheet("res/conf/tocrounddef", new[] { "tier", "toc_loot_table" }, new[] { "Rounds", "1", "" }));
+            CrusaderMgr.Init();
+            ResourceMgr.ExternalLoader = loader;
+            m_player.level = 1;
+            m_player.HeroMgr.UpdateBattleTeams(BattleTeamType.BattleTeam_Crusader, new System.Collections.Generic.List<string>(), false);
+            var crusader = new Crusader { level = 1, tier = 1 };
+            crusader.allLevels.Add(new CrusaderLevel { level = 1 });
+            crusader.allLevels[0].levelHeros.Add(Battle.Hero("bandit"));
+            CrusaderMgr.Instance.UpdateState(crusader);
         }
 
         public void Dispose()
@@ -80,27 +91,49 @@ namespace Tests.Screens
         [Fact]
         public void A_crusader_round_shows_its_enemies_and_its_team_asks_for_the_crusader_battle()
         {
-            var loader = ResourceMgr.ExternalLoader;
-            Sheets.Serve(Sheets.Sheet("res/conf/tocrounddef", new[] { "tier", "toc_loot_table" }, new[] { "Rounds", "1", "" }));
-            CrusaderMgr.Init();
-            ResourceMgr.ExternalLoader = loader;
-            m_player.level = 1;
-            m_player.HeroMgr.UpdateBattleTeams(BattleTeamType.BattleTeam_Crusader, new System.Collections.Generic.List<string>(), false);
-            var crusader = new Crusader { level = 1, tier = 1 };
-            crusader.allLevels.Add(new CrusaderLevel { level = 1 });
-            crusader.allLevels[0].levelHeros.Add(Battle.Hero("bandit"));
-            CrusaderMgr.Instance.UpdateState(crusader);
-
             // As CrusaderVisualMgr opens a round's detail.
             GameUI.SwitchScreen("UI_PreBattleScreen", false, new CrusaderBattleSetupSnapshot(1));
             var round = Shown<GameScreenBattleTocSetup>("UI_PreBattleScreen");
             Assert.Equal("bandit", round.armyHeroRoot.GetComponentInChildren<UIBattlePlayerHeroItem>().heroID);
-            Assert.Equal(UIUtility.NumFormat(HeroMgr.EvaluateHeroPower(crusader.allLevels[0].levelHeros[0])), round.labelArmyPower.text);
+            Assert.Equal(UIUtility.NumFormat(HeroMgr.EvaluateHeroPower(CrusaderMgr.Instance.State.allLevels[0].levelHeros[0])), round.labelArmyPower.text);
 
             Tap(round.btnMenu);
             MsgCombatInitReq req = Fight(Shown<GameScreenTocEditTeam>("BattleTocEditTeam"));
             Assert.Equal(BattleMode.BATTLE_MODE_CRUSADER, req.mode);
             Assert.Equal(new[] { "knight" }, m_player.HeroMgr.GetTeam(BattleTeamType.BattleTeam_Crusader));
+        }
+
+        [Fact]
+        public void A_crusader_rounds_back_lands_on_the_map_and_its_teams_back_on_the_round()
+        {
+            // The crusader level's camera rig, whose config holds a view of the round, its heroes already
+            // loaded. On a device's first crusade the config opens the map and takes the camera to the round.
+            string firstCrusade = StringUtility.Contact("tocSetCamVisual", MiscUtility.UDID);
+            PlayerPrefs.DeleteKey(firstCrusade);
+            var rig = new GameObject("CameraRig");
+            var camera = new GameObject("Camera");
+            camera.transform.parent = rig.transform;
+            camera.AddComponent<DragRecognizer>();
+            var config = camera.AddComponent<CrusaderConfig>();
+            config.toc_level_total_view = new[] { new CrusaderLevelConfig() };
+            config.toc_to_next_speed = 10;
+            config.lastLoadStage = 1;
+            try
+            {
+                CrusaderVisualMgr.Instance.Init(); // as CrusaderMgr does once the level has loaded
+                Assert.Equal("CrusaderMap", GameUI.CurrentScreen);
+                Host.Step(0.1f); // the camera's move to the round
+                Tap(Shown<GameScreenBattleTocSetup>("UI_PreBattleScreen").btnMenu);
+
+                Tap(Shown<GameScreenTocEditTeam>("BattleTocEditTeam").btnBack);
+                Tap(Shown<GameScreenBattleTocSetup>("UI_PreBattleScreen").btnBack); // its kept setup snapshot's Back
+                Shown<GameScreenCrusader>("CrusaderMap");
+            }
+            finally
+            {
+                PlayerPrefs.DeleteKey(firstCrusade);
+                UnityEngine.Object.DestroyImmediate(rig);
+            }
         }
     }
 }
