@@ -50,6 +50,54 @@ namespace Tests.Screens
         }
 
         [Fact]
+        public void A_worn_rune_upgraded_from_the_hero_screens_rune_panel_reaches_its_request_through_RuneUpgrade()
+        {
+            using var server = new Server.Connection();
+            Object.Instantiate(Resources.Load<GameObject>("GameUI"));
+            global::Player player = PlayerMgr.Instance.GetLocalPlayer();
+            try
+            {
+                // The shipped hero sheets, with the knight's first ability in its second slot (the screen
+                // lists the slots past the first, which the shipped data leaves empty), and the abilities
+                // as the start loads them; then a rune set and a one-star rune's top rank, 3 (no rune
+                // sheet ships). The knight wears a rank 1 rune of the set.
+                Sheets.ServeHeroes();
+                HeroMgr.GetDef("knight").ability[1] = "BasicMelee";
+                AbilityData.Init();
+                Sheets.Serve(Sheets.Sheet("rune_set_def", new[] { "set", "serial" }, new[] { "Sets", "fire", "1" }),
+                             Sheets.Sheet("rune_remove_cost", new[] { "serial_no", "cost" }, new[] { "Stars", "1", "3" }));
+                RuneMgr.Init();
+                player.HeroMgr.ClearAllHeros();
+                player.HeroMgr.AddHero(new Hero(new MemHero { id = "knight", level = 1, colorRank = 1, star = 1, state = HeroState.HERO_STATE_READY, abilityLevels = { 1, 1 },
+                    runes = { new Rune { id = 7, setSerial = 1, slot = RuneSlot.RUNE_SLOT_LEFT, colorRank = 1, star = 1 } } }), false);
+
+                ContextUI.SwicthScreenWithDefaultSnapshot("Hero", false, 0);
+                var screen = Object.FindObjectOfType<GameScreenHero>();
+                Host.Step(0.02f); // the tabs take clicks from their first frame
+                screen.tabMgr.tabs[2].off.SendMessage("OnClick");
+                UIHeroRunesPanel runes = screen.runesPanel;
+                runes.slotItems[0].button.SendMessage("OnClick");
+                runes.OwnInfoPanel.btnUpgrade.SendMessage("OnClick");
+                Assert.Equal("RuneUpgrade", GameUI.GetCurDialogName());
+                var dialog = Object.FindObjectOfType<UIRuneUpgradeConfirmPanel>();
+                Assert.Equal("7", dialog.itemInfo.id);
+
+                server.Request(() =>
+                {
+                    dialog.btnUpgrade.SendMessage("OnClick");
+                    Assert.True(server.Client.Monitor.HasRequest(MessageId.MSG_RUNE_POWER_UP_REQ));
+                });
+                dialog.btnClose.SendMessage("OnClick");
+                Assert.Null(GameUI.GetCurDialogName());
+            }
+            finally
+            {
+                player.HeroMgr.ClearAllHeros();
+                ResourceMgr.ExternalLoader = null;
+            }
+        }
+
+        [Fact]
         public void An_item_sold_from_the_item_screen_goes_through_its_confirmation_to_the_server()
         {
             using var server = new Server.Connection();
