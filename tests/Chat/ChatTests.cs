@@ -38,20 +38,30 @@ namespace Tests.Chat
             UnityEngine.Object.DestroyImmediate(ONetworkClient.Instance.gameObject);
         }
 
-        [Fact]
-        public void A_world_message_typed_in_the_panel_goes_through_the_chat_server_and_shows_in_the_panel()
+        // The start's configuration (the world channel's size), the chat server on a free port, and
+        // player 1001's network client; the port.
+        static int ChatServerFor1001()
         {
             Game.Boot();
-            // The start's configuration: the world channel's size.
             typeof(GameCore).GetMethod("ShowAssistant", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
             int port = Server.Connection.FreePort();
             new Thread(() => ChatServer.Program.Main(new[] { port.ToString() })) { IsBackground = true }.Start();
             StepUntil(() => { try { new TcpClient("127.0.0.1", port).Close(); return true; } catch (SocketException) { return false; } });
-
+            // A chat an earlier test closed stays closed: this test's is a new one.
+            RtmMgr closed = UnityEngine.Object.FindObjectOfType<RtmMgr>();
+            if (closed != null)
+                UnityEngine.Object.DestroyImmediate(closed.gameObject);
             if (ONetworkClient.Instance == null)
                 new GameObject("ONetworkClient").AddComponent<ONetworkClient>();
             ONetworkClient.Instance.UserId = "1001";
             PlayerMgr.Instance.GetLocalPlayer().m_userId = "1001";
+            return port;
+        }
+
+        [Fact]
+        public void A_world_message_typed_in_the_panel_goes_through_the_chat_server_and_shows_in_the_panel()
+        {
+            int port = ChatServerFor1001();
 
             // The HUD of the game's UI, as the city screen shows it; its chat toggle opens the chat panel.
             var ui = UnityEngine.Object.Instantiate(Resources.Load<GameObject>("GameUI"));
@@ -87,24 +97,12 @@ namespace Tests.Chat
             }
         }
 
-        // The chat server on a free port, and the game's chat at work on it for player 1001 from the game
-        // server's chat info; the names the game server gives player 1001 and player 1002.
+        // The game's chat at work on the chat server for player 1001 from the game server's chat info;
+        // the names the game server gives player 1001 and player 1002.
         static int ChatOf1001()
         {
-            Game.Boot();
-            typeof(GameCore).GetMethod("ShowAssistant", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
-            int port = Server.Connection.FreePort();
-            new Thread(() => ChatServer.Program.Main(new[] { port.ToString() })) { IsBackground = true }.Start();
-            StepUntil(() => { try { new TcpClient("127.0.0.1", port).Close(); return true; } catch (SocketException) { return false; } });
-            // A chat an earlier test closed stays closed: this test's is a new one.
-            RtmMgr closed = UnityEngine.Object.FindObjectOfType<RtmMgr>();
-            if (closed != null)
-                UnityEngine.Object.DestroyImmediate(closed.gameObject);
-            if (ONetworkClient.Instance == null)
-                new GameObject("ONetworkClient").AddComponent<ONetworkClient>();
-            ONetworkClient.Instance.UserId = "1001";
+            int port = ChatServerFor1001();
             global::Player player = PlayerMgr.Instance.GetLocalPlayer();
-            player.m_userId = "1001";
             player.allianceId = 0;
             player.worldChannel = 0;
             var names = new MsgIdNameMappingRsp();

@@ -11,19 +11,25 @@ namespace Tests.City
 
     public class CityTests
     {
-        [Fact]
-        public void A_building_gated_by_level_unlocks_when_the_player_levels_up_in_the_city()
+        // The city's buildings, and the building sheet's row for the type: it opens at level 5. The
+        // sheet, whose row the test clears.
+        static BuildingBehavior City(BuildingType type, out ResBuildingInfo[,] sheet)
         {
             Game.Boot();
             if (BuildingBehavior.Instance == null)
                 new GameObject("BuildingBehavior").AddComponent<BuildingBehavior>();
-            BuildingBehavior city = BuildingBehavior.Instance;
+            sheet = (ResBuildingInfo[,])typeof(BuildingBehavior).GetField("s_buildingStaticInfos", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            sheet[(int)type, 1] = new ResBuildingInfo { type = type, rating = 1, playerLevel = 5 };
+            return BuildingBehavior.Instance;
+        }
+
+        [Fact]
+        public void A_building_gated_by_level_unlocks_when_the_player_levels_up_in_the_city()
+        {
+            BuildingBehavior city = City(BuildingType.BUILDING_DUNGEON, out var sheet);
             var client = new GameObject("ClientControl").AddComponent<ClientControl>();
             // The player is in the city.
             typeof(ClientControl).GetField("m_gameMode", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(client, GameMode.GAMEMODE_MANOR);
-            // The building sheet's row: the dungeon opens at level 5.
-            var sheet = (ResBuildingInfo[,])typeof(BuildingBehavior).GetField("s_buildingStaticInfos", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-            sheet[(int)BuildingType.BUILDING_DUNGEON, 1] = new ResBuildingInfo { type = BuildingType.BUILDING_DUNGEON, rating = 1, playerLevel = 5 };
             try
             {
                 city.InitPlayerRegister();
@@ -44,12 +50,7 @@ namespace Tests.City
         [Fact]
         public void A_building_unlocked_out_of_the_city_shows_its_notice_which_closes_itself()
         {
-            Game.Boot();
-            if (BuildingBehavior.Instance == null)
-                new GameObject("BuildingBehavior").AddComponent<BuildingBehavior>();
-            BuildingBehavior city = BuildingBehavior.Instance;
-            var sheet = (ResBuildingInfo[,])typeof(BuildingBehavior).GetField("s_buildingStaticInfos", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-            sheet[(int)BuildingType.BUILDING_ALLIANCE, 1] = new ResBuildingInfo { type = BuildingType.BUILDING_ALLIANCE, rating = 1, playerLevel = 5 };
+            BuildingBehavior city = City(BuildingType.BUILDING_ALLIANCE, out var sheet);
             city.ResetBuildingInst(new[] { new BuildingInfo { type = BuildingType.BUILDING_ALLIANCE, isLock = true } });
             var player = PlayerMgr.Instance.GetLocalPlayer();
             int level = player.level;

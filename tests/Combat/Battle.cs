@@ -31,6 +31,17 @@ namespace Tests.Combat
             CombatMgr.Instance.Init();
         }
 
+        // The campaign sheet's row for TEST_ROAD, chapter 2 at 3 food, read by CampaignMgr; the battle's
+        // loader stays.
+        public static void ServeCampaign()
+        {
+            var loader = ResourceMgr.ExternalLoader;
+            Sheets.Serve(Sheets.Sheet("CampaignInfo", new[] { "unique_name", "difficulty", "chapter", "food_cost" },
+                new[] { "Campaigns", "TEST_ROAD", "CampaignDifficultyNormal", "2", "3" }));
+            CampaignMgr.Init();
+            ResourceMgr.ExternalLoader = loader;
+        }
+
         // Load, with the UI root and its screens, as the core scene holds it.
         public static GameObject LoadWithUI()
         {

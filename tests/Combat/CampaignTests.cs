@@ -44,11 +44,7 @@ namespace Tests.Combat
         [Fact]
         public void The_campaign_team_asks_for_its_battle_only_with_a_hero_and_the_food()
         {
-            var loader = ResourceMgr.ExternalLoader;
-            Sheets.Serve(Sheets.Sheet("CampaignInfo", new[] { "unique_name", "difficulty", "chapter", "food_cost" },
-                new[] { "Campaigns", "TEST_ROAD", "CampaignDifficultyNormal", "2", "3" }));
-            CampaignMgr.Init();
-            ResourceMgr.ExternalLoader = loader;
+            Battle.ServeCampaign();
             CampaignMgr.Instance.SetupCampaign(CampaignMgr.Instance.GetResCampaignInfo("TEST_ROAD"));
             global::Player player = PlayerMgr.Instance.GetLocalPlayer();
             player.HeroMgr.AddHero(new Hero(Battle.Hero("knight")), false);

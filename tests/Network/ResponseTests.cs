@@ -10,7 +10,7 @@ namespace Tests.Network
 
     public class ResponseTests
     {
-        static void Receive(ONetworkClient client, MsgProto msg)
+        internal static void Receive(ONetworkClient client, MsgProto msg)
         {
             // The step of the client's request loop that hands each message of a reply on.
             typeof(ONetworkClient).GetMethod("HandleResponse", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(client, new object[] { msg });

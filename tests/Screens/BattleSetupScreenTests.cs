@@ -69,11 +69,7 @@ namespace Tests.Screens
         [Fact]
         public void A_campaign_node_opens_its_setup_whose_enter_opens_the_team_whose_fight_asks_for_the_battle()
         {
-            var loader = ResourceMgr.ExternalLoader;
-            Sheets.Serve(Sheets.Sheet("CampaignInfo", new[] { "unique_name", "difficulty", "chapter", "food_cost" },
-                new[] { "Campaigns", "TEST_ROAD", "CampaignDifficultyNormal", "2", "3" }));
-            CampaignMgr.Init();
-            ResourceMgr.ExternalLoader = loader;
+            Battle.ServeCampaign();
             m_player.HeroMgr.UpdateBattleTeams(BattleTeamType.BattleTeam_Campaign, new System.Collections.Generic.List<string>(), false);
             m_player.UpdateResource(ResourceType.ResFoodCurrency, 3);
             ClientContext.Instance.SwitchTo(ContextNodeType.Manor);

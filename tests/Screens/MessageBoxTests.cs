@@ -1,4 +1,3 @@
-using System.Reflection;
 using net.velmevel.proto;
 using UnityEngine;
 using Xunit;
@@ -22,8 +21,7 @@ namespace Tests.Screens
             using var server = new Server.Connection();
             Object.Instantiate(Resources.Load<GameObject>("GameUI"));
             var exception = new MsgProto { header = new MessageHeader { id = MessageId.MSG_EXCEPTION_RSP, err = ErrorCode.SYSTEM }, body = new MessageBody { exceptionRsp = new MsgExceptionRsp { description = "failed" } } };
-            // The step of the client's request loop that hands each message of a reply on.
-            typeof(ONetworkClient).GetMethod("HandleResponse", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(server.Client, new object[] { exception });
+            Network.ResponseTests.Receive(server.Client, exception);
             Assert.Equal("Message", GameUI.GetCurDialogName());
 
             Confirm();
