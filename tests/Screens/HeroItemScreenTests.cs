@@ -21,6 +21,7 @@ namespace Tests.Screens
                 Sheets.ServeHeroes();
                 global::Player player = PlayerMgr.Instance.GetLocalPlayer();
                 player.HeroMgr.ClearAllHeros();
+                player.SetRunes(null); // no loose rune (an earlier test may have left one)
                 player.HeroMgr.AddHero(new Hero(new MemHero { id = "knight", level = 1, colorRank = 1, star = 1, state = HeroState.HERO_STATE_READY }), false);
                 player.SetItems(new List<PropertyItem> { new PropertyItem { name = "stone_bandit", number = 10 } });
 
@@ -68,6 +69,7 @@ namespace Tests.Screens
                              Sheets.Sheet("rune_remove_cost", new[] { "serial_no", "cost" }, new[] { "Stars", "1", "3" }));
                 RuneMgr.Init();
                 player.HeroMgr.ClearAllHeros();
+                player.SetRunes(null); // no loose rune (an earlier test may have left one)
                 player.HeroMgr.AddHero(new Hero(new MemHero { id = "knight", level = 1, colorRank = 1, star = 1, state = HeroState.HERO_STATE_READY, abilityLevels = { 1, 1 },
                     runes = { new Rune { id = 7, setSerial = 1, slot = RuneSlot.RUNE_SLOT_LEFT, colorRank = 1, star = 1 } } }), false);
 
