@@ -42,6 +42,10 @@ namespace Tests.Server
             BackgroundMusicMgr.Initialize();
             new GameObject("ResourceMgr").AddComponent<ResourceMgr>();
             Client = new GameObject("ONetworkClient").AddComponent<ONetworkClient>();
+            // Its Start, which zeroes the message index, runs on the next frame, as the engine runs it
+            // before any reply can come back: a login that came back first would have its requests'
+            // index zeroed under them.
+            Host.Step(0.02f);
             ONetworkClient.Error? login = null;
             Client.onLogin += (error, message) => login = error;
             Client.RequestLogin(Client.UserName, "");
