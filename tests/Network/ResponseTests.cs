@@ -40,6 +40,9 @@ namespace Tests.Network
 
             Receive(client, ItemUpdate(9));
             Assert.Equal(9, player.GetItem("potion").number);
+            // Left, the client would carry a later test's requests to no server and open the Connecting
+            // dialog on a later test's UI.
+            Object.DestroyImmediate(client.gameObject);
         }
     }
 }
