@@ -250,9 +250,11 @@ namespace UnityEngine
         internal static MethodInfo Find(Type type, string name, object value)
         {
             MethodInfo none = Lookup(type, name, 0);
+            // For a value, Lookup takes only an overload whose parameter takes it; null fits a reference
+            // or a nullable parameter.
             MethodInfo one = Lookup(type, name, 1, value?.GetType());
-            if (one != null && (value == null ? !one.GetParameters()[0].ParameterType.IsValueType || Nullable.GetUnderlyingType(one.GetParameters()[0].ParameterType) != null
-                                              : one.GetParameters()[0].ParameterType.IsInstanceOfType(value)))
+            Type parameter = one?.GetParameters()[0].ParameterType;
+            if (one != null && (value != null || !parameter.IsValueType || Nullable.GetUnderlyingType(parameter) != null))
                 return value == null && none != null ? none : one;
             return none;
         }
