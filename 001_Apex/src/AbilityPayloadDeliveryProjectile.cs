@@ -39,6 +39,7 @@ public class AbilityPayloadDeliveryProjectile : AbilityPayloadDelivery
             // With no projectile FX nothing is launched, so the delivery completes at once instead
             // of waiting on hits.
             m_isDone = true; // no FX, so go directly done with delivery.
+            m_active = false;
             return;
         }
 
@@ -134,11 +135,13 @@ public class AbilityPayloadDeliveryProjectile : AbilityPayloadDelivery
             }
         }
 
-        // On an early return the entry's hit flag stays false, so AreAllProjectilesDone keeps
-        // returning false.
+        // On an early return the entry is still marked hit, so it does not hold back
+        // AreAllProjectilesDone.
         if ((resolver == null) || (m_info == null) || (m_info.Soldier == null) || (resolver.target == null) || (resolver.target.ICO_Commander == null))
         {
             Debug.LogWarning("Ending ProjectileHit early, something is null");
+            if (resolver != null)
+                resolver.hit = true;
             if ((resolver != null) && (resolver.fx != null))
             {
                 FXMgr.StopFX(resolver.fx);

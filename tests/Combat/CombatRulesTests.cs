@@ -49,6 +49,24 @@ namespace Tests.Combat
         }
 
         [Fact]
+        public void A_projectile_delivery_whose_payload_has_no_projectile_fx_is_done_once_fired()
+        {
+            AbilityDataTests.LoadCombatData(Path.Combine(Game.Folder(), "Resources"));
+            AbilityData ranged = AbilityData.GetAbilityData("BasicRanged");
+            Army attacker = NewArmy("attacker", new HeroStatsState());
+            Army target = NewArmy("target", new HeroStatsState());
+            typeof(Army).GetProperty("ArmyId").SetValue(target, 2);
+            CombatObjMgr.Instance.Add(attacker);
+            CombatObjMgr.Instance.Add(target);
+            var delivery = new AbilityPayloadDeliveryProjectile(new PayloadInfo(1, 0, 1, ranged, ranged.Payloads[0], attacker, null, target, attacker));
+
+            delivery.OnProjectileFired(attacker.ArmyId, target.ArmyId);
+            delivery.Update();
+            Assert.True(delivery.IsDone());
+            CombatObjMgr.Instance.Clear();
+        }
+
+        [Fact]
         public void Only_one_hp_buff_holds_and_removing_it_brings_current_hp_back_under_the_maximum()
         {
             var stats = new ArmyStats(new HeroStatsState());
