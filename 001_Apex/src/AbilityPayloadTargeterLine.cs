@@ -75,8 +75,9 @@ public class AbilityPayloadTargeterLine : AbilityPayloadTargeter
     {
         if (m_obj != null)
             return m_obj.transform;
-        // Without a marker this creates a new empty GameObject on every call.
-        return new GameObject().transform;
+        // Without a marker this creates one empty GameObject once and reuses it; it is destroyed in OnComplete.
+        m_obj = new GameObject();
+        return m_obj.transform;
     }
 
     public override void FireFX()
