@@ -35,7 +35,9 @@ public partial class AbilityPayloadTargeterNearest : AbilityPayloadTargeter
             }
             else
             {
-                target_pos = this.m_info.PrimaryTarget.ICO_Commander_Transform.position;
+                target_pos = this.m_info.PrimaryTarget != null
+                    ? this.m_info.PrimaryTarget.ICO_Commander_Transform.position
+                    : m_info.Owner.ICO_Commander_Transform.position;
                 targets = CombatMgr.Instance.GetAllEnemiesEx(m_info.Owner.ICO_Team, FilterFunction);
             }
 
