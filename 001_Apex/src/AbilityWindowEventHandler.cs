@@ -133,6 +133,12 @@ public class AbilityWindowEventHandler : MonoBehaviour, IDisableObfuscation
         }
     }
 
+    void OnDestroy()
+    {
+        if (m_targetPoint != null)
+            Destroy(m_targetPoint);
+    }
+
     /// <summary>
     /// Needs the ACH_Camera attach point; draws its position and up and right axes.
     /// </summary>
@@ -143,7 +149,7 @@ public class AbilityWindowEventHandler : MonoBehaviour, IDisableObfuscation
 
         Gizmos.color = Color.red;
         Gizmos.DrawSphere(m_presentationFocusObj.transform.position, 0.2f);
-        Gizmos.DrawLine(m_presentationFocusObj.transform.position, m_presentationFocusObj.transform.forward);
+        Gizmos.DrawLine(m_presentationFocusObj.transform.position, m_presentationFocusObj.transform.position + m_presentationFocusObj.transform.forward);
 
         Gizmos.color = Color.green;
 
@@ -308,7 +314,7 @@ public class AbilityWindowEventHandler : MonoBehaviour, IDisableObfuscation
                         && payload.TargetShape != AbilityTargetShape.ATS_Line
                         && !string.IsNullOrEmpty(payload.FXPack.SoldierHitFX))
                 {
-                    IFXInstance fx = FXMgr.PlayFX(payload.FXPack.SoldierHitFX, m_closeTargetPoint, default(Quaternion));
+                    IFXInstance fx = FXMgr.PlayFX(payload.FXPack.SoldierHitFX, m_closeTargetPoint, Quaternion.identity);
                     ProcessFX(fx);
                 }
 
@@ -400,7 +406,7 @@ public class AbilityWindowEventHandler : MonoBehaviour, IDisableObfuscation
 
         Vector3 targetPos = m_targetPoint.transform.position;
 
-        if (m_abilityData != null)
+        if (m_abilityData != null && m_launchObj != null)
         {
             Quaternion attachRotator = Quaternion.LookRotation(targetPos - m_launchObj.transform.position);
 
