@@ -49,7 +49,11 @@ public class AbilityWindowLineFX
 
     public void Update()
     {
-        if (m_active)
+        if (m_active && m_fxInstance == null)
+        {
+            Done();
+        }
+        else if (m_active)
         {
             m_fxInstance.GameObject.transform.position = m_fxInstance.GameObject.transform.position + m_forward * m_width * Time.deltaTime;
             // Compared squared to avoid a square root, e.g. m_maxLen 100 stops the FX at 10000.
@@ -60,12 +64,10 @@ public class AbilityWindowLineFX
         }
         else if (m_waiting)
         {
-            if (m_ctrl != null)
+            // A destroyed controller has finished too.
+            if (m_ctrl == null || m_ctrl.Done)
             {
-                if (m_ctrl.Done)
-                {
-                    Done();
-                }
+                Done();
             }
         }
     }
@@ -85,6 +87,7 @@ public class AbilityWindowLineFX
 
         if (m_ctrl != null)
         {
+            m_waiting = true;
             m_ctrl.EndFX();
         }
         else
