@@ -35,7 +35,7 @@ public class AiActionAbility : Action
 			aborted = true; return;
 		}
 		
-		// A skip is not an abort: OnEnd still calls AiEnd, although AiBegin never ran.
+		// A skip is not an abort, but OnEnd skips AiEnd too, since AiBegin never ran.
 		if(myAI.Value.IsInterlude || !abilityState.IsReady() || CombatTimebase.Instance.CombatPaused)
 		{
 			skipped = true; return;
@@ -81,7 +81,7 @@ public class AiActionAbility : Action
 
 	public override void OnEnd()
 	{
-		if(aborted || myAI.Value == null)
+		if(aborted || skipped || myAI.Value == null)
 		{
 			return;
 		}

@@ -74,9 +74,9 @@ public class AiActionGatherAbility : Action
   //-----------------------------------------------------------------------
   public override void OnEnd()
   {
-    // AiEnd also runs when the start was stopped by the readiness checks, although AiBegin did not
+    // AiEnd is skipped when the start was stopped by the readiness checks, since AiBegin did not
     // run then.
-    if (hasStopped || myAI.Value == null)
+    if (hasStopped || stop || myAI.Value == null)
       return ;
   
     Ability myAbility = myAI.Value.DefaultAbility ;
