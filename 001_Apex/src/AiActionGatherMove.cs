@@ -45,7 +45,7 @@ public class AiActionGatherMove : Action
   //-----------------------------------------------------------------------
   public override void OnEnd()
   {
-    if ( !hasStopped )
+    if ( myAI.Value != null )
       CombatMgr.Instance.ClearPath(myAI.Value.MyArmy.ArmyId) ;
   }
 }
