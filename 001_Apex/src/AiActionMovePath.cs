@@ -20,11 +20,11 @@ public class AiActionMovePath : BehaviorDesigner.Runtime.Tasks.Action
 
 	public override void OnEnd()
 	{
-		// The path is cleared before the null check, so myAI must still be set when pathing is
-		// true.
+		// The army's path is cleared only while myAI is still set; pathing is reset either way.
 		if(pathing)
 		{
-			CombatMgr.Instance.ClearPath(myAI.Value.MyArmy.ArmyId);
+			if(myAI.Value != null)
+				CombatMgr.Instance.ClearPath(myAI.Value.MyArmy.ArmyId);
 			pathing = false;
 		}
 		if(myAI.Value == null)
