@@ -15,6 +15,10 @@ public class AiActionRetreat : Action
 	public override void OnStart()
 	{
 		base.OnStart();
+		if(myAI.Value == null)
+		{
+			return;
+		}
 		
 		retreatDirection = -CombatMgr.Instance.GetMarchDirection(myAI.Value.MyArmy.Team);
 		
@@ -43,6 +47,10 @@ public class AiActionRetreat : Action
 	
 	public override void OnEnd()
 	{
+		if(myAI.Value == null)
+		{
+			return;
+		}
 		CombatMgr.Instance.ClearPath(myAI.Value.MyArmy.ArmyId);
 	}
 }
