@@ -124,6 +124,8 @@ public class ArmoryMgr
         if (item.rating >= 5)
             return ErrorCode.ARMORY_EQUIP_UPGRADE_REACH_MAX;
         ResArmoryItemInfo info = GetStatic(item.itemID, item.rating + 1);
+        if (info == null)
+            return ErrorCode.INCOMPLETE_CONFIG;
         PropertyItem prop = PlayerMgr.Instance.GetLocalPlayer().GetItem(ItemMgr.GetArmoryTabletsId());
         if (prop == null || prop.number < info.upgradeTablets)
             return ErrorCode.ARMORY_EQUIP_UPGRADE_TABLETS_NOT_ENOUGH;
@@ -141,6 +143,8 @@ public class ArmoryMgr
         foreach (var a in _staticInfos)
         {
             ResArmoryItemInfo item = a.Value[1];//the first 
+            if (item == null)
+                continue;
             MenArmoryItem instItem = GetArmoryItem(item.itemID);
             if(instItem == null)
             {
