@@ -40,8 +40,7 @@ public class BackgroundMusicMgr : MonoBehaviour, IDisableObfuscation
 
         set
         {
-            // Stored even before an instance exists; the instance then starts unmuted regardless
-            // until this is set again.
+            // Stored even before an instance exists; the instance applies it when it is created.
             s_enabled = value;
             if (s_instance != null)
             {
@@ -112,6 +111,7 @@ public class BackgroundMusicMgr : MonoBehaviour, IDisableObfuscation
         source.volume = RealVolume;
         // Music volume is set directly and does not follow the listener's global volume.
         source.ignoreListenerVolume = true;
+        source.mute = !s_enabled;
     }
 
     public bool Mute
@@ -190,6 +190,13 @@ public class BackgroundMusicMgr : MonoBehaviour, IDisableObfuscation
             return false;
         }
 
+        if (m_crossfading)
+        {
+            iTween.Stop(gameObject);
+            OnFadeinCompleted();
+        }
+
+        m_currentMusic = music;
         m_clipVolume = sndInfo.volume;
         source.clip = sndInfo.clip;
         // Playback starts at startTime seconds into the clip.
