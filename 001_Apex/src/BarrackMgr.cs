@@ -42,7 +42,9 @@ public class BarrackMgr {
 	
 	public void Disable()
 	{
-		// Timeout is only permitted from Cancel. In any other state this throws.
+		// Timeout is only permitted from Cancel, so an active select or roll is closed out first.
+		if (_msm.CanFire(ActivitySite.CloseOut))
+			_msm.Fire(ActivitySite.CloseOut);
 		_msm.Fire(ActivitySite.Timeout);
 	}
 	
