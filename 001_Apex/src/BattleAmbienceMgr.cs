@@ -36,6 +36,8 @@ public partial class BattleAmbienceMgr : MonoBehaviour
 
         if (GameCore.Instance != null)
             obj.transform.SetParent(GameCore.Instance.gameObject.transform, false);
+
+        obj.SetActive(s_enabled);
     }
 
     public static bool IsEnabled
