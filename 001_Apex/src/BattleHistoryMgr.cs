@@ -161,8 +161,8 @@ public class BattleHistoryMgr : ICombatReportStatsInfoProvider,IPvpHistoryInfoPr
 	{
 		_curReplayInfo = info;
 		
-		// The format string has no placeholders, so the names are not inserted.
-		string msg = string.Format("str_replay_share",_curReplayInfo.attacker.name,_curReplayInfo.defender.name);
+		// The localized format string takes the attacker and defender names.
+		string msg = string.Format(ScriptLocalization.Get("str_replay_share", false),_curReplayInfo.attacker.name,_curReplayInfo.defender.name);
 		GamePanelChat.ShareReplay(_curReplayInfo.userId, _curReplayInfo.battleId, msg);		
 	}
 
