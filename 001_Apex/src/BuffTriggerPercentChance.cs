@@ -31,10 +31,10 @@ public class BuffTriggerPercentChance : BuffTrigger
             hasRolled = true;
 
             // With int arguments, Random.Range gives a whole number from 0 to 99, so a parameter
-            // of 30 succeeds on 31 of 100 rolls and 0 still succeeds on a roll of 0.
+            // of 30 succeeds on 30 of 100 rolls and 0 never succeeds.
             float randomGen = Random.Range(0, 100);
 
-            if (percentChance >= randomGen)
+            if (percentChance > randomGen)
             {
                 m_triggered = true;
             }

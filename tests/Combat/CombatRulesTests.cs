@@ -87,6 +87,18 @@ namespace Tests.Combat
         }
 
         [Fact]
+        public void A_buff_trigger_with_a_zero_percent_chance_never_fires()
+        {
+            UnityEngine.Random.InitState(1);
+            var trigger = new BuffTriggerPercentChance(null, null, null, 0, 0f, true);
+            for (int roll = 0; roll < 1000; roll++)
+            {
+                Assert.False(trigger.TriggerActive());
+                trigger.Rearm();
+            }
+        }
+
+        [Fact]
         public void A_buff_of_a_fractional_stat_keeps_its_fraction_until_removed()
         {
             var baseStats = new HeroStatsState();
