@@ -235,7 +235,7 @@ public class CameraSettings
             float f;
 
             // A value that does not parse falls back to the default rather than throwing.
-            if (float.TryParse(val, out f))
+            if (float.TryParse(val, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out f))
                 return f;
         }
 
@@ -257,6 +257,7 @@ public class CameraSettings
 
     public void Load()
     {
+        Settings.Clear();
         Spreadsheet ss = new Spreadsheet(GSettingSheetName.Setting);
         string tabName = GSettingTabName.Setting;
         int numRows = ss.GetNumRows(tabName);

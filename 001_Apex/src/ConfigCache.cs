@@ -40,9 +40,9 @@ public class ConfigCache
         if (string.IsNullOrEmpty(val))
             return defaultVal;
         float ret = 0.0f;
-        // float.TryParse without a culture argument uses the current culture, so the decimal
-        // separator follows the device settings.
-        if (float.TryParse(val, out ret) == false)
+        // Read with the invariant culture, so a dot is the decimal separator whatever the device's
+        // settings.
+        if (float.TryParse(val, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out ret) == false)
             return defaultVal;
         return ret;
     }

@@ -55,7 +55,7 @@ public class Configurations
         if (string.IsNullOrEmpty(val))
             return defaultVal;
         float ret = 0.0f;
-        if (float.TryParse(val, out ret) == false)
+        if (float.TryParse(val, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out ret) == false)
             return defaultVal;
         return ret;
     }

@@ -55,7 +55,7 @@ public class TActionPlaySound : TutorialAction
         m_clip = ss.GetValue(tabName, "Clip", row);
         // TryParse writes false or 0 on text it cannot parse, not the given default.
         bool.TryParse(ss.GetValue(tabName, "IsMusic", row, "true"), out m_isMusic);
-        float.TryParse(ss.GetValue(tabName, "StartTime", row, "0"), out m_startTime);
+        float.TryParse(ss.GetValue(tabName, "StartTime", row, "0"), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out m_startTime);
         bool.TryParse(ss.GetValue(tabName, "Crossfade", row, "false"), out m_crossfade);
     }
 }
