@@ -329,10 +329,10 @@ public class CameraPDragHelper
             this.position = prevValues.position - newValues.position;
             this.midPoint = prevValues.midPoint - newValues.midPoint;
             distance = prevValues.distance - newValues.distance;
-            angle = prevValues.angle - newValues.angle;
+            angle = Mathf.DeltaAngle(newValues.angle, prevValues.angle);
 
             // Angle changes under 0.5 degrees are zeroed as jitter. The wrap at ±180 degrees is
-            // not handled, so crossing it gives a jump of about 360.
+            // handled, so crossing it gives the shortest change.
             if (Mathf.Abs(angle) < 0.5f)
             {
                 angle = 0.0f;
