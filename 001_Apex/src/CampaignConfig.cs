@@ -79,14 +79,24 @@ public class CampaignConfig : MonoBehaviour
 
         // Running tweens are stopped so a new region move does not mix with one still in flight.
         iTween.Stop(gameObject);
-        StopCoroutine("GetInRegion");
+        if (m_openRegionRoutine != null)
+        {
+            StopCoroutine(m_openRegionRoutine);
+        }
         switch (chapters[chapter].ctrlType)
         {
             case CtrlType.PathUnion:
                 if (time <= 0)
                 {
-                    // With no time, OnPathUpdate(1) reads m_currentPath, which is only set by an
-                    // earlier timed move; before that it is null.
+                    // With no time, m_currentPath is set here so OnPathUpdate(1) places the camera
+                    // at the end of the path.
+                    CameraPath path = chapters[chapter].path;
+                    if (path == null)
+                    {
+                        Debug.LogError("CampaignConfig No Path In Chapter " + chapter);
+                        return;
+                    }
+                    m_currentPath = new BuilderEventArgs(transform.position, transform.rotation, path);
                     OnPathUpdate(1);
                 }
                 else
@@ -164,7 +174,7 @@ public class CampaignConfig : MonoBehaviour
         }
 
         // Runs for every ctrl type, including early path exits that returned before this point.
-        StartCoroutine(OpenRegionDelaySeconds(chapter, time));
+        m_openRegionRoutine = StartCoroutine(OpenRegionDelaySeconds(chapter, time));
     }
 
 
@@ -228,7 +238,10 @@ public class CampaignConfig : MonoBehaviour
     void ResetViewToCurrentLevel(float time)
     {
         iTween.Stop(gameObject);
-        StopCoroutine("GetInRegion");
+        if (m_openRegionRoutine != null)
+        {
+            StopCoroutine(m_openRegionRoutine);
+        }
 
         if (time > 0)
         {
@@ -304,6 +317,7 @@ public class CampaignConfig : MonoBehaviour
     }
 
     BuilderEventArgs m_currentPath;
+    Coroutine m_openRegionRoutine;
     Quaternion m_finalDir;
     Quaternion m_initDir;
     Vector3 m_lookAtPos;
