@@ -96,7 +96,7 @@ public class CampaignNode : CampaignGraphEntity, IComparable, IDisableObfuscatio
         // y=0, the node drops 2 units below where it stood.
         downPos = orgPos + bottom.position - top.position;
         // This height is 0 when top and bottom sit at the same place, and then the bob and sink
-        // time divisions divide by zero.
+        // times are zero.
         bobOrSinkHeight = Vector3.Distance(downPos, orgPos);
 
         col = GetComponent<Collider>();
@@ -133,8 +133,8 @@ public class CampaignNode : CampaignGraphEntity, IComparable, IDisableObfuscatio
             iTween.Stop(trans.gameObject);
             // Time scales with the distance still to travel, so a bob that interrupts a half-done
             // sink takes about half of bobTotalTime.
-            float t = Vector3.Distance(orgPos, trans.position) / bobOrSinkHeight * bobTotalTime;
-            iTween.MoveTo(trans.gameObject, iTween.Hash("position", orgPos, "time", t, "delay", new_data.delay, "easetype", iTween.EaseType.easeInOutQuart, "oncomplete", "OnBobEnd", "oncompletetarget", gameObject, "onstart", "OnBobStart"));
+            float t = bobOrSinkHeight > 0 ? Vector3.Distance(orgPos, trans.position) / bobOrSinkHeight * bobTotalTime : 0f;
+            iTween.MoveTo(trans.gameObject, iTween.Hash("position", orgPos, "time", t, "delay", new_data.delay, "easetype", iTween.EaseType.easeInOutQuart, "oncomplete", "OnBobEnd", "oncompletetarget", gameObject, "onstart", "OnBobStart", "onstarttarget", gameObject));
             // Adding half this node's travel time to the shared delay staggers the next node that
             // bobs with the same BobData.
             new_data.delay += t * 0.5f;
@@ -168,8 +168,8 @@ public class CampaignNode : CampaignGraphEntity, IComparable, IDisableObfuscatio
 
         m_state = State.Sink;
 
-        float t = Vector3.Distance(downPos, trans.position) / bobOrSinkHeight * sinkTotalTime;
-        iTween.MoveTo(trans.gameObject, iTween.Hash("position", downPos, "time", t, "delay", delay, "easetype", iTween.EaseType.linear, "onstart", "OnSinkStart", "oncomplete", "OnSinkEnd"));
+        float t = bobOrSinkHeight > 0 ? Vector3.Distance(downPos, trans.position) / bobOrSinkHeight * sinkTotalTime : 0f;
+        iTween.MoveTo(trans.gameObject, iTween.Hash("position", downPos, "time", t, "delay", delay, "easetype", iTween.EaseType.linear, "onstart", "OnSinkStart", "onstarttarget", gameObject, "oncomplete", "OnSinkEnd", "oncompletetarget", gameObject));
         // A pending region bob finish is dropped because the node is going down again.
         CancelInvoke("TriggerRegionBobFinish");
         onSinkAwake();
