@@ -18,8 +18,9 @@ public class CampaignNodeBaseMaterial : CampaignNodeActiver
 		// Nothing ever adds to s_material, so each call loads through Resources.
 		if (s_material.ContainsKey(value))
 			return s_material[value];
-		// Both dm and am already start with the prefix, so the loaded path holds it twice.
-		return Resources.Load<Material> (PATH_PREFIX + value);
+		// dm and am may already start with the prefix, so it is added only when missing.
+		string path = value.StartsWith(PATH_PREFIX, System.StringComparison.Ordinal) ? value : PATH_PREFIX + value;
+		return Resources.Load<Material> (path);
     }
 
     void Awake()
