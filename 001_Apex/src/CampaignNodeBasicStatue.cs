@@ -245,6 +245,7 @@ public abstract class CampaignNodeBasicStatue : CampaignNodeComponent
 
             StatueCtrl ctrl = p.Value;
 
+            ctrl.onInitFinish -= OnInitFinish;
             ctrl.onInitFinish += OnInitFinish;
 
             // The subscription above runs this class's OnInitFinish once StatueCtrl has placed the
@@ -355,8 +356,8 @@ public abstract class CampaignNodeBasicStatue : CampaignNodeComponent
         m_isLoading = false;
 
         // Checked again in case the current statue changed while loading. If so, that load starts
-        // now and the callback waits for it.
-        if (DoingCampaign())
+        // now and the callback waits for it. A failed load is not restarted here.
+        if (null != asset && DoingCampaign())
         {
             return;
         }
