@@ -125,7 +125,10 @@ public class CampaignNodeHud : CampaignNodeComponent
         }
 
         // CreateHud can leave m_hud null if UICampaignHUD.Create returns null.
-        m_hud.Show();
+        if (null != m_hud)
+        {
+            m_hud.Show();
+        }
     }
 
     void DestroyHud()
