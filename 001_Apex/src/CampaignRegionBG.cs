@@ -17,7 +17,7 @@ public class CampaignRegionBG : MonoBehaviour
     private bool endInative = false;
     private static Shader s_opaqueShader;
     private static Shader s_transparentShader;
-    private int m_opaqueMaterialIndex;
+    private int m_opaqueMaterialIndex = -1;
 
     private static Shader OpaqueShader
     {
@@ -239,7 +239,8 @@ public class CampaignRegionBG : MonoBehaviour
     {
         if (renderer == null) return;
 
-        // Clears every material. active stays true, so the next open will not reload them.
+        // Clears every material. active is cleared, so the next open reloads them.
         renderer.materials = new Material[] { };
+        active = false;
     }
 }
