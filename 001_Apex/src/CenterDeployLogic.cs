@@ -39,8 +39,7 @@ public class CenterDeployLogic : IDeployLogic {
 
         int startGridX = 0;
 
-        // Defenders start at x 1 and then step to 0 and negative x; cells off the grid have to
-        // fail CanOccupy.
+        // Defenders start at the last column and then step towards x 0.
         int dirX = 1;
 
         switch(inType) {
@@ -51,13 +50,13 @@ public class CenterDeployLogic : IDeployLogic {
                 break;
 
             case net.velmevel.proto.UnitType.ARCHER:
-                startGridX = 1;
+                startGridX = gridX - 1;
                 dirX = -1;
                 break;
         }
 
-        // Scans gridX - 1 columns, so the last column is never tried.
-        for(int x = 0; x < gridX - 1; x++) {
+        // Scans all gridX columns.
+        for(int x = 0; x < gridX; x++) {
             int gridPosX = startGridX + (x * dirX);
 
             // Checks upward and downward from the centre together; at oy 0 the centre cell is

@@ -47,6 +47,22 @@ namespace Tests.Combat
 
             CombatMgr.Instance.AbortDeploy();
         }
+
+        [Fact]
+        public void Heroes_with_no_saved_place_fill_every_column_of_the_grid()
+        {
+            DeployAreaArmy attack, defend;
+            Battle.Scene(out attack, out defend);
+            attack.gridSizeY = 1;
+            var rsp = new MsgCombatInitRsp { battleId = 1, mode = BattleMode.BATTLE_MODE_SIEGE, campaignName = "TEST", encounterName = "ROAD", encounterDifficulty = CampaignDifficulty.CampaignDifficultyNormal };
+            for (int i = 0; i < attack.gridSizeX; i++)
+                rsp.playerHeroes.Add(Battle.Hero("knight"));
+            CombatMgr.Instance.HandleLoadBattle(rsp);
+
+            var places = CombatMgr.Instance.GetAllFriends(Team.TEAM_FRIEND).Select(a => a.Position).ToList();
+            Assert.Equal(Enumerable.Range(0, attack.gridSizeX).Select(x => attack.GridToWorld(x, 0)).OrderBy(p => p.x), places.OrderBy(p => p.x));
+            CombatMgr.Instance.AbortDeploy();
+        }
             [Fact]
         public void The_defense_deploys_at_the_defenders_places_on_the_deploy_screen_moves_on_its_own_grid_and_is_saved_where_it_was_left()
         {
