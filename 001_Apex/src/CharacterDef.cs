@@ -268,7 +268,7 @@ public class CharacterDef : MonoBehaviour {
 
 		if (resName.EndsWith("/LV1"))
 		{
-			return LoadAsset(bundleName, resName.Substring(0, resName.Length - 2), type, assetType);
+			return LoadAsset(bundleName, resName.Substring(0, resName.Length - 4), type, assetType);
 		}
 
 		return null;
