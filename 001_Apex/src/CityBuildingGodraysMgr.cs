@@ -62,6 +62,8 @@ public class CityBuildingGodraysMgr : MonoBehaviour
 
         foreach (var godray in buildingGodrays)
         {
+            if (godray == null)
+                continue;
             godray.gameObject.SetActive(true);
             UIUtility.PlayTweener(godray.gameObject, true);
         }
@@ -79,6 +81,8 @@ public class CityBuildingGodraysMgr : MonoBehaviour
 
         foreach (var godray in buildingGodrays)
         {
+            if (godray == null)
+                continue;
             UIUtility.PlayTweener(godray.gameObject, false);
             godray.gameObject.SetActive(false);
         }
