@@ -276,7 +276,8 @@ public class CityCamera : MonoBehaviour, IDisableObfuscation
         RaycastHit[] hits = Physics.RaycastAll(ray, float.MaxValue, selectionLayer);
         if (hits != null && hits.Length > 0)
         {
-            // Only the first hit is used; RaycastAll does not sort its hits by distance.
+            // RaycastAll does not sort its hits, so they are sorted by distance and the nearest is used.
+            Array.Sort(hits, (a, b) => a.distance.CompareTo(b.distance));
             RaycastHit hitInfo = hits[0];
             GameObject obj = hitInfo.transform.gameObject;
             Select(obj, hitInfo.point);

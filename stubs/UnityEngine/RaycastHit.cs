@@ -5,6 +5,7 @@ namespace UnityEngine
     {
         internal float m_Distance;
 
+        public float distance => m_Distance;
         public Vector3 point { get; internal set; }
         public Collider collider { get; internal set; }
         public Transform transform => collider != null ? collider.transform : null;
