@@ -73,9 +73,9 @@ public class CloudMgr : MonoBehaviour
 			return null;
 		}
 		string cloudName = this.clouds[Random.Range(0, this.clouds.Length)];
-		// A single random factor lerps along the diagonal, so positions lie on the line from min
-		// to max rather than filling the box.
-		Vector3 position = Vector3.Lerp(bounds.min, bounds.max, Random.value);
+		// Each axis gets its own random factor, so positions fill the box
+		// rather than lying on the line from min to max.
+		Vector3 position = new Vector3(Random.Range(bounds.min.x, bounds.max.x), Random.Range(bounds.min.y, bounds.max.y), Random.Range(bounds.min.z, bounds.max.z));
 		Vector3 vector = Vector3.Lerp(this.velocityMin, this.velocityMax, Random.value);
 		float scale = Random.Range(this.scaleMin, this.scaleMax);
 		return this.Generate(cloudName, position, scale, vector);
