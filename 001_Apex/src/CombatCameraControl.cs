@@ -216,6 +216,11 @@ public class CombatCameraControl : MonoBehaviour, IDisableObfuscation
 	/// </summary>
 	void OnEnable()
 	{
+		if (targetCamera == null)
+		{
+			return;
+		}
+
 		// The most recently enabled camera becomes the instance, and it stays set after this one
 		// is disabled.
 		m_instance = this;
@@ -562,7 +567,7 @@ public class CombatCameraControl : MonoBehaviour, IDisableObfuscation
 					m_envLightIntensitySaved = m_envLight.intensity;
 					// setup the damp and set the current value
 					m_envLightIntensityDamp.SetLimits(0.0f, 8.0f);
-					m_spotLightIntensityDamp.FastTime = 0.1f;
+					m_envLightIntensityDamp.FastTime = 0.1f;
 					m_envLightIntensityDamp.SetCurrent(m_envLightIntensitySaved);
 				}
 			}
@@ -625,7 +630,7 @@ public class CombatCameraControl : MonoBehaviour, IDisableObfuscation
 			GUI.TextField(cameraRect, text, fieldStyle);
 
             GUIStyle fieldStyle2 = new GUIStyle(GUI.skin.textField);
-			fieldStyle.alignment = TextAnchor.MiddleCenter;
+			fieldStyle2.alignment = TextAnchor.MiddleCenter;
 			string text2 = m_normalModule.GetTargetCameraPosition().ToString();
 			GUIContent normalCameraPos = new GUIContent(text2);
 			Vector2 textSize2 = fieldStyle.CalcSize(normalCameraPos);
