@@ -229,7 +229,7 @@ public class CombatCameraModulePresentationHero : CombatCameraModulePresentation
         Vector3 normVecCamPointsHead = Vector3.Normalize(vectorCamPointsHead);
         vectorHeroPointsForward.y = 0;
         Vector3 normVecHeroPointsForward = Vector3.Normalize(vectorHeroPointsForward);
-        Vector3 crossAngle = Vector3.Cross(vectorCamPointsHead, vectorHeroPointsForward);
+        Vector3 crossAngle = Vector3.Cross(normVecCamPointsHead, normVecHeroPointsForward);
         float magnitude = Mathf.Abs(crossAngle.magnitude);
 
         //2. The absolute rotate angle
