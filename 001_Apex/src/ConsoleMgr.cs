@@ -70,7 +70,7 @@ public class ConsoleMgr
             // Only Log, Warning and Exception get their own tags; every other type, including
             // Error and Assert, falls to the exception tag and also sends its trace.
             case LogType.Log:
-                info = "[ERROR]";
+                info = "[Log]";
                 break;
             case LogType.Warning:
                 info = "[Warning]";
