@@ -34,7 +34,7 @@ public class CrusaderBattleTocSnapshot : ITocInfoProvider
         else if (timeOut)
         {
             // time is in milliseconds and converted to seconds for display.
-            GameUI.MessageBox("MUD_TIP_CRUSADER_TODAY2 " + OUtility.DayTimeToString(time / 1000));
+            GameUI.MessageBox(ScriptLocalization.Get("MUD_TIP_CRUSADER_TODAY2") + " " + OUtility.DayTimeToString(time / 1000));
         }
         OnRoundItemUpdate();
     }
