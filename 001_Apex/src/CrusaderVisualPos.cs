@@ -17,9 +17,9 @@ public class CrusaderVisualPos : MonoBehaviour
 
 	public void Clear()
 	{
-		// Objects are destroyed immediately, so the child count shrinks during the loop and only
-		// every other child is removed per call.
-		for (int i = 0; i < base.transform.childCount; i++)
+		// Objects are destroyed immediately, so the child count shrinks during the loop and the
+		// loop runs from the last child down to keep indices valid.
+		for (int i = base.transform.childCount - 1; i >= 0; i--)
 		{
 			Object.DestroyImmediate(base.transform.GetChild(i).gameObject);
 		}
