@@ -111,7 +111,7 @@ public class CrusaderVisualStep : MonoBehaviour, IDisableObfuscation
 			trans.gameObject.SetActive(value: true);
 			if (immediately)
 			{
-				trans.localPosition = m_steps[i].fixPos;
+				trans.position = m_steps[i].fixPos;
 				if (m_steps[i].mono != null)
 				{
 					m_steps[i].mono.TweenEndImmediately();
