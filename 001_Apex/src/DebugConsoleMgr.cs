@@ -280,9 +280,9 @@ public class DebugConsoleMgr : MonoBehaviour
 
     private void HandleCmdChest(string cmdParam)
     {
-        // Param is "chestId/keyCount", e.g. "c1/3"; with no "/" the command does nothing. A null
-        // param throws here, outside the try.
-        string[] info = cmdParam.Split('/');
+        // Param is "chestId/keyCount", e.g. "c1/3"; with no "/" or no param the command does
+        // nothing.
+        string[] info = cmdParam == null ? null : cmdParam.Split('/');
         if (info == null || info.Length < 2)
         {
             return;
@@ -320,7 +320,7 @@ public class DebugConsoleMgr : MonoBehaviour
 
     private void HandleCmdTournamentCreate(string cmdParam)
     {
-       string[] info = cmdParam.Split('/');
+       string[] info = cmdParam == null ? null : cmdParam.Split('/');
         if (info == null || info.Length < 1)
         {
             return;
@@ -342,7 +342,7 @@ public class DebugConsoleMgr : MonoBehaviour
 
     private void HandleCmdTournamentJoin(string cmdParam)
     {
-        string[] info = cmdParam.Split('/');
+        string[] info = cmdParam == null ? null : cmdParam.Split('/');
         if (info == null || info.Length < 1)
         {
             return;
@@ -362,7 +362,7 @@ public class DebugConsoleMgr : MonoBehaviour
 
     private void HandleCmdTournamentStage(string cmdParam)
     {
-        string[] info = cmdParam.Split('/');
+        string[] info = cmdParam == null ? null : cmdParam.Split('/');
         if (info == null || info.Length < 1)
         {
             return;
@@ -381,7 +381,7 @@ public class DebugConsoleMgr : MonoBehaviour
 
     private void HandleCmdTournamentAttack(string cmdParam)
     {
-        string[] info = cmdParam.Split('/');
+        string[] info = cmdParam == null ? null : cmdParam.Split('/');
         if (info == null || info.Length < 1)
         {
             return;
@@ -420,7 +420,7 @@ public class DebugConsoleMgr : MonoBehaviour
 
     private void HandleCmdPvpRobot( string cmdParam )
     {
-        string[] info = cmdParam.Split('/');
+        string[] info = cmdParam == null ? null : cmdParam.Split('/');
         if (info == null || info.Length < 1)
         {
             return;
@@ -453,7 +453,7 @@ public class DebugConsoleMgr : MonoBehaviour
 
     private void HandleCmdTournamentQuery(string cmdParam)
     {
-        string[] info = cmdParam.Split('/');
+        string[] info = cmdParam == null ? null : cmdParam.Split('/');
         if (info == null || info.Length < 1)
         {
             return;
@@ -553,7 +553,7 @@ public class DebugConsoleMgr : MonoBehaviour
     
     private void HandleCmdDungeon(string cmdParam)
     {
-        string[] info = cmdParam.Split('/');
+        string[] info = cmdParam == null ? null : cmdParam.Split('/');
         if (info == null || info.Length < 1)
         {
             return;

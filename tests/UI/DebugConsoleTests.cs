@@ -28,5 +28,15 @@ namespace Tests.UI
             Assert.True(saved.Load(File.ReadAllText("Assets/Resources/builtin_config.txt")));
             Assert.Equal(address, saved["serverAddr"]);
         }
+
+        [Fact]
+        public void A_client_command_typed_without_its_parameter_does_nothing()
+        {
+            Game.Boot();
+            string cmd = null, param = null;
+            DebugConsoleMgr console = DebugConsoleMgr.Instance;
+            Assert.True(console.ParseGMCommand("testdungeon", ref cmd, ref param));
+            console.ExecuteGMCommand(cmd, param);
+        }
     }
 }
