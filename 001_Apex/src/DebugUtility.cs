@@ -348,7 +348,7 @@ public class DebugUtility
         foreach(var item in sampleStats)
         {
             var stats = item.Value;
-            sb.AppendFormat("{0,-60}  {1,5:D} {2,8}{3,8}{4,10:F2}", stats.name, stats.count, stats.totalCost, stats.totalCost / stats.count, stats.lastCost);
+            sb.AppendFormat("{0,-60}  {1,5:D} {2,8}{3,8}{4,10:F2}\n", stats.name, stats.count, stats.totalCost, stats.totalCost / stats.count, stats.lastCost);
             ++idx;
             if(idx % number == 0)
             {
