@@ -17,24 +17,30 @@ public class DelayedDestroy : MonoBehaviour
         public Behaviour target;
         public float timeout;
         public bool onlyDisable;
+        static int s_nextSeq = 0;
+        int seq;
 
         public DelayInfo(Behaviour target, float timeout, bool onlyDisable)
         {
             this.target = target;
             this.timeout = timeout;
             this.onlyDisable = onlyDisable;
+            this.seq = s_nextSeq++;
         }
 
         /// <summary>
-        /// Tasks are ordered by due time alone, so two tasks with the same timeout compare as
-        /// equal, and the set keeps only the first one added.
+        /// Tasks are ordered by due time, and tasks with the same timeout are ordered by the
+        /// order in which they were created, so the set keeps all of them.
         /// </summary>
         public int CompareTo(object obj)
         {
             var other = obj as DelayInfo;
             if(other == null)
                 return 1;
-            return timeout.CompareTo(other.timeout);
+            int c = timeout.CompareTo(other.timeout);
+            if(c != 0)
+                return c;
+            return seq.CompareTo(other.seq);
         }
     }
 
