@@ -48,7 +48,7 @@ public class DelayedLerper
         // finish, as with 0.5 s counted down in 0.1 s steps.
         if(m_remainingDelay <= Mathf.Epsilon)
         {
-            Vector3 newPos = Vector3.SmoothDamp(inCurrentPos, m_lerpTarget, ref m_lerpVelocity, m_lerpSpeed);
+            Vector3 newPos = Vector3.SmoothDamp(inCurrentPos, m_lerpTarget, ref m_lerpVelocity, m_lerpSpeed, Mathf.Infinity, deltaTime);
             if((newPos - m_lerpTarget).sqrMagnitude <= 0.001f)
                 m_isActive = false;
 
