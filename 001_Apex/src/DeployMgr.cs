@@ -686,12 +686,19 @@ public class DeployMgr : MonoBehaviour, ICombatDeployInfoProvider
         }
 
         var ray = targetCamera.ScreenPointToRay(mousePos);
-        // RaycastAll gives no order guarantee, so hits[0] is not necessarily the nearest collider.
+        // RaycastAll gives no order guarantee, so the nearest hit is picked by distance.
         var hits = Physics.RaycastAll(ray, float.MaxValue, m_selectionLayer);
 
         if (hits != null && hits.Length > 0)
         {
             var hit = hits[0];
+            for (int i = 1; i < hits.Length; ++i)
+            {
+                if (hits[i].distance < hit.distance)
+                {
+                    hit = hits[i];
+                }
+            }
             var go = hit.transform.gameObject;
 
             hitPoint = hit.point;
