@@ -52,6 +52,13 @@ public abstract class EntityShadowCtrl : MonoBehaviour
 		UpdateShaderByLight ();
 	}
 
+	private void OnDestroy ()
+	{
+		if (acceptTimeChangeEventToRefresh) {
+			DayTimeSimulator.onTimeChanged -= OnTimeChange;
+		}
+	}
+
 	/// <summary>
 	/// Finds the first directional light with the shadow tag and caches it. If there is none, this
 	/// component destroys itself.
