@@ -47,8 +47,11 @@ public class ExpIndicator : DataIndicator {
         if (player != null && m_sprite!= null)
         {     
             // Fill is current exp over the next level's threshold; exp 150 against 300 gives 0.5.
-            // The table must hold an entry for level + 1.
-            m_sprite.fillAmount = ((float)player.exp) / ((float)s_levelStaticInfos[player.level+1].exp);
+            // With no table entry for level + 1 the bar shows full.
+            if (player.level + 1 < s_levelStaticInfos.Length)
+                m_sprite.fillAmount = ((float)player.exp) / ((float)s_levelStaticInfos[player.level+1].exp);
+            else
+                m_sprite.fillAmount = 1f;
 
         }
 
@@ -60,5 +63,10 @@ public class ExpIndicator : DataIndicator {
         
         // The bar updates only on PlayerDataChanged events, not on every frame like the label.
         PlayerMessage.PlayerDataChanged += UpdateSpriteScale;
+    }
+    
+    private void OnDestroy()
+    {
+        PlayerMessage.PlayerDataChanged -= UpdateSpriteScale;
     }
 }
