@@ -26,9 +26,10 @@ public class FtpUtil
         int bufferSize = 2048;
         byte[] buffer = new byte[bufferSize];
         int readBytes = 0;
+        Stream requestStream = null;
         try
         {
-            Stream requestStream = ftpRequest.GetRequestStream();
+            requestStream = ftpRequest.GetRequestStream();
             readBytes = contentStream.Read(buffer, 0, bufferSize);
             while(readBytes != 0)
             {
@@ -40,6 +41,9 @@ public class FtpUtil
         }
         catch(Exception e)
         {
+            if(requestStream != null)
+                requestStream.Close();
+            contentStream.Close();
             Debug.LogError("ftp failure - " + e.Message);
             throw e;
         }
