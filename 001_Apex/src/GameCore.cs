@@ -843,6 +843,7 @@ public partial class GameCore : MonoBehaviour,ITask
                     }
                 }
             }
+            www.Dispose();
         }
 
         // newtime1 is set just before the prompt is shown, so the time reported covers only the
@@ -1082,8 +1083,8 @@ public partial class GameCore : MonoBehaviour,ITask
     static public void PromptToQuit()
     {
         var ret = GameUI.Prompt(
-                    UIUtility.GetLocal(StringKey.QUIT_PROMPGING_QUIT_TITLE),
                     UIUtility.GetLocal(StringKey.QUIT_PROMPGING_QUIT_MESSAGE),
+                    UIUtility.GetLocal(StringKey.QUIT_PROMPGING_QUIT_TITLE),
                     QuitConfirmed);
         // The flag is set only when the dialog was actually opened or queued; otherwise Escape can
         // try again.

@@ -254,8 +254,8 @@ public class RuneSnapshot : IRuneInfoProvider
         if (_matchSlotRune != null)
         {
             GameUI.OpenDialogResult _dialogResult = GameUI.Prompt(
-                UIUtility.GetLocal("[!!TipTitle]", false),
                 UIUtility.GetLocal("[!!RuneSystem_ChangeRuneDialog]", false),
+                UIUtility.GetLocal("[!!TipTitle]", false),
                 OnChangeRuneDialogResult, null, null, false);
             return false;
         }
