@@ -67,7 +67,7 @@ public class GameDialogCityNoticeInfo : MonoBehaviour, IGameDialog
         if (bgMask != null)
         {
             UIEventTrigger trigger = NGUITools.AddMissingComponent<UIEventTrigger>(bgMask.gameObject);
-            EventDelegate.Add(trigger.onClick, CloseDialog);
+            EventDelegate.Add(trigger.onClick, HandleCloseClick);
         }
 
         if (btnClose != null)

@@ -86,6 +86,26 @@ namespace Tests.City
         }
 
         [Fact]
+        public void A_notice_closed_from_its_mask_calls_its_caller_back()
+        {
+            Game.Boot();
+            GameObject ui = Object.Instantiate(Resources.Load<GameObject>("GameUI"));
+            try
+            {
+                // As a crusade's round notice opens the round when it closes.
+                bool calledBack = false;
+                GameUI.CenterMessage("", "", 3f, () => calledBack = true);
+                Object.FindObjectOfType<GameDialogCityNoticeInfo>().bgMask.SendMessage("OnClick");
+                Assert.True(calledBack);
+            }
+            finally
+            {
+                Object.DestroyImmediate(ui);
+                GameUI.Register(null);
+            }
+        }
+
+        [Fact]
         public void A_fortune_teller_table_past_its_refresh_time_asks_for_the_next_and_the_countdown_goes_on()
         {
             Game.Boot();
