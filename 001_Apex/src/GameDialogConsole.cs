@@ -149,7 +149,7 @@ public class GameDialogConsole : MonoBehaviour, IGameDialog
     {
         // Toggles the list: when nothing is shown, an empty prefix lists entries from the trie;
         // otherwise the list is hidden.
-        if (m_options == null)
+        if (m_options == null || m_options.Length == 0)
         {
             string[] matched = CheckAutoCompletion(string.Empty);
             SetAutoCompletions(matched);
