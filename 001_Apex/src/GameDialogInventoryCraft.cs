@@ -65,6 +65,24 @@ public class GameDialogInventoryCraft : MonoBehaviour
         }
     }
 
+    void OnEnable()
+    {
+        if (m_equipInfo != null && m_equipInfo.inventoryInfo != null)
+        {
+            m_equipInfo.inventoryInfo.onInventoryItemChanged -= HandleOnInventoryItemChanged;
+            m_equipInfo.inventoryInfo.onInventoryItemChanged += HandleOnInventoryItemChanged;
+            SetContent();
+        }
+    }
+
+    void OnDisable()
+    {
+        if (m_equipInfo != null && m_equipInfo.inventoryInfo != null)
+        {
+            m_equipInfo.inventoryInfo.onInventoryItemChanged -= HandleOnInventoryItemChanged;
+        }
+    }
+
     public void OnButtonCloseClick()
     {
         if (!ButtonMgr.Instance.NotifyButtonActivate("ItemClose"))
@@ -256,6 +274,7 @@ public class GameDialogInventoryCraft : MonoBehaviour
 
         // Switches the panel to the clicked slot's item and equip state before refreshing.
         m_equipInfo.itemId = button.Info.itemId;
+        craftLevel = 0;
         m_equipInfo.slotIndex = button.index;
         m_equipInfo.equiped = button.Info.equiped;
 
