@@ -50,7 +50,7 @@ public class GameDialogPlayerLevelUp : UIReportLootBaseView, IGameDialog
 	private void DisplayLevelUp()
 	{
 		playedflag = true;
-		if (!string.IsNullOrEmpty (effectName)) {
+		if (!string.IsNullOrEmpty (effectName) && iconPlayer != null) {
 			IFXInstance fxInstance = FXMgr.PlayFX (effectName, iconPlayer.transform, Vector3.zero, default(Quaternion));
 			m_levelUpFx = fxInstance;
 			if (fxInstance != null) {
