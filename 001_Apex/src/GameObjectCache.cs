@@ -135,11 +135,19 @@ public class GameObjectCache
 			m_entries.Add(path, objectQueue);
 		}
 
-		// When the per-path limit is reached, the object is not queued and is neither destroyed
-		// nor unloaded.
+		// When the per-path limit is reached, the object is not queued and is destroyed or
+		// unloaded.
 		if (m_instanceMax <= 0 || objectQueue.Count < m_instanceMax)
 		{
 			objectQueue.Enqueue(obj);
+		}
+		else if (m_unloadFunc != null)
+		{
+			m_unloadFunc(path, obj);
+		}
+		else
+		{
+			UnityEngine.Object.Destroy(obj);
 		}
 
 		if (m_cacheSizeMax > 0)
@@ -163,8 +171,9 @@ public class GameObjectCache
 			return;
 		}
 
-		// Remove leaves the path in the LRU list; eviction removes it there before calling this.
+		// Remove also takes the path out of the LRU list; eviction removes it there before calling this.
 		m_entries.Remove(path);
+		m_lruList.Remove(path);
 
 		Destroy(path, objectQueue);
 	}
