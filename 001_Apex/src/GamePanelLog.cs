@@ -299,7 +299,7 @@ public class GamePanelLog : MonoBehaviour
                 }
             }
 
-            if (m_realFirstIndex == 0 && to != int.MaxValue)
+            if (m_realFirstIndex == 0 && to != int.MaxValue && consoleCount > 0)
             {
                 MoveToFirst();
             }
