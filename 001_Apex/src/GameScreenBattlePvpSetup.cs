@@ -181,7 +181,7 @@ public class GameScreenBattlePvpSetup : MonoBehaviour, IGameResourceUpdate, IGam
 
             // A fight needs a selected opponent. The provider receives the list index as a string,
             // so "2" means the third opponent.
-            if (m_matchTeams != null && m_selectIndex > -1)
+            if (m_matchTeams != null && m_selectIndex > -1 && m_selectIndex < m_matchTeams.Count)
             {
                 UIPVPPlayerTeamInfo team = m_matchTeams[m_selectIndex];
                 m_infoprovider.Fight(m_selectIndex.ToString());
@@ -283,7 +283,7 @@ public class GameScreenBattlePvpSetup : MonoBehaviour, IGameResourceUpdate, IGam
         }
 
         PVPMatchPosSet posSet = null;
-        if (posSets != null)
+        if (posSets != null && posSets.Length > 0)
         {
             // A random layout is picked, and if it matches the current one the next layout is used
             // instead, so a refresh always moves the items. With one layout the index stays 0.
@@ -350,7 +350,7 @@ public class GameScreenBattlePvpSetup : MonoBehaviour, IGameResourceUpdate, IGam
 
         if (updatingRoot != null && updatingRoot.gameObject.activeSelf)
         {
-            NGUITools.SetActive(updatingRoot.gameObject, true);
+            NGUITools.SetActive(updatingRoot.gameObject, false);
         }
 
         if (oppTeam != null)
