@@ -165,11 +165,10 @@ public class GameScreenBattleToc : MonoBehaviour, IGameResourceUpdate, IGameScre
                         for (int i = totalNum - MIN_ITEM_NUM; i < totalNum; i++)
                         {
                             CreateRoundItem(items[i]);
-                            // The index read here is curIdx, not i. curIdx starts at 3, so with 8
-                            // floors items[3] is checked for every i.
-                            if (items[curIdx].status == UITocRoundItemStatus.UnLocked)
+                            // The status of each listed floor is checked in turn.
+                            if (items[i].status == UITocRoundItemStatus.UnLocked)
                             {
-                                curIdx = i;
+                                curIdx = items[i].round;
                             }
                         }
                     }          

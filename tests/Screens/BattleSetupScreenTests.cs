@@ -85,6 +85,18 @@ namespace Tests.Screens
         }
 
         [Fact]
+        public void A_crusade_near_its_end_lists_its_last_rounds_and_its_current_round()
+        {
+            var crusader = new Crusader { level = 5, tier = 1 };
+            for (int round = 1; round <= 6; round++)
+                crusader.allLevels.Add(new CrusaderLevel { level = round });
+            CrusaderMgr.Instance.UpdateState(crusader);
+
+            GameUI.SwitchScreen("BattleTocSetup", false, new CrusaderBattleTocSnapshot()); // as the crusader's context opens it
+            Assert.Equal("[00ffff]5[ffffff]/6", Shown<GameScreenBattleToc>("BattleTocSetup").roundInfo.text);
+        }
+
+        [Fact]
         public void A_crusader_round_shows_its_enemies_and_its_team_asks_for_the_crusader_battle()
         {
             // As CrusaderVisualMgr opens a round's detail.
