@@ -118,9 +118,15 @@ public class GameScreenChest : MonoBehaviour, IGameScreen
             && m_currentChest != null
             && m_infoProvider.OpenChests(m_currentChest.id, m_openCurrent))
         {
-            // The pending count is cleared only when the provider accepts the request; otherwise
-            // it stays set, and focus and return stay blocked.
+            // The pending count is cleared when the provider accepts the request; on refusal it is
+            // cleared too and the panel is shown again.
             m_openCurrent = -1;
+        }
+        else
+        {
+            m_openCurrent = -1;
+            iTween.Stop(this.gameObject);
+            m_panel.alpha = 1;
         }
 
         m_sm.Fire(Trigger.Exit);
