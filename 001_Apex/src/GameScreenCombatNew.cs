@@ -143,6 +143,11 @@ public class GameScreenCombatNew : MonoBehaviour, IGameScreen, IGameScreenPreloa
 		{
 			commanderBarPlayer.infoProvider = m_armyInfoProvoider;
 
+			m_armyInfoProvoider.onCombatReady -= HandleOnBattleReady;
+			m_armyInfoProvoider.onCombatFinish -= HandleOnBattleFinish;
+			m_armyInfoProvoider.onEnergyChanged -= HandleOnEnergyChanged;
+			m_armyInfoProvoider.onRolProgressUpdate -= HandleOnRolProgressUpdate;
+
 			m_armyInfoProvoider.onCombatReady += HandleOnBattleReady;
 			m_armyInfoProvoider.onCombatFinish += HandleOnBattleFinish;
 			m_armyInfoProvoider.onEnergyChanged += HandleOnEnergyChanged;
@@ -463,8 +468,8 @@ public class GameScreenCombatNew : MonoBehaviour, IGameScreen, IGameScreenPreloa
 				NGUITools.SetActive(btnReplay.gameObject, true);
 			}
 			
-			// replayInfoProvider is not null-checked here, unlike the button handlers.
-			UICombatReplayInfo info = m_armyInfoProvoider.replayInfoProvider.GetCombatReplayInfo();
+			// A missing replayInfoProvider gives no info, as in the button handlers.
+			UICombatReplayInfo info = m_armyInfoProvoider.replayInfoProvider != null ? m_armyInfoProvoider.replayInfoProvider.GetCombatReplayInfo() : null;
 			if (btnRevenge != null)
 			{
 				NGUITools.SetActive(btnRevenge.gameObject, info != null && info.showRevenge);
