@@ -76,6 +76,12 @@ public class GameScreenCombatReport : MonoBehaviour, IGameScreen
         }
     }
 
+	private void OnDestroy()
+	{
+		GameUI.OnDialogClosed -= OnHeroSummonClosed;
+		GameUI.OnDialogOpened -= OnHeroSummonOpened;
+	}
+
 	public void OnBtnStatsClick()
 	{
 		GameUI.OpenDialog("CombatReportStats", CombatMgr.Instance, "screen_combatreport_btn_stats");
