@@ -20,6 +20,7 @@ public class GameScreenArmory : MonoBehaviour, IGameScreen, IModelViewerHost
     private ICityInfoProvider m_infoProvider;
     private List<UIArmoryListItem> m_listItems;
     private Color m_ambientLightColor;
+    private bool m_ambientLightSaved = false;
 
 	UnitType m_filter = UnitType.INFANTRY;
 
@@ -77,7 +78,11 @@ public class GameScreenArmory : MonoBehaviour, IGameScreen, IModelViewerHost
     /// </summary>
     void OnEnable()
     {
-        m_ambientLightColor = RenderSettings.ambientLight;
+        if (!m_ambientLightSaved)
+        {
+            m_ambientLightColor = RenderSettings.ambientLight;
+            m_ambientLightSaved = true;
+        }
         RenderSettings.ambientLight = Color.black;
         if (CityCamera.Instance != null)
         {
@@ -110,6 +115,7 @@ public class GameScreenArmory : MonoBehaviour, IGameScreen, IModelViewerHost
         GameUI.CloseDialog("ArmoryItem");
 
         RenderSettings.ambientLight = m_ambientLightColor;
+        m_ambientLightSaved = false;
         if (CityCamera.Instance != null)
         {
             CityCamera.Instance.IsCameraEnabled = true;

@@ -81,6 +81,7 @@ public class GameScreenHero : MonoBehaviour, IGameResourceUpdate, IGameScreen, I
     private IInventoryInfoProvider m_inventoryInfoProvider;
 
     private Color m_ambientLightColor;
+    private bool m_ambientLightSaved = false;
     private string m_currentHero;
     private CharacterDef.LoadType m_loadType;
     private string m_loadHeroName;
@@ -102,7 +103,11 @@ public class GameScreenHero : MonoBehaviour, IGameResourceUpdate, IGameScreen, I
         }
         // The scene's ambient light is saved here and restored in OnDisable. The screen renders
         // the model against black ambient light while the city camera and HUD are off.
-        m_ambientLightColor = RenderSettings.ambientLight;
+        if (!m_ambientLightSaved)
+        {
+            m_ambientLightColor = RenderSettings.ambientLight;
+            m_ambientLightSaved = true;
+        }
         RenderSettings.ambientLight = Color.black;
         if (CityCamera.Instance != null)
         {
@@ -153,6 +158,7 @@ public class GameScreenHero : MonoBehaviour, IGameResourceUpdate, IGameScreen, I
             m_infoProvider.onHeroLevelUp -= HandleOnHeroLevelUp;
             m_infoProvider.onHeroAbilityUpgraded -= HandleOnHeroAbilityUpgraded;
             m_infoProvider.onHeroExpChanged -= HandleHeroExpChanged;
+            m_infoProvider.onHeroFocus -= HandleOnHeroFocus;
 
             // Clearing the provider makes OnEnable skip its refresh until PassbyObject is set
             // again.
@@ -172,6 +178,7 @@ public class GameScreenHero : MonoBehaviour, IGameResourceUpdate, IGameScreen, I
             HeroViewer.Instance.Hide();
         }
         RenderSettings.ambientLight = m_ambientLightColor;
+        m_ambientLightSaved = false;
         if (CityCamera.Instance != null)
         {
             CityCamera.Instance.IsCameraEnabled = true;
@@ -462,7 +469,7 @@ public class GameScreenHero : MonoBehaviour, IGameResourceUpdate, IGameScreen, I
     void HeroSelectItemMoveLeft(bool isLeft)
     {
         m_isLeft = isLeft;
-        offsetIndex = m_isLeft ? -MoveOffsetLeft : MoveOffsetRight;
+        offsetIndex = m_isLeft ? MoveOffsetLeft : MoveOffsetRight;
     }
 
     void HandleHeroDragSelect(bool isLeft)
