@@ -127,7 +127,7 @@ public class GameScreenHeroCouncil : MonoBehaviour, IGameScreen
 		foreach(var info in m_infoProvider.GetLockedHeroes())
 			ctx.Add(info);
 
-        // New items are added next to the existing children and old ones are never removed here.
+        // Old items are removed from the grid before the new ones are added.
         CreateItems(ctx);
 
         // Waits one frame so the new children are in the hierarchy before filtering and sorting.
@@ -148,6 +148,15 @@ public class GameScreenHeroCouncil : MonoBehaviour, IGameScreen
 	void CreateItems(ICollection<UIHeroCouncilInfo> heroes)
 	{
 		if(gridItems == null) return;
+
+		var root = gridItems.transform;
+		for(int i = root.childCount - 1; i >= 0; i--)
+		{
+			var child = root.GetChild(i);
+			if(child.GetComponent<UIHeroCouncilListItem>() == null) continue;
+			child.parent = null;
+			Destroy(child.gameObject);
+		}
 
 		foreach(var hero in heroes)
 		{

@@ -51,6 +51,38 @@ namespace Tests.Screens
         }
 
         [Fact]
+        public void The_council_refilled_when_a_new_hero_comes_lists_each_hero_once()
+        {
+            using var server = new Server.Connection();
+            Object.Instantiate(Resources.Load<GameObject>("GameUI"));
+            global::Player player = PlayerMgr.Instance.GetLocalPlayer();
+            try
+            {
+                Sheets.ServeHeroes();
+                player.HeroMgr.ClearAllHeros();
+                player.HeroMgr.AddHero(new Hero(new MemHero { id = "knight", level = 1, colorRank = 1, star = 1, state = HeroState.HERO_STATE_READY }), false);
+                ContextUI.SwicthScreenWithDefaultSnapshot("HeroCouncil", false, 0);
+                Transform grid = Object.FindObjectOfType<GameScreenHeroCouncil>().gridItems.transform;
+                server.StepUntil(() => grid.Find("council_item_knight") != null);
+
+                // A new hero refills the list at once, and again a second later, after its announcement.
+                player.HeroMgr.AddHero(new Hero(new MemHero { id = "bandit", level = 1, colorRank = 1, star = 1, state = HeroState.HERO_STATE_READY }));
+                for (int i = 0; i < 75; i++)
+                    Host.Step(0.02f);
+                var names = new List<string>();
+                for (int i = 0; i < grid.childCount; i++)
+                    names.Add(grid.GetChild(i).name);
+                Assert.Single(names, "council_item_knight");
+                Assert.Single(names, "council_item_bandit");
+            }
+            finally
+            {
+                player.HeroMgr.ClearAllHeros();
+                ResourceMgr.ExternalLoader = null;
+            }
+        }
+
+        [Fact]
         public void A_worn_rune_upgraded_from_the_hero_screens_rune_panel_reaches_its_request_through_RuneUpgrade()
         {
             using var server = new Server.Connection();
