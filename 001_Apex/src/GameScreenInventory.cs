@@ -145,8 +145,9 @@ public class GameScreenInventory : MonoBehaviour, IGameScreen
 			case "runes":
 				// The runes tab is enabled only when the provider reports at least one rune. Grid
 				// children are not checked here.
-				ICollection<UIRuneItemInfo> runeItems = m_infoProvider.runeInfoProvider.GetRuneItems(string.Empty);
-				button.isEnabled = runeItems.Count > 0;
+				IRuneInfoProvider runeProvider = m_infoProvider.runeInfoProvider;
+				ICollection<UIRuneItemInfo> runeItems = runeProvider != null ? runeProvider.GetRuneItems(string.Empty) : null;
+				button.isEnabled = runeItems != null && runeItems.Count > 0;
 				return;
 		}
 
@@ -611,7 +612,7 @@ public class GameScreenInventory : MonoBehaviour, IGameScreen
         }    
     }
 
-    void OnEnalbe()
+    void OnEnable()
     {
         SetContent();
     }
