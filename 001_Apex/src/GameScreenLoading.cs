@@ -193,6 +193,7 @@ public class GameScreenLoading : MonoBehaviour, IGameScreen
             // The tween always starts from a fully hidden state, even if a transition out was
             // still running.
             m_tweener.tweenFactor = 0f;
+            CancelInvoke("OnTransitionOutFinished");
             m_tweener.PlayForward();
             // The end callback fires on a timer of the tween duration, not on the tween's own
             // finish event.
