@@ -19,9 +19,9 @@ public class GameScreenManor : MonoBehaviour, IGameResourceUpdate, IGameScreen
     }
     void OnEnable()
     {
-        // Subscribes on every enable, but OnDisable can return early without unsubscribing, so an
-        // enable after such an early return adds the handler a second time and the dialog opens
-        // twice.
+        // Subscribes on every enable; OnDisable can return early without unsubscribing, so any
+        // existing subscription is removed first to keep the handler added only once.
+        PlayerMgr.Instance.GetLocalPlayer().OnPlayerLevelChanged -= HandleOnPlayerLevelChanged;
         PlayerMgr.Instance.GetLocalPlayer().OnPlayerLevelChanged += HandleOnPlayerLevelChanged;
         GameUI.Common.EnableQuestionnaire(true);
     }
