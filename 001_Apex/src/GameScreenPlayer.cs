@@ -416,7 +416,7 @@ public class GameScreenPlayer : UIPlayerInfoPanel, IGameResourceUpdate, IGameScr
         }
         
         Vector3 location    = UIUtility.GetLocaltionPosition(transform,bankItem.transform);                    
-        GameUI.Common.ShowItemTips(gameObject.transform.localPosition , detail);
+        GameUI.Common.ShowItemTips(location , detail);
     }
 
     private void OnBankItemHideTips()
