@@ -38,6 +38,13 @@ public class GameScreenPvpRanking : MonoBehaviour, IGameScreen
         if (btnTips!=null){ EventDelegate.Add(btnTips.onClick, HandleBtnTipsClick); }
         
     }
+    void OnDestroy()
+    {
+        if (m_infoProvider != null)
+        {
+            m_infoProvider.OnRankUpdate   -= HandleRankUpdate;
+        }
+    }
     void HandleBtnTipsClick()
     {
         if (m_infoProvider!=null)
@@ -196,6 +203,7 @@ public class GameScreenPvpRanking : MonoBehaviour, IGameScreen
         {
             // Items the prefab cannot display are removed from the grid and not returned.
             root.RemoveChild(item.transform);
+            NGUITools.Destroy(item);
             return null;
         }
         return rankItem;

@@ -20,6 +20,16 @@ public static class NGUITools
         return mb != null && mb.enabled && mb.gameObject.activeInHierarchy;
     }
 
+    // Takes a game object out of its parent at once, so the parent's layout no longer counts it, and
+    // destroys it at the end of the frame.
+    public static void Destroy(Object obj)
+    {
+        GameObject go = obj as GameObject;
+        if (go != null)
+            go.transform.parent = null;
+        Object.Destroy(obj);
+    }
+
     /// <summary>A new empty object under the parent, on the parent's layer, at the parent's origin.</summary>
     public static GameObject AddChild(GameObject parent)
     {
