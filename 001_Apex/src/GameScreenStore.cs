@@ -189,6 +189,7 @@ public class GameScreenStore : MonoBehaviour, IGameResourceUpdate, IGameScreen
     private void HandleOnItemUpdated(bool refresh)
     {
         var items = m_info.items;
+        var liveIds = new HashSet<string>();
         foreach (var item in items)
         {
             // Items without an id are skipped because the row dictionary is keyed by id.
@@ -196,6 +197,7 @@ public class GameScreenStore : MonoBehaviour, IGameResourceUpdate, IGameScreen
             {
                 continue;
             }
+            liveIds.Add(item.id);
             UIStoreItem itemComp;
             // A destroyed row compares equal to null in Unity, so it is rebuilt instead of reused.
             if (!m_itemDict.TryGetValue(item.id, out itemComp) || itemComp == null)
@@ -207,8 +209,25 @@ public class GameScreenStore : MonoBehaviour, IGameResourceUpdate, IGameScreen
                 itemComp.SetInfo(item, item.currencyType);
             }
         }
-        // Rows whose ids are gone from the list are not removed here; only the empty marker
-        // follows the count.
+        // Rows whose ids are gone from the list are removed, and the empty marker follows the
+        // count.
+        var staleIds = new List<string>();
+        foreach (var kPair in m_itemDict)
+        {
+            if (!liveIds.Contains(kPair.Key))
+            {
+                staleIds.Add(kPair.Key);
+            }
+        }
+        foreach (var staleId in staleIds)
+        {
+            var staleRow = m_itemDict[staleId];
+            if (staleRow != null)
+            {
+                DestroyImmediate(staleRow.gameObject);
+            }
+            m_itemDict.Remove(staleId);
+        }
         SetEmtpyShop(items.Count == 0);
         UpdateRefreshCost();
         UpdateRefreshTime(m_info.autoRefreshTime);
