@@ -154,8 +154,8 @@ public class GameUICommon : MonoBehaviour
         if (buttonOptions != null)
             EventDelegate.Add(buttonOptions.onClick, HandleOnButtonOptionsClick);
         
-		// Subscribed to a static event and never removed in the shown code, so it outlives this
-		// component unless detached elsewhere.
+		// Subscribed to a static event; removed in OnDestroy so it does not outlive this
+		// component.
 		GameUI.OnScreenSwitchEnd += HandleOnScreenSwitchEnd;
 
 		if (panelTutorial != null)
@@ -214,6 +214,11 @@ public class GameUICommon : MonoBehaviour
 			EventDelegate.Add(buttonQuestionnaire.onClick, OnButtonQuestionnaireClick);
 		}
 
+	}
+
+	void OnDestroy()
+	{
+		GameUI.OnScreenSwitchEnd -= HandleOnScreenSwitchEnd;
 	}
 
 	/// <summary>
