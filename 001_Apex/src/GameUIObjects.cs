@@ -649,7 +649,14 @@ public class GameUIObjects: MonoBehaviour
 			// dropped.
 			var req = m_dialogRequests.FindAll(new Predicate<DialogRequest>(c => c.name == dialogName)).GetEnumerator();
 			if(req != null && req.MoveNext())
-				m_dialogRequests.Remove(req.Current);
+			{
+				var target = req.Current;
+				var same = new List<DialogRequest>(m_dialogRequests.FindAll(new Predicate<DialogRequest>(c => c.priority == target.priority)));
+				foreach (var s in same)
+					m_dialogRequests.Remove(s);
+				same.Remove(target);
+				m_dialogRequests.AddMany(same);
+			}
 
 			return;
 		}
@@ -716,7 +723,14 @@ public class GameUIObjects: MonoBehaviour
 	
 	bool PopDialogStack(DialogCfg dialog)
 	{
-		return m_dialogStack.Remove(dialog);
+		var same = new List<DialogCfg>(m_dialogStack.FindAll(new Predicate<DialogCfg>(c => c.priority == dialog.priority)));
+		if(!same.Remove(dialog))
+			return false;
+		foreach (var s in same)
+			m_dialogStack.Remove(s);
+		m_dialogStack.Remove(dialog);
+		m_dialogStack.AddMany(same);
+		return true;
 	}
 	
 	int PeekDialogRequest()

@@ -31,6 +31,12 @@ namespace Wintellect.PowerCollections
             m_items.Insert(lo, item);
         }
 
+        public void AddMany(IEnumerable<T> items)
+        {
+            foreach (T item in items)
+                Add(item);
+        }
+
         public bool Contains(T item)
         {
             return FirstEqual(item) >= 0;
