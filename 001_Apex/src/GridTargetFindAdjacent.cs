@@ -95,8 +95,8 @@ public class GridTargetFindAdjacent : GridTargetProcess
 				if (targetAI == null
 					|| rowDelta <  closestRowDelta
 					|| (rowDelta == closestRowDelta && colDelta <  closestColDelta)
-					|| (rowDelta == closestRowDelta && colDelta == closestColDelta && adjacent.MyArmy.Stats.Speed > requesterAI.MyArmy.Stats.Speed)
-					|| (rowDelta == closestRowDelta && colDelta == closestColDelta && adjacent.MyArmy.Stats.Speed == requesterAI.MyArmy.Stats.Speed && adjacent.MyArmy.Stats.PhysicalDef < requesterAI.MyArmy.Stats.PhysicalDef))
+					|| (rowDelta == closestRowDelta && colDelta == closestColDelta && adjacent.MyArmy.Stats.Speed > targetAI.MyArmy.Stats.Speed)
+					|| (rowDelta == closestRowDelta && colDelta == closestColDelta && adjacent.MyArmy.Stats.Speed == targetAI.MyArmy.Stats.Speed && adjacent.MyArmy.Stats.PhysicalDef < targetAI.MyArmy.Stats.PhysicalDef))
 				{
 					targetAI = adjacent;
 					closestRowDelta = rowDelta;
