@@ -58,6 +58,7 @@ public class GridTargetFindFacing : GridTargetProcess
 	private ArmyAI GetCloestFacers(ArmyAI army)
 	{
 		ArmyAI target = null;
+		ArmyAI nearest = null;
 		foreach (ArmyAI otherArmy in m_allUnits)
 		{
 			if (otherArmy == army)
@@ -79,9 +80,10 @@ public class GridTargetFindFacing : GridTargetProcess
 					// Keeps the lowest-column enemy in the row. If that enemy's slot 1 is taken,
 					// the target is cleared, but a later enemy at a lower column can still replace
 					// it.
-					if (target == null
-						|| otherArmy.MyArmy.DeployColumn < target.MyArmy.DeployColumn)
+					if (nearest == null
+						|| otherArmy.MyArmy.DeployColumn < nearest.MyArmy.DeployColumn)
 					{
+						nearest = otherArmy;
 						if (myMatchMaker.IsSlotOpen(otherArmy, 1))
 						{
 							target = otherArmy;
