@@ -77,8 +77,8 @@ public class GridTargetFindRanged : GridTargetProcess
 			if (targetAI == null
 				|| rowDelta <  closestRowDelta
 				|| (rowDelta == closestRowDelta && colDelta <  closestColDelta)
-				|| (rowDelta == closestRowDelta && colDelta == closestColDelta && otherArmy.MyArmy.Stats.Speed > army.MyArmy.Stats.Speed)
-				|| (rowDelta == closestRowDelta && colDelta == closestColDelta && otherArmy.MyArmy.Stats.Speed == army.MyArmy.Stats.Speed && otherArmy.MyArmy.Stats.PhysicalDef < army.MyArmy.Stats.PhysicalDef))
+				|| (rowDelta == closestRowDelta && colDelta == closestColDelta && otherArmy.MyArmy.Stats.Speed > targetAI.MyArmy.Stats.Speed)
+				|| (rowDelta == closestRowDelta && colDelta == closestColDelta && otherArmy.MyArmy.Stats.Speed == targetAI.MyArmy.Stats.Speed && otherArmy.MyArmy.Stats.PhysicalDef < targetAI.MyArmy.Stats.PhysicalDef))
 			{
 				targetAI = otherArmy;
 				closestRowDelta = rowDelta;
