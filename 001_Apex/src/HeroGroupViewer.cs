@@ -322,15 +322,19 @@ public class HeroGroupViewer : MonoBehaviour, IDisableObfuscation
             s_visibleSlots[ visibleSlotIndex ] = info;
         }
 
-        int columnCount = 0;
+        int minCol = GRID_COL_MAX;
+        int maxCol = -1;
         for ( int i=0; i<s_columns.Length; ++i )
         {
             if ( s_columns[ i ].Count > 0 )
-                ++columnCount;
+            {
+                minCol = Mathf.Min( minCol, i );
+                maxCol = i;
+            }
         }
-        // Centers the used columns: with 3 columns the offsets are -1, 0, 1; with 2 they are -0.5,
-        // 0.5.
-        float offsetC = (columnCount-1) * -0.5f;
+        // Centers the used columns on their span: columns 0 to 2 get offsets -1, 0, 1; columns 1
+        // and 2 get -0.5, 0.5; column 1 alone gets 0.
+        float offsetC = (minCol + maxCol) * -0.5f;
         // Centers heroes along x in slot order: with 4 heroes the offset is -1.5, so the counters
         // 0..3 give -1.5..1.5.
         float offsetR = 0.5f - (infos.Length / 2f);
