@@ -57,9 +57,12 @@ public class HeroPaperDoll : MonoBehaviour {
                 m_hero.transform.localPosition = Vector3.zero;
                 // The camera position is flattened to y = 0 so the hero turns only about its
                 // vertical axis toward the camera.
-                Vector3 cameraForward = m_camera.transform.position;
-                cameraForward.y = 0.0f;
-                m_hero.transform.LookAt(cameraForward);
+                if (m_camera != null)
+                {
+                    Vector3 cameraForward = m_camera.transform.position;
+                    cameraForward.y = 0.0f;
+                    m_hero.transform.LookAt(cameraForward);
+                }
             }
         }
     }
