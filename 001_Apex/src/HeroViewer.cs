@@ -149,6 +149,10 @@ public class HeroViewer : ModelViewer
                 LoadSummonedHero(name);
             }
         }
+        else
+        {
+            m_isStatue = false;
+        }
         m_triggerEmoteSummonedTime = 0;
         CharacterDef.Info info = CharacterDef.GetInfo(name);
         if (info != null)
