@@ -80,7 +80,7 @@ public class HeroViewerLoadHelper
     {
         // Returns false without reloading or calling the new callback when the same name and type
         // are in flight or ready.
-        if ((m_model != null)
+        if (((m_model != null) || (m_state == HeroLoadHelperState.Loading))
             && (m_modelName == name)
             && (m_modelLoadType == loadType)
             && ((m_state == HeroLoadHelperState.Loaded) || (m_state == HeroLoadHelperState.Loading)))
@@ -272,7 +272,7 @@ public class HeroViewerStage : MonoBehaviour
 
         m_loadingName = newHero;
 
-        GameObject loadGameObj = CharacterLoader.BeginLoad(name, loadType, OnLoad, null, false);
+        GameObject loadGameObj = CharacterLoader.BeginLoad(name, loadType, OnLoad, newHero, false);
         if (loadGameObj == null)
         {
             m_loadingName = null;
@@ -281,6 +281,14 @@ public class HeroViewerStage : MonoBehaviour
 
     private void OnLoad(GameObject obj, object userData)
     {
+        if ((userData as string) != m_loadingName)
+        {
+            // A newer request replaced this one; the finished object is not shown.
+            if (obj != null)
+                UnityEngine.Object.Destroy(obj);
+            return;
+        }
+
         if (obj == null)
         {
             m_loadingName = null;
