@@ -223,6 +223,10 @@ public class ItemsSnapshot : IInventoryInfoProvider, IInventoryManagerInfo, IDis
         else
         {
             var info = _player.GetRune(Int32.Parse(id.Replace(RUNE_URL_PREFIX, string.Empty)));
+            if (info == null)
+            {
+                return null;
+            }
             var rune = RuneMgr.GetSetDef(info.setSerial);
             obj = new UIInventoryItemDetail
             {
@@ -483,6 +487,11 @@ public class ItemsSnapshot : IInventoryInfoProvider, IInventoryManagerInfo, IDis
     {
         var itemInfo = ItemMgr.GetInfo(id);
         if (itemInfo == null || string.IsNullOrEmpty(target))
+        {
+            return false;
+        }
+        var ownedItem = _player.GetItem(id);
+        if (ownedItem == null || ownedItem.number < 1)
         {
             return false;
         }

@@ -93,6 +93,36 @@ namespace Tests.Heroes
         }
 
         [Fact]
+        public void An_experience_item_the_player_has_none_of_gives_no_experience()
+        {
+            Game.Boot();
+            global::Player player = PlayerMgr.Instance.GetLocalPlayer();
+            int level = player.level;
+            try
+            {
+                // An item worth 50 XP, levels of 100 XP each, and a level 5 player owning the knight at
+                // 0 XP and none of the item.
+                Sheets.Serve(Sheets.Sheet("Item.csv", new[] { "ID", "exp" }, new[] { "Items", "xp_potion", "50" }),
+                             Sheets.Sheet("HeroXp", new[] { "level", "ship_exp" }, Enumerable.Range(1, 9).Select(l => new[] { "Xp", l.ToString(), "100" }).ToArray()));
+                ItemMgr.Init();
+                HeroMgr.Init();
+                player.level = 5;
+                player.SetItems(new List<PropertyItem>());
+                player.HeroMgr.ClearAllHeros();
+                player.HeroMgr.AddHero(new Hero(new MemHero { id = "knight", level = 1, colorRank = 1, star = 1 }), false);
+
+                Assert.False(ItemsSnapshot.Instance.UseInventoryItem("xp_potion", "knight"));
+                Assert.Equal(0, player.HeroMgr.GetHero("knight").info.exp);
+            }
+            finally
+            {
+                player.level = level;
+                player.HeroMgr.ClearAllHeros();
+                ResourceMgr.ExternalLoader = null;
+            }
+        }
+
+        [Fact]
         public void A_worn_rune_the_server_powers_up_is_replaced_on_its_hero_and_announced()
         {
             Game.Boot();
