@@ -36,6 +36,17 @@ public class LORBEVEL_TimeControlEventsExample : MonoBehaviour
 		}
 	}
 
+	void OnDestroy ()
+	{
+		if (TimeGroupController != null)
+		{
+			TimeGroupController.OnGroupPause			-= OnGroupPause;
+			TimeGroupController.OnGroupSlowDown			-= OnGroupSlowDown;
+			TimeGroupController.OnGroupSpeedUp			-= OnGroupSpeedUp;
+			TimeGroupController.OnGroupResume			-= OnGroupResume;
+		}
+	}
+
 	void OnGroupPause (LORBEVEL_InternalTimedClass lorbevelTimedClass)
 	{
 		// BannerPlane must be assigned before any group event fires.
