@@ -38,6 +38,17 @@ public class LORBEVEL_TimeControlTrailRendererExample : MonoBehaviour
 			TimeGroupController.OnGroupResume			+= OnGroupResume;
 		}
 	}
+
+	void OnDestroy ()
+	{
+		if (TimeGroupController != null)
+		{
+			TimeGroupController.OnGroupPause			-= OnGroupPause;
+			TimeGroupController.OnGroupSlowDown			-= OnGroupSlowDown;
+			TimeGroupController.OnGroupSpeedUp			-= OnGroupSpeedUp;
+			TimeGroupController.OnGroupResume			-= OnGroupResume;
+		}
+	}
 	
 	#endregion
 	
