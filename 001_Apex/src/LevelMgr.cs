@@ -59,6 +59,8 @@ public class LevelMgr : MonoBehaviour, ITask
 
 	private ITask m_postLoadTask = null;
 	private bool m_waitingForPostLoadTask = false;
+	// Counts the loads begun, so a coroutine knows when a newer load has taken over.
+	private int m_loadCount = 0;
 
 	
 
@@ -144,6 +146,7 @@ public class LevelMgr : MonoBehaviour, ITask
 		}
 
 		m_loading = true;
+		m_loadCount++;
 
 		m_processedProgress = 0;
 		m_stepTotalProgress = 1;
@@ -165,6 +168,7 @@ public class LevelMgr : MonoBehaviour, ITask
 
 	IEnumerator _LoadLevelAsync( string levelName, LevelLoadedHandler onLoaded )
 	{
+		int load = m_loadCount;
         float beginTime = DebugUtility.Now;
         string content = j.FormFactory.ListBuilder(103969) + levelName;
 
@@ -339,10 +343,16 @@ public class LevelMgr : MonoBehaviour, ITask
 		float postLoadBeginTime = DebugUtility.Now;
 		
 		// A post-load task that reports no progress is not waited for; one whose progress never
-		// reaches 1 keeps this coroutine waiting.
-		while( m_postLoadTask != null && m_postLoadTask.TaskHasProgress && ( m_postLoadTask.TaskProgress < 1.0f ) )
+		// reaches 1 keeps this coroutine waiting until another load begins.
+		while( load == m_loadCount && m_postLoadTask != null && m_postLoadTask.TaskHasProgress && ( m_postLoadTask.TaskProgress < 1.0f ) )
 		{
 			yield return new WaitForEndOfFrame(); 
+		}
+
+		// A load begun meanwhile (from onLoaded, say) owns the post-load task and the end.
+		if( load != m_loadCount )
+		{
+			yield break;
 		}
 		
 		m_postLoadTask = null;
