@@ -94,9 +94,8 @@ public class LogReflector : MonoBehaviour
 		// next send.
 		if( !m_messageSent )
 		{
-			// Needs more than 1.0 in the allowance, so a configured rate of 1 per minute can never
-			// send.
-			if (m_queue.Count > 0 && m_throttleCount > 1.0f)
+			// Needs at least 1.0 in the allowance before a message can be sent.
+			if (m_queue.Count > 0 && m_throttleCount >= 1.0f)
 			{
 				m_messageSent = true;
 
