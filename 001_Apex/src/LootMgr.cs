@@ -55,9 +55,8 @@ public class LootMgr : MonoBehaviour
 
 				ResLootInfo nameInfo = null;
 				string loot_drop = sheet.GetValue(category, "loot_drop", i, string.Empty);
-				// If the drop name is already a loaded table, the table is nested in place of an
-				// end node. Tables defined later stay plain nodes and are resolved lazily at query
-				// time.
+				// Every drop is stored as a plain node carrying the row's weight and count. Drops
+				// that name a table are resolved lazily at query time.
 				if (!s_resLootInfos.TryGetValue(loot_drop, out nameInfo))
 				{
 					ResEndNode node = new ResEndNode();
@@ -68,7 +67,11 @@ public class LootMgr : MonoBehaviour
 				}
 				else
 				{
-					info.drops.Add(nameInfo);
+					ResEndNode node = new ResEndNode();
+					node.name = nameInfo.name;
+					node.count = sheet.GetInt(category, "count", i, 0);
+					node.weight = sheet.GetInt(category, "weight", i, 0);
+					info.drops.Add(node);
 				}
 			}
 		}
@@ -98,9 +101,8 @@ public class LootMgr : MonoBehaviour
 				}
 				else
 				{
-					// This caches the resolved table in the drops list, so later lookups skip the
-					// name search. A table that reaches itself recurses without end.
-					info.drops[i] = itemInfo;
+					// The table is resolved by name on each lookup, so the node keeps its own
+					// weight and count. A table that reaches itself recurses without end.
 				}
 			}
 			GetPossibleLootItems(itemInfo.name, items);
