@@ -237,8 +237,9 @@ public class ManorMgr : MonoBehaviour, IClientState, ITask, ICancelable, ICityIn
         // Allows the free-chest effect only after the manor scene has loaded; the flag is cleared
         // when the game mode leaves MANOR.
         m_cityTagForFx = true;
-        // Adds another subscription every time a level finishes loading, so the handler can be
-        // attached more than once.
+        // The handler is removed before it is added so that repeated level loads never subscribe
+        // it twice.
+        ClientControl.Instance.onGameModeChanged -= HandleGameModeChangedForFx;
         ClientControl.Instance.onGameModeChanged += HandleGameModeChangedForFx;
     }
 
@@ -523,7 +524,7 @@ public class ManorMgr : MonoBehaviour, IClientState, ITask, ICancelable, ICityIn
         if (bi != null)
         {
             // Looks one fortress rating ahead and lists only towers that are newly unlocked at
-            // that rating or that have reached at least one upgrade threshold.
+            // that rating or that reach an upgrade threshold at that rating.
             int rating = bi.rating + 1;
 
             foreach (var s in s_shootingTowerDef.Values)
@@ -544,9 +545,11 @@ public class ManorMgr : MonoBehaviour, IClientState, ITask, ICancelable, ICityIn
                     if (rating >= l)
                     {
                         ut.level += 1;
-                        // isUpgrade is set by any threshold at or below the next rating, including
-                        // thresholds already reached at the current rating.
-                        ut.isUpgrade = true;
+                        // isUpgrade is set only by a threshold first reached at the next rating.
+                        if (l == rating)
+                        {
+                            ut.isUpgrade = true;
+                        }
                     }
                 }
                 ut.icon = s.icon;
