@@ -94,6 +94,7 @@ public class ManorUnitMgr : MonoBehaviour
             // The raw cell text is kept for the duplicate log so the bad row can be found in the
             // sheet.
             UnitType realType = GlobalConfig.ParseContainEnum<UnitType>(type);
+            displayInfo.type = realType;
 
             displayInfo.displayNameTag = spreadSheet.GetValue(tab, j.FormFactory.ListBuilder(52288), rowIndex, string.Empty);
             displayInfo.displayDescTag = spreadSheet.GetValue(tab, j.FormFactory.ListBuilder(76319), rowIndex, string.Empty);
