@@ -69,7 +69,7 @@ public class MaterialModifierMgr : MonoBehaviour
 		int layer = base.gameObject.layer;
 		Renderer[] componentsInChildren = GetComponentsInChildren<Renderer> ();
 		foreach (Renderer renderer in componentsInChildren) {
-			bool flag2 = renderer.gameObject.layer != layer;
+			bool flag2 = renderer.gameObject.layer != layer || renderer == component;
 			if (!flag2) {
 				list.Add (renderer);
 			}
