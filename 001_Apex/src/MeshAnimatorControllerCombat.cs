@@ -263,7 +263,8 @@ public class MeshAnimatorControllerCombat : MeshAnimatorController
     void OnEnterLocomotion(string previousState) 
     {
         MeshAnimation locoAnimCurrent = GetCombatMove(GetFloat(j.FormFactory.ListBuilder(33018)));
-        m_animator.Play((locoAnimCurrent.name));
+        if (locoAnimCurrent != null)
+            m_animator.Play((locoAnimCurrent.name));
     }
 
     void OnUpdateLocomotion()
@@ -288,7 +289,7 @@ public class MeshAnimatorControllerCombat : MeshAnimatorController
         // The speed parameter can change while moving; the clip is only restarted when the speed
         // band maps to a different clip.
         MeshAnimation locoAnimCurrent = GetCombatMove(GetFloat(j.FormFactory.ListBuilder(33018)));
-        if (m_animator.currentAnimation != locoAnimCurrent)
+        if (locoAnimCurrent != null && m_animator.currentAnimation != locoAnimCurrent)
         {
             m_animator.Play((locoAnimCurrent.name));
         }
