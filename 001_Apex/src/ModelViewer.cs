@@ -111,9 +111,11 @@ public class ModelViewer : MonoBehaviour
         m_viewport = stageCamera.GetComponent<UIViewport>();
         m_viewport.sourceCamera = UICamera.mainCamera;
 
-        // Camera offsets in a configuration are added to this base position, not to the current
-        // one.
+        // A configuration's camera offset and rotation apply to these base values, not to the
+        // current ones; a field of view of zero or less keeps the base one.
         m_originalCameraOffset = stageCamera.transform.localPosition;
+        m_originalCameraRotation = stageCamera.transform.localRotation;
+        m_originalCameraFOV = stageCamera.fieldOfView;
 
         // The light should only illuminate the geometry within the layer the ModelViewer resides in
         if (stageLight != null && forceStageLightCullingMask)
@@ -270,6 +272,8 @@ public class ModelViewer : MonoBehaviour
     protected void ApplyViewerConfiguration(ViewerConfiguration cfg)
     {
         stageCamera.transform.localPosition = m_originalCameraOffset + cfg.cameraOffset;
+        stageCamera.transform.localRotation = m_originalCameraRotation * cfg.cameraRotation;
+        stageCamera.fieldOfView = (cfg.cameraFieldOfView <= 0f) ? m_originalCameraFOV : cfg.cameraFieldOfView;
         // Rotation is added to the current one, so callers reset rotation first, as
         // ReapplyViewerConfiguration and OnHeroLoadComplete do.
         Rotate(cfg.rotateAngle);
@@ -283,6 +287,8 @@ public class ModelViewer : MonoBehaviour
     private UIViewport m_viewport;
     private float m_originalShadowDistance; // Used to preserve a quality setting
     private Vector3 m_originalCameraOffset;
+    private Quaternion m_originalCameraRotation;
+    private float m_originalCameraFOV;
 
     protected GameObject m_model = null;
 
