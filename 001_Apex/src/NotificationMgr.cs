@@ -240,12 +240,11 @@ public static class NotificationMgr
         int playerCurrentTickets = player.GetResource(ResourceType.ResPvpTicket);
         int playerMaxTickets = PlayerMgr.Instance.GetResourceLimit(ResourceType.ResPvpTicket);;
         int ticketProductRate = GameCore.Configuration.GetInt("PvpTicketProductRate", 0);
-        // A rate of zero, which is also the default when the setting is missing, means no reminder
-        // and avoids dividing by zero.
+        // A rate of zero, which is also the default when the setting is missing, means no reminder.
         if(ticketProductRate > 0)
         {
             int ticketDifference = playerMaxTickets - playerCurrentTickets;
-            int timeToFill = ticketDifference / ticketProductRate;
+            int timeToFill = ticketDifference * ticketProductRate;
             // As with food, waits under 30 minutes, including an already full stock, post nothing.
             if(timeToFill >= 30 * 60)
             {
