@@ -134,6 +134,8 @@ public class OMeshAnimator : MeshAnimator
         // Set to the last index when a looping clip wraps, so frame events are fired for the tail
         // of the clip and then the start.
         int prevRollingOverFrame = -1;
+        // Set when a clip played backwards wraps from its start to its end.
+        bool reverseWrap = false;
 
         // end loop
         if (currentFrame >= maxLength)
@@ -180,6 +182,7 @@ public class OMeshAnimator : MeshAnimator
             if (clip.wrapMode == WrapMode.Loop || clip.wrapMode == WrapMode.PingPong)
             {
                 currentFrame = maxLength + currentFrame;
+                reverseWrap = true;
 
                 if (currentFrame < 0)
                     currentFrame = 0;
@@ -206,7 +209,13 @@ public class OMeshAnimator : MeshAnimator
 
         if (eventReciever)
         {
-            if (prevRollingOverFrame >= 0)
+            if (reverseWrap)
+            {
+                if (previousFrame > 0)
+                    handleFrameEvents(clip, previousFrame - 1, 0);
+                handleFrameEvents(clip, maxLength - 1, currentFrame);
+            }
+            else if (prevRollingOverFrame >= 0)
             {
                 if (previousFrame < maxLength - 1)
                     handleFrameEvents(clip, previousFrame + 1, maxLength - 1);
@@ -215,7 +224,7 @@ public class OMeshAnimator : MeshAnimator
                     handleFrameEvents(clip, 0, currentFrame);
             }
             else
-                handleFrameEvents(clip, previousFrame + 1, currentFrame);
+                handleFrameEvents(clip, currentFrame < previousFrame ? previousFrame - 1 : previousFrame + 1, currentFrame);
         }
     }
 
