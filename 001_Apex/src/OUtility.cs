@@ -359,6 +359,7 @@ public static class OUtility
 	private const float TERRAIN_SAMPLE_HEIGHT_DISTANCE = 100f;
 	private const float TERRAIN_HEIGHT_INVALID = -100f;
 	private static int TERRAIN_LAYER = -1;
+	private static bool s_terrainLayerUseGrid = false;
 	private static float s_cachedTerrainHeight = TERRAIN_HEIGHT_INVALID;
 
 	/// <summary>
@@ -373,8 +374,9 @@ public static class OUtility
 		}
 
 		// cache terrain layer bit value for later use
-		if(TERRAIN_LAYER == -1)
+		if(TERRAIN_LAYER == -1 || s_terrainLayerUseGrid != useGrid)
 		{
+			s_terrainLayerUseGrid = useGrid;
 			if (useGrid)
 			{
 				TERRAIN_LAYER = 1 << LayerMask.NameToLayer("Path Grid");
@@ -437,7 +439,7 @@ public static class OUtility
 		Vector3 start2End = lineEnd - lineStart;
 		float lineLength = start2End.sqrMagnitude;
 
-		float dot = Vector2.Dot(start2Point, start2End);
+		float dot = Vector3.Dot(start2Point, start2End);
 
 		// t is the projection as a fraction of the segment length; values outside 0..1 clamp to
 		// the ends.
