@@ -166,7 +166,7 @@ public class ObjectCache
     }
     
     /// <summary>
-    /// Removes from m_storage only; callers that evict have already taken the key out of m_LRU.
+    /// Removes from m_storage and m_LRU; callers that evict have already taken the key out of m_LRU.
     /// </summary>
     public void Remove(string path)
     {
@@ -177,6 +177,7 @@ public class ObjectCache
         }
         
         bool didit = m_storage.Remove(path);
+        m_LRU.Remove(path);
 
         _UnloadOne(path, killed);
     }
@@ -193,8 +194,8 @@ public class ObjectCache
         }
         
         foreach( var removePath in removeList ){
-            // Direct removals leave the path in m_LRU, so it still counts toward the limit until
-            // it reaches the front and is evicted.
+            // Direct removals also take the path out of m_LRU, so it no longer counts toward the
+            // limit.
             this.Remove( removePath );
         }
     }
