@@ -73,9 +73,8 @@ public class OrbitCamera : MonoBehaviour
 
                 if (orbitYEnabled && dragDelta.y != 0)
                 {
-                    // Vertical drags tilt around the world X axis through the target, not around
-                    // the camera's own right axis.
-                    transform.RotateAround(target.position, new Vector3(1, 0, 0), dragDelta.y * orbitScale);
+                    // Vertical drags tilt around the camera's own right axis through the target.
+                    transform.RotateAround(target.position, transform.right, dragDelta.y * orbitScale);
                 }
             }
         }
