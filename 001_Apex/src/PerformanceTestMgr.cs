@@ -178,8 +178,8 @@ public class PerformanceTestMgr : MonoBehaviour
 	{
 		for (int i = 0; i < count; i++)
 		{
-			// Destroy is deferred until frame end, so childCount stays unchanged within this loop
-			// and the same child may be picked twice.
+			// Destroy is deferred until frame end, but each picked child is detached first, so
+			// childCount drops within this loop and no child is picked twice.
 			DestroyRandomChild(root);
 		}
 	}
@@ -197,6 +197,7 @@ public class PerformanceTestMgr : MonoBehaviour
 			return;
 		}
 
+		child.parent = null;
 		Destroy(child.gameObject);
 	}
 
