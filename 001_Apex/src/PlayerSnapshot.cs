@@ -858,8 +858,8 @@ public partial class PlayerSnapshot : ISnapshotState, IHeroInfoProvider, IPlayer
     #region HERO_ACTIONS
     /// <summary>
     /// Evolution is applied locally first, by spending shards and adding one star, and then sent to
-    /// the server. Heroes at 5 stars or above are refused. A shard shortage is only logged, yet the
-    /// method still returns true.
+    /// the server. Heroes at 5 stars or above are refused. A shard shortage is logged and the
+    /// method returns false.
     /// </summary>
     public bool EvolveHero()
     {
@@ -894,6 +894,7 @@ public partial class PlayerSnapshot : ISnapshotState, IHeroInfoProvider, IPlayer
             else
             {
                 Debug.LogError(ConstStringTable.GetString(ConstIDs.HEROSHARD_SHORT));
+                return false;
             }
         }
         else
@@ -1028,7 +1029,7 @@ public partial class PlayerSnapshot : ISnapshotState, IHeroInfoProvider, IPlayer
             return null;
         }
 
-        var hero = this._heroMgr.GetHero(this.m_heroRosters[m_currIndex], true);
+        var hero = _player.HeroMgr.GetHero(this.m_heroRosters[m_currIndex], true);
 
         UIHeroAbilityInfo ability = SnapshotUtility.CreatAbilityInfo(hero, index);
 
@@ -1038,8 +1039,7 @@ public partial class PlayerSnapshot : ISnapshotState, IHeroInfoProvider, IPlayer
 
     public bool UpgradeAbility(string id)
     {
-        // The ability level is read before the index is validated, so an index outside
-        // abilityLevels throws before the range check below runs.
+        // The index is validated by the range check below before the ability level is read.
         int heroAbilityIndex = int.Parse(id);
 
         if (this.m_heroRosters == null || this.m_currIndex < 0 || this.m_currIndex >= this.m_heroRosters.Count)
@@ -1056,7 +1056,6 @@ public partial class PlayerSnapshot : ISnapshotState, IHeroInfoProvider, IPlayer
 
         HeroMgr heroMgr = _player.HeroMgr;
         Hero heroProp = new Hero(hero.info);
-        int abilityCurrentLevel = heroProp.info.abilityLevels[heroAbilityIndex];
         if (heroAbilityIndex < 1 ||
             heroAbilityIndex >= HeroDef.HERO_ABILITY_SLOT_NUMBER ||
             String.IsNullOrEmpty(heroProp.Def.ability[heroAbilityIndex]))
@@ -1064,6 +1063,7 @@ public partial class PlayerSnapshot : ISnapshotState, IHeroInfoProvider, IPlayer
             Debug.LogError(ConstStringTable.GetString(ConstIDs.INVALID_ABILITY_INDEX) + heroAbilityIndex);
             return false;
         }
+        int abilityCurrentLevel = heroProp.info.abilityLevels[heroAbilityIndex];
 
         // The cost comes from the definition of the next level. When that level has no definition,
         // it is treated as past the cap.

@@ -59,6 +59,28 @@ namespace Tests.Heroes
         }
 
         [Fact]
+        public void The_hero_temple_s_screen_shows_a_hero_s_ability()
+        {
+            Game.Boot();
+            try
+            {
+                Sheets.ServeHeroes();
+                Tests.Combat.AbilityDataTests.LoadCombatData(System.IO.Path.Combine(Game.Folder(), "Resources"));
+                var knight = new MemHero { id = "knight", level = 3, colorRank = 1, star = 1, state = HeroState.HERO_STATE_READY, abilityLevels = { 2 } };
+                // The hero temple opens the hero screen over a temporary snapshot (BuildingBehavior).
+                var screen = new PlayerSnapshot(PlayerWith(knight, "stone_knight", 0));
+                screen.GetAllHeroInfo();
+                UIHeroAbilityInfo ability = screen.GetAbilityInfo("0");
+                Assert.Equal("BasicMelee", ability.name);
+                Assert.Equal(2, ability.level);
+            }
+            finally
+            {
+                ResourceMgr.ExternalLoader = null;
+            }
+        }
+
+        [Fact]
         public void A_star_up_reports_the_power_the_new_star_gives()
         {
             Game.Boot();
