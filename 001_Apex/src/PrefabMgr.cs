@@ -41,11 +41,21 @@ public partial class PrefabMgr : MonoBehaviour {
 					string assetName = string.Empty;
 
 				
-					// Entries whose object is gone are logged and removed under an empty name, so
-					// their dictionary key stays behind.
+					// Entries whose object is gone are removed under the key they were stored with.
 					if(asset.m_object != null)
 					{
 						assetName = asset.m_object.name;
+					}
+					else
+					{
+						foreach( KeyValuePair<string, LoadedAsset> pair in m_loadedGameObjectDictionary )
+						{
+							if( pair.Value == asset )
+							{
+								assetName = pair.Key;
+								break;
+							}
+						}
 					}
 					
 					if( asset.m_www != null )
