@@ -13,7 +13,7 @@ public class ProfanityMgr : MonoBehaviour {
     private const string auth_key = "YOUR_AUTH_KEY";
     private const string app_id = "YOUR_APP_ID";
 
-    private static readonly Regex PROFANITY_PARTTEN = new Regex("\"err_code\":(\\d{1,}).*?\"filter_text\":\"(.*?)\"");
+    private static readonly Regex PROFANITY_PARTTEN = new Regex("\"err_code\":(\\d{1,}).*?\"filter_text\":\"((?:[^\"\\\\]|\\\\.)*)\"");
     
     private static ProfanityMgr s_instance;
     public static ProfanityMgr Instance {
@@ -35,11 +35,12 @@ public class ProfanityMgr : MonoBehaviour {
     private string Authorization(string content, string key) {
         var encoding = new UTF8Encoding();
         var keyByte = encoding.GetBytes(key);
-        var hmacsha256 = new HMACSHA256(keyByte);
-        var messageBytes = encoding.GetBytes(content);
-        byte[] hash = hmacsha256.ComputeHash(messageBytes);
-        var result = Convert.ToBase64String(hash);
-        return result;
+        using (var hmacsha256 = new HMACSHA256(keyByte)) {
+            var messageBytes = encoding.GetBytes(content);
+            byte[] hash = hmacsha256.ComputeHash(messageBytes);
+            var result = Convert.ToBase64String(hash);
+            return result;
+        }
     }
 
     private string Authorization(string content) {
@@ -76,20 +77,20 @@ public class ProfanityMgr : MonoBehaviour {
 
         if (request.error != null) {
             Debug.LogWarning("request 获取失败, err:" + request.error);
-            handle(false, content, handlerID);
+            handle(true, content, handlerID);
             request.Dispose();
         } else {
             Match match = PROFANITY_PARTTEN.Match(request.text);
             if (!match.Success || match.Groups.Count < 2) {
                 Debug.LogWarning("请求结果返回错误格式, 缺少必要参数, rsp:");
-                handle(false, content, handlerID);
+                handle(true, content, handlerID);
                 request.Dispose();
             } else {
                 int errorCode = int.Parse(match.Groups[1].Value);
-                string filterResult = match.Groups[2].Value;
+                string filterResult = Regex.Unescape(match.Groups[2].Value);
                 if (errorCode != 0) {
                     Debug.LogWarning("请求结果返回错误错误, err_code:" + filterResult);
-                    handle(false, content, handlerID);
+                    handle(true, content, handlerID);
                     request.Dispose();
                 } else {
                     Debug.Log("请求时间: " + (Time.time - startTime));
