@@ -18,10 +18,9 @@ public class PropertyFile
 
 	public static Dictionary<string, string> ReadString(string content)
 	{
-		// Lines without '=' throw on rootValue[1], duplicate keys make ToDictionary throw, and
-		// text after a second '=' is dropped.
+		// Lines without '=' throw on rootValue[1], and duplicate keys make ToDictionary throw.
 		return content.Split(new string[] { "\r\n", "\r", "\n" }, System.StringSplitOptions.RemoveEmptyEntries)
-			.Select(rootValue => rootValue.Split(new char[] { '=' }))
+			.Select(rootValue => rootValue.Split(new char[] { '=' }, 2))
 			.ToDictionary(rootValue => rootValue[0], rootValue => rootValue[1]);
 	}
 
@@ -39,7 +38,7 @@ public class PropertyFile
 		StringBuilder sb = new StringBuilder ();
 		foreach (KeyValuePair<string, string> item in dict)
 		{
-			// Each entry ends with CRLF; a value holding '=' or a newline does not read back the
+			// Each entry ends with CRLF; a value holding a newline does not read back the
 			// same.
 			sb.AppendFormat ("{0}={1}{2}", item.Key, item.Value, rootValues);
 		}
