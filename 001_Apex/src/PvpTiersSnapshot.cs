@@ -16,8 +16,14 @@ public class PvpTiersSnapshot : IPvpRankInfoProvider
         if (pvpBuilding != null)
         {
             // PvP 主界面前置, 设置离开时停止监听.
+            if (listeningSnapshot != null)
+            {
+                PvpMgr.onPvpLeaderBoardResponse -= listeningSnapshot.LeaderboardNotification;
+            }
+
             PvpMgr.onPvpLeaderBoardResponse -= LeaderboardNotification;
             PvpMgr.onPvpLeaderBoardResponse += LeaderboardNotification;
+            listeningSnapshot = this;
             PlayerMessage.SendPvpLeaderBoardReq();
         }
 
@@ -209,4 +215,9 @@ public class PvpTiersSnapshot : IPvpRankInfoProvider
     /// 界面跳转.
     /// </summary>
     private string screenEnter = string.Empty;
+
+    /// <summary>
+    /// The snapshot currently listening for leaderboard responses.
+    /// </summary>
+    private static PvpTiersSnapshot listeningSnapshot;
 }
