@@ -36,6 +36,14 @@ public class RealmEmblemPulse : MonoBehaviour, IDisableObfuscation
         Reset();
     }
 
+    void OnDestroy()
+    {
+        if (m_emblemMat != null)
+        {
+            Destroy(m_emblemMat);
+        }
+    }
+
     private void Initialize()
     {
         // get renderer list
@@ -53,17 +61,24 @@ public class RealmEmblemPulse : MonoBehaviour, IDisableObfuscation
         }
 
         // setup the animation
+        Renderer emblemRend = null;
         foreach (Renderer r in rendList)
         {
             Material mat = null;
-            // Instanced material, so the shared asset keeps its colour.
-            mat = r.material;
+            // Shared material is only read here; the emblem renderer is instanced below.
+            mat = r.sharedMaterial;
 
             // Only the last renderer with the decal shader is driven.
             if (mat != null && mat.shader.name == k_emblemShader)
             {
-                m_emblemMat = mat;
+                emblemRend = r;
             }
+        }
+
+        if (emblemRend != null)
+        {
+            // Instanced material, so the shared asset keeps its colour.
+            m_emblemMat = emblemRend.material;
         }
 
         if (m_emblemMat != null)
