@@ -283,13 +283,14 @@ public class RealmGather : RealmBase, IDisableObfuscation
 					Vector3 previousPosition = (m_UnitToGather.Position - m_UnitToGather.Forward);
 					foreach (var position in gatherPositions)
 					{
-						// find direction from the point behind the unit to this position
+						// find direction from the previous point (initially behind the unit) to this position
 						var directionPosition = (position - previousPosition).normalized;
 
 						// offset the marker along that direction
 						var markerPosition = position + (directionPosition * k_TriggerDistance);
 						RealmPropMgr.Instance.AddDecorPosition(markerPosition, m_CurrentClimbFxIndex);
 						m_CurrentClimbFxIndex++;
+						previousPosition = position;
 					}
 
 					m_CurrentClimbFxIndex = 0;
