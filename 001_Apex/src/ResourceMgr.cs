@@ -687,6 +687,7 @@ public class ResourceMgr : MonoBehaviour, ITask, IDisableObfuscation
             Debug.LogError("WWW<assetbundle> :" + url + " Error: " + www.error.ToString());
             m_loadingAssetBundles.Remove(bundle);
             AppendLoadLog(true, bundle, reason, "error:" + www.error);
+            www.Dispose();
             yield break;
         }
 
@@ -796,6 +797,7 @@ public class ResourceMgr : MonoBehaviour, ITask, IDisableObfuscation
         if (!uint.TryParse(manifestCrcString, out manifestCrc))
         {
             Debug.LogError("ManifestCRCDir is Invalid: " + manifestCrcString + ".");
+            www.Dispose();
             m_sm.Fire(UpdateTrigger.Skip);
             yield break;
         }
@@ -1032,6 +1034,7 @@ public class ResourceMgr : MonoBehaviour, ITask, IDisableObfuscation
         }
 
         var textAsset = ab.LoadAsset("android_manifest", typeof(TextAsset)) as TextAsset;
+        ab.Unload(false);
         if (textAsset == null)
         {
             Debug.LogError("Asset manifest can not be found in AssetBundle.");
@@ -1060,6 +1063,8 @@ public class ResourceMgr : MonoBehaviour, ITask, IDisableObfuscation
     {
         // load global bundles
         yield return LoadAssetBundle("G", "GlobalOtherCollection");
+
+        m_sm.Fire(UpdateTrigger.Initialized);
     }
 
     IEnumerator PreloadingProcess()
@@ -1072,6 +1077,8 @@ public class ResourceMgr : MonoBehaviour, ITask, IDisableObfuscation
             m_progress = (float)i / preloadCount;
             m_currentName = bundle;
             yield return StartCoroutine(_loadAssetBundle(bundle, "ForcePreload"));
+            if (getLoadedAssetBundleEntry(bundle) == null)
+                m_error = "Failed to load AssetBundle: " + bundle;
 
             if (!string.IsNullOrEmpty(m_error))
             {
@@ -1116,6 +1123,7 @@ public class ResourceMgr : MonoBehaviour, ITask, IDisableObfuscation
                         {
                             m_downloadError = "Timeout.";
                             Debug.LogWarning(string.Format("Downloading URL[{0}] with {1} [retry:{2}/{3}]", url, m_downloadError, i + 1, tryCount));
+                            www.Dispose();
                             www = null;
                             m_downloadingWWW = null;
 
