@@ -310,9 +310,15 @@ public class RtmMgr : MonoBehaviour, IDisableObfuscation
                 queryingMessages.RemoveAt(i);
         }
 
-        while (messages.Count > 0)
+        while (true)
         {
-            var msgInfo = messages.Dequeue();
+            MsgInfo msgInfo;
+            lock (messages)
+            {
+                if (messages.Count == 0)
+                    break;
+                msgInfo = messages.Dequeue();
+            }
             // The time is stamped on the main thread at dispatch, not when the network thread
             // queued the message.
             msgInfo.time = time;
@@ -344,11 +350,12 @@ public class RtmMgr : MonoBehaviour, IDisableObfuscation
     public void AddMessages(MessageSource source, long from, string msg)
     {
         var msgInfo = new MsgInfo();
-        msgInfo.id = ++m_sid;
+        msgInfo.id = Interlocked.Increment(ref m_sid);
         msgInfo.source = source;
         msgInfo.msg = msg;
         msgInfo.sender = from;
-        messages.Enqueue(msgInfo);
+        lock (messages)
+            messages.Enqueue(msgInfo);
     }
 
     void LogMessage(MsgInfo msg)
