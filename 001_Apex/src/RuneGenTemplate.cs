@@ -17,7 +17,7 @@ public class RuneGenTemplate {
         set = sheet.GetString(tab, "set", r, string.Empty);
         locTag = sheet.GetString(tab, "loc_tag", r, string.Empty);
         // Each token must be an exact RuneSlot name, or Enum.Parse throws.
-        foreach (var token in sheet.GetString(tab, "slot", r, string.Empty).Split(';')) {
+        foreach (var token in sheet.GetString(tab, "slot", r, string.Empty).Split(new[] { ';' }, System.StringSplitOptions.RemoveEmptyEntries)) {
             slot.Add((RuneSlot)System.Enum.Parse(typeof(RuneSlot), token));
         }
     }
