@@ -190,11 +190,11 @@ public class RuneSnapshot : IRuneInfoProvider
                 string _statValueFormat;
                 if (RuneSetDef.IsPercent(_runeSetDef.bonus.Key))
                 {
-                    _statValueFormat = "[!!PERCENTBONUS]";
+                    _statValueFormat = UIUtility.GetLocal("[!!PERCENTBONUS]", false);
                 }
                 else
                 {
-                    _statValueFormat = "[!!FLATBONUS]";
+                    _statValueFormat = UIUtility.GetLocal("[!!FLATBONUS]", false);
                 }
                 _statItemInfo.statsName = RuneSetDef.GetLocalizationAttr(_runeSetDef.bonus.Key);
                 // Positive values gain an explicit sign: 15 becomes "+15", while -3 and 0 print as
@@ -243,6 +243,8 @@ public class RuneSnapshot : IRuneInfoProvider
         // Stored in fields because the dialog callback needs the pending rune and slot later.
         m_equipRuneId = int.Parse(id);
         Rune _specifiedRune = m_owner.GetRune(m_equipRuneId);
+        if (_specifiedRune == null)
+            return false;
         m_equipSlot = (RuneSlot)slot;
         // A rune only fits the slot type it was made for.
         if (m_equipSlot != _specifiedRune.slot)
@@ -282,8 +284,9 @@ public class RuneSnapshot : IRuneInfoProvider
         Rune _matchSlotRune = _currentSelectedHero.info.runes.Find(MatchesEquipSlot);
         if (_matchSlotRune != null)
         {
-            // The replaced rune is dropped from the hero and is not returned to the owner here.
+            // The replaced rune is dropped from the hero and returned to the owner's inventory.
             _currentSelectedHero.info.runes.Remove(_matchSlotRune);
+            m_owner.AddRune(_matchSlotRune);
         }
         _currentSelectedHero.info.runes.Add(_specifiedRune);
         // Moves the rune out of the owner's inventory so it is held in one place only.
@@ -431,8 +434,8 @@ public class RuneSnapshot : IRuneInfoProvider
                 return false;
             }
 
-            // Subscribes on every request and never unsubscribes, so repeated upgrades add more
-            // handlers.
+            // Drops any earlier subscription first, so repeated upgrades keep a single handler.
+            m_owner.OnRunePowerUp -= runeHandle;
             m_owner.OnRunePowerUp += runeHandle;
             // Gold is not deducted here, so the deduction is left to the power-up response.
             RuneMessage.SendRunePowerUpReq(int.Parse(id));

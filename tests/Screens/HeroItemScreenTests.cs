@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using net.velmevel.proto;
 using UnityEngine;
 using Xunit;
@@ -123,6 +124,42 @@ namespace Tests.Screens
                 });
                 dialog.btnClose.SendMessage("OnClick");
                 Assert.Null(GameUI.GetCurDialogName());
+            }
+            finally
+            {
+                player.HeroMgr.ClearAllHeros();
+                ResourceMgr.ExternalLoader = null;
+            }
+        }
+
+        [Fact]
+        public void A_rune_worn_in_place_of_another_after_the_prompt_returns_the_other_to_the_inventory()
+        {
+            using var server = new Server.Connection();
+            Object.Instantiate(Resources.Load<GameObject>("GameUI"));
+            global::Player player = PlayerMgr.Instance.GetLocalPlayer();
+            try
+            {
+                // The knight wears rune 7 in the left slot; rune 8, for the same slot, is loose.
+                Sheets.ServeHeroes();
+                Sheets.Serve(Sheets.Sheet("rune_set_def", new[] { "set", "serial" }, new[] { "Sets", "fire", "1" }));
+                RuneMgr.Init();
+                player.HeroMgr.ClearAllHeros();
+                player.SetRunes(new List<Rune> { new Rune { id = 8, setSerial = 1, slot = RuneSlot.RUNE_SLOT_LEFT } });
+                player.HeroMgr.AddHero(new Hero(new MemHero { id = "knight", level = 1, colorRank = 1, star = 1, state = HeroState.HERO_STATE_READY,
+                    runes = { new Rune { id = 7, setSerial = 1, slot = RuneSlot.RUNE_SLOT_LEFT } } }), false);
+                var hero = new PlayerSnapshot(player, false);
+                hero.GetAllHeroInfo(); // the knight shown
+                var runes = new RuneSnapshot(player, hero);
+
+                Assert.False(runes.EquipRune((int)RuneSlot.RUNE_SLOT_LEFT, "8"));
+                Assert.Equal("Prompt", GameUI.GetCurDialogName());
+                Host.Step(0.02f); // the prompt binds its buttons as it starts
+                server.Request(() => Object.FindObjectOfType<GameDialogPrompt>().buttonConfirm.SendMessage("OnClick"));
+
+                Assert.Equal(8, player.HeroMgr.GetHero("knight").info.runes.Single().id);
+                Assert.Null(player.GetRune(8));
+                Assert.NotNull(player.GetRune(7));
             }
             finally
             {
