@@ -80,22 +80,17 @@ public class SequenceMgr : MonoBehaviour
 
 	private void OnSeqencePlaybackFinish(USSequencer target)
 	{
-		if (m_finishedCallback != null)
+		if (m_current == null || m_current.sequencer != target)
 		{
-			PlaybackFinishedDelegate playbackFinishedDelegate = m_finishedCallback;
-			string name;
-			if (m_current == null)
-			{
-				name = null;
-			}
-			else
-			{
-				name = m_current.name;
-			}
+			return;
+		}
+		PlaybackFinishedDelegate playbackFinishedDelegate = m_finishedCallback;
+		string name = m_current.name;
+		// Cleared before the callback, so a callback that starts a new Play keeps its new m_current.
+		m_current = null;
+		if (playbackFinishedDelegate != null)
+		{
 			playbackFinishedDelegate(name);
 		}
-		// Cleared after the callback, so a callback that starts a new Play has its new m_current
-		// wiped.
-		m_current = null;
 	}
 }
