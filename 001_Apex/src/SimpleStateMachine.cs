@@ -320,7 +320,7 @@ value=GetValue(category,name,row    ,string.Empty
 float     parsed;if   (float
 .TryParse
 (    value
-    ,out     parsed)
+    ,System.Globalization.NumberStyles.Float,System.Globalization.CultureInfo.InvariantCulture,out     parsed)
 
     )
 {return parsed;    }UnityEngine.Debug.LogWarning
