@@ -103,6 +103,10 @@ public class SkyboxController : MonoBehaviour
 			this.m_fromCfg = skyAndAmbientCfg2;
 			this.m_fromCrossfadeTime = this.m_fromTime + 1800f;
 		}
+		else
+		{
+			this.m_fromCfg = null;
+		}
 		SkyboxController.SkyAndAmbientCfg skyAndAmbientCfg3 = this.FindCfg(this.m_toTime + 1800f, ref num, ref num2);
 		if (skyAndAmbientCfg3 != null)
 		{
