@@ -162,12 +162,13 @@ public class SnapshotUtility {
 	}
 
     /// <summary>
-    /// The overload it calls returns null when the hero definition is missing, so info must not be
-    /// null for the abilityLevel assignment to succeed.
+    /// The overload it calls returns null when the hero definition is missing; that null is
+    /// returned as it is.
     /// </summary>
     public static UIBattlePlayerHeroInfo CreateUIBattlePvePlayerHeroInfo(HeroItemStatus status, net.velmevel.proto.MemHero hero, float hpRate = 1) {
 		var info = CreateUIBattlePvePlayerHeroInfo(status,hero.id,hero.level,hero.star,hero.colorRank,hpRate);
-		info.abilityLevel = hero.abilityLevels[1];
+		if(info != null)
+			info.abilityLevel = hero.abilityLevels[1];
 		return info;
     }
 	#endregion
@@ -396,10 +397,14 @@ public class SnapshotUtility {
                     var set = RuneMgr.GetSetDef(info.rune.setSerial);
                     reward.id = info.rune.id.ToString();  
                     reward.runeInfo = GetRuneItemInfo(info.rune);
-                    reward.icon = set.iconStr;
-                    reward.name = set.name;
+                    if(set != null)
+                    {
+                        reward.icon = set.iconStr;
+                        reward.name = set.name;
+                    }
                     reward.count = 1;
-                    reward.colorRank = reward.runeInfo.frameRank;
+                    if(reward.runeInfo != null)
+                        reward.colorRank = reward.runeInfo.frameRank;
                 }
 			}
 		
@@ -736,7 +741,7 @@ public class SnapshotUtility {
                     {
                         
                         UIGameThingInfo finalthing = new UIGameThingInfo();
-                        finalthing.itemType = UIItemType.Stone;
+                        finalthing.itemType = UIItemType.Rune;
                         finalthing.id = rune.id;
                         finalthing.count = 1;
                         finalthing.icon = set.iconStr;
@@ -860,6 +865,8 @@ public class SnapshotUtility {
 		if (string.IsNullOrEmpty(abilityId))
 			return null;
 		var aAbilityData = AbilityData.GetAbilityData(abilityId);
+		if (aAbilityData == null)
+			return null;
 		var item = new UIHeroAbilityInfo();
 		item.name = abilityId;
 		item.icon = aAbilityData.Icon;
