@@ -119,6 +119,13 @@ public class Soldier : MonoBehaviour, IAbilitySoldierQuery, ISoldierAnimEvents, 
 			Destroy(render.material);
 			render.material = null;
 		}
+
+		// team indicator materials are instanced per renderer by SetTeamColor
+		MeshRenderer[] indicatorRenderers = GetComponentsInChildren<MeshRenderer>(true);
+		foreach( var ms in indicatorRenderers ) {
+			if ( ms.gameObject.tag != "TeamIndicator" ) { continue; }
+			Destroy(ms.material);
+		}
 	}
 
 
