@@ -524,7 +524,7 @@ public class SoundMgr : MonoBehaviour
     {
         // When sound effects are turned off in user settings, this reports success so callers
         // don't treat it as a failure.
-        if(!GameCore.Instance.UserMgr.SoundsEffect)
+        if(GameCore.Instance != null && !GameCore.Instance.UserMgr.SoundsEffect)
             return true;//for don't play sound effect.
 
         var soundInfo = Get(sound, true);
