@@ -24,6 +24,8 @@ public class StandaloneHeroViewerStage : HeroViewerStage
 
 	private bool m_autoRotation;
 
+	private bool m_ownsTexture;
+
 	[Tooltip("Auto rotation speed in degrees/sec")]
 	public float autoRotationSpeed = 30f;
 
@@ -94,6 +96,7 @@ public class StandaloneHeroViewerStage : HeroViewerStage
 			if (DeviceProbe.GetProperRenderTextureFormat(ref format, true))
 			{
 				this.texture = new RenderTexture(this.textureWidth, this.textureHeight, 16, format);
+				this.m_ownsTexture = true;
 			}
 		}
 		// The camera's pose and field of view are captured once here so each viewer configuration
@@ -122,6 +125,21 @@ public class StandaloneHeroViewerStage : HeroViewerStage
 		if (this.m_autoRotation)
 		{
 			this.UpdateAutoRotation();
+		}
+	}
+
+	private void OnDestroy()
+	{
+		if (this.m_ownsTexture && this.texture != null)
+		{
+			if (this.camera != null && this.camera.targetTexture == this.texture)
+			{
+				this.camera.targetTexture = null;
+			}
+			this.texture.Release();
+			Object.Destroy(this.texture);
+			this.texture = null;
+			this.m_ownsTexture = false;
 		}
 	}
 

@@ -18,5 +18,7 @@ namespace UnityEngine
 
         // No GPU side exists for it to be created on.
         public bool IsCreated() => false;
+
+        public void Release() { }
     }
 }
