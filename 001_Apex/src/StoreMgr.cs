@@ -313,6 +313,7 @@ public class StoreMgr : MonoBehaviour, IDisableObfuscation
                         PlayerMessage.SendStoreUpdateReq(store.name);
                         sendMerchantUpdate = true;
                     }
+					seconds = 0;
 				    break;
 				} 
 				else
@@ -320,10 +321,9 @@ public class StoreMgr : MonoBehaviour, IDisableObfuscation
 					// A time already past today counts from the same time tomorrow, e.g. 08:00 at
 					// 22:00 gives 36000 s.
 					dateTime = dateTime.AddDays(1);
-					if (DateTime.Compare(now, dateTime) <= 0)
+					if (seconds == 0 && DateTime.Compare(now, dateTime) <= 0)
 					{
 						seconds = (int)(dateTime - now).TotalSeconds;
-					    break;
 					}
 				}
 			}
@@ -477,6 +477,11 @@ public class StoreMgr : MonoBehaviour, IDisableObfuscation
 
 	private void OnRefreshClicked()
 	{
+		if (activeStore == null)
+		{
+			UnityEngine.Debug.LogError("Store is null when refresh clicked!");
+			return;
+		}
 		PlayerMessage.SendStoreRefreshReq(activeStore.name);
 	}
 
