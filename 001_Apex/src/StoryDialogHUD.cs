@@ -104,6 +104,10 @@ public class StoryDialogHUD : MonoBehaviour
                 m_storyTextDelayed = inText;
                 StartCoroutine(TypeStoryText());
             }
+            else if(m_typing == true)
+            {
+                OnTypingComplete();
+            }
         }   // Otherwise, input as the same as currently text.
     }
     
