@@ -33,7 +33,10 @@ public class StoryDialogMgr : MonoBehaviour {
     void Awake () {
         DontDestroyOnLoad(this);
 
-        m_dialogHUD.SetMgr(this);
+        m_dialogHUD = FindObjectOfType<StoryDialogHUD>();
+        if (m_dialogHUD != null) {
+            m_dialogHUD.SetMgr(this);
+        }
     }
 
     void Start() {
