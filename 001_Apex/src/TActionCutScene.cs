@@ -83,6 +83,7 @@ public class TActionCutScene : TutorialAction
             ActionComplete();
             return;
         }
+        TutorialMgr.Instance.LoadingBlock = false;
         CreateSer();
         sequence.Play();
         // Assigned after Play, so UpdateAction cannot see a sequencer that has not started yet.
