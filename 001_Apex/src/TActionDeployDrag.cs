@@ -95,16 +95,16 @@ public class TActionDeployDrag : TActionBasicText
         float angle = (Quaternion.Euler(new Vector3(0, 90, 0)) * Quaternion.LookRotation(dir)).eulerAngles.y;
         
         head.localRotation = Quaternion.Euler(
-            head.localRotation.x, 
-            head.localRotation.y, 
+            head.localEulerAngles.x, 
+            head.localEulerAngles.y, 
             angle);
         tail.localRotation = Quaternion.Euler(
-            tail.localRotation.x,
-            tail.localRotation.y,
+            tail.localEulerAngles.x,
+            tail.localEulerAngles.y,
             angle);
         body.localRotation = Quaternion.Euler(
-            body.localRotation.x,
-            body.localRotation.y,
+            body.localEulerAngles.x,
+            body.localEulerAngles.y,
             angle);
         
         float len = Vector3.Distance(head.localPosition, tail.localPosition);
@@ -237,6 +237,7 @@ public class TActionDeployDrag : TActionBasicText
         IsWorking = false;
         ClearIndicator();
         DeployMgr.Instance.armySelectPreHandler = null;
+        DeployMgr.Instance.onArmySelect -= OnArmySelect;
         ActionComplete();
     }
 
