@@ -48,6 +48,8 @@ public class TActionRateGame : TutorialAction
     }
     public override void Abort()
     {
+        if (!close)
+            TActionSwitchCtrl.Set("RatingGame", false);
         close = true;
     }
 }
