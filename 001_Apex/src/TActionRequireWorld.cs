@@ -174,7 +174,7 @@ public class TActionRequireWorld : TActionBasicText
             // Unsubscribes from the same source chosen in UpdateAction, based on m_isRegion.
             CampaignMap.Instance.onChapterTap -= HandleChapterTaped;
         }
-        else
+        else if (null != node)
         {
             node.onNodeTaped -= HandleNodeTaped;
         }
