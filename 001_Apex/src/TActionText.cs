@@ -93,6 +93,10 @@ public class TActionText : TActionBasicText
                     tipObj = obj.gameObject;
                     ActionComplete();
                 }
+                else
+                {
+                    ActionComplete();
+                }
                 break;
             // Missing text is skipped rather than blocking the tutorial.
             case TutorialBasicTextResult.TextNoExist:
