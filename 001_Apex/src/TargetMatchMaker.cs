@@ -584,7 +584,7 @@ public partial class TargetMatchMaker
     /// <summary>
     /// Promotes a one-sided slotted Flank into a Matched duel when the target already attacks the
     /// owner back through a slot. If the two slots differ, the owner moves to the partner's slot if
-    /// that slot is free around the owner, else the partner moves to the owner's slot. If neither
+    /// that slot is free around the partner, else the partner moves to the owner's slot. If neither
     /// is free, both entries become None and ResolvePairs removes them. Returns true whenever a
     /// reverse entry was found, even when nothing changed.
     /// </summary>
@@ -599,9 +599,9 @@ public partial class TargetMatchMaker
                 targetInfo.TargetType = NetCombatPairType.COMBAT_PAIR_MATCHED;
                 if (pair.SlotNum != targetInfo.SlotNum)
                 {
-                    if (IsSlotOpen(pair.Owner, targetInfo.SlotNum))
+                    if (IsSlotOpen(pair.Target, targetInfo.SlotNum))
                         pair.SlotNum = targetInfo.SlotNum;
-                    else if (IsSlotOpen(targetInfo.Owner, pair.SlotNum))
+                    else if (IsSlotOpen(targetInfo.Target, pair.SlotNum))
                         targetInfo.SlotNum = pair.SlotNum;
                     else
                     {

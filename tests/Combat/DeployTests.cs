@@ -63,6 +63,31 @@ namespace Tests.Combat
             Assert.Equal(Enumerable.Range(0, attack.gridSizeX).Select(x => attack.GridToWorld(x, 0)).OrderBy(p => p.x), places.OrderBy(p => p.x));
             CombatMgr.Instance.AbortDeploy();
         }
+
+        [Fact]
+        public void Two_armies_attacking_each_other_through_different_slots_are_matched_on_one_slot()
+        {
+            Battle.Scene(out _, out _);
+            var rsp = new MsgCombatInitRsp { battleId = 1, mode = BattleMode.BATTLE_MODE_SIEGE, campaignName = "TEST", encounterName = "ROAD", encounterDifficulty = CampaignDifficulty.CampaignDifficultyNormal };
+            rsp.playerHeroes.Add(Battle.Hero("knight"));
+            CombatMgr.Instance.HandleLoadBattle(rsp);
+            ArmyAI knight = CombatObjMgr.Instance.GetAI(CombatMgr.Instance.GetAllFriends(Team.TEAM_FRIEND).Single().ArmyId);
+            ArmyAI bandit = CombatObjMgr.Instance.GetAI(CombatMgr.Instance.GetAllFriends(Team.TEAM_ENEMY).Single().ArmyId);
+
+            // Each flanks the other, the knight at slot 1 and the bandit at slot 2; a new pairing marks them to resolve.
+            TargetMatchMaker maker = TargetMgr.Instance.MyMatchMaker;
+            maker.EnableTargeting = true;
+            maker.SetFlank(knight, bandit, 1);
+            maker.SetFlank(bandit, knight, 2);
+            maker.DynamicTargetPairing(knight, bandit, 1);
+            maker.Update();
+            TargetInfo pair = maker.GetTargetFor(knight, false);
+            Assert.Equal(CombatPairType.COMBAT_PAIR_MATCHED, pair?.TargetType);
+            Assert.Equal(2, pair.SlotNum);
+            Assert.Same(knight, maker.GetTargetFor(bandit, false).Target);
+
+            CombatMgr.Instance.AbortDeploy();
+        }
             [Fact]
         public void The_defense_deploys_at_the_defenders_places_on_the_deploy_screen_moves_on_its_own_grid_and_is_saved_where_it_was_left()
         {
