@@ -73,6 +73,8 @@ public abstract class AutoFlow<T> : MonoBehaviour
     bool m_working = false;
     bool m_NextActionOnNextUpdate = false;
     bool m_needToRrtry = false;
+    bool m_inCurrentWork = false;
+    bool m_backDuringWork = false;
     Action m_OnAllWorkCompleted = null;
     //when work done ,I wait some update.
     protected float nextUpdateFrameTimeWait = 0;
@@ -132,7 +134,11 @@ public abstract class AutoFlow<T> : MonoBehaviour
         // The job sets nextActionInNextUpdate to true when it wants the next job started from
         // Update after nextUpdateFrameTimeWait seconds. Otherwise it must call backToFlow itself
         // to move on.
-        if (DoCurrentWork(m_actions.Peek(), BackToFlow, ref m_NextActionOnNextUpdate))
+        m_inCurrentWork = true;
+        m_backDuringWork = false;
+        bool done = DoCurrentWork(m_actions.Peek(), BackToFlow, ref m_NextActionOnNextUpdate);
+        m_inCurrentWork = false;
+        if (done)
         {
             //this work done.
             T work = m_actions.Dequeue();
@@ -141,6 +147,11 @@ public abstract class AutoFlow<T> : MonoBehaviour
             if (m_NextActionOnNextUpdate)
             {
                 NotifyAnyWorkCompleted();
+            }
+            else if (m_backDuringWork)
+            {
+                m_backDuringWork = false;
+                BackToFlow(state);
             }
         }
         else
@@ -162,6 +173,11 @@ public abstract class AutoFlow<T> : MonoBehaviour
     /// </summary>
     void BackToFlow(object state)
     {
+        if (m_inCurrentWork)
+        {
+            m_backDuringWork = true;
+            return;
+        }
         NotifyAnyWorkCompleted();
         DoNextWork();
     }
