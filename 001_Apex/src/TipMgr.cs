@@ -159,12 +159,13 @@ public class TipMgr
 		string[] recent = s_recorder.GetRecords();
 		
 		string[] chosenRecord = recent;
-		// When the pool has no more entries than the history, only the last Count-1 records are
+		int distinctCount = chosenArray.Select(t => t.text).Distinct().Count();
+		// When the pool has no more distinct entries than the history, only the last Count-1 records are
 		// avoided, so at least one entry can still be chosen. With a single entry nothing is
 		// avoided.
-		if(chosenArray.Count <= recent.Length)
+		if(distinctCount <= recent.Length)
 		{
-			int newLen = chosenArray.Count - 1;
+			int newLen = distinctCount - 1;
 			chosenRecord = new string[newLen];
 			if(newLen > 0)
 			{
@@ -232,9 +233,10 @@ public class TipMgr
 		string[] recent = s_imageRecorder.GetRecords();
 		
 		string[] chosenRecord = recent;
-		if(chosenArray.Count <= recent.Length)
+		int distinctCount = chosenArray.Select(im => im.image).Distinct().Count();
+		if(distinctCount <= recent.Length)
 		{
-			int newLen = chosenArray.Count - 1;
+			int newLen = distinctCount - 1;
 			chosenRecord = new string[newLen];
 			if(newLen > 0)
 			{
