@@ -151,6 +151,7 @@ public class TrajectoryHelper : MonoBehaviour
         helper.m_rigidbody = obj.GetComponent<Rigidbody>();
 
         float costTime;
+        helper.m_gravity = Physics.gravity;
         helper.m_rigidbody.velocity = CalcBallisticVelocity(obj.transform, targetPos, angle, out costTime);
         helper.m_rigidbody.angularVelocity = Vector3.zero;
 		helper.m_rigidbody.useGravity = false;		
