@@ -73,6 +73,13 @@ public class TrajectoryHelperHoming : MonoBehaviour
     {
         if (!m_paused && !m_hitFired)
         {
+            // A destroyed target counts as reached
+            if (m_target == null)
+            {
+                FireHit();
+                return;
+            }
+
             // Move
             transform.LookAt(m_target);
             // Moves in a straight line toward the target's current position each frame, scaled by
