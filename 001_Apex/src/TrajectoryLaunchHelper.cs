@@ -158,14 +158,14 @@ public class TrajectoryLaunchHelper : MonoBehaviour
     }
 
     /// <summary>
-    /// Velocities are restored only if the body was actually paused, so stray unpause calls leave
-    /// the motion alone.
+    /// Velocities are restored only if the body was actually paused and has not landed, so stray
+    /// unpause calls leave the motion alone and a landed body stays kinematic.
     /// </summary>
     public void OnUnpause()
     {
         if (m_rigidbody != null)
         {
-            if (m_paused)
+            if (m_paused && !m_targetHit)
             {
                 m_rigidbody.velocity = m_savedVelocity;
                 m_rigidbody.angularVelocity = m_savedAngularVelocity;
