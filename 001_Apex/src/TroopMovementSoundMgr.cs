@@ -106,8 +106,7 @@ public class TroopMovementSoundMgr : MonoBehaviour
             }
         }
 
-        // These calls are overwritten below in the same tick; only whole-army counts decide the
-        // final layers, though a sound begun here can start playing before that.
+        // Per-troop moving counts drive the Movement layers.
         m_infantrySound.SetTroopCount(numInfantry);
         m_archerSound.SetTroopCount(numArchers);
 
@@ -137,10 +136,9 @@ public class TroopMovementSoundMgr : MonoBehaviour
             }
         }
 
-        // The ArmyMovement sounds created in Awake are never given counts; these reuse the
-        // per-troop sounds.
-        m_infantrySound.SetTroopCount(numInfantry);
-        m_archerSound.SetTroopCount(numArchers);
+        // Whole-army counts drive the ArmyMovement layers created in Awake.
+        m_infantryArmySound.SetTroopCount(numInfantry);
+        m_archerArmySound.SetTroopCount(numArchers);
     }
 
     public void Enable()
@@ -156,6 +154,8 @@ public class TroopMovementSoundMgr : MonoBehaviour
         m_enabled = false;
         m_infantrySound.Stop();
         m_archerSound.Stop();
+        m_infantryArmySound.Stop();
+        m_archerArmySound.Stop();
     }
 
     /// <summary>
