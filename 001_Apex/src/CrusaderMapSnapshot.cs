@@ -74,8 +74,8 @@ public class CrusaderMapSnapshot : IBattleTocMapInfoProvider
             DateTime time = OUtility.MsToUserLocalTime(m_crusader.startTime);
             DateTime now = OUtility.UserNow;
 
-            // True when the current date is later than the start date by year, month or day field.
-            if (now.Year > time.Year || now.Month > time.Month || now.Day > time.Day)
+            // True when the current date is later than the start date.
+            if (now.Date > time.Date)
             {
                 return true;
             }

@@ -100,11 +100,10 @@ public class DailyLoginMgr : IDailyRewardInfoProvider {
             return false;
 
         DateTime userNow = OUtility.UserNow;
-        // Each field is compared on its own, so a later month with an earlier day still counts as
-        // a new day.
+        // Only a later date counts as a new day, so a later month with an earlier day still does.
         return (userNow.Year > lastDailyDate.year) ||
-               (userNow.Month > lastDailyDate.month) ||
-               (userNow.Day > lastDailyDate.day);
+               (userNow.Year == lastDailyDate.year && (userNow.Month > lastDailyDate.month ||
+               (userNow.Month == lastDailyDate.month && userNow.Day > lastDailyDate.day)));
     }
 
     public bool IsLocked()

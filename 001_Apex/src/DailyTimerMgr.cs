@@ -41,11 +41,8 @@ public class DailyTimerMgr : MonoBehaviour
             yield return new WaitForSeconds(CHECK_STEP);
             DateTime curDate = OUtility.Now;
             // m_lastDate starts at its default value, so the first check after a minute always
-            // fires. Because the fields are compared separately with greater-than, a change such
-            // as 31 Jan to 1 Feb still registers through the month.
-            if (curDate.Day > m_lastDate.Day
-                || curDate.Month > m_lastDate.Month
-                || curDate.Year > m_lastDate.Year)
+            // fires; only a later date counts as a day change.
+            if (curDate.Date > m_lastDate.Date)
             {
                 m_lastDate = curDate;
                 onLocalDayChanged();

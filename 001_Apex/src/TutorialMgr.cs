@@ -239,9 +239,13 @@ public class TutorialMgr
         m_addQueue.Clear();
 
         foreach (TutorialThread t in m_delQueue) {
-            if (t.CurrentLessonId == null) continue;
+            string key = null;
+            foreach (KeyValuePair<string, TutorialThread> pair in m_threads) {
+                if (pair.Value == t) { key = pair.Key; break; }
+            }
+            if (key == null) continue;
 
-            m_threads.Remove(t.CurrentLessonId);
+            m_threads.Remove(key);
         }
         m_delQueue.Clear();
     }
@@ -391,8 +395,8 @@ public class TutorialMgr
         // A daily lesson with no recorded date can always run.
         return last == null
             || time.Year > last.year
-            || time.Month > last.month
-            || time.Day > last.day;
+            || (time.Year == last.year && (time.Month > last.month
+                || (time.Month == last.month && time.Day > last.day)));
     }
 
     /// <summary>
