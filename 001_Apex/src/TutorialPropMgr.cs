@@ -36,7 +36,7 @@ public class TutorialPropMgr : MonoBehaviour {
         }
     }
     public void OnPropExecute(string inName) {
-        foreach (ITutorialProp i in myProps) {
+        foreach (ITutorialProp i in myProps.ToArray()) {
             string name = i.ITP_Name();
             // A prop with no name, or a call with no name, matches everything, so an empty inName
             // executes every registered prop.
