@@ -291,7 +291,7 @@ public class UI3DIcon : MonoBehaviour {
 		}
 
 		set {
-			if (s_use3DIcon == value) return;
+			if (Use3DIcon == value) return;
 			s_use3DIcon = value;
 			PlayerPrefs.SetString(USE_3D_ICON_PREF_KEY, value.ToString());
 		}
