@@ -32,7 +32,10 @@ public class UIAbilityWindow : MonoBehaviour {
 			if (!value) {
 				// Fires on every change to not playing, including the reset in OnDisable is
 				// skipped since it writes the field directly.
-				onAbilityFinished();
+				var handler = onAbilityFinished;
+				if (handler != null) {
+					handler();
+				}
 			}
 		}
 	}
