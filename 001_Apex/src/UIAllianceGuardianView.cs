@@ -104,8 +104,10 @@ public class UIAllianceGuardianView : MonoBehaviour
 	private void HandleBtnCloseClick()
 	{
 		NGUITools.SetActive(gameObject, false);
-		// Dropping the provider without unsubscribing leaves HandleGuardianDataReady attached;
-		// SeContent only unsubscribes a provider it still holds.
+		// The ready handler is detached before the provider is dropped, so a later ready event
+		// does not reach this view; SeContent subscribes again on the next open.
+		if (m_infoProvider != null)
+			m_infoProvider.OnGuardianDataReady -= HandleGuardianDataReady;
 		m_infoProvider = null;
 	}
 
