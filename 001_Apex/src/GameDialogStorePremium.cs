@@ -179,6 +179,7 @@ public class GameDialogStorePremium :
         {
             // A prefab without UIStoreItemPremium is detached and the item is skipped.
             itemRoot.RemoveChild(item.transform);
+            NGUITools.Destroy(item);
             return null;
         }
 

@@ -202,6 +202,7 @@ public class GameScreenEmporium : MonoBehaviour, IGameResourceUpdate, IGameScree
 		if(itemCell == null) {
 			// A prefab without UIStoreItemPremium is detached from the grid and not returned.
 			m_itemRoot.RemoveChild(box.transform);
+			NGUITools.Destroy(box);
 			return null;
 		}
 		itemCell.SetInfo(itemInfo);

@@ -288,8 +288,9 @@ public class UIAllianceGuardianView : MonoBehaviour
 		var item = itemObj.GetComponent<UIAllianceGuardianListItem>();
 		if (item == null)
 		{
-			// The child is detached from the grid but not destroyed, unlike the other lists.
+			// The child is detached from the grid and destroyed, like the other lists.
 			mineRoot.RemoveChild(itemObj.transform);
+			Destroy(itemObj);
 			return null;
 		}
 

@@ -260,6 +260,7 @@ public class UIAllianceManageMemberPanel : MonoBehaviour
             !memberItem.SetContent(memItemInfo))
         {
             memberRoot.RemoveChild(obj.transform);
+            Destroy(obj);
             return false;
         }
         return true;

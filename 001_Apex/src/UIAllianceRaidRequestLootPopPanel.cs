@@ -102,6 +102,7 @@ public class UIAllianceRaidRequestLootPopPanel : MonoBehaviour , IGameDialog
 		if (UIAllianceRaidRequestItem == null)
 		{
 			allianceRaidRoot.RemoveChild(newItem.transform);
+			NGUITools.Destroy(newItem);
 			return null;
 		}
 		UIAllianceRaidRequestItem.SetContent(allianceRaidItemInfo);

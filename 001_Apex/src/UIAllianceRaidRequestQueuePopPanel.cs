@@ -130,6 +130,7 @@ public class UIAllianceRaidRequestQueuePopPanel : MonoBehaviour
 		if (UIAllianceRaidRequestQueueItem == null)
 		{
 			raidRquestQueueRoot.RemoveChild(newItem.transform);
+			NGUITools.Destroy(newItem);
 			return null;
 		}
 		UIAllianceRaidRequestQueueItem.SetContent(allianceRaidItemInfo);
