@@ -32,6 +32,7 @@ public class UIAllianceRaidRequestLootPopPanel : MonoBehaviour , IGameDialog
 	}
 
 	private IAllianceRaidsMapInfoProvider m_infoProvider;
+	private string m_detailItemId;
 
 	public void SetContent(IAllianceRaidsMapInfoProvider infoProvider)
 	{
@@ -64,7 +65,7 @@ public class UIAllianceRaidRequestLootPopPanel : MonoBehaviour , IGameDialog
 
 		}
 		// Refreshes an open queue panel with fresh detail; this also reactivates it.
-		if (requestQueuePanel != null && requestQueuePanel.isActiveAndEnabled)
+		if (requestQueuePanel != null && requestQueuePanel.isActiveAndEnabled && itemInfo.id == m_detailItemId)
 		{
 			OnRaidRequestLootItemDetailClick(itemInfo.id);
 		}
@@ -134,6 +135,7 @@ public class UIAllianceRaidRequestLootPopPanel : MonoBehaviour , IGameDialog
 
 	void OnRaidRequestLootItemDetailClick(string itemId)
 	{
+		m_detailItemId = itemId;
 		if (m_infoProvider != null)
 		{
 			UIRaidRequestLootDetailInfo requestDetailInfo = m_infoProvider.GetRaidLootDetail(itemId);
