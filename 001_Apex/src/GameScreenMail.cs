@@ -108,6 +108,7 @@ public class GameScreenMail : MonoBehaviour, IGameResourceUpdate,  IGameScreen
 			// A row that fails SetContent is taken out of the grid so it is not laid out; the
 			// empty view is still decided by the list count.
 			mailRoot.RemoveChild(item.transform);
+			NGUITools.Destroy(item);
 			return null;
 		}
 

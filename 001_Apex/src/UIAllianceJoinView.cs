@@ -42,8 +42,9 @@ public class UIAllianceJoinView : MonoBehaviour
 		var item = itemObj.GetComponent<UIAllianceListItem>();
 		if (item == null || !item.SetContent(allianceItemInfo))
 		{
-			// Failed rows are detached from the grid only, not destroyed.
+			// Failed rows are detached from the grid and destroyed.
 			allianceRoot.RemoveChild(itemObj.transform);
+			NGUITools.Destroy(itemObj);
 			return null;
 		}
 

@@ -395,6 +395,7 @@ public class UIAllianceMainView : MonoBehaviour
             !memberItem.SetContent(memItemInfo))
         {
             memberRoot.RemoveChild(obj.transform);
+            NGUITools.Destroy(obj);
             return null;
         }
 

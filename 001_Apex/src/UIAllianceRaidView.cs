@@ -125,6 +125,7 @@ public class UIAllianceRaidView : MonoBehaviour {
 		if (UIAllianceRaidItem == null || !UIAllianceRaidItem.SetContent(allianceRaidItemInfo, m_infoProvider.alliancePoint))
 		{
 			allianceRaidRoot.RemoveChild(newItem.transform);
+			NGUITools.Destroy(newItem);
 			return null;
 		}
 		return UIAllianceRaidItem;

@@ -103,6 +103,7 @@ public class UICommonBuffPanel : MonoBehaviour
             // Items rejected by SetContent, such as those with zero time left, are removed so they
             // take no grid slot.
             buffRoot.RemoveChild(go.transform);
+            NGUITools.Destroy(go);
             return;
         }
 
