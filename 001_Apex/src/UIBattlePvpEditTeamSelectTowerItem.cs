@@ -45,11 +45,15 @@ public class UIBattlePvpEditTeamSelectTowerItem : MonoBehaviour {
 		nameLabel.text = info.name;
 		UIUtility.SetTexture(icon, info.icon);
 		locked = info.block;
-		// The block marker is only ever switched on here. Reusing an item for an unblocked tower
-		// leaves the marker showing while clicks work again.
+		// The block marker follows the blocked state, so a reused item shows it only when
+		// the current tower is blocked.
 		if(info.block)
 		{
 			NGUITools.SetActive(stateBlock, true);
+		}
+		else
+		{
+			NGUITools.SetActive(stateBlock, false);
 		}
 	}
 }
