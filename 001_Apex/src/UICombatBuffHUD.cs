@@ -115,14 +115,13 @@ public class UICombatBuffHUDItemSorter : IComparer<UICombatBuffHUD>
 		//时间时间以为着，右上角正在倒计时的buff，，先消失的buff在最右侧，，后消失的在右侧，
 		if (m_timePass)
 		{
-			// Rounding up means times within one unit can compare as equal or unequal depending on
-			// order. For example, 2.5 against 2.0 gives 1, but 2.0 against 2.5 gives 0, which
-			// List.Sort may not handle consistently.
-			ret =Mathf.CeilToInt( x.buffInfo.time - y.buffInfo.time);
+			// Times are compared directly, so swapping the two items always reverses the result,
+			// which keeps List.Sort consistent.
+			ret = x.buffInfo.time.CompareTo(y.buffInfo.time);
 		}
 		else
 		{
-			ret = Mathf.CeilToInt(y.buffInfo.time - x.buffInfo.time);
+			ret = y.buffInfo.time.CompareTo(x.buffInfo.time);
 		}
 		return ret;
 		
