@@ -126,6 +126,7 @@ public class UICombatReportVictory : UIReportLootBaseView {
         CancelPopupPlayerLevelUp();
         CancelPopupNewHero();
         CancelPopupRelicGains();
+        CancelInvoke("PopupHeroPromotionReady");
         if (rewardItemRoot != null)
         {
             rewardItemRoot.ClearChildren();
@@ -135,9 +136,9 @@ public class UICombatReportVictory : UIReportLootBaseView {
 
     private void CancelPopupRelicGains()
     {
-        if (IsInvoking("PopupRelicGains"))
+        if (IsInvoking("PopupHeroGains"))
         {
-            base.CancelInvoke("PopupRelicGains");
+            base.CancelInvoke("PopupHeroGains");
         }
     }
 
@@ -151,8 +152,8 @@ public class UICombatReportVictory : UIReportLootBaseView {
 
     private bool IsInvokePopup()
     {
-        // True while any of the three chained popups is still waiting on its timer.
-        return IsInvoking("PopupNewHero") || IsInvoking("PopupPlayerLevelUp") || IsInvoking("PopupRelicGains");
+        // True while any of the popups is still waiting on its timer.
+        return IsInvoking("PopupNewHero") || IsInvoking("PopupPlayerLevelUp") || IsInvoking("PopupHeroGains") || IsInvoking("PopupHeroPromotionReady");
     }
 
     private void CancelInvokeAllPopup()
@@ -160,6 +161,7 @@ public class UICombatReportVictory : UIReportLootBaseView {
         CancelPopupPlayerLevelUp();
         CancelPopupNewHero();
         CancelPopupRelicGains();
+        CancelInvoke("PopupHeroPromotionReady");
     }
 
     /// <summary>

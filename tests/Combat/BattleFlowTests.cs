@@ -160,6 +160,26 @@ namespace Tests.Combat
         }
 
         [Fact]
+        public void A_won_reports_relic_notice_for_a_locked_heros_stone_is_dropped_once_confirm_is_pressed()
+        {
+            // The won battle rewards stones of the bandit, whom the player hasn't got: the report times
+            // the bandit's relic notice, which confirm, pressed before it, has to cancel.
+            Start();
+            PlayerMgr.Instance.GetLocalPlayer().HeroMgr.ClearAllHeros();
+            Sheets.Serve(Sheets.Sheet("Item.csv", new[] { "ID", "tags" }, new[] { "Items", "stone_bandit", "stone" }));
+            ItemMgr.Init();
+            var rsp = new MsgCombatEndRsp { result = CombatResult.CombatResult_Victory, score = 2, record = new CampaignRecord { name = "1_Normal", score = 2 } };
+            rsp.rewards.Add(new GameThingInfo { thing = GameThing.GameItem, key = "stone_bandit", count = 5 });
+            CombatMgr.Instance.HandleCombatResult(rsp);
+            Assert.Equal("CombatReport", GameUI.CurrentScreen);
+            Host.Step(0.02f); // the report binds its buttons as it starts
+            ((GameScreenCombatReport)Current().screen).victoryRoot.buttonConfirm.SendMessage("OnClick");
+            for (int i = 0; i < 60; i++)
+                Host.Step(0.1f);
+            Assert.Null(GameUI.GetCurDialogName());
+        }
+
+        [Fact]
         public void The_replay_set_a_won_battle_sends_passes_validation_and_replays_the_same_armies()
         {
             Start();
