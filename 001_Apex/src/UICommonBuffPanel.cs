@@ -50,9 +50,8 @@ public class UICommonBuffPanel : MonoBehaviour
             }
 
             // Rebuilds only when the count changes; otherwise items are updated in place. The
-            // in-place path assumes m_objects lines up with buffInfos, but items that failed
-            // SetContent are not in m_objects.
-            if (rootTrans.childCount != buffInfos.Count)
+            // in-place path is taken only when m_objects lines up with buffInfos.
+            if (rootTrans.childCount != buffInfos.Count || m_objects.Count != buffInfos.Count)
             {
                 m_objects.Clear();
                 buffRoot.transform.ClearChildren();
@@ -111,8 +110,7 @@ public class UICommonBuffPanel : MonoBehaviour
     }
 
     /// <summary>
-    /// Unsubscribes the old provider. The new provider is never subscribed to OnBuffInfoUpdate
-    /// here, so refreshes only come from OnTimeEnd.
+    /// Unsubscribes the old provider and subscribes the new one to OnBuffInfoUpdate.
     /// </summary>
     public void SetContent(IUICommonBuffInfoProvider infoProvider)
     {
@@ -128,6 +126,7 @@ public class UICommonBuffPanel : MonoBehaviour
         }
 
         m_infoProvider = infoProvider;
+        m_infoProvider.OnBuffInfoUpdate += HandleBuffInfoUpdate;
 
         SetBuffInfo(m_infoProvider.GetBuffs());
     }
