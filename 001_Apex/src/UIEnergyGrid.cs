@@ -118,7 +118,7 @@ public class UIEnergyGrid : MonoBehaviour
 		{
 			return;
 		}
-		Transform effect = item.FindChild("effec");
+		Transform effect = item.FindChild("effect");
 		bool hasFill = extendValue > 0;
 		if (hasFill)
 		{
