@@ -26,6 +26,7 @@ public class UIEnergyGridFillEffect : MonoBehaviour
 		{
 			// Without an effect sprite there is nothing to animate, so the component removes
 			// itself.
+			enabled = false;
 			Destroy(this);
 		}
 	}
