@@ -255,9 +255,12 @@ public class UIHeroCouncilListItem : MonoBehaviour
 		if(buttonSummon != null)
 		{
 			buttonSummon.isEnabled = info.CanBeSummoned;
-			// Adds another GameButton each time a locked card is set, which is not removed in this
-			// code.
-			GameButton button = buttonSummon.gameObject.AddComponent<GameButton>();
+			// Reuses the GameButton already on the summon button, adding one only the first time.
+			GameButton button = buttonSummon.gameObject.GetComponent<GameButton>();
+			if(button == null)
+			{
+				button = buttonSummon.gameObject.AddComponent<GameButton>();
+			}
 			button.ScriptAwake("HeroTempleUnlock_" + info.id);
 		}
 
