@@ -71,7 +71,7 @@ public class UIHeroRunesPanel : MonoBehaviour
 		if (m_infoProvider == null) {
 			return;
 		}
-		if (removeConfirm != null) {
+		{
 			UIRuneItemInfo info = m_infoProvider.GetOwnRuneItem (id);
 			if (info == null) {
 				info = m_infoProvider.GetRuneItem (id);
@@ -345,7 +345,7 @@ public class UIHeroRunesPanel : MonoBehaviour
 			for (int i = 0; i < slotItems.Length; i++) {
 				UISlotRuneItem slot = slotItems [i];
 				UIRuneItemInfo info = null;
-				if (ownRunes != null) {
+				if (ownRunes != null && slot != null) {
 					foreach (UIRuneItemInfo runeItem in ownRunes) {
 						if (runeItem.slotIndex == slot.slotIndex) {
 							info = runeItem;
