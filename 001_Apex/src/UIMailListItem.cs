@@ -64,9 +64,12 @@ public class UIMailListItem : MonoBehaviour
         {
             m_timer = null;
 
-            NGUITools.SetActive(leftTimeValue.gameObject, false);
+            if (leftTimeValue != null)
+            {
+                NGUITools.SetActive(leftTimeValue.gameObject, false);
+            }
         }
-        else if (!leftTimeValue.gameObject.activeSelf)
+        else if (leftTimeValue != null && !leftTimeValue.gameObject.activeSelf)
         {
             NGUITools.SetActive(leftTimeValue.gameObject, true);
         }
