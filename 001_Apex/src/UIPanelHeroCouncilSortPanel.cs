@@ -26,7 +26,7 @@ public class UIPanelHeroCouncilSortPanel : MonoBehaviour
     /// Holds the sort name for duplicate checks; the starting comparer sorts by level with false,
     /// the same one the default case uses.
     /// </summary>
-    private string m_sortMethod = "Level Ascending";
+    private string m_sortMethod = "Level Descending";
     private net.velmevel.proto.UnitType m_filterMask;
     private IComparer<UIHeroCouncilListItem> m_sortComparer =
         new UIHeroCouncilListItemSorterLevel(false);
