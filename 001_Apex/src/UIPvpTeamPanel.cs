@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
+using System.Linq;
 
 /// <summary>
 /// One side of a PVP match. When the info is a report, it also animates the rating change and shows
@@ -196,10 +197,14 @@ public class UIPvpTeamPanel : MonoBehaviour
                 List<HeroGroupViewer.HeroInfo> info = new List<HeroGroupViewer.HeroInfo>();
                 if (m_player.heroes != null)
                 {
-                    // Models are added in heroes order, which stage.Index maps back to in
-                    // OnHeroGroupStageSelect.
+                    // Models are added in heroes order, null heroes skipped, which stage.Index maps
+                    // back to in OnHeroGroupStageSelect.
                     foreach(UIBattlePlayerHeroInfo p in m_player.heroes)
                     {
+                        if (p == null)
+                        {
+                            continue;
+                        }
                         info.Add(p.ToGroupViewerInfo());
                     }
                 }
@@ -242,7 +247,7 @@ public class UIPvpTeamPanel : MonoBehaviour
             if (m_player != null && m_player.heroes != null && stage != null && stage.Index >= 0 && stage.Index < m_player.heroes.Count)
             {
                 Vector3 heroTipPos = heroTipPosition != null ? heroTipPosition.localPosition : Vector3.zero;
-                UIBattlePlayerHeroInfo player = m_player.heroes[stage.Index];
+                UIBattlePlayerHeroInfo player = m_player.heroes.Where(h => h != null).ElementAt(stage.Index);
                 UIBattlePveHeroInfo info = SnapshotUtility.CreateHeroTipsInfo(player.id);
                 info.colorRank = player.colorRank;
                 info.level = player.level;
