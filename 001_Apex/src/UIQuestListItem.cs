@@ -203,17 +203,22 @@ public class UIQuestListItem : MonoBehaviour
             NGUITools.SetActive(timeValue.gameObject, questItem.showRemainTime);
             timeValue.color = questItem.keepTime ? keepTimeColor : comeInTimeColor;
             // A countdown starts only for positive remaining time. Otherwise any timer from
-            // earlier content is left running.
+            // earlier content is dropped.
             if (questItem.showRemainTime && questItem.remainTime > 0)
             {
                 m_timer = new GameTimer(questItem.remainTime, 0.1f);
                 UpdateTime();
             }
+            else
+            {
+                m_timer = null;
+            }
         }
 
         if (btnShow != null)
         {
-            var button = btnShow.gameObject.AddComponent<GameButton>();
+            var button = btnShow.gameObject.GetComponent<GameButton>();
+            if (button == null) button = btnShow.gameObject.AddComponent<GameButton>();
             // The id given here is the one HandleShowClick checks with ButtonMgr.
             button.ScriptAwake("QuestShow_" + questItem.questID);
             // showMe picks Show over Detail. Both are hidden once the quest is claimable.
@@ -222,14 +227,16 @@ public class UIQuestListItem : MonoBehaviour
 
         if(btnDetail != null)
         {
-            var button = btnDetail.gameObject.AddComponent<GameButton>();
+            var button = btnDetail.gameObject.GetComponent<GameButton>();
+            if (button == null) button = btnDetail.gameObject.AddComponent<GameButton>();
             button.ScriptAwake("QuestItem_" + questItem.questID);
             NGUITools.SetActive(btnDetail.gameObject, !showMe && !questItem.claim);
         }
 
         if (btnClaim != null)
         {
-            var button = btnClaim.gameObject.AddComponent<GameButton>();
+            var button = btnClaim.gameObject.GetComponent<GameButton>();
+            if (button == null) button = btnClaim.gameObject.AddComponent<GameButton>();
             button.ScriptAwake("QuestClaim_" + questItem.questID);
             NGUITools.SetActive(btnClaim.gameObject, questItem.claim);
         }
