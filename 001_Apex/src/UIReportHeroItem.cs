@@ -59,6 +59,7 @@ public class UIReportHeroItem : UIBattleHeroItem
     {
         if(m_heroInfo != null)
         {
+            iTween.Stop(gameObject, "value");
             SetInfo(m_heroInfo);
         }
     }
