@@ -63,7 +63,7 @@ public class UIRuneSlot : MonoBehaviour
                 Init();
             }
 
-            return m_slotIndx;
+            return m_slotIndx + 1;
         }
         set {
             // The slot is 1-based, so value 1 maps to slots[0].
