@@ -38,6 +38,10 @@ public class UIRuneUpgradeConfirmPanel : UIRunePopInfoPanel, IGameDialog
         {
             itemInfo = null;
         }
+        if (m_infoProvider != null)
+        {
+            m_infoProvider.onUpdateRuneItems -= HandleUpgradeRuneItem;
+        }
         m_infoProvider = null;
         m_isPlayFX = false;
 
