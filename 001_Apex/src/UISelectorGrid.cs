@@ -70,6 +70,11 @@ public class UISelectorGrid : UIGrid
         //-----------------------------------------
     }
     
+    void OnDestroy()
+    {
+        UICamera.onScreenResize -= ScreenSizeChanged;
+    }
+    
     protected override void Start()
     {
         base.Start();
@@ -138,8 +143,8 @@ public class UISelectorGrid : UIGrid
                     itemClickControl.Option = inOption;
                 }
                 
-                inObject.transform.localPosition = new Vector3(0, 0, 0);
                 inObject.transform.parent = selectorItemIns.transform;
+                inObject.transform.localPosition = new Vector3(0, 0, 0);
                 inObject.transform.localScale = new Vector3(1, 1, 1);
                 
                 myGridItems.Add(inObject, selectorItemIns);
