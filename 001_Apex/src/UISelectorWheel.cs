@@ -128,8 +128,8 @@ public class UISelectorWheel : UIWrapContentMod
         if(itemSelectedDelagate != null)
         {
             // Passes the slot's first child, which UISelectorWheelCtrl adds as a guard object on
-            // the slot's first update.
-            itemSelectedDelagate(item.GetChild(0));
+            // the slot's first update, or the slot itself when no child exists yet.
+            itemSelectedDelagate(item.childCount > 0 ? item.GetChild(0) : item);
         }
     }
     #region internal
