@@ -53,26 +53,14 @@ public class LootMgr : MonoBehaviour
 					s_resLootInfos.Add(name, info);
 				}
 
-				ResLootInfo nameInfo = null;
 				string loot_drop = sheet.GetValue(category, "loot_drop", i, string.Empty);
 				// Every drop is stored as a plain node carrying the row's weight and count. Drops
 				// that name a table are resolved lazily at query time.
-				if (!s_resLootInfos.TryGetValue(loot_drop, out nameInfo))
-				{
-					ResEndNode node = new ResEndNode();
-					node.name = loot_drop;
-					node.count = sheet.GetInt(category, "count", i, 0);
-					node.weight = sheet.GetInt(category, "weight", i, 0);
-					info.drops.Add(node);
-				}
-				else
-				{
-					ResEndNode node = new ResEndNode();
-					node.name = nameInfo.name;
-					node.count = sheet.GetInt(category, "count", i, 0);
-					node.weight = sheet.GetInt(category, "weight", i, 0);
-					info.drops.Add(node);
-				}
+				ResEndNode node = new ResEndNode();
+				node.name = loot_drop;
+				node.count = sheet.GetInt(category, "count", i, 0);
+				node.weight = sheet.GetInt(category, "weight", i, 0);
+				info.drops.Add(node);
 			}
 		}
 	}
@@ -93,16 +81,13 @@ public class LootMgr : MonoBehaviour
 			var itemInfo = node as ResLootInfo;
 			if (itemInfo == null)
 			{
+				// The table is resolved by name on each lookup, so the node keeps its own
+				// weight and count. A table that reaches itself recurses without end.
 				itemInfo = GetResLootInfo(node.name);
 				if (itemInfo == null)
 				{
 					items.Add(node);
 					continue;
-				}
-				else
-				{
-					// The table is resolved by name on each lookup, so the node keeps its own
-					// weight and count. A table that reaches itself recurses without end.
 				}
 			}
 			GetPossibleLootItems(itemInfo.name, items);
