@@ -47,13 +47,6 @@ public class UIBattlePvpEditTeamSelectTowerItem : MonoBehaviour {
 		locked = info.block;
 		// The block marker follows the blocked state, so a reused item shows it only when
 		// the current tower is blocked.
-		if(info.block)
-		{
-			NGUITools.SetActive(stateBlock, true);
-		}
-		else
-		{
-			NGUITools.SetActive(stateBlock, false);
-		}
+		NGUITools.SetActive(stateBlock, info.block);
 	}
 }

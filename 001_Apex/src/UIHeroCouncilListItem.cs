@@ -256,11 +256,7 @@ public class UIHeroCouncilListItem : MonoBehaviour
 		{
 			buttonSummon.isEnabled = info.CanBeSummoned;
 			// Reuses the GameButton already on the summon button, adding one only the first time.
-			GameButton button = buttonSummon.gameObject.GetComponent<GameButton>();
-			if(button == null)
-			{
-				button = buttonSummon.gameObject.AddComponent<GameButton>();
-			}
+			GameButton button = NGUITools.AddMissingComponent<GameButton>(buttonSummon.gameObject);
 			button.ScriptAwake("HeroTempleUnlock_" + info.id);
 		}
 

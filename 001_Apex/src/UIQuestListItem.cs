@@ -217,8 +217,7 @@ public class UIQuestListItem : MonoBehaviour
 
         if (btnShow != null)
         {
-            var button = btnShow.gameObject.GetComponent<GameButton>();
-            if (button == null) button = btnShow.gameObject.AddComponent<GameButton>();
+            var button = NGUITools.AddMissingComponent<GameButton>(btnShow.gameObject);
             // The id given here is the one HandleShowClick checks with ButtonMgr.
             button.ScriptAwake("QuestShow_" + questItem.questID);
             // showMe picks Show over Detail. Both are hidden once the quest is claimable.
@@ -227,16 +226,14 @@ public class UIQuestListItem : MonoBehaviour
 
         if(btnDetail != null)
         {
-            var button = btnDetail.gameObject.GetComponent<GameButton>();
-            if (button == null) button = btnDetail.gameObject.AddComponent<GameButton>();
+            var button = NGUITools.AddMissingComponent<GameButton>(btnDetail.gameObject);
             button.ScriptAwake("QuestItem_" + questItem.questID);
             NGUITools.SetActive(btnDetail.gameObject, !showMe && !questItem.claim);
         }
 
         if (btnClaim != null)
         {
-            var button = btnClaim.gameObject.GetComponent<GameButton>();
-            if (button == null) button = btnClaim.gameObject.AddComponent<GameButton>();
+            var button = NGUITools.AddMissingComponent<GameButton>(btnClaim.gameObject);
             button.ScriptAwake("QuestClaim_" + questItem.questID);
             NGUITools.SetActive(btnClaim.gameObject, questItem.claim);
         }
