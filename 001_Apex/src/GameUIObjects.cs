@@ -649,14 +649,7 @@ public class GameUIObjects: MonoBehaviour
 			// dropped.
 			var req = m_dialogRequests.FindAll(new Predicate<DialogRequest>(c => c.name == dialogName)).GetEnumerator();
 			if(req != null && req.MoveNext())
-			{
-				var target = req.Current;
-				var same = new List<DialogRequest>(m_dialogRequests.FindAll(new Predicate<DialogRequest>(c => c.priority == target.priority)));
-				foreach (var s in same)
-					m_dialogRequests.Remove(s);
-				same.Remove(target);
-				m_dialogRequests.AddMany(same);
-			}
+				RemoveItem(m_dialogRequests, req.Current);
 
 			return;
 		}
@@ -723,13 +716,21 @@ public class GameUIObjects: MonoBehaviour
 	
 	bool PopDialogStack(DialogCfg dialog)
 	{
-		var same = new List<DialogCfg>(m_dialogStack.FindAll(new Predicate<DialogCfg>(c => c.priority == dialog.priority)));
-		if(!same.Remove(dialog))
+		return RemoveItem(m_dialogStack, dialog);
+	}
+
+	// OrderedBag.Remove takes out the first item that compares equal, here one of the same priority,
+	// which may be another; this takes out the item itself and puts the others of its priority back
+	// in their order.
+	static bool RemoveItem<T>(OrderedBag<T> bag, T item) where T : IComparable<T>
+	{
+		var same = new List<T>(bag.FindAll(new Predicate<T>(c => c.CompareTo(item) == 0)));
+		if(!same.Remove(item))
 			return false;
 		foreach (var s in same)
-			m_dialogStack.Remove(s);
-		m_dialogStack.Remove(dialog);
-		m_dialogStack.AddMany(same);
+			bag.Remove(s);
+		bag.Remove(item);
+		bag.AddMany(same);
 		return true;
 	}
 	
