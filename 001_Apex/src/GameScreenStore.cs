@@ -340,7 +340,8 @@ public class GameScreenStore : MonoBehaviour, IGameResourceUpdate, IGameScreen
             }
         }
 
-        // leave time
+        // leave time; a store with none does not keep the countdown of the store shown before
+        m_timer = null;
         if (info.keepTime > 0)
         {
             m_timer = new GameTimer(info.keepTime, 1f);

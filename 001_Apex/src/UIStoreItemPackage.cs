@@ -12,6 +12,8 @@ public class UIStoreItemPackage : UIStoreItemPremium
 
 	private GameTimer m_timer;
 
+	private bool m_priceEnabled = true;
+
 	/// <summary>
 	/// Runs the base card setup first, so a positive leftTime can override the affordability state
 	/// base set on btnPrice.
@@ -19,6 +21,10 @@ public class UIStoreItemPackage : UIStoreItemPremium
 	public override void SetInfo(UIStoreItemPremiumInfo itemInfo)
 	{
 		base.SetInfo(itemInfo);
+		if (itemInfo == null)
+		{
+			return;
+		}
 		if (timeLeftRoot != null)
 		{
 			if (itemInfo.leftTime > 0)
@@ -26,6 +32,7 @@ public class UIStoreItemPackage : UIStoreItemPremium
 				NGUITools.SetActive(timeLeftRoot.gameObject, true);
 				if (btnPrice != null)
 				{
+					m_priceEnabled = btnPrice.isEnabled;
 					btnPrice.isEnabled = false;
 				}
 				if (timeLeftValue != null)
@@ -38,6 +45,7 @@ public class UIStoreItemPackage : UIStoreItemPremium
 			}
 			else
 			{
+				m_timer = null;
 				NGUITools.SetActive(timeLeftRoot.gameObject, false);
 			}
 		}
@@ -83,7 +91,7 @@ public class UIStoreItemPackage : UIStoreItemPremium
 				}
 				if (btnPrice != null)
 				{
-					btnPrice.isEnabled = true;
+					btnPrice.isEnabled = m_priceEnabled;
 				}
 			}
 		}

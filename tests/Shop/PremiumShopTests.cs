@@ -1,4 +1,7 @@
+using System.Diagnostics;
+using System.Threading;
 using net.velmevel.proto;
+using UnityEngine;
 using Xunit;
 
 namespace Tests.Shop
@@ -21,6 +24,28 @@ namespace Tests.Shop
             Assert.Equal(ResourceType.ResGoldCurrency, reward.resourceType);
             Assert.Equal("UI_RESOURCE_GOLD", reward.name);
             Assert.Equal(50, reward.count);
+        }
+
+        [Fact]
+        public void A_package_the_player_cannot_afford_keeps_its_price_button_disabled_when_its_countdown_ends()
+        {
+            Game.Boot();
+            var card = new GameObject("Package").AddComponent<UIStoreItemPackage>();
+            card.btnPrice = NGUITools.AddChild(card.gameObject).AddComponent<UIButton>();
+            card.timeLeftRoot = NGUITools.AddChild(card.gameObject).transform;
+            card.timeLeftValue = NGUITools.AddChild(card.timeLeftRoot.gameObject).AddComponent<UILabel>();
+            // 300 gold the player does not have, for a package bought again in one second.
+            card.SetInfo(new UIStoreItemPremiumInfo { id = "package", premiumType = GameThing.GameGoldCurrency, price = 300, canAfford = false, leftTime = 1 });
+
+            var clock = Stopwatch.StartNew();
+            while (card.timeLeftRoot.gameObject.activeSelf && clock.Elapsed.TotalSeconds < 10)
+            {
+                Thread.Sleep(10);
+                Host.Step(0.02f);
+            }
+            Assert.False(card.timeLeftRoot.gameObject.activeSelf);
+            Assert.False(card.btnPrice.isEnabled);
+            Object.Destroy(card.gameObject);
         }
     }
 }
