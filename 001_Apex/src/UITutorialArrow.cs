@@ -60,11 +60,6 @@ public class UITutorialArrow : MonoBehaviour
 		uIFollowTarget.disableIfInvisible = false;
 		uIFollowTarget.destroyWithTarget = false;
 		uIFollowTarget.target = anchor;
-		// Two follow components are added, one tracking the anchor and one tracking anc itself.
-		UIFollowTarget uIFollowTarget2 = base.gameObject.AddComponent<UIFollowTarget>();
-		uIFollowTarget2.disableIfInvisible = false;
-		uIFollowTarget2.destroyWithTarget = false;
-		uIFollowTarget2.target = anc;
 	}
 
 	/// <summary>

@@ -1,5 +1,6 @@
 using System.Reflection;
 using Tests.Server;
+using UnityEngine;
 using Xunit;
 
 namespace Tests.Tutorial
@@ -35,6 +36,49 @@ namespace Tests.Tutorial
             {
                 ResourceMgr.ExternalLoader = null;
                 TActionSwitchCtrl.Set("PveShopDisable", false);
+            }
+        }
+
+        [Fact]
+        public void A_remind_arrow_anchored_to_an_element_stays_on_the_elements_bounds_centre_as_frames_pass()
+        {
+            using var server = new Connection();
+            Object.Instantiate(Resources.Load<GameObject>("GameUI"));
+            // The UI root's orthographic camera, and the tutorial panel with its arrow root and arrow.
+            var root = new GameObject("UI Root");
+            var camera = NGUITools.AddChild(root).AddComponent<Camera>();
+            camera.orthographic = true;
+            camera.gameObject.AddComponent<UICamera>();
+            var panel = NGUITools.AddChild(root).AddComponent<GamePanelTutorial>();
+            panel.arrowRoot = NGUITools.AddChild(root);
+            panel.arrowPrefab = new GameObject("Arrow");
+            panel.arrowPrefab.AddComponent<UITutorialArrow>().arrows = new UITutorialArrow.ArrowCfg[0];
+            GameUI.Common.panelTutorial = panel;
+            // An element at (100, 50) whose 80 by 40 art sits 40 to the right of it: its bounds centre is (140, 50).
+            var element = NGUITools.AddChild(root);
+            element.transform.localPosition = new Vector3(100, 50, 0);
+            element.AddComponent<BoxCollider>();
+            element.AddComponent<GameBasicUI>().ScriptAwake("Element");
+            var art = NGUITools.AddChild(element).AddComponent<UIWidget>();
+            art.transform.localPosition = new Vector3(40, 0, 0);
+            art.width = 80;
+            art.height = 40;
+            Sheets.Serve(Sheets.Sheet("TutorialRemindUI", new[] { "Name", "UI Type" }, new[] { "RemindUI", "Remind", "Element" }));
+            var remind = new TActionRemindUI();
+            try
+            {
+                remind.LoadFrom(new Spreadsheet("TutorialRemindUI"), "RemindUI", 0);
+                remind.Execute();
+                remind.UpdateAction();
+                for (int i = 0; i < 3; i++)
+                    Host.Step(0.02f);
+                Vector3 arrow = panel.arrowRoot.transform.GetChild(0).localPosition;
+                Assert.True(Vector3.Distance(arrow, new Vector3(140, 50, 0)) < 0.01f, arrow.ToString());
+            }
+            finally
+            {
+                ResourceMgr.ExternalLoader = null;
+                remind.Abort();
             }
         }
     }
