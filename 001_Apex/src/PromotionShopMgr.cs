@@ -98,6 +98,8 @@ public class PromotionShopMgr : MonoBehaviour, IUICommonBuffInfoProvider, IUICom
 		if (!GameCore.IsQuiting)
 		{
 			PremiumShopMgr.Instance.PremiumBuyRsp -= OnPremiumBuyRsp;
+			PremiumShopMgr.Instance.PremiumUpdateRsp -= OnPremiumUpdateRsp;
+			PlayerMgr.Instance.GetLocalPlayer().OnCampaignTrigger -= OnTriggerCampaign;
 		}
 	}
 

@@ -86,6 +86,8 @@ public class WebBrowser : MonoBehaviour, IDisableObfuscation
         WebView.DidFailLoadWithErrorEvent-= WebViewFailWithError;
         WebView.DidStartLoadEvent        -= WebViewLoadStart;
         WebView.DidFinishLoadEvent       -= WebViewLoadFinish;
+		WebView.DidHideEvent			 -= WebViewHidden;
+		WebView.DidDestroyEvent			 -= WebViewDestroyed;
     }
 
     /// <summary>
