@@ -26,8 +26,8 @@ namespace j
 				byte[] base64 = System.Convert.FromBase64String(encoded);
 				encoded = System.Text.Encoding.UTF8.GetString(base64, 0, base64.Length);
 
-				Stream stream = Assembly.GetExecutingAssembly().GetManifestResourceStream(encoded);
-				rootValues = ProjectInfo.ListBuilder(97, stream);
+				using (Stream stream = Assembly.GetExecutingAssembly().GetManifestResourceStream(encoded))
+					rootValues = ProjectInfo.ListBuilder(97, stream);
 			}
 		}
 
