@@ -1,5 +1,7 @@
 using System;
+using System.Diagnostics;
 using System.IO;
+using System.Threading;
 
 namespace Tests
 {
@@ -19,6 +21,18 @@ namespace Tests
             string resources = Path.Combine(Folder(), "Resources");
             UnityEngine.Host.SetFolders(Folder(), null, null, null, resources);
             UnityEngine.Host.SetMissingResource(File.ReadAllBytes(Path.Combine(resources, "blank_string_table.bytes")));
+        }
+
+        // Steps frames while the game is busy with what runs on the real clock or off the frame loop
+        // (countdowns, bundle loads); 10 s at most.
+        public static void StepWhile(Func<bool> busy)
+        {
+            var clock = Stopwatch.StartNew();
+            while (busy() && clock.Elapsed.TotalSeconds < 10)
+            {
+                Thread.Sleep(1);
+                UnityEngine.Host.Step(0.02f);
+            }
         }
     }
 }

@@ -1,6 +1,5 @@
 using System.Diagnostics;
 using System.Reflection;
-using System.Threading;
 using net.velmevel.proto;
 using UnityEngine;
 using Xunit;
@@ -67,11 +66,7 @@ namespace Tests.City
                 var notice = Object.FindObjectOfType<GameDialogCityNoticeInfo>();
                 Assert.True(notice.gameObject.activeSelf);
 
-                while (GameUI.GetCurDialogName() != null && clock.Elapsed.TotalSeconds < 10)
-                {
-                    Thread.Sleep(10);
-                    Host.Step(0.02f);
-                }
+                Game.StepWhile(() => GameUI.GetCurDialogName() != null);
                 Assert.Null(GameUI.GetCurDialogName());
                 Assert.InRange(clock.Elapsed.TotalSeconds, 3, 10);
                 Assert.False(notice.gameObject.activeSelf);

@@ -1,5 +1,3 @@
-using System.Diagnostics;
-using System.Threading;
 using net.velmevel.proto;
 using UnityEngine;
 using Xunit;
@@ -37,12 +35,7 @@ namespace Tests.Shop
             // 300 gold the player does not have, for a package bought again in one second.
             card.SetInfo(new UIStoreItemPremiumInfo { id = "package", premiumType = GameThing.GameGoldCurrency, price = 300, canAfford = false, leftTime = 1 });
 
-            var clock = Stopwatch.StartNew();
-            while (card.timeLeftRoot.gameObject.activeSelf && clock.Elapsed.TotalSeconds < 10)
-            {
-                Thread.Sleep(10);
-                Host.Step(0.02f);
-            }
+            Game.StepWhile(() => card.timeLeftRoot.gameObject.activeSelf);
             Assert.False(card.timeLeftRoot.gameObject.activeSelf);
             Assert.False(card.btnPrice.isEnabled);
             Object.Destroy(card.gameObject);

@@ -1,4 +1,3 @@
-using System;
 using System.IO;
 using UnityEngine;
 using Xunit;
@@ -21,28 +20,18 @@ namespace Tests.Start
                 // As GameCore starts it on the built-in resources, with the initialization asked for.
                 mgr.UseBuiltinRes = true;
                 mgr.Init(15f, 1, 2, new string[0]);
-                StepWhile(() => mgr.IsStarting);
+                // Its bundles load off the frame loop, so this waits by the clock.
+                Game.StepWhile(() => mgr.IsStarting);
                 mgr.BeginUpdate("", "", "");
-                StepWhile(() => mgr.IsUpdating);
+                Game.StepWhile(() => mgr.IsUpdating);
                 mgr.BeginInitialize();
-                StepWhile(() => mgr.IsInitializing);
+                Game.StepWhile(() => mgr.IsInitializing);
 
                 Assert.Equal(ResourceMgr.State.Initialized, mgr.CurrentState);
             }
             finally
             {
                 UnityEngine.Object.DestroyImmediate(mgr.gameObject);
-            }
-        }
-
-        // Its bundles load off the frame loop, so this waits by the clock (10 s at most).
-        static void StepWhile(Func<bool> busy)
-        {
-            var clock = System.Diagnostics.Stopwatch.StartNew();
-            while (busy() && clock.Elapsed.TotalSeconds < 10)
-            {
-                System.Threading.Thread.Sleep(1);
-                Host.Step(0.02f);
             }
         }
     }
