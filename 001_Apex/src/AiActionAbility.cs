@@ -31,7 +31,7 @@ public class AiActionAbility : Action
 
 		if(target == null)
 		{
-			UnityEngine.Debug.LogWarning(j.FormFactory.ListBuilder(37670));
+			UnityEngine.Debug.LogWarning(j.StringTable.Get(37670));
 			aborted = true; return;
 		}
 		
@@ -45,7 +45,7 @@ public class AiActionAbility : Action
 		CombatMgr.Instance.FireAbility(myAI.Value.MyArmy.ArmyId, net.velmevel.proto.AbilitySlot.AS_Default);
 		if(AbilityManager.Instance.DebugEnabled)
 		{
-			string output = string.Format(j.FormFactory.ListBuilder(37832),myAI.Value.MyArmy.ArmyId.ToString(), myAI.Value.MyArmy.DefaultAbility.AbilityData.Name);
+			string output = string.Format(j.StringTable.Get(37832),myAI.Value.MyArmy.ArmyId.ToString(), myAI.Value.MyArmy.DefaultAbility.AbilityData.Name);
 			UnityEngine.Debug.Log(output); 
 		}
 

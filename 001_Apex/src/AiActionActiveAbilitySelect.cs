@@ -30,7 +30,7 @@ public class AiActionActiveAbilitySelect : Action
 			{
 				if(target == null)
 				{
-					string output = string.Format(j.FormFactory.ListBuilder(37962),abilityState.AbilityData.Name,myAI.Value.MyArmy.ArmyId);
+					string output = string.Format(j.StringTable.Get(37962),abilityState.AbilityData.Name,myAI.Value.MyArmy.ArmyId);
 					UnityEngine.Debug.LogWarning(output); 
 				}
 				CombatMgr.Instance.AbortActiveAbility(myAI.Value.MyArmy.ArmyId);
@@ -55,7 +55,7 @@ public class AiActionActiveAbilitySelect : Action
 		CombatMgr.Instance.FireAbility(myAI.Value.MyArmy.ArmyId, net.velmevel.proto.AbilitySlot.AS_Active);
 		if(AbilityManager.Instance.DebugEnabled)
 		{
-			string output = string.Format(j.FormFactory.ListBuilder(37832),myAI.Value.MyArmy.ArmyId.ToString(), myAI.Value.MyArmy.ActiveAbility.AbilityData.Name);
+			string output = string.Format(j.StringTable.Get(37832),myAI.Value.MyArmy.ArmyId.ToString(), myAI.Value.MyArmy.ActiveAbility.AbilityData.Name);
 			UnityEngine.Debug.Log(output); 
 		}
 	}

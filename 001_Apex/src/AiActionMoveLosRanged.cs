@@ -16,11 +16,11 @@ public partial class AiActionMoveLosRanged : IAiActionMoveLos
 	Vector3 sideDirection = Vector3.forward;
 	Vector3 moveDirection = Vector3.forward;
 	Vector3 moveTarget = Vector3.zero;
-	readonly string stateNone = j.FormFactory.ListBuilder(35810);
-	readonly string stateHorizontal = j.FormFactory.ListBuilder(38335);
-	readonly string stateVertical = j.FormFactory.ListBuilder(38364);
-	readonly string stateDirect = j.FormFactory.ListBuilder(38389);
-	readonly string stateMoveToTarget = j.FormFactory.ListBuilder(38410);
+	readonly string stateNone = j.StringTable.Get(35810);
+	readonly string stateHorizontal = j.StringTable.Get(38335);
+	readonly string stateVertical = j.StringTable.Get(38364);
+	readonly string stateDirect = j.StringTable.Get(38389);
+	readonly string stateMoveToTarget = j.StringTable.Get(38410);
 
 	public AiActionMoveLosRanged(ArmyAI inAi)
 	{
@@ -107,7 +107,7 @@ public partial class AiActionMoveLosRanged : IAiActionMoveLos
 
 	void InitStateMachine()
 	{
-		stateMachine = SimpleStateMachine.CreateSSM(ai.gameObject, j.FormFactory.ListBuilder(38267));
+		stateMachine = SimpleStateMachine.CreateSSM(ai.gameObject, j.StringTable.Get(38267));
 
 		SimpleState ssmStateNone = new SimpleState(stateNone);
 		stateMachine.AddState(ssmStateNone);

@@ -27,7 +27,7 @@ public class ArmoryMgr
 
     static private void LoadStatic()
     {
-        Spreadsheet sheet = new Spreadsheet(FormFactory.ArmoryList);
+        Spreadsheet sheet = new Spreadsheet(StringTable.ArmoryList);
         foreach (string tab in sheet.Categories)
         {
             int rowCount = sheet.GetNumRows(tab);

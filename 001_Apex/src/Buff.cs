@@ -111,7 +111,7 @@ public class Buff
                     // A proc payload needs a trigger that Update can poll or that something
                     // outside calls through EnableProcPayload; this logs when neither path can
                     // fire it.
-                    UnityEngine.Debug.LogError(m_behaviorData.Name + j.FormFactory.ListBuilder(29357));
+                    UnityEngine.Debug.LogError(m_behaviorData.Name + j.StringTable.Get(29357));
                 }
             }
         }
@@ -152,7 +152,7 @@ public class Buff
         }
         else
         {
-            UnityEngine.Debug.LogError(j.FormFactory.ListBuilder(28284));
+            UnityEngine.Debug.LogError(j.StringTable.Get(28284));
             Done = true;
         }
     }
@@ -465,7 +465,7 @@ public class Buff
                 }
                 else
                 {
-                    UnityEngine.Debug.LogWarning(string.Format(j.FormFactory.ListBuilder(28399), fxname));
+                    UnityEngine.Debug.LogWarning(string.Format(j.StringTable.Get(28399), fxname));
                 }
             }
         }
@@ -579,25 +579,25 @@ public class Buff
         switch (stat)
         {
             case AbilityBuffStat.ABU_Stun:
-                return UIUtility.GetLocal(j.FormFactory.ListBuilder(28655), false);
+                return UIUtility.GetLocal(j.StringTable.Get(28655), false);
 
             case AbilityBuffStat.ABU_Speed:
-                return UIUtility.GetLocal(j.FormFactory.ListBuilder(28905), false);
+                return UIUtility.GetLocal(j.StringTable.Get(28905), false);
             case AbilityBuffStat.ABU_BasicAttackCycleTime:
-                return UIUtility.GetLocal(j.FormFactory.ListBuilder(28962), false);
+                return UIUtility.GetLocal(j.StringTable.Get(28962), false);
 
             case AbilityBuffStat.ABU_DamageShield:
-                return UIUtility.GetLocal(j.FormFactory.ListBuilder(29023), false);
+                return UIUtility.GetLocal(j.StringTable.Get(29023), false);
 
             case AbilityBuffStat.ABU_PhysPwr:
             case AbilityBuffStat.ABU_MagPwr:
-                return UIUtility.GetLocal(j.FormFactory.ListBuilder(29070), false);
+                return UIUtility.GetLocal(j.StringTable.Get(29070), false);
 
             case AbilityBuffStat.ABU_PhysDef:
             case AbilityBuffStat.ABU_MagDef:
-                    return UIUtility.GetLocal(j.FormFactory.ListBuilder(29137), false);
+                    return UIUtility.GetLocal(j.StringTable.Get(29137), false);
             case AbilityBuffStat.ABU_BasicAttackDamage:
-                return UIUtility.GetLocal(j.FormFactory.ListBuilder(29196), false);
+                return UIUtility.GetLocal(j.StringTable.Get(29196), false);
 
             default:
                 return string.Empty;

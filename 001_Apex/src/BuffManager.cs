@@ -14,7 +14,7 @@ public class BuffManager : MonoBehaviour
         {
             if (m_instance == null)
             {
-                GameObject go = new GameObject(j.FormFactory.ListBuilder(29573));
+                GameObject go = new GameObject(j.StringTable.Get(29573));
                 m_instance = go.AddComponent<BuffManager>();
             }
 

@@ -116,7 +116,7 @@ public class BuffTrigger
             case AbilityBuffTriggerType.ABTT_PercentChance:
                 return new BuffTriggerPercentChance(behaviorData, initiator, target, payloadId, param, isRetriggerable);
             default:
-                UnityEngine.Debug.LogError(j.FormFactory.ListBuilder(29596) + type.ToString());
+                UnityEngine.Debug.LogError(j.StringTable.Get(29596) + type.ToString());
                 return new BuffTriggerStub(behaviorData, initiator, target, payloadId, param, isRetriggerable);
         }
     }

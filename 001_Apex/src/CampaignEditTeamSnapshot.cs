@@ -32,19 +32,19 @@ public class CampaignEditTeamSnapshot : BattleEditTeamCostTroopSnapshot
         ResCampaignInfo info = CampaignMgr.Instance.GetResCampaignInfo(campaignId);
         if (info == null)
         {
-            errorMessage = j.FormFactory.ListBuilder(13112);
+            errorMessage = j.StringTable.Get(13112);
             return false;
         }
         // A null team and an empty team both count as no team.
         if ((sender == null) || (sender.Count == 0))
         {
-            errorMessage = j.FormFactory.ListBuilder(13157);
+            errorMessage = j.StringTable.Get(13157);
             return false;
         }
         // Only food is checked here, with equal food and cost allowed.
         if (CampaignMgr.Instance.food < info.foodCost)
         {
-            errorMessage = j.FormFactory.ListBuilder(13212);
+            errorMessage = j.StringTable.Get(13212);
             return false;
         }
         return true;
@@ -77,7 +77,7 @@ public class CampaignEditTeamSnapshot : BattleEditTeamCostTroopSnapshot
     /// </summary>
     public override bool TurnBack()
     {
-        ClientContext.Instance.SwitchOutParam(new object[] { j.FormFactory.ListBuilder(7712), j.FormFactory.ListBuilder(13269), j.FormFactory.ListBuilder(13076), false });
+        ClientContext.Instance.SwitchOutParam(new object[] { j.StringTable.Get(7712), j.StringTable.Get(13269), j.StringTable.Get(13076), false });
         return true;
     }
 }

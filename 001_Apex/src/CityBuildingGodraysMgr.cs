@@ -36,7 +36,7 @@ public class CityBuildingGodraysMgr : MonoBehaviour
 
             GameObject godRay = buildingGodray.gameObject;
             GameObject effect = GameObject.Instantiate(godRay);
-            effect.name = j.FormFactory.ListBuilder(77313) + godRay.name;
+            effect.name = j.StringTable.Get(77313) + godRay.name;
             effect.transform.parent = transform;
             // A type listed twice keeps only the last clone; the earlier one stays parented here
             // but is never shown.

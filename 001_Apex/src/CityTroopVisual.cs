@@ -54,7 +54,7 @@ public class CityTroopVisual : MonoBehaviour , ITask
 
         if (param == null)
         {
-            Debug.LogWarning(j.FormFactory.ListBuilder(77336));
+            Debug.LogWarning(j.StringTable.Get(77336));
             return;
         }
 
@@ -75,7 +75,7 @@ public class CityTroopVisual : MonoBehaviour , ITask
         // are missing.
         if (obj == null)
         {
-            Debug.LogWarning(j.FormFactory.ListBuilder(77413) + route.character);
+            Debug.LogWarning(j.StringTable.Get(77413) + route.character);
         }
         else
         {
@@ -99,7 +99,7 @@ public class CityTroopVisual : MonoBehaviour , ITask
         obj.transform.position = INIT_TROOP_VISUAL_POS;
         obj.transform.rotation = Quaternion.identity;
         obj.transform.parent = transform;
-        obj.name = j.FormFactory.ListBuilder(77518) + param.tag;
+        obj.name = j.StringTable.Get(77518) + param.tag;
         AddAnim(obj);
         AddBehavior(obj);
 
@@ -154,7 +154,7 @@ public class CityTroopVisual : MonoBehaviour , ITask
     {
         if (m_behavior == null)
         {
-            m_behavior = Resources.Load<BehaviorDesigner.Runtime.ExternalBehavior>(j.FormFactory.ListBuilder(77537));
+            m_behavior = Resources.Load<BehaviorDesigner.Runtime.ExternalBehavior>(j.StringTable.Get(77537));
         }
         m_entities = new List<CityVisualEntity>();
         CityTroopVisualPoint.InitMgr();

@@ -27,11 +27,11 @@ public class CityVisualEntity : MonoBehaviour
         m_ctrl = GetComponent<BehaviorDesigner.Runtime.BehaviorTree>();
         // The tree is enabled before its variables are written.
         m_ctrl.EnableBehavior();
-        m_ctrl.SetVariableValue(FormFactory.ListBuilder(52222), m_anchor);
-        m_ctrl.SetVariableValue(FormFactory.ListBuilder(77558), gameObject);
-        m_ctrl.SetVariableValue(FormFactory.ListBuilder(77573), gameObject);
-        m_ctrl.SetVariableValue(FormFactory.ListBuilder(77588), init_param.target_tag);
-        m_ctrl.SetVariableValue(FormFactory.ListBuilder(77607), init_param.move_speed);
+        m_ctrl.SetVariableValue(StringTable.Get(52222), m_anchor);
+        m_ctrl.SetVariableValue(StringTable.Get(77558), gameObject);
+        m_ctrl.SetVariableValue(StringTable.Get(77573), gameObject);
+        m_ctrl.SetVariableValue(StringTable.Get(77588), init_param.target_tag);
+        m_ctrl.SetVariableValue(StringTable.Get(77607), init_param.move_speed);
     }
     void OnEnable()
     {

@@ -48,13 +48,13 @@ public class CityVisualGetNeighborPoint : Action
         // With no neighbors the figure stays on the same point and only its facing is written.
         if (point.neighbors.Length < 1)
         {
-            Owner.SetVariableValue(FormFactory.ListBuilder(77626), nowPoint.Value.rotation.eulerAngles);
+            Owner.SetVariableValue(StringTable.Get(77626), nowPoint.Value.rotation.eulerAngles);
         }
         else
         {
             // Neighbors are chosen at random; a null entry would throw here.
             nowPoint.Value = point.neighbors[Random.Range(0, point.neighbors.Length)].transform;
-            Owner.SetVariableValue(FormFactory.ListBuilder(77626), nowPoint.Value.rotation.eulerAngles);
+            Owner.SetVariableValue(StringTable.Get(77626), nowPoint.Value.rotation.eulerAngles);
         }
         return TaskStatus.Success;
     }

@@ -29,7 +29,7 @@ public class SharedVisualPath : SharedVariable
     }
     public override string ToString()
     {
-        return (null == mValue) ? j.FormFactory.ListBuilder(7012) : mValue.ToString();
+        return (null == mValue) ? j.StringTable.Get(7012) : mValue.ToString();
     }
 }
 [TaskCategory("WarTide/City Visual")]

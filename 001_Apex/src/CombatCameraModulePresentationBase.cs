@@ -65,7 +65,7 @@ public class CombatCameraModulePresentationBase : CombatCameraModuleBase
     {
         Camera presentationCamera = null;
 
-        GameObject pGo = GameObject.FindGameObjectWithTag(j.FormFactory.ListBuilder(43384));
+        GameObject pGo = GameObject.FindGameObjectWithTag(j.StringTable.Get(43384));
         if (pGo != null)
         {
             presentationCamera = pGo.GetComponent<Camera>();

@@ -58,7 +58,7 @@ public class CombatCameraModulePresentationHero : CombatCameraModulePresentation
     {
         TransitionTime = 1.0f;
         // Layer mask bit for a named layer; if the layer does not exist, NameToLayer returns -1.
-        m_hideLayers = 1 << LayerMask.NameToLayer(j.FormFactory.ListBuilder(43421));
+        m_hideLayers = 1 << LayerMask.NameToLayer(j.StringTable.Get(43421));
     }
 
     public override void OnDeactivate()
@@ -70,7 +70,7 @@ public class CombatCameraModulePresentationHero : CombatCameraModulePresentation
         // nothing is restored and the lists are left as they are.
         if (m_presentationRenderObjs.Count != m_storeOriLayerGmos.Count)
         {
-            Debug.LogError(j.FormFactory.ListBuilder(43460));
+            Debug.LogError(j.StringTable.Get(43460));
         }
         else
         {
@@ -78,7 +78,7 @@ public class CombatCameraModulePresentationHero : CombatCameraModulePresentation
             {
                 if (m_presentationRenderObjs[i] == null)
                 {
-                    Debug.LogWarning(j.FormFactory.ListBuilder(43587));
+                    Debug.LogWarning(j.StringTable.Get(43587));
                     continue;
                 }
 

@@ -21,7 +21,7 @@ public class CombatCameraModuleWalk : CombatCameraModuleBase
     public CombatCameraModuleWalk(Camera camera) : base(camera)
     {
         TransitionTime = 1.0f;
-        m_animObject = new GameObject(j.FormFactory.ListBuilder(43746));
+        m_animObject = new GameObject(j.StringTable.Get(43746));
         // The helper object shares the camera's parent, so path poses share its space.
         m_animObject.transform.parent = camera.transform.parent;
     }
@@ -40,7 +40,7 @@ public class CombatCameraModuleWalk : CombatCameraModuleBase
         // Returns false when the path name is unknown; callbacks are not stored in that case.
         if (m_animation == null)
         {
-            Debug.LogError(j.FormFactory.ListBuilder(43688) + inName + j.FormFactory.ListBuilder(43741));
+            Debug.LogError(j.StringTable.Get(43688) + inName + j.StringTable.Get(43741));
             return false;
         }
 

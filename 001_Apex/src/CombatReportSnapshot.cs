@@ -342,7 +342,7 @@ public class CombatReportSnapshot : ICombatReportNormalInfo, ICombatReportPVPInf
 
     public int triesCapacity
     {
-        get { return GameCore.Configuration.GetInt(j.FormFactory.ListBuilder(46747), 0); }
+        get { return GameCore.Configuration.GetInt(j.StringTable.Get(46747), 0); }
     }
 
     /// <summary>

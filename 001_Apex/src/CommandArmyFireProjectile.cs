@@ -43,7 +43,7 @@ public class CommandArmyFireProjectile : CommandBase
 		if ( payload != null ) {
 			payload.IPQ_OnProjectileFired( m_initiatorId, m_targetId );
 		} else {
-			Debug.LogError( j.FormFactory.ListBuilder(48995) );
+			Debug.LogError( j.StringTable.Get(48995) );
 		}
 	}
 

@@ -40,7 +40,7 @@ public class CommandArmyMoveTarget : CommandBase
 
   private void BuildDescription()
   {
-    this.description = string.Format(j.FormFactory.ListBuilder(49088), (object) this.targetId, (object) this.offset);
+    this.description = string.Format(j.StringTable.Get(49088), (object) this.targetId, (object) this.offset);
   }
 
   public override void Process()

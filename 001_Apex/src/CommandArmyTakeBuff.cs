@@ -102,7 +102,7 @@ public class CommandArmyTakeBuff : CommandBase
         return BuffManager.Instance.CheckBuffExist(this.BuffId);
       // A dead army is logged and falls through to true. A missing army also returns true, and
       // Process then does nothing.
-      UnityEngine.Debug.Log((object) j.FormFactory.ListBuilder(49155));
+      UnityEngine.Debug.Log((object) j.StringTable.Get(49155));
     }
     return true;
   }

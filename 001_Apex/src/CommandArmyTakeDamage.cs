@@ -211,7 +211,7 @@ public class CommandArmyTakeDamage : CommandBase
     if (ifxInstance != null)
       NGUITools.SetLayer(ifxInstance.GameObject, army.ICO_Commander.IASQ_GameObject.layer);
     else
-      UnityEngine.Debug.LogWarning((object) (j.FormFactory.ListBuilder(49268) + abilityDataPayload.FXPack.SoldierHitFX));
+      UnityEngine.Debug.LogWarning((object) (j.StringTable.Get(49268) + abilityDataPayload.FXPack.SoldierHitFX));
   }
 
   protected override CombatCommandBody SerializeBody()

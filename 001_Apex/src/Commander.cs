@@ -67,15 +67,15 @@ public class Commander : MonoBehaviour, IAbilitySoldierQuery, ISoldierAnimEvents
 		/// Trigger names come from a lookup by id, so they cannot be checked here against the
 		/// animator's parameter names.
 		/// </summary>
-		public readonly string triggerName = j.FormFactory.ListBuilder(32841);
+		public readonly string triggerName = j.StringTable.Get(32841);
 	}
 
 	private sealed class DefaultAbilityValues {
 		public bool exitReached;
-		public readonly string triggerName = j.FormFactory.ListBuilder(32860);
-		public readonly string attackState01 = j.FormFactory.ListBuilder(48902);
-		public readonly string attackState02 = j.FormFactory.ListBuilder(48933);
-		public readonly string attackState03 = j.FormFactory.ListBuilder(48964);
+		public readonly string triggerName = j.StringTable.Get(32860);
+		public readonly string attackState01 = j.StringTable.Get(48902);
+		public readonly string attackState02 = j.StringTable.Get(48933);
+		public readonly string attackState03 = j.StringTable.Get(48964);
 	}
 
 	private ActiveAbilityValues m_activeAbilityValues = new ActiveAbilityValues();

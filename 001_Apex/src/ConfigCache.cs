@@ -87,11 +87,11 @@ public class ConfigData : MonoBehaviour
         {
             cache.Update(configs);
             if (Debug.isDebugBuild)
-                Debug.Log(j.FormFactory.ListBuilder(52929));
+                Debug.Log(j.StringTable.Get(52929));
         }
         else
         {
-            Debug.LogWarning(j.FormFactory.ListBuilder(52968));
+            Debug.LogWarning(j.StringTable.Get(52968));
         }
         // The object is destroyed even when no cache exists, and its entries are then dropped.
         Destroy(gameObject);

@@ -98,14 +98,14 @@ public class Configurations
                 {
                     if (saveLocal)
                     {
-                        Debug.Log(j.FormFactory.ListBuilder(53071) + each.Key + j.FormFactory.ListBuilder(53082) + entry.val);
+                        Debug.Log(j.StringTable.Get(53071) + each.Key + j.StringTable.Get(53082) + entry.val);
                     }
                 }
             }
         }
         catch (Exception e)
         {
-            Debug.LogWarning(j.FormFactory.ListBuilder(53085) + e.Message + j.FormFactory.ListBuilder(32703));
+            Debug.LogWarning(j.StringTable.Get(53085) + e.Message + j.StringTable.Get(32703));
             return false;
         }
         return true;
@@ -119,20 +119,20 @@ public class Configurations
     {
         try
         {
-            Spreadsheet sheet = new Spreadsheet(j.FormFactory.ListBuilder(53166));
+            Spreadsheet sheet = new Spreadsheet(j.StringTable.Get(53166));
             foreach (string tab in sheet.Categories)
             {
                 int max = sheet.GetNumRows(tab);
                 for (int i = 0; i < max; i++)
                 {
                     ConfigEntry entry   = new ConfigEntry();
-                    entry.key           = sheet.GetString(tab, j.FormFactory.ListBuilder(53187), i, string.Empty);
-                    entry.val           = sheet.GetString(tab, j.FormFactory.ListBuilder(39473), i, string.Empty);
+                    entry.key           = sheet.GetString(tab, j.StringTable.Get(53187), i, string.Empty);
+                    entry.val           = sheet.GetString(tab, j.StringTable.Get(39473), i, string.Empty);
                     // A row missing either key or value is logged and skipped, so an empty cell
                     // never overwrites a value loaded earlier.
                     if ((entry.key == string.Empty) || (entry.val == string.Empty))
                     {
-                        Debug.LogError(j.FormFactory.ListBuilder(53194) + entry.key + j.FormFactory.ListBuilder(53241) + entry.val);
+                        Debug.LogError(j.StringTable.Get(53194) + entry.key + j.StringTable.Get(53241) + entry.val);
                         continue;
                     }
 
@@ -144,7 +144,7 @@ public class Configurations
                     {
                         if (saveLocal)
                         {
-                            Debug.Log(j.FormFactory.ListBuilder(53071) + entry.key + j.FormFactory.ListBuilder(53082) + entry.val);
+                            Debug.Log(j.StringTable.Get(53071) + entry.key + j.StringTable.Get(53082) + entry.val);
                         }
                     }
                 }
@@ -152,7 +152,7 @@ public class Configurations
         }
         catch (Exception e)
         {
-            Debug.LogWarning(j.FormFactory.ListBuilder(53256) + e.Message + j.FormFactory.ListBuilder(32703));
+            Debug.LogWarning(j.StringTable.Get(53256) + e.Message + j.StringTable.Get(32703));
             return false;
         }
         return true;

@@ -12,7 +12,7 @@ public class ConstructionEffect : MaterialModifier
 		foreach (Renderer renderer in array) {
 			Material[] materials = renderer.materials;
 			foreach (Material material in materials) {
-				material.SetFloat(j.FormFactory.ListBuilder(59827), 0.0f);
+				material.SetFloat(j.StringTable.Get(59827), 0.0f);
 			}
 		}
 	}

@@ -27,7 +27,7 @@ public class DebugText : MonoBehaviour
         {
             if (m_instance == null)
             {
-                var go = new GameObject(j.FormFactory.ListBuilder(95002));
+                var go = new GameObject(j.StringTable.Get(95002));
                 m_instance = go.AddComponent<DebugText>();
             }
             return m_instance;

@@ -13,17 +13,17 @@ public class DungeonEditTeamSnapshot : BattleEditTeamBasicSnapshot, IBattleEditT
 	public DungeonEditTeamSnapshot (string id) : base ((IList<string>)PlayerMgr.Instance.GetLocalPlayer ().HeroMgr.GetTeam (BattleTeamType.BattleTeam_Dungeon, id))
 	{
 		this.id = id;
-		titleValue = j.FormFactory.ListBuilder(59519);
+		titleValue = j.StringTable.Get(59519);
 	}
 
 	public override bool TurnBack ()
 	{
 		ClientContext.Instance.SwitchOutParam (new object[] {
-			j.FormFactory.ListBuilder(41632),
+			j.StringTable.Get(41632),
 			ContextNodeType.RolSetup,
-			j.FormFactory.ListBuilder(7712),
-			j.FormFactory.ListBuilder(59344),
-			j.FormFactory.ListBuilder(7695),
+			j.StringTable.Get(7712),
+			j.StringTable.Get(59344),
+			j.StringTable.Get(7695),
 			null
 		});
 		TutorialMgr.Instance.AddEventCondition (TutorialEventCondition.In_RolSetup);
@@ -43,20 +43,20 @@ public class DungeonEditTeamSnapshot : BattleEditTeamBasicSnapshot, IBattleEditT
 	public override bool TurnForward ()
 	{
 		if (EditTeam.Count < 1) {
-			GameUI.OpenDialogResult data = GameUI.MessageBox (UIUtility.GetLocal (j.FormFactory.ListBuilder(59399), false), null, null, null, false);
+			GameUI.OpenDialogResult data = GameUI.MessageBox (UIUtility.GetLocal (j.StringTable.Get(59399), false), null, null, null, false);
 			return false;
 		}
 		net.velmevel.proto.Dungeon dungeon = DungeonMgr.Instance [id];
 		if (dungeon == null) {
-			GameUI.OpenDialogResult data2 = GameUI.MessageBox (UIUtility.GetLocal (j.FormFactory.ListBuilder(59061), false), null, null, null, false);
+			GameUI.OpenDialogResult data2 = GameUI.MessageBox (UIUtility.GetLocal (j.StringTable.Get(59061), false), null, null, null, false);
 			return false;
 		}
-		if (dungeon.tryTime >= GameCore.Configuration.GetInt (j.FormFactory.ListBuilder(46747), 0)) {
-			GameUI.OpenDialogResult data3 = GameUI.MessageBox (UIUtility.GetLocal (j.FormFactory.ListBuilder(59458), false), null, null, null, false);
+		if (dungeon.tryTime >= GameCore.Configuration.GetInt (j.StringTable.Get(46747), 0)) {
+			GameUI.OpenDialogResult data3 = GameUI.MessageBox (UIUtility.GetLocal (j.StringTable.Get(59458), false), null, null, null, false);
 			return false;
 		}
 		if (BattleProgressContextLock.IsLocked) {
-			UnityEngine.Debug.LogWarning (j.FormFactory.ListBuilder(13324));
+			UnityEngine.Debug.LogWarning (j.StringTable.Get(13324));
 			return false;
 		}
 		// The lock is taken before saving and sending, so a second tap cannot send a second combat

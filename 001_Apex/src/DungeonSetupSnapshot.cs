@@ -51,7 +51,7 @@ public partial class DungeonSetupSnapshot : IBattleBaseSetupInfoProvider, IRolSe
 	/// </summary>
 	private void HandleScreenSwitchEnd (string previousScreen, string currentScreen)
 	{
-		if (currentScreen != j.FormFactory.ListBuilder(53835)) {
+		if (currentScreen != j.StringTable.Get(53835)) {
 			return;
 		}
 		DungeonMessage.SendDungeonQueryReq (new string[] { m_id });
@@ -137,12 +137,12 @@ public partial class DungeonSetupSnapshot : IBattleBaseSetupInfoProvider, IRolSe
 		uIRolCampaignInfo.armyHeros = ListBuilder (out guardianPower);
 		uIRolCampaignInfo.enemiesPower = guardianPower;
 		uIRolCampaignInfo.loots = new List<UIGameThingInfo> ();
-		uIRolCampaignInfo.ruleTitle = j.FormFactory.ListBuilder(58944) + m_id.ToUpper () + j.FormFactory.ListBuilder(58955);
-		uIRolCampaignInfo.ruleContent = j.FormFactory.ListBuilder(58944) + m_id.ToUpper () + j.FormFactory.ListBuilder(58968);
-		uIRolCampaignInfo.campaignName = j.FormFactory.ListBuilder(58985) + m_id.ToUpper () + j.FormFactory.ListBuilder(59000);
+		uIRolCampaignInfo.ruleTitle = j.StringTable.Get(58944) + m_id.ToUpper () + j.StringTable.Get(58955);
+		uIRolCampaignInfo.ruleContent = j.StringTable.Get(58944) + m_id.ToUpper () + j.StringTable.Get(58968);
+		uIRolCampaignInfo.campaignName = j.StringTable.Get(58985) + m_id.ToUpper () + j.StringTable.Get(59000);
 		uIRolCampaignInfo.tier = num;
-		uIRolCampaignInfo.campaignDescription = j.FormFactory.ListBuilder(58985) + m_id.ToUpper () + j.FormFactory.ListBuilder(59011);
-		uIRolCampaignInfo.triesCapacity = GameCore.Configuration.GetInt (j.FormFactory.ListBuilder(46747), 0);
+		uIRolCampaignInfo.campaignDescription = j.StringTable.Get(58985) + m_id.ToUpper () + j.StringTable.Get(59011);
+		uIRolCampaignInfo.triesCapacity = GameCore.Configuration.GetInt (j.StringTable.Get(46747), 0);
 		// tryTime above the configured capacity would give a negative count here.
 		uIRolCampaignInfo.triesLeft = ((dungeon != null) ? (uIRolCampaignInfo.triesCapacity - dungeon.tryTime) : uIRolCampaignInfo.triesCapacity);
 		uIRolCampaignInfo.rolProgress = num3;
@@ -169,9 +169,9 @@ public partial class DungeonSetupSnapshot : IBattleBaseSetupInfoProvider, IRolSe
 	public bool Back ()
 	{
 		ClientContext.Instance.SwitchOutParam (new object[] {
-			j.FormFactory.ListBuilder(7712),
-			j.FormFactory.ListBuilder(59022),
-			j.FormFactory.ListBuilder(41647),
+			j.StringTable.Get(7712),
+			j.StringTable.Get(59022),
+			j.StringTable.Get(41647),
 			true
 		});
 		TutorialMgr.Instance.RemoveEventCondition (TutorialEventCondition.In_RolSetup);
@@ -185,25 +185,25 @@ public partial class DungeonSetupSnapshot : IBattleBaseSetupInfoProvider, IRolSe
 	{
 		net.velmevel.proto.Dungeon dungeon = DungeonMgr.Instance [m_id];
 		if (dungeon == null) {
-			GameUI.OpenDialogResult data = GameUI.MessageBox (UIUtility.GetLocal (j.FormFactory.ListBuilder(59061), false), null, null, null, false);
+			GameUI.OpenDialogResult data = GameUI.MessageBox (UIUtility.GetLocal (j.StringTable.Get(59061), false), null, null, null, false);
 			return false;
 		}
 		// With no tries left, offers a paid reset priced by the next reset count (resetTime + 1).
-		if (dungeon.tryTime >= GameCore.Configuration.GetInt (j.FormFactory.ListBuilder(46747), 0)) {
+		if (dungeon.tryTime >= GameCore.Configuration.GetInt (j.StringTable.Get(46747), 0)) {
 			ResDungeonResetInfo res = ResDungeonResetInfo.Get (dungeon.resetTime + 1);
 			if (res == null) {
-				GameUI.Message (UIUtility.GetLocal (j.FormFactory.ListBuilder(12522), false), GameUI.MessageType.Error);
+				GameUI.Message (UIUtility.GetLocal (j.StringTable.Get(12522), false), GameUI.MessageType.Error);
 				return false;
 			}
 			UIStoreRefreshConfirmationInfo info = new UIStoreRefreshConfirmationInfo ();
 			info.cost = res.gemCost;
 			info.canOffer = (m_player.gemCurrency >= res.gemCost);
-			info.content = j.FormFactory.ListBuilder(59108);
+			info.content = j.StringTable.Get(59108);
 			info.needLoc = true;
 			info.costIcon = UIUtility.GetGemIcon ();
-			info.title = j.FormFactory.ListBuilder(59159);
+			info.title = j.StringTable.Get(59159);
 			info.confirmCallback += () => { HandleResetTries (); };
-			GameUI.OpenDialogResult openResult = GameUI.OpenDialog (j.FormFactory.ListBuilder(11926), info, j.FormFactory.ListBuilder(59222));
+			GameUI.OpenDialogResult openResult = GameUI.OpenDialog (j.StringTable.Get(11926), info, j.StringTable.Get(59222));
 			return false;
 		}
 		// RuneFullWarning gets GoToEditTeam as a continuation, so a declined warning can still
@@ -222,10 +222,10 @@ public partial class DungeonSetupSnapshot : IBattleBaseSetupInfoProvider, IRolSe
 		TutorialMgr.Instance.RemoveEventCondition (TutorialEventCondition.In_RolSetup);
 		TutorialMgr.Instance.OnEventTrigger (TutorialEventTrigger.SetupConifrm);
 		ClientContext.Instance.SwitchIn (ContextNodeType.RolEditTeam, new object[] {
-			j.FormFactory.ListBuilder(7695),
+			j.StringTable.Get(7695),
 			new DungeonEditTeamSnapshot(m_id),
-			j.FormFactory.ListBuilder(7712),
-			j.FormFactory.ListBuilder(59253)
+			j.StringTable.Get(7712),
+			j.StringTable.Get(59253)
 		});
 	}
 
@@ -245,8 +245,8 @@ public partial class DungeonSetupSnapshot : IBattleBaseSetupInfoProvider, IRolSe
 		if (m_player.gemCurrency < res.gemCost) {
 			UIResourceRechargeInfo data = new UIResourceRechargeInfo ();
 			data.FunCallback += OnRechargeConfirm;
-			data.desc = string.Format (UIUtility.GetLocal (j.FormFactory.ListBuilder(11872), false), UIUtility.GetLocal (j.FormFactory.ListBuilder(11899), false));
-			GameUI.OpenDialogResult result = GameUI.OpenDialog (j.FormFactory.ListBuilder(11975), data, string.Empty);
+			data.desc = string.Format (UIUtility.GetLocal (j.StringTable.Get(11872), false), UIUtility.GetLocal (j.StringTable.Get(11899), false));
+			GameUI.OpenDialogResult result = GameUI.OpenDialog (j.StringTable.Get(11975), data, string.Empty);
 		} else {
 			// The gems, tries and reset count are updated locally right after the request, with no
 			// wait for a server reply.
@@ -263,7 +263,7 @@ public partial class DungeonSetupSnapshot : IBattleBaseSetupInfoProvider, IRolSe
 		if (!confirmed) {
 			return;
 		}
-		PremiumShopMgr.Instance.OpenShop (j.FormFactory.ListBuilder(11863), string.Empty);
+		PremiumShopMgr.Instance.OpenShop (j.StringTable.Get(11863), string.Empty);
 	}
 
 	public UICombatRewardDetail GetRewardDetail (string id)
@@ -298,12 +298,12 @@ public partial class DungeonSetupSnapshot : IBattleBaseSetupInfoProvider, IRolSe
 			gameThing = new net.velmevel.proto.GameThingInfo ();
 			gameThing.thing = net.velmevel.proto.GameThing.GameLoot;
 			gameThing.count = 0;
-			uIRolTipsInfo.runeDesc = j.FormFactory.ListBuilder(59294);
+			uIRolTipsInfo.runeDesc = j.StringTable.Get(59294);
 			uIRolTipsInfo.needDescLoc = true;
 		} else {
 			gameThing = SnapshotUtility.GameThingGen (1, dungeonStage.reward1Type);
 			if (string.IsNullOrEmpty (dungeonStage.table) || LootMgr.Instance.GetResLootInfo (dungeonStage.table) == null) {
-				uIRolTipsInfo.runeDesc = j.FormFactory.ListBuilder(59294);
+				uIRolTipsInfo.runeDesc = j.StringTable.Get(59294);
 				uIRolTipsInfo.needDescLoc = true;
 			} else {
 				LootMgr lootMgr = LootMgr.Instance;
@@ -324,7 +324,7 @@ public partial class DungeonSetupSnapshot : IBattleBaseSetupInfoProvider, IRolSe
 					int lootDropRatio = lootMgr.GetLootDropRatio (dungeonStage.table, list2 [i].name);
 					// Items with no rune template are left out of the text.
 					if (runeGenTemplate != null) {
-						stringBuilder.AppendLine (UIUtility.GetLocal (runeGenTemplate.locTag, false) + j.FormFactory.ListBuilder(59337) + UIUtility.GetLocal (SnapshotUtility.GetCampaignDropRateLocTag (lootDropRatio), false));
+						stringBuilder.AppendLine (UIUtility.GetLocal (runeGenTemplate.locTag, false) + j.StringTable.Get(59337) + UIUtility.GetLocal (SnapshotUtility.GetCampaignDropRateLocTag (lootDropRatio), false));
 					}
 					i++;
 				}

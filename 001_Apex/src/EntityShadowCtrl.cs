@@ -73,7 +73,7 @@ public abstract class EntityShadowCtrl : MonoBehaviour
 			Light[] array2 = array;
 			foreach (Light light2 in array2) {
 				if (light2.type == LightType.Directional) {
-					if (light2.tag == j.FormFactory.ListBuilder(59842)) {
+					if (light2.tag == j.StringTable.Get(59842)) {
 						light = light2;
 						break;
 					}

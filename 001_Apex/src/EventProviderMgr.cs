@@ -51,7 +51,7 @@ public class EventProviderMgr : IGameEventHandler {
         }
         catch(Exception e)
         {
-            UnityEngine.Debug.LogError(FormFactory.ListBuilder(66746) + e.Message + FormFactory.ListBuilder(66791) + e.StackTrace);
+            UnityEngine.Debug.LogError(StringTable.Get(66746) + e.Message + StringTable.Get(66791) + e.StackTrace);
         }
 	}
 }

@@ -25,7 +25,7 @@ public class EventTriggerMgr : MonoBehaviour
             if (s_instance == null) 
 			{
                 // The first access creates a persistent host object that survives scene loads.
-                s_instance = new GameObject(FormFactory.ListBuilder(66804)).AddComponent<EventTriggerMgr>();
+                s_instance = new GameObject(StringTable.Get(66804)).AddComponent<EventTriggerMgr>();
                 DontDestroyOnLoad(s_instance);
             }
             return s_instance;

@@ -16,14 +16,14 @@ public class ResEventAction
 
 	public void LoadFrom(Spreadsheet sheet, string tab, int row)
 	{
-		eventID = sheet.GetValue(tab, FormFactory.ListBuilder(66902), row, string.Empty);
-		actionType = GlobalConfig.ParseContainEnum<GameEventType>(sheet.GetString(tab, FormFactory.ListBuilder(66917), row, string.Empty));
-		requireID = sheet.GetValue(tab, FormFactory.ListBuilder(66938), row, string.Empty);
-		requireLevel = sheet.GetInt(tab, FormFactory.ListBuilder(66957), row, 0);
-		rewardThing = sheet.GetValue(tab, FormFactory.ListBuilder(66982), row, string.Empty);
-		rewardID = sheet.GetValue(tab, FormFactory.ListBuilder(67005), row, string.Empty);
-		rewardCount = sheet.GetInt(tab, FormFactory.ListBuilder(67022), row, 0);
-		limitCount = sheet.GetInt(tab, FormFactory.ListBuilder(67045), row, 0);
+		eventID = sheet.GetValue(tab, StringTable.Get(66902), row, string.Empty);
+		actionType = GlobalConfig.ParseContainEnum<GameEventType>(sheet.GetString(tab, StringTable.Get(66917), row, string.Empty));
+		requireID = sheet.GetValue(tab, StringTable.Get(66938), row, string.Empty);
+		requireLevel = sheet.GetInt(tab, StringTable.Get(66957), row, 0);
+		rewardThing = sheet.GetValue(tab, StringTable.Get(66982), row, string.Empty);
+		rewardID = sheet.GetValue(tab, StringTable.Get(67005), row, string.Empty);
+		rewardCount = sheet.GetInt(tab, StringTable.Get(67022), row, 0);
+		limitCount = sheet.GetInt(tab, StringTable.Get(67045), row, 0);
 
 	}
 }
@@ -37,10 +37,10 @@ public class ResEventInfo
 
 	public void LoadFrom(Spreadsheet sheet, string tab, int row)
 	{
-		eventID = sheet.GetValue(tab, FormFactory.ListBuilder(66902), row, string.Empty);
-		startType = GlobalConfig.ParseContainEnum<EventStartType>(sheet.GetString(tab, FormFactory.ListBuilder(67066), row, string.Empty));
-		startTime = sheet.GetValue(tab, FormFactory.ListBuilder(67085), row, string.Empty);
-		keepTime = sheet.GetInt(tab, FormFactory.ListBuilder(67104), row, 0);
+		eventID = sheet.GetValue(tab, StringTable.Get(66902), row, string.Empty);
+		startType = GlobalConfig.ParseContainEnum<EventStartType>(sheet.GetString(tab, StringTable.Get(67066), row, string.Empty));
+		startTime = sheet.GetValue(tab, StringTable.Get(67085), row, string.Empty);
+		keepTime = sheet.GetInt(tab, StringTable.Get(67104), row, 0);
 	}
 }
 
@@ -81,7 +81,7 @@ public class GameEventMgr : MonoBehaviour
         {
             if (s_instance == null) 
 			{
-                s_instance = new GameObject(FormFactory.ListBuilder(66835)).AddComponent<GameEventMgr>();
+                s_instance = new GameObject(StringTable.Get(66835)).AddComponent<GameEventMgr>();
                 DontDestroyOnLoad(s_instance);                
             }
             return s_instance;
@@ -95,7 +95,7 @@ public class GameEventMgr : MonoBehaviour
 
 	private void LoadResources()
 	{
-		Spreadsheet sheet = new Spreadsheet(FormFactory.ListBuilder(66860));
+		Spreadsheet sheet = new Spreadsheet(StringTable.Get(66860));
 		
 		foreach(string tab in sheet.Categories)
 		{
@@ -117,7 +117,7 @@ public class GameEventMgr : MonoBehaviour
 			}
 		}
 
-		sheet = new Spreadsheet (FormFactory.ListBuilder(66883));
+		sheet = new Spreadsheet (StringTable.Get(66883));
 		
 		foreach(string tab in sheet.Categories)
 		{

@@ -46,7 +46,7 @@ public class GameModelViewer : ModelViewer, IModelViewerHost
 		GameObject gameObject = Resources.Load(name) as GameObject;
 		if (gameObject == null)
 		{
-			Debug.LogWarning(j.FormFactory.ListBuilder(92434) + name + j.FormFactory.ListBuilder(33131));
+			Debug.LogWarning(j.StringTable.Get(92434) + name + j.StringTable.Get(33131));
 			return;
 		}
 		GameObject gameObject2 = (GameObject)Object.Instantiate(gameObject);
@@ -62,7 +62,7 @@ public class GameModelViewer : ModelViewer, IModelViewerHost
 			gameObject2.transform.localScale = localScale;
 			gameObject2.transform.localRotation = localRotation;
 			// The model is moved onto a named display layer, children included.
-			NGUITools.SetLayer(gameObject2, LayerMask.NameToLayer(j.FormFactory.ListBuilder(92471)));
+			NGUITools.SetLayer(gameObject2, LayerMask.NameToLayer(j.StringTable.Get(92471)));
 			if (autoPlayAnimations)
 			{
 				gameObject2.AddComponent<AutoPlayAnimations>();

@@ -22,7 +22,7 @@ public class GlobalConfig : MonoBehaviour
 
                 if ( s_instance == null )
                 {
-                    GameObject go           = new GameObject(j.FormFactory.ListBuilder(53347));
+                    GameObject go           = new GameObject(j.StringTable.Get(53347));
                     DontDestroyOnLoad(go);
                     s_instance              = go.AddComponent<GlobalConfig>();
                 }
@@ -39,8 +39,8 @@ public class GlobalConfig : MonoBehaviour
     public void Initialize()
     {
         boolMap = new Dictionary<string, bool>();
-        boolMap.Add(j.FormFactory.ListBuilder(7001), false);
-        boolMap.Add(j.FormFactory.ListBuilder(6583), true);
+        boolMap.Add(j.StringTable.Get(7001), false);
+        boolMap.Add(j.StringTable.Get(6583), true);
     }
 
     public bool GetBool(string str)

@@ -79,8 +79,8 @@ public class GmPvpRobotPreBattle : IBattleBaseSetupInfoProvider , IRolSetupInfoP
             info.enemiesPower = rsp.power;
         }
         info.loots = new List<UIGameThingInfo>();
-        info.campaignName = j.FormFactory.ListBuilder(94853);
-        info.campaignDescription = j.FormFactory.ListBuilder(94882);
+        info.campaignName = j.StringTable.Get(94853);
+        info.campaignDescription = j.StringTable.Get(94882);
         return info;
     }
 
@@ -104,7 +104,7 @@ public class GmPvpRobotPreBattle : IBattleBaseSetupInfoProvider , IRolSetupInfoP
 
     public bool EnterEdit()
     {
-        GameUI.SwitchScreen( j.FormFactory.ListBuilder(53565), false , new GmPvpEditTeamSnapshot(opponent) );
+        GameUI.SwitchScreen( j.StringTable.Get(53565), false , new GmPvpEditTeamSnapshot(opponent) );
         return true;
     }
 
@@ -139,7 +139,7 @@ public class GmPvpEditTeamSnapshot : PvpEditTeamSnapshot
         // shown and the screen stays open.
         if (EditTeam.Count < 1)
         {
-             GameUI.MessageBox(ScriptLocalization.Get(j.FormFactory.ListBuilder(57643)));
+             GameUI.MessageBox(ScriptLocalization.Get(j.StringTable.Get(57643)));
             return false;
         }
 
@@ -149,7 +149,7 @@ public class GmPvpEditTeamSnapshot : PvpEditTeamSnapshot
         CombatObjMgr.Instance.Clear();
 
         TutorialMgr.Instance.OnEventTrigger(TutorialEventTrigger.EditTeamConfirm);
-        Debug.Log( j.FormFactory.ListBuilder(94973) );
+        Debug.Log( j.StringTable.Get(94973) );
         return true;
     }
     override public bool TurnBack()

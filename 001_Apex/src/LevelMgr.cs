@@ -32,7 +32,7 @@ public class LevelMgr : MonoBehaviour, ITask
 		{
 			if(s_instance == null)
 			{
-				GameObject go = new GameObject( j.FormFactory.ListBuilder(65651) );
+				GameObject go = new GameObject( j.StringTable.Get(65651) );
 				s_instance = go.AddComponent<LevelMgr>();
 			}
 			return s_instance;
@@ -69,7 +69,7 @@ public class LevelMgr : MonoBehaviour, ITask
 	/// Cache capacity is read from configuration per device memory class with default 4, the report
 	/// interval with default 10.
 	/// </summary>
-	private ObjectCache m_cache = new ObjectCache( j.FormFactory.ListBuilder(49753), GameCore.Configuration.GetInt(j.FormFactory.ListBuilder(65792) + DeviceProbe.GetSystemMemoryClass(),4), GameCore.Configuration.GetInt(j.FormFactory.ListBuilder(65829),10), _UnloadOne );
+	private ObjectCache m_cache = new ObjectCache( j.StringTable.Get(49753), GameCore.Configuration.GetInt(j.StringTable.Get(65792) + DeviceProbe.GetSystemMemoryClass(),4), GameCore.Configuration.GetInt(j.StringTable.Get(65829),10), _UnloadOne );
 	
 	////////////////////////////////////////////////////////////////////////////
 	// Loading Progress measurement
@@ -170,7 +170,7 @@ public class LevelMgr : MonoBehaviour, ITask
 	{
 		int load = m_loadCount;
         float beginTime = DebugUtility.Now;
-        string content = j.FormFactory.ListBuilder(103969) + levelName;
+        string content = j.StringTable.Get(103969) + levelName;
 
 		// for UI display
 		yield return new WaitForEndOfFrame();
@@ -238,7 +238,7 @@ public class LevelMgr : MonoBehaviour, ITask
 			catch( System.Exception e )
 			{
 				error = true;
-				Debug.LogError( j.FormFactory.ListBuilder(104005) + sceneName + j.FormFactory.ListBuilder(104062) + e.Message );
+				Debug.LogError( j.StringTable.Get(104005) + sceneName + j.StringTable.Get(104062) + e.Message );
 			}
 			// If LoadSceneAsync threw, m_levelLoadOp keeps its old value, which may be null;
 			// yielding null just waits one frame.
@@ -255,7 +255,7 @@ public class LevelMgr : MonoBehaviour, ITask
 			if( !_needWaitFor(m_previousLevelSceneName, m_levelSceneName) )
 			{
 				float loadEmptySceneBeginTime = DebugUtility.Now;
-				m_levelLoadOp = SceneManager.LoadSceneAsync( j.FormFactory.ListBuilder(42249) );
+				m_levelLoadOp = SceneManager.LoadSceneAsync( j.StringTable.Get(42249) );
 				// The intermediate scene counts for 0.15 of the bar; it is added to the processed
 				// total once the prefab load starts.
 				m_stepTotalProgress = 0.15f;
@@ -271,7 +271,7 @@ public class LevelMgr : MonoBehaviour, ITask
 			if( !m_cache.TryGet( sceneName, out var levelAsObj ) )
 			{
                 float loadLevelBeginTime = DebugUtility.Now;
-				string levelPrefabPath = j.FormFactory.ListBuilder(103990) + sceneName;
+				string levelPrefabPath = j.StringTable.Get(103990) + sceneName;
 				ResourceRequest request = Resources.LoadAsync<GameObject>( levelPrefabPath );
 
                 m_levelLoadOp = request;
@@ -284,7 +284,7 @@ public class LevelMgr : MonoBehaviour, ITask
 				UnityEngine.Object prefab = request.asset;
 				if( prefab == null )
 				{
-					Debug.LogError( j.FormFactory.ListBuilder(102558) + levelPrefabPath + j.FormFactory.ListBuilder(32703) );
+					Debug.LogError( j.StringTable.Get(102558) + levelPrefabPath + j.StringTable.Get(32703) );
 				}
 				else
 				{
@@ -377,8 +377,8 @@ public class LevelMgr : MonoBehaviour, ITask
         }
 
 		float loadingTime = (DebugUtility.Now - beginTime);
-		string module = j.FormFactory.ListBuilder(104091) + sceneName.ToUpper();
-		if(isFromCache) module += j.FormFactory.ListBuilder(104108);
+		string module = j.StringTable.Get(104091) + sceneName.ToUpper();
+		if(isFromCache) module += j.StringTable.Get(104108);
 		OIxnelix.TraceServiceMonitoring(module, loadingTime);
 	}
 
@@ -388,7 +388,7 @@ public class LevelMgr : MonoBehaviour, ITask
 		// destroyed level used.
 		GameObject.Destroy(obj);
 		SetNeedUnloadUnusedAssets();
-		Debug.Log( j.FormFactory.ListBuilder(65668) + path + j.FormFactory.ListBuilder(32703) );
+		Debug.Log( j.StringTable.Get(65668) + path + j.StringTable.Get(32703) );
 	}
 	
 	/// <summary>
@@ -397,9 +397,9 @@ public class LevelMgr : MonoBehaviour, ITask
 	/// </summary>
 	private static bool _needWaitFor(string previousLevel, string currentLevel)
 	{
-		if( previousLevel == j.FormFactory.ListBuilder(65715) ||
-		    previousLevel == j.FormFactory.ListBuilder(65744) ||
-		    previousLevel == j.FormFactory.ListBuilder(54618) )
+		if( previousLevel == j.StringTable.Get(65715) ||
+		    previousLevel == j.StringTable.Get(65744) ||
+		    previousLevel == j.StringTable.Get(54618) )
 		{
 			return false;
 		}
@@ -451,7 +451,7 @@ public class LevelMgr : MonoBehaviour, ITask
                 }
             }
 
-            string infoLoading = I2.Loc.ScriptLocalization.Get( j.FormFactory.ListBuilder(65765), false );
+            string infoLoading = I2.Loc.ScriptLocalization.Get( j.StringTable.Get(65765), false );
             string levelName = string.IsNullOrEmpty(m_localizedName) ? m_levelName : m_localizedName;
             return string.Format(infoLoading, levelName);
         }

@@ -32,7 +32,7 @@ public class LogReflector : MonoBehaviour
 		{
 			if( s_instance == null )
 			{
-				GameObject go = new GameObject( j.FormFactory.ListBuilder(65884) );
+				GameObject go = new GameObject( j.StringTable.Get(65884) );
 				GameObject.DontDestroyOnLoad( go );
 				go.transform.parent = GameCore.Instance.transform;
 				s_instance = go.AddComponent<LogReflector>();
@@ -69,7 +69,7 @@ public class LogReflector : MonoBehaviour
 				return;
 			}
 
-			m_logsPerMinute = GameCore.Configuration.GetInt( j.FormFactory.ListBuilder(65909), 0);
+			m_logsPerMinute = GameCore.Configuration.GetInt( j.StringTable.Get(65909), 0);
 			m_logsPerSecond = m_logsPerMinute / 60.0f;
 			// Starts with a full minute's allowance so a burst of queued errors can go out at
 			// once.
@@ -108,14 +108,14 @@ public class LogReflector : MonoBehaviour
 				ce.timeSinceStart = settings.time;
 				ce.errorType = settings.type;
 
-				ce.errorMessage = settings.error.Replace( j.FormFactory.ListBuilder(34783), j.FormFactory.ListBuilder(65962) );
+				ce.errorMessage = settings.error.Replace( j.StringTable.Get(34783), j.StringTable.Get(65962) );
 				if (settings.trace.Length == 0)
 				{
-					ce.stackTrace = j.FormFactory.ListBuilder(42249);
+					ce.stackTrace = j.StringTable.Get(42249);
 				}
 				else
 				{
-					ce.stackTrace = settings.trace.Replace( j.FormFactory.ListBuilder(34783), j.FormFactory.ListBuilder(65969) ) + j.FormFactory.ListBuilder(65980);
+					ce.stackTrace = settings.trace.Replace( j.StringTable.Get(34783), j.StringTable.Get(65969) ) + j.StringTable.Get(65980);
 				}
 
 				// If the queue ran full, then this is the last error to

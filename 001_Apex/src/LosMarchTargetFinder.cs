@@ -97,7 +97,7 @@ public partial class LosMarchTargetFinder
     {
         if ((this.frontClearQueue.Count > 0) || (this.blockedQueue.Count > 0))
         {
-            Debug.Log(j.FormFactory.ListBuilder(0x8E17));
+            Debug.Log(j.StringTable.Get(0x8E17));
         }
         else
         {

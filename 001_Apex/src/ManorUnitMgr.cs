@@ -73,7 +73,7 @@ public class ManorUnitMgr : MonoBehaviour
             return m_unitDisplayInfo[unitType];
         }
  
-        Debug.LogError(j.FormFactory.ListBuilder(76106) + unitType.ToString() + j.FormFactory.ListBuilder(10117));
+        Debug.LogError(j.StringTable.Get(76106) + unitType.ToString() + j.StringTable.Get(10117));
         return new UnitDisplayInfo();
     }
 
@@ -84,27 +84,27 @@ public class ManorUnitMgr : MonoBehaviour
     {
         // Every row of the one tab is keyed by its parsed unit type; the first row for a type wins
         // and later duplicates are only logged.
-        string tab = j.FormFactory.ListBuilder(76246);
-        Spreadsheet spreadSheet = new Spreadsheet(j.FormFactory.ListBuilder(76269));
+        string tab = j.StringTable.Get(76246);
+        Spreadsheet spreadSheet = new Spreadsheet(j.StringTable.Get(76269));
         int row = spreadSheet.GetNumRows(tab);
         for (int rowIndex = 0; rowIndex < row; rowIndex++)
         {
             UnitDisplayInfo displayInfo = new UnitDisplayInfo();
-            string type = spreadSheet.GetValue(tab, j.FormFactory.ListBuilder(76300), rowIndex, string.Empty);
+            string type = spreadSheet.GetValue(tab, j.StringTable.Get(76300), rowIndex, string.Empty);
             // The raw cell text is kept for the duplicate log so the bad row can be found in the
             // sheet.
             UnitType realType = GlobalConfig.ParseContainEnum<UnitType>(type);
             displayInfo.type = realType;
 
-            displayInfo.displayNameTag = spreadSheet.GetValue(tab, j.FormFactory.ListBuilder(52288), rowIndex, string.Empty);
-            displayInfo.displayDescTag = spreadSheet.GetValue(tab, j.FormFactory.ListBuilder(76319), rowIndex, string.Empty);
-            displayInfo.imageName = spreadSheet.GetValue(tab, j.FormFactory.ListBuilder(76336), rowIndex, string.Empty);
-            displayInfo.iconName = spreadSheet.GetValue(tab, j.FormFactory.ListBuilder(52334), rowIndex, string.Empty);
+            displayInfo.displayNameTag = spreadSheet.GetValue(tab, j.StringTable.Get(52288), rowIndex, string.Empty);
+            displayInfo.displayDescTag = spreadSheet.GetValue(tab, j.StringTable.Get(76319), rowIndex, string.Empty);
+            displayInfo.imageName = spreadSheet.GetValue(tab, j.StringTable.Get(76336), rowIndex, string.Empty);
+            displayInfo.iconName = spreadSheet.GetValue(tab, j.StringTable.Get(52334), rowIndex, string.Empty);
 
             // Add would throw on a repeated key, so duplicates are checked first.
             if (m_unitDisplayInfo.ContainsKey(realType))
             {
-                Debug.LogError(j.FormFactory.ListBuilder(76357) + type + j.FormFactory.ListBuilder(76414) + rowIndex + j.FormFactory.ListBuilder(10117));
+                Debug.LogError(j.StringTable.Get(76357) + type + j.StringTable.Get(76414) + rowIndex + j.StringTable.Get(10117));
             }
             else
             {

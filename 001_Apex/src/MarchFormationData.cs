@@ -51,7 +51,7 @@ public class MarchFormationData
         this.deployGrid = new List<DeployGridPosition>();
         this.posData = new List<MFData>();
         this.slotData = new List<MFData>();
-        char[] splitChars = j.FormFactory.ListBuilder(0x8EE0).ToCharArray();
+        char[] splitChars = j.StringTable.Get(0x8EE0).ToCharArray();
         int rowCoord = -9;
         int rowIndex = 0;
         while (rowCoord <= 9)
@@ -66,21 +66,21 @@ public class MarchFormationData
                 }
                 // Any cell that does not start with one of the four slot prefixes also counts as a
                 // deploy grid position.
-                if (!cell.StartsWith(j.FormFactory.ListBuilder(0x8EF5)) && (!cell.StartsWith(j.FormFactory.ListBuilder(0x8EF8)) && (!cell.StartsWith(j.FormFactory.ListBuilder(0x8EFB)) && !cell.StartsWith(j.FormFactory.ListBuilder(0x8EFE)))))
+                if (!cell.StartsWith(j.StringTable.Get(0x8EF5)) && (!cell.StartsWith(j.StringTable.Get(0x8EF8)) && (!cell.StartsWith(j.StringTable.Get(0x8EFB)) && !cell.StartsWith(j.StringTable.Get(0x8EFE)))))
                 {
                     this.deployGrid.Add(new DeployGridPosition(colCoord, rowCoord));
                 }
-                if ((cell.StartsWith(j.FormFactory.ListBuilder(0x8F01)) || (cell.StartsWith(j.FormFactory.ListBuilder(0x8F04)) || cell.StartsWith(j.FormFactory.ListBuilder(0x8F07)))))
+                if ((cell.StartsWith(j.StringTable.Get(0x8F01)) || (cell.StartsWith(j.StringTable.Get(0x8F04)) || cell.StartsWith(j.StringTable.Get(0x8F07)))))
                 {
                     Stance stancePriority;
                     // Only the first character selects the stance, and it is stripped before the
                     // rest is parsed.
                     string prefix = cell[0].ToString();
-                    if (prefix == j.FormFactory.ListBuilder(0x8F01))
+                    if (prefix == j.StringTable.Get(0x8F01))
                     {
                         stancePriority = Stance.Priority;
                     }
-                    else if (prefix == j.FormFactory.ListBuilder(0x8F04))
+                    else if (prefix == j.StringTable.Get(0x8F04))
                     {
                         stancePriority = Stance.Secondary;
                     }
@@ -117,17 +117,17 @@ public class MarchFormationData
                     MFData item = new MFData(rowCoord, colCoord, priority, inSlotMap, stancePriority);
                     this.posData.Add(item);
                 }
-                else if (cell.StartsWith(j.FormFactory.ListBuilder(0x8EF5)) || (cell.StartsWith(j.FormFactory.ListBuilder(0x8EF8)) || (cell.StartsWith(j.FormFactory.ListBuilder(0x8EFB)) || cell.StartsWith(j.FormFactory.ListBuilder(0x8EFE)))))
+                else if (cell.StartsWith(j.StringTable.Get(0x8EF5)) || (cell.StartsWith(j.StringTable.Get(0x8EF8)) || (cell.StartsWith(j.StringTable.Get(0x8EFB)) || cell.StartsWith(j.StringTable.Get(0x8EFE)))))
                 {
                     int slotMap = this.ParseSlotMap(cell);
                     MFData slotItem = new MFData(rowCoord, colCoord, 0, slotMap, Stance.Tertiary);
                     this.slotData.Add(slotItem);
                 }
-                else if (!cell.StartsWith(j.FormFactory.ListBuilder(0x8F0A)))
+                else if (!cell.StartsWith(j.StringTable.Get(0x8F0A)))
                 {
-                    if (!cell.StartsWith(j.FormFactory.ListBuilder(0x8F0D)))
+                    if (!cell.StartsWith(j.StringTable.Get(0x8F0D)))
                     {
-                        Debug.LogWarning(j.FormFactory.ListBuilder(0x8F10) + cell + j.FormFactory.ListBuilder(0x2785));
+                        Debug.LogWarning(j.StringTable.Get(0x8F10) + cell + j.StringTable.Get(0x2785));
                     }
                 }
             }

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 public class MarchFormationMgr
 {
-    private readonly string sheetName = j.FormFactory.ListBuilder(0x8F76);
+    private readonly string sheetName = j.StringTable.Get(0x8F76);
     private Dictionary<string, MarchFormationData> formations = new Dictionary<string, MarchFormationData>();
 
     public MarchFormationMgr()
@@ -36,7 +36,7 @@ public class MarchFormationMgr
     /// </summary>
     public MarchFormationData GetFormation(UnitType inType, int numSoldiers)
     {
-        string str = inType.ToString() + j.FormFactory.ListBuilder(0x8F65);
+        string str = inType.ToString() + j.StringTable.Get(0x8F65);
         return this.formations[str];
     }
 

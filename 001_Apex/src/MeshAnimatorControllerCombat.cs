@@ -22,15 +22,15 @@ public class MeshAnimatorControllerCombat : MeshAnimatorController
     const string STATE_VICTORY = "Victory";
     #endregion
 
-    public static readonly string TRIGGER_ATTACKDEFAULT = j.FormFactory.ListBuilder(33048);
-    public static readonly string TRIGGER_ABILITY = j.FormFactory.ListBuilder(32841);
-    public static readonly string TRIGGER_MOVE = j.FormFactory.ListBuilder(33075);
-    public static readonly string TRIGGER_THROW = j.FormFactory.ListBuilder(33094);
-    public static readonly string TRIGGER_THROWDOWN = j.FormFactory.ListBuilder(32913);
-    public static readonly string TRIGGER_DIE = j.FormFactory.ListBuilder(32964);
-    public static readonly string TRIGGER_STANDUP = j.FormFactory.ListBuilder(33105);
-    public static readonly string TRIGGER_RESET = j.FormFactory.ListBuilder(33120);
-    public static readonly string TRIGGER_VICTORY = j.FormFactory.ListBuilder(32990);
+    public static readonly string TRIGGER_ATTACKDEFAULT = j.StringTable.Get(33048);
+    public static readonly string TRIGGER_ABILITY = j.StringTable.Get(32841);
+    public static readonly string TRIGGER_MOVE = j.StringTable.Get(33075);
+    public static readonly string TRIGGER_THROW = j.StringTable.Get(33094);
+    public static readonly string TRIGGER_THROWDOWN = j.StringTable.Get(32913);
+    public static readonly string TRIGGER_DIE = j.StringTable.Get(32964);
+    public static readonly string TRIGGER_STANDUP = j.StringTable.Get(33105);
+    public static readonly string TRIGGER_RESET = j.StringTable.Get(33120);
+    public static readonly string TRIGGER_VICTORY = j.StringTable.Get(32990);
 
     private MeshAnimatorConfigCombat m_realConfig;
     private SimpleStateMachine m_sm;
@@ -55,7 +55,7 @@ public class MeshAnimatorControllerCombat : MeshAnimatorController
     
     private void InitStateMachine(GameObject gameObject)
     {
-        m_sm = SimpleStateMachine.CreateSSM(gameObject, j.FormFactory.ListBuilder(32737));
+        m_sm = SimpleStateMachine.CreateSSM(gameObject, j.StringTable.Get(32737));
 
         SimpleState state = null;
 
@@ -250,8 +250,8 @@ public class MeshAnimatorControllerCombat : MeshAnimatorController
         // would re-enter Stun every update and restart its clip.
         if (!m_sm.IsState(STATE_STUN))
         {
-            if (GetBool(j.FormFactory.ListBuilder(32887)) 
-                || GetBool(j.FormFactory.ListBuilder(33005)))
+            if (GetBool(j.StringTable.Get(32887)) 
+                || GetBool(j.StringTable.Get(33005)))
             {
                 m_sm.Transition(STATE_STUN);
                 return true;
@@ -262,7 +262,7 @@ public class MeshAnimatorControllerCombat : MeshAnimatorController
 
     void OnEnterLocomotion(string previousState) 
     {
-        MeshAnimation locoAnimCurrent = GetCombatMove(GetFloat(j.FormFactory.ListBuilder(33018)));
+        MeshAnimation locoAnimCurrent = GetCombatMove(GetFloat(j.StringTable.Get(33018)));
         if (locoAnimCurrent != null)
             m_animator.Play((locoAnimCurrent.name));
     }
@@ -280,7 +280,7 @@ public class MeshAnimatorControllerCombat : MeshAnimatorController
 
         // Leaving locomotion is driven by a bool rather than a trigger, so it ends as soon as the
         // parameter drops.
-        if (!GetBool(j.FormFactory.ListBuilder(33039)))
+        if (!GetBool(j.StringTable.Get(33039)))
         {
             m_sm.Transition(STATE_COMBAT_READY);
             return;
@@ -288,7 +288,7 @@ public class MeshAnimatorControllerCombat : MeshAnimatorController
 
         // The speed parameter can change while moving; the clip is only restarted when the speed
         // band maps to a different clip.
-        MeshAnimation locoAnimCurrent = GetCombatMove(GetFloat(j.FormFactory.ListBuilder(33018)));
+        MeshAnimation locoAnimCurrent = GetCombatMove(GetFloat(j.StringTable.Get(33018)));
         if (locoAnimCurrent != null && m_animator.currentAnimation != locoAnimCurrent)
         {
             m_animator.Play((locoAnimCurrent.name));
@@ -342,8 +342,8 @@ public class MeshAnimatorControllerCombat : MeshAnimatorController
             return;
         }
 
-        if (!GetBool(j.FormFactory.ListBuilder(32887)) 
-            && !GetBool(j.FormFactory.ListBuilder(33005)))
+        if (!GetBool(j.StringTable.Get(32887)) 
+            && !GetBool(j.StringTable.Get(33005)))
         {
             m_sm.Transition(STATE_COMBAT_READY);
             return;

@@ -13,7 +13,7 @@ public class OFunplus : MonoBehaviour, FunplusAccount.IDelegate, FunplusSdk.IDel
 	/// </summary>
 	private sealed class TraceServiceEntry
 	{
-		public string httpUrl = j.FormFactory.ListBuilder(71750);
+		public string httpUrl = j.StringTable.Get(71750);
 
 		public string serviceName;
 

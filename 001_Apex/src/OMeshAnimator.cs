@@ -201,7 +201,7 @@ public class OMeshAnimator : MeshAnimator
         }
         else
         {
-            Debug.LogWarning(j.FormFactory.ListBuilder(33131) + meshFilter.name + j.FormFactory.ListBuilder(33134) + clip.name + j.FormFactory.ListBuilder(33145) + currentFrame);
+            Debug.LogWarning(j.StringTable.Get(33131) + meshFilter.name + j.StringTable.Get(33134) + clip.name + j.StringTable.Get(33145) + currentFrame);
         }
 
         if (OnFrameUpdated != null)

@@ -86,7 +86,7 @@ public class ObjectCache
         // replaced by the default in the constructor.
         if ((m_hitCount % m_reportInterval) == 0)
         {
-            Debug.Log(j.FormFactory.ListBuilder(65987) + m_name + j.FormFactory.ListBuilder(65542) + this.HitRatio + j.FormFactory.ListBuilder(65563) + m_storage.Count);
+            Debug.Log(j.StringTable.Get(65987) + m_name + j.StringTable.Get(65542) + this.HitRatio + j.StringTable.Get(65563) + m_storage.Count);
         }
                 
         if (m_storage.TryGetValue(path, out obj))

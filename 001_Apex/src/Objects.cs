@@ -25,11 +25,11 @@ public class Objects {
 		}
 		
 		string layerName = LayerMask.LayerToName(obj.layer);
-		if( layerName == j.FormFactory.ListBuilder(66000) )	return Objects.Type.Terrain;
-		if( layerName == j.FormFactory.ListBuilder(66015) )	return Objects.Type.Building;
-		if( layerName == j.FormFactory.ListBuilder(66032) )	return Objects.Type.Unit;
-		if( layerName == j.FormFactory.ListBuilder(66041) )	return Objects.Type.Helper;
-		if( layerName == j.FormFactory.ListBuilder(53487) )	return Objects.Type.Hero;
+		if( layerName == j.StringTable.Get(66000) )	return Objects.Type.Terrain;
+		if( layerName == j.StringTable.Get(66015) )	return Objects.Type.Building;
+		if( layerName == j.StringTable.Get(66032) )	return Objects.Type.Unit;
+		if( layerName == j.StringTable.Get(66041) )	return Objects.Type.Helper;
+		if( layerName == j.StringTable.Get(53487) )	return Objects.Type.Hero;
 		
 		return Objects.Type.None;
 	}

@@ -24,14 +24,14 @@ public class PvpEditTeamSnapshot : BattleEditTeamCostTroopSnapshot
         // return.
         if (this.EditTeam.Count < 1)
         {
-            GameUI.OpenDialogResult ret = GameUI.MessageBox(UIUtility.GetLocal(j.FormFactory.ListBuilder(57643), false));
+            GameUI.OpenDialogResult ret = GameUI.MessageBox(UIUtility.GetLocal(j.StringTable.Get(57643), false));
             return false;
         }
 
 		// Lock For PVP Series
 		if (BattleProgressContextLock.IsLocked)
 		{
-			UnityEngine.Debug.LogWarning(j.FormFactory.ListBuilder(13324));
+			UnityEngine.Debug.LogWarning(j.StringTable.Get(13324));
 			return false;
 		}
 		BattleProgressContextLock.SetLock(true);

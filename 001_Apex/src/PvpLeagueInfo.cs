@@ -9,9 +9,9 @@ public class PvpLeagueInfo
     {
         // Rows missing the league cell fall back to LeagueType.LeagueNone, which can overwrite another
         // Bed row in the league table.
-        league = sheet.GetEnum<LeagueType>(tab, j.FormFactory.ListBuilder(76553), row, LeagueType.LeagueNone);
-        level = sheet.GetInt(tab, j.FormFactory.ListBuilder(76727), row, 0);
-        item = sheet.GetString(tab, j.FormFactory.ListBuilder(76762), row, string.Empty);
+        league = sheet.GetEnum<LeagueType>(tab, j.StringTable.Get(76553), row, LeagueType.LeagueNone);
+        level = sheet.GetInt(tab, j.StringTable.Get(76727), row, 0);
+        item = sheet.GetString(tab, j.StringTable.Get(76762), row, string.Empty);
     }
 
     public LeagueType league;

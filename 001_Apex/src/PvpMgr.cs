@@ -31,7 +31,7 @@ public class PvpMgr : MonoBehaviour
             // loads or guards against a second instance.
             if (s_instance == null)
             {
-                GameObject mgr = new GameObject(j.FormFactory.ListBuilder(76477));
+                GameObject mgr = new GameObject(j.StringTable.Get(76477));
                 s_instance = mgr.AddComponent<PvpMgr>();
             }
 
@@ -69,7 +69,7 @@ public class PvpMgr : MonoBehaviour
         s_tires = new Dictionary<LeagueType, List<PvpTiresInfo>>();
 
         // 读取积分配置表.
-        var ratingSpreadsheet = new Spreadsheet(j.FormFactory.ListBuilder(76490));
+        var ratingSpreadsheet = new Spreadsheet(j.StringTable.Get(76490));
         foreach (string tab in ratingSpreadsheet.Categories)
         {
             int row = ratingSpreadsheet.GetNumRows(tab);
@@ -92,7 +92,7 @@ public class PvpMgr : MonoBehaviour
         s_leagues = new Dictionary<LeagueType, PvpLeagueInfo>();
 
         // 读取积分段位表.
-        var leagueSpreadsheet = new Spreadsheet(j.FormFactory.ListBuilder(76507));
+        var leagueSpreadsheet = new Spreadsheet(j.StringTable.Get(76507));
         foreach (string tab in leagueSpreadsheet.Categories)
         {
             int row = leagueSpreadsheet.GetNumRows(tab);
@@ -106,7 +106,7 @@ public class PvpMgr : MonoBehaviour
             }
         }
 
-        string refillCostConfig = GameCore.Configuration.Get(j.FormFactory.ListBuilder(76526), string.Empty);
+        string refillCostConfig = GameCore.Configuration.Get(j.StringTable.Get(76526), string.Empty);
         // With no config the price table stays null and GetRefillCost will throw when it indexes
         // it.
         if (string.IsNullOrEmpty(refillCostConfig))
@@ -177,11 +177,11 @@ public class PvpMgr : MonoBehaviour
         // instead.
         if (!PlayerMgr.Instance.GetLocalPlayer().CanPvP)
         {
-            GameUI.Message(UIUtility.GetLocal(j.FormFactory.ListBuilder(8063) + ErrorCode.PVP_LEVEL_TOO_LOW.ToString(), false), GameUI.MessageType.Warning);
+            GameUI.Message(UIUtility.GetLocal(j.StringTable.Get(8063) + ErrorCode.PVP_LEVEL_TOO_LOW.ToString(), false), GameUI.MessageType.Warning);
             return false;
         }
 
-        GameUI.SwitchScreen(j.FormFactory.ListBuilder(53515), false, new PvpSetupSnapshot(), context);
+        GameUI.SwitchScreen(j.StringTable.Get(53515), false, new PvpSetupSnapshot(), context);
 
         return true;
     }
@@ -216,10 +216,10 @@ public class PvpTiresInfo
 {
     public void Load(Spreadsheet sheet, string tab, int row)
     {
-        league = sheet.GetEnum(tab, j.FormFactory.ListBuilder(76553), row, LeagueType.LeagueNone);
+        league = sheet.GetEnum(tab, j.StringTable.Get(76553), row, LeagueType.LeagueNone);
 
-        rankMax = sheet.GetInt(tab, j.FormFactory.ListBuilder(76566), row, 1);
-        rankMin = sheet.GetInt(tab, j.FormFactory.ListBuilder(76583), row, -1);
+        rankMax = sheet.GetInt(tab, j.StringTable.Get(76566), row, 1);
+        rankMin = sheet.GetInt(tab, j.StringTable.Get(76583), row, -1);
         // A negative bottom rank, including the default -1 when the cell is empty, marks the tier
         // as open-ended.
         if (rankMin < 0)
@@ -227,19 +227,19 @@ public class PvpTiresInfo
             rankMinInf = true;
         }
 
-        ratingMin = sheet.GetInt(tab, j.FormFactory.ListBuilder(76600), row, 1);
+        ratingMin = sheet.GetInt(tab, j.StringTable.Get(76600), row, 1);
 
-        pvpPoint = sheet.GetInt(tab, j.FormFactory.ListBuilder(76621), row, 0);
+        pvpPoint = sheet.GetInt(tab, j.StringTable.Get(76621), row, 0);
 
-        gemCurrency = sheet.GetInt(tab, j.FormFactory.ListBuilder(76646), row, 0);
+        gemCurrency = sheet.GetInt(tab, j.StringTable.Get(76646), row, 0);
 
         // One slot per weekday, indexed 0..6; an empty key or zero count yields a placeholder with
         // count 0 so slots are never null.
         itemRewards = new GameThingInfo[PvpTiresInfo.maxday];
         for (int i = 0; i < PvpTiresInfo.maxday; i++)
         {
-            string key = sheet.GetString(tab, j.FormFactory.ListBuilder(76671) + (i + 1) + j.FormFactory.ListBuilder(76680), row, string.Empty);
-            int count = sheet.GetInt(tab, j.FormFactory.ListBuilder(76671) + (i + 1) + j.FormFactory.ListBuilder(76695), row, 0);
+            string key = sheet.GetString(tab, j.StringTable.Get(76671) + (i + 1) + j.StringTable.Get(76680), row, string.Empty);
+            int count = sheet.GetInt(tab, j.StringTable.Get(76671) + (i + 1) + j.StringTable.Get(76695), row, 0);
 
             itemRewards[i] = new GameThingInfo();
             if (string.IsNullOrEmpty(key) || count == 0)
@@ -255,7 +255,7 @@ public class PvpTiresInfo
             }
         }
 
-        locTitleKey = sheet.GetString(tab, j.FormFactory.ListBuilder(76704), row, string.Empty);
+        locTitleKey = sheet.GetString(tab, j.StringTable.Get(76704), row, string.Empty);
     }
 
     public LeagueType league;

@@ -101,7 +101,7 @@ public class PvpSetupSnapshot : IBattlePvpInfoProvider
     {
         get
         {
-            return GameCore.Configuration.GetInt(j.FormFactory.ListBuilder(76771), 0);
+            return GameCore.Configuration.GetInt(j.StringTable.Get(76771), 0);
         }
     }
 
@@ -185,7 +185,7 @@ public class PvpSetupSnapshot : IBattlePvpInfoProvider
     /// </summary>
     public bool Rankings()
     {
-        GameUI.SwitchScreen(j.FormFactory.ListBuilder(75510), true, new PvpTiersSnapshot(j.FormFactory.ListBuilder(53515)), j.FormFactory.ListBuilder(76859));
+        GameUI.SwitchScreen(j.StringTable.Get(75510), true, new PvpTiersSnapshot(j.StringTable.Get(53515)), j.StringTable.Get(76859));
 
         return true;
     }
@@ -195,7 +195,7 @@ public class PvpSetupSnapshot : IBattlePvpInfoProvider
     /// </summary>
     public bool History()
     {
-        GameUI.SwitchScreen(j.FormFactory.ListBuilder(53544), true, BattleHistoryMgr.Instance, j.FormFactory.ListBuilder(76916));
+        GameUI.SwitchScreen(j.StringTable.Get(53544), true, BattleHistoryMgr.Instance, j.StringTable.Get(76916));
 
         return true;
     }
@@ -206,9 +206,9 @@ public class PvpSetupSnapshot : IBattlePvpInfoProvider
     public bool Rule()
     {
         UIRuleInfo info = new UIRuleInfo();
-        info.title = j.FormFactory.ListBuilder(76971);
-        info.content = j.FormFactory.ListBuilder(77000);
-        GameUI.OpenDialogResult ret = GameUI.OpenDialog(j.FormFactory.ListBuilder(54857), info);
+        info.title = j.StringTable.Get(76971);
+        info.content = j.StringTable.Get(77000);
+        GameUI.OpenDialogResult ret = GameUI.OpenDialog(j.StringTable.Get(54857), info);
         return true;
     }
 
@@ -239,8 +239,8 @@ public class PvpSetupSnapshot : IBattlePvpInfoProvider
         if (gold < refreshCost)
         {
             UIResourceRechargeInfo rechargeInfo = new UIResourceRechargeInfo();
-            rechargeInfo.desc = string.Format(UIUtility.GetLocal(j.FormFactory.ListBuilder(11872), false), UIUtility.GetLocal(j.FormFactory.ListBuilder(11458), false));
-            GameUI.OpenDialogResult ret = GameUI.OpenDialog(j.FormFactory.ListBuilder(11975), rechargeInfo, j.FormFactory.ListBuilder(77033));
+            rechargeInfo.desc = string.Format(UIUtility.GetLocal(j.StringTable.Get(11872), false), UIUtility.GetLocal(j.StringTable.Get(11458), false));
+            GameUI.OpenDialogResult ret = GameUI.OpenDialog(j.StringTable.Get(11975), rechargeInfo, j.StringTable.Get(77033));
             return false;
         }
 
@@ -280,7 +280,7 @@ public class PvpSetupSnapshot : IBattlePvpInfoProvider
     /// </summary>
     public bool Redeem()
     {
-        StoreMgr.Instance.OpenStore(j.FormFactory.ListBuilder(77092), j.FormFactory.ListBuilder(77115));
+        StoreMgr.Instance.OpenStore(j.StringTable.Get(77092), j.StringTable.Get(77115));
 
         return true;
     }

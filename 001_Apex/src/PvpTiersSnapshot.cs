@@ -49,9 +49,9 @@ public class PvpTiersSnapshot : IPvpRankInfoProvider
         if (deltaRank != 0)
         {
             BIEventHelper pvpHelper = OBi.CreatBIEvent();
-            pvpHelper.AddValue(j.FormFactory.ListBuilder(40481), j.FormFactory.ListBuilder(77168), rootValues.rank.ToString());
-            pvpHelper.AddValue(j.FormFactory.ListBuilder(77185), j.FormFactory.ListBuilder(77190), deltaRank.ToString());
-            OBi.TraceEvent(j.FormFactory.ListBuilder(77215), pvpHelper);
+            pvpHelper.AddValue(j.StringTable.Get(40481), j.StringTable.Get(77168), rootValues.rank.ToString());
+            pvpHelper.AddValue(j.StringTable.Get(77185), j.StringTable.Get(77190), deltaRank.ToString());
+            OBi.TraceEvent(j.StringTable.Get(77215), pvpHelper);
         }
 
         // Stored after the delta is computed so the next response compares against this one.
@@ -74,13 +74,13 @@ public class PvpTiersSnapshot : IPvpRankInfoProvider
 
     public bool TurnBack()
     {
-        if (screenEnter == j.FormFactory.ListBuilder(53515))
+        if (screenEnter == j.StringTable.Get(53515))
         {
-            PvpMgr.OpenPVP(j.FormFactory.ListBuilder(77260));
+            PvpMgr.OpenPVP(j.StringTable.Get(77260));
         }
-        else if (screenEnter == j.FormFactory.ListBuilder(53453))
+        else if (screenEnter == j.StringTable.Get(53453))
         {
-            ClientContext.Instance.SwitchOutParam(new object[] { j.FormFactory.ListBuilder(7712), j.FormFactory.ListBuilder(77260) });
+            ClientContext.Instance.SwitchOutParam(new object[] { j.StringTable.Get(7712), j.StringTable.Get(77260) });
         }
 
         return true;

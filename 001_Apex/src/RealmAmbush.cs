@@ -10,8 +10,8 @@ using UnityEngine;
 public class RealmAmbush : RealmBase
 {
     // spreadsheet
-    private readonly string SPREADSHEET_ID = j.FormFactory.ListBuilder(51108);
-    private readonly string AMBUSH_TAB = j.FormFactory.ListBuilder(51131);
+    private readonly string SPREADSHEET_ID = j.StringTable.Get(51108);
+    private readonly string AMBUSH_TAB = j.StringTable.Get(51131);
     private List<RealmAmbushInfo> m_ambushInfo;
 
     public RealmAmbush()
@@ -160,10 +160,10 @@ public class RealmAmbushInfo
     }
     public void LoadFrom(Spreadsheet ss, string tabName, int row)
     {
-        ID = ss.GetValue(tabName, j.FormFactory.ListBuilder(51144), row, string.Empty);
-        Scene = ss.GetValue(tabName, j.FormFactory.ListBuilder(51149), row, string.Empty);
-        EncounterId = ss.GetValue(tabName, j.FormFactory.ListBuilder(49713), row, string.Empty);
-        DurationMin = ss.GetInt(tabName, j.FormFactory.ListBuilder(51160), row, 0);
-        DurationMax = ss.GetInt(tabName, j.FormFactory.ListBuilder(51183), row, 0);
+        ID = ss.GetValue(tabName, j.StringTable.Get(51144), row, string.Empty);
+        Scene = ss.GetValue(tabName, j.StringTable.Get(51149), row, string.Empty);
+        EncounterId = ss.GetValue(tabName, j.StringTable.Get(49713), row, string.Empty);
+        DurationMin = ss.GetInt(tabName, j.StringTable.Get(51160), row, 0);
+        DurationMax = ss.GetInt(tabName, j.StringTable.Get(51183), row, 0);
     }
 }

@@ -10,8 +10,8 @@ using UnityEngine;
 public class RealmEscort : RealmBase
 {
     // spreadsheet
-    private readonly string SPREADSHEET_ID = j.FormFactory.ListBuilder(51206);
-    private readonly string ESCORT_TAB = j.FormFactory.ListBuilder(51229);
+    private readonly string SPREADSHEET_ID = j.StringTable.Get(51206);
+    private readonly string ESCORT_TAB = j.StringTable.Get(51229);
     private List<RealmEscortInfo> m_escortInfo;
 
     public RealmEscort()
@@ -141,9 +141,9 @@ public class RealmEscortInfo
 
     public void LoadFrom(Spreadsheet ss, string tabName, int row)
     {
-        ID = ss.GetValue(tabName, j.FormFactory.ListBuilder(51144), row, string.Empty);
-        Scene = ss.GetValue(tabName, j.FormFactory.ListBuilder(51149), row, string.Empty);
-        EscortId = ss.GetValue(tabName, j.FormFactory.ListBuilder(51242), row, string.Empty);
+        ID = ss.GetValue(tabName, j.StringTable.Get(51144), row, string.Empty);
+        Scene = ss.GetValue(tabName, j.StringTable.Get(51149), row, string.Empty);
+        EscortId = ss.GetValue(tabName, j.StringTable.Get(51242), row, string.Empty);
         // Always five waves in column order 1 to 5, even when their cells are blank.
         Waves = new List<WaveInfo>();
         GenerateWave(ss, tabName, row, 1);
@@ -159,10 +159,10 @@ public class RealmEscortInfo
     /// </summary>
     private void GenerateWave(Spreadsheet ss, string tabName, int row, int col)
     {
-        int r = ss.GetInt(tabName, j.FormFactory.ListBuilder(49932) + col, row, 0);
+        int r = ss.GetInt(tabName, j.StringTable.Get(49932) + col, row, 0);
         // Blank cells give row and column 0 and an empty encounter id; the wave is still added.
-        int c = ss.GetInt(tabName, j.FormFactory.ListBuilder(51261) + col, row, 0);
-        string encounterId = ss.GetString(tabName, j.FormFactory.ListBuilder(51268) + col, row, string.Empty);
+        int c = ss.GetInt(tabName, j.StringTable.Get(51261) + col, row, 0);
+        string encounterId = ss.GetString(tabName, j.StringTable.Get(51268) + col, row, string.Empty);
         var wave = new WaveInfo(r, c, encounterId);
         Waves.Add(wave);
     }

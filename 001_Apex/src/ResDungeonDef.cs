@@ -17,10 +17,10 @@ public class ResDungeonDef
 
 	public void Load (Spreadsheet sheet, string tab, int row)
 	{
-		defId = sheet.GetValue (tab, j.FormFactory.ListBuilder(51144), row, string.Empty);
-		avialableIcon = sheet.GetValue (tab, j.FormFactory.ListBuilder(59556), row, string.Empty);
-		clearedIcon = sheet.GetValue (tab, j.FormFactory.ListBuilder(59597), row, string.Empty);
-		iconModel = sheet.GetValue (tab, j.FormFactory.ListBuilder(59634), row, string.Empty);
-		locTagName = sheet.GetValue (tab, j.FormFactory.ListBuilder(9855), row, string.Empty);
+		defId = sheet.GetValue (tab, j.StringTable.Get(51144), row, string.Empty);
+		avialableIcon = sheet.GetValue (tab, j.StringTable.Get(59556), row, string.Empty);
+		clearedIcon = sheet.GetValue (tab, j.StringTable.Get(59597), row, string.Empty);
+		iconModel = sheet.GetValue (tab, j.StringTable.Get(59634), row, string.Empty);
+		locTagName = sheet.GetValue (tab, j.StringTable.Get(9855), row, string.Empty);
 	}
 }

@@ -15,8 +15,8 @@ public class ResDungeonResetInfo
 
 	public void Load (Spreadsheet sheet, string tab, int row)
 	{
-		time = sheet.GetInt (tab, j.FormFactory.ListBuilder(14864), row, 0);
-		gemCost = sheet.GetInt (tab, j.FormFactory.ListBuilder(14873), row, 0);
+		time = sheet.GetInt (tab, j.StringTable.Get(14864), row, 0);
+		gemCost = sheet.GetInt (tab, j.StringTable.Get(14873), row, 0);
 	}
 
 	/// <summary>
@@ -25,7 +25,7 @@ public class ResDungeonResetInfo
 	public static void Init ()
 	{
 		res = new Dictionary<int, ResDungeonResetInfo> ();
-		Spreadsheet spreadsheet = new Spreadsheet (j.FormFactory.ListBuilder(59661));
+		Spreadsheet spreadsheet = new Spreadsheet (j.StringTable.Get(59661));
 		foreach (string category in spreadsheet.Categories) {
 			int numRows = spreadsheet.GetNumRows (category);
 			for (int i = 0; i < numRows; i++) {

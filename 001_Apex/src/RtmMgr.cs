@@ -37,7 +37,7 @@ public class RtmMgr : MonoBehaviour, IDisableObfuscation
 
         public override string ToString()
         {
-            return string.Format(j.FormFactory.ListBuilder(16240), id, source, msg);
+            return string.Format(j.StringTable.Get(16240), id, source, msg);
         }
 
         public bool IsSelf
@@ -679,19 +679,19 @@ public class RtmProcessor : RtmClientProcessor
 {
     public override void EventConnectionClosed()
     {
-        Debug.Log(j.FormFactory.ListBuilder(16269));
+        Debug.Log(j.StringTable.Get(16269));
 
         RtmMgr.Instance.Disconnected();
     }
 
     public override void Bye()
     {
-        Debug.LogError(j.FormFactory.ListBuilder(16316));
+        Debug.LogError(j.StringTable.Get(16316));
     }
 
     public override void KickedOut()
     {
-        Debug.LogError(j.FormFactory.ListBuilder(16365));
+        Debug.LogError(j.StringTable.Get(16365));
     }
 
     public override void RecvNotify(byte mtype, long from, string message, int time)

@@ -9,7 +9,7 @@ public class SimpleStateMachine : MonoBehaviour
   {       bool dedicated=
     false;     if
 (go == null )    {go
-=new GameObject(j.FormFactory.ListBuilder(97563));
+=new GameObject(j.StringTable.Get(97563));
 // The machine made its own object here, so UnloadSelf will destroy the whole GameObject and not
 // only this component.
 dedicated=true;
@@ -54,8 +54,8 @@ currentId;}
  {if(m_stateMap.ContainsKey    (state.
  StateId))
     {UnityEngine.Debug    .LogError
-(j.FormFactory.ListBuilder(97600)+Name
- +j.FormFactory.ListBuilder    (97609
+(j.StringTable.Get(97600)+Name
+ +j.StringTable.Get    (97609
 )
 +state   .
  StateId)  ;
@@ -69,9 +69,9 @@ return
  {
  UnityEngine
     .Debug.LogError(j
-.FormFactory.ListBuilder(97600)+Name
-    +j.FormFactory
-. ListBuilder(97662));  return;}m_stateMap     .Add(state
+.StringTable.Get(97600)+Name
+    +j.StringTable
+. Get(97662));  return;}m_stateMap     .Add(state
     .StateId,state    )
 
 ;}public
@@ -83,8 +83,8 @@ Transition    (string
 {   if (m_lock) {
  // While locked, a transition is dropped with a warning and not queued, and the wait time is left
  // as it was.
- UnityEngine.Debug.LogWarning(j.FormFactory.ListBuilder(97600)+Name+
-    j.FormFactory.ListBuilder(97699)+stateId
+ UnityEngine.Debug.LogWarning(j.StringTable.Get(97600)+Name+
+    j.StringTable.Get(97699)+stateId
     )    ;return
 ;}WaitTime    =0;string    previousState=string.Empty;if(m_currentState!=
 null    ){previousState=m_currentState.StateId;
@@ -134,21 +134,21 @@ stateId    ;}return
 false;    }private SimpleState GetState(string stateId)
 
     {if (!m_stateMap.ContainsKey(stateId))
-{UnityEngine.Debug.LogError(j.FormFactory.ListBuilder(97600)+Name+j.FormFactory.ListBuilder(97788)+
+{UnityEngine.Debug.LogError(j.StringTable.Get(97600)+Name+j.StringTable.Get(97788)+
     stateId);return
 null;   }
         return m_stateMap[stateId];
 }       public string GetDisplayText()
 {   string text;    if(m_currentState!=null){text=m_currentState.
   StateId  ;if    (m_waitTime>0)  {
-text+=j.FormFactory.ListBuilder(97863);
+text+=j.StringTable.Get(97863);
     }
 if   (m_lock){text    +=
-    j.FormFactory
-    .ListBuilder    (97880);}}
+    j.StringTable
+    .Get    (97880);}}
     else  {  text=
-    j.FormFactory.
- ListBuilder(97895);    }return
+    j.StringTable.
+ Get(97895);    }return
 text;}
 
  public void UnloadSelf    ()
@@ -218,8 +218,8 @@ null)
 ;}}if( asset!=null){UnityEngine
 .Resources.UnloadAsset(
     asset);}else{    UnityEngine
-.Debug.LogError(j.FormFactory.ListBuilder(98742)+m_name+j
-    .FormFactory.ListBuilder(33131));}    }public string
+.Debug.LogError(j.StringTable.Get(98742)+m_name+j
+    .StringTable.Get(33131));}    }public string
  Name{      get{return m_name;}}
     public Dictionary<
     string,
@@ -234,7 +234,7 @@ m_categories.Keys    ;}}    private    UnityEngine.TextAsset LoadAsset
 UnityEngine.TextAsset
 asset
 =null;
- asset=ResourceMgr.Load(j.FormFactory.ListBuilder(65442)
+ asset=ResourceMgr.Load(j.StringTable.Get(65442)
     ,assetName,typeof(UnityEngine.TextAsset
     ),true)as
     UnityEngine.TextAsset;
@@ -266,8 +266,8 @@ if(index>=0){if(
 {    return
 m_cachedRows[row][    index];
 
-    }UnityEngine.Debug.LogWarning(j.FormFactory.ListBuilder(97928)+    m_name+j.FormFactory.ListBuilder(10114)+category+j.FormFactory
-.   ListBuilder    (97955)+name+j.FormFactory.ListBuilder(97962)+row);
+    }UnityEngine.Debug.LogWarning(j.StringTable.Get(97928)+    m_name+j.StringTable.Get(10114)+category+j.StringTable
+.   Get    (97955)+name+j.StringTable.Get(97962)+row);
  }
  else if   (m_categories.ContainsKey(category)){m_cachedRows    =m_categories[ category]    ;    m_cachedCategory    =
 category  ;  if(row<m_cachedRows.Count)
@@ -277,13 +277,13 @@ index    ];}UnityEngine
 
     .Debug
 
-. LogWarning    (j.FormFactory.ListBuilder(97928)+    m_name+j.FormFactory.ListBuilder(10114)+category+j.FormFactory.ListBuilder(97955
+. LogWarning    (j.StringTable.Get(97928)+    m_name+j.StringTable.Get(10114)+category+j.StringTable.Get(97955
     )
-+name+j.FormFactory.ListBuilder(97962)+row);}else
-   {UnityEngine.Debug    .LogWarning(j.FormFactory.ListBuilder(97928)+
- m_name+j.FormFactory.ListBuilder(98009)+category+j.FormFactory.ListBuilder(10117));}    }    else
-{UnityEngine.Debug.LogWarning(j.FormFactory.ListBuilder(97928)+m_name+j.FormFactory.ListBuilder(98050)
-    +name+j.FormFactory.ListBuilder(10117));}return defaultVal;}
++name+j.StringTable.Get(97962)+row);}else
+   {UnityEngine.Debug    .LogWarning(j.StringTable.Get(97928)+
+ m_name+j.StringTable.Get(98009)+category+j.StringTable.Get(10117));}    }    else
+{UnityEngine.Debug.LogWarning(j.StringTable.Get(97928)+m_name+j.StringTable.Get(98050)
+    +name+j.StringTable.Get(10117));}return defaultVal;}
 public  int GetInt(string category,string name,int row,int defaultVal = 0)
 {
 string value=GetValue(category,name,row,string.Empty)    ;
@@ -298,13 +298,13 @@ parsed))
  {
 return parsed;}UnityEngine.Debug.LogWarning
 (
-string.Concat(new object[]{j.FormFactory.ListBuilder(97928),m_name
+string.Concat(new object[]{j.StringTable.Get(97928),m_name
 ,
 j
-.FormFactory.ListBuilder(10114),category
-,j.FormFactory.ListBuilder(97955),name,j.FormFactory.ListBuilder(97955
+.StringTable.Get(10114),category
+,j.StringTable.Get(97955),name,j.StringTable.Get(97955
 )
-,    row,j.FormFactory.ListBuilder    (98105    )}    )    );}return defaultVal;}public float GetFloat(   string
+,    row,j.StringTable.Get    (98105    )}    )    );}return defaultVal;}public float GetFloat(   string
    category
     ,string name,int row,float defaultVal = 0f)
 
@@ -328,13 +328,13 @@ float     parsed;if   (float
      object
 []
     {
-j.FormFactory.ListBuilder(97928)   ,   m_name,
-j.    FormFactory
-.ListBuilder
-(10114),category,j.FormFactory
+j.StringTable.Get(97928)   ,   m_name,
+j.    StringTable
+.Get
+(10114),category,j.StringTable
 
-.ListBuilder(97955),name,j.FormFactory.ListBuilder
-(97955)    ,    row    ,j.FormFactory.ListBuilder(98142)}
+.Get(97955),name,j.StringTable.Get
+(97955)    ,    row    ,j.StringTable.Get(98142)}
 ))    ;    }    return defaultVal;
 }
 public type
@@ -361,11 +361,11 @@ parsed=System.Enum.Parse(typeof (type)
 ,value);
 return (type)parsed;
 }        catch{UnityEngine.Debug.LogWarning(string.Concat(new object[]
-{        j.FormFactory.ListBuilder(97928),   m_name,j.FormFactory.ListBuilder(10114),category,j.FormFactory.ListBuilder(97955),name
+{        j.StringTable.Get(97928),   m_name,j.StringTable.Get(10114),category,j.StringTable.Get(97955),name
 ,
 
-j.     FormFactory.ListBuilder(97955)   ,row,j.FormFactory      .ListBuilder(98175),value,j.FormFactory
-    .ListBuilder(98228
+j.     StringTable.Get(97955)   ,row,j.StringTable      .Get(98175),value,j.StringTable
+    .Get(98228
 
 ),
 typeof(type)
@@ -404,11 +404,11 @@ key))
 .Count;}
 UnityEngine.Debug.LogWarning
 (
-    j.FormFactory.ListBuilder(97928)+m_name
+    j.StringTable.Get(97928)+m_name
 
     +j    .
-FormFactory.ListBuilder(98009)   +
-   category+j.FormFactory.ListBuilder(10117))
+StringTable.Get(98009)   +
+   category+j.StringTable.Get(10117))
 
 ;return 0 ;
     } private void ParseBinary(UnityEngine.TextAsset asset)
@@ -424,7 +424,7 @@ net.velmevel.proto.DataSpreadsheet data=serializer.Deserialize(stream,null,
 {
 UnityEngine
 
-. Debug. LogWarning    (    j.FormFactory.ListBuilder
+. Debug. LogWarning    (    j.StringTable.Get
     (98617
 
 )+
@@ -451,7 +451,7 @@ return;}int
     }
  private void ParseText(UnityEngine.TextAsset
     asset     ){
-string [] sections=System      .Text.RegularExpressions.Regex.    Split(asset    .text,j.FormFactory.ListBuilder
+string [] sections=System      .Text.RegularExpressions.Regex.    Split(asset    .text,j.StringTable.Get
 (84430));bool
 isHeader;      isHeader=    true;foreach    (string
 
@@ -465,7 +465,7 @@ isHeader;      isHeader=    true;foreach    (string
 // 0. This matches rows, where the first cell is taken as the category.
 string[ ] cells= System
 .    Text
-.    RegularExpressions.Regex.Split(line,j.FormFactory.ListBuilder(793));int index=0;
+.    RegularExpressions.Regex.Split(line,j.StringTable.Get(793));int index=0;
 bool isFirst=true    ;
 foreach(string cell   in cells)
 {if (isFirst
@@ -480,9 +480,9 @@ foreach(string cell   in cells)
 ]    cells    =System.Text    .    RegularExpressions
     .Regex
 .Split(line
-,            j.FormFactory.ListBuilder(793))    ;string     category=j
+,            j.StringTable.Get(793))    ;string     category=j
 
-.FormFactory.ListBuilder(98684      )
+.StringTable.Get(98684      )
 ;bool
 isFirst
 =
@@ -512,9 +512,9 @@ string
 // be read. Padded cells then read as missing values.
 if (entries.Count<m_headings.
 Count)
-{   UnityEngine.Debug.LogWarning   (j.FormFactory.ListBuilder
+{   UnityEngine.Debug.LogWarning   (j.StringTable.Get
 (97928)    +m_name+j
-.FormFactory.ListBuilder(98699   )
+.StringTable.Get(98699   )
 )
 
 ;int entryCount;
@@ -596,11 +596,11 @@ static void Log(string id,string key,int val)
     if
     (s_agent==null )
 {AndroidJavaClass
-agentClass    =new AndroidJavaClass(j.FormFactory.ListBuilder
+agentClass    =new AndroidJavaClass(j.StringTable.Get
 (62180));s_agent=agentClass.
-    GetStatic<AndroidJavaObject>(j.FormFactory.ListBuilder(62241));
+    GetStatic<AndroidJavaObject>(j.StringTable.Get(62241));
 }        if( s_agent!=
-null){s_agent.CallStatic(j.FormFactory.ListBuilder(98811),new    object[ ]{ id
+null){s_agent.CallStatic(j.StringTable.Get(98811),new    object[ ]{ id
 , key
 ,val});}}
 }

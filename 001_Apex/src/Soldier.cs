@@ -816,10 +816,10 @@ public class Soldier : MonoBehaviour, IAbilitySoldierQuery, ISoldierAnimEvents, 
 
 	private sealed class AttackData {
 		public bool animStarted = false;
-		public readonly string attackState1 = j.FormFactory.ListBuilder(32860);
-		public readonly string attackState2 = j.FormFactory.ListBuilder(48902);
-		public readonly string attackState3 = j.FormFactory.ListBuilder(48933);
-		public readonly string attackState4 = j.FormFactory.ListBuilder(48964);
+		public readonly string attackState1 = j.StringTable.Get(32860);
+		public readonly string attackState2 = j.StringTable.Get(48902);
+		public readonly string attackState3 = j.StringTable.Get(48933);
+		public readonly string attackState4 = j.StringTable.Get(48964);
 		public float cooldown = 0.0f;
 	}
 }

@@ -5,8 +5,8 @@ using net.velmevel.proto;
 public class SoldierInfo {
 
 	public int m_foodCost = 0;
-	private readonly string m_fileName = j.FormFactory.ListBuilder(52584);
-	private readonly string m_sheetTag = j.FormFactory.ListBuilder(52584);
+	private readonly string m_fileName = j.StringTable.Get(52584);
+	private readonly string m_sheetTag = j.StringTable.Get(52584);
 	private string m_soldierType = string.Empty;
 	public string m_soldierNameTag = string.Empty;
 	public string m_troopPrefab = string.Empty;
@@ -41,11 +41,11 @@ public class SoldierInfo {
 		{			
 			SoldierInfo entry = new SoldierInfo();
             
-			entry.m_soldierType		= soldierInfoTsv.GetValue( m_sheetTag, j.FormFactory.ListBuilder(52267), ii, string.Empty );
-			entry.m_soldierNameTag		= soldierInfoTsv.GetValue( m_sheetTag, j.FormFactory.ListBuilder(52288), ii, string.Empty );
-			entry.m_troopPrefab		= soldierInfoTsv.GetValue( m_sheetTag, j.FormFactory.ListBuilder(52305), ii, string.Empty );
-			entry.m_iconName		= soldierInfoTsv.GetValue( m_sheetTag, j.FormFactory.ListBuilder(52334), ii, string.Empty );
-			entry.m_foodCost		= soldierInfoTsv.GetInt( m_sheetTag, j.FormFactory.ListBuilder(10201), ii, 0 );
+			entry.m_soldierType		= soldierInfoTsv.GetValue( m_sheetTag, j.StringTable.Get(52267), ii, string.Empty );
+			entry.m_soldierNameTag		= soldierInfoTsv.GetValue( m_sheetTag, j.StringTable.Get(52288), ii, string.Empty );
+			entry.m_troopPrefab		= soldierInfoTsv.GetValue( m_sheetTag, j.StringTable.Get(52305), ii, string.Empty );
+			entry.m_iconName		= soldierInfoTsv.GetValue( m_sheetTag, j.StringTable.Get(52334), ii, string.Empty );
+			entry.m_foodCost		= soldierInfoTsv.GetInt( m_sheetTag, j.StringTable.Get(10201), ii, 0 );
 
 			m_soldierInfoList.Add( entry );
 		}
@@ -63,7 +63,7 @@ public class SoldierInfo {
 
 		if( soldierInfo == null )
 		{
-			Debug.Log(j.FormFactory.ListBuilder(52353) + idMatcher.id);
+			Debug.Log(j.StringTable.Get(52353) + idMatcher.id);
 			// An unknown id is logged and an empty entry returned rather than null, so callers get
 			// empty strings and zero cost.
 			soldierInfo = new SoldierInfo();
@@ -76,20 +76,20 @@ public class SoldierInfo {
 	{
 		if( inType == UnitType.INFANTRY )
 		{
-			return GetSoldierInfo(j.FormFactory.ListBuilder(52444));
+			return GetSoldierInfo(j.StringTable.Get(52444));
 		}
 
 		if( inType == UnitType.ARCHER )
 		{
-			return GetSoldierInfo(j.FormFactory.ListBuilder(52457));
+			return GetSoldierInfo(j.StringTable.Get(52457));
 		}
 		
 		if( inType == UnitType.CAVALRY )
 		{
-			return GetSoldierInfo(j.FormFactory.ListBuilder(52474));
+			return GetSoldierInfo(j.StringTable.Get(52474));
 		}
 
-		Debug.Log(j.FormFactory.ListBuilder(52489) + inType);
+		Debug.Log(j.StringTable.Get(52489) + inType);
 		// Unit types other than the three handled get an empty entry in the same way.
 		return new SoldierInfo();
 

@@ -30,7 +30,7 @@ public partial class SoldierThrower {
 			if(forward!=Vector3.zero)
 				m_throwObject.transform.rotation=Quaternion.LookRotation(forward);
 			else
-				Debug.LogWarning(j.FormFactory.ListBuilder(52607));
+				Debug.LogWarning(j.StringTable.Get(52607));
 
 			m_numToThrow = numToThrow;
 			m_numThrown = 0;
@@ -218,7 +218,7 @@ public partial class SoldierThrower {
 	}
 
 	private Army m_army;
-	private GameObject m_throwObject = new GameObject(j.FormFactory.ListBuilder(52714));
+	private GameObject m_throwObject = new GameObject(j.StringTable.Get(52714));
 	private Vector3 m_startPoint = Vector3.zero;
 	private Vector3 m_throwPoint = Vector3.zero;
 	private Vector3 m_direction = Vector3.zero;

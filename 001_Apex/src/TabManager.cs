@@ -103,7 +103,7 @@ public class TabManager : MonoBehaviour
 		// The filter is sent up the hierarchy only when set; receivers are optional.
 		if (selected.filter != null && sendMessage)
 		{
-			base.SendMessageUpwards(j.FormFactory.ListBuilder(94295), selected.filter, SendMessageOptions.DontRequireReceiver);
+			base.SendMessageUpwards(j.StringTable.Get(94295), selected.filter, SendMessageOptions.DontRequireReceiver);
 		}
 	}
 

@@ -231,7 +231,7 @@ public partial class TargetMatchMaker
         {
             if (!sourceInfo.IsValid)
             {
-                Debug.LogError(j.FormFactory.ListBuilder(36755));
+                Debug.LogError(j.StringTable.Get(36755));
                 return null;
             }
             return sourceInfo;
@@ -252,7 +252,7 @@ public partial class TargetMatchMaker
                 {
                     knightValues.Add(entry);
                     if (entry.TargetType != NetCombatPairType.COMBAT_PAIR_FLANK)
-                        Debug.LogError(j.FormFactory.ListBuilder(36840));
+                        Debug.LogError(j.StringTable.Get(36840));
                 }
             }
         }
@@ -338,7 +338,7 @@ public partial class TargetMatchMaker
         pairsDirty = true;
         if (inTarget == null)
         {
-            Debug.LogError(j.FormFactory.ListBuilder(36929));
+            Debug.LogError(j.StringTable.Get(36929));
             return NetCombatPairType.COMBAT_PAIR_NONE;
         }
 

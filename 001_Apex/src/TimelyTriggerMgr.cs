@@ -15,7 +15,7 @@ public class TimelyTriggerMgr
     {
         s_dicTable              = new Dictionary<string, ResTimelyTrigger>();
 
-        Spreadsheet sheet       = new Spreadsheet(j.FormFactory.ListBuilder(52842));
+        Spreadsheet sheet       = new Spreadsheet(j.StringTable.Get(52842));
         foreach (string tab in sheet.Categories)
         {
             int max = sheet.GetNumRows(tab);
@@ -34,7 +34,7 @@ public class TimelyTriggerMgr
         }
 
         if ( Debug.isDebugBuild )
-            Debug.Log(j.FormFactory.ListBuilder(52869));
+            Debug.Log(j.StringTable.Get(52869));
     }
 
     public static IList<ResTimelyTrigger> GetActives()
@@ -50,7 +50,7 @@ public class TimelyTriggerMgr
             // For the matching type, a trigger is active when the current month is in its set and
             // the day lies within monthStart to monthEnd inclusive. For example, months {12} with
             // days 20 to 31 cover 20–31 December only, and a start above the end never matches.
-            if (each.type == j.FormFactory.ListBuilder(52914))
+            if (each.type == j.StringTable.Get(52914))
             {
                 if (each.month.Contains(month) == false)
                     continue;

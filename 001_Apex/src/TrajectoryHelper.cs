@@ -270,7 +270,7 @@ public class TrajectoryHelper : MonoBehaviour
     {
         if (m_rigidbody == null)
         {
-			Debug.Log( FormFactory.ListBuilder(66580) );
+			Debug.Log( StringTable.Get(66580) );
             return;
         }
 

@@ -89,7 +89,7 @@ public class TrajectoryLaunchHelper : MonoBehaviour
         // Ground contacts are ignored on the way up, so a launch that starts touching the ground
         // does not land at once.
         if (m_goingDown)
-            if (other.gameObject.layer == LayerMask.NameToLayer(FormFactory.ListBuilder(66683)))
+            if (other.gameObject.layer == LayerMask.NameToLayer(StringTable.Get(66683)))
                 Land();
     }
 

@@ -37,7 +37,7 @@ public static class TroopHelper
 		{
 			// The lambda captures the loop variable, and FindAll runs immediately, so each level
 			// sees its own index.
-			array2[i] = new LOD(array[i], list.FindAll((Renderer renderer) => renderer.name.EndsWith(string.Format(j.FormFactory.ListBuilder(109813), i))).ToArray());
+			array2[i] = new LOD(array[i], list.FindAll((Renderer renderer) => renderer.name.EndsWith(string.Format(j.StringTable.Get(109813), i))).ToArray());
 		}
 		component.SetLODs(array2);
 		component.RecalculateBounds();

@@ -51,7 +51,7 @@ public class WaterQualityAdapter : MonoBehaviour {
 
 	private void Set()
 	{
-		int mask = LayerMask.GetMask(FormFactory.ListBuilder(66702), FormFactory.ListBuilder(66723));
+		int mask = LayerMask.GetMask(StringTable.Get(66702), StringTable.Get(66723));
 
 		m_water.m_ReflectLayers.value = mask;
 		m_water.m_RefractLayers.value = mask;

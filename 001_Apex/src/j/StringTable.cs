@@ -1,6 +1,6 @@
 /*
  * Loads a manifest resource once, lets ProjectInfo.ListBuilder strip its header, and keeps the
- * bytes in a shared array. ListBuilder(int) then reads one length-prefixed UTF-16 string at a byte
+ * bytes in a shared array. Get(int) then reads one length-prefixed UTF-16 string at a byte
  * offset.
  */
 using System.Text;
@@ -9,14 +9,14 @@ using System.Reflection;
 
 namespace j
 {
-	internal sealed class FormFactory
+	internal sealed class StringTable
 	{
 		internal static byte[] rootValues;
 
 		// The armory sheet ArmoryMgr loads; the code names it nowhere else, so it is the constant's own name.
 		internal const string ArmoryList = "ArmoryList";
 
-		static FormFactory()
+		static StringTable()
 		{
 			if (rootValues == null)
 			{
@@ -31,29 +31,29 @@ namespace j
 			}
 		}
 
-		internal static string ListBuilder(int rootValues)
+		internal static string Get(int rootValues)
 		{
 			int length = 0;
 
 			// A top bit of 0 means a one-byte length (0–127). A 10 prefix gives 14 bits over two
 			// bytes, so 0x81 0x02 gives 258. An 11 prefix gives 30 bits over four bytes.
-			if ((FormFactory.rootValues[rootValues] & 0x80) == 0x00)
+			if ((StringTable.rootValues[rootValues] & 0x80) == 0x00)
 			{
-				length = FormFactory.rootValues[rootValues];
+				length = StringTable.rootValues[rootValues];
 				rootValues += 1;
 			}
-			else if ((FormFactory.rootValues[rootValues] & 0x40) == 0x00)
+			else if ((StringTable.rootValues[rootValues] & 0x40) == 0x00)
 			{
-				length = (FormFactory.rootValues[rootValues] & ~0x80) << 8;
-				length |= FormFactory.rootValues[rootValues + 1];
+				length = (StringTable.rootValues[rootValues] & ~0x80) << 8;
+				length |= StringTable.rootValues[rootValues + 1];
 				rootValues += 2;
 			}
 			else
 			{
-				length = (FormFactory.rootValues[rootValues] & ~0xC0) << 24;
-				length |= FormFactory.rootValues[rootValues + 1] << 16;
-				length |= FormFactory.rootValues[rootValues + 2] << 8;
-				length |= FormFactory.rootValues[rootValues + 3];
+				length = (StringTable.rootValues[rootValues] & ~0xC0) << 24;
+				length |= StringTable.rootValues[rootValues + 1] << 16;
+				length |= StringTable.rootValues[rootValues + 2] << 8;
+				length |= StringTable.rootValues[rootValues + 3];
 				rootValues += 4;
 			}
 			
@@ -62,7 +62,7 @@ namespace j
 			else
 			{
 				// The length counts bytes, so 258 bytes decode to 129 characters.
-				string value = Encoding.Unicode.GetString(FormFactory.rootValues, rootValues, length);
+				string value = Encoding.Unicode.GetString(StringTable.rootValues, rootValues, length);
 				return value;
 			}
 		}
