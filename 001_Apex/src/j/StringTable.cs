@@ -11,14 +11,14 @@ namespace j
 {
 	internal sealed class StringTable
 	{
-		internal static byte[] rootValues;
+		internal static byte[] bytes;
 
 		// The armory sheet ArmoryMgr loads; the code names it nowhere else, so it is the constant's own name.
 		internal const string ArmoryList = "ArmoryList";
 
 		static StringTable()
 		{
-			if (rootValues == null)
+			if (bytes == null)
 			{
 				// The resource name is stored in base64 and decoded to UTF-8 text before the
 				// lookup.
@@ -27,34 +27,34 @@ namespace j
 				encoded = System.Text.Encoding.UTF8.GetString(base64, 0, base64.Length);
 
 				using (Stream stream = Assembly.GetExecutingAssembly().GetManifestResourceStream(encoded))
-					rootValues = ProjectInfo.ListBuilder(97, stream);
+					bytes = ProjectInfo.ListBuilder(97, stream);
 			}
 		}
 
-		internal static string Get(int rootValues)
+		internal static string Get(int offset)
 		{
 			int length = 0;
 
 			// A top bit of 0 means a one-byte length (0–127). A 10 prefix gives 14 bits over two
 			// bytes, so 0x81 0x02 gives 258. An 11 prefix gives 30 bits over four bytes.
-			if ((StringTable.rootValues[rootValues] & 0x80) == 0x00)
+			if ((bytes[offset] & 0x80) == 0x00)
 			{
-				length = StringTable.rootValues[rootValues];
-				rootValues += 1;
+				length = bytes[offset];
+				offset += 1;
 			}
-			else if ((StringTable.rootValues[rootValues] & 0x40) == 0x00)
+			else if ((bytes[offset] & 0x40) == 0x00)
 			{
-				length = (StringTable.rootValues[rootValues] & ~0x80) << 8;
-				length |= StringTable.rootValues[rootValues + 1];
-				rootValues += 2;
+				length = (bytes[offset] & ~0x80) << 8;
+				length |= bytes[offset + 1];
+				offset += 2;
 			}
 			else
 			{
-				length = (StringTable.rootValues[rootValues] & ~0xC0) << 24;
-				length |= StringTable.rootValues[rootValues + 1] << 16;
-				length |= StringTable.rootValues[rootValues + 2] << 8;
-				length |= StringTable.rootValues[rootValues + 3];
-				rootValues += 4;
+				length = (bytes[offset] & ~0xC0) << 24;
+				length |= bytes[offset + 1] << 16;
+				length |= bytes[offset + 2] << 8;
+				length |= bytes[offset + 3];
+				offset += 4;
 			}
 			
 			if (length < 1)
@@ -62,7 +62,7 @@ namespace j
 			else
 			{
 				// The length counts bytes, so 258 bytes decode to 129 characters.
-				string value = Encoding.Unicode.GetString(StringTable.rootValues, rootValues, length);
+				string value = Encoding.Unicode.GetString(bytes, offset, length);
 				return value;
 			}
 		}
