@@ -1,5 +1,5 @@
 /*
- * Loads a manifest resource once, lets ProjectInfo.ListBuilder strip its header, and keeps the
+ * Loads a manifest resource once, lets ResourceBody.Read strip its header, and keeps the
  * bytes in a shared array. Get(int) then reads one length-prefixed UTF-16 string at a byte
  * offset.
  */
@@ -27,7 +27,7 @@ namespace j
 				encoded = System.Text.Encoding.UTF8.GetString(base64, 0, base64.Length);
 
 				using (Stream stream = Assembly.GetExecutingAssembly().GetManifestResourceStream(encoded))
-					bytes = ProjectInfo.ListBuilder(97, stream);
+					bytes = ResourceBody.Read(97, stream);
 			}
 		}
 

@@ -5,9 +5,9 @@ using System.IO;
 
 namespace j
 {
-	internal sealed class ProjectInfo
+	internal sealed class ResourceBody
 	{
-		internal static byte[] ListBuilder(long rootValues, Stream logCollection)
+		internal static byte[] Read(long rootValues, Stream logCollection)
 		{
 			for (int i = 1; i < 4; i++)
 				logCollection.ReadByte();
