@@ -7,18 +7,18 @@ namespace j
 {
 	internal sealed class ResourceBody
 	{
-		internal static byte[] Read(long rootValues, Stream logCollection)
+		internal static byte[] Read(long unused, Stream stream)
 		{
 			for (int i = 1; i < 4; i++)
-				logCollection.ReadByte();
+				stream.ReadByte();
 
-			ushort num = (ushort)logCollection.ReadByte();
+			ushort num = (ushort)stream.ReadByte();
 			// The flag byte is complemented before the test, so the 0x20 test passes when that bit
 			// was clear in the stream.
 			num = (ushort)~num;
 
-			byte[] array = new byte[logCollection.Length - logCollection.Position];
-			int bytesRead = logCollection.Read(array, 0, array.Length);
+			byte[] array = new byte[stream.Length - stream.Position];
+			int bytesRead = stream.Read(array, 0, array.Length);
 			if ((num & 0x20) != 0)
 			{
 				for (int i = 0; i < array.Length; i++)
