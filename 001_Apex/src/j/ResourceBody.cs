@@ -12,14 +12,14 @@ namespace j
 			for (int i = 1; i < 4; i++)
 				stream.ReadByte();
 
-			ushort num = (ushort)stream.ReadByte();
+			ushort flags = (ushort)stream.ReadByte();
 			// The flag byte is complemented before the test, so the 0x20 test passes when that bit
 			// was clear in the stream.
-			num = (ushort)~num;
+			flags = (ushort)~flags;
 
 			byte[] array = new byte[stream.Length - stream.Position];
 			int bytesRead = stream.Read(array, 0, array.Length);
-			if ((num & 0x20) != 0)
+			if ((flags & 0x20) != 0)
 			{
 				for (int i = 0; i < array.Length; i++)
 				{
