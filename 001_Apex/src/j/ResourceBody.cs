@@ -18,7 +18,7 @@ namespace j
 			flags = (ushort)~flags;
 
 			byte[] array = new byte[stream.Length - stream.Position];
-			int bytesRead = stream.Read(array, 0, array.Length);
+			stream.Read(array, 0, array.Length);
 			if ((flags & 0x20) != 0)
 			{
 				for (int i = 0; i < array.Length; i++)

@@ -62,8 +62,7 @@ namespace j
 			else
 			{
 				// The length counts bytes, so 258 bytes decode to 129 characters.
-				string value = Encoding.Unicode.GetString(bytes, offset, length);
-				return value;
+				return Encoding.Unicode.GetString(bytes, offset, length);
 			}
 		}
 	}
