@@ -79,8 +79,8 @@ public class UIScreenBlur : MonoBehaviour
 	public static void Init(GameObject obj)
 	{
 		UIScreenBlur.CheckForInit();
-		UIScreenBlur uIScreenBlur = obj.GetComponent<UIScreenBlur>();
-		if (uIScreenBlur != null)
+		UIScreenBlur blur = obj.GetComponent<UIScreenBlur>();
+		if (blur != null)
 		{
 			return;
 		}
@@ -90,13 +90,13 @@ public class UIScreenBlur : MonoBehaviour
 	public static void Fini(GameObject obj)
 	{
 		UIScreenBlur.CheckForInit();
-		UIScreenBlur uIScreenBlur = obj.GetComponent<UIScreenBlur>();
-		if (uIScreenBlur == null)
+		UIScreenBlur blur = obj.GetComponent<UIScreenBlur>();
+		if (blur == null)
 		{
 			return;
 		}
 		// Destroyed immediately so OnDisable lowers the reference count before this call returns.
-		UnityEngine.Object.DestroyImmediate(uIScreenBlur);
+		UnityEngine.Object.DestroyImmediate(blur);
 	}
 
 	private void OnEnable()
@@ -118,9 +118,9 @@ public class UIScreenBlur : MonoBehaviour
 			return;
 		}
 		Camera mainCamera = Camera.main;
-		bool flag = UIScreenBlur.s_refCount > 0 && UIScreenBlur.s_qualityEnabled;
+		bool blurOn = UIScreenBlur.s_refCount > 0 && UIScreenBlur.s_qualityEnabled;
 		// Also reapplies when the main camera has changed since the blur was last set up.
-		if (UIScreenBlur.s_visible == flag && (UIScreenBlur.s_currentCamera == null || mainCamera == null || UIScreenBlur.s_currentCamera == mainCamera))
+		if (UIScreenBlur.s_visible == blurOn && (UIScreenBlur.s_currentCamera == null || mainCamera == null || UIScreenBlur.s_currentCamera == mainCamera))
 		{
 			return;
 		}
@@ -135,20 +135,20 @@ public class UIScreenBlur : MonoBehaviour
 		{
 			return;
 		}
-		UIScreenBlur.SetupCamera(mainCamera, flag);
-		NGUITools.SetActive(UIScreenBlur.s_blurPanel.gameObject, flag);
+		UIScreenBlur.SetupCamera(mainCamera, blurOn);
+		NGUITools.SetActive(UIScreenBlur.s_blurPanel.gameObject, blurOn);
 		if (HUDRoot.go != null)
 		{
 			// The HUD is hidden while the blur shows.
-			HUDRoot.go.SetActive(!flag);
+			HUDRoot.go.SetActive(!blurOn);
 		}
-		if (flag)
+		if (blurOn)
 		{
 			// When blur turns on, the panel is asked to detach the camera afterwards.
 			UIScreenBlur.s_blurPanel.ScheduleDetachCamera();
 		}
 		UIScreenBlur.s_currentCamera = mainCamera;
-		UIScreenBlur.s_visible = flag;
+		UIScreenBlur.s_visible = blurOn;
 	}
 
 	private static void SetupCamera(Camera camera, bool blurOn)
@@ -157,18 +157,18 @@ public class UIScreenBlur : MonoBehaviour
 		{
 			return;
 		}
-		UnityStandardAssets.ImageEffects.Blur component = camera.GetComponent<UnityStandardAssets.ImageEffects.Blur>();
-		if (component != null)
+		UnityStandardAssets.ImageEffects.Blur blur = camera.GetComponent<UnityStandardAssets.ImageEffects.Blur>();
+		if (blur != null)
 		{
 			// Blur and overlay are exclusive: the overlay runs only when blur is off.
-			component.iterations = 1;
-			component.blurSpread = 0f;
-			component.enabled = blurOn;
+			blur.iterations = 1;
+			blur.blurSpread = 0f;
+			blur.enabled = blurOn;
 		}
-		UnityStandardAssets.ImageEffects.ScreenOverlay component2 = camera.GetComponent<UnityStandardAssets.ImageEffects.ScreenOverlay>();
-		if (component2 != null)
+		UnityStandardAssets.ImageEffects.ScreenOverlay overlay = camera.GetComponent<UnityStandardAssets.ImageEffects.ScreenOverlay>();
+		if (overlay != null)
 		{
-			component2.enabled = !blurOn;
+			overlay.enabled = !blurOn;
 		}
 		if (blurOn)
 		{
