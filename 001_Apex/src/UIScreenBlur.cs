@@ -68,7 +68,7 @@ public class UIScreenBlur : MonoBehaviour
 			{
 				// Half screen resolution with a 16-bit depth buffer, shared by every instance and
 				// kept across calls.
-				UIScreenBlur.s_renderTexture = new RenderTexture(Mathf.RoundToInt((float)Screen.width * 0.5f), Mathf.RoundToInt((float)Screen.height * 0.5f), 16, targetFormat);
+				UIScreenBlur.s_renderTexture = new RenderTexture(Mathf.RoundToInt(Screen.width * UIScreenBlur.RENDER_TEXTURE_SCALE), Mathf.RoundToInt(Screen.height * UIScreenBlur.RENDER_TEXTURE_SCALE), 16, targetFormat);
 				UIScreenBlur.s_renderTexture.name = "ScreenBlur";
 				Debug.Log("ScreenBlur use RenderTextureFormat: " + targetFormat);
 			}
