@@ -86,7 +86,7 @@ public class UIButtonCooldown : MonoBehaviour, IDisableObfuscation
 			}
 			else
 			{
-				time = 2f;
+				time = UIButtonCooldown.COOLDOWN_DEFAULT;
 			}
 			base.Invoke(methodName, time);
 		}
