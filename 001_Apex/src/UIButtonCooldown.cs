@@ -77,7 +77,6 @@ public class UIButtonCooldown : MonoBehaviour, IDisableObfuscation
 		if (this.target.isEnabled)
 		{
 			this.target.isEnabled = false;
-			string methodName = "OnCooldownTimeout";
 			float time;
 			// Zero or negative cooldown falls back to the two-second default.
 			if (this.cooldown > 0f)
@@ -88,7 +87,7 @@ public class UIButtonCooldown : MonoBehaviour, IDisableObfuscation
 			{
 				time = UIButtonCooldown.COOLDOWN_DEFAULT;
 			}
-			base.Invoke(methodName, time);
+			base.Invoke("OnCooldownTimeout", time);
 		}
 	}
 
