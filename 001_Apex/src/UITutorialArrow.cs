@@ -32,8 +32,7 @@ public class UITutorialArrow : MonoBehaviour
 	/// </summary>
 	public void SetInfo(Vector3 pos, ArrowType type, float offset)
 	{
-		ArrowCfg[] array = arrows;
-		foreach (ArrowCfg arrowCfg in array)
+		foreach (ArrowCfg arrowCfg in arrows)
 		{
 			if (arrowCfg.type == type)
 			{

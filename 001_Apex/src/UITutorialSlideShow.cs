@@ -47,8 +47,7 @@ public class UITutorialSlideShow : MonoBehaviour
 
 	private void Awake()
 	{
-		Slide[] array = slides;
-		foreach (Slide slide in array)
+		foreach (Slide slide in slides)
 		{
 			if (slide.root != null)
 			{

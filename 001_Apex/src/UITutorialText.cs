@@ -88,8 +88,7 @@ public class UITutorialText : MonoBehaviour
 	{
 		CombineStyle combineStyle = GetCombineStyle(style, pos);
 		FrameCfg frameCfg = null;
-		FrameCfg[] array = frames;
-		foreach (FrameCfg frameCfg2 in array)
+		foreach (FrameCfg frameCfg2 in frames)
 		{
 			if (frameCfg2.style == combineStyle)
 			{
@@ -169,8 +168,7 @@ public class UITutorialText : MonoBehaviour
 
 	private PositionCfg GetPosition(Position pos)
 	{
-		PositionCfg[] array = positions;
-		foreach (PositionCfg positionCfg in array)
+		foreach (PositionCfg positionCfg in positions)
 		{
 			if (positionCfg.pos == pos)
 			{

@@ -23,8 +23,7 @@ public class UnitFlagRandomEffect : MonoBehaviour, IDisableObfuscation
 		if (flagAnimation == null) {
 			return;
 		}
-		AnimationClip[] array = clips;
-		foreach (AnimationClip animationClip in array) {
+		foreach (AnimationClip animationClip in clips) {
 			flagAnimation.AddClip (animationClip, animationClip.name);
 		}
 		randomStep += UnityEngine.Random.Range (-randomStepRandomOffset, randomStepRandomOffset);
