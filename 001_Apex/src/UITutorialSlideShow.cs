@@ -91,26 +91,26 @@ public class UITutorialSlideShow : MonoBehaviour
 			OnSlidesFinish();
 			return;
 		}
-		Slide slide2 = slides[m_index];
-		if (slide2.root != null)
+		Slide nextSlide = slides[m_index];
+		if (nextSlide.root != null)
 		{
-			NGUITools.SetActive(slide2.root, true);
-			Transform transform = slide2.root.transform.FindChild("label");
-			if (transform != null)
+			NGUITools.SetActive(nextSlide.root, true);
+			Transform labelTransform = nextSlide.root.transform.FindChild("label");
+			if (labelTransform != null)
 			{
-				UILabel component = transform.GetComponent<UILabel>();
-				if (component != null)
+				UILabel label = labelTransform.GetComponent<UILabel>();
+				if (label != null)
 				{
-					component.alpha = 0f;
+					label.alpha = 0f;
 					// A fade-in or duration of zero or less falls back to the defaults, 1 s and 5
 					// s.
-					float num = ((!(slide2.fadein > 0f)) ? defaultFadein : slide2.fadein);
-					TweenAlpha.Begin(transform.gameObject, num, 1f);
+					float fadein = ((!(nextSlide.fadein > 0f)) ? defaultFadein : nextSlide.fadein);
+					TweenAlpha.Begin(labelTransform.gameObject, fadein, 1f);
 				}
 			}
 		}
-		float b = ((!(slide2.duration > 0f)) ? defaultDuration : slide2.duration);
-		m_nextTime = Now + b;
+		float duration = ((!(nextSlide.duration > 0f)) ? defaultDuration : nextSlide.duration);
+		m_nextTime = Now + duration;
 	}
 
 	private float Now

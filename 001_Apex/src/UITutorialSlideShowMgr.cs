@@ -70,29 +70,29 @@ public class UITutorialSlideShowMgr : MonoBehaviour
 
 	private bool _Begin()
 	{
-		GameObject gameObject = Resources.Load<GameObject>(m_slideShowName);
-		if (gameObject == null)
+		GameObject prefab = Resources.Load<GameObject>(m_slideShowName);
+		if (prefab == null)
 		{
 			return false;
 		}
-		GameObject gameObject2 = NGUITools.AddChild(base.gameObject, gameObject);
-		UITutorialSlideShow component = gameObject2.GetComponent<UITutorialSlideShow>();
-		if (component == null)
+		GameObject instance = NGUITools.AddChild(base.gameObject, prefab);
+		UITutorialSlideShow slideShow = instance.GetComponent<UITutorialSlideShow>();
+		if (slideShow == null)
 		{
-			UnityEngine.Object.DestroyImmediate(gameObject2);
+			UnityEngine.Object.DestroyImmediate(instance);
 			return false;
 		}
 		// A depth of 0 keeps the prefab's own panel depth.
 		if (panelDepth != 0)
 		{
-			UIPanel component2 = gameObject2.GetComponent<UIPanel>();
-			if (component2 != null)
+			UIPanel panel = instance.GetComponent<UIPanel>();
+			if (panel != null)
 			{
-				component2.depth = panelDepth;
+				panel.depth = panelDepth;
 			}
 		}
-		component.Begin(m_fadeOutTime, m_fadeOutPause, OnSlideShowFinished);
-		m_current = gameObject2;
+		slideShow.Begin(m_fadeOutTime, m_fadeOutPause, OnSlideShowFinished);
+		m_current = instance;
 		return true;
 	}
 

@@ -88,19 +88,19 @@ public class UITutorialText : MonoBehaviour
 	{
 		CombineStyle combineStyle = GetCombineStyle(style, pos);
 		FrameCfg frameCfg = null;
-		foreach (FrameCfg frameCfg2 in frames)
+		foreach (FrameCfg cfg in frames)
 		{
-			if (frameCfg2.style == combineStyle)
+			if (cfg.style == combineStyle)
 			{
-				frameCfg = frameCfg2;
-				if (frameCfg2.root != null)
+				frameCfg = cfg;
+				if (cfg.root != null)
 				{
-					NGUITools.SetActive(frameCfg2.root.gameObject, true);
+					NGUITools.SetActive(cfg.root.gameObject, true);
 				}
 			}
-			else if (frameCfg2.root != null)
+			else if (cfg.root != null)
 			{
-				NGUITools.SetActive(frameCfg2.root.gameObject, false);
+				NGUITools.SetActive(cfg.root.gameObject, false);
 			}
 		}
 		// No frame for the style means all frames are hidden and nothing else is set.
@@ -146,10 +146,10 @@ public class UITutorialText : MonoBehaviour
 		if (!string.IsNullOrEmpty(portrait))
 		{
 			// A 3D character on the frame root takes priority over a 2D portrait image.
-			UI3DCharacter component = frameCfg.root.GetComponent<UI3DCharacter>();
-			if (component != null)
+			UI3DCharacter character = frameCfg.root.GetComponent<UI3DCharacter>();
+			if (character != null)
 			{
-				component.SetModel(portrait, rotateAngle);
+				character.SetModel(portrait, rotateAngle);
 			}
 			else if (frameCfg.portrait != null)
 			{
