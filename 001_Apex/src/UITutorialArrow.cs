@@ -51,14 +51,14 @@ public class UITutorialArrow : MonoBehaviour
 	{
 		// A child anchor under anc keeps the arrow's current world position relative to the
 		// target.
-		GameObject gameObject = new GameObject("anchor_arrow");
-		anchor = gameObject.transform;
+		GameObject anchorObject = new GameObject("anchor_arrow");
+		anchor = anchorObject.transform;
 		anchor.position = base.transform.position;
 		anchor.parent = anc;
-		UIFollowTarget uIFollowTarget = base.gameObject.AddComponent<UIFollowTarget>();
-		uIFollowTarget.disableIfInvisible = false;
-		uIFollowTarget.destroyWithTarget = false;
-		uIFollowTarget.target = anchor;
+		UIFollowTarget followTarget = base.gameObject.AddComponent<UIFollowTarget>();
+		followTarget.disableIfInvisible = false;
+		followTarget.destroyWithTarget = false;
+		followTarget.target = anchor;
 	}
 
 	/// <summary>
