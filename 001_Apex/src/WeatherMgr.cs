@@ -62,12 +62,12 @@ public class WeatherMgr : MonoBehaviour, IDisableObfuscation
 	private WeatherMgr.CloudCfg GetCloudCfg(WeatherLevel level)
 	{
 		// Level 1 uses the first cloud config; None or an out-of-range level yields null.
-		int num = (int)(level - 1);
-		if (num < 0 || num >= this.cloudCfgs.Length)
+		int index = (int)(level - 1);
+		if (index < 0 || index >= this.cloudCfgs.Length)
 		{
 			return null;
 		}
-		return this.cloudCfgs[num];
+		return this.cloudCfgs[index];
 	}
 
 	private void Start()
@@ -99,9 +99,9 @@ public class WeatherMgr : MonoBehaviour, IDisableObfuscation
 			{
 				return null;
 			}
-			GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(this.cloudMgrPrefab);
-			gameObject.transform.parent = base.transform;
-			this.m_cloudMgr = gameObject.GetComponent<CloudMgr>();
+			GameObject cloudMgrObject = UnityEngine.Object.Instantiate<GameObject>(this.cloudMgrPrefab);
+			cloudMgrObject.transform.parent = base.transform;
+			this.m_cloudMgr = cloudMgrObject.GetComponent<CloudMgr>();
 		}
 		return this.m_cloudMgr;
 	}
@@ -114,9 +114,9 @@ public class WeatherMgr : MonoBehaviour, IDisableObfuscation
 			{
 				return null;
 			}
-			GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(this.rainMgrPrefab);
-			gameObject.transform.parent = base.transform;
-			this.m_rainMgr = gameObject.GetComponent<RainMgr>();
+			GameObject rainMgrObject = UnityEngine.Object.Instantiate<GameObject>(this.rainMgrPrefab);
+			rainMgrObject.transform.parent = base.transform;
+			this.m_rainMgr = rainMgrObject.GetComponent<RainMgr>();
 		}
 		return this.m_rainMgr;
 	}
