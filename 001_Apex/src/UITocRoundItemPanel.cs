@@ -99,17 +99,17 @@ public class UITocRoundItemPanel : MonoBehaviour
 		// SetInfo(null).
 		for (int i = 0; i < team.Length; i++)
 		{
-			UIBattlePlayerHeroItem uIBattlePlayerHeroItem = team[i];
-			if (uIBattlePlayerHeroItem != null)
+			UIBattlePlayerHeroItem heroItem = team[i];
+			if (heroItem != null)
 			{
 				if (roundItem.heros != null && roundItem.heros.Count > i)
 				{
-					uIBattlePlayerHeroItem.SetInfo(roundItem.heros[i]);
-					uIBattlePlayerHeroItem.SetStatus(roundItem.heros[i].status);
+					heroItem.SetInfo(roundItem.heros[i]);
+					heroItem.SetStatus(roundItem.heros[i].status);
 				}
 				else
 				{
-					uIBattlePlayerHeroItem.SetInfo(null);
+					heroItem.SetInfo(null);
 				}
 			}
 		}
