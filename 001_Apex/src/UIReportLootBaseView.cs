@@ -39,8 +39,8 @@ public class UIReportLootBaseView : UILootToolTipsHelper
             return;
         }
 
-        int num = Mathf.Min(REWARD_ITEM_MAX, rewards.Count);
-        for(int i = 0; i < num; i++)
+        int count = Mathf.Min(REWARD_ITEM_MAX, rewards.Count);
+        for(int i = 0; i < count; i++)
         {
             CreateRewardItem(rewards[i], itemRoot, clickable, pressable);
         }
