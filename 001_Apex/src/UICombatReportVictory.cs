@@ -91,7 +91,7 @@ public class UICombatReportVictory : UIReportLootBaseView {
     /// replays its items with no delay. Only then does the relic popup open, so the two never
     /// stack.
     /// </summary>
-    private void HandleDialogClose( string dialogName, string str2 )
+    private void HandleDialogClose( string dialogName, string unused )
     {
         if ( dialogName == "PlayerLevelUp" )
         {
