@@ -88,7 +88,7 @@ public class UIScaleBasedOnWidth : MonoBehaviour
 		}
 				
 		Vector3 localScale = mTrans.localScale;
-		localScale.x = (float)x / screenWidth;
+		localScale.x = x / screenWidth;
         // With initialSize 200x100 and an x scale of 0.8, the y scale is 0.8 * 100 / 200 = 0.4.
         localScale.y = (localScale.x * initialSize.y / initialSize.x);
 		

@@ -64,7 +64,7 @@ public class UISelectorGrid : UIGrid
     void Awake()
     {
         // The panel's width and height drive the adjustMaxLine layout in Reposition.
-        myPanel = (UIPanel)transform.parent.GetComponent<UIPanel>();
+        myPanel = transform.parent.GetComponent<UIPanel>();
         //--- NGUI's UICamera screen size issue ---
         UICamera.onScreenResize += ScreenSizeChanged;
         //-----------------------------------------
@@ -126,7 +126,7 @@ public class UISelectorGrid : UIGrid
     {
         if(inObject != null)
         {
-            GameObject selectorItemIns = (GameObject)GameObject.Instantiate(selectorItem);
+            GameObject selectorItemIns = GameObject.Instantiate(selectorItem);
 
             if(selectorItemIns != null)
             {
@@ -212,8 +212,8 @@ public class UISelectorGrid : UIGrid
                 maxPerLine = panelMaxLine;
                 
                 // Re-locate the positon
-                float gridItemPartialXGap = (float)(cellWidth * panelMaxLine / 2.0f * -1.0f + cellWidth / 2.0f);
-                float gridItemPartialYGap = (float)(myPanel.height / 2.0f - cellHeight / 2.0f);
+                float gridItemPartialXGap = cellWidth * panelMaxLine / 2.0f * -1.0f + cellWidth / 2.0f;
+                float gridItemPartialYGap = myPanel.height / 2.0f - cellHeight / 2.0f;
                 Vector3 gridPartialGap = new Vector3(gridItemPartialXGap, gridItemPartialYGap, transform.localPosition.z);
                 transform.localPosition = gridPartialGap;
             }
