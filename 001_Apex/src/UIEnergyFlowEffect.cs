@@ -34,9 +34,9 @@ public class UIEnergyFlowEffect : AbstractUIEnergyFlyEffect
 	void Start()
 	{
 		Vector3 flyingVector = endPos - beginPos;
-		// Rotates the object so its local x axis points along the flight; 57.29578 converts
-		// radians to degrees, so particle x offsets run along the path.
-		transform.localRotation = Quaternion.AngleAxis(57.29578f * Mathf.Atan2(flyingVector.y, flyingVector.x), 
+		// Rotates the object so its local x axis points along the flight, so particle x offsets
+		// run along the path.
+		transform.localRotation = Quaternion.AngleAxis(Mathf.Rad2Deg * Mathf.Atan2(flyingVector.y, flyingVector.x), 
 			new Vector3(0f, 0f, 1f));
 		// cache original alphas, these sprite's alpha will be modified during animation
 		foreach(ParticleCfg particle in particles)

@@ -17,8 +17,8 @@ public class UIEnergyFlyEffect : AbstractUIEnergyFlyEffect
 	void Start()
 	{
 		Vector3 flyingVector = endPos - beginPos;
-		// Points the local x axis along the flight; 57.29578 converts radians to degrees.
-		transform.localRotation = Quaternion.AngleAxis(57.29578f * Mathf.Atan2(flyingVector.y, flyingVector.x),
+		// Points the local x axis along the flight.
+		transform.localRotation = Quaternion.AngleAxis(Mathf.Rad2Deg * Mathf.Atan2(flyingVector.y, flyingVector.x),
 			new Vector3(0f, 0f, 1f));
 		if (widget == null)
 		{
