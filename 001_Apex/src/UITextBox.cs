@@ -17,7 +17,7 @@ public class UITextBox : MonoBehaviour
 		Vector2 printedSize = this.m_text.printedSize;
 		// The label is placed by screen width, half its printed width and the pad, raised by its
 		// own printed height.
-		this.m_text.transform.localPosition = new Vector3((float)Screen.width / 2f - printedSize.x / 2f - this.m_borderPad.x, printedSize.y);
+		this.m_text.transform.localPosition = new Vector3(Screen.width / 2f - printedSize.x / 2f - this.m_borderPad.x, printedSize.y);
 		// Example: text 100×20 with pad (10, 5) gives a 120×30 background.
 		this.m_background.width = Mathf.RoundToInt(printedSize.x + this.m_borderPad.x * 2f);
 		this.m_background.height = Mathf.RoundToInt(printedSize.y + this.m_borderPad.y * 2f);
