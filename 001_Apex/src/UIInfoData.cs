@@ -2743,12 +2743,12 @@ public class UITocRoundItemInfo : System.IComparable
   public int CompareTo(object obj)
   {
     int cmp = 0;
-    UITocRoundItemInfo go = obj as UITocRoundItemInfo;
-    if (go.round > this.round)
+    UITocRoundItemInfo other = obj as UITocRoundItemInfo;
+    if (other.round > this.round)
     {
       return -1;
     }
-    if (go.round < this.round)
+    if (other.round < this.round)
     {
       return 1;
     }
