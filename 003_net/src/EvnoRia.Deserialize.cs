@@ -4,9 +4,9 @@ using ProtoBuf.Meta;
 using global::net.velmevel.proto;
 
 public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel {
-    protected override object Deserialize(int __fieldNumber, object value, ProtoBuf.ProtoReader source) {
+    protected override object Deserialize(int key, object value, ProtoBuf.ProtoReader source) {
         object result;
-        switch (__fieldNumber) {
+        switch (key) {
             case 0: result = _0(value, source); break;
             case 1: result = _1(value, source); break;
             case 2: result = _2(value, source); break;
