@@ -27,7 +27,7 @@ case 1:
 // reader tracks the instance from the moment it exists.
 if(obj == null)
 {
-net.velmevel.proto.AllianceRaidsContribution oriObj = obj = new net.velmevel.proto.AllianceRaidsContribution();
+obj = new net.velmevel.proto.AllianceRaidsContribution();
 ProtoBuf.ProtoReader.NoteObject(obj, source);
 }
 		 { string tmp = source.ReadString(); if(tmp != null) { obj.userId = tmp; } }
@@ -35,7 +35,7 @@ break;
 case 2:
 if(obj == null)
 {
-net.velmevel.proto.AllianceRaidsContribution oriObj = obj = new net.velmevel.proto.AllianceRaidsContribution();
+obj = new net.velmevel.proto.AllianceRaidsContribution();
 ProtoBuf.ProtoReader.NoteObject(obj, source);
 }
 		 { string tmp = source.ReadString(); if(tmp != null) { obj.name = tmp; } }
@@ -43,7 +43,7 @@ break;
 case 3:
 if(obj == null)
 {
-net.velmevel.proto.AllianceRaidsContribution oriObj = obj = new net.velmevel.proto.AllianceRaidsContribution();
+obj = new net.velmevel.proto.AllianceRaidsContribution();
 ProtoBuf.ProtoReader.NoteObject(obj, source);
 }
 		// A later duplicate of the same field overwrites the earlier value, so the last occurrence
@@ -53,7 +53,7 @@ break;
 case 4:
 if(obj == null)
 {
-net.velmevel.proto.AllianceRaidsContribution oriObj = obj = new net.velmevel.proto.AllianceRaidsContribution();
+obj = new net.velmevel.proto.AllianceRaidsContribution();
 ProtoBuf.ProtoReader.NoteObject(obj, source);
 }
 		obj.level = source.ReadInt32();
@@ -61,7 +61,7 @@ break;
 case 5:
 if(obj == null)
 {
-net.velmevel.proto.AllianceRaidsContribution oriObj = obj = new net.velmevel.proto.AllianceRaidsContribution();
+obj = new net.velmevel.proto.AllianceRaidsContribution();
 ProtoBuf.ProtoReader.NoteObject(obj, source);
 }
 		obj.contribution = source.ReadInt32();
@@ -69,7 +69,7 @@ break;
 default:
 if(obj == null)
 {
-net.velmevel.proto.AllianceRaidsContribution oriObj = obj = new net.velmevel.proto.AllianceRaidsContribution();
+obj = new net.velmevel.proto.AllianceRaidsContribution();
 ProtoBuf.ProtoReader.NoteObject(obj, source);
 }
 		// Unknown field numbers are kept on obj as extension data instead of being dropped, so a
@@ -79,7 +79,7 @@ break;
 } }
 			if(obj == null)
 {
-net.velmevel.proto.AllianceRaidsContribution oriObj = obj = new net.velmevel.proto.AllianceRaidsContribution();
+obj = new net.velmevel.proto.AllianceRaidsContribution();
 ProtoBuf.ProtoReader.NoteObject(obj, source);
 }
 return obj;
@@ -120,7 +120,7 @@ private static net.velmevel.proto.AllianceRaidsHero Read(net.velmevel.proto.Alli
 case 1:
 if(obj == null)
 {
-net.velmevel.proto.AllianceRaidsHero oriObj = obj = new net.velmevel.proto.AllianceRaidsHero();
+obj = new net.velmevel.proto.AllianceRaidsHero();
 ProtoBuf.ProtoReader.NoteObject(obj, source);
 }
 		 { string tmp = source.ReadString(); if(tmp != null) { obj.id = tmp; } }
@@ -128,7 +128,7 @@ break;
 case 2:
 if(obj == null)
 {
-net.velmevel.proto.AllianceRaidsHero oriObj = obj = new net.velmevel.proto.AllianceRaidsHero();
+obj = new net.velmevel.proto.AllianceRaidsHero();
 ProtoBuf.ProtoReader.NoteObject(obj, source);
 }
 		obj.casualty = source.ReadInt32();
@@ -136,7 +136,7 @@ break;
 case 3:
 if(obj == null)
 {
-net.velmevel.proto.AllianceRaidsHero oriObj = obj = new net.velmevel.proto.AllianceRaidsHero();
+obj = new net.velmevel.proto.AllianceRaidsHero();
 ProtoBuf.ProtoReader.NoteObject(obj, source);
 }
 		obj.defeat = source.ReadBoolean();
@@ -144,7 +144,7 @@ break;
 default:
 if(obj == null)
 {
-net.velmevel.proto.AllianceRaidsHero oriObj = obj = new net.velmevel.proto.AllianceRaidsHero();
+obj = new net.velmevel.proto.AllianceRaidsHero();
 ProtoBuf.ProtoReader.NoteObject(obj, source);
 }
 		source.AppendExtensionData(obj);
@@ -152,7 +152,7 @@ break;
 } }
 			if(obj == null)
 {
-net.velmevel.proto.AllianceRaidsHero oriObj = obj = new net.velmevel.proto.AllianceRaidsHero();
+obj = new net.velmevel.proto.AllianceRaidsHero();
 ProtoBuf.ProtoReader.NoteObject(obj, source);
 }
 return obj;
@@ -217,7 +217,7 @@ private static net.velmevel.proto.AllianceRaidsRecord Read(net.velmevel.proto.Al
 case 1:
 if(obj == null)
 {
-net.velmevel.proto.AllianceRaidsRecord oriObj = obj = new net.velmevel.proto.AllianceRaidsRecord();
+obj = new net.velmevel.proto.AllianceRaidsRecord();
 ProtoBuf.ProtoReader.NoteObject(obj, source);
 }
 		 { string tmp = source.ReadString(); if(tmp != null) { obj.campaign = tmp; } }
@@ -225,7 +225,7 @@ break;
 case 2:
 if(obj == null)
 {
-net.velmevel.proto.AllianceRaidsRecord oriObj = obj = new net.velmevel.proto.AllianceRaidsRecord();
+obj = new net.velmevel.proto.AllianceRaidsRecord();
 ProtoBuf.ProtoReader.NoteObject(obj, source);
 }
 		obj.done = source.ReadBoolean();
@@ -233,7 +233,7 @@ break;
 case 3:
 if(obj == null)
 {
-net.velmevel.proto.AllianceRaidsRecord oriObj = obj = new net.velmevel.proto.AllianceRaidsRecord();
+obj = new net.velmevel.proto.AllianceRaidsRecord();
 ProtoBuf.ProtoReader.NoteObject(obj, source);
 }
 		{
@@ -257,7 +257,7 @@ break;
 case 4:
 if(obj == null)
 {
-net.velmevel.proto.AllianceRaidsRecord oriObj = obj = new net.velmevel.proto.AllianceRaidsRecord();
+obj = new net.velmevel.proto.AllianceRaidsRecord();
 ProtoBuf.ProtoReader.NoteObject(obj, source);
 }
 		{
@@ -289,7 +289,7 @@ break;
 default:
 if(obj == null)
 {
-net.velmevel.proto.AllianceRaidsRecord oriObj = obj = new net.velmevel.proto.AllianceRaidsRecord();
+obj = new net.velmevel.proto.AllianceRaidsRecord();
 ProtoBuf.ProtoReader.NoteObject(obj, source);
 }
 		source.AppendExtensionData(obj);
@@ -297,7 +297,7 @@ break;
 } }
 			if(obj == null)
 {
-net.velmevel.proto.AllianceRaidsRecord oriObj = obj = new net.velmevel.proto.AllianceRaidsRecord();
+obj = new net.velmevel.proto.AllianceRaidsRecord();
 ProtoBuf.ProtoReader.NoteObject(obj, source);
 }
 return obj;
@@ -341,7 +341,7 @@ private static net.velmevel.proto.AllianceRaidsRequestQueue Read(net.velmevel.pr
 case 1:
 if(obj == null)
 {
-net.velmevel.proto.AllianceRaidsRequestQueue oriObj = obj = new net.velmevel.proto.AllianceRaidsRequestQueue();
+obj = new net.velmevel.proto.AllianceRaidsRequestQueue();
 ProtoBuf.ProtoReader.NoteObject(obj, source);
 }
 		 { string tmp = source.ReadString(); if(tmp != null) { obj.itemId = tmp; } }
@@ -349,7 +349,7 @@ break;
 case 3:
 if(obj == null)
 {
-net.velmevel.proto.AllianceRaidsRequestQueue oriObj = obj = new net.velmevel.proto.AllianceRaidsRequestQueue();
+obj = new net.velmevel.proto.AllianceRaidsRequestQueue();
 ProtoBuf.ProtoReader.NoteObject(obj, source);
 }
 		{
@@ -369,7 +369,7 @@ break;
 default:
 if(obj == null)
 {
-net.velmevel.proto.AllianceRaidsRequestQueue oriObj = obj = new net.velmevel.proto.AllianceRaidsRequestQueue();
+obj = new net.velmevel.proto.AllianceRaidsRequestQueue();
 ProtoBuf.ProtoReader.NoteObject(obj, source);
 }
 		source.AppendExtensionData(obj);
@@ -377,7 +377,7 @@ break;
 } }
 			if(obj == null)
 {
-net.velmevel.proto.AllianceRaidsRequestQueue oriObj = obj = new net.velmevel.proto.AllianceRaidsRequestQueue();
+obj = new net.velmevel.proto.AllianceRaidsRequestQueue();
 ProtoBuf.ProtoReader.NoteObject(obj, source);
 }
 return obj;
@@ -425,7 +425,7 @@ private static net.velmevel.proto.AllianceRaidsRequestQueueInfo Read(net.velmeve
 case 1:
 if(obj == null)
 {
-net.velmevel.proto.AllianceRaidsRequestQueueInfo oriObj = obj = new net.velmevel.proto.AllianceRaidsRequestQueueInfo();
+obj = new net.velmevel.proto.AllianceRaidsRequestQueueInfo();
 ProtoBuf.ProtoReader.NoteObject(obj, source);
 }
 		 { string tmp = source.ReadString(); if(tmp != null) { obj.itemId = tmp; } }
@@ -433,7 +433,7 @@ break;
 case 2:
 if(obj == null)
 {
-net.velmevel.proto.AllianceRaidsRequestQueueInfo oriObj = obj = new net.velmevel.proto.AllianceRaidsRequestQueueInfo();
+obj = new net.velmevel.proto.AllianceRaidsRequestQueueInfo();
 ProtoBuf.ProtoReader.NoteObject(obj, source);
 }
 		{
@@ -453,7 +453,7 @@ break;
 default:
 if(obj == null)
 {
-net.velmevel.proto.AllianceRaidsRequestQueueInfo oriObj = obj = new net.velmevel.proto.AllianceRaidsRequestQueueInfo();
+obj = new net.velmevel.proto.AllianceRaidsRequestQueueInfo();
 ProtoBuf.ProtoReader.NoteObject(obj, source);
 }
 		source.AppendExtensionData(obj);
@@ -461,7 +461,7 @@ break;
 } }
 			if(obj == null)
 {
-net.velmevel.proto.AllianceRaidsRequestQueueInfo oriObj = obj = new net.velmevel.proto.AllianceRaidsRequestQueueInfo();
+obj = new net.velmevel.proto.AllianceRaidsRequestQueueInfo();
 ProtoBuf.ProtoReader.NoteObject(obj, source);
 }
 return obj;
@@ -542,7 +542,7 @@ private static net.velmevel.proto.AllianceRaidsTry Read(net.velmevel.proto.Allia
 case 1:
 if(obj == null)
 {
-net.velmevel.proto.AllianceRaidsTry oriObj = obj = new net.velmevel.proto.AllianceRaidsTry();
+obj = new net.velmevel.proto.AllianceRaidsTry();
 ProtoBuf.ProtoReader.NoteObject(obj, source);
 }
 		 { string tmp = source.ReadString(); if(tmp != null) { obj.userId = tmp; } }
@@ -550,7 +550,7 @@ break;
 case 2:
 if(obj == null)
 {
-net.velmevel.proto.AllianceRaidsTry oriObj = obj = new net.velmevel.proto.AllianceRaidsTry();
+obj = new net.velmevel.proto.AllianceRaidsTry();
 ProtoBuf.ProtoReader.NoteObject(obj, source);
 }
 		obj.tryCount = source.ReadInt32();
@@ -558,7 +558,7 @@ break;
 case 3:
 if(obj == null)
 {
-net.velmevel.proto.AllianceRaidsTry oriObj = obj = new net.velmevel.proto.AllianceRaidsTry();
+obj = new net.velmevel.proto.AllianceRaidsTry();
 ProtoBuf.ProtoReader.NoteObject(obj, source);
 }
 		// Read as Int64 to match the writer, since reading it as Int32 would truncate large
@@ -568,7 +568,7 @@ break;
 case 4:
 if(obj == null)
 {
-net.velmevel.proto.AllianceRaidsTry oriObj = obj = new net.velmevel.proto.AllianceRaidsTry();
+obj = new net.velmevel.proto.AllianceRaidsTry();
 ProtoBuf.ProtoReader.NoteObject(obj, source);
 }
 		obj.totalDamage = source.ReadInt32();
@@ -576,7 +576,7 @@ break;
 default:
 if(obj == null)
 {
-net.velmevel.proto.AllianceRaidsTry oriObj = obj = new net.velmevel.proto.AllianceRaidsTry();
+obj = new net.velmevel.proto.AllianceRaidsTry();
 ProtoBuf.ProtoReader.NoteObject(obj, source);
 }
 		source.AppendExtensionData(obj);
@@ -584,7 +584,7 @@ break;
 } }
 			if(obj == null)
 {
-net.velmevel.proto.AllianceRaidsTry oriObj = obj = new net.velmevel.proto.AllianceRaidsTry();
+obj = new net.velmevel.proto.AllianceRaidsTry();
 ProtoBuf.ProtoReader.NoteObject(obj, source);
 }
 return obj;
@@ -697,7 +697,7 @@ private static net.velmevel.proto.BattleHero Read(net.velmevel.proto.BattleHero 
 case 1:
 if(obj == null)
 {
-net.velmevel.proto.BattleHero oriObj = obj = new net.velmevel.proto.BattleHero();
+obj = new net.velmevel.proto.BattleHero();
 ProtoBuf.ProtoReader.NoteObject(obj, source);
 }
 		{
@@ -714,7 +714,7 @@ break;
 case 2:
 if(obj == null)
 {
-net.velmevel.proto.BattleHero oriObj = obj = new net.velmevel.proto.BattleHero();
+obj = new net.velmevel.proto.BattleHero();
 ProtoBuf.ProtoReader.NoteObject(obj, source);
 }
 		obj.row = source.ReadInt32();
@@ -725,7 +725,7 @@ break;
 case 3:
 if(obj == null)
 {
-net.velmevel.proto.BattleHero oriObj = obj = new net.velmevel.proto.BattleHero();
+obj = new net.velmevel.proto.BattleHero();
 ProtoBuf.ProtoReader.NoteObject(obj, source);
 }
 		obj.column = source.ReadInt32();
@@ -734,7 +734,7 @@ break;
 case 4:
 if(obj == null)
 {
-net.velmevel.proto.BattleHero oriObj = obj = new net.velmevel.proto.BattleHero();
+obj = new net.velmevel.proto.BattleHero();
 ProtoBuf.ProtoReader.NoteObject(obj, source);
 }
 		obj.heroId = source.ReadInt32();
@@ -743,7 +743,7 @@ break;
 default:
 if(obj == null)
 {
-net.velmevel.proto.BattleHero oriObj = obj = new net.velmevel.proto.BattleHero();
+obj = new net.velmevel.proto.BattleHero();
 ProtoBuf.ProtoReader.NoteObject(obj, source);
 }
 		source.AppendExtensionData(obj);
@@ -753,7 +753,7 @@ break;
 			// flag false.
 			if(obj == null)
 {
-net.velmevel.proto.BattleHero oriObj = obj = new net.velmevel.proto.BattleHero();
+obj = new net.velmevel.proto.BattleHero();
 ProtoBuf.ProtoReader.NoteObject(obj, source);
 }
 return obj;
