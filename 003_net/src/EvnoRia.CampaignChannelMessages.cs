@@ -54,7 +54,7 @@ public sealed partial class EvnoRia : TypeModel {
 					// A new instance is registered with NoteObject before any fields go into it.
 					// This keeps the reader's object tracking consistent with what it has created.
 					if (a == null) {
-						global::net.velmevel.proto.MsgAllianceRepositionRsp __newMemberInst = (global::net.velmevel.proto.MsgAllianceRepositionRsp)new global::net.velmevel.proto.MsgAllianceRepositionRsp();
+						global::net.velmevel.proto.MsgAllianceRepositionRsp __newMemberInst = new global::net.velmevel.proto.MsgAllianceRepositionRsp();
 						global::ProtoBuf.ProtoReader.NoteObject(__newMemberInst, b);
 						a = __newMemberInst;
 					}
@@ -65,7 +65,7 @@ public sealed partial class EvnoRia : TypeModel {
 			case 1:
 				{
 					if (a == null) {
-						global::net.velmevel.proto.MsgAllianceRepositionRsp __newMemberInst = (global::net.velmevel.proto.MsgAllianceRepositionRsp)new global::net.velmevel.proto.MsgAllianceRepositionRsp();
+						global::net.velmevel.proto.MsgAllianceRepositionRsp __newMemberInst = new global::net.velmevel.proto.MsgAllianceRepositionRsp();
 						global::ProtoBuf.ProtoReader.NoteObject(__newMemberInst, b);
 						a = __newMemberInst;
 					}
@@ -77,7 +77,7 @@ public sealed partial class EvnoRia : TypeModel {
 			case 2:
 				{
 					if (a == null) {
-						global::net.velmevel.proto.MsgAllianceRepositionRsp __newMemberInst = (global::net.velmevel.proto.MsgAllianceRepositionRsp)new global::net.velmevel.proto.MsgAllianceRepositionRsp();
+						global::net.velmevel.proto.MsgAllianceRepositionRsp __newMemberInst = new global::net.velmevel.proto.MsgAllianceRepositionRsp();
 						global::ProtoBuf.ProtoReader.NoteObject(__newMemberInst, b);
 						a = __newMemberInst;
 					}
@@ -106,7 +106,7 @@ public sealed partial class EvnoRia : TypeModel {
 		// An empty message contains no fields, so no case ran. This still returns a fresh default
 		// instance instead of null.
 		if (a == null) {
-			global::net.velmevel.proto.MsgAllianceRepositionRsp __newMemberInst = (global::net.velmevel.proto.MsgAllianceRepositionRsp)new global::net.velmevel.proto.MsgAllianceRepositionRsp();
+			global::net.velmevel.proto.MsgAllianceRepositionRsp __newMemberInst = new global::net.velmevel.proto.MsgAllianceRepositionRsp();
 			global::ProtoBuf.ProtoReader.NoteObject(__newMemberInst, b);
 			a = __newMemberInst;
 		}
@@ -127,7 +127,7 @@ public sealed partial class EvnoRia : TypeModel {
 			default:
 				{
 					if (a == null) {
-						global::net.velmevel.proto.MsgAllianceWithdrawReq __newMemberInst = (global::net.velmevel.proto.MsgAllianceWithdrawReq)new global::net.velmevel.proto.MsgAllianceWithdrawReq();
+						global::net.velmevel.proto.MsgAllianceWithdrawReq __newMemberInst = new global::net.velmevel.proto.MsgAllianceWithdrawReq();
 						global::ProtoBuf.ProtoReader.NoteObject(__newMemberInst, b);
 						a = __newMemberInst;
 					}
@@ -137,7 +137,7 @@ public sealed partial class EvnoRia : TypeModel {
 			case 1:
 				{
 					if (a == null) {
-						global::net.velmevel.proto.MsgAllianceWithdrawReq __newMemberInst = (global::net.velmevel.proto.MsgAllianceWithdrawReq)new global::net.velmevel.proto.MsgAllianceWithdrawReq();
+						global::net.velmevel.proto.MsgAllianceWithdrawReq __newMemberInst = new global::net.velmevel.proto.MsgAllianceWithdrawReq();
 						global::ProtoBuf.ProtoReader.NoteObject(__newMemberInst, b);
 						a = __newMemberInst;
 					}
@@ -149,7 +149,7 @@ public sealed partial class EvnoRia : TypeModel {
 			}
 		}
 		if (a == null) {
-			global::net.velmevel.proto.MsgAllianceWithdrawReq __newMemberInst = (global::net.velmevel.proto.MsgAllianceWithdrawReq)new global::net.velmevel.proto.MsgAllianceWithdrawReq();
+			global::net.velmevel.proto.MsgAllianceWithdrawReq __newMemberInst = new global::net.velmevel.proto.MsgAllianceWithdrawReq();
 			global::ProtoBuf.ProtoReader.NoteObject(__newMemberInst, b);
 			a = __newMemberInst;
 		}
@@ -168,7 +168,7 @@ public sealed partial class EvnoRia : TypeModel {
 			default:
 				{
 					if (a == null) {
-						global::net.velmevel.proto.MsgAllianceWithdrawRsp __newMemberInst = (global::net.velmevel.proto.MsgAllianceWithdrawRsp)new global::net.velmevel.proto.MsgAllianceWithdrawRsp();
+						global::net.velmevel.proto.MsgAllianceWithdrawRsp __newMemberInst = new global::net.velmevel.proto.MsgAllianceWithdrawRsp();
 						global::ProtoBuf.ProtoReader.NoteObject(__newMemberInst, b);
 						a = __newMemberInst;
 					}
@@ -178,7 +178,7 @@ public sealed partial class EvnoRia : TypeModel {
 			case 1:
 				{
 					if (a == null) {
-						global::net.velmevel.proto.MsgAllianceWithdrawRsp __newMemberInst = (global::net.velmevel.proto.MsgAllianceWithdrawRsp)new global::net.velmevel.proto.MsgAllianceWithdrawRsp();
+						global::net.velmevel.proto.MsgAllianceWithdrawRsp __newMemberInst = new global::net.velmevel.proto.MsgAllianceWithdrawRsp();
 						global::ProtoBuf.ProtoReader.NoteObject(__newMemberInst, b);
 						a = __newMemberInst;
 					}
@@ -189,7 +189,7 @@ public sealed partial class EvnoRia : TypeModel {
 			}
 		}
 		if (a == null) {
-			global::net.velmevel.proto.MsgAllianceWithdrawRsp __newMemberInst = (global::net.velmevel.proto.MsgAllianceWithdrawRsp)new global::net.velmevel.proto.MsgAllianceWithdrawRsp();
+			global::net.velmevel.proto.MsgAllianceWithdrawRsp __newMemberInst = new global::net.velmevel.proto.MsgAllianceWithdrawRsp();
 			global::ProtoBuf.ProtoReader.NoteObject(__newMemberInst, b);
 			a = __newMemberInst;
 		}
@@ -219,7 +219,7 @@ public sealed partial class EvnoRia : TypeModel {
 			default:
 				{
 					if (a == null) {
-						global::net.velmevel.proto.MsgBiLog __newMemberInst = (global::net.velmevel.proto.MsgBiLog)new global::net.velmevel.proto.MsgBiLog();
+						global::net.velmevel.proto.MsgBiLog __newMemberInst = new global::net.velmevel.proto.MsgBiLog();
 						global::ProtoBuf.ProtoReader.NoteObject(__newMemberInst, b);
 						a = __newMemberInst;
 					}
@@ -229,7 +229,7 @@ public sealed partial class EvnoRia : TypeModel {
 			case 1:
 				{
 					if (a == null) {
-						global::net.velmevel.proto.MsgBiLog __newMemberInst = (global::net.velmevel.proto.MsgBiLog)new global::net.velmevel.proto.MsgBiLog();
+						global::net.velmevel.proto.MsgBiLog __newMemberInst = new global::net.velmevel.proto.MsgBiLog();
 						global::ProtoBuf.ProtoReader.NoteObject(__newMemberInst, b);
 						a = __newMemberInst;
 					}
@@ -255,7 +255,7 @@ public sealed partial class EvnoRia : TypeModel {
 			}
 		}
 		if (a == null) {
-			global::net.velmevel.proto.MsgBiLog __newMemberInst = (global::net.velmevel.proto.MsgBiLog)new global::net.velmevel.proto.MsgBiLog();
+			global::net.velmevel.proto.MsgBiLog __newMemberInst = new global::net.velmevel.proto.MsgBiLog();
 			global::ProtoBuf.ProtoReader.NoteObject(__newMemberInst, b);
 			a = __newMemberInst;
 		}
@@ -281,7 +281,7 @@ public sealed partial class EvnoRia : TypeModel {
 			default:
 				{
 					if (a == null) {
-						global::net.velmevel.proto.MsgCampaignRaidReq __newMemberInst = (global::net.velmevel.proto.MsgCampaignRaidReq)new global::net.velmevel.proto.MsgCampaignRaidReq();
+						global::net.velmevel.proto.MsgCampaignRaidReq __newMemberInst = new global::net.velmevel.proto.MsgCampaignRaidReq();
 						global::ProtoBuf.ProtoReader.NoteObject(__newMemberInst, b);
 						a = __newMemberInst;
 					}
@@ -291,7 +291,7 @@ public sealed partial class EvnoRia : TypeModel {
 			case 1:
 				{
 					if (a == null) {
-						global::net.velmevel.proto.MsgCampaignRaidReq __newMemberInst = (global::net.velmevel.proto.MsgCampaignRaidReq)new global::net.velmevel.proto.MsgCampaignRaidReq();
+						global::net.velmevel.proto.MsgCampaignRaidReq __newMemberInst = new global::net.velmevel.proto.MsgCampaignRaidReq();
 						global::ProtoBuf.ProtoReader.NoteObject(__newMemberInst, b);
 						a = __newMemberInst;
 					}
@@ -302,7 +302,7 @@ public sealed partial class EvnoRia : TypeModel {
 			case 2:
 				{
 					if (a == null) {
-						global::net.velmevel.proto.MsgCampaignRaidReq __newMemberInst = (global::net.velmevel.proto.MsgCampaignRaidReq)new global::net.velmevel.proto.MsgCampaignRaidReq();
+						global::net.velmevel.proto.MsgCampaignRaidReq __newMemberInst = new global::net.velmevel.proto.MsgCampaignRaidReq();
 						global::ProtoBuf.ProtoReader.NoteObject(__newMemberInst, b);
 						a = __newMemberInst;
 					}
@@ -313,7 +313,7 @@ public sealed partial class EvnoRia : TypeModel {
 			}
 		}
 		if (a == null) {
-			global::net.velmevel.proto.MsgCampaignRaidReq __newMemberInst = (global::net.velmevel.proto.MsgCampaignRaidReq)new global::net.velmevel.proto.MsgCampaignRaidReq();
+			global::net.velmevel.proto.MsgCampaignRaidReq __newMemberInst = new global::net.velmevel.proto.MsgCampaignRaidReq();
 			global::ProtoBuf.ProtoReader.NoteObject(__newMemberInst, b);
 			a = __newMemberInst;
 		}
@@ -338,7 +338,7 @@ public sealed partial class EvnoRia : TypeModel {
 			default:
 				{
 					if (a == null) {
-						global::net.velmevel.proto.MsgCampaignRaidRsp __newMemberInst = (global::net.velmevel.proto.MsgCampaignRaidRsp)new global::net.velmevel.proto.MsgCampaignRaidRsp();
+						global::net.velmevel.proto.MsgCampaignRaidRsp __newMemberInst = new global::net.velmevel.proto.MsgCampaignRaidRsp();
 						global::ProtoBuf.ProtoReader.NoteObject(__newMemberInst, b);
 						a = __newMemberInst;
 					}
@@ -348,7 +348,7 @@ public sealed partial class EvnoRia : TypeModel {
 			case 2:
 				{
 					if (a == null) {
-						global::net.velmevel.proto.MsgCampaignRaidRsp __newMemberInst = (global::net.velmevel.proto.MsgCampaignRaidRsp)new global::net.velmevel.proto.MsgCampaignRaidRsp();
+						global::net.velmevel.proto.MsgCampaignRaidRsp __newMemberInst = new global::net.velmevel.proto.MsgCampaignRaidRsp();
 						global::ProtoBuf.ProtoReader.NoteObject(__newMemberInst, b);
 						a = __newMemberInst;
 					}
@@ -369,7 +369,7 @@ public sealed partial class EvnoRia : TypeModel {
 			}
 		}
 		if (a == null) {
-			global::net.velmevel.proto.MsgCampaignRaidRsp __newMemberInst = (global::net.velmevel.proto.MsgCampaignRaidRsp)new global::net.velmevel.proto.MsgCampaignRaidRsp();
+			global::net.velmevel.proto.MsgCampaignRaidRsp __newMemberInst = new global::net.velmevel.proto.MsgCampaignRaidRsp();
 			global::ProtoBuf.ProtoReader.NoteObject(__newMemberInst, b);
 			a = __newMemberInst;
 		}
@@ -393,7 +393,7 @@ public sealed partial class EvnoRia : TypeModel {
 			default:
 				{
 					if (a == null) {
-						global::net.velmevel.proto.MsgCampaignTrigger __newMemberInst = (global::net.velmevel.proto.MsgCampaignTrigger)new global::net.velmevel.proto.MsgCampaignTrigger();
+						global::net.velmevel.proto.MsgCampaignTrigger __newMemberInst = new global::net.velmevel.proto.MsgCampaignTrigger();
 						global::ProtoBuf.ProtoReader.NoteObject(__newMemberInst, b);
 						a = __newMemberInst;
 					}
@@ -403,7 +403,7 @@ public sealed partial class EvnoRia : TypeModel {
 			case 1:
 				{
 					if (a == null) {
-						global::net.velmevel.proto.MsgCampaignTrigger __newMemberInst = (global::net.velmevel.proto.MsgCampaignTrigger)new global::net.velmevel.proto.MsgCampaignTrigger();
+						global::net.velmevel.proto.MsgCampaignTrigger __newMemberInst = new global::net.velmevel.proto.MsgCampaignTrigger();
 						global::ProtoBuf.ProtoReader.NoteObject(__newMemberInst, b);
 						a = __newMemberInst;
 					}
@@ -423,7 +423,7 @@ public sealed partial class EvnoRia : TypeModel {
 			}
 		}
 		if (a == null) {
-			global::net.velmevel.proto.MsgCampaignTrigger __newMemberInst = (global::net.velmevel.proto.MsgCampaignTrigger)new global::net.velmevel.proto.MsgCampaignTrigger();
+			global::net.velmevel.proto.MsgCampaignTrigger __newMemberInst = new global::net.velmevel.proto.MsgCampaignTrigger();
 			global::ProtoBuf.ProtoReader.NoteObject(__newMemberInst, b);
 			a = __newMemberInst;
 		}
@@ -444,7 +444,7 @@ public sealed partial class EvnoRia : TypeModel {
 			default:
 				{
 					if (a == null) {
-						global::net.velmevel.proto.MsgChangeShootingTowerReq __newMemberInst = (global::net.velmevel.proto.MsgChangeShootingTowerReq)new global::net.velmevel.proto.MsgChangeShootingTowerReq();
+						global::net.velmevel.proto.MsgChangeShootingTowerReq __newMemberInst = new global::net.velmevel.proto.MsgChangeShootingTowerReq();
 						global::ProtoBuf.ProtoReader.NoteObject(__newMemberInst, b);
 						a = __newMemberInst;
 					}
@@ -454,7 +454,7 @@ public sealed partial class EvnoRia : TypeModel {
 			case 1:
 				{
 					if (a == null) {
-						global::net.velmevel.proto.MsgChangeShootingTowerReq __newMemberInst = (global::net.velmevel.proto.MsgChangeShootingTowerReq)new global::net.velmevel.proto.MsgChangeShootingTowerReq();
+						global::net.velmevel.proto.MsgChangeShootingTowerReq __newMemberInst = new global::net.velmevel.proto.MsgChangeShootingTowerReq();
 						global::ProtoBuf.ProtoReader.NoteObject(__newMemberInst, b);
 						a = __newMemberInst;
 					}
@@ -465,7 +465,7 @@ public sealed partial class EvnoRia : TypeModel {
 			}
 		}
 		if (a == null) {
-			global::net.velmevel.proto.MsgChangeShootingTowerReq __newMemberInst = (global::net.velmevel.proto.MsgChangeShootingTowerReq)new global::net.velmevel.proto.MsgChangeShootingTowerReq();
+			global::net.velmevel.proto.MsgChangeShootingTowerReq __newMemberInst = new global::net.velmevel.proto.MsgChangeShootingTowerReq();
 			global::ProtoBuf.ProtoReader.NoteObject(__newMemberInst, b);
 			a = __newMemberInst;
 		}
@@ -485,7 +485,7 @@ public sealed partial class EvnoRia : TypeModel {
 			default:
 				{
 					if (a == null) {
-						global::net.velmevel.proto.MsgChangeWorldChannelReq __newMemberInst = (global::net.velmevel.proto.MsgChangeWorldChannelReq)new global::net.velmevel.proto.MsgChangeWorldChannelReq();
+						global::net.velmevel.proto.MsgChangeWorldChannelReq __newMemberInst = new global::net.velmevel.proto.MsgChangeWorldChannelReq();
 						global::ProtoBuf.ProtoReader.NoteObject(__newMemberInst, b);
 						a = __newMemberInst;
 					}
@@ -495,7 +495,7 @@ public sealed partial class EvnoRia : TypeModel {
 			case 1:
 				{
 					if (a == null) {
-						global::net.velmevel.proto.MsgChangeWorldChannelReq __newMemberInst = (global::net.velmevel.proto.MsgChangeWorldChannelReq)new global::net.velmevel.proto.MsgChangeWorldChannelReq();
+						global::net.velmevel.proto.MsgChangeWorldChannelReq __newMemberInst = new global::net.velmevel.proto.MsgChangeWorldChannelReq();
 						global::ProtoBuf.ProtoReader.NoteObject(__newMemberInst, b);
 						a = __newMemberInst;
 					}
@@ -506,7 +506,7 @@ public sealed partial class EvnoRia : TypeModel {
 			}
 		}
 		if (a == null) {
-			global::net.velmevel.proto.MsgChangeWorldChannelReq __newMemberInst = (global::net.velmevel.proto.MsgChangeWorldChannelReq)new global::net.velmevel.proto.MsgChangeWorldChannelReq();
+			global::net.velmevel.proto.MsgChangeWorldChannelReq __newMemberInst = new global::net.velmevel.proto.MsgChangeWorldChannelReq();
 			global::ProtoBuf.ProtoReader.NoteObject(__newMemberInst, b);
 			a = __newMemberInst;
 		}
@@ -525,7 +525,7 @@ public sealed partial class EvnoRia : TypeModel {
 			default:
 				{
 					if (a == null) {
-						global::net.velmevel.proto.MsgChangeWorldChannelRsp __newMemberInst = (global::net.velmevel.proto.MsgChangeWorldChannelRsp)new global::net.velmevel.proto.MsgChangeWorldChannelRsp();
+						global::net.velmevel.proto.MsgChangeWorldChannelRsp __newMemberInst = new global::net.velmevel.proto.MsgChangeWorldChannelRsp();
 						global::ProtoBuf.ProtoReader.NoteObject(__newMemberInst, b);
 						a = __newMemberInst;
 					}
@@ -535,7 +535,7 @@ public sealed partial class EvnoRia : TypeModel {
 			case 1:
 				{
 					if (a == null) {
-						global::net.velmevel.proto.MsgChangeWorldChannelRsp __newMemberInst = (global::net.velmevel.proto.MsgChangeWorldChannelRsp)new global::net.velmevel.proto.MsgChangeWorldChannelRsp();
+						global::net.velmevel.proto.MsgChangeWorldChannelRsp __newMemberInst = new global::net.velmevel.proto.MsgChangeWorldChannelRsp();
 						global::ProtoBuf.ProtoReader.NoteObject(__newMemberInst, b);
 						a = __newMemberInst;
 					}
@@ -546,7 +546,7 @@ public sealed partial class EvnoRia : TypeModel {
 			}
 		}
 		if (a == null) {
-			global::net.velmevel.proto.MsgChangeWorldChannelRsp __newMemberInst = (global::net.velmevel.proto.MsgChangeWorldChannelRsp)new global::net.velmevel.proto.MsgChangeWorldChannelRsp();
+			global::net.velmevel.proto.MsgChangeWorldChannelRsp __newMemberInst = new global::net.velmevel.proto.MsgChangeWorldChannelRsp();
 			global::ProtoBuf.ProtoReader.NoteObject(__newMemberInst, b);
 			a = __newMemberInst;
 		}
@@ -571,7 +571,7 @@ public sealed partial class EvnoRia : TypeModel {
 			default:
 				{
 					if (a == null) {
-						global::net.velmevel.proto.MsgChestKeyPurchaseReq __newMemberInst = (global::net.velmevel.proto.MsgChestKeyPurchaseReq)new global::net.velmevel.proto.MsgChestKeyPurchaseReq();
+						global::net.velmevel.proto.MsgChestKeyPurchaseReq __newMemberInst = new global::net.velmevel.proto.MsgChestKeyPurchaseReq();
 						global::ProtoBuf.ProtoReader.NoteObject(__newMemberInst, b);
 						a = __newMemberInst;
 					}
@@ -581,7 +581,7 @@ public sealed partial class EvnoRia : TypeModel {
 			case 1:
 				{
 					if (a == null) {
-						global::net.velmevel.proto.MsgChestKeyPurchaseReq __newMemberInst = (global::net.velmevel.proto.MsgChestKeyPurchaseReq)new global::net.velmevel.proto.MsgChestKeyPurchaseReq();
+						global::net.velmevel.proto.MsgChestKeyPurchaseReq __newMemberInst = new global::net.velmevel.proto.MsgChestKeyPurchaseReq();
 						global::ProtoBuf.ProtoReader.NoteObject(__newMemberInst, b);
 						a = __newMemberInst;
 					}
@@ -592,7 +592,7 @@ public sealed partial class EvnoRia : TypeModel {
 			case 2:
 				{
 					if (a == null) {
-						global::net.velmevel.proto.MsgChestKeyPurchaseReq __newMemberInst = (global::net.velmevel.proto.MsgChestKeyPurchaseReq)new global::net.velmevel.proto.MsgChestKeyPurchaseReq();
+						global::net.velmevel.proto.MsgChestKeyPurchaseReq __newMemberInst = new global::net.velmevel.proto.MsgChestKeyPurchaseReq();
 						global::ProtoBuf.ProtoReader.NoteObject(__newMemberInst, b);
 						a = __newMemberInst;
 					}
@@ -603,7 +603,7 @@ public sealed partial class EvnoRia : TypeModel {
 			}
 		}
 		if (a == null) {
-			global::net.velmevel.proto.MsgChestKeyPurchaseReq __newMemberInst = (global::net.velmevel.proto.MsgChestKeyPurchaseReq)new global::net.velmevel.proto.MsgChestKeyPurchaseReq();
+			global::net.velmevel.proto.MsgChestKeyPurchaseReq __newMemberInst = new global::net.velmevel.proto.MsgChestKeyPurchaseReq();
 			global::ProtoBuf.ProtoReader.NoteObject(__newMemberInst, b);
 			a = __newMemberInst;
 		}
