@@ -69,7 +69,7 @@ public sealed partial class EvnoRia : TypeModel {
 						global::ProtoBuf.ProtoReader.NoteObject(__newMemberInst, b);
 						a = __newMemberInst;
 					}
-					string val = (string)b.ReadString();
+					string val = b.ReadString();
 					// A null result leaves the field at its initial "".
 					if (val != null) ((global::net.velmevel.proto.MsgAllianceRepositionRsp)a).@userId = val;
 				break;
@@ -83,7 +83,7 @@ public sealed partial class EvnoRia : TypeModel {
 					}
 					// Only 0, 1 and 2 are accepted. Any other number throws, so a peer that sends
 					// a rank this enum lacks will fail the whole read.
-					int val = (int)b.ReadInt32();
+					int val = b.ReadInt32();
 					switch (val) {
 					default:
 							b.ThrowEnumException(typeof(global::net.velmevel.proto.AlliancePosition), (int)val);
@@ -142,7 +142,7 @@ public sealed partial class EvnoRia : TypeModel {
 						a = __newMemberInst;
 					}
 					// When the field appears more than once, the last value read wins.
-					long val = (long)b.ReadInt64();
+					long val = b.ReadInt64();
 					((global::net.velmevel.proto.MsgAllianceWithdrawReq)a).@allianceId = (long)val;
 				break;
 				}
@@ -182,7 +182,7 @@ public sealed partial class EvnoRia : TypeModel {
 						global::ProtoBuf.ProtoReader.NoteObject(__newMemberInst, b);
 						a = __newMemberInst;
 					}
-					long val = (long)b.ReadInt64();
+					long val = b.ReadInt64();
 					((global::net.velmevel.proto.MsgAllianceWithdrawRsp)a).@allianceId = (long)val;
 				break;
 				}
@@ -295,7 +295,7 @@ public sealed partial class EvnoRia : TypeModel {
 						global::ProtoBuf.ProtoReader.NoteObject(__newMemberInst, b);
 						a = __newMemberInst;
 					}
-					int val = (int)b.ReadInt32();
+					int val = b.ReadInt32();
 					((global::net.velmevel.proto.MsgCampaignRaidReq)a).@raidCount = (int)val;
 				break;
 				}
@@ -306,7 +306,7 @@ public sealed partial class EvnoRia : TypeModel {
 						global::ProtoBuf.ProtoReader.NoteObject(__newMemberInst, b);
 						a = __newMemberInst;
 					}
-					string val = (string)b.ReadString();
+					string val = b.ReadString();
 					if (val != null) ((global::net.velmevel.proto.MsgCampaignRaidReq)a).@raidCampaign = val;
 				break;
 				}
@@ -458,7 +458,7 @@ public sealed partial class EvnoRia : TypeModel {
 						global::ProtoBuf.ProtoReader.NoteObject(__newMemberInst, b);
 						a = __newMemberInst;
 					}
-					string val = (string)b.ReadString();
+					string val = b.ReadString();
 					if (val != null) ((global::net.velmevel.proto.MsgChangeShootingTowerReq)a).@type = val;
 				break;
 				}
@@ -499,7 +499,7 @@ public sealed partial class EvnoRia : TypeModel {
 						global::ProtoBuf.ProtoReader.NoteObject(__newMemberInst, b);
 						a = __newMemberInst;
 					}
-					int val = (int)b.ReadInt32();
+					int val = b.ReadInt32();
 					((global::net.velmevel.proto.MsgChangeWorldChannelReq)a).@channel = (int)val;
 				break;
 				}
@@ -539,7 +539,7 @@ public sealed partial class EvnoRia : TypeModel {
 						global::ProtoBuf.ProtoReader.NoteObject(__newMemberInst, b);
 						a = __newMemberInst;
 					}
-					int val = (int)b.ReadInt32();
+					int val = b.ReadInt32();
 					((global::net.velmevel.proto.MsgChangeWorldChannelRsp)a).@channel = (int)val;
 				break;
 				}
@@ -585,7 +585,7 @@ public sealed partial class EvnoRia : TypeModel {
 						global::ProtoBuf.ProtoReader.NoteObject(__newMemberInst, b);
 						a = __newMemberInst;
 					}
-					string val = (string)b.ReadString();
+					string val = b.ReadString();
 					if (val != null) ((global::net.velmevel.proto.MsgChestKeyPurchaseReq)a).@chest = val;
 				break;
 				}
@@ -596,7 +596,7 @@ public sealed partial class EvnoRia : TypeModel {
 						global::ProtoBuf.ProtoReader.NoteObject(__newMemberInst, b);
 						a = __newMemberInst;
 					}
-					int val = (int)b.ReadInt32();
+					int val = b.ReadInt32();
 					((global::net.velmevel.proto.MsgChestKeyPurchaseReq)a).@number = (int)val;
 				break;
 				}

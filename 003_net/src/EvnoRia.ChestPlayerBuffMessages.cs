@@ -106,7 +106,7 @@ using net.velmevel.proto;
                         ProtoBuf.ProtoReader.NoteObject(instance, source);
                         // startTime is read as a plain int32. A negative value takes ten bytes on
                         // the wire because int32 is sign-extended to 64 bits.
-                        instance.startTime =  (int)source.ReadInt32();
+                        instance.startTime = source.ReadInt32();
                         continue;
                     default: {
                         if(instance == null) instance = new net.velmevel.proto.MsgManorGatherReq();
@@ -231,12 +231,12 @@ using net.velmevel.proto;
                     case 2:
                         if(instance == null) instance = new net.velmevel.proto.MsgOpenChestReq();
                         ProtoBuf.ProtoReader.NoteObject(instance, source);
-                        instance.number =  (int)source.ReadInt32();
+                        instance.number = source.ReadInt32();
                         continue;
                     case 3:
                         if(instance == null) instance = new net.velmevel.proto.MsgOpenChestReq();
                         ProtoBuf.ProtoReader.NoteObject(instance, source);
-                        instance.isFree =  (bool)source.ReadBoolean();
+                        instance.isFree = source.ReadBoolean();
                         // The flag is set on read so that an explicitly sent false is still
                         // written again when the message is re-serialised.
                         instance.isFreeSpecified = true;
@@ -395,52 +395,52 @@ using net.velmevel.proto;
                         // Fields may arrive in any order and more than once. A later occurrence
                         // overwrites an earlier one, and any field left out keeps its constructor
                         // default.
-                        instance.bestPvPRankAttained =  (int)source.ReadInt32();
+                        instance.bestPvPRankAttained = source.ReadInt32();
                         continue;
                     case 2:
                         if(instance == null) instance = new net.velmevel.proto.MsgPlayerBehaviourInfoRsp();
                         ProtoBuf.ProtoReader.NoteObject(instance, source);
-                        instance.bestPvPRatingAttained =  (int)source.ReadInt32();
+                        instance.bestPvPRatingAttained = source.ReadInt32();
                         continue;
                     case 3:
                         if(instance == null) instance = new net.velmevel.proto.MsgPlayerBehaviourInfoRsp();
                         ProtoBuf.ProtoReader.NoteObject(instance, source);
-                        instance.totalKills =  (int)source.ReadInt32();
+                        instance.totalKills = source.ReadInt32();
                         continue;
                     case 4:
                         if(instance == null) instance = new net.velmevel.proto.MsgPlayerBehaviourInfoRsp();
                         ProtoBuf.ProtoReader.NoteObject(instance, source);
-                        instance.chestsOpened =  (int)source.ReadInt32();
+                        instance.chestsOpened = source.ReadInt32();
                         continue;
                     case 5:
                         if(instance == null) instance = new net.velmevel.proto.MsgPlayerBehaviourInfoRsp();
                         ProtoBuf.ProtoReader.NoteObject(instance, source);
-                        instance.totalEncounter =  (int)source.ReadInt32();
+                        instance.totalEncounter = source.ReadInt32();
                         continue;
                     case 6:
                         if(instance == null) instance = new net.velmevel.proto.MsgPlayerBehaviourInfoRsp();
                         ProtoBuf.ProtoReader.NoteObject(instance, source);
-                        instance.encounterVictory =  (int)source.ReadInt32();
+                        instance.encounterVictory = source.ReadInt32();
                         continue;
                     case 7:
                         if(instance == null) instance = new net.velmevel.proto.MsgPlayerBehaviourInfoRsp();
                         ProtoBuf.ProtoReader.NoteObject(instance, source);
-                        instance.totalPvpAttack =  (int)source.ReadInt32();
+                        instance.totalPvpAttack = source.ReadInt32();
                         continue;
                     case 8:
                         if(instance == null) instance = new net.velmevel.proto.MsgPlayerBehaviourInfoRsp();
                         ProtoBuf.ProtoReader.NoteObject(instance, source);
-                        instance.pvpAttackVictory =  (int)source.ReadInt32();
+                        instance.pvpAttackVictory = source.ReadInt32();
                         continue;
                     case 9:
                         if(instance == null) instance = new net.velmevel.proto.MsgPlayerBehaviourInfoRsp();
                         ProtoBuf.ProtoReader.NoteObject(instance, source);
-                        instance.totalPvpDefend =  (int)source.ReadInt32();
+                        instance.totalPvpDefend = source.ReadInt32();
                         continue;
                     case 10:
                         if(instance == null) instance = new net.velmevel.proto.MsgPlayerBehaviourInfoRsp();
                         ProtoBuf.ProtoReader.NoteObject(instance, source);
-                        instance.pvpDefendVictory =  (int)source.ReadInt32();
+                        instance.pvpDefendVictory = source.ReadInt32();
                         continue;
                     default: {
                         if(instance == null) instance = new net.velmevel.proto.MsgPlayerBehaviourInfoRsp();
@@ -542,7 +542,7 @@ using net.velmevel.proto;
                         if(instance == null) instance = new net.velmevel.proto.MsgPlayerChangeGameModeReq();
                         ProtoBuf.ProtoReader.NoteObject(instance, source);
                         net.velmevel.proto.GameMode val_mode = default(net.velmevel.proto.GameMode);
-                        int mode_value = (int)source.ReadInt32();
+                        int mode_value = source.ReadInt32();
                             switch(mode_value) {
                                 case 0: val_mode = net.velmevel.proto.GameMode.GAMEMODE_NONE; break;
                                 case 1: val_mode = net.velmevel.proto.GameMode.GAMEMODE_MANOR; break;
@@ -560,7 +560,7 @@ using net.velmevel.proto;
                     case 2:
                         if(instance == null) instance = new net.velmevel.proto.MsgPlayerChangeGameModeReq();
                         ProtoBuf.ProtoReader.NoteObject(instance, source);
-                        instance.battleId =  (long)source.ReadInt64();
+                        instance.battleId = source.ReadInt64();
                         // Receiving field 2 marks it as specified, so a battleId of 0 that was
                         // sent explicitly is kept apart from one that was absent.
                         instance.battleIdSpecified = true;

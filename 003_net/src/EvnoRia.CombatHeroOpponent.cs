@@ -75,7 +75,7 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel
                     }
                     // armyId is read as a plain varint int32. Any value is accepted, including
                     // zero and negatives, with no range check.
-                    instance.armyId = (int)source.ReadInt32();
+                    instance.armyId = source.ReadInt32();
                     continue;
                 case 3:
                     if ((object)instance == null)
@@ -402,21 +402,21 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel
                     }
                     // hp, troopCount and causalty are stored directly with no flag. After
                     // decoding, an absent field and a field sent as zero cannot be told apart.
-                    instance.hp = (int)source.ReadInt32();
+                    instance.hp = source.ReadInt32();
                     continue;
                 case 3:
                     if ((object)instance == null)
                     {
                         global::ProtoBuf.ProtoReader.NoteObject(instance = new net.velmevel.proto.CombatHeroStatus(), source);
                     }
-                    instance.troopCount = (int)source.ReadInt32();
+                    instance.troopCount = source.ReadInt32();
                     continue;
                 case 4:
                     if ((object)instance == null)
                     {
                         global::ProtoBuf.ProtoReader.NoteObject(instance = new net.velmevel.proto.CombatHeroStatus(), source);
                     }
-                    instance.causalty = (int)source.ReadInt32();
+                    instance.causalty = source.ReadInt32();
                     continue;
                 case 5:
                     if ((object)instance == null)

@@ -48,7 +48,7 @@ public sealed partial class EvnoRia : global::ProtoBuf.Meta.TypeModel {
 						}
 						break;
 					case 2: if(obj==null){obj = new global::net.velmevel.proto.MsgSellItemReq();ProtoReader.NoteObject(obj, source);}
-						int val_count = (int)source.ReadInt32();
+						int val_count = source.ReadInt32();
 						obj.count = (int)val_count;
 						break;
 					default:
@@ -129,7 +129,7 @@ public sealed partial class EvnoRia : global::ProtoBuf.Meta.TypeModel {
 						} while (source.TryReadFieldHeader(tmpfieldNum_messages));
 						break;
 					case 2: if(obj==null){obj = new global::net.velmevel.proto.MsgSet();ProtoReader.NoteObject(obj, source);}
-						int val_messageIndex = (int)source.ReadInt32();
+						int val_messageIndex = source.ReadInt32();
 						obj.messageIndex = (int)val_messageIndex;
 						// Setting the Specified flag on read keeps a later Write emitting the
 						// index, so a received zero index survives a round trip.
@@ -261,7 +261,7 @@ public sealed partial class EvnoRia : global::ProtoBuf.Meta.TypeModel {
 						}
 						break;
 					case 2: if(obj==null){obj = new global::net.velmevel.proto.MsgStoreBuyReq();ProtoReader.NoteObject(obj, source);}
-						int val_goodsIndex = (int)source.ReadInt32();
+						int val_goodsIndex = source.ReadInt32();
 						obj.goodsIndex = (int)val_goodsIndex;
 						break;
 					default:
@@ -305,7 +305,7 @@ public sealed partial class EvnoRia : global::ProtoBuf.Meta.TypeModel {
 						}
 						break;
 					case 2: if(obj==null){obj = new global::net.velmevel.proto.MsgStoreBuyRsp();ProtoReader.NoteObject(obj, source);}
-						int val_goodsIndex = (int)source.ReadInt32();
+						int val_goodsIndex = source.ReadInt32();
 						obj.goodsIndex = (int)val_goodsIndex;
 						break;
 					default:
