@@ -261,7 +261,6 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel {
                 // and any other field ends the do-while and returns to the outer loop.
                 int index1 = reader.FieldNumber;
                 do {
-                    System.Collections.Generic.List<net.velmevel.proto.HeroExpSource> ProtoBuf_Meta_TypeModel_BasicSerializer_s = subBuffer1;
                     // Limits the reader to this element's length prefix, so the nested Read stops
                     // at the element's end instead of reading into the parent's fields.
                     ProtoBuf.SubItemToken ProtoBuf_Meta_TypeModel_BasicSerializer_token = ProtoBuf.ProtoReader.StartSubItem(reader);
@@ -269,7 +268,7 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel {
                     // HeroExpSource and is not merged into an earlier one.
                     net.velmevel.proto.HeroExpSource tmp3 = Read((net.velmevel.proto.HeroExpSource)null, reader);
                     ProtoBuf.ProtoReader.EndSubItem(ProtoBuf_Meta_TypeModel_BasicSerializer_token, reader);
-                    ProtoBuf_Meta_TypeModel_BasicSerializer_s.Add(tmp3);
+                    subBuffer1.Add(tmp3);
                 } while (reader.TryReadFieldHeader(index1));
                 continue;
             default:
@@ -507,13 +506,12 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel {
                 // ends the run, and a later field-1 run comes back through this case.
                 int index1 = reader.FieldNumber;
                 do {
-                    System.Collections.Generic.List<net.velmevel.proto.HeroPowerInfo> ProtoBuf_Meta_TypeModel_BasicSerializer_s = subBuffer1;
                     ProtoBuf.SubItemToken ProtoBuf_Meta_TypeModel_BasicSerializer_token = ProtoBuf.ProtoReader.StartSubItem(reader);
                     // A null target gives each entry its own new HeroPowerInfo, read within the
                     // sub-item bounds set just above.
                     net.velmevel.proto.HeroPowerInfo tmp1 = Read((net.velmevel.proto.HeroPowerInfo)null, reader);
                     ProtoBuf.ProtoReader.EndSubItem(ProtoBuf_Meta_TypeModel_BasicSerializer_token, reader);
-                    ProtoBuf_Meta_TypeModel_BasicSerializer_s.Add(tmp1);
+                    subBuffer1.Add(tmp1);
                 } while (reader.TryReadFieldHeader(index1));
                 continue;
             default:
