@@ -45,9 +45,9 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel {
         // A null hero leaves field 3 out entirely; an empty string is still written, as a header
         // followed by a zero length.
         if(obj.hero != null) {
-            System.String ProtoBuf_Meta_TypeModel_BasicSerializer_s = obj.hero;
+            System.String hero = obj.hero;
             ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.String, writer);
-            ProtoBuf.ProtoWriter.WriteString(ProtoBuf_Meta_TypeModel_BasicSerializer_s, writer);
+            ProtoBuf.ProtoWriter.WriteString(hero, writer);
         }
         // Writes back the unknown fields that Read's default branch stored on the object, so a
         // read-then-write round trip keeps fields this model does not map.
@@ -125,14 +125,14 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel {
         if(obj.GetType() != typeof(net.velmevel.proto.MsgHeroColorRankReq))
             ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(net.velmevel.proto.MsgHeroColorRankReq), obj.GetType());
         if(obj.heroDefId != null) {
-            System.String ProtoBuf_Meta_TypeModel_BasicSerializer_s = obj.heroDefId;
+            System.String heroDefId = obj.heroDefId;
             ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, writer);
-            ProtoBuf.ProtoWriter.WriteString(ProtoBuf_Meta_TypeModel_BasicSerializer_s, writer);
+            ProtoBuf.ProtoWriter.WriteString(heroDefId, writer);
         }
         if(obj.item != null) {
-            System.String ProtoBuf_Meta_TypeModel_BasicSerializer_s0 = obj.item;
+            System.String item = obj.item;
             ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.String, writer);
-            ProtoBuf.ProtoWriter.WriteString(ProtoBuf_Meta_TypeModel_BasicSerializer_s0, writer);
+            ProtoBuf.ProtoWriter.WriteString(item, writer);
         }
         // Unlike the strings above, slot has no presence check, so a default 0 still costs a field
         // header and one byte.
@@ -184,9 +184,9 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel {
         if(obj.GetType() != typeof(net.velmevel.proto.MsgHeroGetExpReq))
             ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(net.velmevel.proto.MsgHeroGetExpReq), obj.GetType());
         if(obj.hero != null) {
-            System.String ProtoBuf_Meta_TypeModel_BasicSerializer_s = obj.hero;
+            System.String hero = obj.hero;
             ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, writer);
-            ProtoBuf.ProtoWriter.WriteString(ProtoBuf_Meta_TypeModel_BasicSerializer_s, writer);
+            ProtoBuf.ProtoWriter.WriteString(hero, writer);
         }
         System.Int32 tmp = obj.exp;
         ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
@@ -263,11 +263,11 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel {
                 do {
                     // Limits the reader to this element's length prefix, so the nested Read stops
                     // at the element's end instead of reading into the parent's fields.
-                    ProtoBuf.SubItemToken ProtoBuf_Meta_TypeModel_BasicSerializer_token = ProtoBuf.ProtoReader.StartSubItem(reader);
+                    ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(reader);
                     // Each element is read with a null target, so every entry becomes a new
                     // HeroExpSource and is not merged into an earlier one.
                     net.velmevel.proto.HeroExpSource tmp3 = Read((net.velmevel.proto.HeroExpSource)null, reader);
-                    ProtoBuf.ProtoReader.EndSubItem(ProtoBuf_Meta_TypeModel_BasicSerializer_token, reader);
+                    ProtoBuf.ProtoReader.EndSubItem(token, reader);
                     subBuffer1.Add(tmp3);
                 } while (reader.TryReadFieldHeader(index1));
                 continue;
@@ -288,9 +288,9 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel {
         if(obj.GetType() != typeof(net.velmevel.proto.MsgHeroImproveColorRankReq))
             ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(net.velmevel.proto.MsgHeroImproveColorRankReq), obj.GetType());
         if(obj.hero != null) {
-            System.String ProtoBuf_Meta_TypeModel_BasicSerializer_s = obj.hero;
+            System.String hero = obj.hero;
             ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, writer);
-            ProtoBuf.ProtoWriter.WriteString(ProtoBuf_Meta_TypeModel_BasicSerializer_s, writer);
+            ProtoBuf.ProtoWriter.WriteString(hero, writer);
         }
         ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
     }
@@ -327,9 +327,9 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel {
         if(obj.GetType() != typeof(net.velmevel.proto.MsgHeroImproveStarReq))
             ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(net.velmevel.proto.MsgHeroImproveStarReq), obj.GetType());
         if(obj.hero != null) {
-            System.String ProtoBuf_Meta_TypeModel_BasicSerializer_s = obj.hero;
+            System.String hero = obj.hero;
             ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, writer);
-            ProtoBuf.ProtoWriter.WriteString(ProtoBuf_Meta_TypeModel_BasicSerializer_s, writer);
+            ProtoBuf.ProtoWriter.WriteString(hero, writer);
         }
         ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
     }
@@ -366,10 +366,10 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel {
         if(obj.GetType() != typeof(net.velmevel.proto.MsgHeroInfo))
             ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(net.velmevel.proto.MsgHeroInfo), obj.GetType());
         if(obj.heroInfo != null) {
-            net.velmevel.proto.MemHero ProtoBuf_Meta_TypeModel_BasicSerializer_s = obj.heroInfo;
+            net.velmevel.proto.MemHero heroInfo = obj.heroInfo;
             ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, writer);
-            ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem(ProtoBuf_Meta_TypeModel_BasicSerializer_s, writer);
-            Write(ProtoBuf_Meta_TypeModel_BasicSerializer_s, writer);
+            ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem(heroInfo, writer);
+            Write(heroInfo, writer);
             ProtoBuf.ProtoWriter.EndSubItem(token, writer);
         }
         ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
@@ -387,11 +387,11 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel {
                 if(obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new net.velmevel.proto.MsgHeroInfo(), reader);
                 // Passes the current heroInfo to the MemHero overload, so a non-null instance
                 // already on obj is handed in as the merge target rather than a null.
-                net.velmevel.proto.MemHero ProtoBuf_Meta_TypeModel_BasicSerializer_s = obj.heroInfo;
+                net.velmevel.proto.MemHero heroInfo = obj.heroInfo;
                 ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(reader);
                 // The reader is bounded to the sub-item between StartSubItem and EndSubItem, so
                 // the MemHero overload sees only its own bytes.
-                net.velmevel.proto.MemHero tmp = Read(ProtoBuf_Meta_TypeModel_BasicSerializer_s, reader);
+                net.velmevel.proto.MemHero tmp = Read(heroInfo, reader);
                 ProtoBuf.ProtoReader.EndSubItem(token, reader);
                 // Only a non-null result replaces heroInfo, so obj.heroInfo is never cleared here.
                 if(tmp != null) obj.heroInfo = tmp;
@@ -414,9 +414,9 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel {
         if(obj.GetType() != typeof(net.velmevel.proto.MsgHeroLevelAbilityReq))
             ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(net.velmevel.proto.MsgHeroLevelAbilityReq), obj.GetType());
         if(obj.hero != null) {
-            System.String ProtoBuf_Meta_TypeModel_BasicSerializer_s = obj.hero;
+            System.String hero = obj.hero;
             ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, writer);
-            ProtoBuf.ProtoWriter.WriteString(ProtoBuf_Meta_TypeModel_BasicSerializer_s, writer);
+            ProtoBuf.ProtoWriter.WriteString(hero, writer);
         }
         System.Int32 tmp = obj.slot;
         ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
@@ -506,11 +506,11 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel {
                 // ends the run, and a later field-1 run comes back through this case.
                 int index1 = reader.FieldNumber;
                 do {
-                    ProtoBuf.SubItemToken ProtoBuf_Meta_TypeModel_BasicSerializer_token = ProtoBuf.ProtoReader.StartSubItem(reader);
+                    ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(reader);
                     // A null target gives each entry its own new HeroPowerInfo, read within the
                     // sub-item bounds set just above.
                     net.velmevel.proto.HeroPowerInfo tmp1 = Read((net.velmevel.proto.HeroPowerInfo)null, reader);
-                    ProtoBuf.ProtoReader.EndSubItem(ProtoBuf_Meta_TypeModel_BasicSerializer_token, reader);
+                    ProtoBuf.ProtoReader.EndSubItem(token, reader);
                     subBuffer1.Add(tmp1);
                 } while (reader.TryReadFieldHeader(index1));
                 continue;
@@ -532,9 +532,9 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel {
         if(obj.GetType() != typeof(net.velmevel.proto.MsgHeroSummonReq))
             ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(net.velmevel.proto.MsgHeroSummonReq), obj.GetType());
         if(obj.summoned != null) {
-            System.String ProtoBuf_Meta_TypeModel_BasicSerializer_s = obj.summoned;
+            System.String summoned = obj.summoned;
             ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, writer);
-            ProtoBuf.ProtoWriter.WriteString(ProtoBuf_Meta_TypeModel_BasicSerializer_s, writer);
+            ProtoBuf.ProtoWriter.WriteString(summoned, writer);
         }
         // The boolean has no presence check, so false still produces a header and a zero byte.
         System.Boolean tmp = obj.existHeroUnlock;
