@@ -2,17 +2,17 @@ using System;
 
 public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel
 {
-    private static void Write(net.velmevel.proto.GameThingInfo _, ProtoBuf.ProtoWriter writer)
+    private static void Write(net.velmevel.proto.GameThingInfo obj, ProtoBuf.ProtoWriter writer)
     {
         // Only the exact type is accepted; a subclass instance throws here rather than being
         // written with only the base fields, because this model knows no subtype layout.
-        if (_.GetType() != typeof(net.velmevel.proto.GameThingInfo)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(net.velmevel.proto.GameThingInfo), _.GetType());
+        if (obj.GetType() != typeof(net.velmevel.proto.GameThingInfo)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(net.velmevel.proto.GameThingInfo), obj.GetType());
         {
         
             // The enum is mapped member by member to fixed wire numbers, so reordering or
             // renumbering the C# enum does not change the bytes. The numbers jump from 9 to 21; a
             // new member needs a case here and the matching case in Read, or writing it throws.
-            net.velmevel.proto.GameThing value = _.thing;
+            net.velmevel.proto.GameThing value = obj.thing;
             ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
             switch (value)
             {
@@ -42,16 +42,16 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel
             }
         
             // Count is written on every call, even when zero, so a reader always sees field 2.
-            int value1 = _.count;
+            int value1 = obj.count;
             ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
             ProtoBuf.ProtoWriter.WriteInt32(value1, writer);
         
             // Key is written only when the Specified flag is set and the string is not null; a set
             // flag with a null key writes nothing, and the reader then leaves the flag unset.
-            if (_.keySpecified)
+            if (obj.keySpecified)
             {
             
-                string value2 = _.key;
+                string value2 = obj.key;
                 if (value2 != null)
                 {
                     ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.String, writer);
@@ -59,7 +59,7 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel
                 }
             }
         
-            net.velmevel.proto.Rune value3 = _.rune;
+            net.velmevel.proto.Rune value3 = obj.rune;
             // A null rune omits field 4 entirely. A present rune is written as a length-prefixed
             // sub-message, so StartSubItem and EndSubItem must stay paired around the nested
             // Write.
@@ -71,10 +71,10 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel
                     ProtoBuf.ProtoWriter.EndSubItem(token, writer);
             }
         
-            if (_.noteSpecified)
+            if (obj.noteSpecified)
             {
             
-                string value4 = _.note;
+                string value4 = obj.note;
                 if (value4 != null)
                 {
                     ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.String, writer);
@@ -84,7 +84,7 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel
         
             // Unknown fields kept from an earlier read are appended after the known ones, so data
             // from a newer schema survives a read-then-write round trip.
-            ProtoBuf.ProtoWriter.AppendExtensionData(_, writer);
+            ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
         }
     }
 
@@ -93,7 +93,7 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel
     /// or sub-message. A later copy of a field overwrites an earlier one, except the rune, which is
     /// merged into the existing instance.
     /// </summary>
-    private static net.velmevel.proto.GameThingInfo Read(net.velmevel.proto.GameThingInfo _, ProtoBuf.ProtoReader reader)
+    private static net.velmevel.proto.GameThingInfo Read(net.velmevel.proto.GameThingInfo obj, ProtoBuf.ProtoReader reader)
     {
         // Starts at the enum default, the member whose numeric value is 0, which applies when
         // field 1 never appears; the record's thing is then left as constructed.
@@ -110,7 +110,7 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel
                         // NoteObject before any nested read, so the reader's object tracking sees
                         // it in that order. Every branch repeats this check because any field may
                         // come first.
-                        if(_ == null) { var root = new net.velmevel.proto.GameThingInfo(); ProtoBuf.ProtoReader.NoteObject(root, reader); _ = root; }
+                        if(obj == null) { var root = new net.velmevel.proto.GameThingInfo(); ProtoBuf.ProtoReader.NoteObject(root, reader); obj = root; }
                         int value = reader.ReadInt32();
                         switch (value)
                         {
@@ -138,36 +138,36 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel
                             // writer would later refuse.
                             default: reader.ThrowEnumException(typeof(net.velmevel.proto.GameThing), value); break;
                         }
-                        _.thing = val;
+                        obj.thing = val;
                         continue;
                     }
                 case 2:
                     {
-                        if(_ == null) { var root = new net.velmevel.proto.GameThingInfo(); ProtoBuf.ProtoReader.NoteObject(root, reader); _ = root; }
+                        if(obj == null) { var root = new net.velmevel.proto.GameThingInfo(); ProtoBuf.ProtoReader.NoteObject(root, reader); obj = root; }
                         int value = reader.ReadInt32();
-                        _.count = value;
+                        obj.count = value;
                         continue;
                     }
                 case 3:
                     {
-                        if(_ == null) { var root = new net.velmevel.proto.GameThingInfo(); ProtoBuf.ProtoReader.NoteObject(root, reader); _ = root; }
+                        if(obj == null) { var root = new net.velmevel.proto.GameThingInfo(); ProtoBuf.ProtoReader.NoteObject(root, reader); obj = root; }
                         string value = reader.ReadString();
                         // The Specified flag is set whenever field 3 arrives, even if the string
                         // read is null and key keeps its old value.
                         if(value!=null)
                         {
-                            _.key = value;
+                            obj.key = value;
                         }
-                        _.keySpecified = true;
+                        obj.keySpecified = true;
                         continue;
                     }
                 case 4:
                     {
-                        if(_ == null) { var root = new net.velmevel.proto.GameThingInfo(); ProtoBuf.ProtoReader.NoteObject(root, reader); _ = root; }
+                        if(obj == null) { var root = new net.velmevel.proto.GameThingInfo(); ProtoBuf.ProtoReader.NoteObject(root, reader); obj = root; }
                         // The existing rune is passed in so a second occurrence of field 4 merges
                         // into it instead of replacing it, matching protobuf merge rules for
                         // embedded messages.
-                        net.velmevel.proto.Rune value = _.rune;
+                        net.velmevel.proto.Rune value = obj.rune;
                         ProtoBuf.SubItemToken subItemToken = ProtoBuf.ProtoReader.StartSubItem(reader);
                         net.velmevel.proto.Rune value1 = Read(value, reader);
                         ProtoBuf.ProtoReader.EndSubItem(subItemToken, reader);
@@ -175,47 +175,47 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel
                         // existing rune is never cleared by this branch.
                         if(value1!=null)
                         {
-                            _.rune = value1;
+                            obj.rune = value1;
                         }
                         continue;
                     }
                 case 5:
                     {
-                        if(_ == null) { var root = new net.velmevel.proto.GameThingInfo(); ProtoBuf.ProtoReader.NoteObject(root, reader); _ = root; }
+                        if(obj == null) { var root = new net.velmevel.proto.GameThingInfo(); ProtoBuf.ProtoReader.NoteObject(root, reader); obj = root; }
                         string value = reader.ReadString();
                         if(value!=null)
                         {
-                            _.note = value;
+                            obj.note = value;
                         }
-                        _.noteSpecified = true;
+                        obj.noteSpecified = true;
                         continue;
                     }
                 default:
                     {
-                        if(_ == null) { var root = new net.velmevel.proto.GameThingInfo(); ProtoBuf.ProtoReader.NoteObject(root, reader); _ = root; }
+                        if(obj == null) { var root = new net.velmevel.proto.GameThingInfo(); ProtoBuf.ProtoReader.NoteObject(root, reader); obj = root; }
                     // Fields this model does not know are stored on the object, not dropped, so
                     // Write can emit them again.
-                    reader.AppendExtensionData(_);
+                    reader.AppendExtensionData(obj);
                     continue;
                     }
             }
         }
         // A message with no fields at all still yields a new, registered instance, never null.
-        if(_ == null) { var root = new net.velmevel.proto.GameThingInfo(); ProtoBuf.ProtoReader.NoteObject(root, reader); _ = root; }
-        return _;
+        if(obj == null) { var root = new net.velmevel.proto.GameThingInfo(); ProtoBuf.ProtoReader.NoteObject(root, reader); obj = root; }
+        return obj;
     }
 
     /// <summary>
     /// Field 1, the source type, is always written; fields 2 to 7 each go out only when their
     /// Specified flag is set, so a zero value with the flag set is still sent.
     /// </summary>
-    private static void Write(net.velmevel.proto.HeroExpSource _, ProtoBuf.ProtoWriter writer)
+    private static void Write(net.velmevel.proto.HeroExpSource obj, ProtoBuf.ProtoWriter writer)
     {
         // Only the exact type is accepted; a subclass throws instead of losing its extra fields.
-        if (_.GetType() != typeof(net.velmevel.proto.HeroExpSource)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(net.velmevel.proto.HeroExpSource), _.GetType());
+        if (obj.GetType() != typeof(net.velmevel.proto.HeroExpSource)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(net.velmevel.proto.HeroExpSource), obj.GetType());
         {
         
-            net.velmevel.proto.HeroGetExpSourceType value = _.type;
+            net.velmevel.proto.HeroGetExpSourceType value = obj.type;
             ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
             // The four source types map to 0 to 3 on the wire; any other value throws. Keep this
             // table in step with the one in Read and in the standalone enum Write and Read below.
@@ -228,10 +228,10 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel
                 default: ProtoBuf.ProtoWriter.ThrowEnumException(writer, value); break;
             }
         
-            if (_.itemIdSpecified)
+            if (obj.itemIdSpecified)
             {
             
-                string value1 = _.itemId;
+                string value1 = obj.itemId;
                 if (value1 != null)
                 {
                     ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.String, writer);
@@ -241,47 +241,47 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel
         
             // Each optional integer writes only when its flag is set, so a reader can tell a sent
             // 0 from an absent field.
-            if (_.battleIdSpecified)
+            if (obj.battleIdSpecified)
             {
             
-                int value2 = _.battleId;
+                int value2 = obj.battleId;
                 ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer);
                 ProtoBuf.ProtoWriter.WriteInt32(value2, writer);
             }
         
-            if (_.enemyIdSpecified)
+            if (obj.enemyIdSpecified)
             {
             
-                int value3 = _.enemyId;
+                int value3 = obj.enemyId;
                 ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, writer);
                 ProtoBuf.ProtoWriter.WriteInt32(value3, writer);
             }
         
-            if (_.activitySpecified)
+            if (obj.activitySpecified)
             {
             
-                int value4 = _.activity;
+                int value4 = obj.activity;
                 ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, writer);
                 ProtoBuf.ProtoWriter.WriteInt32(value4, writer);
             }
         
-            if (_.expSpecified)
+            if (obj.expSpecified)
             {
             
-                int value5 = _.exp;
+                int value5 = obj.exp;
                 ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Variant, writer);
                 ProtoBuf.ProtoWriter.WriteInt32(value5, writer);
             }
         
-            if (_.itemCountSpecified)
+            if (obj.itemCountSpecified)
             {
             
-                int value6 = _.itemCount;
+                int value6 = obj.itemCount;
                 ProtoBuf.ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.Variant, writer);
                 ProtoBuf.ProtoWriter.WriteInt32(value6, writer);
             }
         
-            ProtoBuf.ProtoWriter.AppendExtensionData(_, writer);
+            ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
         }
     }
 
@@ -289,7 +289,7 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel
     /// Each optional field read also sets its Specified flag, so writing the object again
     /// reproduces the same set of present fields.
     /// </summary>
-    private static net.velmevel.proto.HeroExpSource Read(net.velmevel.proto.HeroExpSource _, ProtoBuf.ProtoReader reader)
+    private static net.velmevel.proto.HeroExpSource Read(net.velmevel.proto.HeroExpSource obj, ProtoBuf.ProtoReader reader)
     {
         // Used when field 1 is absent; then type is not assigned at all and keeps its constructed
         // value.
@@ -302,7 +302,7 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel
             {
                 case 1:
                     {
-                        if(_ == null) { var root = new net.velmevel.proto.HeroExpSource(); ProtoBuf.ProtoReader.NoteObject(root, reader); _ = root; }
+                        if(obj == null) { var root = new net.velmevel.proto.HeroExpSource(); ProtoBuf.ProtoReader.NoteObject(root, reader); obj = root; }
                         int value = reader.ReadInt32();
                         switch (value)
                         {
@@ -314,83 +314,83 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel
                             // fails the whole message.
                             default: reader.ThrowEnumException(typeof(net.velmevel.proto.HeroGetExpSourceType), value); break;
                         }
-                        _.type = val;
+                        obj.type = val;
                         continue;
                     }
                 case 2:
                     {
-                        if(_ == null) { var root = new net.velmevel.proto.HeroExpSource(); ProtoBuf.ProtoReader.NoteObject(root, reader); _ = root; }
+                        if(obj == null) { var root = new net.velmevel.proto.HeroExpSource(); ProtoBuf.ProtoReader.NoteObject(root, reader); obj = root; }
                         string value = reader.ReadString();
                         // itemIdSpecified becomes true even when the read string is null and
                         // itemId is left unchanged.
                         if(value!=null)
                         {
-                            _.itemId = value;
+                            obj.itemId = value;
                         }
-                        _.itemIdSpecified = true;
+                        obj.itemIdSpecified = true;
                         continue;
                     }
                 case 3:
                     {
-                        if(_ == null) { var root = new net.velmevel.proto.HeroExpSource(); ProtoBuf.ProtoReader.NoteObject(root, reader); _ = root; }
+                        if(obj == null) { var root = new net.velmevel.proto.HeroExpSource(); ProtoBuf.ProtoReader.NoteObject(root, reader); obj = root; }
                         int value = reader.ReadInt32();
-                        _.battleId = value;
-                        _.battleIdSpecified = true;
+                        obj.battleId = value;
+                        obj.battleIdSpecified = true;
                         continue;
                     }
                 case 4:
                     {
-                        if(_ == null) { var root = new net.velmevel.proto.HeroExpSource(); ProtoBuf.ProtoReader.NoteObject(root, reader); _ = root; }
+                        if(obj == null) { var root = new net.velmevel.proto.HeroExpSource(); ProtoBuf.ProtoReader.NoteObject(root, reader); obj = root; }
                         int value = reader.ReadInt32();
-                        _.enemyId = value;
-                        _.enemyIdSpecified = true;
+                        obj.enemyId = value;
+                        obj.enemyIdSpecified = true;
                         continue;
                     }
                 case 5:
                     {
-                        if(_ == null) { var root = new net.velmevel.proto.HeroExpSource(); ProtoBuf.ProtoReader.NoteObject(root, reader); _ = root; }
+                        if(obj == null) { var root = new net.velmevel.proto.HeroExpSource(); ProtoBuf.ProtoReader.NoteObject(root, reader); obj = root; }
                         int value = reader.ReadInt32();
-                        _.activity = value;
-                        _.activitySpecified = true;
+                        obj.activity = value;
+                        obj.activitySpecified = true;
                         continue;
                     }
                 case 6:
                     {
-                        if(_ == null) { var root = new net.velmevel.proto.HeroExpSource(); ProtoBuf.ProtoReader.NoteObject(root, reader); _ = root; }
+                        if(obj == null) { var root = new net.velmevel.proto.HeroExpSource(); ProtoBuf.ProtoReader.NoteObject(root, reader); obj = root; }
                         int value = reader.ReadInt32();
-                        _.exp = value;
-                        _.expSpecified = true;
+                        obj.exp = value;
+                        obj.expSpecified = true;
                         continue;
                     }
                 case 7:
                     {
-                        if(_ == null) { var root = new net.velmevel.proto.HeroExpSource(); ProtoBuf.ProtoReader.NoteObject(root, reader); _ = root; }
+                        if(obj == null) { var root = new net.velmevel.proto.HeroExpSource(); ProtoBuf.ProtoReader.NoteObject(root, reader); obj = root; }
                         int value = reader.ReadInt32();
-                        _.itemCount = value;
-                        _.itemCountSpecified = true;
+                        obj.itemCount = value;
+                        obj.itemCountSpecified = true;
                         continue;
                     }
                 default:
                     {
-                        if(_ == null) { var root = new net.velmevel.proto.HeroExpSource(); ProtoBuf.ProtoReader.NoteObject(root, reader); _ = root; }
-                    reader.AppendExtensionData(_);
+                        if(obj == null) { var root = new net.velmevel.proto.HeroExpSource(); ProtoBuf.ProtoReader.NoteObject(root, reader); obj = root; }
+                    reader.AppendExtensionData(obj);
                     continue;
                     }
             }
         }
-        if(_ == null) { var root = new net.velmevel.proto.HeroExpSource(); ProtoBuf.ProtoReader.NoteObject(root, reader); _ = root; }
-        return _;
+        if(obj == null) { var root = new net.velmevel.proto.HeroExpSource(); ProtoBuf.ProtoReader.NoteObject(root, reader); obj = root; }
+        return obj;
     }
 
     /// <summary>
     /// Writes a bare enum as field 1 with no sub-message framing; same number table as the
     /// HeroExpSource writer.
     /// </summary>
-    private static void Write(net.velmevel.proto.HeroGetExpSourceType _, ProtoBuf.ProtoWriter writer)
+    private static void Write(net.velmevel.proto.HeroGetExpSourceType obj, ProtoBuf.ProtoWriter writer)
     {
         {
         
-            net.velmevel.proto.HeroGetExpSourceType value = _;
+            net.velmevel.proto.HeroGetExpSourceType value = obj;
             ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
             switch (value)
             {
@@ -432,66 +432,66 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel
     /// id, level, colorRank and star are always written (id only when not null), so zero values
     /// still appear on the wire; fields 5 to 8 depend on their Specified flags.
     /// </summary>
-    private static void Write(net.velmevel.proto.HeroInfo _, ProtoBuf.ProtoWriter writer)
+    private static void Write(net.velmevel.proto.HeroInfo obj, ProtoBuf.ProtoWriter writer)
     {
         // Only the exact type is accepted; a subclass throws instead of losing its extra fields.
-        if (_.GetType() != typeof(net.velmevel.proto.HeroInfo)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(net.velmevel.proto.HeroInfo), _.GetType());
+        if (obj.GetType() != typeof(net.velmevel.proto.HeroInfo)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(net.velmevel.proto.HeroInfo), obj.GetType());
         {
         
-            string value = _.id;
+            string value = obj.id;
             if (value != null)
             {
                 ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, writer);
                 ProtoBuf.ProtoWriter.WriteString(value,writer);
             }
         
-            int value1 = _.level;
+            int value1 = obj.level;
             ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
             ProtoBuf.ProtoWriter.WriteInt32(value1, writer);
         
-            int value2 = _.colorRank;
+            int value2 = obj.colorRank;
             ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer);
             ProtoBuf.ProtoWriter.WriteInt32(value2, writer);
         
-            int value3 = _.star;
+            int value3 = obj.star;
             ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, writer);
             ProtoBuf.ProtoWriter.WriteInt32(value3, writer);
         
             // Casualty, row, col and mainAbilityLv are written only when flagged, so 0 with the
             // flag set differs from absent.
-            if (_.casualtySpecified)
+            if (obj.casualtySpecified)
             {
             
-                int value4 = _.casualty;
+                int value4 = obj.casualty;
                 ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, writer);
                 ProtoBuf.ProtoWriter.WriteInt32(value4, writer);
             }
         
-            if (_.rowSpecified)
+            if (obj.rowSpecified)
             {
             
-                int value5 = _.row;
+                int value5 = obj.row;
                 ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Variant, writer);
                 ProtoBuf.ProtoWriter.WriteInt32(value5, writer);
             }
         
-            if (_.colSpecified)
+            if (obj.colSpecified)
             {
             
-                int value6 = _.col;
+                int value6 = obj.col;
                 ProtoBuf.ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.Variant, writer);
                 ProtoBuf.ProtoWriter.WriteInt32(value6, writer);
             }
         
-            if (_.mainAbilityLvSpecified)
+            if (obj.mainAbilityLvSpecified)
             {
             
-                int value7 = _.mainAbilityLv;
+                int value7 = obj.mainAbilityLv;
                 ProtoBuf.ProtoWriter.WriteFieldHeader(8, ProtoBuf.WireType.Variant, writer);
                 ProtoBuf.ProtoWriter.WriteInt32(value7, writer);
             }
         
-            ProtoBuf.ProtoWriter.AppendExtensionData(_, writer);
+            ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
         }
     }
 
@@ -499,7 +499,7 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel
     /// Fields 1 to 4 have no flags and take the last value read; fields 5 to 8 also set their
     /// Specified flag.
     /// </summary>
-    private static net.velmevel.proto.HeroInfo Read(net.velmevel.proto.HeroInfo _, ProtoBuf.ProtoReader reader)
+    private static net.velmevel.proto.HeroInfo Read(net.velmevel.proto.HeroInfo obj, ProtoBuf.ProtoReader reader)
     {
         int fieldNumber;
         while ((fieldNumber = reader.ReadFieldHeader()) > 0)
@@ -509,108 +509,108 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel
             {
                 case 1:
                     {
-                        if(_ == null) { var root = new net.velmevel.proto.HeroInfo(); ProtoBuf.ProtoReader.NoteObject(root, reader); _ = root; }
+                        if(obj == null) { var root = new net.velmevel.proto.HeroInfo(); ProtoBuf.ProtoReader.NoteObject(root, reader); obj = root; }
                         string value = reader.ReadString();
                         // A null string read leaves id unchanged instead of clearing it.
                         if(value!=null)
                         {
-                            _.id = value;
+                            obj.id = value;
                         }
                         continue;
                     }
                 case 2:
                     {
-                        if(_ == null) { var root = new net.velmevel.proto.HeroInfo(); ProtoBuf.ProtoReader.NoteObject(root, reader); _ = root; }
+                        if(obj == null) { var root = new net.velmevel.proto.HeroInfo(); ProtoBuf.ProtoReader.NoteObject(root, reader); obj = root; }
                         int value = reader.ReadInt32();
-                        _.level = value;
+                        obj.level = value;
                         continue;
                     }
                 case 3:
                     {
-                        if(_ == null) { var root = new net.velmevel.proto.HeroInfo(); ProtoBuf.ProtoReader.NoteObject(root, reader); _ = root; }
+                        if(obj == null) { var root = new net.velmevel.proto.HeroInfo(); ProtoBuf.ProtoReader.NoteObject(root, reader); obj = root; }
                         int value = reader.ReadInt32();
-                        _.colorRank = value;
+                        obj.colorRank = value;
                         continue;
                     }
                 case 4:
                     {
-                        if(_ == null) { var root = new net.velmevel.proto.HeroInfo(); ProtoBuf.ProtoReader.NoteObject(root, reader); _ = root; }
+                        if(obj == null) { var root = new net.velmevel.proto.HeroInfo(); ProtoBuf.ProtoReader.NoteObject(root, reader); obj = root; }
                         int value = reader.ReadInt32();
-                        _.star = value;
+                        obj.star = value;
                         continue;
                     }
                 case 5:
                     {
-                        if(_ == null) { var root = new net.velmevel.proto.HeroInfo(); ProtoBuf.ProtoReader.NoteObject(root, reader); _ = root; }
+                        if(obj == null) { var root = new net.velmevel.proto.HeroInfo(); ProtoBuf.ProtoReader.NoteObject(root, reader); obj = root; }
                         int value = reader.ReadInt32();
-                        _.casualty = value;
-                        _.casualtySpecified = true;
+                        obj.casualty = value;
+                        obj.casualtySpecified = true;
                         continue;
                     }
                 case 6:
                     {
-                        if(_ == null) { var root = new net.velmevel.proto.HeroInfo(); ProtoBuf.ProtoReader.NoteObject(root, reader); _ = root; }
+                        if(obj == null) { var root = new net.velmevel.proto.HeroInfo(); ProtoBuf.ProtoReader.NoteObject(root, reader); obj = root; }
                         int value = reader.ReadInt32();
-                        _.row = value;
-                        _.rowSpecified = true;
+                        obj.row = value;
+                        obj.rowSpecified = true;
                         continue;
                     }
                 case 7:
                     {
-                        if(_ == null) { var root = new net.velmevel.proto.HeroInfo(); ProtoBuf.ProtoReader.NoteObject(root, reader); _ = root; }
+                        if(obj == null) { var root = new net.velmevel.proto.HeroInfo(); ProtoBuf.ProtoReader.NoteObject(root, reader); obj = root; }
                         int value = reader.ReadInt32();
-                        _.col = value;
-                        _.colSpecified = true;
+                        obj.col = value;
+                        obj.colSpecified = true;
                         continue;
                     }
                 case 8:
                     {
-                        if(_ == null) { var root = new net.velmevel.proto.HeroInfo(); ProtoBuf.ProtoReader.NoteObject(root, reader); _ = root; }
+                        if(obj == null) { var root = new net.velmevel.proto.HeroInfo(); ProtoBuf.ProtoReader.NoteObject(root, reader); obj = root; }
                         int value = reader.ReadInt32();
-                        _.mainAbilityLv = value;
-                        _.mainAbilityLvSpecified = true;
+                        obj.mainAbilityLv = value;
+                        obj.mainAbilityLvSpecified = true;
                         continue;
                     }
                 default:
                     {
-                        if(_ == null) { var root = new net.velmevel.proto.HeroInfo(); ProtoBuf.ProtoReader.NoteObject(root, reader); _ = root; }
-                    reader.AppendExtensionData(_);
+                        if(obj == null) { var root = new net.velmevel.proto.HeroInfo(); ProtoBuf.ProtoReader.NoteObject(root, reader); obj = root; }
+                    reader.AppendExtensionData(obj);
                     continue;
                     }
             }
         }
-        if(_ == null) { var root = new net.velmevel.proto.HeroInfo(); ProtoBuf.ProtoReader.NoteObject(root, reader); _ = root; }
-        return _;
+        if(obj == null) { var root = new net.velmevel.proto.HeroInfo(); ProtoBuf.ProtoReader.NoteObject(root, reader); obj = root; }
+        return obj;
     }
 
     /// <summary>
     /// Slot is always written, even 0; item is omitted when null.
     /// </summary>
-    private static void Write(net.velmevel.proto.HeroIngredient _, ProtoBuf.ProtoWriter writer)
+    private static void Write(net.velmevel.proto.HeroIngredient obj, ProtoBuf.ProtoWriter writer)
     {
         // Only the exact type is accepted; a subclass throws instead of losing its extra fields.
-        if (_.GetType() != typeof(net.velmevel.proto.HeroIngredient)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(net.velmevel.proto.HeroIngredient), _.GetType());
+        if (obj.GetType() != typeof(net.velmevel.proto.HeroIngredient)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(net.velmevel.proto.HeroIngredient), obj.GetType());
         {
         
-            int value = _.slot;
+            int value = obj.slot;
             ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
             ProtoBuf.ProtoWriter.WriteInt32(value, writer);
         
-            string value1 = _.item;
+            string value1 = obj.item;
             if (value1 != null)
             {
                 ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.String, writer);
                 ProtoBuf.ProtoWriter.WriteString(value1,writer);
             }
         
-            ProtoBuf.ProtoWriter.AppendExtensionData(_, writer);
+            ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
         }
     }
 
     /// <summary>
     /// Fields may arrive in any order; a message with none still returns a new instance.
     /// </summary>
-    private static net.velmevel.proto.HeroIngredient Read(net.velmevel.proto.HeroIngredient _, ProtoBuf.ProtoReader reader)
+    private static net.velmevel.proto.HeroIngredient Read(net.velmevel.proto.HeroIngredient obj, ProtoBuf.ProtoReader reader)
     {
         int fieldNumber;
         while ((fieldNumber = reader.ReadFieldHeader()) > 0)
@@ -620,61 +620,61 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel
             {
                 case 1:
                     {
-                        if(_ == null) { var root = new net.velmevel.proto.HeroIngredient(); ProtoBuf.ProtoReader.NoteObject(root, reader); _ = root; }
+                        if(obj == null) { var root = new net.velmevel.proto.HeroIngredient(); ProtoBuf.ProtoReader.NoteObject(root, reader); obj = root; }
                         int value = reader.ReadInt32();
-                        _.slot = value;
+                        obj.slot = value;
                         continue;
                     }
                 case 2:
                     {
-                        if(_ == null) { var root = new net.velmevel.proto.HeroIngredient(); ProtoBuf.ProtoReader.NoteObject(root, reader); _ = root; }
+                        if(obj == null) { var root = new net.velmevel.proto.HeroIngredient(); ProtoBuf.ProtoReader.NoteObject(root, reader); obj = root; }
                         string value = reader.ReadString();
                         if(value!=null)
                         {
-                            _.item = value;
+                            obj.item = value;
                         }
                         continue;
                     }
                 default:
                     {
-                        if(_ == null) { var root = new net.velmevel.proto.HeroIngredient(); ProtoBuf.ProtoReader.NoteObject(root, reader); _ = root; }
-                    reader.AppendExtensionData(_);
+                        if(obj == null) { var root = new net.velmevel.proto.HeroIngredient(); ProtoBuf.ProtoReader.NoteObject(root, reader); obj = root; }
+                    reader.AppendExtensionData(obj);
                     continue;
                     }
             }
         }
-        if(_ == null) { var root = new net.velmevel.proto.HeroIngredient(); ProtoBuf.ProtoReader.NoteObject(root, reader); _ = root; }
-        return _;
+        if(obj == null) { var root = new net.velmevel.proto.HeroIngredient(); ProtoBuf.ProtoReader.NoteObject(root, reader); obj = root; }
+        return obj;
     }
 
     /// <summary>
     /// Power is always written, even 0; id is omitted when null.
     /// </summary>
-    private static void Write(net.velmevel.proto.HeroPowerInfo _, ProtoBuf.ProtoWriter writer)
+    private static void Write(net.velmevel.proto.HeroPowerInfo obj, ProtoBuf.ProtoWriter writer)
     {
         // Only the exact type is accepted; a subclass throws instead of losing its extra fields.
-        if (_.GetType() != typeof(net.velmevel.proto.HeroPowerInfo)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(net.velmevel.proto.HeroPowerInfo), _.GetType());
+        if (obj.GetType() != typeof(net.velmevel.proto.HeroPowerInfo)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(net.velmevel.proto.HeroPowerInfo), obj.GetType());
         {
         
-            string value = _.id;
+            string value = obj.id;
             if (value != null)
             {
                 ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, writer);
                 ProtoBuf.ProtoWriter.WriteString(value,writer);
             }
         
-            int value1 = _.power;
+            int value1 = obj.power;
             ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
             ProtoBuf.ProtoWriter.WriteInt32(value1, writer);
         
-            ProtoBuf.ProtoWriter.AppendExtensionData(_, writer);
+            ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
         }
     }
 
     /// <summary>
     /// Missing fields leave the constructed values in place; unknown ones are kept for rewriting.
     /// </summary>
-    private static net.velmevel.proto.HeroPowerInfo Read(net.velmevel.proto.HeroPowerInfo _, ProtoBuf.ProtoReader reader)
+    private static net.velmevel.proto.HeroPowerInfo Read(net.velmevel.proto.HeroPowerInfo obj, ProtoBuf.ProtoReader reader)
     {
         int fieldNumber;
         while ((fieldNumber = reader.ReadFieldHeader()) > 0)
@@ -684,71 +684,71 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel
             {
                 case 1:
                     {
-                        if(_ == null) { var root = new net.velmevel.proto.HeroPowerInfo(); ProtoBuf.ProtoReader.NoteObject(root, reader); _ = root; }
+                        if(obj == null) { var root = new net.velmevel.proto.HeroPowerInfo(); ProtoBuf.ProtoReader.NoteObject(root, reader); obj = root; }
                         string value = reader.ReadString();
                         if(value!=null)
                         {
-                            _.id = value;
+                            obj.id = value;
                         }
                         continue;
                     }
                 case 2:
                     {
-                        if(_ == null) { var root = new net.velmevel.proto.HeroPowerInfo(); ProtoBuf.ProtoReader.NoteObject(root, reader); _ = root; }
+                        if(obj == null) { var root = new net.velmevel.proto.HeroPowerInfo(); ProtoBuf.ProtoReader.NoteObject(root, reader); obj = root; }
                         int value = reader.ReadInt32();
-                        _.power = value;
+                        obj.power = value;
                         continue;
                     }
                 default:
                     {
-                        if(_ == null) { var root = new net.velmevel.proto.HeroPowerInfo(); ProtoBuf.ProtoReader.NoteObject(root, reader); _ = root; }
-                    reader.AppendExtensionData(_);
+                        if(obj == null) { var root = new net.velmevel.proto.HeroPowerInfo(); ProtoBuf.ProtoReader.NoteObject(root, reader); obj = root; }
+                    reader.AppendExtensionData(obj);
                     continue;
                     }
             }
         }
-        if(_ == null) { var root = new net.velmevel.proto.HeroPowerInfo(); ProtoBuf.ProtoReader.NoteObject(root, reader); _ = root; }
-        return _;
+        if(obj == null) { var root = new net.velmevel.proto.HeroPowerInfo(); ProtoBuf.ProtoReader.NoteObject(root, reader); obj = root; }
+        return obj;
     }
 
     /// <summary>
     /// Name goes out when not null; fvalue and ivalue only when flagged, so a record can carry
     /// either, both or neither.
     /// </summary>
-    private static void Write(net.velmevel.proto.HeroPropertyTest _, ProtoBuf.ProtoWriter writer)
+    private static void Write(net.velmevel.proto.HeroPropertyTest obj, ProtoBuf.ProtoWriter writer)
     {
         // Only the exact type is accepted; a subclass throws instead of losing its extra fields.
-        if (_.GetType() != typeof(net.velmevel.proto.HeroPropertyTest)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(net.velmevel.proto.HeroPropertyTest), _.GetType());
+        if (obj.GetType() != typeof(net.velmevel.proto.HeroPropertyTest)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(net.velmevel.proto.HeroPropertyTest), obj.GetType());
         {
         
-            string value = _.name;
+            string value = obj.name;
             if (value != null)
             {
                 ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, writer);
                 ProtoBuf.ProtoWriter.WriteString(value,writer);
             }
         
-            if (_.fvalueSpecified)
+            if (obj.fvalueSpecified)
             {
             
-                float value1 = _.fvalue;
+                float value1 = obj.fvalue;
                 // Fixed32 keeps the float's four IEEE bytes exactly, so a reader must use the same
                 // wire type for field 2.
                 ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Fixed32, writer);
                 ProtoBuf.ProtoWriter.WriteSingle(value1, writer);
             }
         
-            if (_.ivalueSpecified)
+            if (obj.ivalueSpecified)
             {
             
-                int value2 = _.ivalue;
+                int value2 = obj.ivalue;
                 ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer);
                 ProtoBuf.ProtoWriter.WriteInt32(value2, writer);
             }
         
             // Unknown fields kept from an earlier read are written last so they survive a round
             // trip.
-            ProtoBuf.ProtoWriter.AppendExtensionData(_, writer);
+            ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
         }
     }
 }
