@@ -12,12 +12,12 @@ public sealed partial class EvnoRia : TypeModel {
 	/// followed by length 0.
 	/// </summary>
 	private static void Write(MsgAllianceRepositionRsp a, global::ProtoBuf.ProtoWriter b) { if (((object)(a as object)) == null || a.GetType() != typeof(MsgAllianceRepositionRsp)) ThrowUnexpectedSubtype(typeof(MsgAllianceRepositionRsp), ((object)(a as object)) == null ? typeof(MsgAllianceRepositionRsp) : a.GetType());
-	string val = ((global::net.velmevel.proto.MsgAllianceRepositionRsp)a).@userId;
+	string val = a.@userId;
 	if (val != null) {
 		global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, b);
 		global::ProtoBuf.ProtoWriter.WriteString(val, b);
 	}
-	global::net.velmevel.proto.AlliancePosition val2 = ((global::net.velmevel.proto.MsgAllianceRepositionRsp)a).@newPosition;
+	global::net.velmevel.proto.AlliancePosition val2 = a.@newPosition;
 	// The field is written even when it holds the default value. The switch turns an undefined
 	// enum value into an exception rather than sending a raw number.
 	global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, b);
@@ -71,7 +71,7 @@ public sealed partial class EvnoRia : TypeModel {
 					}
 					string val = b.ReadString();
 					// A null result leaves the field at its initial "".
-					if (val != null) ((global::net.velmevel.proto.MsgAllianceRepositionRsp)a).@userId = val;
+					if (val != null) a.@userId = val;
 				break;
 				}
 			case 2:
@@ -98,7 +98,7 @@ public sealed partial class EvnoRia : TypeModel {
 							val2 = global::net.velmevel.proto.AlliancePosition.AlliancePosLeader;
 							break;
 					}
-					((global::net.velmevel.proto.MsgAllianceRepositionRsp)a).@newPosition = (global::net.velmevel.proto.AlliancePosition)val2;
+					a.@newPosition = (global::net.velmevel.proto.AlliancePosition)val2;
 				break;
 				}
 			}
@@ -113,7 +113,7 @@ public sealed partial class EvnoRia : TypeModel {
 		return a;
 	}
 	private static void Write(MsgAllianceWithdrawReq a, global::ProtoBuf.ProtoWriter b) { if (((object)(a as object)) == null || a.GetType() != typeof(MsgAllianceWithdrawReq)) ThrowUnexpectedSubtype(typeof(MsgAllianceWithdrawReq), ((object)(a as object)) == null ? typeof(MsgAllianceWithdrawReq) : a.GetType());
-	long val = ((global::net.velmevel.proto.MsgAllianceWithdrawReq)a).@allianceId;
+	long val = a.@allianceId;
 	// A negative id is sign-extended to 64 bits and takes the full 10 varint bytes. An id of 0
 	// still costs two bytes here: the header and a zero.
 	global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, b);
@@ -143,7 +143,7 @@ public sealed partial class EvnoRia : TypeModel {
 					}
 					// When the field appears more than once, the last value read wins.
 					long val = b.ReadInt64();
-					((global::net.velmevel.proto.MsgAllianceWithdrawReq)a).@allianceId = (long)val;
+					a.@allianceId = (long)val;
 				break;
 				}
 			}
@@ -156,7 +156,7 @@ public sealed partial class EvnoRia : TypeModel {
 		return a;
 	}
 	private static void Write(MsgAllianceWithdrawRsp a, global::ProtoBuf.ProtoWriter b) { if (((object)(a as object)) == null || a.GetType() != typeof(MsgAllianceWithdrawRsp)) ThrowUnexpectedSubtype(typeof(MsgAllianceWithdrawRsp), ((object)(a as object)) == null ? typeof(MsgAllianceWithdrawRsp) : a.GetType());
-	long val = ((global::net.velmevel.proto.MsgAllianceWithdrawRsp)a).@allianceId;
+	long val = a.@allianceId;
 	global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, b);
 	global::ProtoBuf.ProtoWriter.WriteInt64((long) val, b);
 	global::ProtoBuf.ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible)a, b);
@@ -183,7 +183,7 @@ public sealed partial class EvnoRia : TypeModel {
 						a = __newMemberInst;
 					}
 					long val = b.ReadInt64();
-					((global::net.velmevel.proto.MsgAllianceWithdrawRsp)a).@allianceId = (long)val;
+					a.@allianceId = (long)val;
 				break;
 				}
 			}
@@ -198,8 +198,8 @@ public sealed partial class EvnoRia : TypeModel {
 	private static void Write(MsgBiLog a, global::ProtoBuf.ProtoWriter b) { if (((object)(a as object)) == null || a.GetType() != typeof(MsgBiLog)) ThrowUnexpectedSubtype(typeof(MsgBiLog), ((object)(a as object)) == null ? typeof(MsgBiLog) : a.GetType());
 	// Each entry is written under tag 1 as a length-prefixed sub-message. StartSubItem and
 	// EndSubItem must stay paired so the length prefix around each entry is filled in.
-	if (((global::net.velmevel.proto.MsgBiLog)a).@logs != null) {
-		foreach (var val in ((global::net.velmevel.proto.MsgBiLog)a).@logs) {
+	if (a.@logs != null) {
+		foreach (var val in a.@logs) {
 			/* BiLog */
 			global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, b);
 			var st1 = global::ProtoBuf.ProtoWriter.StartSubItem((global::net.velmevel.proto.BiLog)val, b);
@@ -234,7 +234,7 @@ public sealed partial class EvnoRia : TypeModel {
 						a = __newMemberInst;
 					}
 					/* tag 1 */
-					var list = ((global::net.velmevel.proto.MsgBiLog)a).@logs;
+					var list = a.@logs;
 					if (list == null) list = new List<global::net.velmevel.proto.BiLog>();
 					// Consecutive entries with the same tag are read in one pass.
 					// TryReadFieldHeader consumes the next header only if it repeats this field.
@@ -264,10 +264,10 @@ public sealed partial class EvnoRia : TypeModel {
 	private static void Write(MsgCampaignRaidReq a, global::ProtoBuf.ProtoWriter b) { if (((object)(a as object)) == null || a.GetType() != typeof(MsgCampaignRaidReq)) ThrowUnexpectedSubtype(typeof(MsgCampaignRaidReq), ((object)(a as object)) == null ? typeof(MsgCampaignRaidReq) : a.GetType());
 	// The count is always written, even when it is 0. A negative count takes 10 bytes, because
 	// int32 varints are sign-extended.
-	int val = ((global::net.velmevel.proto.MsgCampaignRaidReq)a).@raidCount;
+	int val = a.@raidCount;
 	global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, b);
 	global::ProtoBuf.ProtoWriter.WriteInt32((int) val, b);
-	string val2 = ((global::net.velmevel.proto.MsgCampaignRaidReq)a).@raidCampaign;
+	string val2 = a.@raidCampaign;
 	if (val2 != null) {
 		global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, b);
 		global::ProtoBuf.ProtoWriter.WriteString(val2, b);
@@ -296,7 +296,7 @@ public sealed partial class EvnoRia : TypeModel {
 						a = __newMemberInst;
 					}
 					int val = b.ReadInt32();
-					((global::net.velmevel.proto.MsgCampaignRaidReq)a).@raidCount = (int)val;
+					a.@raidCount = (int)val;
 				break;
 				}
 			case 2:
@@ -307,7 +307,7 @@ public sealed partial class EvnoRia : TypeModel {
 						a = __newMemberInst;
 					}
 					string val = b.ReadString();
-					if (val != null) ((global::net.velmevel.proto.MsgCampaignRaidReq)a).@raidCampaign = val;
+					if (val != null) a.@raidCampaign = val;
 				break;
 				}
 			}
@@ -320,8 +320,8 @@ public sealed partial class EvnoRia : TypeModel {
 		return a;
 	}
 	private static void Write(MsgCampaignRaidRsp a, global::ProtoBuf.ProtoWriter b) { if (((object)(a as object)) == null || a.GetType() != typeof(MsgCampaignRaidRsp)) ThrowUnexpectedSubtype(typeof(MsgCampaignRaidRsp), ((object)(a as object)) == null ? typeof(MsgCampaignRaidRsp) : a.GetType());
-	if (((global::net.velmevel.proto.MsgCampaignRaidRsp)a).@rewards != null) {
-		foreach (var val in ((global::net.velmevel.proto.MsgCampaignRaidRsp)a).@rewards) {
+	if (a.@rewards != null) {
+		foreach (var val in a.@rewards) {
 			/* GameThingInfo */
 			global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, b);
 			var st3 = global::ProtoBuf.ProtoWriter.StartSubItem((global::net.velmevel.proto.GameThingInfo)val, b);
@@ -353,7 +353,7 @@ public sealed partial class EvnoRia : TypeModel {
 						a = __newMemberInst;
 					}
 					/* tag 2 */
-					var list = ((global::net.velmevel.proto.MsgCampaignRaidRsp)a).@rewards;
+					var list = a.@rewards;
 					if (list == null) list = new List<global::net.velmevel.proto.GameThingInfo>();
 					// Same pattern as the logs: consecutive tag-2 entries are read together, and
 					// anything else returns to the outer loop.
@@ -377,11 +377,11 @@ public sealed partial class EvnoRia : TypeModel {
 	}
 	private static void Write(MsgCampaignTrigger a, global::ProtoBuf.ProtoWriter b) { if (((object)(a as object)) == null || a.GetType() != typeof(MsgCampaignTrigger)) ThrowUnexpectedSubtype(typeof(MsgCampaignTrigger), ((object)(a as object)) == null ? typeof(MsgCampaignTrigger) : a.GetType());
 	// A null record writes nothing, so the reader keeps its own record unchanged.
-	if (((global::net.velmevel.proto.MsgCampaignTrigger)a).@record != null) {
+	if (a.@record != null) {
 		/* CampaignTriggerRecord */
 		global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, b);
-		var st5 = global::ProtoBuf.ProtoWriter.StartSubItem((global::net.velmevel.proto.CampaignTriggerRecord)((global::net.velmevel.proto.MsgCampaignTrigger)a).@record, b);
-		Write((global::net.velmevel.proto.CampaignTriggerRecord)((global::net.velmevel.proto.MsgCampaignTrigger)a).@record, b);
+		var st5 = global::ProtoBuf.ProtoWriter.StartSubItem((global::net.velmevel.proto.CampaignTriggerRecord)a.@record, b);
+		Write((global::net.velmevel.proto.CampaignTriggerRecord)a.@record, b);
 		global::ProtoBuf.ProtoWriter.EndSubItem(st5, b);
 	}
 	global::ProtoBuf.ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible)a, b);
@@ -408,7 +408,7 @@ public sealed partial class EvnoRia : TypeModel {
 						a = __newMemberInst;
 					}
 					/* tag 1 */
-					var val = ((global::net.velmevel.proto.MsgCampaignTrigger)a).@record;
+					var val = a.@record;
 					var st6 = global::ProtoBuf.ProtoReader.StartSubItem(b);
 					var id1 = Read((global::net.velmevel.proto.CampaignTriggerRecord)val, b);
 					global::ProtoBuf.ProtoReader.EndSubItem(st6, b);
@@ -416,7 +416,7 @@ public sealed partial class EvnoRia : TypeModel {
 					// The record is only assigned once Read has returned a value, so a null result
 					// cannot overwrite what is already there.
 					if (newVal != null) {
-						((global::net.velmevel.proto.MsgCampaignTrigger)a).@record = (global::net.velmevel.proto.CampaignTriggerRecord)(global::net.velmevel.proto.CampaignTriggerRecord)newVal;
+						a.@record = (global::net.velmevel.proto.CampaignTriggerRecord)(global::net.velmevel.proto.CampaignTriggerRecord)newVal;
 					}
 				break;
 				}
@@ -430,7 +430,7 @@ public sealed partial class EvnoRia : TypeModel {
 		return a;
 	}
 	private static void Write(MsgChangeShootingTowerReq a, global::ProtoBuf.ProtoWriter b) { if (((object)(a as object)) == null || a.GetType() != typeof(MsgChangeShootingTowerReq)) ThrowUnexpectedSubtype(typeof(MsgChangeShootingTowerReq), ((object)(a as object)) == null ? typeof(MsgChangeShootingTowerReq) : a.GetType());
-	string val = ((global::net.velmevel.proto.MsgChangeShootingTowerReq)a).@type;
+	string val = a.@type;
 	if (val != null) {
 		global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, b);
 		global::ProtoBuf.ProtoWriter.WriteString(val, b);
@@ -459,7 +459,7 @@ public sealed partial class EvnoRia : TypeModel {
 						a = __newMemberInst;
 					}
 					string val = b.ReadString();
-					if (val != null) ((global::net.velmevel.proto.MsgChangeShootingTowerReq)a).@type = val;
+					if (val != null) a.@type = val;
 				break;
 				}
 			}
@@ -472,7 +472,7 @@ public sealed partial class EvnoRia : TypeModel {
 		return a;
 	}
 	private static void Write(MsgChangeWorldChannelReq a, global::ProtoBuf.ProtoWriter b) { if (((object)(a as object)) == null || a.GetType() != typeof(MsgChangeWorldChannelReq)) ThrowUnexpectedSubtype(typeof(MsgChangeWorldChannelReq), ((object)(a as object)) == null ? typeof(MsgChangeWorldChannelReq) : a.GetType());
-	int val = ((global::net.velmevel.proto.MsgChangeWorldChannelReq)a).@channel;
+	int val = a.@channel;
 	global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, b);
 	// The channel is always sent. A channel of 0 becomes header 0x08 followed by 0x00.
 	global::ProtoBuf.ProtoWriter.WriteInt32((int) val, b);
@@ -500,7 +500,7 @@ public sealed partial class EvnoRia : TypeModel {
 						a = __newMemberInst;
 					}
 					int val = b.ReadInt32();
-					((global::net.velmevel.proto.MsgChangeWorldChannelReq)a).@channel = (int)val;
+					a.@channel = (int)val;
 				break;
 				}
 			}
@@ -513,7 +513,7 @@ public sealed partial class EvnoRia : TypeModel {
 		return a;
 	}
 	private static void Write(MsgChangeWorldChannelRsp a, global::ProtoBuf.ProtoWriter b) { if (((object)(a as object)) == null || a.GetType() != typeof(MsgChangeWorldChannelRsp)) ThrowUnexpectedSubtype(typeof(MsgChangeWorldChannelRsp), ((object)(a as object)) == null ? typeof(MsgChangeWorldChannelRsp) : a.GetType());
-	int val = ((global::net.velmevel.proto.MsgChangeWorldChannelRsp)a).@channel;
+	int val = a.@channel;
 	global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, b);
 	global::ProtoBuf.ProtoWriter.WriteInt32((int) val, b);
 	global::ProtoBuf.ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible)a, b);
@@ -540,7 +540,7 @@ public sealed partial class EvnoRia : TypeModel {
 						a = __newMemberInst;
 					}
 					int val = b.ReadInt32();
-					((global::net.velmevel.proto.MsgChangeWorldChannelRsp)a).@channel = (int)val;
+					a.@channel = (int)val;
 				break;
 				}
 			}
@@ -553,12 +553,12 @@ public sealed partial class EvnoRia : TypeModel {
 		return a;
 	}
 	private static void Write(MsgChestKeyPurchaseReq a, global::ProtoBuf.ProtoWriter b) { if (((object)(a as object)) == null || a.GetType() != typeof(MsgChestKeyPurchaseReq)) ThrowUnexpectedSubtype(typeof(MsgChestKeyPurchaseReq), ((object)(a as object)) == null ? typeof(MsgChestKeyPurchaseReq) : a.GetType());
-	string val = ((global::net.velmevel.proto.MsgChestKeyPurchaseReq)a).@chest;
+	string val = a.@chest;
 	if (val != null) {
 		global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, b);
 		global::ProtoBuf.ProtoWriter.WriteString(val, b);
 	}
-	int val2 = ((global::net.velmevel.proto.MsgChestKeyPurchaseReq)a).@number;
+	int val2 = a.@number;
 	// The key count is sent even when it is 0. A value such as 3 encodes as 0x10 0x03.
 	global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, b);
 	global::ProtoBuf.ProtoWriter.WriteInt32((int) val2, b);
@@ -586,7 +586,7 @@ public sealed partial class EvnoRia : TypeModel {
 						a = __newMemberInst;
 					}
 					string val = b.ReadString();
-					if (val != null) ((global::net.velmevel.proto.MsgChestKeyPurchaseReq)a).@chest = val;
+					if (val != null) a.@chest = val;
 				break;
 				}
 			case 2:
@@ -597,7 +597,7 @@ public sealed partial class EvnoRia : TypeModel {
 						a = __newMemberInst;
 					}
 					int val = b.ReadInt32();
-					((global::net.velmevel.proto.MsgChestKeyPurchaseReq)a).@number = (int)val;
+					a.@number = (int)val;
 				break;
 				}
 			}
@@ -610,11 +610,11 @@ public sealed partial class EvnoRia : TypeModel {
 		return a;
 	}
 	private static void Write(MsgClientError a, global::ProtoBuf.ProtoWriter b) { if (((object)(a as object)) == null || a.GetType() != typeof(MsgClientError)) ThrowUnexpectedSubtype(typeof(MsgClientError), ((object)(a as object)) == null ? typeof(MsgClientError) : a.GetType());
-	float val = ((global::net.velmevel.proto.MsgClientError)a).@timeSinceStart;
+	float val = a.@timeSinceStart;
 	// Exactly 4 bytes follow the header 0x0D.
 	global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Fixed32, b);
 	global::ProtoBuf.ProtoWriter.WriteSingle((float) val, b);
-	global::net.velmevel.proto.ClientErrorType val2 = ((global::net.velmevel.proto.MsgClientError)a).@errorType;
+	global::net.velmevel.proto.ClientErrorType val2 = a.@errorType;
 	global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, b);
 	// All seven defined error types map to their own numbers. Any other value throws, which aborts
 	// the whole error report.
@@ -645,17 +645,17 @@ public sealed partial class EvnoRia : TypeModel {
 			break;
 	}
 	// Null text is left out. Empty text is sent as a zero-length field.
-	string val3 = ((global::net.velmevel.proto.MsgClientError)a).@errorMessage;
+	string val3 = a.@errorMessage;
 	if (val3 != null) {
 		global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.String, b);
 		global::ProtoBuf.ProtoWriter.WriteString(val3, b);
 	}
-	string val4 = ((global::net.velmevel.proto.MsgClientError)a).@stackTrace;
+	string val4 = a.@stackTrace;
 	if (val4 != null) {
 		global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.String, b);
 		global::ProtoBuf.ProtoWriter.WriteString(val4, b);
 	}
-	bool val5 = ((global::net.velmevel.proto.MsgClientError)a).@tooMany;
+	bool val5 = a.@tooMany;
 	global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, b);
 	global::ProtoBuf.ProtoWriter.WriteBoolean((bool) val5, b);
 	// Any unknown fields go after field 5, which keeps the known fields in ascending tag order.

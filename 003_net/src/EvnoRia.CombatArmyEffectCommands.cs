@@ -29,7 +29,7 @@ case 3:if((object)(obj) == null) {obj = new net.velmevel.proto.CombatCommandArmy
 // An unrecognised field number, such as 4 from a newer sender, is copied raw into obj's extension
 // data rather than being dropped.
 default:if((object)(obj) == null) {obj = new net.velmevel.proto.CombatCommandArmySetTarget(); ProtoReader.NoteObject(obj, source);}source.AppendExtensionData(obj);break;
-}}if((object)(obj) == null) {obj = new net.velmevel.proto.CombatCommandArmySetTarget(); ProtoReader.NoteObject(obj, source);}return ((net.velmevel.proto.CombatCommandArmySetTarget)obj);}
+}}if((object)(obj) == null) {obj = new net.velmevel.proto.CombatCommandArmySetTarget(); ProtoReader.NoteObject(obj, source);}return obj;}
 /// <summary>
 /// The exact-type check rejects subclasses, because only this type's fields would be serialized.
 /// position is written as field 1 with the length-delimited wire type inside a sub-item frame, and
@@ -48,17 +48,17 @@ private static net.velmevel.proto.CombatCommandArmySpawn Read(net.velmevel.proto
 // ReadFieldHeader returns 0 at the end of the current message. When this method runs inside a
 // nested sub-item, the limit set by the caller's StartSubItem is what stops the loop.
 int num;while((num = source.ReadFieldHeader()) > 0){switch(num)
-{case 1:if((object)(obj) == null) {obj = new net.velmevel.proto.CombatCommandArmySpawn(); ProtoReader.NoteObject(obj, source);}net.velmevel.proto.MsgVector3 valposition = ((net.velmevel.proto.CombatCommandArmySpawn)obj).position;SubItemToken token = ProtoReader.StartSubItem(source);valposition = Read(valposition, source);ProtoReader.EndSubItem(token, source);net.velmevel.proto.MsgVector3 valposition_1 = valposition;if((object)(valposition_1) != null) {((net.velmevel.proto.CombatCommandArmySpawn)obj).position = valposition_1;}break;
+{case 1:if((object)(obj) == null) {obj = new net.velmevel.proto.CombatCommandArmySpawn(); ProtoReader.NoteObject(obj, source);}net.velmevel.proto.MsgVector3 valposition = obj.position;SubItemToken token = ProtoReader.StartSubItem(source);valposition = Read(valposition, source);ProtoReader.EndSubItem(token, source);net.velmevel.proto.MsgVector3 valposition_1 = valposition;if((object)(valposition_1) != null) {obj.position = valposition_1;}break;
 // Decodes 0, 1 and 2 back to Team.A, B and NEUTRAL, the exact inverse of the Write mapping. Any
 // other value goes to ThrowEnumException instead of being assigned.
-case 2:if((object)(obj) == null) {obj = new net.velmevel.proto.CombatCommandArmySpawn(); ProtoReader.NoteObject(obj, source);}int valteam_1 = source.ReadInt32();if(valteam_1 == 0) valteam = net.velmevel.proto.Team.TEAM_UNKNOWN; else if(valteam_1 == 1) valteam = net.velmevel.proto.Team.TEAM_FRIEND; else if(valteam_1 == 2) valteam = net.velmevel.proto.Team.TEAM_ENEMY; else source.ThrowEnumException(typeof(net.velmevel.proto.Team), valteam_1);((net.velmevel.proto.CombatCommandArmySpawn)obj).team = valteam;((net.velmevel.proto.CombatCommandArmySpawn)obj).teamSpecified = true;break;
+case 2:if((object)(obj) == null) {obj = new net.velmevel.proto.CombatCommandArmySpawn(); ProtoReader.NoteObject(obj, source);}int valteam_1 = source.ReadInt32();if(valteam_1 == 0) valteam = net.velmevel.proto.Team.TEAM_UNKNOWN; else if(valteam_1 == 1) valteam = net.velmevel.proto.Team.TEAM_FRIEND; else if(valteam_1 == 2) valteam = net.velmevel.proto.Team.TEAM_ENEMY; else source.ThrowEnumException(typeof(net.velmevel.proto.Team), valteam_1);obj.team = valteam;obj.teamSpecified = true;break;
 // A boolean is read as a varint, and false still counts as present because logCombatSpecified
 // becomes true.
-case 3:if((object)(obj) == null) {obj = new net.velmevel.proto.CombatCommandArmySpawn(); ProtoReader.NoteObject(obj, source);}bool vallogCombat = source.ReadBoolean();((net.velmevel.proto.CombatCommandArmySpawn)obj).logCombat = vallogCombat;((net.velmevel.proto.CombatCommandArmySpawn)obj).logCombatSpecified = true;break;
+case 3:if((object)(obj) == null) {obj = new net.velmevel.proto.CombatCommandArmySpawn(); ProtoReader.NoteObject(obj, source);}bool vallogCombat = source.ReadBoolean();obj.logCombat = vallogCombat;obj.logCombatSpecified = true;break;
 // Unknown fields are kept here so that the Spawn Write's AppendExtensionData can put them back on
 // the wire.
 default:if((object)(obj) == null) {obj = new net.velmevel.proto.CombatCommandArmySpawn(); ProtoReader.NoteObject(obj, source);}source.AppendExtensionData(obj);break;
-}}if((object)(obj) == null) {obj = new net.velmevel.proto.CombatCommandArmySpawn(); ProtoReader.NoteObject(obj, source);}return ((net.velmevel.proto.CombatCommandArmySpawn)obj);}
+}}if((object)(obj) == null) {obj = new net.velmevel.proto.CombatCommandArmySpawn(); ProtoReader.NoteObject(obj, source);}return obj;}
 /// <summary>
 /// activate is written only when activateSpecified is true, so an unset Stun writes nothing beyond
 /// its extension data. With the flag set, false is still written as field 1 with varint 0.
@@ -71,10 +71,10 @@ private static void Write(net.velmevel.proto.CombatCommandArmyStun obj, ProtoWri
 /// </summary>
 private static net.velmevel.proto.CombatCommandArmyStun Read(net.velmevel.proto.CombatCommandArmyStun obj, ProtoReader source)
 {int num;while((num = source.ReadFieldHeader()) > 0){switch(num)
-{case 1:if((object)(obj) == null) {obj = new net.velmevel.proto.CombatCommandArmyStun(); ProtoReader.NoteObject(obj, source);}bool valactivate = source.ReadBoolean();((net.velmevel.proto.CombatCommandArmyStun)obj).activate = valactivate;((net.velmevel.proto.CombatCommandArmyStun)obj).activateSpecified = true;break;
+{case 1:if((object)(obj) == null) {obj = new net.velmevel.proto.CombatCommandArmyStun(); ProtoReader.NoteObject(obj, source);}bool valactivate = source.ReadBoolean();obj.activate = valactivate;obj.activateSpecified = true;break;
 // Anything other than field 1 ends up here and is preserved for re-emission.
 default:if((object)(obj) == null) {obj = new net.velmevel.proto.CombatCommandArmyStun(); ProtoReader.NoteObject(obj, source);}source.AppendExtensionData(obj);break;
-}}if((object)(obj) == null) {obj = new net.velmevel.proto.CombatCommandArmyStun(); ProtoReader.NoteObject(obj, source);}return ((net.velmevel.proto.CombatCommandArmyStun)obj);}
+}}if((object)(obj) == null) {obj = new net.velmevel.proto.CombatCommandArmyStun(); ProtoReader.NoteObject(obj, source);}return obj;}
 /// <summary>
 /// A string field needs both its Specified flag and a non-null value; if the flag is set but the
 /// value is null, nothing is written, and a reader will see the field as absent. For example,
@@ -100,7 +100,7 @@ case 3:if((object)(obj) == null) {obj = new net.velmevel.proto.CombatCommandArmy
 case 4:if((object)(obj) == null) {obj = new net.velmevel.proto.CombatCommandArmyTakeBuff(); ProtoReader.NoteObject(obj, source);}string valbehaviorName_1 = source.ReadString();if((object)(valbehaviorName_1) != null) {obj.behaviorName = valbehaviorName_1;}obj.behaviorNameSpecified = true;break;
 // Field numbers above 4 are stored as extension data instead of raising an error.
 default:if((object)(obj) == null) {obj = new net.velmevel.proto.CombatCommandArmyTakeBuff(); ProtoReader.NoteObject(obj, source);}source.AppendExtensionData(obj);break;
-}}if((object)(obj) == null) {obj = new net.velmevel.proto.CombatCommandArmyTakeBuff(); ProtoReader.NoteObject(obj, source);}return ((net.velmevel.proto.CombatCommandArmyTakeBuff)obj);}
+}}if((object)(obj) == null) {obj = new net.velmevel.proto.CombatCommandArmyTakeBuff(); ProtoReader.NoteObject(obj, source);}return obj;}
 /// <summary>
 /// Writes fields 1 to 10 in ascending order. The two MsgVector3 fields have no Specified flag, so a
 /// null value is the only way to leave them out. FlankBonus None, Front and Back are written as 0,
@@ -117,49 +117,49 @@ private static net.velmevel.proto.CombatCommandArmyTakeDamage Read(net.velmevel.
 {net.velmevel.proto.FlankBonus valflankBonus = default(net.velmevel.proto.FlankBonus);
 // Fields may arrive in any order, because each case sets its own member independently.
 int num;while((num = source.ReadFieldHeader()) > 0){switch(num)
-{case 1:if((object)(obj) == null) {obj = new net.velmevel.proto.CombatCommandArmyTakeDamage(); ProtoReader.NoteObject(obj, source);}int valattackerId_1 = source.ReadInt32();((net.velmevel.proto.CombatCommandArmyTakeDamage)obj).attackerId = valattackerId_1;((net.velmevel.proto.CombatCommandArmyTakeDamage)obj).attackerIdSpecified = true;break;
+{case 1:if((object)(obj) == null) {obj = new net.velmevel.proto.CombatCommandArmyTakeDamage(); ProtoReader.NoteObject(obj, source);}int valattackerId_1 = source.ReadInt32();obj.attackerId = valattackerId_1;obj.attackerIdSpecified = true;break;
 // As with the other string fields, a null result keeps the prior value but still marks abilityName
 // as present.
-case 2:if((object)(obj) == null) {obj = new net.velmevel.proto.CombatCommandArmyTakeDamage(); ProtoReader.NoteObject(obj, source);}string valabilityName_1 = source.ReadString();if((object)(valabilityName_1) != null) {((net.velmevel.proto.CombatCommandArmyTakeDamage)obj).abilityName = valabilityName_1;}((net.velmevel.proto.CombatCommandArmyTakeDamage)obj).abilityNameSpecified = true;break;
+case 2:if((object)(obj) == null) {obj = new net.velmevel.proto.CombatCommandArmyTakeDamage(); ProtoReader.NoteObject(obj, source);}string valabilityName_1 = source.ReadString();if((object)(valabilityName_1) != null) {obj.abilityName = valabilityName_1;}obj.abilityNameSpecified = true;break;
 // payloadName follows the same rule: it is assigned only when non-null and flagged as present
 // regardless.
-case 3:if((object)(obj) == null) {obj = new net.velmevel.proto.CombatCommandArmyTakeDamage(); ProtoReader.NoteObject(obj, source);}string valpayloadName_1 = source.ReadString();if((object)(valpayloadName_1) != null) {((net.velmevel.proto.CombatCommandArmyTakeDamage)obj).payloadName = valpayloadName_1;}((net.velmevel.proto.CombatCommandArmyTakeDamage)obj).payloadNameSpecified = true;break;
+case 3:if((object)(obj) == null) {obj = new net.velmevel.proto.CombatCommandArmyTakeDamage(); ProtoReader.NoteObject(obj, source);}string valpayloadName_1 = source.ReadString();if((object)(valpayloadName_1) != null) {obj.payloadName = valpayloadName_1;}obj.payloadNameSpecified = true;break;
 // behaviorName is field 4 here, as it is in TakeBuff.
-case 4:if((object)(obj) == null) {obj = new net.velmevel.proto.CombatCommandArmyTakeDamage(); ProtoReader.NoteObject(obj, source);}string valbehaviorName_1 = source.ReadString();if((object)(valbehaviorName_1) != null) {((net.velmevel.proto.CombatCommandArmyTakeDamage)obj).behaviorName = valbehaviorName_1;}((net.velmevel.proto.CombatCommandArmyTakeDamage)obj).behaviorNameSpecified = true;break;
+case 4:if((object)(obj) == null) {obj = new net.velmevel.proto.CombatCommandArmyTakeDamage(); ProtoReader.NoteObject(obj, source);}string valbehaviorName_1 = source.ReadString();if((object)(valbehaviorName_1) != null) {obj.behaviorName = valbehaviorName_1;}obj.behaviorNameSpecified = true;break;
 // The current attackDirection is passed into the MsgVector3 Read, so a repeated field 5 merges
 // into the same instance instead of replacing it. The result is assigned back only when it is
 // non-null.
-case 5:if((object)(obj) == null) {obj = new net.velmevel.proto.CombatCommandArmyTakeDamage(); ProtoReader.NoteObject(obj, source);}net.velmevel.proto.MsgVector3 valattackDirection = ((net.velmevel.proto.CombatCommandArmyTakeDamage)obj).attackDirection;SubItemToken token = ProtoReader.StartSubItem(source);valattackDirection = Read(valattackDirection, source);ProtoReader.EndSubItem(token, source);net.velmevel.proto.MsgVector3 valattackDirection_1 = valattackDirection;if((object)(valattackDirection_1) != null) {((net.velmevel.proto.CombatCommandArmyTakeDamage)obj).attackDirection = valattackDirection_1;}break;
+case 5:if((object)(obj) == null) {obj = new net.velmevel.proto.CombatCommandArmyTakeDamage(); ProtoReader.NoteObject(obj, source);}net.velmevel.proto.MsgVector3 valattackDirection = obj.attackDirection;SubItemToken token = ProtoReader.StartSubItem(source);valattackDirection = Read(valattackDirection, source);ProtoReader.EndSubItem(token, source);net.velmevel.proto.MsgVector3 valattackDirection_1 = valattackDirection;if((object)(valattackDirection_1) != null) {obj.attackDirection = valattackDirection_1;}break;
 // token_1 is a separate name because token is already declared in the switch's shared scope by
 // case 5. The logic is otherwise the same as case 5, applied to attackLocation.
-case 6:if((object)(obj) == null) {obj = new net.velmevel.proto.CombatCommandArmyTakeDamage(); ProtoReader.NoteObject(obj, source);}net.velmevel.proto.MsgVector3 valattackLocation = ((net.velmevel.proto.CombatCommandArmyTakeDamage)obj).attackLocation;SubItemToken token_1 = ProtoReader.StartSubItem(source);valattackLocation = Read(valattackLocation, source);ProtoReader.EndSubItem(token_1, source);net.velmevel.proto.MsgVector3 valattackLocation_1 = valattackLocation;if((object)(valattackLocation_1) != null) {((net.velmevel.proto.CombatCommandArmyTakeDamage)obj).attackLocation = valattackLocation_1;}break;
+case 6:if((object)(obj) == null) {obj = new net.velmevel.proto.CombatCommandArmyTakeDamage(); ProtoReader.NoteObject(obj, source);}net.velmevel.proto.MsgVector3 valattackLocation = obj.attackLocation;SubItemToken token_1 = ProtoReader.StartSubItem(source);valattackLocation = Read(valattackLocation, source);ProtoReader.EndSubItem(token_1, source);net.velmevel.proto.MsgVector3 valattackLocation_1 = valattackLocation;if((object)(valattackLocation_1) != null) {obj.attackLocation = valattackLocation_1;}break;
 // critIfAllowed is decoded as a varint boolean and marked as present.
-case 7:if((object)(obj) == null) {obj = new net.velmevel.proto.CombatCommandArmyTakeDamage(); ProtoReader.NoteObject(obj, source);}bool valcritIfAllowed = source.ReadBoolean();((net.velmevel.proto.CombatCommandArmyTakeDamage)obj).critIfAllowed = valcritIfAllowed;((net.velmevel.proto.CombatCommandArmyTakeDamage)obj).critIfAllowedSpecified = true;break;
+case 7:if((object)(obj) == null) {obj = new net.velmevel.proto.CombatCommandArmyTakeDamage(); ProtoReader.NoteObject(obj, source);}bool valcritIfAllowed = source.ReadBoolean();obj.critIfAllowed = valcritIfAllowed;obj.critIfAllowedSpecified = true;break;
 // Inverts the Write mapping: 0 becomes None, 1 Front and 2 Back. A value such as 3 goes to
 // ThrowEnumException instead of being stored.
-case 8:if((object)(obj) == null) {obj = new net.velmevel.proto.CombatCommandArmyTakeDamage(); ProtoReader.NoteObject(obj, source);}int valflankBonus_1 = source.ReadInt32();if(valflankBonus_1 == 0) valflankBonus = net.velmevel.proto.FlankBonus.FLANK_BONUS_NONE; else if(valflankBonus_1 == 1) valflankBonus = net.velmevel.proto.FlankBonus.FLANK_BONUS_FLANK; else if(valflankBonus_1 == 2) valflankBonus = net.velmevel.proto.FlankBonus.FLANK_BONUS_PREEMPTIVE_STRIKE; else source.ThrowEnumException(typeof(net.velmevel.proto.FlankBonus), valflankBonus_1);((net.velmevel.proto.CombatCommandArmyTakeDamage)obj).flankBonus = valflankBonus;((net.velmevel.proto.CombatCommandArmyTakeDamage)obj).flankBonusSpecified = true;break;
+case 8:if((object)(obj) == null) {obj = new net.velmevel.proto.CombatCommandArmyTakeDamage(); ProtoReader.NoteObject(obj, source);}int valflankBonus_1 = source.ReadInt32();if(valflankBonus_1 == 0) valflankBonus = net.velmevel.proto.FlankBonus.FLANK_BONUS_NONE; else if(valflankBonus_1 == 1) valflankBonus = net.velmevel.proto.FlankBonus.FLANK_BONUS_FLANK; else if(valflankBonus_1 == 2) valflankBonus = net.velmevel.proto.FlankBonus.FLANK_BONUS_PREEMPTIVE_STRIKE; else source.ThrowEnumException(typeof(net.velmevel.proto.FlankBonus), valflankBonus_1);obj.flankBonus = valflankBonus;obj.flankBonusSpecified = true;break;
 // isProc, like the other booleans, counts as present even when its value is false.
-case 9:if((object)(obj) == null) {obj = new net.velmevel.proto.CombatCommandArmyTakeDamage(); ProtoReader.NoteObject(obj, source);}bool valisProc = source.ReadBoolean();((net.velmevel.proto.CombatCommandArmyTakeDamage)obj).isProc = valisProc;((net.velmevel.proto.CombatCommandArmyTakeDamage)obj).isProcSpecified = true;break;
+case 9:if((object)(obj) == null) {obj = new net.velmevel.proto.CombatCommandArmyTakeDamage(); ProtoReader.NoteObject(obj, source);}bool valisProc = source.ReadBoolean();obj.isProc = valisProc;obj.isProcSpecified = true;break;
 // abilityLevel is read as a plain Int32 varint, with no range check.
-case 10:if((object)(obj) == null) {obj = new net.velmevel.proto.CombatCommandArmyTakeDamage(); ProtoReader.NoteObject(obj, source);}int valabilityLevel_1 = source.ReadInt32();((net.velmevel.proto.CombatCommandArmyTakeDamage)obj).abilityLevel = valabilityLevel_1;((net.velmevel.proto.CombatCommandArmyTakeDamage)obj).abilityLevelSpecified = true;break;
+case 10:if((object)(obj) == null) {obj = new net.velmevel.proto.CombatCommandArmyTakeDamage(); ProtoReader.NoteObject(obj, source);}int valabilityLevel_1 = source.ReadInt32();obj.abilityLevel = valabilityLevel_1;obj.abilityLevelSpecified = true;break;
 // Field numbers above 10 are kept in extension data so that the TakeDamage Write re-emits them.
 default:if((object)(obj) == null) {obj = new net.velmevel.proto.CombatCommandArmyTakeDamage(); ProtoReader.NoteObject(obj, source);}source.AppendExtensionData(obj);break;
-}}if((object)(obj) == null) {obj = new net.velmevel.proto.CombatCommandArmyTakeDamage(); ProtoReader.NoteObject(obj, source);}return ((net.velmevel.proto.CombatCommandArmyTakeDamage)obj);}
+}}if((object)(obj) == null) {obj = new net.velmevel.proto.CombatCommandArmyTakeDamage(); ProtoReader.NoteObject(obj, source);}return obj;}
 /// <summary>
 /// life is written under field number 2, and field 1 is never written here. If a field 1 is
 /// received, Read stores it as extension data and this Write re-emits it unchanged.
 /// </summary>
 private static void Write(net.velmevel.proto.CombatCommandArmyTakeLifeSteal obj, ProtoWriter dest)
-{if(obj.GetType() != typeof(net.velmevel.proto.CombatCommandArmyTakeLifeSteal)) TypeModel.ThrowUnexpectedSubtype(typeof(net.velmevel.proto.CombatCommandArmyTakeLifeSteal), obj.GetType());if(obj.lifeSpecified){int vallife = ((net.velmevel.proto.CombatCommandArmyTakeLifeSteal)obj).life;ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);ProtoWriter.WriteInt32(vallife, dest);}ProtoWriter.AppendExtensionData(obj, dest);}
+{if(obj.GetType() != typeof(net.velmevel.proto.CombatCommandArmyTakeLifeSteal)) TypeModel.ThrowUnexpectedSubtype(typeof(net.velmevel.proto.CombatCommandArmyTakeLifeSteal), obj.GetType());if(obj.lifeSpecified){int vallife = obj.life;ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);ProtoWriter.WriteInt32(vallife, dest);}ProtoWriter.AppendExtensionData(obj, dest);}
 /// <summary>
 /// Only field 2 is mapped to a member; every other field number goes to the default branch.
 /// </summary>
 private static net.velmevel.proto.CombatCommandArmyTakeLifeSteal Read(net.velmevel.proto.CombatCommandArmyTakeLifeSteal obj, ProtoReader source)
 {int num;while((num = source.ReadFieldHeader()) > 0){switch(num)
-{case 2:if((object)(obj) == null) {obj = new net.velmevel.proto.CombatCommandArmyTakeLifeSteal(); ProtoReader.NoteObject(obj, source);}int vallife = source.ReadInt32();((net.velmevel.proto.CombatCommandArmyTakeLifeSteal)obj).life = vallife;((net.velmevel.proto.CombatCommandArmyTakeLifeSteal)obj).lifeSpecified = true;break;
+{case 2:if((object)(obj) == null) {obj = new net.velmevel.proto.CombatCommandArmyTakeLifeSteal(); ProtoReader.NoteObject(obj, source);}int vallife = source.ReadInt32();obj.life = vallife;obj.lifeSpecified = true;break;
 // A field 1 in the input ends up here, alongside any other unknown field.
 default:if((object)(obj) == null) {obj = new net.velmevel.proto.CombatCommandArmyTakeLifeSteal(); ProtoReader.NoteObject(obj, source);}source.AppendExtensionData(obj);break;
-}}if((object)(obj) == null) {obj = new net.velmevel.proto.CombatCommandArmyTakeLifeSteal(); ProtoReader.NoteObject(obj, source);}return ((net.velmevel.proto.CombatCommandArmyTakeLifeSteal)obj);}
+}}if((object)(obj) == null) {obj = new net.velmevel.proto.CombatCommandArmyTakeLifeSteal(); ProtoReader.NoteObject(obj, source);}return obj;}
 /// <summary>
 /// The location is written only when it is non-null, framed as a length-delimited sub-item under
 /// field 1.
@@ -172,10 +172,10 @@ private static void Write(net.velmevel.proto.CombatCommandArmyTeleportPoint obj,
 /// </summary>
 private static net.velmevel.proto.CombatCommandArmyTeleportPoint Read(net.velmevel.proto.CombatCommandArmyTeleportPoint obj, ProtoReader source)
 {int num;while((num = source.ReadFieldHeader()) > 0){switch(num)
-{case 1:if((object)(obj) == null) {obj = new net.velmevel.proto.CombatCommandArmyTeleportPoint(); ProtoReader.NoteObject(obj, source);}net.velmevel.proto.MsgVector3 vallocation = ((net.velmevel.proto.CombatCommandArmyTeleportPoint)obj).location;SubItemToken token = ProtoReader.StartSubItem(source);vallocation = Read(vallocation, source);ProtoReader.EndSubItem(token, source);net.velmevel.proto.MsgVector3 vallocation_1 = vallocation;if((object)(vallocation_1) != null) {((net.velmevel.proto.CombatCommandArmyTeleportPoint)obj).location = vallocation_1;}break;
+{case 1:if((object)(obj) == null) {obj = new net.velmevel.proto.CombatCommandArmyTeleportPoint(); ProtoReader.NoteObject(obj, source);}net.velmevel.proto.MsgVector3 vallocation = obj.location;SubItemToken token = ProtoReader.StartSubItem(source);vallocation = Read(vallocation, source);ProtoReader.EndSubItem(token, source);net.velmevel.proto.MsgVector3 vallocation_1 = vallocation;if((object)(vallocation_1) != null) {obj.location = vallocation_1;}break;
 // Unknown fields are appended raw to the object's extension data.
 default:if((object)(obj) == null) {obj = new net.velmevel.proto.CombatCommandArmyTeleportPoint(); ProtoReader.NoteObject(obj, source);}source.AppendExtensionData(obj);break;
-}}if((object)(obj) == null) {obj = new net.velmevel.proto.CombatCommandArmyTeleportPoint(); ProtoReader.NoteObject(obj, source);}return ((net.velmevel.proto.CombatCommandArmyTeleportPoint)obj);}
+}}if((object)(obj) == null) {obj = new net.velmevel.proto.CombatCommandArmyTeleportPoint(); ProtoReader.NoteObject(obj, source);}return obj;}
 /// <summary>
 /// Victory has no fields of its own, so after the exact-type check only its extension data is
 /// written, which may be zero bytes.
@@ -189,6 +189,6 @@ private static void Write(net.velmevel.proto.CombatCommandArmyVictory obj, Proto
 private static net.velmevel.proto.CombatCommandArmyVictory Read(net.velmevel.proto.CombatCommandArmyVictory obj, ProtoReader source)
 {int num;while((num = source.ReadFieldHeader()) > 0){switch(num)
 {default:if((object)(obj) == null) {obj = new net.velmevel.proto.CombatCommandArmyVictory(); ProtoReader.NoteObject(obj, source);}source.AppendExtensionData(obj);break;
-}}if((object)(obj) == null) {obj = new net.velmevel.proto.CombatCommandArmyVictory(); ProtoReader.NoteObject(obj, source);}return ((net.velmevel.proto.CombatCommandArmyVictory)obj);}
+}}if((object)(obj) == null) {obj = new net.velmevel.proto.CombatCommandArmyVictory(); ProtoReader.NoteObject(obj, source);}return obj;}
 }
 

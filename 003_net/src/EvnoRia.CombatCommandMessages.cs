@@ -117,7 +117,7 @@ public sealed partial class EvnoRia : global::ProtoBuf.Meta.TypeModel {
   {
     // Rejects subclasses: the layout written here covers only this exact type, so a derived
     // instance throws rather than being written with just the base members.
-    if(((global::net.velmevel.proto.MsgCombatBattleListReq)obj).GetType() != typeof(global::net.velmevel.proto.MsgCombatBattleListReq)){global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::net.velmevel.proto.MsgCombatBattleListReq), ((global::net.velmevel.proto.MsgCombatBattleListReq)obj).GetType());
+    if(obj.GetType() != typeof(global::net.velmevel.proto.MsgCombatBattleListReq)){global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::net.velmevel.proto.MsgCombatBattleListReq), obj.GetType());
 }
     global::ProtoBuf.ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible)obj, dest);
 }
@@ -145,7 +145,7 @@ public sealed partial class EvnoRia : global::ProtoBuf.Meta.TypeModel {
   /// </summary>
   private static void Write(net.velmevel.proto.MsgCombatBattleListRsp obj, global::ProtoBuf.ProtoWriter dest)
   {
-    if(((global::net.velmevel.proto.MsgCombatBattleListRsp)obj).GetType() != typeof(global::net.velmevel.proto.MsgCombatBattleListRsp)){global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::net.velmevel.proto.MsgCombatBattleListRsp), ((global::net.velmevel.proto.MsgCombatBattleListRsp)obj).GetType());
+    if(obj.GetType() != typeof(global::net.velmevel.proto.MsgCombatBattleListRsp)){global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::net.velmevel.proto.MsgCombatBattleListRsp), obj.GetType());
 }
     // A null list writes nothing, the same as an empty one, so a reader cannot tell the two apart.
     if(obj.attackHistory != null)
@@ -231,7 +231,7 @@ public sealed partial class EvnoRia : global::ProtoBuf.Meta.TypeModel {
   /// </summary>
   private static void Write(net.velmevel.proto.MsgCombatCommand obj, global::ProtoBuf.ProtoWriter dest)
   {
-    if(((global::net.velmevel.proto.MsgCombatCommand)obj).GetType() != typeof(global::net.velmevel.proto.MsgCombatCommand)){global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::net.velmevel.proto.MsgCombatCommand), ((global::net.velmevel.proto.MsgCombatCommand)obj).GetType());
+    if(obj.GetType() != typeof(global::net.velmevel.proto.MsgCombatCommand)){global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::net.velmevel.proto.MsgCombatCommand), obj.GetType());
 }
     if(obj.header != null)
     {
@@ -295,7 +295,7 @@ public sealed partial class EvnoRia : global::ProtoBuf.Meta.TypeModel {
   /// </summary>
   private static void Write(net.velmevel.proto.MsgCombatCommandSet obj, global::ProtoBuf.ProtoWriter dest)
   {
-    if(((global::net.velmevel.proto.MsgCombatCommandSet)obj).GetType() != typeof(global::net.velmevel.proto.MsgCombatCommandSet)){global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::net.velmevel.proto.MsgCombatCommandSet), ((global::net.velmevel.proto.MsgCombatCommandSet)obj).GetType());
+    if(obj.GetType() != typeof(global::net.velmevel.proto.MsgCombatCommandSet)){global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::net.velmevel.proto.MsgCombatCommandSet), obj.GetType());
 }
     if(obj.header != null)
     {
@@ -365,7 +365,7 @@ public sealed partial class EvnoRia : global::ProtoBuf.Meta.TypeModel {
   /// </summary>
   private static void Write(net.velmevel.proto.MsgCombatCommandSetHeader obj, global::ProtoBuf.ProtoWriter dest)
   {
-    if(((global::net.velmevel.proto.MsgCombatCommandSetHeader)obj).GetType() != typeof(global::net.velmevel.proto.MsgCombatCommandSetHeader)){global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::net.velmevel.proto.MsgCombatCommandSetHeader), ((global::net.velmevel.proto.MsgCombatCommandSetHeader)obj).GetType());
+    if(obj.GetType() != typeof(global::net.velmevel.proto.MsgCombatCommandSetHeader)){global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::net.velmevel.proto.MsgCombatCommandSetHeader), obj.GetType());
 }
     if(obj.battleIdSpecified)
     {
@@ -556,7 +556,7 @@ public sealed partial class EvnoRia : global::ProtoBuf.Meta.TypeModel {
   /// </summary>
   private static void Write(net.velmevel.proto.MsgCombatEndReq obj, global::ProtoBuf.ProtoWriter dest)
   {
-    if(((global::net.velmevel.proto.MsgCombatEndReq)obj).GetType() != typeof(global::net.velmevel.proto.MsgCombatEndReq)){global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::net.velmevel.proto.MsgCombatEndReq), ((global::net.velmevel.proto.MsgCombatEndReq)obj).GetType());
+    if(obj.GetType() != typeof(global::net.velmevel.proto.MsgCombatEndReq)){global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::net.velmevel.proto.MsgCombatEndReq), obj.GetType());
 }
     global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
     // Always written, so a battleId of 0 still costs two bytes: tag 8, then 0.
