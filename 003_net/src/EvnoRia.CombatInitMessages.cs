@@ -41,14 +41,14 @@ public sealed partial class EvnoRia : TypeModel {
         // non-null. A flag set over a null string writes nothing, so after a round trip that flag
         // reads back false.
         if (message.@campaignNameSpecified) {
-            string campaignName = (string)message.@campaignName;
+            string campaignName = message.@campaignName;
             if (campaignName != null) {
                 ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, writer); ProtoBuf.ProtoWriter.WriteString(campaignName, writer);
             }
         }
         // The encounter name follows the same flag-and-null rule, under field 3.
         if (message.@encounterNameSpecified) {
-            string encounterName = (string)message.@encounterName;
+            string encounterName = message.@encounterName;
             if (encounterName != null) {
                 ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.String, writer); ProtoBuf.ProtoWriter.WriteString(encounterName, writer);
             }
@@ -91,7 +91,7 @@ public sealed partial class EvnoRia : TypeModel {
         }
         // The revenge id string is gated by both its flag and null, under field 103.
         if (message.@revengeIdSpecified) {
-            string revengeId = (string)message.@revengeId;
+            string revengeId = message.@revengeId;
             if (revengeId != null) {
                 ProtoBuf.ProtoWriter.WriteFieldHeader(103, global::ProtoBuf.WireType.String, writer); ProtoBuf.ProtoWriter.WriteString(revengeId, writer);
             }
@@ -104,7 +104,7 @@ public sealed partial class EvnoRia : TypeModel {
         }
         // The dungeon id goes under field 200, whose tag (200<<3)|2 = 1602 is written C2 0C.
         if (message.@dungeonIdSpecified) {
-            string dungeonId = (string)message.@dungeonId;
+            string dungeonId = message.@dungeonId;
             if (dungeonId != null) {
                 ProtoBuf.ProtoWriter.WriteFieldHeader(200, global::ProtoBuf.WireType.String, writer); ProtoBuf.ProtoWriter.WriteString(dungeonId, writer);
             }
@@ -112,7 +112,7 @@ public sealed partial class EvnoRia : TypeModel {
         // Field 300 as a length-delimited string has tag 2402, written E2 12, followed by the byte
         // length and the UTF-8 text.
         if (message.@tournamentIdSpecified) {
-            string tournamentId = (string)message.@tournamentId;
+            string tournamentId = message.@tournamentId;
             if (tournamentId != null) {
                 ProtoBuf.ProtoWriter.WriteFieldHeader(300, global::ProtoBuf.WireType.String, writer); ProtoBuf.ProtoWriter.WriteString(tournamentId, writer);
             }
@@ -284,13 +284,13 @@ public sealed partial class EvnoRia : TypeModel {
             default: ProtoBuf.ProtoWriter.ThrowEnumException(writer, mode); break;
         }
         if (message.@campaignNameSpecified) {
-            string campaignName = (string)message.@campaignName;
+            string campaignName = message.@campaignName;
             if (campaignName != null) {
                 ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.String, writer); ProtoBuf.ProtoWriter.WriteString(campaignName, writer);
             }
         }
         if (message.@encounterNameSpecified) {
-            string encounterName = (string)message.@encounterName;
+            string encounterName = message.@encounterName;
             if (encounterName != null) {
                 ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.String, writer); ProtoBuf.ProtoWriter.WriteString(encounterName, writer);
             }
@@ -311,7 +311,7 @@ public sealed partial class EvnoRia : TypeModel {
         // The reply carries the opponent as a string id at field 6, where the request used an int
         // index at field 100.
         if (message.@opponentUserIdSpecified) {
-            string opponentUserId = (string)message.@opponentUserId;
+            string opponentUserId = message.@opponentUserId;
             if (opponentUserId != null) {
                 ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.String, writer); ProtoBuf.ProtoWriter.WriteString(opponentUserId, writer);
             }
@@ -338,7 +338,7 @@ public sealed partial class EvnoRia : TypeModel {
         // The scene string sits between the hero lists at field 8, keeping the output in
         // field-number order.
         if (message.@sceneSpecified) {
-            string scene = (string)message.@scene;
+            string scene = message.@scene;
             if (scene != null) {
                 ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.String, writer); ProtoBuf.ProtoWriter.WriteString(scene, writer);
             }
@@ -387,7 +387,7 @@ public sealed partial class EvnoRia : TypeModel {
         // The realm id is the last known field (12), written only when its flag is set and the
         // value is non-null.
         if (message.@realmIdSpecified) {
-            string realmId = (string)message.@realmId;
+            string realmId = message.@realmId;
             if (realmId != null) {
                 ProtoBuf.ProtoWriter.WriteFieldHeader(12, global::ProtoBuf.WireType.String, writer); ProtoBuf.ProtoWriter.WriteString(realmId, writer);
             }
