@@ -22,8 +22,8 @@ public partial class AutoPlayAnimations : MonoBehaviour
 			Destroy(this);
 			return;
 		}
-		TestBuilder();
-		// m_clips is filled only by TestBuilder, so an empty or null list leaves nothing to play.
+		CollectClipNames();
+		// m_clips is filled only by CollectClipNames, so an empty or null list leaves nothing to play.
 		if(m_clips == null || m_clips.Count == 0){
 			Destroy(this);
 			return;
@@ -33,22 +33,22 @@ public partial class AutoPlayAnimations : MonoBehaviour
 	// Update is called once per frame
 	void Update()
 	{
-		ListBuilder();
+		PlayClipWhenDue();
 	}
 
-	void ListBuilder()
+	void PlayClipWhenDue()
 	{
 		// Starts at 0, so the first clip plays on the first frame, then every interval seconds.
 		if (m_nextPlayTime > Time.time)
 			return;
 		m_nextPlayTime = Time.time + interval;
-		ShowAssistant();
+		PlayRandomClip();
 	}
 
 	/// <summary>
 	/// Takes the names of every clip the animation holds.
 	/// </summary>
-	void TestBuilder()
+	void CollectClipNames()
 	{
 		m_clips = new List<string>();
 		foreach (AnimationState state in m_anim)
@@ -65,7 +65,7 @@ public partial class AutoPlayAnimations : MonoBehaviour
 		return GetComponentInChildren<Animation>();
 	}
 
-	private void ShowAssistant(){
+	private void PlayRandomClip(){
 		if(m_clips == null || m_clips.Count == 0)
 			return;
 		// Integer Random.Range excludes the upper bound, so the index stays within the list.
