@@ -51,26 +51,26 @@ public class CinematicMgr : MonoBehaviour
     /// <summary>
     /// Appends "usm" without a dot, so the path passed in is expected to end with one.
     /// </summary>
-    string AppendCinematicExtension(string rootValues)
+    string AppendCinematicExtension(string path)
     {
-        rootValues = rootValues + "usm";
-        return rootValues;
+        path = path + "usm";
+        return path;
     }
 
     /// <summary>
     /// Full URLs starting with "http:" are kept; others are prefixed with the asset server and get
     /// ".usm" if absent.
     /// </summary>
-    string BuildCinematicUrl(string rootValues)
+    string BuildCinematicUrl(string path)
     {
         string result = null;
-        if (rootValues.StartsWith("http:"))
+        if (path.StartsWith("http:"))
         {
-            result = rootValues;
+            result = path;
         }
         else
         {
-            result = GameCore.Instance.AssetServer + rootValues;
+            result = GameCore.Instance.AssetServer + path;
         }
         if (!result.EndsWith(".usm"))
             result += ".usm";
