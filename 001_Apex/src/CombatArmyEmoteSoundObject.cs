@@ -86,12 +86,12 @@ public class CombatArmyEmoteSoundObject : SoundObject
     {
     }
 
-    private bool Play(string emote, string emoteRes, bool logCollection = false)
+    private bool Play(string emote, string emoteRes, bool loop = false)
     {
         // Path is the lowercased army type, then emote and resource, e.g. a type "Archer" with
         // emote "death" and resource "a" gives "archer/death_a".
         var soundRes = string.Format("{0}/{1}_{2}", armySounds.ArmyType.ToString().ToLower(), emote, emoteRes);
-        var b = PlayRandom(soundRes, logCollection);
+        var b = PlayRandom(soundRes, loop);
         return b;
     }
 }

@@ -111,37 +111,37 @@ public class CombatArmySoundObject : SoundObject
         PlayRandom(sound);
     }
 
-    private void PlayArmyType(string sound, bool logCollection = false) 
+    private void PlayArmyType(string sound, bool loop = false) 
     {
         var p = string.Format("{0}/{1}", armySounds.ArmyType.ToString().ToLower(), sound);
-        Play(p, logCollection);
+        Play(p, loop);
     }
 
     /// <summary>
     /// Path appends the army size name, e.g. "archer/knockdown_large" for type Archer, sound
     /// "knockdown" and size "large".
     /// </summary>
-    private void PlaySized(string sound, bool logCollection = false)
+    private void PlaySized(string sound, bool loop = false)
     {
         var path = string.Format("{0}/{1}_{2}", armySounds.ArmyType.ToString().ToLower(), sound, armySounds.ArmySizeName);
-        Play(path, logCollection);
+        Play(path, loop);
     }
 
-    private bool PlayRandomArmyType(string sound, bool logCollection = false)
+    private bool PlayRandomArmyType(string sound, bool loop = false)
     {
         var soundPath = string.Format("{0}/{1}", armySounds.ArmyType.ToString().ToLower(), sound);
-        return PlayRandom(soundPath, logCollection);
+        return PlayRandom(soundPath, loop);
     }
 
-    private bool PlayRandomWithSuffix(string sound, string suffix, bool logCollection = false)
+    private bool PlayRandomWithSuffix(string sound, string suffix, bool loop = false)
     {
         var soundPath = string.Format("{0}/{1}_{2}", armySounds.ArmyType.ToString().ToLower(), sound, suffix);
-        return PlayRandom(soundPath, logCollection);
+        return PlayRandom(soundPath, loop);
     }
 
-    private bool PlayRandomSized(string sound, bool logCollection = false)
+    private bool PlayRandomSized(string sound, bool loop = false)
     {
         var soundPath = string.Format("{0}/{1}_{2}", armySounds.ArmyType.ToString().ToLower(), sound, armySounds.ArmySizeName);
-        return PlayRandom(soundPath, logCollection);
+        return PlayRandom(soundPath, loop);
     }
 }
