@@ -67,7 +67,7 @@ public class AbilityPayloadBehavior
 	{
 		if (!this.m_executedOn.Contains(target))
 		{
-			bool flag = this.m_executedOn.Add(target);
+			this.m_executedOn.Add(target);
 		}
 	}
 

@@ -22,8 +22,7 @@ public class AbilityPayloadIdMgr
 
     public int GetCommanderId(ICombatObject owner)
     {
-        int id = this.GetIdSet(owner).GetId(PROJ_ID_COMMANDER_TYPE);
-        return id;
+        return this.GetIdSet(owner).GetId(PROJ_ID_COMMANDER_TYPE);
     }
 
     public int GetSoldierId(ICombatObject owner)

@@ -71,12 +71,12 @@ public class CombatArmyEmoteSoundObject : SoundObject
 
     private void OnDeath(string emoteRes)
     {
-        var b = Play(Values.EMOTE_DEATH, emoteRes);
+        Play(Values.EMOTE_DEATH, emoteRes);
     }
 
     private void OnThrowBegin(string emoteRes)
     {
-        var b = Play(Values.EMOTE_THROW, emoteRes);
+        Play(Values.EMOTE_THROW, emoteRes);
     }
 
     /// <summary>
@@ -91,7 +91,6 @@ public class CombatArmyEmoteSoundObject : SoundObject
         // Path is the lowercased army type, then emote and resource, e.g. a type "Archer" with
         // emote "death" and resource "a" gives "archer/death_a".
         var soundRes = string.Format("{0}/{1}_{2}", armySounds.ArmyType.ToString().ToLower(), emote, emoteRes);
-        var b = PlayRandom(soundRes, loop);
-        return b;
+        return PlayRandom(soundRes, loop);
     }
 }

@@ -8,8 +8,7 @@ public class ConstructionEffect : MaterialModifier
 {
 	public override void ApplyMaterial (Renderer[] r)
 	{
-		Renderer[] array = r;
-		foreach (Renderer renderer in array) {
+		foreach (Renderer renderer in r) {
 			Material[] materials = renderer.materials;
 			foreach (Material material in materials) {
 				material.SetFloat(j.StringTable.Get(59827), 0.0f);

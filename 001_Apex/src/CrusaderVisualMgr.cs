@@ -315,7 +315,7 @@ public class CrusaderVisualMgr
 		yield return new WaitForSeconds(animSound);
 		node.OpenChest();
 		FXMgr.PlayFX(R.TocReward_PS, node.Top);
-		bool flag = SoundMgr.PlayUISound(R.TocReward_Sound);
+		SoundMgr.PlayUISound(R.TocReward_Sound);
 		yield return new WaitForSeconds(animInterface);
 		// Uses the 0-based index of the chest node.
 		_TocConfig.ExitToGlobalConfig(node.toc_level - 1, false, null, true);
