@@ -13,8 +13,8 @@ public partial class ArmyStats
 	/// Per stat, buffs in the order they were registered; only the last one in each list is read as
 	/// the stat's bonus.
 	/// </summary>
-	Dictionary<AbilityBuffStat, IList<DockingPaneScope>> m_statsModifiers = new Dictionary<AbilityBuffStat, IList<DockingPaneScope>>();
-	IList<DockingPaneScope> m_perfectBuffList = new List<DockingPaneScope>();
+	Dictionary<AbilityBuffStat, IList<StatModifier>> m_statsModifiers = new Dictionary<AbilityBuffStat, IList<StatModifier>>();
+	IList<StatModifier> m_perfectBuffList = new List<StatModifier>();
 	IList<BuffInfo> m_activeBuffs = new List<BuffInfo>();
 
 	private bool m_paused;
@@ -239,12 +239,12 @@ public partial class ArmyStats
 
 		if (!m_statsModifiers.ContainsKey(stat))
 		{
-			m_statsModifiers.Add(stat, new List<DockingPaneScope>());
+			m_statsModifiers.Add(stat, new List<StatModifier>());
 		}
 
-		IList<DockingPaneScope> list = m_statsModifiers[stat];
+		IList<StatModifier> list = m_statsModifiers[stat];
 
-		DockingPaneScope modifier = new DockingPaneScope(id, info, stat, value);
+		StatModifier modifier = new StatModifier(id, info, stat, value);
 		list.Add(modifier);
 
 		// Only HP buffs change current HP immediately; others are read on demand by the getters.
@@ -257,21 +257,21 @@ public partial class ArmyStats
 	/// </summary>
 	private void UpdateValue(AbilityBuffStat stat, float usedUp)
 	{
-		IList<DockingPaneScope> buffList = GetBuffList(stat);
+		IList<StatModifier> buffList = GetBuffList(stat);
 		if (buffList == null || buffList.Count == 0)
 		{
 			return;
 		}
-		DockingPaneScope modifier = buffList[buffList.Count - 1];
+		StatModifier modifier = buffList[buffList.Count - 1];
 		modifier.percent = Mathf.Max(modifier.percent - usedUp, 0f);
 		modifier.value = (int)modifier.percent;
 	}
 
 	public void UnregisterBuff(int id)
 	{
-		foreach (IList<DockingPaneScope> list in m_statsModifiers.Values)
+		foreach (IList<StatModifier> list in m_statsModifiers.Values)
 		{
-			DockingPaneScope modifier = System.Linq.Enumerable.FirstOrDefault(list, m => m.id == id);
+			StatModifier modifier = System.Linq.Enumerable.FirstOrDefault(list, m => m.id == id);
 			if (modifier != null)
 			{
 				list.Remove(modifier);
@@ -303,7 +303,7 @@ public partial class ArmyStats
 
 	private bool IsModifierPresent(AbilityBuffStat stat)
 	{
-		IList<DockingPaneScope> buffList = GetBuffList(stat);
+		IList<StatModifier> buffList = GetBuffList(stat);
 		if (buffList != null)
 		{
 			if (buffList.Count > 0)
@@ -314,7 +314,7 @@ public partial class ArmyStats
 		return false;
 	}
 
-	private IList<DockingPaneScope> GetBuffList(AbilityBuffStat stat)
+	private IList<StatModifier> GetBuffList(AbilityBuffStat stat)
 	{
 		if (m_statsModifiers.ContainsKey(stat))
 		{
@@ -339,7 +339,7 @@ public partial class ArmyStats
 		return true;
 	}
 
-	private void UpdateValue(DockingPaneScope modifier)
+	private void UpdateValue(StatModifier modifier)
 	{
 		if (modifier.stat == AbilityBuffStat.ABU_MaxHp)
 		{
@@ -350,7 +350,7 @@ public partial class ArmyStats
 		}
 	}
 
-	private void RemoveUpdateValue(DockingPaneScope modifier)
+	private void RemoveUpdateValue(StatModifier modifier)
 	{
 		if (modifier.stat == AbilityBuffStat.ABU_MaxHp)
 		{
@@ -365,7 +365,7 @@ public partial class ArmyStats
 
 	private int GetModifiedInt(AbilityBuffStat stat)
 	{
-		IList<DockingPaneScope> buffList = GetBuffList(stat);
+		IList<StatModifier> buffList = GetBuffList(stat);
 		if (buffList == null || buffList.Count == 0)
 		{
 			return 0;
@@ -376,7 +376,7 @@ public partial class ArmyStats
 
 	private float GetModifiedFloat(AbilityBuffStat stat)
 	{
-		IList<DockingPaneScope> buffList = GetBuffList(stat);
+		IList<StatModifier> buffList = GetBuffList(stat);
 		if (buffList == null || buffList.Count == 0)
 		{
 			return 0.0f;
@@ -428,7 +428,7 @@ public partial class ArmyStats
 		}
 	}
 
-	private sealed class DockingPaneScope
+	private sealed class StatModifier
 	{
 		public int id;
 		public BuffInfo info;
@@ -436,7 +436,7 @@ public partial class ArmyStats
 		public int value;
 		public float percent;
 		
-		public DockingPaneScope(int inId, BuffInfo inInfo, AbilityBuffStat inStat, float inPercent)
+		public StatModifier(int inId, BuffInfo inInfo, AbilityBuffStat inStat, float inPercent)
 		{
 			percent = inPercent;
 			// Fractions are truncated towards zero for the integer value, e.g. 2.7 gives 2 while
@@ -445,7 +445,7 @@ public partial class ArmyStats
 			Init(inId, inInfo, inStat);
 		}
 		
-		public DockingPaneScope(int inId, BuffInfo inInfo, AbilityBuffStat inStat, int inValue)
+		public StatModifier(int inId, BuffInfo inInfo, AbilityBuffStat inStat, int inValue)
 		{
 			value = inValue;
 			percent = inValue;
