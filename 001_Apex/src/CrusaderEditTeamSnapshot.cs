@@ -19,8 +19,8 @@ public partial class CrusaderEditTeamSnapshot : BattleEditTeamBasicSnapshot
         {
             AddHeroState(state.playerState);
         }
-        // The team and its hero state are both set before the builder runs.
-        TestBuilder();
+        // The team and its hero state are both set before the defeated heroes are removed.
+        RemoveDefeatedHeroes();
         titleValue = "@Crusader_Edit_Team_UILabel";
     }
 
@@ -28,7 +28,7 @@ public partial class CrusaderEditTeamSnapshot : BattleEditTeamBasicSnapshot
     /// Drops from the team each hero the crusade state marks as defeated, as a defeated hero
     /// cannot be selected.
     /// </summary>
-    void TestBuilder()
+    void RemoveDefeatedHeroes()
     {
         var state = CrusaderMgr.Instance.State;
         if (state == null)
