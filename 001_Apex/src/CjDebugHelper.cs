@@ -10,14 +10,14 @@ public class CjDebugHelper : MonoBehaviour
 {
     private static CjDebugHelper s_instance = null;
 
-    private class SymbolScope
+    private class Phase
     {
         public float startTime = 0.0f;
         public string label = string.Empty;
         public string category = string.Empty;
     }
 
-    private Dictionary<string, SymbolScope> m_logMap = new Dictionary<string, SymbolScope>();
+    private Dictionary<string, Phase> m_logMap = new Dictionary<string, Phase>();
 
     public static CjDebugHelper Instance
     {
@@ -38,23 +38,23 @@ public class CjDebugHelper : MonoBehaviour
     {
         if (m_logMap.ContainsKey(category))
         {
-            SymbolScope symbolScope = m_logMap[category];
+            Phase phase = m_logMap[category];
             // Recording the same label again keeps the original start time, so repeated calls
             // inside one phase do not reset its timer.
-            if (inLabel != symbolScope.label)
+            if (inLabel != phase.label)
             {
-                LogElapsed(symbolScope);
-                symbolScope.label = inLabel;
-                symbolScope.startTime = Time.timeSinceLevelLoad;
+                LogElapsed(phase);
+                phase.label = inLabel;
+                phase.startTime = Time.timeSinceLevelLoad;
             }
         }
         else
         {
-            SymbolScope symbolScope = new SymbolScope();
-            symbolScope.category = category;
-            symbolScope.label = inLabel;
-            symbolScope.startTime = Time.timeSinceLevelLoad;
-            m_logMap.Add(category, symbolScope);
+            Phase phase = new Phase();
+            phase.category = category;
+            phase.label = inLabel;
+            phase.startTime = Time.timeSinceLevelLoad;
+            m_logMap.Add(category, phase);
         }
     }
 
@@ -66,8 +66,8 @@ public class CjDebugHelper : MonoBehaviour
     {
         if (m_logMap.ContainsKey(category))
         {
-            SymbolScope symbolScope = m_logMap[category];
-            LogElapsed(symbolScope);
+            Phase phase = m_logMap[category];
+            LogElapsed(phase);
             Debug.Log(DebugConstants.rUlQSre2 + category + DebugConstants.UOKViJi10 + label);
             m_logMap.Remove(category);
         }
@@ -77,7 +77,7 @@ public class CjDebugHelper : MonoBehaviour
     {
     }
 
-    private void LogElapsed(SymbolScope scope)
+    private void LogElapsed(Phase scope)
     {
         // A phase with a null or empty label is skipped, so a category created with no label logs
         // nothing when it closes.
