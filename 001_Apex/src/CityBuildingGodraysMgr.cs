@@ -43,7 +43,7 @@ public class CityBuildingGodraysMgr : MonoBehaviour
             m_godRayTapEffect[type] = effect;
 
             // 加 flow effect Component
-            StreamList streamEffect = effect.AddComponent<StreamList>();
+            FlowEffect flowEffect = effect.AddComponent<FlowEffect>();
 
             // Starts hidden; enabling it starts the timer on its own component.
             effect.SetActive(false);
@@ -106,7 +106,7 @@ public class CityBuildingGodraysMgr : MonoBehaviour
     /// <summary>
     /// Counts from zero each time the object is enabled and hides it once one second has passed.
     /// </summary>
-    sealed class StreamList : MonoBehaviour
+    sealed class FlowEffect : MonoBehaviour
     {
         const float EXIST_TIME = 1.0f;
         float timer;
