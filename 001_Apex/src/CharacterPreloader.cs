@@ -25,8 +25,8 @@ public class CharacterPreloader : MonoBehaviour
 		}
 	}  
 
-	TemplateList m_pendingPreload = null;
-	List<TemplateList> m_preloadingList = new List<TemplateList>();
+	PreloadRequest m_pendingPreload = null;
+	List<PreloadRequest> m_preloadingList = new List<PreloadRequest>();
 
 	// Update is called once per frame
 	void Update()
@@ -53,7 +53,7 @@ public class CharacterPreloader : MonoBehaviour
 		m_pendingPreload = null;
 	}
 
-	sealed class TemplateList
+	sealed class PreloadRequest
 	{
 		public string prefabName;
 		public CharacterDef.LoadType loadType;
@@ -66,7 +66,7 @@ public class CharacterPreloader : MonoBehaviour
 		}
 
 		if (!IsPreoaded(prefabName, loadType)) {
-			TemplateList item = new TemplateList();
+			PreloadRequest item = new PreloadRequest();
 			item.prefabName = prefabName;
 			item.loadType = loadType;
 			m_preloadingList.Add(item);
