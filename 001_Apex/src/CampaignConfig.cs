@@ -96,7 +96,7 @@ public class CampaignConfig : MonoBehaviour
                         Debug.LogError("CampaignConfig No Path In Chapter " + chapter);
                         return;
                     }
-                    m_currentPath = new BuilderEventArgs(transform.position, transform.rotation, path);
+                    m_currentPath = new PathTransit(transform.position, transform.rotation, path);
                     OnPathUpdate(1);
                 }
                 else
@@ -107,7 +107,7 @@ public class CampaignConfig : MonoBehaviour
                         Debug.LogError("CampaignConfig No Path In Chapter " + chapter);
                         return;
                     }
-                    m_currentPath = new BuilderEventArgs(transform.position, transform.rotation, path);
+                    m_currentPath = new PathTransit(transform.position, transform.rotation, path);
                     iTween.ValueTo(gameObject,
                                    iTween.Hash("from", 0, "to", 1, "onupdate", "OnPathUpdate",
                                                "time", time, "easetype", camera_zoomin_ease_type));
@@ -316,7 +316,7 @@ public class CampaignConfig : MonoBehaviour
         transform.rotation = m_currentPath.GetRotation(value);
     }
 
-    BuilderEventArgs m_currentPath;
+    PathTransit m_currentPath;
     Coroutine m_openRegionRoutine;
     Quaternion m_finalDir;
     Quaternion m_initDir;
@@ -327,7 +327,7 @@ public class CampaignConfig : MonoBehaviour
     /// the path itself. For example, with a transit of 10 and a pathLength of 30, startDist is
     /// 0.25.
     /// </summary>
-    private sealed class BuilderEventArgs
+    private sealed class PathTransit
     {
         private Vector3 startPos;
         private Vector3 endPos;
@@ -338,7 +338,7 @@ public class CampaignConfig : MonoBehaviour
         float startDist;
         float endDist;
 
-        public BuilderEventArgs(Vector3 startPos, Quaternion startRot, CameraPath path)
+        public PathTransit(Vector3 startPos, Quaternion startRot, CameraPath path)
         {
             this.startPos = startPos;
 
