@@ -3,7 +3,7 @@ using Stateless;
 //control the state maschine in side of barrack machine
 public class BarrackMgr {
 	///plugin status
-	private enum PluginType
+	private enum PluginStatus
     {
 		Idle,
 		SelectRoll,
@@ -13,7 +13,7 @@ public class BarrackMgr {
     };
 	
 	///activity to transition from one plugin to another
-    private enum ActivitySite
+    private enum PluginActivity
     {
 		Timeout,
         Select,
@@ -23,7 +23,7 @@ public class BarrackMgr {
     };
 	
 	///control the state maschine
-	private StateMachine<PluginType,ActivitySite> _msm;
+	private StateMachine<PluginStatus,PluginActivity> _msm;
 	
 	/// <summary>
 	/// Must be called before Enable or Disable, because both fire on _msm.
@@ -37,15 +37,15 @@ public class BarrackMgr {
 	{
 		// Stateless throws if Select is not permitted in the current state. That is only allowed
 		// from Idle and RollComplete.
-		_msm.Fire(ActivitySite.Select);
+		_msm.Fire(PluginActivity.Select);
 	}
 	
 	public void Disable()
 	{
 		// Timeout is only permitted from Cancel, so an active select or roll is closed out first.
-		if (_msm.CanFire(ActivitySite.CloseOut))
-			_msm.Fire(ActivitySite.CloseOut);
-		_msm.Fire(ActivitySite.Timeout);
+		if (_msm.CanFire(PluginActivity.CloseOut))
+			_msm.Fire(PluginActivity.CloseOut);
+		_msm.Fire(PluginActivity.Timeout);
 	}
 	
 	///Configure idle, slectroll, rolling, rollcomplete and cancel status
@@ -54,33 +54,33 @@ public class BarrackMgr {
 	///Only allow transfer in status and activity is existing
 	private void SetupStateMachine()
 	{
-		_msm = new StateMachine<PluginType,ActivitySite>(PluginType.Idle);
-		_msm.Configure(PluginType.Idle)
+		_msm = new StateMachine<PluginStatus,PluginActivity>(PluginStatus.Idle);
+		_msm.Configure(PluginStatus.Idle)
 				.OnEntry(()=>OnEntryIdle())
 				.OnExit(()=>OnExitIdle())
-    			.Permit(ActivitySite.Select, PluginType.SelectRoll);
+    			.Permit(PluginActivity.Select, PluginStatus.SelectRoll);
 		
-		_msm.Configure(PluginType.SelectRoll)
+		_msm.Configure(PluginStatus.SelectRoll)
 				.OnEntry(()=>OnEntrySelectRoll())
 				.OnExit(()=>OnExitSelectRoll())
-				.Permit(ActivitySite.CloseOut, PluginType.Cancel)
-				.Permit(ActivitySite.RequestRoll, PluginType.Rolling);
+				.Permit(PluginActivity.CloseOut, PluginStatus.Cancel)
+				.Permit(PluginActivity.RequestRoll, PluginStatus.Rolling);
 		
-		_msm.Configure(PluginType.Rolling)
+		_msm.Configure(PluginStatus.Rolling)
 				.OnEntry(()=>OnEntryRolling())
 				.OnExit(()=>OnExitRolling())
-				.Permit(ActivitySite.CloseOut, PluginType.Cancel)
-				.Permit(ActivitySite.ReceiveData, PluginType.RollComplete);
+				.Permit(PluginActivity.CloseOut, PluginStatus.Cancel)
+				.Permit(PluginActivity.ReceiveData, PluginStatus.RollComplete);
 		
-		_msm.Configure(PluginType.RollComplete)
+		_msm.Configure(PluginStatus.RollComplete)
 				.OnEntry(()=>OnEntryRollComplete())
 				.OnExit(()=>OnExitRollComplete())
-				.Permit(ActivitySite.Select, PluginType.SelectRoll);
+				.Permit(PluginActivity.Select, PluginStatus.SelectRoll);
 		
-		_msm.Configure(PluginType.Cancel)
+		_msm.Configure(PluginStatus.Cancel)
 				.OnEntry(()=>OnEntryCancel())
 				.OnExit(()=>OnExitCancel())
-				.Permit(ActivitySite.Timeout, PluginType.Idle);
+				.Permit(PluginActivity.Timeout, PluginStatus.Idle);
 	}
 	
 	///Idle state function
