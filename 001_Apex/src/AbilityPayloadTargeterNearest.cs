@@ -86,33 +86,33 @@ public partial class AbilityPayloadTargeterNearest : AbilityPayloadTargeter
         {
             if (army != null && army.IsAlive)
             {
-                pairs.Add(new PayloadInfoPair((army.Position - position).sqrMagnitude, army));
+                pairs.Add(new ArmyDistance((army.Position - position).sqrMagnitude, army));
             }
         }
-        pairs.Sort(new PayloadInfoSorter());
+        pairs.Sort(new ArmyDistanceSorter());
         for (int i = 0; i < pairs.Count && i < maxTargets; i++)
         {
-            results.Add(((PayloadInfoPair)pairs[i]).army);
+            results.Add(((ArmyDistance)pairs[i]).army);
         }
     }
 
-    private sealed class PayloadInfoPair
+    private sealed class ArmyDistance
     {
         public float dist;
         public Army army;
-        public PayloadInfoPair(float dist, Army army)
+        public ArmyDistance(float dist, Army army)
         {
             this.dist = dist;
             this.army = army;
         }
     }
 
-    private sealed class PayloadInfoSorter : IComparer
+    private sealed class ArmyDistanceSorter : IComparer
     {
         public int Compare(object x, object y)
         {
-            PayloadInfoPair sx = x as PayloadInfoPair;
-            PayloadInfoPair sy = y as PayloadInfoPair;
+            ArmyDistance sx = x as ArmyDistance;
+            ArmyDistance sy = y as ArmyDistance;
 
             // A null or mistyped entry counts as equal, so it gets no defined place in the order.
             if ((sx == null) || (sy == null))
