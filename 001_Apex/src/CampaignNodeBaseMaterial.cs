@@ -13,7 +13,7 @@ public class CampaignNodeBaseMaterial : CampaignNodeActiver
 
 	private static Dictionary<string, Material> s_material = new Dictionary<string, Material>();
 
-    private static Material ListMaterial(string value)
+    private static Material GetMaterial(string value)
     {
 		// Nothing ever adds to s_material, so each call loads through Resources.
 		if (s_material.ContainsKey(value))
@@ -37,7 +37,7 @@ public class CampaignNodeBaseMaterial : CampaignNodeActiver
         }
         // Reading r.material clones the material per renderer, so the colour set here affects only
         // this node.
-        r.material = active ? ListMaterial (am) : ListMaterial (dm);
+        r.material = active ? GetMaterial (am) : GetMaterial (dm);
         if (node != null)
         {
             r.material.SetColor ("_Color", CampaignBaseMatMgr.GetBaseColor(node.Info.difficulty));
