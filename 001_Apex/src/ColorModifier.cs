@@ -58,9 +58,9 @@ public class ColorModifier : MonoBehaviour
         colorModifier.RemoveColor(owner);
     }
 
-    private void AddColor(Color rootColor, System.Object owner)
+    private void AddColor(Color color, System.Object owner)
     {
-        m_colors.Add(new ColorInstance(rootColor, owner));
+        m_colors.Add(new ColorInstance(color, owner));
 
         UpdateColor();
     }
@@ -132,7 +132,7 @@ public class ColorModifier : MonoBehaviour
         return renderers;
     }
 
-    private void ApplyColor(Color rootColor)
+    private void ApplyColor(Color color)
     {
         Renderer[] renderers = GetRenderers();
         foreach (Renderer r in renderers)
@@ -150,7 +150,7 @@ public class ColorModifier : MonoBehaviour
                 continue;
             }
 
-            material.SetColor("_Color", rootColor);
+            material.SetColor("_Color", color);
         }
     }
 }
