@@ -86,29 +86,29 @@ public class AbilityPayloadDeliveryProjectile : AbilityPayloadDelivery
 
         // The post-increment gives each projectile a distinct id, which the trajectory helpers
         // hand back to ProjectileHit.
-        var resolver = new ProjectileEntry(m_projId++, obj, targetPoint, targetArmy);
+        var projectile = new ProjectileEntry(m_projId++, obj, targetPoint, targetArmy);
 
         if (m_info.PayloadData.Delivery == AbilityPayloadDeliveryType.APD_Projectile)
         {
-            TrajectoryHelper.StartBallisticVariG(resolver.fx.GameObject, targetPoint, m_info.PayloadData.ProjectileLaunchAngle, m_info.PayloadData.ProjectileSpeed, ProjectileHit, resolver.targetPoint, resolver.id);
+            TrajectoryHelper.StartBallisticVariG(projectile.fx.GameObject, targetPoint, m_info.PayloadData.ProjectileLaunchAngle, m_info.PayloadData.ProjectileSpeed, ProjectileHit, projectile.targetPoint, projectile.id);
             // An entry is only added after its trajectory starts; an entry that never gets hit
             // would block completion forever.
-            m_projectiles.Add(resolver);
+            m_projectiles.Add(projectile);
         }
 
         else if (m_info.PayloadData.Delivery == AbilityPayloadDeliveryType.APD_HomingProjectile)
         {
             // Homing follows the target commander's transform, so it tracks movement, unlike the
             // fixed ballistic point.
-            TrajectoryHelperHoming.StartHoming(resolver.fx.GameObject, targetArmy.ICO_CommanderTargetPoint, m_info.PayloadData.ProjectileSpeed, ProjectileHit, resolver.targetPoint, resolver.id);
-            m_projectiles.Add(resolver);
+            TrajectoryHelperHoming.StartHoming(projectile.fx.GameObject, targetArmy.ICO_CommanderTargetPoint, m_info.PayloadData.ProjectileSpeed, ProjectileHit, projectile.targetPoint, projectile.id);
+            m_projectiles.Add(projectile);
         }
         else
         {
             Debug.LogError("Unsupported delivery type for projectiles: " + m_info.PayloadData.Delivery);
 
             // clean up if we abort projectile
-            FXMgr.StopFX(resolver.fx); // make sure we destroy projectile FX if there is an error
+            FXMgr.StopFX(projectile.fx); // make sure we destroy projectile FX if there is an error
             m_isDone = true; // clear this, so we just move past this step at this point.
             m_active = false;
         }
@@ -124,38 +124,38 @@ public class AbilityPayloadDeliveryProjectile : AbilityPayloadDelivery
     /// </summary>
     public void ProjectileHit(Vector3 location, int index)
     {
-        ProjectileEntry resolver = null;
+        ProjectileEntry projectile = null;
         // Linear search by id; the list order is launch order, which need not match hit order.
         foreach (ProjectileEntry p in m_projectiles)
         {
             if (p.id == index)
             {
-                resolver = p;
+                projectile = p;
                 break;
             }
         }
 
         // On an early return the entry is still marked hit, so it does not hold back
         // AreAllProjectilesDone.
-        if ((resolver == null) || (m_info == null) || (m_info.Soldier == null) || (resolver.target == null) || (resolver.target.ICO_Commander == null))
+        if ((projectile == null) || (m_info == null) || (m_info.Soldier == null) || (projectile.target == null) || (projectile.target.ICO_Commander == null))
         {
             Debug.LogWarning("Ending ProjectileHit early, something is null");
-            if (resolver != null)
-                resolver.hit = true;
-            if ((resolver != null) && (resolver.fx != null))
+            if (projectile != null)
+                projectile.hit = true;
+            if ((projectile != null) && (projectile.fx != null))
             {
-                FXMgr.StopFX(resolver.fx);
-                resolver.fx = null;
+                FXMgr.StopFX(projectile.fx);
+                projectile.fx = null;
             }
             return;
         }
 
         // Mark the projectile as hit
-        if (resolver != null)
-            resolver.hit = true;
+        if (projectile != null)
+            projectile.hit = true;
 
         if (string.IsNullOrEmpty(m_info.PayloadData.FXPack.ProjectileHitFX)
-                || (resolver.target == null))
+                || (projectile.target == null))
         {
             // nothing special about projectile
         }
@@ -165,7 +165,7 @@ public class AbilityPayloadDeliveryProjectile : AbilityPayloadDelivery
             // Commander hits play at the target commander's point instead of the reported impact
             // location.
             if (m_info.Soldier.IASQ_IsCommander)
-                position = resolver.target.ICO_CommanderTargetPoint.position;
+                position = projectile.target.ICO_CommanderTargetPoint.position;
 
             var obj = FXMgr.PlayFX(m_info.PayloadData.FXPack.ProjectileHitFX, position, new Quaternion());
             NGUITools.SetLayer(obj.GameObject, m_rootLayer);
@@ -178,19 +178,19 @@ public class AbilityPayloadDeliveryProjectile : AbilityPayloadDelivery
                 // A commander's basic attack plays at medium priority so it does not compete with
                 // ability hit sounds.
                 if (m_info.AbilityData.IsBasicAttack())
-                    resolver.target.ICO_PlaySoundMedPriority(m_info.PayloadData.FXPack.ProjHitSound);
+                    projectile.target.ICO_PlaySoundMedPriority(m_info.PayloadData.FXPack.ProjHitSound);
                 else
-                    resolver.target.ICO_PlaySoundHighPriority(m_info.PayloadData.FXPack.ProjHitSound);
+                    projectile.target.ICO_PlaySoundHighPriority(m_info.PayloadData.FXPack.ProjHitSound);
             }
             else
-                resolver.target.ICO_PlaySoundLowPriority(m_info.PayloadData.FXPack.ProjHitSound);
+                projectile.target.ICO_PlaySoundLowPriority(m_info.PayloadData.FXPack.ProjHitSound);
         }
 
         // The projectile FX is stopped after the hit FX and sound have started.
-        if (resolver.fx != null)
+        if (projectile.fx != null)
         {
-            FXMgr.StopFX(resolver.fx);
-            resolver.fx = null;
+            FXMgr.StopFX(projectile.fx);
+            projectile.fx = null;
         }
 
     }

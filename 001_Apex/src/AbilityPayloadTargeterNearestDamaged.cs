@@ -16,13 +16,13 @@ public class AbilityPayloadTargeterNearestDamaged : AbilityPayloadTargeterNeares
 
     public override bool FilterFunction(ICombatObject obj)
     {
-        bool important = false;
+        bool isOwner = false;
         bool undamaged = false;
         if (AbilityTargetType.ATT_Friend == m_info.PayloadData.TargetType)
         {
             if (obj.ICO_Id == m_info.Owner.ICO_Id)
             {
-                important = true;
+                isOwner = true;
             }
         }
 
@@ -32,7 +32,7 @@ public class AbilityPayloadTargeterNearestDamaged : AbilityPayloadTargeterNeares
             undamaged = true;
         }
 
-        if (important || undamaged)
+        if (isOwner || undamaged)
             return true;
 
         return false;

@@ -1268,8 +1268,8 @@ public class AllianceMgr : MonoBehaviour, IAllianceGuardInfoProvider, IAllianceJ
 
     public bool PromoteMember(string playerId)
     {
-        var mene = GetMember(playerId);
-        if (mene != null)
+        var member = GetMember(playerId);
+        if (member != null)
         {
             AllianceMessage.SendAllianceRepositionReq(playerId, true);
             return true;
@@ -1279,8 +1279,8 @@ public class AllianceMgr : MonoBehaviour, IAllianceGuardInfoProvider, IAllianceJ
 
     public bool DemoteMember(string playerId)
     {
-        var mene = GetMember(playerId);
-        if (mene != null)
+        var member = GetMember(playerId);
+        if (member != null)
         {
             AllianceMessage.SendAllianceRepositionReq(playerId, false);
             return true;

@@ -47,14 +47,14 @@ public class BuildingCtrl : MonoBehaviour, IDisableObfuscation
 
         // buildingLeveled[1] is the locked model and buildingLeveled[0] is the unlocked one. An
         // array that is too short shows nothing.
-        int templid = isLock ? 1 : 0;
-        if(buildingLeveled != null && buildingLeveled.Length > templid)
+        int modelIndex = isLock ? 1 : 0;
+        if(buildingLeveled != null && buildingLeveled.Length > modelIndex)
         {
-            buildingLeveled[templid].SetActive(true);
+            buildingLeveled[modelIndex].SetActive(true);
 
             if (m_lightmapIndex >= 0)
             {
-                Renderer render = buildingLeveled[templid].GetComponent<Renderer>();
+                Renderer render = buildingLeveled[modelIndex].GetComponent<Renderer>();
                 if (render != null)
                 {
                     render.lightmapIndex = m_lightmapIndex;
@@ -124,13 +124,13 @@ public class BuildingCtrl : MonoBehaviour, IDisableObfuscation
 
     public Transform GetHUD()
     {
-        int templid = isLock ? 1 : 0;
-        if (buildingLeveled == null || buildingLeveled.Length <= templid || buildingLeveled[templid] == null)
+        int modelIndex = isLock ? 1 : 0;
+        if (buildingLeveled == null || buildingLeveled.Length <= modelIndex || buildingLeveled[modelIndex] == null)
             return transform;
 
         // The HUD anchor is a child named "HUD" on the shown model. When it is missing, the
         // building root is used.
-        Transform trans = buildingLeveled[templid].transform.FindChild("HUD");
+        Transform trans = buildingLeveled[modelIndex].transform.FindChild("HUD");
         if (trans == null)
         {
             Debug.Log("can not find the HUD on the building Type:" + type +" Rating: "+rating);

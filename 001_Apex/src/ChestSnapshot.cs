@@ -130,9 +130,9 @@ public partial class ChestSnapshot : IChestInfoProvider
         else
         {
             ItemDef itemRes = ItemMgr.GetInfo(chestInfo.keyItemId);
-            var position = _players.GetItem(chestInfo.keyItemId);
+            var keyItem = _players.GetItem(chestInfo.keyItemId);
             res.keyPrice = chestInfo.keyValue;
-            res.keyCount = position == null ? 0 : position.number;
+            res.keyCount = keyItem == null ? 0 : keyItem.number;
             res.keyIcon = itemRes.icon;
             res.keyName = itemRes.name;
             // Strips "Chest" and "INFO/ITEM_KEY" from the key item id, the same reduction
@@ -230,8 +230,8 @@ public partial class ChestSnapshot : IChestInfoProvider
         {
             if (!string.IsNullOrEmpty(chestInfo.keyItemId))
             {
-                var position = _players.GetItem(chestInfo.keyItemId);
-                if (position == null || position.number < batchCount)
+                var keyItem = _players.GetItem(chestInfo.keyItemId);
+                if (keyItem == null || keyItem.number < batchCount)
                 {
                     Debug.LogError("open chest key not enough, keyId=" + chestInfo.keyItemId);
                     return false;
@@ -313,14 +313,14 @@ public partial class ChestSnapshot : IChestInfoProvider
     public void ToKeyStore()
     {
         string storeId = GameCore.Configuration.Get("KeyStoreList", string.Empty);
-        var foo = PremiumShopMgr.Instance.GetPremiumPackage(storeId);
-        if (foo == null)
+        var package = PremiumShopMgr.Instance.GetPremiumPackage(storeId);
+        if (package == null)
         {
             return;
         }
 
         PremiumShopMgr.Instance.PreSetOpenPackage(storeId);
-        PremiumShopMgr.Instance.OpenShop(foo.category, string.Empty);
+        PremiumShopMgr.Instance.OpenShop(package.category, string.Empty);
     }
 
     /// <summary>

@@ -53,8 +53,8 @@ public partial class CombatCameraWatcher2 : MonoBehaviour
     {
         Vector3 center;
         float size = 0.0f;
-        float god = 0.0f;
-        if (GetCenterSize(out center, out size, out god))
+        float depth = 0.0f;
+        if (GetCenterSize(out center, out size, out depth))
         {
             if (EnableCenter)
             {
