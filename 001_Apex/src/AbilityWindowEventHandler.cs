@@ -429,14 +429,14 @@ public class AbilityWindowEventHandler : MonoBehaviour, IDisableObfuscation
     }
 
 
-    public void ProjectileApproach(Vector3 param1, int param2)
+    public void ProjectileApproach(Vector3 location, int index)
     {
     }
 
     /// <summary>
     /// Trajectory completion callback: removes the projectile and lets Done become true.
     /// </summary>
-    public void ProjectileHit(Vector3 param1, int param2)
+    public void ProjectileHit(Vector3 location, int index)
     {
         if (m_projectile != null)
         {

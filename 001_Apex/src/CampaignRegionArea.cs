@@ -118,7 +118,7 @@ public class CampaignRegionArea : MonoBehaviour, IDisableObfuscation
         }
     }
 
-    private void OnChapterEnter(int obj)
+    private void OnChapterEnter(int enteredChapter)
     {
         // A pending show is cancelled so it can't reappear after entering the chapter.
         CancelInvoke("HandleExitChapter");

@@ -76,29 +76,29 @@ public class CloudMgr : MonoBehaviour
 		// Each axis gets its own random factor, so positions fill the box
 		// rather than lying on the line from min to max.
 		Vector3 position = new Vector3(Random.Range(bounds.min.x, bounds.max.x), Random.Range(bounds.min.y, bounds.max.y), Random.Range(bounds.min.z, bounds.max.z));
-		Vector3 vector = Vector3.Lerp(this.velocityMin, this.velocityMax, Random.value);
+		Vector3 velocity = Vector3.Lerp(this.velocityMin, this.velocityMax, Random.value);
 		float scale = Random.Range(this.scaleMin, this.scaleMax);
-		return this.Generate(cloudName, position, scale, vector);
+		return this.Generate(cloudName, position, scale, velocity);
 	}
 
 	private GameObject Generate(string cloudName, Vector3 position, float scale, Vector3 velocity)
 	{
-		GameObject gameObject = this.m_cloudLoader.Get(cloudName) as GameObject;
-		if (gameObject == null)
+		GameObject prefab = this.m_cloudLoader.Get(cloudName) as GameObject;
+		if (prefab == null)
 		{
 			return null;
 		}
-		GameObject gameObject2 = Object.Instantiate(gameObject, position, Quaternion.identity) as GameObject;
-		gameObject2.transform.parent = base.transform;
+		GameObject cloud = Object.Instantiate(prefab, position, Quaternion.identity) as GameObject;
+		cloud.transform.parent = base.transform;
 		// Scale multiplies the prefab's own scale.
-		gameObject2.transform.localScale *= scale;
-		CloudController cloudController = gameObject2.GetComponent<CloudController>();
+		cloud.transform.localScale *= scale;
+		CloudController cloudController = cloud.GetComponent<CloudController>();
 		if (cloudController != null)
 		{
 			cloudController.velocity = velocity;
 			// Each cloud is despawned by the valid area, not the birth area.
 			cloudController.area = this.validArea;
 		}
-		return gameObject2;
+		return cloud;
 	}
 }

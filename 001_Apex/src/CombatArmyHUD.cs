@@ -345,20 +345,20 @@ public class CombatArmyHUD : IDisposable
 	{
 		// The bar shows only while no ability presentation is running and a hide time is pending;
 		// a zero hide time means hidden.
-		bool flag = this.presentationVisible && this.hpBarHideTime > 0f;
+		bool visible = this.presentationVisible && this.hpBarHideTime > 0f;
 		// Create passes force so the first call applies the active state even when it matches the
 		// initial hpBarVisible of true.
-		if (this.hpBarVisible == flag && !force)
+		if (this.hpBarVisible == visible && !force)
 		{
 			return;
 		}
-		this.hpBarVisible = flag;
+		this.hpBarVisible = visible;
 		if (this.hpBar == null)
 		{
 			return;
 		}
-		NGUITools.SetActive(this.hpBar.gameObject, flag);
-		if (flag)
+		NGUITools.SetActive(this.hpBar.gameObject, visible);
+		if (visible)
 		{
 			// Once reactivated, the follower is repositioned at once so the bar does not show a
 			// frame at its old screen position.

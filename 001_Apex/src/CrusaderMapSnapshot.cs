@@ -41,7 +41,7 @@ public class CrusaderMapSnapshot : IBattleTocMapInfoProvider
         }
     }
 
-    private void OnListenTocUpdate(bool arg1, long arg2) 
+    private void OnListenTocUpdate(bool timeOut, long time) 
     {
         CrusaderMgr.Instance.onCrusaderUpdate -= OnListenTocUpdate;
         m_crusader = CrusaderMgr.Instance.State;

@@ -84,8 +84,8 @@ public class CrusaderMgr : MonoBehaviour, IClientState
         Spreadsheet spreadsheet = new Spreadsheet("res/conf/tocrounddef");
         foreach (string c in spreadsheet.Categories)
         {
-            int num = spreadsheet.GetNumRows(c);
-            for (int i = 0; i < num; ++i)
+            int rowCount = spreadsheet.GetNumRows(c);
+            for (int i = 0; i < rowCount; ++i)
             {
                 CrusaderRoundDef def = new CrusaderRoundDef();
                 def.Load(spreadsheet, c, i);

@@ -362,16 +362,16 @@ public class CrusaderVisualMgr
 			}
 			else
 			{
-				int num = _CrusaderData.chestToOpen.round + 1;
+				int nextRound = _CrusaderData.chestToOpen.round + 1;
 				// Indexing throws KeyNotFoundException if no node exists for the next round; the
 				// null check only covers a stored null.
-				CrusaderNode crusaderNode = _TocPosDic[num];
+				CrusaderNode crusaderNode = _TocPosDic[nextRound];
 				if (crusaderNode != null)
 				{
 					crusaderNode.Bob();
 				}
-				CrusaderNode.inLv = num;
-				_cacheNextStage = num;
+				CrusaderNode.inLv = nextRound;
+				_cacheNextStage = nextRound;
 				_TocConfig.ShakeCameraForReward(EnterNextDetail);
 			}
 			CrusaderMessage.SendOpenChestReq(_CrusaderData.chestToOpen.round);
@@ -393,10 +393,10 @@ public class CrusaderVisualMgr
 
 	private void RefreshNodes()
 	{
-		int num = -1;
+		int chestRound = -1;
 		if (_CrusaderData != null && _CrusaderData.chestToOpen != null && _CrusaderData.chestToOpen.round > 0)
 		{
-			num = _CrusaderData.chestToOpen.round;
+			chestRound = _CrusaderData.chestToOpen.round;
 		}
 		foreach (CrusaderNode value in _TocPosDic.Values)
 		{
@@ -405,14 +405,14 @@ public class CrusaderVisualMgr
 			value.Active(value.toc_level == _CrusaderData.level);
 			// The node just after an unopened chest does not bob here; OnRewardConfirm bobs it
 			// after the chest opens.
-			if (num > 0 && value.toc_level == num + 1)
+			if (chestRound > 0 && value.toc_level == chestRound + 1)
 			{
 				continue;
 			}
 			value.Bob();
 			// The unopened chest's own node skips the opened-chest state so the reward animation
 			// can show it.
-			if (value.toc_level == num)
+			if (value.toc_level == chestRound)
 			{
 				continue;
 			}
@@ -451,9 +451,9 @@ public class CrusaderVisualMgr
 	{
 		CrusaderBattleSetupSnapshot data = new CrusaderBattleSetupSnapshot(level);
 		GameUI.SwitchScreen("UI_PreBattleScreen", doTransition: false, data);
-		int num = level - 1;
+		int levelIndex = level - 1;
 		// The pre-battle screen always opens; the camera moves only for a level within range.
-		if (_CrusaderData == null || num >= _CrusaderData.allLevels.Count || _CrusaderData.allLevels[num] == null)
+		if (_CrusaderData == null || levelIndex >= _CrusaderData.allLevels.Count || _CrusaderData.allLevels[levelIndex] == null)
 		{
 			return;
 		}
