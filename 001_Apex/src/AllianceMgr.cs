@@ -40,7 +40,7 @@ public class AllianceMgr : MonoBehaviour, IAllianceGuardInfoProvider, IAllianceJ
     {
         get
         {
-            return (int)GameCore.Configuration.GetInt("MaxMember", 0);
+            return GameCore.Configuration.GetInt("MaxMember", 0);
         }
     }
 
@@ -847,7 +847,7 @@ public class AllianceMgr : MonoBehaviour, IAllianceGuardInfoProvider, IAllianceJ
     {
         get
         {
-            return (int)GameCore.Configuration.GetInt("CreateCost", 0);
+            return GameCore.Configuration.GetInt("CreateCost", 0);
         }
     }
 

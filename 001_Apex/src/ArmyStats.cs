@@ -371,7 +371,7 @@ public partial class ArmyStats
 			return 0;
 		}
 		// Newest buff wins, not a sum: buffs of +5 then +3 give +3.
-		return (int)buffList[buffList.Count - 1].value;
+		return buffList[buffList.Count - 1].value;
 	}
 
 	private float GetModifiedFloat(AbilityBuffStat stat)

@@ -146,7 +146,7 @@ public class BattleHistoryMgr : ICombatReportStatsInfoProvider,IPvpHistoryInfoPr
 
 	public void RequestCombatReplay(ReplayMode mode, long battleId)
 	{
-		CombatMessage.SendCombatReplayReq(mode,(long)battleId);
+		CombatMessage.SendCombatReplayReq(mode,battleId);
 	}
 	
 	#region ICombatHistoryInfoProvider implements
@@ -154,7 +154,7 @@ public class BattleHistoryMgr : ICombatReportStatsInfoProvider,IPvpHistoryInfoPr
 	public void RequestPvPCombatReplay(UIReplayInfo info)
 	{		
 		_curReplayInfo = info;
-		CombatMessage.SendCombatReplayReq(ReplayMode.RM_HistoryReplay, (long)info.battleId);
+		CombatMessage.SendCombatReplayReq(ReplayMode.RM_HistoryReplay, info.battleId);
 	}
 	
 	public void RequestPvPCombatShare(UIReplayInfo info)
@@ -168,7 +168,7 @@ public class BattleHistoryMgr : ICombatReportStatsInfoProvider,IPvpHistoryInfoPr
 
 	public void RequestPvPCombatRevenge(UIReplayInfo info)
 	{
-		CombatMessage.SendRevengeCombatInitReq((long)info.battleId, long.Parse(info.revengeId));
+		CombatMessage.SendRevengeCombatInitReq(info.battleId, long.Parse(info.revengeId));
 	}
 	
 	public void RequestPvPCombatStats(UIReplayInfo info)
@@ -259,7 +259,7 @@ public class BattleHistoryMgr : ICombatReportStatsInfoProvider,IPvpHistoryInfoPr
 		
 	bool RequestPvPCombatReplay(long battleId)
 	{
-		RequestCombatReplay(ReplayMode.RM_HistoryReplay, (long)battleId);
+		RequestCombatReplay(ReplayMode.RM_HistoryReplay, battleId);
 		
 		return true;
 	}
@@ -279,7 +279,7 @@ public class BattleHistoryMgr : ICombatReportStatsInfoProvider,IPvpHistoryInfoPr
 	
 	void HandleRequestReplay(UIReplayInfo info)
 	{
-		RequestCombatReplay(ReplayMode.RM_HistoryReplay, (long)info.battleId);
+		RequestCombatReplay(ReplayMode.RM_HistoryReplay, info.battleId);
 	}
 	
 	#region ICombatReportStatsInfoProvider implementation

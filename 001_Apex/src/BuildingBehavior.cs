@@ -470,9 +470,9 @@ public class BuildingBehavior : MonoBehaviour, IGameEventHandler
     {
         // Scans type-major and returns the first match, so with two rows at the same level the
         // lower type wins.
-        for (int i = (int)s_buildingStaticInfos.GetLowerBound(0); i <= (int)s_buildingStaticInfos.GetUpperBound(0); ++i)
+        for (int i = s_buildingStaticInfos.GetLowerBound(0); i <= s_buildingStaticInfos.GetUpperBound(0); ++i)
         {
-            for (int j = (int)s_buildingStaticInfos.GetLowerBound(1); j <= (int)s_buildingStaticInfos.GetUpperBound(1); ++j)
+            for (int j = s_buildingStaticInfos.GetLowerBound(1); j <= s_buildingStaticInfos.GetUpperBound(1); ++j)
             {
                 if (s_buildingStaticInfos[i, j] != null && s_buildingStaticInfos[i, j].playerLevel == exactPlayerLevel)
                 {

@@ -208,7 +208,7 @@ public class CampaignConfig : MonoBehaviour
 
         // RegionNo is read before the bounds check below; the reset runs even when the index is
         // out of range.
-        int chapter = (int)CampaignMgr.Instance.RegionNo - 1;
+        int chapter = CampaignMgr.Instance.RegionNo - 1;
 
         //相机位置回到开始页
         ResetViewToCurrentLevel(time);

@@ -66,8 +66,8 @@ public class CrusaderBattleSetupSnapshot : IBattleTocSetupInfoProvider
             hero.roleIcon = heroDef.RoleIcon;
             hero.heroModel = heroDef.GetModel((uint)roundHero.star);
             hero.torsoModel = heroDef.torsoModel;
-            hero.level = (int)roundHero.level;
-            hero.starRating = (int)roundHero.star;
+            hero.level = roundHero.level;
+            hero.starRating = roundHero.star;
             hero.unitType = heroDef.type;
             hero.heroProfession = heroDef.Profession;
             hero.preamble = heroDef.Preamble;
@@ -126,9 +126,9 @@ public class CrusaderBattleSetupSnapshot : IBattleTocSetupInfoProvider
         {
             if (member.id == heroId)
             {
-                ret.level = (int)member.level;
+                ret.level = member.level;
                 ret.colorRank = (ColorRank)member.colorRank;
-                ret.starRating = (int)member.star;
+                ret.starRating = member.star;
                 // Reads index 1 of abilityLevels, so each matching hero needs at least two
                 // entries.
                 ret.ability.abilityLevel = member.abilityLevels[1];
