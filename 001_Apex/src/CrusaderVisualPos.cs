@@ -28,8 +28,8 @@ public class CrusaderVisualPos : MonoBehaviour
 	private void OnDrawGizmos()
 	{
 		Gizmos.color = Color.green;
-		Gizmos.DrawSphere(base.transform.position, 0.5f);
+		Gizmos.DrawSphere(base.transform.position, VISUAL_RAD);
 		Gizmos.color = Color.red;
-		Gizmos.DrawLine(base.transform.position, base.transform.position + base.transform.rotation * Vector3.forward * 1f);
+		Gizmos.DrawLine(base.transform.position, base.transform.position + base.transform.rotation * Vector3.forward * VISUAL_DIR);
 	}
 }
