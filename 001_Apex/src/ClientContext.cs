@@ -217,11 +217,11 @@ public class ClientContext : MonoBehaviour
             return;
         }
         var param = Params(args);
-        // Override true pushes a ThreadHeader marker first, so a later SwitchOut unwinds only to
+        // IsThread true pushes a ThreadHeader marker first, so a later SwitchOut unwinds only to
         // this point.
-        if (param.Contains(CommonParam.Override))
+        if (param.Contains(CommonParam.IsThread))
         {
-            if ((bool)param[CommonParam.Override]) LogStatck(ContextNodeType.ThreadHeader, param);
+            if ((bool)param[CommonParam.IsThread]) LogStatck(ContextNodeType.ThreadHeader, param);
         }
         // Pushed before the node runs, so a node that navigates again stacks on top of this one.
         LogStatck(trigger, param);

@@ -35,16 +35,16 @@ public class ContextNodeCampaign : ContextNodeScreen
 
     public override void SwitchIn(IDictionary param)
     {
-        // Backflow is consumed once: the flag is removed so the next reopen with the same table
+        // IgnoreOnce is consumed once: the flag is removed so the next reopen with the same table
         // runs fully.
         if (param.Contains("IsJoinData") && (bool)param["IsJoinData"])
         {
             return;
         }
 
-        if (param.Contains(CommonParam.Backflow) && (bool)param[CommonParam.Backflow])
+        if (param.Contains(CommonParam.IgnoreOnce) && (bool)param[CommonParam.IgnoreOnce])
         {
-            param.Remove(CommonParam.Backflow);
+            param.Remove(CommonParam.IgnoreOnce);
             return;
         }
 
@@ -113,8 +113,8 @@ public class ContextNodeCampaign : ContextNodeScreen
 
     void SwitchInLocalizeStep()
     {
-        // Missing Override defaults to true.
-        bool back = m_param.Contains(CommonParam.Override) ? (bool)m_param[CommonParam.Override] : true;
+        // Missing IsThread defaults to true.
+        bool back = m_param.Contains(CommonParam.IsThread) ? (bool)m_param[CommonParam.IsThread] : true;
 
         if (CampaignMgr.Instance.IsRegionView)
             CampaignMgr.Instance.EnterRegion(CampaignMgr.Instance.RegionNo, back);

@@ -37,7 +37,7 @@ public class ContextNodeCrusader : ContextNodeScreen
 
     void PreLoadStep()
     {
-        bool back = m_param.Contains(CommonParam.Override) ? (bool)m_param[CommonParam.Override] : true;
+        bool back = m_param.Contains(CommonParam.IsThread) ? (bool)m_param[CommonParam.IsThread] : true;
     }
 
     public static new ContextNodeCrusader Builder { get { return new ContextNodeCrusader(); } }
@@ -46,10 +46,10 @@ public class ContextNodeCrusader : ContextNodeScreen
     {
         if (param.Contains("IsJoinData") && (bool)param["IsJoinData"]) return;
 
-        // Backflow is a one-shot flag removed on use.
-        if (param.Contains(CommonParam.Backflow) && (bool)param[CommonParam.Backflow])
+        // IgnoreOnce is a one-shot flag removed on use.
+        if (param.Contains(CommonParam.IgnoreOnce) && (bool)param[CommonParam.IgnoreOnce])
         {
-            param.Remove(CommonParam.Backflow);
+            param.Remove(CommonParam.IgnoreOnce);
             return;
         }
 
