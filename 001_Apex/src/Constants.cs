@@ -7,7 +7,7 @@
  */
 public class Constants
 {
-    public const string SwitchScreenToCrusaderScreen = "BattleTocEditTeam";
+    public const string TocEditTeamScreen = "BattleTocEditTeam";
     public const string PrevScreetnName = "CrusaderMap";
-    public const string SwitchScreenToTocEditTeamScreen = "UI_PreBattleScreen";
+    public const string PreBattleScreen = "UI_PreBattleScreen";
 }

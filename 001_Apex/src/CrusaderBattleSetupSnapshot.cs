@@ -236,6 +236,6 @@ public class CrusaderBattleSetupSnapshot : IBattleTocSetupInfoProvider
 
     void ForwardHandler()
     {
-        GameUI.SwitchScreen(Constants.SwitchScreenToCrusaderScreen, false, new CrusaderEditTeamSnapshot(), "toc");
+        GameUI.SwitchScreen(Constants.TocEditTeamScreen, false, new CrusaderEditTeamSnapshot(), "toc");
     }
 }

@@ -64,7 +64,7 @@ public partial class CrusaderEditTeamSnapshot : BattleEditTeamBasicSnapshot
 
     public override bool TurnBack()
     {
-        GameUI.SwitchScreen(Constants.SwitchScreenToTocEditTeamScreen, true, null, "toc");
+        GameUI.SwitchScreen(Constants.PreBattleScreen, true, null, "toc");
         return true;
     }
 

@@ -35,7 +35,7 @@ public class GameUI
     // snapshot, the edit-team screen is the one that takes a CrusaderEditTeamSnapshot, and the rule
     // dialog is the one GameDialogRule names.
     public const string HOME = "Campaign";
-    public const string EDIT_TEAM = Constants.SwitchScreenToCrusaderScreen;
+    public const string EDIT_TEAM = Constants.TocEditTeamScreen;
     public const string RULE = "Rule";
 
     /// <summary>
