@@ -30,7 +30,7 @@ public class CombatCameraModuleWalk : CombatCameraModuleBase
     public bool BeginWalk(string inName, Vector3 overideEndPoint, bool ignoreEndData, System.Action onWalkEnd, System.Action onWalkAlmostDone)
     {
         // Undoes any earlier walk first: restores its moved end point and unhooks its events.
-        ClearMemory();
+        ReleasePath();
 
         CameraDeployInfo deployInfo = CombatMgr.Instance.CameraSettings.GetDeployInfo();
         MyCamera.fieldOfView = deployInfo.FOV;
@@ -62,7 +62,7 @@ public class CombatCameraModuleWalk : CombatCameraModuleBase
             m_controlPoint = m_animation.cameraPath.GetPoint(m_animation.cameraPath.numberOfPoints);
             if (m_controlPoint != null)
             {
-                // The original position is kept so ClearMemory can put the shared path back.
+                // The original position is kept so ReleasePath can put the shared path back.
                 m_originalEndPointLocation = m_controlPoint.worldPosition;
                 m_controlPoint.worldPosition = overideEndPoint;
             }
@@ -104,7 +104,7 @@ public class CombatCameraModuleWalk : CombatCameraModuleBase
     }
     private void RelinquishCameraWheel()
     {
-        ClearMemory();
+        ReleasePath();
 
         if (m_walkEndCallback != null)
         {
@@ -113,7 +113,7 @@ public class CombatCameraModuleWalk : CombatCameraModuleBase
         }
     }
 
-    private void ClearMemory()
+    private void ReleasePath()
     {
         if (m_animation == null)
         {
