@@ -252,9 +252,9 @@ public partial class ChestSnapshot : IChestInfoProvider
         return true;
     }
 
-    void OnRechargeSelected(bool position)
+    void OnRechargeSelected(bool confirmed)
     {
-        if (position)
+        if (confirmed)
             PremiumShopMgr.Instance.OpenShop("pg_gems", "KeyStore");
     }
 
