@@ -26,7 +26,7 @@ public class CjDebugHelper : MonoBehaviour
             // Created lazily on first access, so callers never need one placed in the scene.
             if (s_instance == null)
             {
-                GameObject go = new GameObject(DebugConstants.MP0ihJ1bv);
+                GameObject go = new GameObject(DebugConstants.CjDebugHelperName);
                 s_instance = go.AddComponent<CjDebugHelper>();
             }
             return s_instance;
@@ -68,7 +68,7 @@ public class CjDebugHelper : MonoBehaviour
         {
             Phase phase = m_logMap[category];
             LogElapsed(phase);
-            Debug.Log(DebugConstants.rUlQSre2 + category + DebugConstants.UOKViJi10 + label);
+            Debug.Log(DebugConstants.PhaseLogPrefix + category + DebugConstants.PhaseLogLabelSeparator + label);
             m_logMap.Remove(category);
         }
     }
@@ -86,7 +86,7 @@ public class CjDebugHelper : MonoBehaviour
             // Elapsed time is measured from level load, so a scene load between Record and Flush
             // gives a wrong or negative duration.
             float time = Time.timeSinceLevelLoad - scope.startTime;
-            Debug.Log(DebugConstants.rUlQSre2 + scope.category + DebugConstants.UOKViJi10 + scope.label + DebugConstants.X9xPEQA3 + time + DebugConstants.CGd3DOo4);
+            Debug.Log(DebugConstants.PhaseLogPrefix + scope.category + DebugConstants.PhaseLogLabelSeparator + scope.label + DebugConstants.PhaseLogTimeSeparator + time + DebugConstants.PhaseLogTimeSuffix);
         }
     }
 }

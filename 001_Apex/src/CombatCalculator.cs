@@ -102,12 +102,12 @@ public static class CombatCalculator
             // Add flank bonus
             if (flankBonus == FlankBonus.FLANK_BONUS_PREEMPTIVE_STRIKE)
             {
-                float percentBonus = damage * (GameCore.Configuration.GetFloat(DebugConstants.f6odNX, 0) / 100.0f);
+                float percentBonus = damage * (GameCore.Configuration.GetFloat(DebugConstants.PreemptiveStrikeBonusKey, 0) / 100.0f);
                 damage += (int)percentBonus;
             }
             else if (flankBonus == FlankBonus.FLANK_BONUS_FLANK)
             {
-                float percentBonus = damage * (GameCore.Configuration.GetFloat(DebugConstants.lv65LWyUO, 0) / 100.0f);
+                float percentBonus = damage * (GameCore.Configuration.GetFloat(DebugConstants.FlankBonusKey, 0) / 100.0f);
                 damage += (int)percentBonus;
             }
 
@@ -164,7 +164,7 @@ public static class CombatCalculator
                 baseDamage = 0.0f;
                 // A basic attack that is not a proc has no heal value, so it heals zero and logs
                 // an error.
-                Debug.LogError(DebugConstants.w36JfzHr);
+                Debug.LogError(DebugConstants.BasicAttackHealError);
             }
             else
             {

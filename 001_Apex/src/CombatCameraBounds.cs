@@ -35,7 +35,7 @@ public class CombatCameraBounds : MonoBehaviour
         // logging every frame.
         if (m_collider == null)
         {
-            Debug.LogError(DebugConstants.kUppkuWk);
+            Debug.LogError(DebugConstants.MissingColliderError);
             gameObject.SetActive(false);
             return;
         }
