@@ -72,7 +72,7 @@ public partial class DungeonSetupSnapshot : IBattleBaseSetupInfoProvider, IRolSe
 	/// The guardians of the dungeon's current tier, from the encounters of its realm, and their
 	/// summed power. A guardian without a hero definition is left out.
 	/// </summary>
-	private IList<UIBattlePveHeroInfo> ListBuilder (out int guardianPower)
+	private IList<UIBattlePveHeroInfo> GetGuardians (out int guardianPower)
 	{
 		guardianPower = 0;
 		List<UIBattlePveHeroInfo> heros = new List<UIBattlePveHeroInfo> ();
@@ -134,7 +134,7 @@ public partial class DungeonSetupSnapshot : IBattleBaseSetupInfoProvider, IRolSe
 			availableIcon = dungeonDef.avialableIcon;
 		}
 		int guardianPower = 0;
-		uIRolCampaignInfo.armyHeros = ListBuilder (out guardianPower);
+		uIRolCampaignInfo.armyHeros = GetGuardians (out guardianPower);
 		uIRolCampaignInfo.enemiesPower = guardianPower;
 		uIRolCampaignInfo.loots = new List<UIGameThingInfo> ();
 		uIRolCampaignInfo.ruleTitle = j.StringTable.Get(58944) + m_id.ToUpper () + j.StringTable.Get(58955);

@@ -37,7 +37,7 @@ public class EnterCityHelper : MonoBehaviour
 	
 	private void Start ()
 	{
-		TestBuilder ();
+		SendManorEnter ();
 	}
 	
 	private void Update ()
@@ -46,24 +46,24 @@ public class EnterCityHelper : MonoBehaviour
 		// Zero means no request has been sent yet, so nothing is checked before Start runs.
 		if (m_nextCheckTime != 0f && m_nextCheckTime <= fCurrentTime)
 		{
-			ShowAssistant ();
-			ListBuilder ();
+			RetryManorEnter ();
+			ScheduleNextCheck ();
 		}
 	}
 	
-	private void ListBuilder ()
+	private void ScheduleNextCheck ()
 	{
 		m_nextCheckTime = Time.realtimeSinceStartup + s_checkInterval;
 	}
 	
-	private void TestBuilder ()
+	private void SendManorEnter ()
 	{
 		ManorMessage.SendManorEnterReq ();
-		ListBuilder ();
+		ScheduleNextCheck ();
 		Debug.Log ("Send ManorEnter & ListBuilder");
 	}
 	
-	private void ShowAssistant ()
+	private void RetryManorEnter ()
 	{
 		// While the request is still tracked as pending, no resend happens; the retry only fires
 		// once the monitor no longer holds it.
@@ -74,7 +74,7 @@ public class EnterCityHelper : MonoBehaviour
 		}
 		
 		Debug.LogWarning ("Cant Show Main City, retry ManorEnter");
-		TestBuilder ();
+		SendManorEnter ();
 	}
 	
 	public static void OnManorEntered ()

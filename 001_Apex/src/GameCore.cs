@@ -112,7 +112,7 @@ public partial class GameCore : MonoBehaviour,ITask
         LogReflector.Instance.Init();
         NotificationMgr.RegisterEvents();
 
-        this.DetachMethod();
+        this.UseSceneMainCamera();
 
         // Setup/Initialize User manager
         m_userMgr = new UserMgr();
@@ -312,10 +312,10 @@ public partial class GameCore : MonoBehaviour,ITask
         yield return new WaitForEndOfFrame();
 
         yield return new WaitForEndOfFrame();
-        // Despite its name, this reads the updatable config from the prefab bundle into the same
+        // This reads the updatable config from the prefab bundle into the same
         // Configurations already filled from the built-in file, so it must run after the resource
         // update and before any of the settings below are read.
-        ClearMemory();
+        LoadUpdatableConfig();
         
         Configuration.LoadGameConfig();
 
@@ -647,7 +647,7 @@ public partial class GameCore : MonoBehaviour,ITask
         PropertyFile.Save(string.Format(@"Assets/Resources/{0}.txt", BuiltinConfigName), s_builtinConfigDct);
     }
 
-    static private void ClearMemory()
+    static private void LoadUpdatableConfig()
     {
         // The loaded text asset is freed below once it has been parsed, as nothing keeps it
         // afterwards.
@@ -703,7 +703,7 @@ public partial class GameCore : MonoBehaviour,ITask
     /// destroyed and mainCamera is set to the last other tagged camera. With one camera or none,
     /// nothing changes.
     /// </summary>
-    private void DetachMethod()
+    private void UseSceneMainCamera()
     {
         GameObject[] mainCameraGameObjs = GameObject.FindGameObjectsWithTag("MainCamera");
 
@@ -828,7 +828,7 @@ public partial class GameCore : MonoBehaviour,ITask
                             string localVersion = BundleVersion;
                             if(!IsVersionMatch(rightVersion, localVersion, out m_needForcedUpdate))
                             {
-                                #region Handle the UpdateDomain Link
+                                #region Handle the Update Link
                                 string updateLink = null;
                                 updateLink = OUtility.GetStringFromDict(dict, "b");
                                 #endregion
@@ -933,7 +933,7 @@ public partial class GameCore : MonoBehaviour,ITask
         m_versionCanContinue = false;
 
         // The loop ends only through ReadyToUpdate(false). The forced message box calls
-        // UpdateDomain, which never sets m_versionCanContinue, so a forced prompt is shown again
+        // ConfirmForcedUpdate, which never sets m_versionCanContinue, so a forced prompt is shown again
         // after each interval for as long as the app runs.
         while(!m_versionCanContinue)
         {
@@ -947,7 +947,7 @@ public partial class GameCore : MonoBehaviour,ITask
                                   latestVersion),
                     UIUtility.GetLocal(StringKey.VERSION_UPDATE_MESSAGE_FORCED_TITLE),
                     UIUtility.GetLocal(StringKey.VERSION_UPDATE_MESSAGE_BUTTON_UPDATE),
-                    UpdateDomain,
+                    ConfirmForcedUpdate,
                     false
                 );
             }
@@ -979,7 +979,7 @@ public partial class GameCore : MonoBehaviour,ITask
         }
     }
 
-    private void UpdateDomain()
+    private void ConfirmForcedUpdate()
     {
         m_versionMessageConfirmed = true;
         OpenUpdateLink();
@@ -1017,7 +1017,7 @@ public partial class GameCore : MonoBehaviour,ITask
         // The flag keeps Escape from opening a second quit prompt while one is open or queued.
         if(Input.GetKeyDown(KeyCode.Escape) && !m_promptingQuit)
         {
-            if(GamingEnvironment())
+            if(CanPromptQuit())
             {
                 PromptToQuit();
             }
@@ -1028,7 +1028,7 @@ public partial class GameCore : MonoBehaviour,ITask
     /// The quit prompt is only offered on a root screen with no other prompt and no tutorial
     /// running, plus the screen-specific rules below.
     /// </summary>
-    bool GamingEnvironment()
+    bool CanPromptQuit()
     {
         if(!GameUI.IsRootScreen)
             return false;

@@ -51,7 +51,7 @@ public partial class GridTargetFindBySight : GridTargetProcess
 						if (VSDebug.enable) VSDebug.BeginSample("FindTarget 2.0");
 
 
-						List<SlotCandidate> queue = FindQueueConverter(requester);
+						List<SlotCandidate> queue = FindVisibleOpenSlots(requester);
 						SlotCandidate closestTargets = FindClosestTarget(requester, queue);
 						
 						if (closestTargets != null)
@@ -109,7 +109,7 @@ public partial class GridTargetFindBySight : GridTargetProcess
 	/// <summary>
 	/// The open slots of the living enemies that the requester sees past the other sight lines.
 	/// </summary>
-	private List<SlotCandidate> FindQueueConverter(ArmyAI requester)
+	private List<SlotCandidate> FindVisibleOpenSlots(ArmyAI requester)
 	{
 		List<SlotCandidate> queue = new List<SlotCandidate>();
 		foreach (TargetSlots slots in myTargetMgr.MyTargetSlots)

@@ -263,7 +263,7 @@ public partial class ItemMgr
     /// Links each item to the heroes whose promotion asks for it, one entry per hero and colour
     /// rank (key "heroId_colorRank"), for ranks 0 to HERO_MAX_COLOR.
     /// </summary>
-    private static void ShowAssistant()
+    private static void _InitCombines()
     {
         foreach (HeroDef def in HeroMgr.AllHeroDef)
         {
@@ -391,7 +391,7 @@ public partial class ItemMgr
         _InitItems();
         // Item frames are loaded after the items.
         _InitItemFrame();
-        ShowAssistant();
+        _InitCombines();
     }
 
     /// <summary>
