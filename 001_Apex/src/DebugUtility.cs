@@ -27,11 +27,11 @@ public class DebugUtility
         public string name;
         public float startTime;
         public bool intrusive;
-        public SampleInfo(string name, float time, bool testin)
+        public SampleInfo(string name, float time, bool intrusive)
         {
             this.name = name;
             this.startTime = time;
-            this.intrusive = testin;
+            this.intrusive = intrusive;
         }
     }
 
@@ -218,9 +218,9 @@ public class DebugUtility
     }
 
     [System.Diagnostics.Conditional("DEVELOPMENT_BUILD"), System.Diagnostics.Conditional("PROFILER")]
-    public static void BeginSample(string name, bool testin = false)
+    public static void BeginSample(string name, bool intrusive = false)
     {
-        sampleStack.Push(new SampleInfo(name, Now, testin));
+        sampleStack.Push(new SampleInfo(name, Now, intrusive));
     }
 
     [System.Diagnostics.Conditional("DEVELOPMENT_BUILD"), System.Diagnostics.Conditional("PROFILER")]
@@ -234,7 +234,7 @@ public class DebugUtility
     /// name give count 2, totalCost 6, a reported average of 3 and lastCost 4.
     /// </summary>
     [System.Diagnostics.Conditional("DEVELOPMENT_BUILD"), System.Diagnostics.Conditional("PROFILER")]
-    public static void AddSample(string name, float cost, bool testin = false)
+    public static void AddSample(string name, float cost, bool intrusive = false)
     {
         SampleStats stats;
         if(!sampleStats.TryGetValue(name, out stats))

@@ -94,10 +94,10 @@ public class DeviceProbe
     /// <summary>
     /// Checks if device is compatible with game requirements.
     /// </summary>
-    public static bool Probe(bool outputTestin = false)
+    public static bool Probe(bool logVerbose = false)
     {
         // Every check runs even after one fails, so all values are logged in a single pass.
-        m_logVerbose = outputTestin;
+        m_logVerbose = logVerbose;
 
         bool compat = true;
 

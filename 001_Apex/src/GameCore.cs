@@ -470,7 +470,7 @@ public partial class GameCore : MonoBehaviour,ITask
         yield return new WaitForEndOfFrame();
         yield return new WaitForEndOfFrame();
 
-        var lastUri = DebugUtility.Now - mark1;
+        var elapsed = DebugUtility.Now - mark1;
 
         // Startup cannot finish before the version check started in parallel is over, because a
         // forced update must stop the game from becoming ready.
@@ -1042,13 +1042,13 @@ public partial class GameCore : MonoBehaviour,ITask
         var screenName = GameUI.CurrentScreen;
 
         // To force the quit prompting should not be popped in these screens
-        string nominalPopup = GameUI.GetCurDialogName();
+        string curDialogName = GameUI.GetCurDialogName();
 
         switch(screenName)
         {
             case kUsrScreen:
             {
-                if(nominalPopup != null)
+                if(curDialogName != null)
                     return false;
 
                 if (GameUI.Common.ChatPanelActive)
@@ -1069,7 +1069,7 @@ public partial class GameCore : MonoBehaviour,ITask
         	// current dialog.
         	case kHomeScreen:
             {
-                if(nominalPopup != UIStringDef.TROOPSCHOOL_DIALOG)
+                if(curDialogName != UIStringDef.TROOPSCHOOL_DIALOG)
                 {
                     return false;
                 }

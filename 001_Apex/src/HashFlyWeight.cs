@@ -11,15 +11,15 @@ public abstract class HashFlyWeight<T>
 
     protected abstract T BuildFlyWeight(IHashFlyWeightDiff diff);
 
-    private Dictionary<string, T> m_dicRootValues = new Dictionary<string, T>();
+    private Dictionary<string, T> m_dicFlyWeights = new Dictionary<string, T>();
 
     /// <summary>
     /// Returns a copy of the values, so callers cannot change the cache through the array.
     /// </summary>
     protected T[] GetAll()
     {
-        T[] vals = new T[m_dicRootValues.Values.Count];
-        m_dicRootValues.Values.CopyTo(vals, 0);
+        T[] vals = new T[m_dicFlyWeights.Values.Count];
+        m_dicFlyWeights.Values.CopyTo(vals, 0);
         return vals;
     }
 
@@ -27,16 +27,16 @@ public abstract class HashFlyWeight<T>
     {
         string hashCode = diff.GetKey();
 
-        if (m_dicRootValues.ContainsKey(hashCode))
+        if (m_dicFlyWeights.ContainsKey(hashCode))
         {
-            return m_dicRootValues[hashCode];
+            return m_dicFlyWeights[hashCode];
         }
         else
         {
             // Built only on a miss. Two diffs with equal keys always share one instance.
             T newFlyWeight = BuildFlyWeight(diff);
 
-            m_dicRootValues[hashCode] = newFlyWeight;
+            m_dicFlyWeights[hashCode] = newFlyWeight;
 
             return newFlyWeight;
         }
@@ -50,17 +50,17 @@ public abstract class HashFlyWeight<T>
     {
         if (method != null)
         {
-            foreach (T e in m_dicRootValues.Values)
+            foreach (T e in m_dicFlyWeights.Values)
             {
                 method(e);
             }
         }
 
-        m_dicRootValues.Clear();
+        m_dicFlyWeights.Clear();
     }
 
     public int FlyWeightCount
     {
-        get { return m_dicRootValues.Count; }
+        get { return m_dicFlyWeights.Count; }
     }
 }

@@ -11,7 +11,7 @@ using UnityEngine;
 public class HeroDisplayStats
 {
 	//从表原始配置读取出来的，不要随便改
-	private HeroStatsState rootValues;
+	private HeroStatsState stats;
 
 	//配置表数据
 	private HeroDef heroDef;
@@ -23,7 +23,7 @@ public class HeroDisplayStats
 
 	public HeroDisplayStats(HeroStatsState stats, HeroDef heroDef, int troopCapacity, IList<int> abilityLevels)
 	{
-		this.rootValues = stats;
+		this.stats = stats;
 		this.heroDef = heroDef;
 		this.abilityLevels = abilityLevels;
 	}
@@ -91,23 +91,23 @@ public class HeroDisplayStats
 	}
 
 	//物理
-	private float BasicAttackDamage { get { return this.rootValues.GetFloat(HeroStatsEnum.BasicAttackDamage); } } // 物理攻击伤害
-	private float BasicAttackCycleTime { get { return this.rootValues.GetFloat(HeroStatsEnum.BasicAttackCycleTime); } } // 物理(力量型根据英雄配置，法系按照攻速最高的一个算？？？)
-	private int PhysicalPower { get { return this.rootValues.GetInt(HeroStatsEnum.PhysicalPower); } } // 物攻（物理（力量型））
-	private int PhysicalDef { get { return this.rootValues.GetInt(HeroStatsEnum.PhysicalDef); } } // 物防
-	private int PhysicalPen { get { return this.rootValues.GetInt(HeroStatsEnum.PhysicalPen); } } // 物穿
+	private float BasicAttackDamage { get { return this.stats.GetFloat(HeroStatsEnum.BasicAttackDamage); } } // 物理攻击伤害
+	private float BasicAttackCycleTime { get { return this.stats.GetFloat(HeroStatsEnum.BasicAttackCycleTime); } } // 物理(力量型根据英雄配置，法系按照攻速最高的一个算？？？)
+	private int PhysicalPower { get { return this.stats.GetInt(HeroStatsEnum.PhysicalPower); } } // 物攻（物理（力量型））
+	private int PhysicalDef { get { return this.stats.GetInt(HeroStatsEnum.PhysicalDef); } } // 物防
+	private int PhysicalPen { get { return this.stats.GetInt(HeroStatsEnum.PhysicalPen); } } // 物穿
 
 	//法术
-	private int MagicalPower { get { return this.rootValues.GetInt(HeroStatsEnum.MagicalPower); } } // 技攻
-	private int MagicalDef { get { return this.rootValues.GetInt(HeroStatsEnum.MagicalDef); } } // 技防
-	private int MagicalPen { get { return this.rootValues.GetInt(HeroStatsEnum.MagicalPen); } } // 技穿
+	private int MagicalPower { get { return this.stats.GetInt(HeroStatsEnum.MagicalPower); } } // 技攻
+	private int MagicalDef { get { return this.stats.GetInt(HeroStatsEnum.MagicalDef); } } // 技防
+	private int MagicalPen { get { return this.stats.GetInt(HeroStatsEnum.MagicalPen); } } // 技穿
 
 	//通用
-	private int Health { get { return this.rootValues.GetInt(HeroStatsEnum.Health); } } // 血量
+	private int Health { get { return this.stats.GetInt(HeroStatsEnum.Health); } } // 血量
 
 	//暴击
-	private float CriticalChance { get { return this.rootValues.GetFloat(HeroStatsEnum.CriticalChance); } } // 暴击几率
-	private float CriticalBonus { get { return this.rootValues.GetFloat(HeroStatsEnum.CriticalBonus); } } // 暴击伤害
+	private float CriticalChance { get { return this.stats.GetFloat(HeroStatsEnum.CriticalChance); } } // 暴击几率
+	private float CriticalBonus { get { return this.stats.GetFloat(HeroStatsEnum.CriticalBonus); } } // 暴击伤害
 
-	private float EnergyRate { get { return this.rootValues.GetFloat(HeroStatsEnum.EnergyRate); } }
+	private float EnergyRate { get { return this.stats.GetFloat(HeroStatsEnum.EnergyRate); } }
 }

@@ -51,7 +51,7 @@ public class HeroStatsEnum
     /// <summary>
     /// Holds the value type, INT or FLOAT; it defaults to FLOAT until LoadSetting overrides it.
     /// </summary>
-    private string logCollection = "FLOAT";
+    private string m_valueType = "FLOAT";
     private bool m_uiForcePercentage = false;
     private float m_uiForceScale;
 
@@ -126,7 +126,7 @@ public class HeroStatsEnum
             HeroStatsEnum flag = LoadingGetFlag(_name);
 
             flag.m_serial = serial;
-            flag.logCollection = _type;
+            flag.m_valueType = _type;
             flag.m_uiForcePercentage = uifpc;
             flag.m_uiForceScale = uifps;
 
@@ -165,7 +165,7 @@ public class HeroStatsEnum
 
     public string ValueType()
     {
-        return logCollection;
+        return m_valueType;
     }
 
     public HeroStatsEnum GrowthKey()
