@@ -54,21 +54,21 @@ public class DayLightController : MonoBehaviour
 	{
 		bool isDay = DayTimeSimulator.IsDay;
 		float lightAngle = DayTimeSimulator.LightAngle;
-		float angle = ((!Mathf.Abs(lightAngle - 90f).Equals(0f)) ? lightAngle : (90f + ((lightAngle >= 90f) ? 0f : (-0f))));
+		float angle = ((!Mathf.Abs(lightAngle - FIX_ANGLE_CENTER).Equals(0f)) ? lightAngle : (FIX_ANGLE_CENTER + ((lightAngle >= FIX_ANGLE_CENTER) ? FIX_ANGLE : (-FIX_ANGLE))));
 		this.rotationRoot.rotation = Quaternion.Euler(0f, 0f, angle);
 		float d = 1f;
 		Color color = ((!isDay) ? this.NightColor : this.DayColor);
 		Color color2 = ((!isDay) ? this.DayColor : this.NightColor);
-		if (lightAngle < 30f)
+		if (lightAngle < CROSSFADE_ANGLE)
 		{
 			// At 15 degrees d is 0.5: halfway between the other phase's colour and the current
 			// one, at half intensity.
-			d = lightAngle / 30f;
+			d = lightAngle / CROSSFADE_ANGLE;
 			this.light.color = Color.Lerp(color2, color, d);
 		}
 		else if (lightAngle > 150f)
 		{
-			d = (180f - lightAngle) / 30f;
+			d = (180f - lightAngle) / CROSSFADE_ANGLE;
 			this.light.color = Color.Lerp(color, color2, d);
 		}
 		else

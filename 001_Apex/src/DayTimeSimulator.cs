@@ -58,14 +58,14 @@ public class DayTimeSimulator : MonoBehaviour
 
 	public static bool IsDayTime(float timeOfDay)
 	{
-		return timeOfDay >= 21600f && timeOfDay < 64800f;
+		return timeOfDay >= DAY_TIME_BEGIN && timeOfDay < DAY_TIME_END;
 	}
 
 	public static float DayScale
 	{
 		get
 		{
-			return DayTimeSimulator.s_timeOfDay / 86400f;
+			return DayTimeSimulator.s_timeOfDay / DAY_TOTAL_TIME;
 		}
 	}
 
@@ -77,7 +77,7 @@ public class DayTimeSimulator : MonoBehaviour
 		}
 		else
 		{
-			DayTimeSimulator.s_timeOfDay = 54000f;
+			DayTimeSimulator.s_timeOfDay = DEFAULT_TIME;
 		}
 	}
 
@@ -107,9 +107,9 @@ public class DayTimeSimulator : MonoBehaviour
 			this.m_updateTime = time;
 			float num2 = DayTimeSimulator.TimeOfDay + num * this.timeScale;
 			// Wraps a single day; values reaching exactly 86400 are kept.
-			if (num2 > 86400f)
+			if (num2 > DAY_TOTAL_TIME)
 			{
-				num2 -= 86400f;
+				num2 -= DAY_TOTAL_TIME;
 			}
 			DayTimeSimulator.TimeOfDay = num2;
 		}

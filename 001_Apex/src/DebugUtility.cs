@@ -207,9 +207,9 @@ public class DebugUtility
         else
         {
             if(!string.IsNullOrEmpty(str))
-                Debug.Log(str + " (" + debugMessageInstance + " finished, elapsed=" + (now - lastLogTimeInstance).ToString("F3") + ")");
+                Debug.Log(str + " (" + debugMessageInstance + " finished, elapsed=" + (now - lastLogTimeInstance).ToString(statFormat) + ")");
             else
-                Debug.Log(debugMessageInstance + " finished, elapsed=" + (now - lastLogTimeInstance).ToString("F3"));
+                Debug.Log(debugMessageInstance + " finished, elapsed=" + (now - lastLogTimeInstance).ToString(statFormat));
         }
 
         // Stored so the next call measures from here.

@@ -150,7 +150,7 @@ public partial class DungeonSetupSnapshot : IBattleBaseSetupInfoProvider, IRolSe
 		uIRolCampaignInfo.availableIcon = availableIcon;
 		DateTime userNow = OUtility.UserNow;
 		// Seconds until local midnight of the user clock; at 18:00 that is 86400 - 64800 = 21600.
-		uIRolCampaignInfo.resetTime = 86400 - Mathf.CeilToInt ((float)userNow.TimeOfDay.TotalSeconds);
+		uIRolCampaignInfo.resetTime = OUtility.ONE_DAY_SECOND - Mathf.CeilToInt ((float)userNow.TimeOfDay.TotalSeconds);
 		return uIRolCampaignInfo;
 	}
 

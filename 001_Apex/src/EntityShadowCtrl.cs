@@ -146,8 +146,8 @@ public abstract class EntityShadowCtrl : MonoBehaviour
 	/// </summary>
 	private float CalcEntityFixedIntense (float rawValue)
 	{
-		float num = Mathf.RoundToInt (rawValue * 10f);
-		num /= 10f;
+		float num = Mathf.RoundToInt (rawValue * MAT_CTRL_LEVEL);
+		num /= MAT_CTRL_LEVEL;
 		return num;
 	}
 
@@ -155,7 +155,7 @@ public abstract class EntityShadowCtrl : MonoBehaviour
 	{
 		// Scales alpha from the minimum intensity up to the original alpha by sin θ, then applies
 		// the Follow scale.
-		float intense = CalcEntityFixedIntense ((m_cacheIntensityScale * (m_orgShadowAlpha - 0.001f) + 0.001f) * m_shadowFollowLightIntensityScale);
+		float intense = CalcEntityFixedIntense ((m_cacheIntensityScale * (m_orgShadowAlpha - SHADER_MIN_INTENSITY) + SHADER_MIN_INTENSITY) * m_shadowFollowLightIntensityScale);
 		Material sharedMaterial = artShader.GetComponent<Renderer> ().sharedMaterial;
 		artShader.GetComponent<Renderer> ().material = ChangeMat (sharedMaterial, intense);
 	}

@@ -272,7 +272,7 @@ public partial class ItemMgr
                 HeroColorRank rank = HeroMgr.GetColorRank(def.heroColorPromotionID, colorRank);
                 if (rank == null)
                     continue;
-                for (int slot = 1; slot <= 4; slot++)
+                for (int slot = 1; slot <= HeroColorRank.SLOT_COUNT; slot++)
                 {
                     if (!rank.IsSlotExist(slot))
                         continue;
@@ -439,7 +439,7 @@ public partial class ItemMgr
             HashSet<string> target = new HashSet<string>();
 
             // Promotion ranks have slots 1 to 4. A rank missing any slot counts as not applicable.
-            for (int i = 1; i <= 4; i++)
+            for (int i = 1; i <= HeroColorRank.SLOT_COUNT; i++)
             {
                 if (!colorRankInfo.IsSlotExist(i))
                 {
@@ -484,7 +484,7 @@ public partial class ItemMgr
             List<string> target = new List<string>();
             HashSet<string> shards = new HashSet<string>();
 
-            for (int i = 1; i <= 4; i++)
+            for (int i = 1; i <= HeroColorRank.SLOT_COUNT; i++)
             {
                 if (!colorRankInfo.IsSlotExist(i))
                 {
