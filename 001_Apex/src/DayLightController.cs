@@ -58,18 +58,18 @@ public class DayLightController : MonoBehaviour
 		this.rotationRoot.rotation = Quaternion.Euler(0f, 0f, angle);
 		float d = 1f;
 		Color color = ((!isDay) ? this.NightColor : this.DayColor);
-		Color color2 = ((!isDay) ? this.DayColor : this.NightColor);
+		Color otherColor = ((!isDay) ? this.DayColor : this.NightColor);
 		if (lightAngle < CROSSFADE_ANGLE)
 		{
 			// At 15 degrees d is 0.5: halfway between the other phase's colour and the current
 			// one, at half intensity.
 			d = lightAngle / CROSSFADE_ANGLE;
-			this.light.color = Color.Lerp(color2, color, d);
+			this.light.color = Color.Lerp(otherColor, color, d);
 		}
 		else if (lightAngle > 150f)
 		{
 			d = (180f - lightAngle) / CROSSFADE_ANGLE;
-			this.light.color = Color.Lerp(color, color2, d);
+			this.light.color = Color.Lerp(color, otherColor, d);
 		}
 		else
 		{

@@ -46,10 +46,10 @@ public class DayTimeActivator : MonoBehaviour
 		}
 		this.m_isDay = isDayTime;
 		// Targets are active when the current phase matches the phase they were set for.
-		bool flag = isDayTime == this.activeDayTime;
+		bool active = isDayTime == this.activeDayTime;
 		foreach (Transform transform in this.targetTransforms)
 		{
-			transform.gameObject.SetActive(flag);
+			transform.gameObject.SetActive(active);
 		}
 	}
 }

@@ -103,15 +103,15 @@ public class DayTimeSimulator : MonoBehaviour
 			{
 				return;
 			}
-			float num = time - this.m_updateTime;
+			float elapsed = time - this.m_updateTime;
 			this.m_updateTime = time;
-			float num2 = DayTimeSimulator.TimeOfDay + num * this.timeScale;
+			float timeOfDay = DayTimeSimulator.TimeOfDay + elapsed * this.timeScale;
 			// Wraps a single day; values reaching exactly 86400 are kept.
-			if (num2 > DAY_TOTAL_TIME)
+			if (timeOfDay > DAY_TOTAL_TIME)
 			{
-				num2 -= DAY_TOTAL_TIME;
+				timeOfDay -= DAY_TOTAL_TIME;
 			}
-			DayTimeSimulator.TimeOfDay = num2;
+			DayTimeSimulator.TimeOfDay = timeOfDay;
 		}
 	}
 
@@ -123,17 +123,16 @@ public class DayTimeSimulator : MonoBehaviour
 	{
 		get
 		{
-			float num = 0f;
+			float fraction = 0f;
 			if (!DayTimeSimulator.IsDay)
 			{
-				float num2 = ((DayTimeSimulator.DayScale <= 0.5f) ? (0.25f + DayTimeSimulator.DayScale) : (DayTimeSimulator.DayScale - 0.75f));
-				num = num2;
+				fraction = ((DayTimeSimulator.DayScale <= 0.5f) ? (0.25f + DayTimeSimulator.DayScale) : (DayTimeSimulator.DayScale - 0.75f));
 			}
 			else
 			{
-				num = DayTimeSimulator.DayScale - 0.25f;
+				fraction = DayTimeSimulator.DayScale - 0.25f;
 			}
-			return num * 360f;
+			return fraction * 360f;
 		}
 	}
 }

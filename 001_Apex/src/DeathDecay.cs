@@ -79,19 +79,18 @@ public class DeathDecay : MonoBehaviour
 		enabled = true;
 		Soldier.SetBlobShadow(base.transform, visible: false);
 		Soldier.SetLeaderMark(base.transform, visible: false);
-		Renderer[] array = OUtility.FindRenderersWithTagOrSMR(base.gameObject, "Decayed");
-		if (array != null && array.Length != 0)
+		Renderer[] renderers = OUtility.FindRenderersWithTagOrSMR(base.gameObject, "Decayed");
+		if (renderers != null && renderers.Length != 0)
 		{
-			Renderer[] array2 = array;
-			foreach (Renderer rendererom in array2)
+			foreach (Renderer renderer in renderers)
 			{
-				if (rendererom.material == null)
+				if (renderer.material == null)
 				{
 					continue;
 				}
 				// Renderer.material gives the per-renderer instance, so the shader swap does not
 				// touch the shared material.
-				Material material = rendererom.material;
+				Material material = renderer.material;
 				MatInfo matInfo = new MatInfo();
 				matInfo.m_material = material;
 				matInfo.m_beforeShaderPtr = material.shader;
@@ -118,12 +117,12 @@ public class DeathDecay : MonoBehaviour
 	{
 		// Uses combat time, so the dissolve pauses or scales along with combat.
 		m_elapsed += CombatTimebase.Instance.DeltaTime;
-		float num = Mathf.Clamp01(m_elapsed / m_duration);
+		float progress = Mathf.Clamp01(m_elapsed / m_duration);
 		foreach (MatInfo matInfo in m_matInfos)
 		{
-			matInfo.m_material.SetFloat("_StepDepth", num);
+			matInfo.m_material.SetFloat("_StepDepth", progress);
 		}
-		if (num >= 1f)
+		if (progress >= 1f)
 		{
 			enabled = false;
 			m_isCompleted = true;

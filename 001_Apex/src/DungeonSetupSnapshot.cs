@@ -110,24 +110,24 @@ public partial class DungeonSetupSnapshot : IBattleBaseSetupInfoProvider, IRolSe
 	public UICampaignBaseInfo GetCampaignInfo ()
 	{
 		UIRolCampaignInfo uIRolCampaignInfo = new UIRolCampaignInfo ();
-		int num = 0;
-		int num2 = 0;
+		int tier = 0;
+		int stage = 0;
 		net.velmevel.proto.Dungeon dungeon = DungeonMgr.Instance [m_id];
 		if (dungeon != null) {
-			num = dungeon.tier;
-			num2 = dungeon.stage;
+			tier = dungeon.tier;
+			stage = dungeon.stage;
 		}
-		ResDungeonTier dungeonTier = DungeonMgr.Instance.GetDungeonTier (m_id, num);
-		float num3 = 0f;
+		ResDungeonTier dungeonTier = DungeonMgr.Instance.GetDungeonTier (m_id, tier);
+		float progress = 0f;
 		// A server realm progress wins over the stage ratio; with no tier row or zero stageCount
 		// progress stays 0, which avoids dividing by zero.
 		if (dungeon != null && dungeon.realmProgressSpecified) {
-			num3 = dungeon.realmProgress;
+			progress = dungeon.realmProgress;
 		} else if (dungeon != null && dungeonTier != null && dungeonTier.stageCount > 0) {
 			// Example: stage 3 of stageCount 12 gives 0.25.
-			num3 = (float)dungeon.stage / (float)dungeonTier.stageCount;
+			progress = (float)dungeon.stage / (float)dungeonTier.stageCount;
 		}
-		num3 = Mathf.Clamp01 (num3);
+		progress = Mathf.Clamp01 (progress);
 		string availableIcon = string.Empty;
 		ResDungeonDef dungeonDef = DungeonMgr.Instance.GetDungeonDef (m_id);
 		if (dungeonDef != null) {
@@ -140,13 +140,13 @@ public partial class DungeonSetupSnapshot : IBattleBaseSetupInfoProvider, IRolSe
 		uIRolCampaignInfo.ruleTitle = j.StringTable.Get(58944) + m_id.ToUpper () + j.StringTable.Get(58955);
 		uIRolCampaignInfo.ruleContent = j.StringTable.Get(58944) + m_id.ToUpper () + j.StringTable.Get(58968);
 		uIRolCampaignInfo.campaignName = j.StringTable.Get(58985) + m_id.ToUpper () + j.StringTable.Get(59000);
-		uIRolCampaignInfo.tier = num;
+		uIRolCampaignInfo.tier = tier;
 		uIRolCampaignInfo.campaignDescription = j.StringTable.Get(58985) + m_id.ToUpper () + j.StringTable.Get(59011);
 		uIRolCampaignInfo.triesCapacity = GameCore.Configuration.GetInt (j.StringTable.Get(46747), 0);
 		// tryTime above the configured capacity would give a negative count here.
 		uIRolCampaignInfo.triesLeft = ((dungeon != null) ? (uIRolCampaignInfo.triesCapacity - dungeon.tryTime) : uIRolCampaignInfo.triesCapacity);
-		uIRolCampaignInfo.rolProgress = num3;
-		uIRolCampaignInfo.maxStage = num2;
+		uIRolCampaignInfo.rolProgress = progress;
+		uIRolCampaignInfo.maxStage = stage;
 		uIRolCampaignInfo.availableIcon = availableIcon;
 		DateTime userNow = OUtility.UserNow;
 		// Seconds until local midnight of the user clock; at 18:00 that is 86400 - 64800 = 21600.
@@ -282,7 +282,7 @@ public partial class DungeonSetupSnapshot : IBattleBaseSetupInfoProvider, IRolSe
 	/// </summary>
 	public UIRolTipsInfo GetRolTips (int index)
 	{
-		int num = index + 1;
+		int stage = index + 1;
 		int tier = 0;
 		UIRolTipsInfo uIRolTipsInfo = new UIRolTipsInfo ();
 		uIRolTipsInfo.normalItem = new UIGameThingInfo ();
@@ -290,7 +290,7 @@ public partial class DungeonSetupSnapshot : IBattleBaseSetupInfoProvider, IRolSe
 		if (dungeon != null) {
 			tier = dungeon.tier;
 		}
-		ResDungeonStage dungeonStage = DungeonMgr.Instance.GetDungeonStage (m_id, tier, num);
+		ResDungeonStage dungeonStage = DungeonMgr.Instance.GetDungeonStage (m_id, tier, stage);
 		net.velmevel.proto.GameThingInfo gameThing = null;
 		// A missing stage row or loot table shows the default localized text and a zero BONUS
 		// reward.
@@ -307,21 +307,21 @@ public partial class DungeonSetupSnapshot : IBattleBaseSetupInfoProvider, IRolSe
 				uIRolTipsInfo.needDescLoc = true;
 			} else {
 				LootMgr lootMgr = LootMgr.Instance;
-				List<ResEndNode> list = new List<ResEndNode> ();
-				List<ResEndNode> list2 = new List<ResEndNode> ();
-				lootMgr.GetPossibleLootItems (dungeonStage.table, list);
+				List<ResEndNode> lootItems = new List<ResEndNode> ();
+				List<ResEndNode> endItems = new List<ResEndNode> ();
+				lootMgr.GetPossibleLootItems (dungeonStage.table, lootItems);
 				// Nested loot tables are skipped; only end items are listed with their drop rate.
-				foreach (ResEndNode item in list) {
+				foreach (ResEndNode item in lootItems) {
 					if (item != null && item is ResLootInfo) {
 						continue;
 					}
-					list2.Add (item);
+					endItems.Add (item);
 				}
 				System.Text.StringBuilder stringBuilder = new System.Text.StringBuilder (string.Empty);
 				int i = 0;
-				while (i < list2.Count) {
-					RuneGenTemplate runeGenTemplate = RuneMgr.GetRuneGenTemplate (list2 [i].name);
-					int lootDropRatio = lootMgr.GetLootDropRatio (dungeonStage.table, list2 [i].name);
+				while (i < endItems.Count) {
+					RuneGenTemplate runeGenTemplate = RuneMgr.GetRuneGenTemplate (endItems [i].name);
+					int lootDropRatio = lootMgr.GetLootDropRatio (dungeonStage.table, endItems [i].name);
 					// Items with no rune template are left out of the text.
 					if (runeGenTemplate != null) {
 						stringBuilder.AppendLine (UIUtility.GetLocal (runeGenTemplate.locTag, false) + j.StringTable.Get(59337) + UIUtility.GetLocal (SnapshotUtility.GetCampaignDropRateLocTag (lootDropRatio), false));

@@ -54,12 +54,12 @@ public class Encounters
 	private void Load(string resourceName)
 	{
 		Spreadsheet spreadsheet = new Spreadsheet(resourceName);
-		string text = string.Empty;
-		string text2 = string.Empty;
+		string key = string.Empty;
+		string encounterId = string.Empty;
 		foreach (string category in spreadsheet.Categories)
 		{
-			text = string.Empty;
-			text2 = string.Empty;
+			key = string.Empty;
+			encounterId = string.Empty;
 			int numRows = spreadsheet.GetNumRows(category);
 			for (int i = 0; i < numRows; i++)
 			{
@@ -67,16 +67,16 @@ public class Encounters
 				encounterInfo.LoadFrom(spreadsheet, category, i);
 				// A new key is looked up only when the encounter id changes between rows, so rows
 				// of one encounter need not be unique across a tab.
-				if (text2 != encounterInfo.EncounterId)
+				if (encounterId != encounterInfo.EncounterId)
 				{
-					text2 = encounterInfo.EncounterId;
-					text = BuildName(category, text2);
-					if (!m_encounterMap.ContainsKey(text))
+					encounterId = encounterInfo.EncounterId;
+					key = BuildName(category, encounterId);
+					if (!m_encounterMap.ContainsKey(key))
 					{
-						m_encounterMap.Add(text, new List<EncounterInfo>());
+						m_encounterMap.Add(key, new List<EncounterInfo>());
 					}
 				}
-				m_encounterMap[text].Add(encounterInfo);
+				m_encounterMap[key].Add(encounterInfo);
 			}
 		}
 	}

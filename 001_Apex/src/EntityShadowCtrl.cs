@@ -68,10 +68,9 @@ public abstract class EntityShadowCtrl : MonoBehaviour
 			if (m_currentLight != null) {
 				return m_currentLight;
 			}
-			Light[] array = Object.FindObjectsOfType<Light> ();
+			Light[] lights = Object.FindObjectsOfType<Light> ();
 			Light light = null;
-			Light[] array2 = array;
-			foreach (Light light2 in array2) {
+			foreach (Light light2 in lights) {
 				if (light2.type == LightType.Directional) {
 					if (light2.tag == j.StringTable.Get(59842)) {
 						light = light2;
@@ -98,9 +97,8 @@ public abstract class EntityShadowCtrl : MonoBehaviour
 		m_shadowAnchor = artShader.transform.parent;
 		m_orgShadowSize = artShader.transform.localScale;
 		m_orgShadowAlpha = artShader.GetComponent<Renderer> ().sharedMaterial.color.a;
-		Renderer[] componentsInChildren = base.gameObject.GetComponentsInChildren<Renderer> ();
-		Renderer[] array = componentsInChildren;
-		foreach (Renderer renderer in array) {
+		Renderer[] renderers = base.gameObject.GetComponentsInChildren<Renderer> ();
+		foreach (Renderer renderer in renderers) {
 			renderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
 		}
 		CalcConfigByLight ();
@@ -127,11 +125,11 @@ public abstract class EntityShadowCtrl : MonoBehaviour
 		}
 		UpdateShadowIntensity ();
 		m_shadowRotation = CurrentLight.transform.rotation.eulerAngles.y + 90f;
-		float num = m_cacheShaderLenScale * m_orgShadowSize.x;
-		artShader.transform.localScale = new Vector3 (num, m_orgShadowSize.y, m_orgShadowSize.z);
+		float shadowLength = m_cacheShaderLenScale * m_orgShadowSize.x;
+		artShader.transform.localScale = new Vector3 (shadowLength, m_orgShadowSize.y, m_orgShadowSize.z);
 		// Moves the stretched shadow so one end stays at the anchor; the -cos θ term sets which
 		// side it grows toward.
-		artShader.transform.localPosition = new Vector3 (GetFixedCenterOffset () + m_cacheShadowLightDirectionFix * num / 2f, artShader.transform.localPosition.y, 0f);
+		artShader.transform.localPosition = new Vector3 (GetFixedCenterOffset () + m_cacheShadowLightDirectionFix * shadowLength / 2f, artShader.transform.localPosition.y, 0f);
 		OnCalcShadowLightBeforeRotate ();
 		UpdateRotation ();
 	}

@@ -144,13 +144,13 @@ public class GameDialogPromotion : MonoBehaviour, IGameDialog
 
 	public bool OnOpen(object passby)
 	{
-		string text = passby as string;
-		if (text == null)
+		string category = passby as string;
+		if (category == null)
 		{
 			Debug.LogError("Passby of dialog \"Promotion\" should be category string");
 			return false;
 		}
-		this.m_category = text;
+		this.m_category = category;
 		this.m_info = PremiumShopMgr.Instance.GetPromotionInfo(this.m_category);
 		this.SetContent();
 		return false;

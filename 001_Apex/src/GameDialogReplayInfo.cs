@@ -200,14 +200,14 @@ public class GameDialogReplayInfo : MonoBehaviour, IGameDialog
 		}
 		// The Victory and Defeat roots always show opposite states, and any result other than
 		// Victory shows the defeat root.
-		bool flag = this.m_info.result == CombatResult.CombatResult_Victory;
+		bool isVictory = this.m_info.result == CombatResult.CombatResult_Victory;
 		if (this.rootVictory != null)
 		{
-			NGUITools.SetActive(this.rootVictory.gameObject, flag);
+			NGUITools.SetActive(this.rootVictory.gameObject, isVictory);
 		}
 		if (this.rootDefeat != null)
 		{
-			NGUITools.SetActive(this.rootDefeat.gameObject, !flag);
+			NGUITools.SetActive(this.rootDefeat.gameObject, !isVictory);
 		}
 		this.SetPlayerInfo(this.attacker, this.m_info.attacker);
 		this.SetPlayerInfo(this.defender, this.m_info.defender);

@@ -156,9 +156,9 @@ public class GameObjectCache
 			// instances.
 			if (m_lruList.Count > m_cacheSizeMax)
 			{
-				string path1 = m_lruList.First.Value;
+				string oldestPath = m_lruList.First.Value;
 				m_lruList.RemoveFirst();
-				Remove(path1);
+				Remove(oldestPath);
 			}
 		}
 	}

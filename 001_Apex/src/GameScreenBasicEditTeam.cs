@@ -270,14 +270,14 @@ public class GameScreenBasicEditTeam : MonoBehaviour, IGameScreen
         {
             // The slot count is at least BASE_RESERVE_COUNT, rounded up to a whole number of rows;
             // for example 7 heroes with 4 per line gives 2 rows, so 8 slots.
-            int num = Mathf.Max(heros.Count, BASE_RESERVE_COUNT);
-            if (num % grideReserveHeros.maxPerLine > 0)
+            int slotCount = Mathf.Max(heros.Count, BASE_RESERVE_COUNT);
+            if (slotCount % grideReserveHeros.maxPerLine > 0)
             {
-                int rows = 1 + (num / grideReserveHeros.maxPerLine);
-                num = grideReserveHeros.maxPerLine * rows;
+                int rows = 1 + (slotCount / grideReserveHeros.maxPerLine);
+                slotCount = grideReserveHeros.maxPerLine * rows;
             }
 
-            for (int i = 0; i < num; i++)
+            for (int i = 0; i < slotCount; i++)
             {
                 UIBattlePlayerHeroInfo current = null;
                 if (i < heros.Count) {

@@ -99,18 +99,18 @@ public class GameScreenDailyReward : MonoBehaviour, IGameScreen {
 	}
 
 	void ClaimGet() {
-		bool val = false;
+		bool claimed = false;
 		foreach(UIDailyRewardItem item in items) {
 			if(item == null || !item.IsReadyClaimed()) {
 				continue;
 			}
-			val = true;
+			claimed = true;
 			item.Claim();
 		}
 
 		// The server is notified one second after the claim, and only when at least one item was
 		// actually claimed.
-		if(val) {
+		if(claimed) {
 			Invoke("ConfirmClaimGet", 1.0f);
 		}
 	}

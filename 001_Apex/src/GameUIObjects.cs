@@ -306,9 +306,9 @@ public class GameUIObjects: MonoBehaviour
 		//让场景摄像机能看到背景
 		if(MainUI.Length < 1)
 			return;
-		Camera m1 = MainUI[0].GetComponent<Camera>();
+		Camera uiCamera = MainUI[0].GetComponent<Camera>();
 		// An empty mask list yields 0, so the first root's camera then renders nothing.
-		m1.cullingMask = LayerMask.GetMask(visable == true ? new string[] { "NGUI" } : new string[] { });
+		uiCamera.cullingMask = LayerMask.GetMask(visable == true ? new string[] { "NGUI" } : new string[] { });
 	}
 
 	public void  PreloadScreen( string screenName,object passby)

@@ -62,16 +62,16 @@ public class HeroDisplayStats
 	/// </summary>
 	private float CalculateAbilityPower()
 	{
-		float num = 0f;
+		float power = 0f;
 
 		// Only slots present in both the ability names and the level list count, so extra names or
 		// levels are ignored; slots with an empty name add nothing.
 		for (int i = 0; i < Mathf.Min(this.heroDef.ability.Length, this.abilityLevels.Count); i++) {
 			if (!string.IsNullOrEmpty(this.heroDef.ability[i])) {
-				num += this.CalculateSingleAbilityPower(this.heroDef.ability[i], this.abilityLevels[i]);
+				power += this.CalculateSingleAbilityPower(this.heroDef.ability[i], this.abilityLevels[i]);
 			}
 		}
-		return num;
+		return power;
 	}
 
 	/// <summary>

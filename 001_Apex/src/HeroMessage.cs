@@ -27,17 +27,17 @@ public class HeroDonorXpInfo
 		int numRows = ss.GetNumRows(tabName);
 		// Rows must carry ids 1, 2, 3 in order; a mismatch is only logged and the amount is still
 		// appended, so list positions follow row order, not the id column.
-		int num = 1;
+		int level = 1;
 		for (int i = 0; i < numRows; i++)
 		{
-			int num2 = ss.GetInt(tabName, "id", i, 0);
-			if (num2 != num)
+			int id = ss.GetInt(tabName, "id", i, 0);
+			if (id != level)
 			{
-				Debug.LogError("Hero.Load: Failed because datas not in order! Level=" + num);
+				Debug.LogError("Hero.Load: Failed because datas not in order! Level=" + level);
 			}
-			int item = ss.GetInt(tabName, "amount", i, 0);
-			this.donatedXpList.Add(item);
-			num++;
+			int amount = ss.GetInt(tabName, "amount", i, 0);
+			this.donatedXpList.Add(amount);
+			level++;
 		}
 	}
 

@@ -88,15 +88,15 @@ public class ItemsSnapshot : IInventoryInfoProvider, IInventoryManagerInfo, IDis
            UIInventoryItemInfo res;
             if (info.IsStone)
             {
-                var foo = new UIInventoryItemInfoStone();
-                foo.unit = new UIInventoryItemInfoStoneSpecific();
+                var stoneInfo = new UIInventoryItemInfoStone();
+                stoneInfo.unit = new UIInventoryItemInfoStoneSpecific();
                 HeroDef hero = info.StoneHero;
                 if (hero != null)
                 {
-                    foo.unit.unitType = hero.type;
-                    foo.icon = hero.portrait;
+                    stoneInfo.unit.unitType = hero.type;
+                    stoneInfo.icon = hero.portrait;
                 }
-                res = foo;
+                res = stoneInfo;
             }
             else
             {
@@ -157,23 +157,22 @@ public class ItemsSnapshot : IInventoryInfoProvider, IInventoryManagerInfo, IDis
             switch (info.tag)
             {
                 case "Stone":
-                    var foo = new UIInventoryItemDetailStone();
+                    var stoneDetail = new UIInventoryItemDetailStone();
                     var heroId = ItemMgr.GetStonesHeroId(id);
                     var hero = HeroMgr.GetDef(heroId);
-                    foo.unit = new UIInventoryItemInfoStoneSpecific();
+                    stoneDetail.unit = new UIInventoryItemInfoStoneSpecific();
                     if (hero != null)
                     {
-                        foo.unit.unitType = hero.type;
-                        foo.icon = hero.portrait;
+                        stoneDetail.unit.unitType = hero.type;
+                        stoneDetail.icon = hero.portrait;
                     }
 
                     isEquipment = false;
 
-                    obj = foo;
+                    obj = stoneDetail;
                     break;
                 case "Ingredient":
-                    var foo1 = new UIInventoryItemDetailEquip();
-                    obj = foo1;
+                    obj = new UIInventoryItemDetailEquip();
 
                     isEquipment = true;
                     break;
@@ -330,15 +329,15 @@ public class ItemsSnapshot : IInventoryInfoProvider, IInventoryManagerInfo, IDis
 
                 for (int i = 1; i <= GameCore.Configuration.GetInt("HeroSlotNumber", 0); i++)
                 {
-                    var foo = color.Slots(i).item;
-                    if (foo == itemId)
+                    var slotItem = color.Slots(i).item;
+                    if (slotItem == itemId)
                     {
-                        var foo1 = new UIInventoryItemDetailUsedBy();
-                        foo1.icon = hero.Def.portrait;
-                        foo1.quality = color.colorRank;
-                        foo1.unitType = hero.Def.type;
+                        var usedBy = new UIInventoryItemDetailUsedBy();
+                        usedBy.icon = hero.Def.portrait;
+                        usedBy.quality = color.colorRank;
+                        usedBy.unitType = hero.Def.type;
 
-                        _usedByCache[itemId].Add(foo1);
+                        _usedByCache[itemId].Add(usedBy);
 
                         break;
                     }
@@ -371,16 +370,16 @@ public class ItemsSnapshot : IInventoryInfoProvider, IInventoryManagerInfo, IDis
             var raws = new List<ResCampaignInfo>();
             foreach (ItemLinkInfo item in links)
             {
-                ResCampaignInfo foo = CampaignMgr.Instance.GetResCampaignInfo(item.node);
+                ResCampaignInfo campaign = CampaignMgr.Instance.GetResCampaignInfo(item.node);
                 // Challenge and raid campaigns are never listed as drop sources.
-                if (foo == null || foo.difficulty == CampaignDifficulty.CampaignDifficultyHell || foo.difficulty == CampaignDifficulty.CampaignDifficultyRaids)
+                if (campaign == null || campaign.difficulty == CampaignDifficulty.CampaignDifficultyHell || campaign.difficulty == CampaignDifficulty.CampaignDifficultyRaids)
                 {
                     continue;
                 }
                 // The drop rate is parked on the shared campaign row in temp so that it stays with
                 // the row through the sort below.
-                foo.temp = item.rate;
-                raws.Add(foo);
+                campaign.temp = item.rate;
+                raws.Add(campaign);
             }
             raws.Sort();
 
