@@ -66,7 +66,7 @@ public class DelayedDestroy : MonoBehaviour
         if(!enabled)
             enabled = true;
 
-        bool f = m_tasks.Add(new DelayInfo(target, Time.time + delay, onlyDisable));
+        m_tasks.Add(new DelayInfo(target, Time.time + delay, onlyDisable));
     }
 
     // Update is called once per frame

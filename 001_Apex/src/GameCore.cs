@@ -222,8 +222,8 @@ public partial class GameCore : MonoBehaviour,ITask
     {
         // Both coroutines run side by side. StartGameManagers waits on m_versionCheckInProgress,
         // which this first coroutine sets at its start.
-        Coroutine runGameCore = StartCoroutine(CheckLatestVersion());
-        Coroutine InitManagerCourt = StartCoroutine(StartGameManagers());
+        StartCoroutine(CheckLatestVersion());
+        StartCoroutine(StartGameManagers());
     }
 
     IEnumerator StartGameManagers()
@@ -921,7 +921,7 @@ public partial class GameCore : MonoBehaviour,ITask
         // The flag is cleared before the coroutine so that callers polling VersionCanContinue see
         // false right away.
         this.m_versionCanContinue = false;
-        Coroutine runGameCore = StartCoroutine(ShowVersionNotification(latestVersion, localVersion, forcedUpdate, updateLink));
+        StartCoroutine(ShowVersionNotification(latestVersion, localVersion, forcedUpdate, updateLink));
     }
 
     IEnumerator ShowVersionNotification(string latestVersion, string localVersion, bool forcedUpdate, string updateLink)

@@ -57,7 +57,7 @@ public partial class GridTargetFindBySight : GridTargetProcess
 						if (closestTargets != null)
 						{
 							myMatchMaker.SetFlank(requester, closestTargets.Target.MyAI, closestTargets.Slot.SlotNumber);
-							bool reslt = m_linePane.Remove(requester);
+							m_linePane.Remove(requester);
 							requestFulfilled.Add(requester);
 						}
 
@@ -71,7 +71,7 @@ public partial class GridTargetFindBySight : GridTargetProcess
 			// enumerated.
 			foreach (ArmyAI completed in requestFulfilled)
 			{
-				bool reslt = m_requesters.Remove(completed);
+				m_requesters.Remove(completed);
 			}
 
 			if (requestFulfilled.Count > 0)

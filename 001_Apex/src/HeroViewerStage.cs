@@ -511,16 +511,16 @@ public class HeroViewerStageMgr
                 break;
             }
 
-            bool success1 = affinityStages.Remove(stage);
+            affinityStages.Remove(stage);
 
-            bool success2 = m_freedStageList.Remove(stage);
+            m_freedStageList.Remove(stage);
         }
         else if (m_unusedStageList.Count > 0)
         {
             int idx = m_unusedStageList.Count - 1;
             stage = m_unusedStageList[idx];
 
-            bool success = m_freedStageList.Remove(stage);
+            m_freedStageList.Remove(stage);
 
             m_unusedStageList.RemoveAt(idx);
         }

@@ -449,7 +449,7 @@ public partial class ItemMgr
                 if (hasSlot.Contains(i))
                     continue;
 
-                var aa = target.Add(colorRankInfo.Slots(i).item);
+                target.Add(colorRankInfo.Slots(i).item);
             }
 
             return target.Contains(id) || target.Contains(finalItem);
