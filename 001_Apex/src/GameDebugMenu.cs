@@ -27,7 +27,7 @@ public class GameDebugMenu : MonoBehaviour
         {
             // The parent object is what gets hidden and relayered, so with no parent none of the
             // layer or visibility changes apply.
-            mud = transform.parent.gameObject;
+            m_parentObject = transform.parent.gameObject;
         }
         GameUserDefineDebugMenu.Init();
         // Element definitions are initialised before any button is built from them.
@@ -39,7 +39,7 @@ public class GameDebugMenu : MonoBehaviour
 
         // Layer 18 holds the menu until Init runs; Init moves it to layer 31 only when the
         // DebugMenuEnabled setting is true.
-        if (mud != null) NGUITools.SetLayer(mud.gameObject, 18);
+        if (m_parentObject != null) NGUITools.SetLayer(m_parentObject.gameObject, 18);
      }
 
     bool m_on = false;
@@ -50,22 +50,22 @@ public class GameDebugMenu : MonoBehaviour
         // The setting defaults to false, so the menu is forbidden unless the configuration enables
         // it.
         fodbidDebugTotal = !GameCore.Configuration.GetBool("DebugMenuEnabled", false);
-        if(mud != null && !fodbidDebugTotal) NGUITools.SetLayer(mud.gameObject, 31);
+        if(m_parentObject != null && !fodbidDebugTotal) NGUITools.SetLayer(m_parentObject.gameObject, 31);
         // Called directly so the hide takes effect even when the component is already enabled and
         // Unity will not call OnEnable again.
         OnEnable();
     }
 
     Dictionary<string, GameUserDefineDebugButton> m_userButs;
-    GameObject mud;
+    GameObject m_parentObject;
 
     bool fodbidDebugTotal = false;
 
     void OnEnable()
     {
-        if (fodbidDebugTotal && mud != null)
+        if (fodbidDebugTotal && m_parentObject != null)
         {
-            NGUITools.SetActive(mud, false);
+            NGUITools.SetActive(m_parentObject, false);
         }
     }
 

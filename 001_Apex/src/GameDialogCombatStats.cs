@@ -86,7 +86,7 @@ public class GameDialogCombatStats : MonoBehaviour, IGameDialog
         GameUI.OnScreenSwitchBegin += HandelScreenSwitch;
     }
 
-    private void HandelScreenSwitch(string str1, string str2)
+    private void HandelScreenSwitch(string from, string to)
     {
         GameUI.OnScreenSwitchBegin -= HandelScreenSwitch;
         GameUI.CloseDialog("CombatReportStats");

@@ -53,9 +53,9 @@ public class GameDialogRewardReceived : MonoBehaviour, IGameDialog
 		{
 			// Items from the previous opening are cleared before new ones are added.
 			OUtility.ClearChildren(this.rewardGrid.transform);
-			foreach (UICombatReward current in detail.items)
+			foreach (UICombatReward reward in detail.items)
 			{
-				this.CreateRoundItem(current);
+				this.CreateRoundItem(reward);
 			}
 			// Grid layout is deferred to a zero-delay Invoke instead of running in the same call
 			// as the item creation.
@@ -83,13 +83,13 @@ public class GameDialogRewardReceived : MonoBehaviour, IGameDialog
 			return null;
 		}
 		// This is only called from SetContent after rewardGrid was checked for null.
-		GameObject gameObject = NGUITools.AddChild(this.rewardGrid.gameObject, this.rewardItemPrefab);
-		UIRewardItem component = gameObject.GetComponent<UIRewardItem>();
-		if (component != null)
+		GameObject item = NGUITools.AddChild(this.rewardGrid.gameObject, this.rewardItemPrefab);
+		UIRewardItem rewardItem = item.GetComponent<UIRewardItem>();
+		if (rewardItem != null)
 		{
-			component.SetContent(roundItem);
+			rewardItem.SetContent(roundItem);
 		}
-		return gameObject;
+		return item;
 	}
 
 	public bool OnOpen(object passby)

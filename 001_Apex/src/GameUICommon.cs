@@ -412,7 +412,7 @@ public class GameUICommon : MonoBehaviour
         GameUI.CloseDialog("SetPlayerName");
     }
 
-    void HandleOnScreenSwitchEnd(string arg1, string arg2)
+    void HandleOnScreenSwitchEnd(string from, string to)
     {
         RefreshButtons();
     }
