@@ -392,7 +392,7 @@ public class GameScreenAlliance : MonoBehaviour, IGameResourceUpdate, IGameScree
         if (null == m_infoProvider)
             return;
             
-        if (PlayerMgr.Instance.GetLocalPlayer().allianceId == (long)0)
+        if (PlayerMgr.Instance.GetLocalPlayer().allianceId == 0)
         {
             ClientContext.Instance.SwitchOut(ContextNodeType.None);
             
