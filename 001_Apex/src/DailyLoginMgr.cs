@@ -9,7 +9,7 @@ using net.velmevel.proto;
 /// 
 /// </summary>
 public class DailyLoginMgr : IDailyRewardInfoProvider {
-	private static DailyLoginMgr member;
+	private static DailyLoginMgr s_instance;
 
 	private static Dictionary<string, ResDailyReward> m_container;
     public bool isReqOpen;
@@ -20,10 +20,10 @@ public class DailyLoginMgr : IDailyRewardInfoProvider {
     /// </summary>
     public static DailyLoginMgr Instance {
         get {
-            if(member == null) {
-				member = new DailyLoginMgr();
+            if(s_instance == null) {
+				s_instance = new DailyLoginMgr();
             }
-			return member;
+			return s_instance;
         }
     }
 
