@@ -387,8 +387,8 @@ public partial class GameCore : MonoBehaviour,ITask
         yield return new WaitForEndOfFrame();
 
         yield return new WaitForEndOfFrame();
-        float temprealtime1 = Time.realtimeSinceStartup;
-        float totaltemprealtime = 0f;
+        float stepStart = Time.realtimeSinceStartup;
+        float totalStepTime = 0f;
         PreCalcClient.Init();
         SoundMgr.Initialize();
         BackgroundMusicMgr.Initialize();
@@ -402,23 +402,23 @@ public partial class GameCore : MonoBehaviour,ITask
         CharacterDef.Init();
         this.m_startStep++;
 
-        var tmp = Time.realtimeSinceStartup - temprealtime1;
-        totaltemprealtime += tmp;
-        Debug.Log("@janedoe resmgr=" + tmp.ToString());
+        var servicesTime = Time.realtimeSinceStartup - stepStart;
+        totalStepTime += servicesTime;
+        Debug.Log("@janedoe resmgr=" + servicesTime.ToString());
 
         yield return new WaitForEndOfFrame();
         yield return new WaitForEndOfFrame();
-        temprealtime1 = Time.realtimeSinceStartup;
+        stepStart = Time.realtimeSinceStartup;
         HeroMgr.Init();
 
         this.m_startStep++;
-        var tmp2 = Time.realtimeSinceStartup - temprealtime1;
-        totaltemprealtime += tmp2;
-        Debug.Log("@janedoe hero=" + tmp2.ToString());
+        var heroesTime = Time.realtimeSinceStartup - stepStart;
+        totalStepTime += heroesTime;
+        Debug.Log("@janedoe hero=" + heroesTime.ToString());
 
         yield return new WaitForEndOfFrame();
         yield return new WaitForEndOfFrame();
-        temprealtime1 = Time.realtimeSinceStartup;
+        stepStart = Time.realtimeSinceStartup;
 
         PlayerMgr.Init();
         
@@ -444,13 +444,13 @@ public partial class GameCore : MonoBehaviour,ITask
 
         this.m_startStep++;
 
-        var tmp1 = Time.realtimeSinceStartup - temprealtime1;
-        totaltemprealtime += tmp1;
-        Debug.Log("@janedoe DungeonMgr=" + tmp1.ToString());
+        var managersTime = Time.realtimeSinceStartup - stepStart;
+        totalStepTime += managersTime;
+        Debug.Log("@janedoe DungeonMgr=" + managersTime.ToString());
 
         yield return new WaitForEndOfFrame();
         yield return new WaitForEndOfFrame();
-        temprealtime1 = Time.realtimeSinceStartup;
+        stepStart = Time.realtimeSinceStartup;
 
         QuestMgr.Instance.Initialize();
         TutorialMgr.Initialize();
@@ -463,9 +463,9 @@ public partial class GameCore : MonoBehaviour,ITask
         this.m_startStep++;
         this.m_stepDescription = ScriptLocalization.Get("Loading_Screen/Loading_Sound_Effect");
 
-        var tmp21 = Time.realtimeSinceStartup - temprealtime1;
-        totaltemprealtime += tmp21;
-        Debug.Log(@"@janedoe temprealtime1=" + tmp21.ToString()+@"zz,zz2="+totaltemprealtime.ToString());
+        var questsTime = Time.realtimeSinceStartup - stepStart;
+        totalStepTime += questsTime;
+        Debug.Log(@"@janedoe temprealtime1=" + questsTime.ToString()+@"zz,zz2="+totalStepTime.ToString());
 
         yield return new WaitForEndOfFrame();
         yield return new WaitForEndOfFrame();
