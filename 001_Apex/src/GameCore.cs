@@ -746,8 +746,8 @@ public partial class GameCore : MonoBehaviour,ITask
 
     IEnumerator CheckLatestVersion()
     {
-        float time1 = DebugUtility.Now;
-        float newtime1 = 0f;
+        float queryStart = DebugUtility.Now;
+        float queryEnd = 0f;
         this.m_versionCheckInProgress = true;
         this.m_needForcedUpdate = false;
 
@@ -772,7 +772,7 @@ public partial class GameCore : MonoBehaviour,ITask
                 yield return null;
                 // The timeout counts from the start of the coroutine. Once it expires, the request
                 // is abandoned without being read.
-                if(DebugUtility.Now - time1 > latestVersionTimeout) {
+                if(DebugUtility.Now - queryStart > latestVersionTimeout) {
                     timedOut = true;
                     break;
                 }
@@ -835,7 +835,7 @@ public partial class GameCore : MonoBehaviour,ITask
 
                                 // pop out update
 
-                                newtime1 = DebugUtility.Now;
+                                queryEnd = DebugUtility.Now;
 
                                 yield return StartCoroutine(ShowVersionNotification(rightVersion, localVersion, m_needForcedUpdate, updateLink));
                             }
@@ -846,13 +846,13 @@ public partial class GameCore : MonoBehaviour,ITask
             www.Dispose();
         }
 
-        // newtime1 is set just before the prompt is shown, so the time reported covers only the
+        // queryEnd is set just before the prompt is shown, so the time reported covers only the
         // query. It does not include how long the player spends on the prompt.
-        if(newtime1 == 0) {
-            newtime1 = DebugUtility.Now;
+        if(queryEnd == 0) {
+            queryEnd = DebugUtility.Now;
         }
 
-        float timelen = newtime1 - time1;
+        float timelen = queryEnd - queryStart;
 
         string eventSrc = "VersionInfo";
         string eventResult;
