@@ -62,7 +62,7 @@ public partial class LosMarchTargetFinder
             // by a long melee queue.
             if (this.rangedPending.Count > 0)
             {
-                this.TestBuilder();
+                this.ProcessRanged();
                 this.TargetingInProgress = true;
                 idle = false;
             }
@@ -238,7 +238,7 @@ public partial class LosMarchTargetFinder
                         {
                             ArmyAI target;
                             int slot;
-                            this.ListBuilder(ai, out target, out slot);
+                            this.FindNearestOpenSlot(ai, out target, out slot);
                             if (target != null)
                             {
                                 CombatPairType pairType = this.matchMaker.DynamicTargetPairing(ai, target, slot);
@@ -254,7 +254,7 @@ public partial class LosMarchTargetFinder
     /// The nearest open slot of a living enemy that the army reaches along a clear line; with none,
     /// the target is null and the slot 0.
     /// </summary>
-    private void ListBuilder(ArmyAI ai, out ArmyAI target, out int slot)
+    private void FindNearestOpenSlot(ArmyAI ai, out ArmyAI target, out int slot)
     {
         target = null;
         slot = 0;
@@ -290,7 +290,7 @@ public partial class LosMarchTargetFinder
     /// Ranged armies shoot from where they stand: each untargeted one takes the nearest living
     /// enemy, on no slot.
     /// </summary>
-    private void TestBuilder()
+    private void ProcessRanged()
     {
         foreach (ArmyAI ai in this.rangedPending)
         {

@@ -44,7 +44,7 @@ public partial class LosTargetFinder
                     {
                         ArmyAI target;
                         int slot;
-                        this.ListBuilder(ai, out target, out slot);
+                        this.FindNearestOpenSlot(ai, out target, out slot);
                         if (target != null)
                         {
                             CombatPairType pairType = this.matchMaker.DynamicTargetPairing(ai, target, slot);
@@ -59,7 +59,7 @@ public partial class LosTargetFinder
     /// The nearest open slot of a living enemy that the army reaches along a clear line; with none,
     /// the target is null and the slot 0.
     /// </summary>
-    private void ListBuilder(ArmyAI ai, out ArmyAI target, out int slot)
+    private void FindNearestOpenSlot(ArmyAI ai, out ArmyAI target, out int slot)
     {
         target = null;
         slot = 0;
@@ -95,7 +95,7 @@ public partial class LosTargetFinder
     /// One ranged army per call, removed first like the melee ones: an untargeted living one takes
     /// the nearest living enemy, on no slot, as it shoots from where it stands.
     /// </summary>
-    private void ListBuilder()
+    private void ProcessNextRanged()
     {
         ArmyAI ai = this.rangedPending[0];
         this.rangedPending.RemoveAt(0);
@@ -194,7 +194,7 @@ public partial class LosTargetFinder
             }
             if (this.rangedPending.Count > 0)
             {
-                this.ListBuilder();
+                this.ProcessNextRanged();
                 this.TargetingInProgress = true;
                 flag = false;
             }

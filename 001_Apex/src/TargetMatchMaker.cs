@@ -241,7 +241,7 @@ public partial class TargetMatchMaker
             return null;
 
 
-        List<TargetInfo> knightValues = new List<TargetInfo>();
+        List<TargetInfo> slottedAttackers = new List<TargetInfo>();
         foreach (TargetInfo entry in targetPairs)
         {
             if (entry.IsValid && entry.Target == inAi)
@@ -250,23 +250,23 @@ public partial class TargetMatchMaker
                 // expected to be a Flank, and anything else is logged.
                 if (entry.SlotNum != 0)
                 {
-                    knightValues.Add(entry);
+                    slottedAttackers.Add(entry);
                     if (entry.TargetType != NetCombatPairType.COMBAT_PAIR_FLANK)
                         Debug.LogError(j.StringTable.Get(36840));
                 }
             }
         }
-        if (knightValues.Count > 0)
+        if (slottedAttackers.Count > 0)
         {
-            TargetInfo dependencies = ListBuilder(inAi, knightValues);
-            if (dependencies != null)
+            TargetInfo nearest = NearestLivingAttacker(inAi, slottedAttackers);
+            if (nearest != null)
             {
-                dependencies.TargetType = NetCombatPairType.COMBAT_PAIR_MATCHED;
+                nearest.TargetType = NetCombatPairType.COMBAT_PAIR_MATCHED;
                 sourceInfo = new TargetInfo();
                 targetPairs.Add(sourceInfo);
                 sourceInfo.Owner = inAi;
-                sourceInfo.Target = dependencies.Owner;
-                sourceInfo.SlotNum = dependencies.SlotNum;
+                sourceInfo.Target = nearest.Owner;
+                sourceInfo.SlotNum = nearest.SlotNum;
                 sourceInfo.TargetType = NetCombatPairType.COMBAT_PAIR_MATCHED;
                 return sourceInfo;
             }
@@ -284,7 +284,7 @@ public partial class TargetMatchMaker
     /// <summary>
     /// The nearest living of the slotted attackers, to answer on its slot; null when none lives.
     /// </summary>
-    private TargetInfo ListBuilder(ArmyAI inAi, List<TargetInfo> attackers)
+    private TargetInfo NearestLivingAttacker(ArmyAI inAi, List<TargetInfo> attackers)
     {
         TargetInfo nearest = null;
         float best = float.MaxValue;
@@ -624,7 +624,7 @@ public partial class TargetMatchMaker
     {
         foreach (TargetInfo entry in targetPairs)
         {
-            TargetInfo targetInfo = targetPairs.Find(down => down.Owner == entry.Target);
+            TargetInfo targetInfo = targetPairs.Find(other => other.Owner == entry.Target);
             if (!entry.Owner.IsRanged && targetInfo != null && targetInfo.Target != entry.Owner)
                 entry.BonusType = NetCombatPairType.COMBAT_PAIR_FLANK;
             else
