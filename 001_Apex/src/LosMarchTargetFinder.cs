@@ -224,7 +224,7 @@ public partial class LosMarchTargetFinder
         if (queue.Count > 0)
         {
             QueueEntry entry = queue[0];
-            bool removed = queue.Remove(entry);
+            queue.Remove(entry);
             ArmyAI ai = entry.ai;
             // ai.IsRanged is read before the null check, so a null ai throws here rather than
             // being skipped.
@@ -241,7 +241,7 @@ public partial class LosMarchTargetFinder
                             this.FindNearestOpenSlot(ai, out target, out slot);
                             if (target != null)
                             {
-                                CombatPairType pairType = this.matchMaker.DynamicTargetPairing(ai, target, slot);
+                                this.matchMaker.DynamicTargetPairing(ai, target, slot);
                             }
                         }
                     }

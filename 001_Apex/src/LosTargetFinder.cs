@@ -47,7 +47,7 @@ public partial class LosTargetFinder
                         this.FindNearestOpenSlot(ai, out target, out slot);
                         if (target != null)
                         {
-                            CombatPairType pairType = this.matchMaker.DynamicTargetPairing(ai, target, slot);
+                            this.matchMaker.DynamicTargetPairing(ai, target, slot);
                         }
                     }
                 }

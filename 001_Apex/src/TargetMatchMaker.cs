@@ -49,7 +49,7 @@ public partial class TargetMatchMaker
 
         foreach (TargetInfo entry in removeCollection)
         {
-            bool _ = targetPairs.Remove(entry);
+            targetPairs.Remove(entry);
         }
 
         losFinder.Update(true);
@@ -485,7 +485,7 @@ public partial class TargetMatchMaker
 
         foreach (TargetInfo entry in removeCollection)
         {
-            bool _ = targetPairs.Remove(entry);
+            targetPairs.Remove(entry);
         }
     }
 
@@ -574,7 +574,7 @@ public partial class TargetMatchMaker
 
             foreach (TargetInfo entry in removeList)
             {
-                bool _ = targetPairs.Remove(entry);
+                targetPairs.Remove(entry);
             }
 
 
