@@ -323,12 +323,12 @@ public partial class LosMarchTargetFinder
         {
             if (dstAi != null)
             {
-                Vector3 vector = srcAi.Position;
+                Vector3 start = srcAi.Position;
                 Vector3 slotPosition = TargetMgr.Instance.GetSlotPosition(dstAi, slot);
-                Vector3 dir = slotPosition - vector;
+                Vector3 dir = slotPosition - start;
                 float magnitude = dir.magnitude;
                 dir.Normalize();
-                return this.HasClearPath(vector, dir, magnitude);
+                return this.HasClearPath(start, dir, magnitude);
             }
         }
         return false;

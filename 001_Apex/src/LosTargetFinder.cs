@@ -126,12 +126,12 @@ public partial class LosTargetFinder
         {
             if (dstAi != null)
             {
-                Vector3 vector = srcAi.Position;
+                Vector3 start = srcAi.Position;
                 Vector3 slotPosition = TargetMgr.Instance.GetSlotPosition(dstAi, slot);
-                Vector3 dir = slotPosition - vector;
+                Vector3 dir = slotPosition - start;
                 float magnitude = dir.magnitude;
                 dir.Normalize();
-                return this.HasClearPath(vector, dir, magnitude);
+                return this.HasClearPath(start, dir, magnitude);
             }
         }
         return false;
@@ -182,27 +182,27 @@ public partial class LosTargetFinder
     public void Update(bool single)
     {
         this.TargetingInProgress = false;
-        bool flag;
+        bool idle;
         do
         {
-            flag = true;
+            idle = true;
             if (this.meleePending.Count > 0)
             {
                 this.ProcessNextMelee();
                 this.TargetingInProgress = true;
-                flag = false;
+                idle = false;
             }
             if (this.rangedPending.Count > 0)
             {
                 this.ProcessNextRanged();
                 this.TargetingInProgress = true;
-                flag = false;
+                idle = false;
             }
             // With single true, the loop condition already ends after one pass, so this break only
             // matters in the multi-pass case.
             if (!single)
             {
-                if (flag)
+                if (idle)
                 {
                     break;
                 }
