@@ -19,7 +19,7 @@ public class NetworkMonitor
 	/// <summary>
 	/// Root messages are those which are sent out by server directly without request from client
 	/// </summary>
-	private static MessageId[] rootValues = new MessageId[] {
+	private static MessageId[] rootMessageIds = new MessageId[] {
 		MessageId.MSG_PLAYER_PUSH_EVENT_NTY,
 	};
 
@@ -28,7 +28,7 @@ public class NetworkMonitor
 	private int mRequestIdCount;
 
 	private bool mConnectDisplay;
-	private bool mLogCollection;
+	private bool mConnectingOpened;
 	private List<RequestInfo> mRequests = new List<RequestInfo>();
 	private float mTolerance = 1f;
 	private HashSet<int> mRootMessages = new HashSet<int>();
@@ -38,7 +38,7 @@ public class NetworkMonitor
 		mTolerance = tolerance;
 
 		// populate root message set
-		foreach (var id in rootValues)
+		foreach (var id in rootMessageIds)
 			mRootMessages.Add((int)id);
 	}
 
@@ -69,12 +69,12 @@ public class NetworkMonitor
 			var result = GameUI.OpenDialog(DialogFormID.Connecting, connecting, string.Empty);
 			// Close is called later only if this open succeeded or was queued.
 			if (result == GameUI.OpenDialogResult.Success || result == GameUI.OpenDialogResult.Queued)
-				mLogCollection = true;
+				mConnectingOpened = true;
 		}
-		else if (mLogCollection)
+		else if (mConnectingOpened)
 		{
 			GameUI.CloseDialog(DialogFormID.Connecting);
-			mLogCollection = false;
+			mConnectingOpened = false;
 		}
 	}
 

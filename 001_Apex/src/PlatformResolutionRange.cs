@@ -31,7 +31,7 @@ public class PlatformBase<T>{
 
 	public T Value{
 		get{
-			ListBuilder();
+			Resolve();
 			return m_platformValue;
 		}
 	}
@@ -48,7 +48,7 @@ public class PlatformBase<T>{
 	}
 
 	public void Refresh(){
-		ListBuilder(true);
+		Resolve(true);
 	}
 
 	/// <summary>
@@ -56,8 +56,8 @@ public class PlatformBase<T>{
 	/// shows only after Refresh. If the range and value arrays differ in length, the default is
 	/// used. Otherwise the first matching range wins.
 	/// </summary>
-	void ListBuilder(bool rootValues = false){
-		if (m_isInited && !rootValues) {
+	void Resolve(bool force = false){
+		if (m_isInited && !force) {
 			return;
 		}
 		bool bFindOne = false;

@@ -5,7 +5,7 @@ using System.Linq;
 
 public class PropertyFile
 {
-	private const string rootValues = "\r\n";
+	private const string lineEnd = "\r\n";
 
 	public PropertyFile () {}
 	
@@ -18,10 +18,10 @@ public class PropertyFile
 
 	public static Dictionary<string, string> ReadString(string content)
 	{
-		// Lines without '=' throw on rootValue[1], and duplicate keys make ToDictionary throw.
+		// Lines without '=' throw on pair[1], and duplicate keys make ToDictionary throw.
 		return content.Split(new string[] { "\r\n", "\r", "\n" }, System.StringSplitOptions.RemoveEmptyEntries)
-			.Select(rootValue => rootValue.Split(new char[] { '=' }, 2))
-			.ToDictionary(rootValue => rootValue[0], rootValue => rootValue[1]);
+			.Select(line => line.Split(new char[] { '=' }, 2))
+			.ToDictionary(pair => pair[0], pair => pair[1]);
 	}
 
 	public static void Save(string file, Dictionary<string, string> dict)
@@ -40,7 +40,7 @@ public class PropertyFile
 		{
 			// Each entry ends with CRLF; a value holding a newline does not read back the
 			// same.
-			sb.AppendFormat ("{0}={1}{2}", item.Key, item.Value, rootValues);
+			sb.AppendFormat ("{0}={1}{2}", item.Key, item.Value, lineEnd);
 		}
 
 		return sb.ToString ();
