@@ -13,12 +13,12 @@ public class PvpMgr : MonoBehaviour
     /// <summary>
     /// PVP排名响应处理.
     /// </summary>
-    public static event Action<MsgPvpLeaderBoardRsp> onPvpLeaderBoardResponse = LeaderboardCollection;
+    public static event Action<MsgPvpLeaderBoardRsp> onPvpLeaderBoardResponse = IgnorePvpLeaderBoardResponse;
 
     /// <summary>
     /// PVP重置响应处理.
     /// </summary>
-    public static event Action<MsgPvpRefillRsp> onPvpRefillResponse = TriggerRefillResponse;
+    public static event Action<MsgPvpRefillRsp> onPvpRefillResponse = IgnorePvpRefillResponse;
 
     /// <summary>
     /// 获取PvP管理器 (lazy create).
@@ -186,12 +186,12 @@ public class PvpMgr : MonoBehaviour
         return true;
     }
 
-    private static void LeaderboardCollection(MsgPvpLeaderBoardRsp rootValues)
+    private static void IgnorePvpLeaderBoardResponse(MsgPvpLeaderBoardRsp rsp)
     {
         // Nothing.
     }
 
-    private static void TriggerRefillResponse(MsgPvpRefillRsp rootValues)
+    private static void IgnorePvpRefillResponse(MsgPvpRefillRsp rsp)
     {
         // Nothing.
     }

@@ -37,7 +37,7 @@ public class PvpTiersSnapshot : IPvpRankInfoProvider
     {
     };
 
-    private void LeaderboardNotification(MsgPvpLeaderBoardRsp rootValues)
+    private void LeaderboardNotification(MsgPvpLeaderBoardRsp rsp)
     {
         rankList.Clear();
 
@@ -45,20 +45,20 @@ public class PvpTiersSnapshot : IPvpRankInfoProvider
 
         // Positive means the rank number went up (a worse place); the event fires only on a
         // change.
-        int deltaRank = rootValues.rank - player.rank;
+        int deltaRank = rsp.rank - player.rank;
         if (deltaRank != 0)
         {
             BIEventHelper pvpHelper = OBi.CreatBIEvent();
-            pvpHelper.AddValue(j.StringTable.Get(40481), j.StringTable.Get(77168), rootValues.rank.ToString());
+            pvpHelper.AddValue(j.StringTable.Get(40481), j.StringTable.Get(77168), rsp.rank.ToString());
             pvpHelper.AddValue(j.StringTable.Get(77185), j.StringTable.Get(77190), deltaRank.ToString());
             OBi.TraceEvent(j.StringTable.Get(77215), pvpHelper);
         }
 
         // Stored after the delta is computed so the next response compares against this one.
-        player.rank = rootValues.rank;
-        player.rating = rootValues.rating;
-        player.pvpLevel = rootValues.pvpLevel;
-        foreach (PvpLeaderBoardEntry entry in rootValues.pvpLeaderBoard)
+        player.rank = rsp.rank;
+        player.rating = rsp.rating;
+        player.pvpLevel = rsp.pvpLevel;
+        foreach (PvpLeaderBoardEntry entry in rsp.pvpLeaderBoard)
         {
             UIRankListItemInfo info = new UIRankListItemInfo();
             info.level = entry.level;

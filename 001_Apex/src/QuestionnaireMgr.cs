@@ -98,14 +98,14 @@ public class QuestionnaireMgr : MonoBehaviour
     
     public void Initialize()
     {
-        ListBuilder();
-        TestBuilder();
+        LoadSurveys();
+        LoadRateGames();
     }
 
     /// <summary>
     /// Replaces the survey list with one SurveyInfo per row of the surveydata tab, in sheet order.
     /// </summary>
-    void ListBuilder()
+    void LoadSurveys()
     {
         m_surveyInfos = new List<SurveyInfo>();
 
@@ -196,7 +196,7 @@ public class QuestionnaireMgr : MonoBehaviour
 
     #region Rate Game
 
-    void TestBuilder()
+    void LoadRateGames()
     {
         m_rateGameInfos = new List<RateGameInfo>();
 
@@ -217,7 +217,7 @@ public class QuestionnaireMgr : MonoBehaviour
     public void RequestRateGame(string inRateGameId)
     {
         RateGameAccepted = false;
-        m_currentRateGameInfo = m_rateGameInfos.Find((RateGameInfo rootValues) => { return rootValues.RateGameId == inRateGameId; });
+        m_currentRateGameInfo = m_rateGameInfos.Find((RateGameInfo info) => { return info.RateGameId == inRateGameId; });
         if (m_currentRateGameInfo == null)
         {
             Debug.LogError("Cannot find rate game with <" + inRateGameId);
