@@ -199,11 +199,11 @@ string m_cachedCategory = string.Empty;
     name;
     // Looks first for the binary asset, named by the sheet name plus 'b', and reads the text asset
     // only if that one is missing.
-    string columns
+    string binaryName
  =    name+
 'b';UnityEngine.TextAsset
 
- asset=LoadAsset(columns);    if(asset!=null    )
+ asset=LoadAsset(binaryName);    if(asset!=null    )
 {ParseBinary(asset
 )   ;
 }else{       asset=
@@ -619,7 +619,7 @@ Node  (    ) {     Letter=     ' '};}public Node RootNode{get {return m_rootNode
 /// Adds to matches each word stored below node that starts with prefix, current being the letters
 /// on the way to node, and stops once maxMatches words are found.
 /// </summary>
-private void ListBuilder(Node node, HashSet<string> matches, string current, string prefix, int? maxMatches)
+private void CollectMatches(Node node, HashSet<string> matches, string current, string prefix, int? maxMatches)
 {
     if (node.Children == null)
         return;
@@ -634,7 +634,7 @@ private void ListBuilder(Node node, HashSet<string> matches, string current, str
         }
         else if (current.Length >= prefix.Length || letter == prefix[current.Length])
         {
-            ListBuilder(node[letter], matches, current + letter, prefix, maxMatches);
+            CollectMatches(node[letter], matches, current + letter, prefix, maxMatches);
         }
     }
 }
@@ -644,7 +644,7 @@ public List<string>     Match(string prefix    ,int
 // A HashSet keeps every match once, even if one word is reached more than once, and the order of
 // the returned list is not fixed.
 HashSet<string> matches=new HashSet<string>()
-;ListBuilder(RootNode
+;CollectMatches(RootNode
 ,matches,string.Empty,prefix,maxMatches)   ;return matches
      .ToList    ( );}}
 
