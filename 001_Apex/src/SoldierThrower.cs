@@ -1,8 +1,8 @@
 /*
  * Runs one throw of defeated soldiers at a time for an army. Throw checks the death type with
  * ShouldThrow, places and turns a reused helper GameObject at the throw point, picks a Launch,
- * Sweep or Scatter mode and calls ListBuilder() once. Each Update then moves the throw point along
- * the flattened direction by speed times the combat delta time. It calls ListBuilder() again on
+ * Sweep or Scatter mode and calls ThrowReachedSoldiers() once. Each Update then moves the throw point along
+ * the flattened direction by speed times the combat delta time. It calls ThrowReachedSoldiers() again on
  * each step until the point passes the requested distance, and then IsDone turns true.
  */
 using UnityEngine;
@@ -51,41 +51,41 @@ public partial class SoldierThrower {
 			case AbilityDeathType.AD_ThrowForward:
 				m_mode = ThrowMode.Launch;
 				m_launchVector = Vector3.up + m_direction * 0.5f;
-				ListBuilder();
+				ThrowReachedSoldiers();
 				break;
 			case AbilityDeathType.AD_ThrowLeft:
 				Vector3 p1, p2;
-				ListBuilder(forward, m_throwObject.transform, out p1, out p2);
+				FindSideEnds(forward, m_throwObject.transform, out p1, out p2);
 				m_throwPoint = p2;
 				m_startPoint = p2;
 				// Rotating forward (0,0,1) by -90 degrees about up gives (-1,0,0), so left throws
-				// sweep left from the second point ListBuilder returns. Right throws start from
+				// sweep left from the second point FindSideEnds returns. Right throws start from
 				// the first point and rotate by +90.
 				m_direction = Quaternion.AngleAxis(-90, Vector3.up) * forward;
 				m_mode = ThrowMode.Sweep;
 				m_speed *= 1;
 				m_launchVector = Vector3.up + m_direction * 0.8f;
-				ListBuilder();
+				ThrowReachedSoldiers();
 				break;
 			case AbilityDeathType.AD_ThrowRight:
 				Vector3 p3, p4;
-				ListBuilder(forward, m_throwObject.transform, out p3, out p4);
+				FindSideEnds(forward, m_throwObject.transform, out p3, out p4);
 				m_throwPoint = p3;
 				m_startPoint = p3;
 				m_direction = Quaternion.AngleAxis(90, Vector3.up) * forward;
 				m_mode = ThrowMode.Sweep;
 				m_speed *= 1;
 				m_launchVector = Vector3.up + m_direction * 0.8f;
-				ListBuilder();
+				ThrowReachedSoldiers();
 				break;
 			case AbilityDeathType.AD_ThrowRadius:
 				m_mode = ThrowMode.Scatter;
-				ListBuilder();
+				ThrowReachedSoldiers();
 				break;
 			case AbilityDeathType.AD_ThrowUp:
 				m_mode = ThrowMode.Launch;
 				m_launchVector = Vector3.up;
-				ListBuilder();
+				ThrowReachedSoldiers();
 				break;
 			default:
 				break;
@@ -100,12 +100,12 @@ public partial class SoldierThrower {
 		{
 			m_throwPoint += m_direction * m_speed * CombatTimebase.Instance.DeltaTime;
 			// With speed 10 and delta 0.1 the point moves 1 unit per update. For distance 5 the
-			// limit is 25, so at 5 units ListBuilder() still runs, and the sixth update (36) ends
+			// limit is 25, so at 5 units ThrowReachedSoldiers() still runs, and the sixth update (36) ends
 			// the throw.
 			if(Vector3.SqrMagnitude(m_throwPoint-m_startPoint) > m_sqrDistance)
 				m_done = true;
 			else
-				ListBuilder();
+				ThrowReachedSoldiers();
 		}
 	}
 
@@ -113,7 +113,7 @@ public partial class SoldierThrower {
 	// for: a Launch or Sweep throw takes those it has passed along its direction and throws them
 	// by the launch vector, a Scatter throw takes those within the distance travelled and throws
 	// them up and away from the start point.
-	private void ListBuilder()
+	private void ThrowReachedSoldiers()
 	{
 		m_soldiers.Clear();
 		foreach (Soldier soldier in m_army.ICO_Soldiers)
@@ -145,7 +145,7 @@ public partial class SoldierThrower {
 	// The two ends of the army's living soldiers across forward, seen from the helper at the throw
 	// point: the first is the leftmost, the second the rightmost; with no soldier both are the
 	// helper's position.
-	private void ListBuilder(Vector3 forward, Transform helper, out Vector3 left, out Vector3 right)
+	private void FindSideEnds(Vector3 forward, Transform helper, out Vector3 left, out Vector3 right)
 	{
 		left = helper.position;
 		right = helper.position;
