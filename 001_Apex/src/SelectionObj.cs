@@ -38,7 +38,7 @@ public class SelectionObj
 		get{return gridY;}
 	}
 
-	public static SelectionObj FactorySelection(Objects.Type t, GameObject _obj, int x = -1, int y = -1)
+	public static SelectionObj Create(Objects.Type t, GameObject _obj, int x = -1, int y = -1)
 	{
 		return new SelectionObj(t, _obj, x, y);
 	}
