@@ -52,22 +52,21 @@ public class TerrainConverter : MonoBehaviour
 		terrainConvertInfo.generateUV2 = false;
 		terrainConvertInfo.generateNormals = false;
 		terrainConvertInfo.generateTangents = false;
-		Mesh[] array = TerrainToMeshConverter.Convert(m_terrain, terrainConvertInfo, null);
-		if (array == null)
+		Mesh[] meshes = TerrainToMeshConverter.Convert(m_terrain, terrainConvertInfo, null);
+		if (meshes == null)
 		{
 			Debug.LogError("Convert terrain to mesh failed.\nVertex count vertical: " + terrainConvertInfo.vertexCountVertical + " --- Vertex count hozirontal:" + terrainConvertInfo.vertexCountHorizontal + " --- Vertex count total: " + terrainConvertInfo.GetVertexCountTotal());
 			return false;
 		}
 		// Only a single-chunk result is accepted. Other chunks are destroyed at once so that the
 		// meshes are not leaked.
-		if (array.Length != 1)
+		if (meshes.Length != 1)
 		{
-			Mesh[] array2 = array;
-			foreach (Mesh mesh2 in array2)
+			foreach (Mesh mesh in meshes)
 			{
-				UnityEngine.Object.DestroyImmediate(mesh2);
+				UnityEngine.Object.DestroyImmediate(mesh);
 			}
-			Debug.LogError("Mesh count is " + array.Length + ", but expect 1.");
+			Debug.LogError("Mesh count is " + meshes.Length + ", but expect 1.");
 			return false;
 		}
 		// A mesh from an earlier Generate is replaced, never stacked.
@@ -84,21 +83,21 @@ public class TerrainConverter : MonoBehaviour
 		// position.
 		gameObject.transform.parent = m_terrain.transform.parent;
 		MeshFilter meshFilter = gameObject.AddComponent<MeshFilter>();
-		meshFilter.sharedMesh = array[0];
-		MeshRenderer result = gameObject.AddComponent<MeshRenderer>();
-		result.sharedMaterial = BuildMaterial();
-		result.lightmapIndex = m_terrain.lightmapIndex;
-		result.lightmapScaleOffset = m_terrain.lightmapScaleOffset;
-		result.shadowCastingMode = castShadows;
-		result.receiveShadows = receiveShadows;
+		meshFilter.sharedMesh = meshes[0];
+		MeshRenderer meshRenderer = gameObject.AddComponent<MeshRenderer>();
+		meshRenderer.sharedMaterial = BuildMaterial();
+		meshRenderer.lightmapIndex = m_terrain.lightmapIndex;
+		meshRenderer.lightmapScaleOffset = m_terrain.lightmapScaleOffset;
+		meshRenderer.shadowCastingMode = castShadows;
+		meshRenderer.receiveShadows = receiveShadows;
 		// A collider is added only when the terrain has one, keeping its trigger flag and physics
 		// material.
-		Collider component = m_terrain.GetComponent<Collider>();
-		if (component != null)
+		Collider terrainCollider = m_terrain.GetComponent<Collider>();
+		if (terrainCollider != null)
 		{
 			MeshCollider meshCollider = gameObject.AddComponent<MeshCollider>();
-			meshCollider.isTrigger = component.isTrigger;
-			meshCollider.sharedMaterial = component.sharedMaterial;
+			meshCollider.isTrigger = terrainCollider.isTrigger;
+			meshCollider.sharedMaterial = terrainCollider.sharedMaterial;
 		}
 		m_meshTerrain = gameObject;
 		// The static keeps only the most recent conversion across all converters.
@@ -115,8 +114,8 @@ public class TerrainConverter : MonoBehaviour
 		Material material = new Material(m_terrain.materialTemplate);
 		TerrainData terrainData = m_terrain.terrainData;
 		// At most four splat layers, one for each channel of the first control texture.
-		int num = Mathf.Min(4, terrainData.splatPrototypes.Length);
-		for (int i = 0; i < num; i++)
+		int layerCount = Mathf.Min(4, terrainData.splatPrototypes.Length);
+		for (int i = 0; i < layerCount; i++)
 		{
 			SetupTileProperty(material, "_Splat" + i, terrainData.splatPrototypes[i], terrainData.size);
 		}
