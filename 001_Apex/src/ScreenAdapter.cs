@@ -50,12 +50,12 @@ public class ScreenAdapter : MonoBehaviour
 			return;
 		}
 		UIWidget uIWidget = this.m_widget;
-		bool flag = UIUtility.UpdateScreen(base.gameObject);
+		bool screenChanged = UIUtility.UpdateScreen(base.gameObject);
 		int screenHeight = UIUtility.ScreenHeight;
 		int screenWidth = UIUtility.ScreenWidth;
 		// Skips work unless a setting or the screen size changed, since Update also runs in edit
 		// mode every frame.
-		if (this.m_relativeHeight == this.relativeHeight && this.m_verticalAlign == this.verticalAlign && this.m_relativeHMarginMin == this.relativeHMarginMin && this.m_relativeHMarginMax == this.relativeHMarginMax && !flag)
+		if (this.m_relativeHeight == this.relativeHeight && this.m_verticalAlign == this.verticalAlign && this.m_relativeHMarginMin == this.relativeHMarginMin && this.m_relativeHMarginMax == this.relativeHMarginMax && !screenChanged)
 		{
 			return;
 		}
@@ -63,40 +63,39 @@ public class ScreenAdapter : MonoBehaviour
 		this.m_verticalAlign = this.verticalAlign;
 		this.m_relativeHMarginMin = this.relativeHMarginMin;
 		this.m_relativeHMarginMax = this.relativeHMarginMax;
-		float num = (float)Screen.width / (float)Screen.height;
+		float aspect = (float)Screen.width / (float)Screen.height;
 		// Example: a 16:9 screen (1.78) gives t = 1 and uses relativeHMarginMax; 4:3 or narrower
 		// gives t = 0 and uses relativeHMarginMin.
-		float t = Mathf.Clamp01((num - SCREEN_RATIO_MIN) / (SCREEN_RATIO_MAX - SCREEN_RATIO_MIN));
-		float num2 = Mathf.Lerp(this.relativeHMarginMin, this.relativeHMarginMax, t);
+		float t = Mathf.Clamp01((aspect - SCREEN_RATIO_MIN) / (SCREEN_RATIO_MAX - SCREEN_RATIO_MIN));
+		float margin = Mathf.Lerp(this.relativeHMarginMin, this.relativeHMarginMax, t);
 		// A margin of 0.25 gives scale 1 / 1.25 = 0.8.
-		float num3 = 1f / (num2 + 1f);
-		base.transform.localScale = new Vector3(num3, num3, num3);
-		int num4 = screenWidth;
-		int num5 = Mathf.RoundToInt((float)num4 * this.relativeHeight);
-		int num6 = Mathf.RoundToInt((float)num4 * this.relativeHeight * num3);
+		float scale = 1f / (margin + 1f);
+		base.transform.localScale = new Vector3(scale, scale, scale);
+		int bandHeight = Mathf.RoundToInt((float)screenWidth * this.relativeHeight);
+		int scaledBandHeight = Mathf.RoundToInt((float)screenWidth * this.relativeHeight * scale);
 		// Half the vertical space left after the scaled band; Top keeps it positive to push the
 		// band up, Bottom negates it.
-		float num7 = ((float)screenHeight - (float)num6) * 0.5f;
+		float offset = ((float)screenHeight - (float)scaledBandHeight) * 0.5f;
 		if (this.verticalAlign == ScreenAdapter.VerticalAlginMode.Bottom)
 		{
-			num7 = -num7;
+			offset = -offset;
 		}
-		else if (this.verticalAlign == ScreenAdapter.VerticalAlginMode.Center && num7 >= 0f)
+		else if (this.verticalAlign == ScreenAdapter.VerticalAlginMode.Center && offset >= 0f)
 		{
-			num7 = 0f;
+			offset = 0f;
 		}
-		int num8 = Mathf.RoundToInt((float)num5 * 0.5f + num7);
+		int top = Mathf.RoundToInt((float)bandHeight * 0.5f + offset);
 		// All four anchors are relative to the parent's centre, with absolute pixel offsets
 		// computed above.
 		uIWidget.topAnchor.relative = 0.5f;
-		uIWidget.topAnchor.absolute = num8;
+		uIWidget.topAnchor.absolute = top;
 		uIWidget.bottomAnchor.relative = 0.5f;
-		uIWidget.bottomAnchor.absolute = num8 - num5;
-		int num9 = Mathf.RoundToInt(-((float)num4 * 0.5f));
+		uIWidget.bottomAnchor.absolute = top - bandHeight;
+		int left = Mathf.RoundToInt(-((float)screenWidth * 0.5f));
 		uIWidget.leftAnchor.relative = 0.5f;
-		uIWidget.leftAnchor.absolute = num9;
+		uIWidget.leftAnchor.absolute = left;
 		uIWidget.rightAnchor.relative = 0.5f;
-		uIWidget.rightAnchor.absolute = num9 + num4;
+		uIWidget.rightAnchor.absolute = left + screenWidth;
 		this.m_widget.UpdateAnchors();
 	}
 
