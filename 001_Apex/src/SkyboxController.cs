@@ -97,21 +97,21 @@ public class SkyboxController : MonoBehaviour
 		this.m_currentCfg = skyAndAmbientCfg;
 		// Looks up the neighbouring segments half an hour across each boundary to get the colours
 		// to blend from and to.
-		SkyboxController.SkyAndAmbientCfg skyAndAmbientCfg2 = this.FindCfg(this.m_fromTime - 1800f, ref num, ref num2);
+		SkyboxController.SkyAndAmbientCfg skyAndAmbientCfg2 = this.FindCfg(this.m_fromTime - CROSSFADE_TIME, ref num, ref num2);
 		if (skyAndAmbientCfg2 != null)
 		{
 			this.m_fromCfg = skyAndAmbientCfg2;
-			this.m_fromCrossfadeTime = this.m_fromTime + 1800f;
+			this.m_fromCrossfadeTime = this.m_fromTime + CROSSFADE_TIME;
 		}
 		else
 		{
 			this.m_fromCfg = null;
 		}
-		SkyboxController.SkyAndAmbientCfg skyAndAmbientCfg3 = this.FindCfg(this.m_toTime + 1800f, ref num, ref num2);
+		SkyboxController.SkyAndAmbientCfg skyAndAmbientCfg3 = this.FindCfg(this.m_toTime + CROSSFADE_TIME, ref num, ref num2);
 		if (skyAndAmbientCfg3 != null)
 		{
 			this.m_toCfg = skyAndAmbientCfg3;
-			this.m_toCrossfadeTime = this.m_toTime - 1800f;
+			this.m_toCrossfadeTime = this.m_toTime - CROSSFADE_TIME;
 		}
 		this.UpdateCrossfade(timeOfDay);
 		RenderSettings.skybox = skyAndAmbientCfg.skybox;
@@ -149,7 +149,7 @@ public class SkyboxController : MonoBehaviour
 				else
 				{
 					fromTime = this.configs[i].startTimeOfDay;
-					toTime = 86400f;
+					toTime = OUtility.ONE_DAY_SECOND;
 					return this.configs[i];
 				}
 			}

@@ -43,8 +43,8 @@ public class SunController : MonoBehaviour
 	{
 		// One full circle per day. The sun is offset by half a turn, so at noon (0.5) it is at the
 		// top and the moon is at the bottom.
-		float num = timeOfDay / 86400f;
-		float f = -3.14159274f * (2f * num + (float)((!this.isSun) ? 0 : 1));
+		float num = timeOfDay / OUtility.ONE_DAY_SECOND;
+		float f = -Mathf.PI * (2f * num + (float)((!this.isSun) ? 0 : 1));
 		float num2 = Mathf.Sin(f);
 		float num3 = Mathf.Cos(f);
 		return new Vector3(this.distance * num2, this.distance * num3, 0f);
