@@ -68,9 +68,9 @@ public class SkyboxController : MonoBehaviour
 		}
 		if (timeOfDay > this.m_toCrossfadeTime && this.m_toCfg != null)
 		{
-			float t2 = (timeOfDay - this.m_toCrossfadeTime) / 3600f;
-			Color color2 = Color.Lerp(this.m_currentCfg.ambientLight, this.m_toCfg.ambientLight, t2);
-			this.SetupAmbientLight(color2);
+			float t = (timeOfDay - this.m_toCrossfadeTime) / 3600f;
+			Color color = Color.Lerp(this.m_currentCfg.ambientLight, this.m_toCfg.ambientLight, t);
+			this.SetupAmbientLight(color);
 			return;
 		}
 		this.SetupAmbientLight(this.m_currentCfg.ambientLight);
@@ -85,32 +85,32 @@ public class SkyboxController : MonoBehaviour
 			this.UpdateCrossfade(timeOfDay);
 			return;
 		}
-		float num = 0f;
-		float num2 = 0f;
-		SkyboxController.SkyAndAmbientCfg skyAndAmbientCfg = this.FindCfg(timeOfDay, ref num, ref num2);
+		float fromTime = 0f;
+		float toTime = 0f;
+		SkyboxController.SkyAndAmbientCfg skyAndAmbientCfg = this.FindCfg(timeOfDay, ref fromTime, ref toTime);
 		if (skyAndAmbientCfg == null)
 		{
 			return;
 		}
-		this.m_fromTime = num;
-		this.m_toTime = num2;
+		this.m_fromTime = fromTime;
+		this.m_toTime = toTime;
 		this.m_currentCfg = skyAndAmbientCfg;
 		// Looks up the neighbouring segments half an hour across each boundary to get the colours
 		// to blend from and to.
-		SkyboxController.SkyAndAmbientCfg skyAndAmbientCfg2 = this.FindCfg(this.m_fromTime - CROSSFADE_TIME, ref num, ref num2);
-		if (skyAndAmbientCfg2 != null)
+		SkyboxController.SkyAndAmbientCfg fromCfg = this.FindCfg(this.m_fromTime - CROSSFADE_TIME, ref fromTime, ref toTime);
+		if (fromCfg != null)
 		{
-			this.m_fromCfg = skyAndAmbientCfg2;
+			this.m_fromCfg = fromCfg;
 			this.m_fromCrossfadeTime = this.m_fromTime + CROSSFADE_TIME;
 		}
 		else
 		{
 			this.m_fromCfg = null;
 		}
-		SkyboxController.SkyAndAmbientCfg skyAndAmbientCfg3 = this.FindCfg(this.m_toTime + CROSSFADE_TIME, ref num, ref num2);
-		if (skyAndAmbientCfg3 != null)
+		SkyboxController.SkyAndAmbientCfg toCfg = this.FindCfg(this.m_toTime + CROSSFADE_TIME, ref fromTime, ref toTime);
+		if (toCfg != null)
 		{
-			this.m_toCfg = skyAndAmbientCfg3;
+			this.m_toCfg = toCfg;
 			this.m_toCrossfadeTime = this.m_toTime - CROSSFADE_TIME;
 		}
 		this.UpdateCrossfade(timeOfDay);
@@ -132,12 +132,12 @@ public class SkyboxController : MonoBehaviour
 	/// </summary>
 	private SkyboxController.SkyAndAmbientCfg FindCfg(float timeOfDay, ref float fromTime, ref float toTime)
 	{
-		int num = this.configs.Length;
-		for (int i = 0; i < num; i++)
+		int count = this.configs.Length;
+		for (int i = 0; i < count; i++)
 		{
 			if (this.configs[i].startTimeOfDay <= timeOfDay)
 			{
-				if (i + 1 < num)
+				if (i + 1 < count)
 				{
 					if (this.configs[i + 1].startTimeOfDay > timeOfDay)
 					{

@@ -35,18 +35,17 @@ public class SunController : MonoBehaviour
 
 	private void OnUpdateTimeOfDay(float timeOfDay)
 	{
-		Vector3 vector = this.CalculatePos(timeOfDay);
-		this.sun.transform.localPosition = vector;
+		this.sun.transform.localPosition = this.CalculatePos(timeOfDay);
 	}
 
 	private Vector3 CalculatePos(float timeOfDay)
 	{
 		// One full circle per day. The sun is offset by half a turn, so at noon (0.5) it is at the
 		// top and the moon is at the bottom.
-		float num = timeOfDay / OUtility.ONE_DAY_SECOND;
-		float f = -Mathf.PI * (2f * num + (float)((!this.isSun) ? 0 : 1));
-		float num2 = Mathf.Sin(f);
-		float num3 = Mathf.Cos(f);
-		return new Vector3(this.distance * num2, this.distance * num3, 0f);
+		float dayFraction = timeOfDay / OUtility.ONE_DAY_SECOND;
+		float angle = -Mathf.PI * (2f * dayFraction + (float)((!this.isSun) ? 0 : 1));
+		float sin = Mathf.Sin(angle);
+		float cos = Mathf.Cos(angle);
+		return new Vector3(this.distance * sin, this.distance * cos, 0f);
 	}
 }
