@@ -41,16 +41,15 @@ public class MaterialModifierMgr : MonoBehaviour
 		if (m_modifiers.Count <= 0) {
 			return;
 		}
-		int num = m_modifiers.Count - 1;
-		bool flag = m_modifiers [num].modifier == modifier;
-		if (flag) {
-			ApplyMaterials (m_modifiers [num].oldMaterials);
-			m_modifiers.RemoveAt (num);
+		int top = m_modifiers.Count - 1;
+		if (m_modifiers [top].modifier == modifier) {
+			ApplyMaterials (m_modifiers [top].oldMaterials);
+			m_modifiers.RemoveAt (top);
 		} else {
-			for (int num2 = num - 1; num2 >= 0; num2--) {
-				if (m_modifiers [num2].modifier == modifier) {
-					m_modifiers [num2 + 1].oldMaterials = m_modifiers [num2].oldMaterials;
-					m_modifiers.RemoveAt (num2);
+			for (int i = top - 1; i >= 0; i--) {
+				if (m_modifiers [i].modifier == modifier) {
+					m_modifiers [i + 1].oldMaterials = m_modifiers [i].oldMaterials;
+					m_modifiers.RemoveAt (i);
 					break;
 				}
 			}
@@ -61,16 +60,13 @@ public class MaterialModifierMgr : MonoBehaviour
 	{
 		List<Renderer> list = new List<Renderer> ();
 		Renderer component = GetComponent<Renderer> ();
-		bool flag = component != null;
-		if (flag) {
+		if (component != null) {
 			list.Add (component);
 		}
 		// Only child renderers on the root's layer are included; others are left alone.
 		int layer = base.gameObject.layer;
-		Renderer[] componentsInChildren = GetComponentsInChildren<Renderer> ();
-		foreach (Renderer renderer in componentsInChildren) {
-			bool flag2 = renderer.gameObject.layer != layer || renderer == component;
-			if (!flag2) {
+		foreach (Renderer renderer in GetComponentsInChildren<Renderer> ()) {
+			if (renderer.gameObject.layer == layer && renderer != component) {
 				list.Add (renderer);
 			}
 		}
@@ -80,10 +76,8 @@ public class MaterialModifierMgr : MonoBehaviour
 	private void ApplyEffect (MaterialModifier modifier)
 	{
 		List<Renderer> list = new List<Renderer> ();
-		Renderer[] renderers = m_renderers;
-		foreach (Renderer renderer in renderers) {
-			bool flag = renderer == null;
-			if (!flag) {
+		foreach (Renderer renderer in m_renderers) {
+			if (renderer != null) {
 				list.Add (renderer);
 			}
 		}
@@ -97,12 +91,9 @@ public class MaterialModifierMgr : MonoBehaviour
 	private Material[] CopyMaterials ()
 	{
 		List<Material> list = new List<Material> ();
-		Renderer[] renderers = m_renderers;
-		foreach (Renderer renderer in renderers) {
-			bool flag = renderer == null;
-			if (!flag) {
-				Material[] array = renderer.materials;
-				foreach (Material original in array) {
+		foreach (Renderer renderer in m_renderers) {
+			if (renderer != null) {
+				foreach (Material original in renderer.materials) {
 					list.Add (Object.Instantiate (original));
 				}
 			}
@@ -112,22 +103,19 @@ public class MaterialModifierMgr : MonoBehaviour
 
 	private void ApplyMaterials (Material[] newMaterials)
 	{
-		int num = 0;
-		Renderer[] renderers = m_renderers;
-		foreach (Renderer renderer in renderers) {
-			bool flag = renderer == null;
-			if (!flag) {
-				int num2 = renderer.materials.Length;
+		int offset = 0;
+		foreach (Renderer renderer in m_renderers) {
+			if (renderer != null) {
+				int count = renderer.materials.Length;
 				// Stops at the first renderer whose slice would run past the saved array, which
 				// happens if the material counts have changed.
-				bool flag2 = num + num2 > newMaterials.Length;
-				if (flag2) {
+				if (offset + count > newMaterials.Length) {
 					break;
 				}
-				Material[] array = new Material[num2];
-				System.Array.Copy (newMaterials, num, array, 0, num2);
-				renderer.materials = array;
-				num += num2;
+				Material[] materials = new Material[count];
+				System.Array.Copy (newMaterials, offset, materials, 0, count);
+				renderer.materials = materials;
+				offset += count;
 			}
 		}
 	}
