@@ -41,7 +41,7 @@ public partial class PlayerSnapshot : ISnapshotState, IHeroInfoProvider, IPlayer
     /// </summary>
     public bool TurnToList;
 
-    int m_Log_collectHeros = 0;
+    int m_forceToTab = 0;
 
     UIHeroSelectInfoCompare m_compareInfo = new UIHeroSelectInfoCompare(false);
 
@@ -266,8 +266,8 @@ public partial class PlayerSnapshot : ISnapshotState, IHeroInfoProvider, IPlayer
 
 	public int ForceToTab
 	{
-		get { return m_Log_collectHeros; }
-		set { m_Log_collectHeros = value; }
+		get { return m_forceToTab; }
+		set { m_forceToTab = value; }
 	}
     /// <summary>
     /// 切换到某个英雄，如果switchScreen为true则从新打开，否则刷新
@@ -867,27 +867,27 @@ public partial class PlayerSnapshot : ISnapshotState, IHeroInfoProvider, IPlayer
         {
             return false;
         }
-        Hero dog = _player.HeroMgr.GetHero(m_heroRosters[m_currIndex]);
-        if (dog != null)
+        Hero hero = _player.HeroMgr.GetHero(m_heroRosters[m_currIndex]);
+        if (hero != null)
         {
-            if (dog.info.star >= 5)
+            if (hero.info.star >= 5)
             {
                 return false;
             }
-            string heroStoneId = ItemMgr.GetHeroStoneId(dog.info.id);
+            string heroStoneId = ItemMgr.GetHeroStoneId(hero.info.id);
             net.velmevel.proto.PropertyItem fragment = _player.GetItem(heroStoneId);
-            int requestAmount = HeroMgr.GetStarNeed(dog.info.star + 1);
+            int requestAmount = HeroMgr.GetStarNeed(hero.info.star + 1);
             if (fragment != null && fragment.number >= requestAmount)
             {
                 _player.ModItem(fragment.name, -requestAmount);
                 HeroMgr heroMgr = _player.HeroMgr;
-                // A new Hero is built from dog.info and its star is raised, so dog's own star
+                // A new Hero is built from hero.info and its star is raised, so hero's own star
                 // value is read before this line changes anything.
-                Hero newPropHero = new Hero(dog.info);
-                newPropHero.info.star = dog.info.star + 1;
+                Hero newPropHero = new Hero(hero.info);
+                newPropHero.info.star = hero.info.star + 1;
                 heroMgr.UpdateHero(newPropHero, ConstStringTable.GetString(ConstIDs.HEROSHARD_EVOLVE), requestAmount);
                 //发送后就等服务器响应函数
-                HeroMessage.SendImproveStarReq(dog.info.id);
+                HeroMessage.SendImproveStarReq(hero.info.id);
 
                 EventTriggerMgr.Instance.NotifyGameEventTrigger(net.velmevel.proto.GameEventType.GAME_EVENT_TYPE_EVOLVEHEROES, new object[] { newPropHero.info.star });
             }
