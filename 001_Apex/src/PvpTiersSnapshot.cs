@@ -122,21 +122,21 @@ public class PvpTiersSnapshot : IPvpRankInfoProvider
         }
 
         // Uses the last row of the league, the final one in sheet order, for all seven days.
-        int control = tires.Count - 1;
+        int lastRow = tires.Count - 1;
         var rewardTo = new List<UIPvpRankingRotateRewardInfo>();
 
         for (int i = 0; i < PvpTiresInfo.maxday; i++)
         {
             var current = new UIPvpRankingRotateRewardInfo();
             current.day = i;
-            if (tires[control] != null)
+            if (tires[lastRow] != null)
             {
-                if (!string.IsNullOrEmpty(tires[control].itemRewards[i].key))
+                if (!string.IsNullOrEmpty(tires[lastRow].itemRewards[i].key))
                 {
                     var con = SnapshotUtility.GtToCombatReward(new GameThingInfo()
                     {
                         thing = GameThing.GameItem,
-                        key = tires[control].itemRewards[i].key,
+                        key = tires[lastRow].itemRewards[i].key,
                         count = 0
                     }, current);
                 }
@@ -183,11 +183,11 @@ public class PvpTiersSnapshot : IPvpRankInfoProvider
 
             // DayOfWeek runs Sunday=0 to Saturday=6, matching the seven reward slots; e.g. a
             // Wednesday shows slot 3.
-            int du = (int)OUtility.ServerNow.DayOfWeek;
-            if (tiresInfo.itemRewards[du] != null && tiresInfo.itemRewards[du].count > 0)
+            int dayOfWeek = (int)OUtility.ServerNow.DayOfWeek;
+            if (tiresInfo.itemRewards[dayOfWeek] != null && tiresInfo.itemRewards[dayOfWeek].count > 0)
             {
                 resource = new UICombatReward();
-                SnapshotUtility.GtToCombatReward(tiresInfo.itemRewards[du], resource);
+                SnapshotUtility.GtToCombatReward(tiresInfo.itemRewards[dayOfWeek], resource);
                 reward.rewards.Add(resource);
             }
 
