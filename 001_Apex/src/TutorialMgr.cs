@@ -823,7 +823,7 @@ public class TutorialMgr
 /// </summary>
 public abstract class TutorialThread
 {
-    private TutorialMgr m_mud;
+    private TutorialMgr m_mgr;
     private TutorialLesson m_currentLesson;
 
     public abstract void OnTutorialLessonComplete(string id);
@@ -832,15 +832,15 @@ public abstract class TutorialThread
 
 	public abstract TutorialLessonType Type { get; }
 
-    public TutorialThread(TutorialMgr mud)
+    public TutorialThread(TutorialMgr mgr)
     {
-        m_mud = mud;
+        m_mgr = mgr;
         // Subscribes for the life of the manager; there is no unsubscribe, so a dropped thread
         // still receives completions.
-        m_mud.onEventLessonCompleted += OnTutorialLessonComplete;
+        m_mgr.onEventLessonCompleted += OnTutorialLessonComplete;
     }
 
-    protected TutorialMgr Mud { get { return m_mud; } }
+    protected TutorialMgr Mgr { get { return m_mgr; } }
     protected TutorialLesson CurrentLesson {
         get { return m_currentLesson; }
         set { m_currentLesson = value; }
@@ -910,7 +910,7 @@ public class TutorialMainThread : TutorialThread
         if (CurrentLesson.IsExitTrigger(inTrigger)) {
             string rollTo = CurrentLesson.Id;
             CurrentLesson = null;
-            Mud.ResetLesson(rollTo);
+            Mgr.ResetLesson(rollTo);
 
             EventTriggerNextLesson(inTrigger);
         } else {
@@ -942,7 +942,7 @@ public class TutorialMainThread : TutorialThread
     }
 
     protected virtual TutorialLesson FindNextLesson(TutorialEventTrigger trigger) {
-        return Mud == null ? null : Mud.FindNextLession(trigger, Type);
+        return Mgr == null ? null : Mgr.FindNextLession(trigger, Type);
     }
 }
 
@@ -965,13 +965,13 @@ public class TutorialOptionalThread : TutorialMainThread
 
     protected override TutorialLesson FindNextLesson(TutorialEventTrigger trigger)
     {
-        return Mud == null || string.IsNullOrEmpty(m_commonPrefix) ? null : Mud.FindNextLession(trigger, Type, m_commonPrefix);
+        return Mgr == null || string.IsNullOrEmpty(m_commonPrefix) ? null : Mgr.FindNextLession(trigger, Type, m_commonPrefix);
     }
 }
 
 public class TutorialSubThread : TutorialThread
 {
-    public TutorialSubThread(TutorialMgr mud) : base(mud) {}
+    public TutorialSubThread(TutorialMgr mgr) : base(mgr) {}
 
 	public override TutorialLessonType Type
     {
