@@ -165,26 +165,26 @@ public class OFunplus : MonoBehaviour, FunplusAccount.IDelegate, FunplusSdk.IDel
 		{
 			UnityEngine.Object.DestroyImmediate(gameObject);
 		}
-		GameObject gameObject2 = new GameObject("Funplus");
-		UnityEngine.Object.DontDestroyOnLoad(gameObject2);
+		GameObject root = new GameObject("Funplus");
+		UnityEngine.Object.DontDestroyOnLoad(root);
 		// AddComponent runs Awake right away, so the state machine exists before CanInstall and
 		// Install are used below.
-		s_instance = gameObject2.AddComponent<OFunplus>();
+		s_instance = root.AddComponent<OFunplus>();
 		new GameObject("FunplusSdk")
 		{
 			transform = 
 			{
-				parent = gameObject2.transform
+				parent = root.transform
 			}
 		}.AddComponent<FunplusSdk>();
 		new GameObject("FunplusAccount")
 		{
 			transform = 
 			{
-				parent = gameObject2.transform
+				parent = root.transform
 			}
 		}.AddComponent<FunplusAccount>();
-		s_obj = gameObject2;
+		s_obj = root;
 		s_instance.gameId = gameId;
 		s_instance.gameKey = gameKey;
 		s_instance.environment = environment;
@@ -580,17 +580,16 @@ public class OFunplus : MonoBehaviour, FunplusAccount.IDelegate, FunplusSdk.IDel
 
 	private void OnEntryInstallError()
 	{
-		float @float = GameCore.Configuration.GetFloat("FunplusReinstallDelay", 3f);
+		float retryDelay = GameCore.Configuration.GetFloat("FunplusReinstallDelay", 3f);
 		string text = "Failed to install Funplus SDK with error({0}) \"[FF0000]{1}[FFFFFF]\".\nWill retry in {2} seconds.";
 		// With no error object, the dialog shows code 0 and an empty message.
-		object obj = (m_error == null) ? 0L : m_error.GetErrorCode();
-		object obj2 = obj;
-		object obj3 = (m_error != null) ? m_error.GetErrorLocalizedMsg() : string.Empty;
+		object errorCode = (m_error == null) ? 0L : m_error.GetErrorCode();
+		object errorMsg = (m_error != null) ? m_error.GetErrorLocalizedMsg() : string.Empty;
 		// Both the "RETRY NOW" button and the timer below fire Install. Whichever comes first
 		// leaves the state, and OnExitInstallError then cancels the other.
-		GameUI.MessageBox(string.Format(text, obj2, obj3, @float), "Login Error", "RETRY NOW", InstallErrorReinstall, false);
+		GameUI.MessageBox(string.Format(text, errorCode, errorMsg, retryDelay), "Login Error", "RETRY NOW", InstallErrorReinstall, false);
 		// This is the automatic retry, using the configured delay (3 s by default).
-		Invoke("InstallErrorReinstall", @float);
+		Invoke("InstallErrorReinstall", retryDelay);
 	}
 
 	private void OnExitInstallError()
@@ -649,15 +648,14 @@ public class OFunplus : MonoBehaviour, FunplusAccount.IDelegate, FunplusSdk.IDel
 
 	private void OnEntrySessionOpenError()
 	{
-		float @float = GameCore.Configuration.GetFloat("FunplusReopenDelay", 3f);
+		float retryDelay = GameCore.Configuration.GetFloat("FunplusReopenDelay", 3f);
 		string text = "Failed to open session to Funplus with error({0}) \"[FF0000]{1}[FFFFFF]\".\nWill retry in {2} seconds.";
-		object obj = (m_error == null) ? 0L : m_error.GetErrorCode();
-		object obj2 = obj;
-		object obj3 = (m_error != null) ? m_error.GetErrorLocalizedMsg() : string.Empty;
-		GameUI.MessageBox(string.Format(text, obj2, obj3, @float), "Session Error", "RETRY NOW", SessionOpenErrorReopen, false);
+		object errorCode = (m_error == null) ? 0L : m_error.GetErrorCode();
+		object errorMsg = (m_error != null) ? m_error.GetErrorLocalizedMsg() : string.Empty;
+		GameUI.MessageBox(string.Format(text, errorCode, errorMsg, retryDelay), "Session Error", "RETRY NOW", SessionOpenErrorReopen, false);
 		// Reopening after a session error goes through SessionOpening again, which calls
 		// OpenSession once more.
-		Invoke("SessionOpenErrorReopen", @float);
+		Invoke("SessionOpenErrorReopen", retryDelay);
 	}
 
 	private void OnExitSessionOpenError()
@@ -676,13 +674,12 @@ public class OFunplus : MonoBehaviour, FunplusAccount.IDelegate, FunplusSdk.IDel
 
 	private void OnEntryLoginError()
 	{
-		float @float = GameCore.Configuration.GetFloat("FunplusReloginDelay", 3f);
+		float retryDelay = GameCore.Configuration.GetFloat("FunplusReloginDelay", 3f);
 		string text = "Failed to login Funplus account with error({0}) \"[FF0000]{1}[FFFFFF]\".\nWill retry in {2} seconds.";
-		object obj = (m_error == null) ? 0L : m_error.GetErrorCode();
-		object obj2 = obj;
-		object obj3 = (m_error != null) ? m_error.GetErrorLocalizedMsg() : string.Empty;
-		GameUI.MessageBox(string.Format(text, obj2, obj3, @float), "Login Error", "RETRY NOW", LoginErrorRelogin, false);
-		Invoke("LoginErrorRelogin", @float);
+		object errorCode = (m_error == null) ? 0L : m_error.GetErrorCode();
+		object errorMsg = (m_error != null) ? m_error.GetErrorLocalizedMsg() : string.Empty;
+		GameUI.MessageBox(string.Format(text, errorCode, errorMsg, retryDelay), "Login Error", "RETRY NOW", LoginErrorRelogin, false);
+		Invoke("LoginErrorRelogin", retryDelay);
 	}
 
 	private void OnExitLoginError()
@@ -727,13 +724,13 @@ public class OFunplus : MonoBehaviour, FunplusAccount.IDelegate, FunplusSdk.IDel
 	private void OnExitBindingAccount(StateMachine<State, Trigger>.Transition transition)
 	{
 		// The callback and the trace use the same outcome. A bind error still returns to Ready.
-		bool flag = transition.Trigger == Trigger.BindAccountSuccess;
-		TraceState("BIND_ACCOUNT", flag);
+		bool success = transition.Trigger == Trigger.BindAccountSuccess;
+		TraceState("BIND_ACCOUNT", success);
 		if (m_bindingAccountCallback != null)
 		{
-			m_bindingAccountCallback(flag);
+			m_bindingAccountCallback(success);
 		}
-		if (flag)
+		if (success)
 		{
 			// m_session was replaced in OnBindAccountSuccess before this exit ran, so it holds the
 			// newly bound account.
@@ -776,10 +773,10 @@ public class OFunplus : MonoBehaviour, FunplusAccount.IDelegate, FunplusSdk.IDel
 	private void OnEntryQueryingBoundSnsInfo()
 	{
 		UserMgr.QueryUserInfoBySns(ToPlatformID(m_bindingAccountType), m_bindingSnsId, "QueryingBoundSnsInfo");
-		float @float = GameCore.Configuration.GetFloat("QueryBoundSnsInfoTimeout", 5f);
+		float timeout = GameCore.Configuration.GetFloat("QueryBoundSnsInfoTimeout", 5f);
 		// A response must arrive within the configured timeout (5 s by default), or the query
 		// gives up.
-		m_queryingBoundSnsInfoTimeoutInvoker = Invoker.Instance.Invoke(OnQueryingBoundSnsInfoTimeout, @float);
+		m_queryingBoundSnsInfoTimeoutInvoker = Invoker.Instance.Invoke(OnQueryingBoundSnsInfoTimeout, timeout);
 	}
 
 	private void OnExitQueryingBoundSnsInfo()
