@@ -40,19 +40,19 @@ public class RainMgr : MonoBehaviour
 		}
 		// Level 1 maps to the first entry; out-of-range levels leave no rain, after the old rain
 		// is removed.
-		int num = (int)(level - 1);
-		if (num < 0 || num >= this.rains.Length)
+		int index = (int)(level - 1);
+		if (index < 0 || index >= this.rains.Length)
 		{
 			return;
 		}
-		string name = this.rains[num];
-		GameObject gameObject = this.m_rainLoader.Get(name) as GameObject;
-		if (gameObject == null)
+		string name = this.rains[index];
+		GameObject prefab = this.m_rainLoader.Get(name) as GameObject;
+		if (prefab == null)
 		{
 			return;
 		}
-		GameObject gameObject2 = Object.Instantiate<GameObject>(gameObject);
-		gameObject2.transform.parent = base.transform;
-		this.m_currentRain = gameObject2;
+		GameObject rain = Object.Instantiate<GameObject>(prefab);
+		rain.transform.parent = base.transform;
+		this.m_currentRain = rain;
 	}
 }
