@@ -76,11 +76,9 @@ public class SceneVisualSettings : ScriptableObject
 	[ContextMenu("Convert")]
 	private void ConvertPropertyNames()
 	{
-		MaterialInfo[] array = materials;
-		foreach (MaterialInfo materialInfo in array)
+		foreach (MaterialInfo materialInfo in materials)
 		{
-			MaterialProperty[] properties = materialInfo.properties;
-			foreach (MaterialProperty materialProperty in properties)
+			foreach (MaterialProperty materialProperty in materialInfo.properties)
 			{
 				if (!materialProperty.name.StartsWith("_"))
 				{

@@ -37,8 +37,7 @@ public class SequenceMgr : MonoBehaviour
 	private void BuildSequenceTable()
 	{
 		m_sequenceTable = new Hashtable();
-		SequenceCfg[] array = sequences;
-		foreach (SequenceCfg sequenceCfg in array)
+		foreach (SequenceCfg sequenceCfg in sequences)
 		{
 			// Hashtable.Add throws on a duplicate name, so names must be unique.
 			m_sequenceTable.Add(sequenceCfg.name, sequenceCfg);
