@@ -86,18 +86,18 @@ public class TabManager : MonoBehaviour
 		for (int i = 0; i < this.tabs.Length; i++)
 		{
 			TabManager.Tab tab = this.tabs[i];
-			bool flag = tab == selected;
+			bool isSelected = tab == selected;
 			if (tab.on != null)
 			{
-				NGUITools.SetActive(tab.on, flag);
+				NGUITools.SetActive(tab.on, isSelected);
 			}
 			if (tab.off != null)
 			{
-				NGUITools.SetActive(tab.off, !flag);
+				NGUITools.SetActive(tab.off, !isSelected);
 			}
 			if (tab.target != null)
 			{
-				NGUITools.SetActive(tab.target, flag);
+				NGUITools.SetActive(tab.target, isSelected);
 			}
 		}
 		// The filter is sent up the hierarchy only when set; receivers are optional.
