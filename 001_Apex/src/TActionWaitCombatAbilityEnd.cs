@@ -49,15 +49,15 @@ public class TActionWaitCombatAbilityEnd : TutorialAction
         }
 
         // Subscribed only while casting, so the handler can use m_target without a null check.
-        CombatMgr.Instance.onArmyStatusChange += OnAmryStatueChanged;
+        CombatMgr.Instance.onArmyStatusChange += OnArmyStatusChanged;
     }
 
-    private void OnAmryStatueChanged(int armyId, UICombatArmyStatus statue)
+    private void OnArmyStatusChanged(int armyId, UICombatArmyStatus status)
     {
         if (armyId != m_target.ArmyId) return;
-        if (statue.abilityStatus != CombatAbilityStatus.Casting)
+        if (status.abilityStatus != CombatAbilityStatus.Casting)
         {
-            CombatMgr.Instance.onArmyStatusChange -= OnAmryStatueChanged;
+            CombatMgr.Instance.onArmyStatusChange -= OnArmyStatusChanged;
             ActionComplete();
         }
     }
@@ -89,6 +89,6 @@ public class TActionWaitCombatAbilityEnd : TutorialAction
 
     public override void Abort()
     {
-        CombatMgr.Instance.onArmyStatusChange -= OnAmryStatueChanged;
+        CombatMgr.Instance.onArmyStatusChange -= OnArmyStatusChanged;
     }
 }
