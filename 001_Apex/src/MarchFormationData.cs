@@ -16,24 +16,23 @@ public class MarchFormationData
     private int ParseSlotMap(string text)
     {
         int slotMap = 0;
-        string str = text;
         int index = 0;
-        while (index < str.Length)
+        while (index < text.Length)
         {
-            char ch2 = str[index];
-            if (ch2 == 'a')
+            char letter = text[index];
+            if (letter == 'a')
             {
                 slotMap |= 1;
             }
-            else if (ch2 == 'b')
+            else if (letter == 'b')
             {
                 slotMap |= 2;
             }
-            else if (ch2 == 'c')
+            else if (letter == 'c')
             {
                 slotMap |= 4;
             }
-            else if (ch2 == 'd')
+            else if (letter == 'd')
             {
                 slotMap |= 8;
             }
