@@ -30,15 +30,15 @@ public class TActionUnlockAccessHero : TActionRequireButton
             }
             else
             {
-                int stangeNum = 0;
+                int stoneCount = 0;
                 net.velmevel.proto.PropertyItem item = player.GetItem(ItemMgr.GetHeroStoneId(hero.id));
                 if (null != item)
                 {
-                    stangeNum = item.number;
+                    stoneCount = item.number;
                 }
 
                 // Missing stone item counts as zero.
-                if (stangeNum >= HeroMgr.GetStarUnlockNeed(hero.defaultStarRating))
+                if (stoneCount >= HeroMgr.GetStarUnlockNeed(hero.defaultStarRating))
                 {
                     targetHero = hero.id;
                     break;
