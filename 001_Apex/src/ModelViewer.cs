@@ -203,7 +203,7 @@ public class ModelViewer : MonoBehaviour
             stageCamera.clearFlags = CameraClearFlags.Skybox;
         }
 
-        ShowAssistant();
+        ScaleShadowDistance();
     }
 
     public void SetDepth(int depth)
@@ -220,7 +220,7 @@ public class ModelViewer : MonoBehaviour
         if (CityCamera.Instance != null)
             CityCamera.Instance.IsCameraEnabled = true;
 
-        ClearMemory();
+        RestoreShadowDistance();
     }
 
     private void Hide(GameObject obj)
@@ -243,7 +243,7 @@ public class ModelViewer : MonoBehaviour
         m_hiddenObjects.Clear();
     }
 
-    private void ShowAssistant()
+    private void ScaleShadowDistance()
     {
         // Cache original shadow distance if we don't have it yet
         if (m_originalShadowDistance == 0f)
@@ -260,7 +260,7 @@ public class ModelViewer : MonoBehaviour
         }
     }
 
-    private void ClearMemory()
+    private void RestoreShadowDistance()
     {
         if (m_originalShadowDistance > 0f && shadowDistanceFactor != 1f)
         {
