@@ -66,7 +66,7 @@ public class PromotionShopMgr : MonoBehaviour, IUICommonBuffInfoProvider, IUICom
 			GameUI.Message(UIUtility.GetLocal("NETWORK_FAILED_MSG"), GameUI.MessageType.Error);
 			return;
 		}
-		ShowAssistant();
+		RefreshPackagesInfo();
 		GameUI.OpenDialogResult result = GameUI.OpenDialog("PromotionNew", m_info, string.Empty);
 	}
 
@@ -76,7 +76,7 @@ public class PromotionShopMgr : MonoBehaviour, IUICommonBuffInfoProvider, IUICom
 		// fires for every trigger.
 		if (id == m_focusId)
 		{
-			ShowAssistant();
+			RefreshPackagesInfo();
 			m_info.TriggerRefresh();
 		}
         OnBuffInfoUpdate();
@@ -143,7 +143,7 @@ public class PromotionShopMgr : MonoBehaviour, IUICommonBuffInfoProvider, IUICom
 
 	private UIPromotionPackagesInfo m_info = new UIPromotionPackagesInfo();
 
-	private void ShowAssistant()
+	private void RefreshPackagesInfo()
 	{
 		UIPromotionPackagesInfo info = m_info;
 		info.title = "STORE/PROMOTION_TITLE";
@@ -194,8 +194,8 @@ public class PromotionShopMgr : MonoBehaviour, IUICommonBuffInfoProvider, IUICom
 	private void OnBuy(string id)
 	{
 		m_lastBuy = id;
-		PremiumShopMgr.Instance.PremiumBuyRsp -= ClearMemory;
-		PremiumShopMgr.Instance.PremiumBuyRsp += ClearMemory;
+		PremiumShopMgr.Instance.PremiumBuyRsp -= OnPackageBought;
+		PremiumShopMgr.Instance.PremiumBuyRsp += OnPackageBought;
 		PremiumShopMgr.Instance.BuyItem(id);
 	}
 
@@ -210,7 +210,7 @@ public class PromotionShopMgr : MonoBehaviour, IUICommonBuffInfoProvider, IUICom
 	/// Runs on the buy response: it grants any heroes in the last package locally (OnSummonClicked
 	/// shows each new one), then rebuilds the displayed list.
 	/// </summary>
-	private void ClearMemory()
+	private void OnPackageBought()
 	{
 		Player player = PlayerMgr.Instance.GetLocalPlayer();
 		HeroMgr heroMgr = player.HeroMgr;
@@ -238,8 +238,8 @@ public class PromotionShopMgr : MonoBehaviour, IUICommonBuffInfoProvider, IUICom
 			}
 			m_lastBuy = null;
 		}
-		PremiumShopMgr.Instance.PremiumBuyRsp -= ClearMemory;
-		ShowAssistant();
+		PremiumShopMgr.Instance.PremiumBuyRsp -= OnPackageBought;
+		RefreshPackagesInfo();
 		m_info.TriggerRefresh();
 	}
 
