@@ -29,7 +29,7 @@ public class ProfanityMgr : MonoBehaviour {
 
     public delegate void HandleCheckRsp(bool error, string filterResult, object paramFromUpper);
     public void Check(string content, HandleCheckRsp onCheckRspHandle, object param = null) {
-        Coroutine co = StartCoroutine(Runload(content, onCheckRspHandle, param));
+        Coroutine co = StartCoroutine(RequestCheck(content, onCheckRspHandle, param));
     }
 
     private string Authorization(string content, string key) {
@@ -58,7 +58,7 @@ public class ProfanityMgr : MonoBehaviour {
         return output;
     }
 
-    private IEnumerator Runload(string content, HandleCheckRsp handle, object handlerID) {
+    private IEnumerator RequestCheck(string content, HandleCheckRsp handle, object handlerID) {
         float startTime = Time.time;
         string timestamp = GetTimestamp();
         string postData = string.Format("app_id={0}&text={1}&timestamp={2}",
