@@ -536,7 +536,7 @@ public class RealmGather : RealmBase, IDisableObfuscation
 	/// </summary>
 	private void AdvanceDecor()
 	{
-		RealmPropDecor decor = RealmPropMgr.Instance.GetRealmPropDecor((int) m_CurrentClimbFxIndex);
+		RealmPropDecor decor = RealmPropMgr.Instance.GetRealmPropDecor(m_CurrentClimbFxIndex);
 		if (decor != null)
 		{
 			decor.gameObject.SendMessage("BeginFade");

@@ -494,7 +494,7 @@ public class SnapshotUtility {
         ret.capped = rune.colorRank >= maxRank;
         ret.cappedStr = string.Format(UIUtility.GetLocal("UI_RUNE_NOT_UPGRADABLE_BY_RATING"), rune.star, maxRank);
 
-        ret.sellPrice = RuneMgr.GetSellPrice(rune.star, (int)rune.colorRank);
+        ret.sellPrice = RuneMgr.GetSellPrice(rune.star, rune.colorRank);
         ret.removeCost = RuneMgr.GetRemoveCost(rune.star);
 		ret.upgradeCost = RuneMgr.GetRuneUpgradeCostTo(rune.colorRank + 1, rune.star);
 		List<UIRuneStatsInfo> stats = new List<UIRuneStatsInfo>();

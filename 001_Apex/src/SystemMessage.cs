@@ -46,7 +46,7 @@ public class SystemMessage
 	public static void HandleChangeWorldChannelRsp (MsgChangeWorldChannelRsp rsp)
 	{
 		// Cast to int before it is stored as the player's world channel.
-		PlayerMgr.Instance.GetLocalPlayer().worldChannel = (int)rsp.channel;
+		PlayerMgr.Instance.GetLocalPlayer().worldChannel = rsp.channel;
 	}
    
 }

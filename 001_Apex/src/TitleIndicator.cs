@@ -11,7 +11,7 @@ public class TitleIndicator : DataIndicator
         Player player = PlayerMgr.Instance.GetLocalPlayer();
         if(player != null)
         {
-            return (int)player.title;
+            return player.title;
         }
         else
         {
