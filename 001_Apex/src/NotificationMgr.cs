@@ -178,7 +178,7 @@ public static class NotificationMgr
 
         for (int i = 1; i <= numDays; i++)
         {
-            SendNotification(dailyBarText, dailyTitle, dailyText, i * 60 * 60 * 24);
+            SendNotification(dailyBarText, dailyTitle, dailyText, i * OUtility.ONE_DAY_SECOND);
         }
     }
 

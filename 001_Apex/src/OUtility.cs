@@ -224,12 +224,12 @@ public static class OUtility
 		string format = string.Empty;
 		// Hours are dropped when zero, giving mm:ss, for example 125 gives "02:05" and 3725 gives
 		// "01:02:05".
-		int hour = ((int)timeOfDay) / 3600;
+		int hour = ((int)timeOfDay) / ONE_HOUR_SECOND;
 		if(hour > 0)
 		{
 			format += "{0:d2}:";
 		}
-		int minute = (((int)timeOfDay) % 3600) / 60;
+		int minute = (((int)timeOfDay) % ONE_HOUR_SECOND) / 60;
 		format += "{1:d2}:";
 		int second = ((int)timeOfDay) % 60;
 		

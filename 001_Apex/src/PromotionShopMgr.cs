@@ -164,7 +164,7 @@ public class PromotionShopMgr : MonoBehaviour, IUICommonBuffInfoProvider, IUICom
 				// The countdown ends activeHour hours after the trigger finished, in milliseconds;
 				// e.g. 1.5 hours gives 5400 s, or 5,400,000 ms. It is negative once the time has
 				// passed.
-				System.DateTime startTime = OUtility.MsToLocalTime(player.m_campaignFinishTriggers[resTrigger.id] + (Mathf.RoundToInt(resTrigger.activeHour * 3600)) * 1000L);
+				System.DateTime startTime = OUtility.MsToLocalTime(player.m_campaignFinishTriggers[resTrigger.id] + (Mathf.RoundToInt(resTrigger.activeHour * OUtility.ONE_HOUR_SECOND)) * 1000L);
 				System.DateTime now = OUtility.Now;
 				countDown = (int)(startTime - now).TotalSeconds;
 			}
@@ -274,7 +274,7 @@ public class PromotionShopMgr : MonoBehaviour, IUICommonBuffInfoProvider, IUICom
 			{
 				continue;
 			}
-			System.DateTime endTime = OUtility.MsToLocalTime(finish.Value + (Mathf.RoundToInt(resTrigger.activeHour * 3600)) * 1000L);
+			System.DateTime endTime = OUtility.MsToLocalTime(finish.Value + (Mathf.RoundToInt(resTrigger.activeHour * OUtility.ONE_HOUR_SECOND)) * 1000L);
 			int leftTime = (int)(endTime - OUtility.Now).TotalSeconds;
 			if (leftTime <= 0)
 			{
