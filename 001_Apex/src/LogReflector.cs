@@ -5,7 +5,7 @@ using UnityEngine;
 
 public class LogReflector : MonoBehaviour
 {
-	private class PaneSettings
+	private class QueuedError
 	{
 		public float time;
 		public ClientErrorType type;
@@ -24,7 +24,7 @@ public class LogReflector : MonoBehaviour
 	private int m_logsPerMinute = 0;
 	private float m_throttleCount = 0.0f;
 
-	private Queue<PaneSettings> m_queue = new Queue<PaneSettings>();
+	private Queue<QueuedError> m_queue = new Queue<QueuedError>();
 	private readonly int k_queueLimit = 20;
 	
 	public static LogReflector Instance { 
@@ -102,7 +102,7 @@ public class LogReflector : MonoBehaviour
 				m_throttleCount -= 1.0f;
 
 				// Pop the queue, pick the bottom
-				PaneSettings settings = m_queue.Dequeue();
+				QueuedError settings = m_queue.Dequeue();
 
 				MsgClientError ce = new MsgClientError();
 				ce.timeSinceStart = settings.time;
@@ -180,7 +180,7 @@ public class LogReflector : MonoBehaviour
 		// FatalError.
 		if( protoType != ClientErrorType.CLIENT_ERROR_TYPE_NONE )
 		{
-			PaneSettings settings = new PaneSettings();
+			QueuedError settings = new QueuedError();
 			settings.time = Time.time;
 			settings.type = protoType;
 			settings.error = strCondition;
