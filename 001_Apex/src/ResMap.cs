@@ -49,11 +49,11 @@ public class ResMap : AbstractResMap
     {
         // A missing key, or a key holding a non-array value, is replaced by an empty array, and
         // any old value is lost.
-        if (!map.ContainsKey(subName) || (map[subName] as LineToken) == null)
+        if (!map.ContainsKey(subName) || (map[subName] as ResArray) == null)
         {
-            SetContent(subName, new LineToken());
+            SetContent(subName, new ResArray());
         }
-        LineToken array = map[subName] as LineToken;
+        ResArray array = map[subName] as ResArray;
         // Elements indent from the array's depth, for example an array at 6 gives elements at 10.
         if (obj is AbstractResMap)
         {
@@ -175,7 +175,7 @@ public class ResMap : AbstractResMap
         return map.ContainsKey(key) ? ParseArrayValueArray(map[key].ToString()) : null;
     }
 
-    private sealed class LineToken : AbstractResMap
+    private sealed class ResArray : AbstractResMap
     {
         public List<object> array = new List<object>();
 
