@@ -78,7 +78,7 @@ public class SoundMgr : MonoBehaviour
     /// Root sound name mapped to its shuffled variation stack; only roots whose Count is non-zero
     /// are stored.
     /// </summary>
-    private static Dictionary<string, ResourceStack> s_variations = new Dictionary<string, ResourceStack>();
+    private static Dictionary<string, VariationStack> s_variations = new Dictionary<string, VariationStack>();
    
     private static Dictionary<string, AudioSourceInfo> s_audioSources = new Dictionary<string, AudioSourceInfo>();
 
@@ -239,7 +239,7 @@ public class SoundMgr : MonoBehaviour
 						continue;
 					// Add throws on a duplicate root sound; the catch below logs it and keeps the
 					// first row.
-					s_variations.Add(rootSound, new ResourceStack(rootSound, count2));
+					s_variations.Add(rootSound, new VariationStack(rootSound, count2));
 				}
 				catch (Exception ex)
 				{
@@ -473,9 +473,9 @@ public class SoundMgr : MonoBehaviour
     /// <summary>
     /// Get the variation respect for the name
     /// </summary>
-    static ResourceStack GetVariation(string rootSound)
+    static VariationStack GetVariation(string rootSound)
     {
-        ResourceStack res;
+        VariationStack res;
         
         if (!s_variations.TryGetValue(rootSound, out res))
         {
@@ -848,13 +848,13 @@ public class SoundMgr : MonoBehaviour
     }
 
     // Shuffled stack of the variations (and pitches) of a root sound
-    private sealed class ResourceStack
+    private sealed class VariationStack
     {
         public string rootSound;
         public int Max;
         private IList<Variation> m_variations;
 
-        public ResourceStack(string rootSound, int count)
+        public VariationStack(string rootSound, int count)
         {
             this.rootSound = rootSound;
             Max = count;
