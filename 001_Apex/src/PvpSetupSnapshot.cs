@@ -240,13 +240,13 @@ public class PvpSetupSnapshot : IBattlePvpInfoProvider
         {
             UIResourceRechargeInfo rechargeInfo = new UIResourceRechargeInfo();
             rechargeInfo.desc = string.Format(UIUtility.GetLocal(j.StringTable.Get(11872), false), UIUtility.GetLocal(j.StringTable.Get(11458), false));
-            GameUI.OpenDialogResult ret = GameUI.OpenDialog(j.StringTable.Get(11975), rechargeInfo, j.StringTable.Get(77033));
+            GameUI.OpenDialog(j.StringTable.Get(11975), rechargeInfo, j.StringTable.Get(77033));
             return false;
         }
 
         // Gold is deducted locally before the search request, whatever RequestSearch returns.
-        int actual = PlayerMgr.Instance.GetLocalPlayer().AddResource(ResourceType.ResGoldCurrency, -refreshCost);
-        bool ret2 = ManorMgr.Instance.RequestSearch();
+        PlayerMgr.Instance.GetLocalPlayer().AddResource(ResourceType.ResGoldCurrency, -refreshCost);
+        ManorMgr.Instance.RequestSearch();
         
         return true;
     }
