@@ -264,21 +264,21 @@ public class SceneVisualMgr : MonoBehaviour
 		{
 			return null;
 		}
-		T[] array = new T[mats.Length];
-		int num = 0;
+		T[] entries = new T[mats.Length];
+		int savedCount = 0;
 		for (int i = 0; i < mats.Length; i++)
 		{
 			// An empty entry is still created for a null material, so indices stay aligned with
 			// the materials array for Load.
-			array[i] = (T)Activator.CreateInstance(typeof(T));
+			entries[i] = (T)Activator.CreateInstance(typeof(T));
 			if (!(mats[i] == null))
 			{
-				num++;
-				saveFunc(mats[i], array[i]);
+				savedCount++;
+				saveFunc(mats[i], entries[i]);
 			}
 		}
-		Debug.Log($"[{typeof(T).Name}] {num} material(s) saved.");
-		return array;
+		Debug.Log($"[{typeof(T).Name}] {savedCount} material(s) saved.");
+		return entries;
 	}
 
 	private void Load(SceneVisualSettings.RenderSettings settings)
@@ -298,15 +298,15 @@ public class SceneVisualMgr : MonoBehaviour
 		// clearing them.
 		if (settings.lightmaps != null && settings.lightmaps.Length > 0)
 		{
-			LightmapData[] array = new LightmapData[settings.lightmaps.Length];
-			for (int i = 0; i < array.Length; i++)
+			LightmapData[] lightmaps = new LightmapData[settings.lightmaps.Length];
+			for (int i = 0; i < lightmaps.Length; i++)
 			{
-				array[i] = new LightmapData();
+				lightmaps[i] = new LightmapData();
 				// Only lightmapFar is restored; the lightmaps are treated as single
 				// non-directional maps.
-				array[i].lightmapFar = settings.lightmaps[i];
+				lightmaps[i].lightmapFar = settings.lightmaps[i];
 			}
-			LightmapSettings.lightmaps = array;
+			LightmapSettings.lightmaps = lightmaps;
 			LightmapSettings.lightmapsMode = LightmapsMode.NonDirectional;
 		}
 	}
@@ -320,11 +320,11 @@ public class SceneVisualMgr : MonoBehaviour
 		settings.fogColor = RenderSettings.fogColor;
 		settings.fogStartDistance = RenderSettings.fogStartDistance;
 		settings.fogEndDistance = RenderSettings.fogEndDistance;
-		LightmapData[] array = LightmapSettings.lightmaps;
-		settings.lightmaps = new Texture2D[array.Length];
-		for (int i = 0; i < array.Length; i++)
+		LightmapData[] lightmaps = LightmapSettings.lightmaps;
+		settings.lightmaps = new Texture2D[lightmaps.Length];
+		for (int i = 0; i < lightmaps.Length; i++)
 		{
-			settings.lightmaps[i] = array[i].lightmapFar;
+			settings.lightmaps[i] = lightmaps[i].lightmapFar;
 		}
 	}
 
@@ -344,8 +344,8 @@ public class SceneVisualMgr : MonoBehaviour
 	private void Load(Material[] mats, IList<SceneVisualSettings.MaterialInfo> infos)
 	{
 		// Unlike the generic Load, this has no null check and no mismatch warning.
-		int num = Mathf.Min(mats.Length, infos.Count);
-		for (int i = 0; i < num; i++)
+		int count = Mathf.Min(mats.Length, infos.Count);
+		for (int i = 0; i < count; i++)
 		{
 			Load(mats[i], infos[i]);
 		}
