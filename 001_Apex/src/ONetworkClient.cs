@@ -904,13 +904,13 @@ public class ONetworkClient : MonoBehaviour
     
     public static string GetStatusCode(string statusString)
     {
-        var array = statusString.Split(' ');
-        if (array.Length < 3)
+        var parts = statusString.Split(' ');
+        if (parts.Length < 3)
         {
             Debug.LogWarning("WWW Status Code format error! " + statusString);
             return string.Empty;
         }
-        return array[1];
+        return parts[1];
     }
     
     public static void PrintResponseHeaders(WWW www)
