@@ -211,13 +211,13 @@ public sealed partial class EvnoRia : global::ProtoBuf.Meta.TypeModel
 			switch(@__typed_item_V15)
 			{
 				case AllianceType.AT_OPEN:
-					ProtoBuf.ProtoWriter.WriteInt32((int) 0, writer);
+					ProtoBuf.ProtoWriter.WriteInt32(0, writer);
 					break;
 				case AllianceType.AT_CLOSE:
-					ProtoBuf.ProtoWriter.WriteInt32((int) 1, writer);
+					ProtoBuf.ProtoWriter.WriteInt32(1, writer);
 					break;
 				case AllianceType.AT_APPLICATION:
-					ProtoBuf.ProtoWriter.WriteInt32((int) 2, writer);
+					ProtoBuf.ProtoWriter.WriteInt32(2, writer);
 					break;
 				default:
 					// Any AllianceType value outside the three known members throws instead of
@@ -414,13 +414,13 @@ public sealed partial class EvnoRia : global::ProtoBuf.Meta.TypeModel
 			switch(@__typed_item_V15)
 			{
 				case AllianceType.AT_OPEN:
-					ProtoBuf.ProtoWriter.WriteInt32((int) 0, writer);
+					ProtoBuf.ProtoWriter.WriteInt32(0, writer);
 					break;
 				case AllianceType.AT_CLOSE:
-					ProtoBuf.ProtoWriter.WriteInt32((int) 1, writer);
+					ProtoBuf.ProtoWriter.WriteInt32(1, writer);
 					break;
 				case AllianceType.AT_APPLICATION:
-					ProtoBuf.ProtoWriter.WriteInt32((int) 2, writer);
+					ProtoBuf.ProtoWriter.WriteInt32(2, writer);
 					break;
 				default:
 					ProtoBuf.ProtoWriter.ThrowEnumException(writer, @__typed_item_V15);
@@ -618,13 +618,13 @@ public sealed partial class EvnoRia : global::ProtoBuf.Meta.TypeModel
 		switch(@__typed_item_V16)
 		{
 			case AllianceType.AT_OPEN:
-				ProtoBuf.ProtoWriter.WriteInt32((int) 0, writer);
+				ProtoBuf.ProtoWriter.WriteInt32(0, writer);
 				break;
 			case AllianceType.AT_CLOSE:
-				ProtoBuf.ProtoWriter.WriteInt32((int) 1, writer);
+				ProtoBuf.ProtoWriter.WriteInt32(1, writer);
 				break;
 			case AllianceType.AT_APPLICATION:
-				ProtoBuf.ProtoWriter.WriteInt32((int) 2, writer);
+				ProtoBuf.ProtoWriter.WriteInt32(2, writer);
 				break;
 			default:
 				ProtoBuf.ProtoWriter.ThrowEnumException(writer, @__typed_item_V16);

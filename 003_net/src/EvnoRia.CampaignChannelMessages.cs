@@ -26,13 +26,13 @@ public sealed partial class EvnoRia : TypeModel {
 			global::ProtoBuf.ProtoWriter.ThrowEnumException(b, val2);
 			break;
 	case global::net.velmevel.proto.AlliancePosition.AlliancePosMember:
-			global::ProtoBuf.ProtoWriter.WriteInt32((int) 0, b);
+			global::ProtoBuf.ProtoWriter.WriteInt32(0, b);
 			break;
 	case global::net.velmevel.proto.AlliancePosition.AlliancePosOfficer:
-			global::ProtoBuf.ProtoWriter.WriteInt32((int) 1, b);
+			global::ProtoBuf.ProtoWriter.WriteInt32(1, b);
 			break;
 	case global::net.velmevel.proto.AlliancePosition.AlliancePosLeader:
-			global::ProtoBuf.ProtoWriter.WriteInt32((int) 2, b);
+			global::ProtoBuf.ProtoWriter.WriteInt32(2, b);
 			break;
 	}
 	// Unknown fields kept from an earlier read are written last, so passing a message through this
@@ -623,25 +623,25 @@ public sealed partial class EvnoRia : TypeModel {
 			global::ProtoBuf.ProtoWriter.ThrowEnumException(b, val2);
 			break;
 	case global::net.velmevel.proto.ClientErrorType.CLIENT_ERROR_TYPE_NONE:
-			global::ProtoBuf.ProtoWriter.WriteInt32((int) 0, b);
+			global::ProtoBuf.ProtoWriter.WriteInt32(0, b);
 			break;
 	case global::net.velmevel.proto.ClientErrorType.CLIENT_ERROR_TYPE_LOG:
-			global::ProtoBuf.ProtoWriter.WriteInt32((int) 1, b);
+			global::ProtoBuf.ProtoWriter.WriteInt32(1, b);
 			break;
 	case global::net.velmevel.proto.ClientErrorType.CLIENT_ERROR_TYPE_WARNING:
-			global::ProtoBuf.ProtoWriter.WriteInt32((int) 2, b);
+			global::ProtoBuf.ProtoWriter.WriteInt32(2, b);
 			break;
 	case global::net.velmevel.proto.ClientErrorType.CLIENT_ERROR_TYPE_ERROR:
-			global::ProtoBuf.ProtoWriter.WriteInt32((int) 3, b);
+			global::ProtoBuf.ProtoWriter.WriteInt32(3, b);
 			break;
 	case global::net.velmevel.proto.ClientErrorType.CLIENT_ERROR_TYPE_EXCEPTION:
-			global::ProtoBuf.ProtoWriter.WriteInt32((int) 4, b);
+			global::ProtoBuf.ProtoWriter.WriteInt32(4, b);
 			break;
 	case global::net.velmevel.proto.ClientErrorType.CLIENT_ERROR_TYPE_ASSERT:
-			global::ProtoBuf.ProtoWriter.WriteInt32((int) 5, b);
+			global::ProtoBuf.ProtoWriter.WriteInt32(5, b);
 			break;
 	case global::net.velmevel.proto.ClientErrorType.CLIENT_ERROR_TYPE_DEBUG:
-			global::ProtoBuf.ProtoWriter.WriteInt32((int) 6, b);
+			global::ProtoBuf.ProtoWriter.WriteInt32(6, b);
 			break;
 	}
 	// Null text is left out. Empty text is sent as a zero-length field.

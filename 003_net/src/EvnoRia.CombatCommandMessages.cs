@@ -383,22 +383,22 @@ public sealed partial class EvnoRia : global::ProtoBuf.Meta.TypeModel {
         switch(obj.mode)
         {
             case global::net.velmevel.proto.BattleMode.BATTLE_MODE_CAMPAIGN:
-                global::ProtoBuf.ProtoWriter.WriteInt32((int)0, dest);
+                global::ProtoBuf.ProtoWriter.WriteInt32(0, dest);
                 break;
             case global::net.velmevel.proto.BattleMode.BATTLE_MODE_SIEGE:
-                global::ProtoBuf.ProtoWriter.WriteInt32((int)1, dest);
+                global::ProtoBuf.ProtoWriter.WriteInt32(1, dest);
                 break;
             case global::net.velmevel.proto.BattleMode.BATTLE_MODE_CRUSADER:
-                global::ProtoBuf.ProtoWriter.WriteInt32((int)2, dest);
+                global::ProtoBuf.ProtoWriter.WriteInt32(2, dest);
                 break;
             case global::net.velmevel.proto.BattleMode.BATTLE_MODE_TUTORIAL:
-                global::ProtoBuf.ProtoWriter.WriteInt32((int)3, dest);
+                global::ProtoBuf.ProtoWriter.WriteInt32(3, dest);
                 break;
             case global::net.velmevel.proto.BattleMode.BATTLE_MODE_DUNGEON:
-                global::ProtoBuf.ProtoWriter.WriteInt32((int)4, dest);
+                global::ProtoBuf.ProtoWriter.WriteInt32(4, dest);
                 break;
             case global::net.velmevel.proto.BattleMode.BATTLE_MODE_TOURNAMENT:
-                global::ProtoBuf.ProtoWriter.WriteInt32((int)5, dest);
+                global::ProtoBuf.ProtoWriter.WriteInt32(5, dest);
                 break;
             default:
                 // An undefined BattleMode value, such as one made by casting an arbitrary integer,
@@ -568,16 +568,16 @@ public sealed partial class EvnoRia : global::ProtoBuf.Meta.TypeModel {
         switch(obj.result)
         {
             case global::net.velmevel.proto.CombatResult.CombatResult_Unknown:
-                global::ProtoBuf.ProtoWriter.WriteInt32((int)0, dest);
+                global::ProtoBuf.ProtoWriter.WriteInt32(0, dest);
                 break;
             case global::net.velmevel.proto.CombatResult.CombatResult_Victory:
-                global::ProtoBuf.ProtoWriter.WriteInt32((int)1, dest);
+                global::ProtoBuf.ProtoWriter.WriteInt32(1, dest);
                 break;
             case global::net.velmevel.proto.CombatResult.CombatResult_Defeat:
-                global::ProtoBuf.ProtoWriter.WriteInt32((int)2, dest);
+                global::ProtoBuf.ProtoWriter.WriteInt32(2, dest);
                 break;
             case global::net.velmevel.proto.CombatResult.CombatResult_Retreat:
-                global::ProtoBuf.ProtoWriter.WriteInt32((int)3, dest);
+                global::ProtoBuf.ProtoWriter.WriteInt32(3, dest);
                 break;
             default:
                  global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, obj.result);

@@ -29,12 +29,12 @@ public sealed partial class EvnoRia : TypeModel {
         // Each known value is written explicitly. Anything outside 0–5, such as an int cast to
         // BattleMode, raises through ThrowEnumException instead of reaching the wire.
         switch ((int)mode) {
-            case 0: ProtoBuf.ProtoWriter.WriteInt32((int)0, writer); break;
-            case 1: ProtoBuf.ProtoWriter.WriteInt32((int)1, writer); break;
-            case 2: ProtoBuf.ProtoWriter.WriteInt32((int)2, writer); break;
-            case 3: ProtoBuf.ProtoWriter.WriteInt32((int)3, writer); break;
-            case 4: ProtoBuf.ProtoWriter.WriteInt32((int)4, writer); break;
-            case 5: ProtoBuf.ProtoWriter.WriteInt32((int)5, writer); break;
+            case 0: ProtoBuf.ProtoWriter.WriteInt32(0, writer); break;
+            case 1: ProtoBuf.ProtoWriter.WriteInt32(1, writer); break;
+            case 2: ProtoBuf.ProtoWriter.WriteInt32(2, writer); break;
+            case 3: ProtoBuf.ProtoWriter.WriteInt32(3, writer); break;
+            case 4: ProtoBuf.ProtoWriter.WriteInt32(4, writer); break;
+            case 5: ProtoBuf.ProtoWriter.WriteInt32(5, writer); break;
             default: ProtoBuf.ProtoWriter.ThrowEnumException(writer, mode); break;
         }
         // An optional string goes out only when its Specified flag is set and the value is
@@ -59,11 +59,11 @@ public sealed partial class EvnoRia : TypeModel {
             global::net.velmevel.proto.CampaignDifficulty difficulty = message.@encounterDifficulty;
             ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, writer);
             switch ((int)difficulty) {
-                case 0: ProtoBuf.ProtoWriter.WriteInt32((int)0, writer); break;
-                case 1: ProtoBuf.ProtoWriter.WriteInt32((int)1, writer); break;
-                case 2: ProtoBuf.ProtoWriter.WriteInt32((int)2, writer); break;
-                case 3: ProtoBuf.ProtoWriter.WriteInt32((int)3, writer); break;
-                case 4: ProtoBuf.ProtoWriter.WriteInt32((int)4, writer); break;
+                case 0: ProtoBuf.ProtoWriter.WriteInt32(0, writer); break;
+                case 1: ProtoBuf.ProtoWriter.WriteInt32(1, writer); break;
+                case 2: ProtoBuf.ProtoWriter.WriteInt32(2, writer); break;
+                case 3: ProtoBuf.ProtoWriter.WriteInt32(3, writer); break;
+                case 4: ProtoBuf.ProtoWriter.WriteInt32(4, writer); break;
                 default: ProtoBuf.ProtoWriter.ThrowEnumException(writer, difficulty); break;
             }
         }
@@ -275,12 +275,12 @@ public sealed partial class EvnoRia : TypeModel {
         global::net.velmevel.proto.BattleMode mode = message.@mode;
         ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
         switch ((int)mode) {
-            case 0: ProtoBuf.ProtoWriter.WriteInt32((int)0, writer); break;
-            case 1: ProtoBuf.ProtoWriter.WriteInt32((int)1, writer); break;
-            case 2: ProtoBuf.ProtoWriter.WriteInt32((int)2, writer); break;
-            case 3: ProtoBuf.ProtoWriter.WriteInt32((int)3, writer); break;
-            case 4: ProtoBuf.ProtoWriter.WriteInt32((int)4, writer); break;
-            case 5: ProtoBuf.ProtoWriter.WriteInt32((int)5, writer); break;
+            case 0: ProtoBuf.ProtoWriter.WriteInt32(0, writer); break;
+            case 1: ProtoBuf.ProtoWriter.WriteInt32(1, writer); break;
+            case 2: ProtoBuf.ProtoWriter.WriteInt32(2, writer); break;
+            case 3: ProtoBuf.ProtoWriter.WriteInt32(3, writer); break;
+            case 4: ProtoBuf.ProtoWriter.WriteInt32(4, writer); break;
+            case 5: ProtoBuf.ProtoWriter.WriteInt32(5, writer); break;
             default: ProtoBuf.ProtoWriter.ThrowEnumException(writer, mode); break;
         }
         if (message.@campaignNameSpecified) {
@@ -300,11 +300,11 @@ public sealed partial class EvnoRia : TypeModel {
             global::net.velmevel.proto.CampaignDifficulty difficulty = message.@encounterDifficulty;
             ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, writer);
             switch ((int)difficulty) {
-                case 0: ProtoBuf.ProtoWriter.WriteInt32((int)0, writer); break;
-                case 1: ProtoBuf.ProtoWriter.WriteInt32((int)1, writer); break;
-                case 2: ProtoBuf.ProtoWriter.WriteInt32((int)2, writer); break;
-                case 3: ProtoBuf.ProtoWriter.WriteInt32((int)3, writer); break;
-                case 4: ProtoBuf.ProtoWriter.WriteInt32((int)4, writer); break;
+                case 0: ProtoBuf.ProtoWriter.WriteInt32(0, writer); break;
+                case 1: ProtoBuf.ProtoWriter.WriteInt32(1, writer); break;
+                case 2: ProtoBuf.ProtoWriter.WriteInt32(2, writer); break;
+                case 3: ProtoBuf.ProtoWriter.WriteInt32(3, writer); break;
+                case 4: ProtoBuf.ProtoWriter.WriteInt32(4, writer); break;
                 default: ProtoBuf.ProtoWriter.ThrowEnumException(writer, difficulty); break;
             }
         }

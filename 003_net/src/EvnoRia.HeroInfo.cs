@@ -16,26 +16,26 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel
             ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
             switch (value)
             {
-                case net.velmevel.proto.GameThing.GameNone: ProtoBuf.ProtoWriter.WriteInt32((int)0, writer); break;
-                case net.velmevel.proto.GameThing.GameCashCurrency: ProtoBuf.ProtoWriter.WriteInt32((int)1, writer); break;
-                case net.velmevel.proto.GameThing.GameGemCurrency: ProtoBuf.ProtoWriter.WriteInt32((int)2, writer); break;
-                case net.velmevel.proto.GameThing.GameGoldCurrency: ProtoBuf.ProtoWriter.WriteInt32((int)3, writer); break;
-                case net.velmevel.proto.GameThing.GameFoodCurrency: ProtoBuf.ProtoWriter.WriteInt32((int)4, writer); break;
-                case net.velmevel.proto.GameThing.GameAbilityCurrency: ProtoBuf.ProtoWriter.WriteInt32((int)5, writer); break;
-                case net.velmevel.proto.GameThing.GamePvpTicket: ProtoBuf.ProtoWriter.WriteInt32((int)6, writer); break;
-                case net.velmevel.proto.GameThing.GamePvpCurrency: ProtoBuf.ProtoWriter.WriteInt32((int)7, writer); break;
-                case net.velmevel.proto.GameThing.GameTocCurrency: ProtoBuf.ProtoWriter.WriteInt32((int)8, writer); break;
-                case net.velmevel.proto.GameThing.GameAllianceCurrency: ProtoBuf.ProtoWriter.WriteInt32((int)9, writer); break;
-                case net.velmevel.proto.GameThing.GameExp: ProtoBuf.ProtoWriter.WriteInt32((int)21, writer); break;
-                case net.velmevel.proto.GameThing.GameHeroExp: ProtoBuf.ProtoWriter.WriteInt32((int)22, writer); break;
-                case net.velmevel.proto.GameThing.GameItem: ProtoBuf.ProtoWriter.WriteInt32((int)23, writer); break;
-                case net.velmevel.proto.GameThing.GameRune: ProtoBuf.ProtoWriter.WriteInt32((int)24, writer); break;
-                case net.velmevel.proto.GameThing.GameLoot: ProtoBuf.ProtoWriter.WriteInt32((int)25, writer); break;
-                case net.velmevel.proto.GameThing.GameHero: ProtoBuf.ProtoWriter.WriteInt32((int)26, writer); break;
-                case net.velmevel.proto.GameThing.GameEventPoint: ProtoBuf.ProtoWriter.WriteInt32((int)27, writer); break;
-                case net.velmevel.proto.GameThing.GameMonthlyPackage: ProtoBuf.ProtoWriter.WriteInt32((int)28, writer); break;
-                case net.velmevel.proto.GameThing.GamePlayerBuff: ProtoBuf.ProtoWriter.WriteInt32((int)29, writer); break;
-                case net.velmevel.proto.GameThing.GameRuneGen: ProtoBuf.ProtoWriter.WriteInt32((int)30, writer); break;
+                case net.velmevel.proto.GameThing.GameNone: ProtoBuf.ProtoWriter.WriteInt32(0, writer); break;
+                case net.velmevel.proto.GameThing.GameCashCurrency: ProtoBuf.ProtoWriter.WriteInt32(1, writer); break;
+                case net.velmevel.proto.GameThing.GameGemCurrency: ProtoBuf.ProtoWriter.WriteInt32(2, writer); break;
+                case net.velmevel.proto.GameThing.GameGoldCurrency: ProtoBuf.ProtoWriter.WriteInt32(3, writer); break;
+                case net.velmevel.proto.GameThing.GameFoodCurrency: ProtoBuf.ProtoWriter.WriteInt32(4, writer); break;
+                case net.velmevel.proto.GameThing.GameAbilityCurrency: ProtoBuf.ProtoWriter.WriteInt32(5, writer); break;
+                case net.velmevel.proto.GameThing.GamePvpTicket: ProtoBuf.ProtoWriter.WriteInt32(6, writer); break;
+                case net.velmevel.proto.GameThing.GamePvpCurrency: ProtoBuf.ProtoWriter.WriteInt32(7, writer); break;
+                case net.velmevel.proto.GameThing.GameTocCurrency: ProtoBuf.ProtoWriter.WriteInt32(8, writer); break;
+                case net.velmevel.proto.GameThing.GameAllianceCurrency: ProtoBuf.ProtoWriter.WriteInt32(9, writer); break;
+                case net.velmevel.proto.GameThing.GameExp: ProtoBuf.ProtoWriter.WriteInt32(21, writer); break;
+                case net.velmevel.proto.GameThing.GameHeroExp: ProtoBuf.ProtoWriter.WriteInt32(22, writer); break;
+                case net.velmevel.proto.GameThing.GameItem: ProtoBuf.ProtoWriter.WriteInt32(23, writer); break;
+                case net.velmevel.proto.GameThing.GameRune: ProtoBuf.ProtoWriter.WriteInt32(24, writer); break;
+                case net.velmevel.proto.GameThing.GameLoot: ProtoBuf.ProtoWriter.WriteInt32(25, writer); break;
+                case net.velmevel.proto.GameThing.GameHero: ProtoBuf.ProtoWriter.WriteInt32(26, writer); break;
+                case net.velmevel.proto.GameThing.GameEventPoint: ProtoBuf.ProtoWriter.WriteInt32(27, writer); break;
+                case net.velmevel.proto.GameThing.GameMonthlyPackage: ProtoBuf.ProtoWriter.WriteInt32(28, writer); break;
+                case net.velmevel.proto.GameThing.GamePlayerBuff: ProtoBuf.ProtoWriter.WriteInt32(29, writer); break;
+                case net.velmevel.proto.GameThing.GameRuneGen: ProtoBuf.ProtoWriter.WriteInt32(30, writer); break;
                 // Any value without a case, including an integer cast to the enum that names no
                 // member, throws instead of writing an unknown number the reader would reject.
                 default: ProtoBuf.ProtoWriter.ThrowEnumException(writer, value); break;
@@ -221,10 +221,10 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel
             // table in step with the one in Read and in the standalone enum Write and Read below.
             switch (value)
             {
-                case net.velmevel.proto.HeroGetExpSourceType.ExpSourceNone: ProtoBuf.ProtoWriter.WriteInt32((int)0, writer); break;
-                case net.velmevel.proto.HeroGetExpSourceType.ExpSourceItem: ProtoBuf.ProtoWriter.WriteInt32((int)1, writer); break;
-                case net.velmevel.proto.HeroGetExpSourceType.ExpSourceBattle: ProtoBuf.ProtoWriter.WriteInt32((int)2, writer); break;
-                case net.velmevel.proto.HeroGetExpSourceType.ExpSourceActivity: ProtoBuf.ProtoWriter.WriteInt32((int)3, writer); break;
+                case net.velmevel.proto.HeroGetExpSourceType.ExpSourceNone: ProtoBuf.ProtoWriter.WriteInt32(0, writer); break;
+                case net.velmevel.proto.HeroGetExpSourceType.ExpSourceItem: ProtoBuf.ProtoWriter.WriteInt32(1, writer); break;
+                case net.velmevel.proto.HeroGetExpSourceType.ExpSourceBattle: ProtoBuf.ProtoWriter.WriteInt32(2, writer); break;
+                case net.velmevel.proto.HeroGetExpSourceType.ExpSourceActivity: ProtoBuf.ProtoWriter.WriteInt32(3, writer); break;
                 default: ProtoBuf.ProtoWriter.ThrowEnumException(writer, value); break;
             }
         
@@ -394,10 +394,10 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel
             ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
             switch (value)
             {
-                case net.velmevel.proto.HeroGetExpSourceType.ExpSourceNone: ProtoBuf.ProtoWriter.WriteInt32((int)0, writer); break;
-                case net.velmevel.proto.HeroGetExpSourceType.ExpSourceItem: ProtoBuf.ProtoWriter.WriteInt32((int)1, writer); break;
-                case net.velmevel.proto.HeroGetExpSourceType.ExpSourceBattle: ProtoBuf.ProtoWriter.WriteInt32((int)2, writer); break;
-                case net.velmevel.proto.HeroGetExpSourceType.ExpSourceActivity: ProtoBuf.ProtoWriter.WriteInt32((int)3, writer); break;
+                case net.velmevel.proto.HeroGetExpSourceType.ExpSourceNone: ProtoBuf.ProtoWriter.WriteInt32(0, writer); break;
+                case net.velmevel.proto.HeroGetExpSourceType.ExpSourceItem: ProtoBuf.ProtoWriter.WriteInt32(1, writer); break;
+                case net.velmevel.proto.HeroGetExpSourceType.ExpSourceBattle: ProtoBuf.ProtoWriter.WriteInt32(2, writer); break;
+                case net.velmevel.proto.HeroGetExpSourceType.ExpSourceActivity: ProtoBuf.ProtoWriter.WriteInt32(3, writer); break;
                 // Values outside the four members throw instead of writing a raw integer.
                 default: ProtoBuf.ProtoWriter.ThrowEnumException(writer, value); break;
             }

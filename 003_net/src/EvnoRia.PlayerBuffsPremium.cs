@@ -68,10 +68,10 @@ public sealed partial class EvnoRia : TypeModel {
 		// missing from this switch throws instead of sending an unmapped value.
 		switch(value) {
 			case global::net.velmevel.proto.PlayerBuffType.GOLD:
-				ProtoWriter.WriteInt32((int)0, dest);
+				ProtoWriter.WriteInt32(0, dest);
 				return;
 			case global::net.velmevel.proto.PlayerBuffType.HXP:
-				ProtoWriter.WriteInt32((int)1, dest);
+				ProtoWriter.WriteInt32(1, dest);
 				return;
 			default:
 				ProtoWriter.ThrowEnumException(dest, value);
@@ -88,10 +88,10 @@ public sealed partial class EvnoRia : TypeModel {
 		var result = default(global::net.velmevel.proto.PlayerBuffType);
 		var raw = source.ReadInt32();
 		switch(raw) {
-			case (int)0:
+			case 0:
 				result = (global::net.velmevel.proto.PlayerBuffType)global::net.velmevel.proto.PlayerBuffType.GOLD;
 				break;
-			case (int)1:
+			case 1:
 				result = (global::net.velmevel.proto.PlayerBuffType)global::net.velmevel.proto.PlayerBuffType.HXP;
 				break;
 			default:
@@ -109,25 +109,25 @@ public sealed partial class EvnoRia : TypeModel {
 		ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
 		switch(value) {
 			case global::net.velmevel.proto.PlayerDataType.BASIC:
-				ProtoWriter.WriteInt32((int)0, dest);
+				ProtoWriter.WriteInt32(0, dest);
 				return;
 			case global::net.velmevel.proto.PlayerDataType.TUTORIAL:
-				ProtoWriter.WriteInt32((int)1, dest);
+				ProtoWriter.WriteInt32(1, dest);
 				return;
 			case global::net.velmevel.proto.PlayerDataType.SETTINGS:
-				ProtoWriter.WriteInt32((int)2, dest);
+				ProtoWriter.WriteInt32(2, dest);
 				return;
 			case global::net.velmevel.proto.PlayerDataType.QUEUE:
-				ProtoWriter.WriteInt32((int)3, dest);
+				ProtoWriter.WriteInt32(3, dest);
 				return;
 			case global::net.velmevel.proto.PlayerDataType.QUEST:
-				ProtoWriter.WriteInt32((int)4, dest);
+				ProtoWriter.WriteInt32(4, dest);
 				return;
 			case global::net.velmevel.proto.PlayerDataType.HERO:
-				ProtoWriter.WriteInt32((int)5, dest);
+				ProtoWriter.WriteInt32(5, dest);
 				return;
 			case global::net.velmevel.proto.PlayerDataType.CAMPAIGN:
-				ProtoWriter.WriteInt32((int)6, dest);
+				ProtoWriter.WriteInt32(6, dest);
 				return;
 			default:
 				ProtoWriter.ThrowEnumException(dest, value);
@@ -144,25 +144,25 @@ public sealed partial class EvnoRia : TypeModel {
 		var result = default(global::net.velmevel.proto.PlayerDataType);
 		var raw = source.ReadInt32();
 		switch(raw) {
-			case (int)0:
+			case 0:
 				result = (global::net.velmevel.proto.PlayerDataType)global::net.velmevel.proto.PlayerDataType.BASIC;
 				break;
-			case (int)1:
+			case 1:
 				result = (global::net.velmevel.proto.PlayerDataType)global::net.velmevel.proto.PlayerDataType.TUTORIAL;
 				break;
-			case (int)2:
+			case 2:
 				result = (global::net.velmevel.proto.PlayerDataType)global::net.velmevel.proto.PlayerDataType.SETTINGS;
 				break;
-			case (int)3:
+			case 3:
 				result = (global::net.velmevel.proto.PlayerDataType)global::net.velmevel.proto.PlayerDataType.QUEUE;
 				break;
-			case (int)4:
+			case 4:
 				result = (global::net.velmevel.proto.PlayerDataType)global::net.velmevel.proto.PlayerDataType.QUEST;
 				break;
-			case (int)5:
+			case 5:
 				result = (global::net.velmevel.proto.PlayerDataType)global::net.velmevel.proto.PlayerDataType.HERO;
 				break;
-			case (int)6:
+			case 6:
 				result = (global::net.velmevel.proto.PlayerDataType)global::net.velmevel.proto.PlayerDataType.CAMPAIGN;
 				break;
 			default:
@@ -469,10 +469,10 @@ public sealed partial class EvnoRia : TypeModel {
 		var typeValue = type;
 		switch(typeValue) {
 			case global::net.velmevel.proto.PushEventType.PET_ALLIANCE_CHANGED:
-				ProtoWriter.WriteInt32((int)1, dest);
+				ProtoWriter.WriteInt32(1, dest);
 				break;
 			case global::net.velmevel.proto.PushEventType.PET_PREMIUM_BUYED:
-				ProtoWriter.WriteInt32((int)2, dest);
+				ProtoWriter.WriteInt32(2, dest);
 				break;
 			default:
 				ProtoWriter.ThrowEnumException(dest, typeValue);
@@ -500,16 +500,16 @@ public sealed partial class EvnoRia : TypeModel {
 			var eventValue = allianceEvent;
 			switch(eventValue) {
 				case global::net.velmevel.proto.AllianceEvent.AE_CREATE:
-					ProtoWriter.WriteInt32((int)0, dest);
+					ProtoWriter.WriteInt32(0, dest);
 					break;
 				case global::net.velmevel.proto.AllianceEvent.AE_JOIN:
-					ProtoWriter.WriteInt32((int)1, dest);
+					ProtoWriter.WriteInt32(1, dest);
 					break;
 				case global::net.velmevel.proto.AllianceEvent.AE_KICK:
-					ProtoWriter.WriteInt32((int)2, dest);
+					ProtoWriter.WriteInt32(2, dest);
 					break;
 				case global::net.velmevel.proto.AllianceEvent.AE_DISBAND:
-					ProtoWriter.WriteInt32((int)3, dest);
+					ProtoWriter.WriteInt32(3, dest);
 					break;
 				default:
 					ProtoWriter.ThrowEnumException(dest, eventValue);
@@ -538,10 +538,10 @@ public sealed partial class EvnoRia : TypeModel {
 				// A wire value of 0 has no case here and throws. A sender must never emit 0 for
 				// type.
 				switch(raw) {
-					case (int)1:
+					case 1:
 						pushType = (global::net.velmevel.proto.PushEventType)global::net.velmevel.proto.PushEventType.PET_ALLIANCE_CHANGED;
 						break;
-					case (int)2:
+					case 2:
 						pushType = (global::net.velmevel.proto.PushEventType)global::net.velmevel.proto.PushEventType.PET_PREMIUM_BUYED;
 						break;
 					default:
@@ -590,16 +590,16 @@ public sealed partial class EvnoRia : TypeModel {
 				}
 				var raw = source.ReadInt32();
 				switch(raw) {
-					case (int)0:
+					case 0:
 						eventType = (global::net.velmevel.proto.AllianceEvent)global::net.velmevel.proto.AllianceEvent.AE_CREATE;
 						break;
-					case (int)1:
+					case 1:
 						eventType = (global::net.velmevel.proto.AllianceEvent)global::net.velmevel.proto.AllianceEvent.AE_JOIN;
 						break;
-					case (int)2:
+					case 2:
 						eventType = (global::net.velmevel.proto.AllianceEvent)global::net.velmevel.proto.AllianceEvent.AE_KICK;
 						break;
-					case (int)3:
+					case 3:
 						eventType = (global::net.velmevel.proto.AllianceEvent)global::net.velmevel.proto.AllianceEvent.AE_DISBAND;
 						break;
 					default:
@@ -636,10 +636,10 @@ public sealed partial class EvnoRia : TypeModel {
 		ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
 		switch(value) {
 			case global::net.velmevel.proto.PushEventType.PET_ALLIANCE_CHANGED:
-				ProtoWriter.WriteInt32((int)1, dest);
+				ProtoWriter.WriteInt32(1, dest);
 				return;
 			case global::net.velmevel.proto.PushEventType.PET_PREMIUM_BUYED:
-				ProtoWriter.WriteInt32((int)2, dest);
+				ProtoWriter.WriteInt32(2, dest);
 				return;
 			default:
 				ProtoWriter.ThrowEnumException(dest, value);
@@ -655,10 +655,10 @@ public sealed partial class EvnoRia : TypeModel {
 		var result = default(global::net.velmevel.proto.PushEventType);
 		var raw = source.ReadInt32();
 		switch(raw) {
-			case (int)1:
+			case 1:
 				result = (global::net.velmevel.proto.PushEventType)global::net.velmevel.proto.PushEventType.PET_ALLIANCE_CHANGED;
 				break;
-			case (int)2:
+			case 2:
 				result = (global::net.velmevel.proto.PushEventType)global::net.velmevel.proto.PushEventType.PET_PREMIUM_BUYED;
 				break;
 			default:

@@ -133,7 +133,7 @@ public sealed partial class EvnoRia : global::ProtoBuf.Meta.TypeModel {
 						obj.messageIndex = (int)val_messageIndex;
 						// Setting the Specified flag on read keeps a later Write emitting the
 						// index, so a received zero index survives a round trip.
-						obj.messageIndexSpecified = (bool)true;
+						obj.messageIndexSpecified = true;
 						break;
 					default:
 						if(obj==null){obj = new global::net.velmevel.proto.MsgSet();ProtoReader.NoteObject(obj, source);}
