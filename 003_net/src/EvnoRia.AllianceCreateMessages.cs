@@ -299,7 +299,7 @@ public sealed partial class EvnoRia : global::ProtoBuf.Meta.TypeModel
 				int @__typed_value = source.ReadInt32();
 				// The wire number is mapped back to AllianceType case by case, so the result does
 				// not depend on the enum's own numeric values.
-				switch(((int)@__typed_value))
+				switch(@__typed_value)
 				{
 					case 0:
 						instance.type = AllianceType.AT_OPEN;
@@ -313,7 +313,7 @@ public sealed partial class EvnoRia : global::ProtoBuf.Meta.TypeModel
 					default:
 						// An unrecognised number, for example 3, throws from here. In that case
 						// typeSpecified is never reached and stays as it was.
-						source.ThrowEnumException(typeof(global::net.velmevel.proto.AllianceType), ((int)@__typed_value));
+						source.ThrowEnumException(typeof(global::net.velmevel.proto.AllianceType), @__typed_value);
 						break;
 				}
 				// The flag is set after the value so that a later Write sends type again, even
@@ -492,7 +492,7 @@ public sealed partial class EvnoRia : global::ProtoBuf.Meta.TypeModel
 					ProtoBuf.ProtoReader.NoteObject(instance, source);
 				}
 				int @__typed_value = source.ReadInt32();
-				switch(((int)@__typed_value))
+				switch(@__typed_value)
 				{
 					case 0:
 						instance.type = AllianceType.AT_OPEN;
@@ -504,7 +504,7 @@ public sealed partial class EvnoRia : global::ProtoBuf.Meta.TypeModel
 						instance.type = AllianceType.AT_APPLICATION;
 						break;
 					default:
-						source.ThrowEnumException(typeof(global::net.velmevel.proto.AllianceType), ((int)@__typed_value));
+						source.ThrowEnumException(typeof(global::net.velmevel.proto.AllianceType), @__typed_value);
 						break;
 				}
 				instance.typeSpecified = true;
@@ -690,7 +690,7 @@ public sealed partial class EvnoRia : global::ProtoBuf.Meta.TypeModel
 				// The wire number is mapped to AllianceType in the same way as the settings
 				// readers do it, and unknown numbers throw.
 				int @__typed_value = source.ReadInt32();
-				switch(((int)@__typed_value))
+				switch(@__typed_value)
 				{
 					case 0:
 						instance.type = AllianceType.AT_OPEN;
@@ -702,7 +702,7 @@ public sealed partial class EvnoRia : global::ProtoBuf.Meta.TypeModel
 						instance.type = AllianceType.AT_APPLICATION;
 						break;
 					default:
-						source.ThrowEnumException(typeof(global::net.velmevel.proto.AllianceType), ((int)@__typed_value));
+						source.ThrowEnumException(typeof(global::net.velmevel.proto.AllianceType), @__typed_value);
 						break;
 				}
 				break;

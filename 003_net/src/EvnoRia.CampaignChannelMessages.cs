@@ -86,7 +86,7 @@ public sealed partial class EvnoRia : TypeModel {
 					int val = b.ReadInt32();
 					switch (val) {
 					default:
-							b.ThrowEnumException(typeof(global::net.velmevel.proto.AlliancePosition), (int)val);
+							b.ThrowEnumException(typeof(global::net.velmevel.proto.AlliancePosition), val);
 							break;
 					case (int)global::net.velmevel.proto.AlliancePosition.AlliancePosMember:
 							val2 = global::net.velmevel.proto.AlliancePosition.AlliancePosMember;
@@ -266,7 +266,7 @@ public sealed partial class EvnoRia : TypeModel {
 	// int32 varints are sign-extended.
 	int val = a.@raidCount;
 	global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, b);
-	global::ProtoBuf.ProtoWriter.WriteInt32((int) val, b);
+	global::ProtoBuf.ProtoWriter.WriteInt32(val, b);
 	string val2 = a.@raidCampaign;
 	if (val2 != null) {
 		global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, b);
@@ -296,7 +296,7 @@ public sealed partial class EvnoRia : TypeModel {
 						a = __newMemberInst;
 					}
 					int val = b.ReadInt32();
-					a.@raidCount = (int)val;
+					a.@raidCount = val;
 				break;
 				}
 			case 2:
@@ -475,7 +475,7 @@ public sealed partial class EvnoRia : TypeModel {
 	int val = a.@channel;
 	global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, b);
 	// The channel is always sent. A channel of 0 becomes header 0x08 followed by 0x00.
-	global::ProtoBuf.ProtoWriter.WriteInt32((int) val, b);
+	global::ProtoBuf.ProtoWriter.WriteInt32(val, b);
 	global::ProtoBuf.ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible)a, b);
 	}
 	private static MsgChangeWorldChannelReq Read(MsgChangeWorldChannelReq a, global::ProtoBuf.ProtoReader b) {
@@ -500,7 +500,7 @@ public sealed partial class EvnoRia : TypeModel {
 						a = __newMemberInst;
 					}
 					int val = b.ReadInt32();
-					a.@channel = (int)val;
+					a.@channel = val;
 				break;
 				}
 			}
@@ -515,7 +515,7 @@ public sealed partial class EvnoRia : TypeModel {
 	private static void Write(MsgChangeWorldChannelRsp a, global::ProtoBuf.ProtoWriter b) { if (((object)(a as object)) == null || a.GetType() != typeof(MsgChangeWorldChannelRsp)) ThrowUnexpectedSubtype(typeof(MsgChangeWorldChannelRsp), ((object)(a as object)) == null ? typeof(MsgChangeWorldChannelRsp) : a.GetType());
 	int val = a.@channel;
 	global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, b);
-	global::ProtoBuf.ProtoWriter.WriteInt32((int) val, b);
+	global::ProtoBuf.ProtoWriter.WriteInt32(val, b);
 	global::ProtoBuf.ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible)a, b);
 	}
 	private static MsgChangeWorldChannelRsp Read(MsgChangeWorldChannelRsp a, global::ProtoBuf.ProtoReader b) {
@@ -540,7 +540,7 @@ public sealed partial class EvnoRia : TypeModel {
 						a = __newMemberInst;
 					}
 					int val = b.ReadInt32();
-					a.@channel = (int)val;
+					a.@channel = val;
 				break;
 				}
 			}
@@ -561,7 +561,7 @@ public sealed partial class EvnoRia : TypeModel {
 	int val2 = a.@number;
 	// The key count is sent even when it is 0. A value such as 3 encodes as 0x10 0x03.
 	global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, b);
-	global::ProtoBuf.ProtoWriter.WriteInt32((int) val2, b);
+	global::ProtoBuf.ProtoWriter.WriteInt32(val2, b);
 	global::ProtoBuf.ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible)a, b);
 	}
 	private static MsgChestKeyPurchaseReq Read(MsgChestKeyPurchaseReq a, global::ProtoBuf.ProtoReader b) {
@@ -597,7 +597,7 @@ public sealed partial class EvnoRia : TypeModel {
 						a = __newMemberInst;
 					}
 					int val = b.ReadInt32();
-					a.@number = (int)val;
+					a.@number = val;
 				break;
 				}
 			}

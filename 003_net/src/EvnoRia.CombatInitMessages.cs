@@ -80,8 +80,8 @@ public sealed partial class EvnoRia : TypeModel {
         // Field numbers jump to 100 here. Tags above 15 need two varint bytes: field 100 as a
         // varint is tag 800, written A0 06, before the index value.
         if (message.@opponentUserIndexSpecified) {
-            int opponentUserIndex = (int)message.@opponentUserIndex;
-            ProtoBuf.ProtoWriter.WriteFieldHeader(100, global::ProtoBuf.WireType.Variant, writer); ProtoBuf.ProtoWriter.WriteInt32((int)opponentUserIndex, writer);
+            int opponentUserIndex = message.@opponentUserIndex;
+            ProtoBuf.ProtoWriter.WriteFieldHeader(100, global::ProtoBuf.WireType.Variant, writer); ProtoBuf.ProtoWriter.WriteInt32(opponentUserIndex, writer);
         }
         // isRevenge is written as a varint 0 or 1, and only when its flag is set, so an explicitly
         // set false still reaches the wire.

@@ -81,7 +81,7 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel {
                 System.Int32 tmp2 = reader.ReadInt32();
                 // Maps wire numbers 0 to 6 back to members, so 4 becomes SLOT_4. Any other number
                 // throws, and obj.location keeps its earlier value.
-                switch((int)tmp2)
+                switch(tmp2)
                 {
                 case 0: tmp_location = net.velmevel.proto.RuneSlot.RUNE_SLOT_NONE; break;
                 case 1: tmp_location = net.velmevel.proto.RuneSlot.RUNE_SLOT_LEFT; break;

@@ -49,7 +49,7 @@ public sealed partial class EvnoRia : global::ProtoBuf.Meta.TypeModel {
 						break;
 					case 2: if(obj==null){obj = new global::net.velmevel.proto.MsgSellItemReq();ProtoReader.NoteObject(obj, source);}
 						int val_count = source.ReadInt32();
-						obj.count = (int)val_count;
+						obj.count = val_count;
 						break;
 					default:
 						if(obj==null){obj = new global::net.velmevel.proto.MsgSellItemReq();ProtoReader.NoteObject(obj, source);}
@@ -130,7 +130,7 @@ public sealed partial class EvnoRia : global::ProtoBuf.Meta.TypeModel {
 						break;
 					case 2: if(obj==null){obj = new global::net.velmevel.proto.MsgSet();ProtoReader.NoteObject(obj, source);}
 						int val_messageIndex = source.ReadInt32();
-						obj.messageIndex = (int)val_messageIndex;
+						obj.messageIndex = val_messageIndex;
 						// Setting the Specified flag on read keeps a later Write emitting the
 						// index, so a received zero index survives a round trip.
 						obj.messageIndexSpecified = true;
@@ -262,7 +262,7 @@ public sealed partial class EvnoRia : global::ProtoBuf.Meta.TypeModel {
 						break;
 					case 2: if(obj==null){obj = new global::net.velmevel.proto.MsgStoreBuyReq();ProtoReader.NoteObject(obj, source);}
 						int val_goodsIndex = source.ReadInt32();
-						obj.goodsIndex = (int)val_goodsIndex;
+						obj.goodsIndex = val_goodsIndex;
 						break;
 					default:
 						if(obj==null){obj = new global::net.velmevel.proto.MsgStoreBuyReq();ProtoReader.NoteObject(obj, source);}
@@ -306,7 +306,7 @@ public sealed partial class EvnoRia : global::ProtoBuf.Meta.TypeModel {
 						break;
 					case 2: if(obj==null){obj = new global::net.velmevel.proto.MsgStoreBuyRsp();ProtoReader.NoteObject(obj, source);}
 						int val_goodsIndex = source.ReadInt32();
-						obj.goodsIndex = (int)val_goodsIndex;
+						obj.goodsIndex = val_goodsIndex;
 						break;
 					default:
 						if(obj==null){obj = new global::net.velmevel.proto.MsgStoreBuyRsp();ProtoReader.NoteObject(obj, source);}

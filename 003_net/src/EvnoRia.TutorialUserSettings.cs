@@ -15,7 +15,7 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel
         int num;
         while ((num = source.ReadFieldHeader()) > 0)
         {
-            if (num == (int)ProtoBuf.Serializer.ListItemTag)
+            if (num == ProtoBuf.Serializer.ListItemTag)
             {
                 if (instance == null)
                 {
@@ -350,7 +350,7 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel
         int nums;
         while ((nums = source.ReadFieldHeader()) > 0)
         {
-            if (nums == (int)ProtoBuf.Serializer.ListItemTag)
+            if (nums == ProtoBuf.Serializer.ListItemTag)
             {
                 if (instance == null)
                 {
