@@ -429,7 +429,7 @@ public sealed partial class EvnoRia : TypeModel {
       List<long>.Enumerator en = list.GetEnumerator();
       // The list's struct enumerator walks it in index order. Changing the list during the write
       // makes MoveNext throw.
-      while (en.MoveNext()) { ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer); ProtoWriter.WriteInt64((long)en.Current, writer); }
+      while (en.MoveNext()) { ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer); ProtoWriter.WriteInt64(en.Current, writer); }
     }
     int key2 = obj.playCount;
     ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
@@ -438,7 +438,7 @@ public sealed partial class EvnoRia : TypeModel {
     List<long> list0 = obj.raidLootRecord;
     if (list0 != null) {
       List<long>.Enumerator en0 = list0.GetEnumerator();
-      while (en0.MoveNext()) { ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer); ProtoWriter.WriteInt64((long)en0.Current, writer); }
+      while (en0.MoveNext()) { ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer); ProtoWriter.WriteInt64(en0.Current, writer); }
     }
     // resetCount is optional. With resetCountSpecified false nothing is written even if resetCount
     // is nonzero; with it true, a zero is still written as 0x30 0x00.

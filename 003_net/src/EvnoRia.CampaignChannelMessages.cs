@@ -117,7 +117,7 @@ public sealed partial class EvnoRia : TypeModel {
 	// A negative id is sign-extended to 64 bits and takes the full 10 varint bytes. An id of 0
 	// still costs two bytes here: the header and a zero.
 	global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, b);
-	global::ProtoBuf.ProtoWriter.WriteInt64((long) val, b);
+	global::ProtoBuf.ProtoWriter.WriteInt64(val, b);
 	global::ProtoBuf.ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible)a, b);
 	}
 	private static MsgAllianceWithdrawReq Read(MsgAllianceWithdrawReq a, global::ProtoBuf.ProtoReader b) {
@@ -143,7 +143,7 @@ public sealed partial class EvnoRia : TypeModel {
 					}
 					// When the field appears more than once, the last value read wins.
 					long val = b.ReadInt64();
-					a.@allianceId = (long)val;
+					a.@allianceId = val;
 				break;
 				}
 			}
@@ -158,7 +158,7 @@ public sealed partial class EvnoRia : TypeModel {
 	private static void Write(MsgAllianceWithdrawRsp a, global::ProtoBuf.ProtoWriter b) { if (((object)(a as object)) == null || a.GetType() != typeof(MsgAllianceWithdrawRsp)) ThrowUnexpectedSubtype(typeof(MsgAllianceWithdrawRsp), ((object)(a as object)) == null ? typeof(MsgAllianceWithdrawRsp) : a.GetType());
 	long val = a.@allianceId;
 	global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, b);
-	global::ProtoBuf.ProtoWriter.WriteInt64((long) val, b);
+	global::ProtoBuf.ProtoWriter.WriteInt64(val, b);
 	global::ProtoBuf.ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible)a, b);
 	}
 	private static MsgAllianceWithdrawRsp Read(MsgAllianceWithdrawRsp a, global::ProtoBuf.ProtoReader b) {
@@ -183,7 +183,7 @@ public sealed partial class EvnoRia : TypeModel {
 						a = __newMemberInst;
 					}
 					long val = b.ReadInt64();
-					a.@allianceId = (long)val;
+					a.@allianceId = val;
 				break;
 				}
 			}

@@ -99,8 +99,8 @@ public sealed partial class EvnoRia : TypeModel {
         // The battle id is a plain varint, not zigzag, so a negative id takes the full ten bytes
         // while small positive ids take one or two.
         if (message.@revengeBattleIdSpecified) {
-            long revengeBattleId = (long)message.@revengeBattleId;
-            ProtoBuf.ProtoWriter.WriteFieldHeader(104, global::ProtoBuf.WireType.Variant, writer); ProtoBuf.ProtoWriter.WriteInt64((long)revengeBattleId, writer);
+            long revengeBattleId = message.@revengeBattleId;
+            ProtoBuf.ProtoWriter.WriteFieldHeader(104, global::ProtoBuf.WireType.Variant, writer); ProtoBuf.ProtoWriter.WriteInt64(revengeBattleId, writer);
         }
         // The dungeon id goes under field 200, whose tag (200<<3)|2 = 1602 is written C2 0C.
         if (message.@dungeonIdSpecified) {
@@ -269,8 +269,8 @@ public sealed partial class EvnoRia : TypeModel {
     private static void Write(global::net.velmevel.proto.MsgCombatInitRsp message, ProtoBuf.ProtoWriter writer) {
         if (((object)((global::ProtoBuf.IExtensible)message)).GetType() != typeof(global::net.velmevel.proto.MsgCombatInitRsp)) { ThrowUnexpectedSubtype(typeof(global::net.velmevel.proto.MsgCombatInitRsp), ((object)((global::ProtoBuf.IExtensible)message)).GetType()); }
         // battleId has no flag and is always written, even when zero. A zero id gives 08 00.
-        long battleId = (long)message.@battleId;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer); ProtoBuf.ProtoWriter.WriteInt64((long)battleId, writer);
+        long battleId = message.@battleId;
+        ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer); ProtoBuf.ProtoWriter.WriteInt64(battleId, writer);
         // Mode is again unconditional, now under tag 0x10 ((2<<3)|0), with the same 0–5 check.
         global::net.velmevel.proto.BattleMode mode = message.@mode;
         ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
