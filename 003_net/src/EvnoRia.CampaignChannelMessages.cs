@@ -657,7 +657,7 @@ public sealed partial class EvnoRia : TypeModel {
 	}
 	bool val5 = a.@tooMany;
 	global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, b);
-	global::ProtoBuf.ProtoWriter.WriteBoolean((bool) val5, b);
+	global::ProtoBuf.ProtoWriter.WriteBoolean(val5, b);
 	// Any unknown fields go after field 5, which keeps the known fields in ascending tag order.
 	global::ProtoBuf.ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible)a, b);
 	}

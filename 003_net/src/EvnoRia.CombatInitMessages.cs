@@ -86,8 +86,8 @@ public sealed partial class EvnoRia : TypeModel {
         // isRevenge is written as a varint 0 or 1, and only when its flag is set, so an explicitly
         // set false still reaches the wire.
         if (message.@isRevengeSpecified) {
-            bool isRevenge = (bool)message.@isRevenge;
-            ProtoBuf.ProtoWriter.WriteFieldHeader(102, global::ProtoBuf.WireType.Variant, writer); ProtoBuf.ProtoWriter.WriteBoolean((bool)isRevenge, writer);
+            bool isRevenge = message.@isRevenge;
+            ProtoBuf.ProtoWriter.WriteFieldHeader(102, global::ProtoBuf.WireType.Variant, writer); ProtoBuf.ProtoWriter.WriteBoolean(isRevenge, writer);
         }
         // The revenge id string is gated by both its flag and null, under field 103.
         if (message.@revengeIdSpecified) {
@@ -561,8 +561,8 @@ public sealed partial class EvnoRia : TypeModel {
         if (((object)((global::ProtoBuf.IExtensible)message)).GetType() != typeof(global::net.velmevel.proto.MsgCombatOpponentListReq)) { ThrowUnexpectedSubtype(typeof(global::net.velmevel.proto.MsgCombatOpponentListReq), ((object)((global::ProtoBuf.IExtensible)message)).GetType()); }
         // isGetCurrent has no Specified flag, so it is always written: false encodes as 08 00 and
         // true as 08 01.
-        bool isGetCurrent = (bool)message.@isGetCurrent;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer); ProtoBuf.ProtoWriter.WriteBoolean((bool)isGetCurrent, writer);
+        bool isGetCurrent = message.@isGetCurrent;
+        ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer); ProtoBuf.ProtoWriter.WriteBoolean(isGetCurrent, writer);
         ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)message, writer);
     }
     /// <summary>
