@@ -98,7 +98,7 @@ public sealed partial class EvnoRia : TypeModel {
 							val2 = global::net.velmevel.proto.AlliancePosition.AlliancePosLeader;
 							break;
 					}
-					a.@newPosition = (global::net.velmevel.proto.AlliancePosition)val2;
+					a.@newPosition = val2;
 				break;
 				}
 			}

@@ -555,7 +555,7 @@ using net.velmevel.proto;
                                 // SinglePlayerPve.
                                 default: source.ThrowEnumException(typeof(net.velmevel.proto.GameMode), mode_value); break;
                             }
-                            instance.mode =  (net.velmevel.proto.GameMode)val_mode;
+                            instance.mode =  val_mode;
                         continue;
                     case 2:
                         if(instance == null) instance = new net.velmevel.proto.MsgPlayerChangeGameModeReq();

@@ -89,10 +89,10 @@ public sealed partial class EvnoRia : TypeModel {
 		var raw = source.ReadInt32();
 		switch(raw) {
 			case 0:
-				result = (global::net.velmevel.proto.PlayerBuffType)global::net.velmevel.proto.PlayerBuffType.GOLD;
+				result = global::net.velmevel.proto.PlayerBuffType.GOLD;
 				break;
 			case 1:
-				result = (global::net.velmevel.proto.PlayerBuffType)global::net.velmevel.proto.PlayerBuffType.HXP;
+				result = global::net.velmevel.proto.PlayerBuffType.HXP;
 				break;
 			default:
 				source.ThrowEnumException(typeof(global::net.velmevel.proto.PlayerBuffType), raw);
@@ -145,25 +145,25 @@ public sealed partial class EvnoRia : TypeModel {
 		var raw = source.ReadInt32();
 		switch(raw) {
 			case 0:
-				result = (global::net.velmevel.proto.PlayerDataType)global::net.velmevel.proto.PlayerDataType.BASIC;
+				result = global::net.velmevel.proto.PlayerDataType.BASIC;
 				break;
 			case 1:
-				result = (global::net.velmevel.proto.PlayerDataType)global::net.velmevel.proto.PlayerDataType.TUTORIAL;
+				result = global::net.velmevel.proto.PlayerDataType.TUTORIAL;
 				break;
 			case 2:
-				result = (global::net.velmevel.proto.PlayerDataType)global::net.velmevel.proto.PlayerDataType.SETTINGS;
+				result = global::net.velmevel.proto.PlayerDataType.SETTINGS;
 				break;
 			case 3:
-				result = (global::net.velmevel.proto.PlayerDataType)global::net.velmevel.proto.PlayerDataType.QUEUE;
+				result = global::net.velmevel.proto.PlayerDataType.QUEUE;
 				break;
 			case 4:
-				result = (global::net.velmevel.proto.PlayerDataType)global::net.velmevel.proto.PlayerDataType.QUEST;
+				result = global::net.velmevel.proto.PlayerDataType.QUEST;
 				break;
 			case 5:
-				result = (global::net.velmevel.proto.PlayerDataType)global::net.velmevel.proto.PlayerDataType.HERO;
+				result = global::net.velmevel.proto.PlayerDataType.HERO;
 				break;
 			case 6:
-				result = (global::net.velmevel.proto.PlayerDataType)global::net.velmevel.proto.PlayerDataType.CAMPAIGN;
+				result = global::net.velmevel.proto.PlayerDataType.CAMPAIGN;
 				break;
 			default:
 				source.ThrowEnumException(typeof(global::net.velmevel.proto.PlayerDataType), raw);
@@ -539,10 +539,10 @@ public sealed partial class EvnoRia : TypeModel {
 				// type.
 				switch(raw) {
 					case 1:
-						pushType = (global::net.velmevel.proto.PushEventType)global::net.velmevel.proto.PushEventType.PET_ALLIANCE_CHANGED;
+						pushType = global::net.velmevel.proto.PushEventType.PET_ALLIANCE_CHANGED;
 						break;
 					case 2:
-						pushType = (global::net.velmevel.proto.PushEventType)global::net.velmevel.proto.PushEventType.PET_PREMIUM_BUYED;
+						pushType = global::net.velmevel.proto.PushEventType.PET_PREMIUM_BUYED;
 						break;
 					default:
 						source.ThrowEnumException(typeof(global::net.velmevel.proto.PushEventType), raw);
@@ -591,16 +591,16 @@ public sealed partial class EvnoRia : TypeModel {
 				var raw = source.ReadInt32();
 				switch(raw) {
 					case 0:
-						eventType = (global::net.velmevel.proto.AllianceEvent)global::net.velmevel.proto.AllianceEvent.AE_CREATE;
+						eventType = global::net.velmevel.proto.AllianceEvent.AE_CREATE;
 						break;
 					case 1:
-						eventType = (global::net.velmevel.proto.AllianceEvent)global::net.velmevel.proto.AllianceEvent.AE_JOIN;
+						eventType = global::net.velmevel.proto.AllianceEvent.AE_JOIN;
 						break;
 					case 2:
-						eventType = (global::net.velmevel.proto.AllianceEvent)global::net.velmevel.proto.AllianceEvent.AE_KICK;
+						eventType = global::net.velmevel.proto.AllianceEvent.AE_KICK;
 						break;
 					case 3:
-						eventType = (global::net.velmevel.proto.AllianceEvent)global::net.velmevel.proto.AllianceEvent.AE_DISBAND;
+						eventType = global::net.velmevel.proto.AllianceEvent.AE_DISBAND;
 						break;
 					default:
 						source.ThrowEnumException(typeof(global::net.velmevel.proto.AllianceEvent), raw);
@@ -656,10 +656,10 @@ public sealed partial class EvnoRia : TypeModel {
 		var raw = source.ReadInt32();
 		switch(raw) {
 			case 1:
-				result = (global::net.velmevel.proto.PushEventType)global::net.velmevel.proto.PushEventType.PET_ALLIANCE_CHANGED;
+				result = global::net.velmevel.proto.PushEventType.PET_ALLIANCE_CHANGED;
 				break;
 			case 2:
-				result = (global::net.velmevel.proto.PushEventType)global::net.velmevel.proto.PushEventType.PET_PREMIUM_BUYED;
+				result = global::net.velmevel.proto.PushEventType.PET_PREMIUM_BUYED;
 				break;
 			default:
 				source.ThrowEnumException(typeof(global::net.velmevel.proto.PushEventType), raw);
