@@ -119,7 +119,7 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel {
                         var f = ProtoWriter.StartSubItem(d, b);
                         // Fields of the element are written between the two sub-item calls, so
                         // they land inside its length-delimited span.
-                        Write((global::net.velmevel.proto.AllianceBrief)d, b);
+                        Write(d, b);
                         ProtoWriter.EndSubItem(f, b);
                     }
                 } finally { ((IDisposable)e).Dispose(); }
@@ -204,7 +204,7 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel {
                         // before every chapter.
                         ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, b);
                         var g = ProtoWriter.StartSubItem(e, b);
-                        Write((global::net.velmevel.proto.AllianceRaidsChapterBrief)e, b);
+                        Write(e, b);
                         ProtoWriter.EndSubItem(g, b);
                     }
                 } finally { ((IDisposable)f).Dispose(); }
@@ -322,7 +322,7 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel {
                 // Bytes written by the AllianceRaidsChapter overload between these calls form the
                 // sub-message body whose length prefix EndSubItem completes.
                 var d = ProtoWriter.StartSubItem(c, b);
-                Write((global::net.velmevel.proto.AllianceRaidsChapter)c, b);
+                Write(c, b);
                 ProtoWriter.EndSubItem(d, b);
             }
         }
@@ -422,7 +422,7 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel {
             if(c != null) {
                 ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, b);
                 var d = ProtoWriter.StartSubItem(c, b);
-                Write((global::net.velmevel.proto.AllianceRaidsChapterBrief)c, b);
+                Write(c, b);
                 ProtoWriter.EndSubItem(d, b);
             }
         }
@@ -638,7 +638,7 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel {
             if(c != null) {
                 ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, b);
                 var d = ProtoWriter.StartSubItem(c, b);
-                Write((global::net.velmevel.proto.AllianceRaidsRequestQueue)c, b);
+                Write(c, b);
                 ProtoWriter.EndSubItem(d, b);
             }
         }

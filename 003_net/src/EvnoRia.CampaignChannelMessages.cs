@@ -202,8 +202,8 @@ public sealed partial class EvnoRia : TypeModel {
 		foreach (var val in a.@logs) {
 			/* BiLog */
 			global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, b);
-			var st1 = global::ProtoBuf.ProtoWriter.StartSubItem((global::net.velmevel.proto.BiLog)val, b);
-			Write((global::net.velmevel.proto.BiLog)val, b);
+			var st1 = global::ProtoBuf.ProtoWriter.StartSubItem(val, b);
+			Write(val, b);
 			global::ProtoBuf.ProtoWriter.EndSubItem(st1, b);
 		}
 	}
@@ -248,7 +248,7 @@ public sealed partial class EvnoRia : TypeModel {
 						global::ProtoBuf.ProtoReader.EndSubItem(st2, b);
 						// Entries are added to whatever the list already holds, so reading into an
 						// existing message appends to it rather than replacing it.
-						list.Add((global::net.velmevel.proto.BiLog)newVal);
+						list.Add(newVal);
 					} while (b.TryReadFieldHeader(fieldNo));
 				break;
 				}
@@ -324,8 +324,8 @@ public sealed partial class EvnoRia : TypeModel {
 		foreach (var val in a.@rewards) {
 			/* GameThingInfo */
 			global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, b);
-			var st3 = global::ProtoBuf.ProtoWriter.StartSubItem((global::net.velmevel.proto.GameThingInfo)val, b);
-			Write((global::net.velmevel.proto.GameThingInfo)val, b);
+			var st3 = global::ProtoBuf.ProtoWriter.StartSubItem(val, b);
+			Write(val, b);
 			global::ProtoBuf.ProtoWriter.EndSubItem(st3, b);
 		}
 	}
@@ -362,7 +362,7 @@ public sealed partial class EvnoRia : TypeModel {
 						var st4 = global::ProtoBuf.ProtoReader.StartSubItem(b);
 						var newVal = Read((global::net.velmevel.proto.GameThingInfo)null, b);
 						global::ProtoBuf.ProtoReader.EndSubItem(st4, b);
-						list.Add((global::net.velmevel.proto.GameThingInfo)newVal);
+						list.Add(newVal);
 					} while (b.TryReadFieldHeader(fieldNo));
 				break;
 				}
@@ -380,8 +380,8 @@ public sealed partial class EvnoRia : TypeModel {
 	if (a.@record != null) {
 		/* CampaignTriggerRecord */
 		global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, b);
-		var st5 = global::ProtoBuf.ProtoWriter.StartSubItem((global::net.velmevel.proto.CampaignTriggerRecord)a.@record, b);
-		Write((global::net.velmevel.proto.CampaignTriggerRecord)a.@record, b);
+		var st5 = global::ProtoBuf.ProtoWriter.StartSubItem(a.@record, b);
+		Write(a.@record, b);
 		global::ProtoBuf.ProtoWriter.EndSubItem(st5, b);
 	}
 	global::ProtoBuf.ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible)a, b);
@@ -410,13 +410,13 @@ public sealed partial class EvnoRia : TypeModel {
 					/* tag 1 */
 					var val = a.@record;
 					var st6 = global::ProtoBuf.ProtoReader.StartSubItem(b);
-					var id1 = Read((global::net.velmevel.proto.CampaignTriggerRecord)val, b);
+					var id1 = Read(val, b);
 					global::ProtoBuf.ProtoReader.EndSubItem(st6, b);
-					var newVal = (global::net.velmevel.proto.CampaignTriggerRecord)id1;
+					var newVal = id1;
 					// The record is only assigned once Read has returned a value, so a null result
 					// cannot overwrite what is already there.
 					if (newVal != null) {
-						a.@record = (global::net.velmevel.proto.CampaignTriggerRecord)(global::net.velmevel.proto.CampaignTriggerRecord)newVal;
+						a.@record = newVal;
 					}
 				break;
 				}

@@ -514,7 +514,7 @@ public sealed partial class EvnoRia : ProtoBuf.Meta.TypeModel
         System.Collections.Generic.List<net.velmevel.proto.HeroInfo> _heros = value.heros;
         if (_heros != null)
         {
-            foreach (net.velmevel.proto.HeroInfo _heros_i in (System.Collections.Generic.List<net.velmevel.proto.HeroInfo>)_heros)
+            foreach (net.velmevel.proto.HeroInfo _heros_i in _heros)
             {
                 ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.String, dest);
                 // StartSubItem and EndSubItem bracket each hero so that it is written as a

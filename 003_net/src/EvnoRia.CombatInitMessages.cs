@@ -198,7 +198,7 @@ public sealed partial class EvnoRia : TypeModel {
                     // bytes, so the nested Read loop stops at the guardian's end. EndSubItem then
                     // restores the outer limit.
                     ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(reader); global::net.velmevel.proto.AllianceGuardianInfo readGuardian = Read(existingGuardian, reader); ProtoBuf.ProtoReader.EndSubItem(token, reader);
-                    global::net.velmevel.proto.AllianceGuardianInfo guardian = (global::net.velmevel.proto.AllianceGuardianInfo)readGuardian;
+                    global::net.velmevel.proto.AllianceGuardianInfo guardian = readGuardian;
                     if (guardian != null) { message.@guardian = guardian; }
                     continue;
                 }
@@ -326,7 +326,7 @@ public sealed partial class EvnoRia : TypeModel {
             List<global::net.velmevel.proto.MemHero>.Enumerator playerHeroEnumerator = playerHeroes.GetEnumerator();
             try { global::net.velmevel.proto.MemHero playerHero;
                 while (playerHeroEnumerator.MoveNext()) {
-                    playerHero = (global::net.velmevel.proto.MemHero)playerHeroEnumerator.Current;
+                    playerHero = playerHeroEnumerator.Current;
                     ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.String, writer);
                     ProtoBuf.SubItemToken playerHeroToken = ProtoBuf.ProtoWriter.StartSubItem((object)playerHero, writer);
                     Write(playerHero, writer);
@@ -350,7 +350,7 @@ public sealed partial class EvnoRia : TypeModel {
             List<global::net.velmevel.proto.BattleHero>.Enumerator configuredHeroEnumerator = configuredHeroes.GetEnumerator();
             try { global::net.velmevel.proto.BattleHero configuredHero;
                 while (configuredHeroEnumerator.MoveNext()) {
-                    configuredHero = (global::net.velmevel.proto.BattleHero)configuredHeroEnumerator.Current;
+                    configuredHero = configuredHeroEnumerator.Current;
                     ProtoBuf.ProtoWriter.WriteFieldHeader(9, global::ProtoBuf.WireType.String, writer);
                     ProtoBuf.SubItemToken configuredHeroToken = ProtoBuf.ProtoWriter.StartSubItem((object)configuredHero, writer);
                     Write(configuredHero, writer);
@@ -366,7 +366,7 @@ public sealed partial class EvnoRia : TypeModel {
             List<global::net.velmevel.proto.CombatHeroState>.Enumerator stateEnumerator = states.GetEnumerator();
             try { global::net.velmevel.proto.CombatHeroState heroState;
                 while (stateEnumerator.MoveNext()) {
-                    heroState = (global::net.velmevel.proto.CombatHeroState)stateEnumerator.Current;
+                    heroState = stateEnumerator.Current;
                     ProtoBuf.ProtoWriter.WriteFieldHeader(10, global::ProtoBuf.WireType.String, writer);
                     ProtoBuf.SubItemToken heroStateToken = ProtoBuf.ProtoWriter.StartSubItem((object)heroState, writer);
                     Write(heroState, writer);
@@ -483,7 +483,7 @@ public sealed partial class EvnoRia : TypeModel {
                         // appends further.
                         do {
                             ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(reader); global::net.velmevel.proto.MemHero playerHero = Read(default(global::net.velmevel.proto.MemHero), reader); ProtoBuf.ProtoReader.EndSubItem(token, reader);
-                            playerHeroes.Add((global::net.velmevel.proto.MemHero)playerHero);
+                            playerHeroes.Add(playerHero);
                         } while (reader.TryReadFieldHeader(fieldNumber));
                     }
                     continue;
@@ -505,7 +505,7 @@ public sealed partial class EvnoRia : TypeModel {
                         int fieldNumber = reader.FieldNumber;
                         do {
                             ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(reader); global::net.velmevel.proto.BattleHero configuredHero = Read(default(global::net.velmevel.proto.BattleHero), reader); ProtoBuf.ProtoReader.EndSubItem(token, reader);
-                            configuredHeroes.Add((global::net.velmevel.proto.BattleHero)configuredHero);
+                            configuredHeroes.Add(configuredHero);
                         } while (reader.TryReadFieldHeader(fieldNumber));
                     }
                     continue;
@@ -520,7 +520,7 @@ public sealed partial class EvnoRia : TypeModel {
                         int fieldNumber = reader.FieldNumber;
                         do {
                             ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(reader); global::net.velmevel.proto.CombatHeroState heroState = Read(default(global::net.velmevel.proto.CombatHeroState), reader); ProtoBuf.ProtoReader.EndSubItem(token, reader);
-                            states.Add((global::net.velmevel.proto.CombatHeroState)heroState);
+                            states.Add(heroState);
                         } while (reader.TryReadFieldHeader(fieldNumber));
                     }
                     continue;
@@ -531,7 +531,7 @@ public sealed partial class EvnoRia : TypeModel {
                     // as the request does for the guardian.
                     global::net.velmevel.proto.ShootingTower existingTower = message.@shootingTower;
                     ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(reader); global::net.velmevel.proto.ShootingTower readTower = Read(existingTower, reader); ProtoBuf.ProtoReader.EndSubItem(token, reader);
-                    global::net.velmevel.proto.ShootingTower shootingTower = (global::net.velmevel.proto.ShootingTower)readTower;
+                    global::net.velmevel.proto.ShootingTower shootingTower = readTower;
                     if (shootingTower != null) { message.@shootingTower = shootingTower; }
                     continue;
                 }

@@ -25,7 +25,7 @@ using net.velmevel.proto;
             if (instance == null) {
   			  global::net.velmevel.proto.MessageHeader subval_id = new global::net.velmevel.proto.MessageHeader();
   			  ProtoReader.NoteObject(subval_id, source);
-  			  instance = (global::net.velmevel.proto.MessageHeader)(subval_id);
+  			  instance = subval_id;
 			}
             // The raw varint is cast straight to MessageId. An int read of a negative number, or
             // of a value outside the known set, still reaches the switch below and is rejected
@@ -593,7 +593,7 @@ using net.velmevel.proto;
             if (instance == null) {
   			  global::net.velmevel.proto.MessageHeader subval_userid = new global::net.velmevel.proto.MessageHeader();
   			  ProtoReader.NoteObject(subval_userid, source);
-  			  instance = (global::net.velmevel.proto.MessageHeader)(subval_userid);
+  			  instance = subval_userid;
 			}
             // A null string from the reader leaves any existing userid in place. The Specified
             // flag is still set either way, so the field counts as present even when the value was
@@ -606,7 +606,7 @@ using net.velmevel.proto;
             if (instance == null) {
   			  global::net.velmevel.proto.MessageHeader subval_sessionid = new global::net.velmevel.proto.MessageHeader();
   			  ProtoReader.NoteObject(subval_sessionid, source);
-  			  instance = (global::net.velmevel.proto.MessageHeader)(subval_sessionid);
+  			  instance = subval_sessionid;
 			}
             // Follows the same rule as userid: null keeps the previous sessionid, and
             // sessionidSpecified becomes true regardless.
@@ -618,7 +618,7 @@ using net.velmevel.proto;
             if (instance == null) {
   			  global::net.velmevel.proto.MessageHeader subval_messageindex = new global::net.velmevel.proto.MessageHeader();
   			  ProtoReader.NoteObject(subval_messageindex, source);
-  			  instance = (global::net.velmevel.proto.MessageHeader)(subval_messageindex);
+  			  instance = subval_messageindex;
 			}
             // messageIndex is a plain int32 with no range check. Negative or zero values are
             // stored as given, and the Specified flag records that the field was sent.
@@ -630,7 +630,7 @@ using net.velmevel.proto;
             if (instance == null) {
   			  global::net.velmevel.proto.MessageHeader subval_version = new global::net.velmevel.proto.MessageHeader();
   			  ProtoReader.NoteObject(subval_version, source);
-  			  instance = (global::net.velmevel.proto.MessageHeader)(subval_version);
+  			  instance = subval_version;
 			}
             // version is a length-delimited sub-message. StartSubItem and EndSubItem must bracket
             // the nested Read exactly. If EndSubItem were skipped or misplaced, the outer loop
@@ -650,7 +650,7 @@ using net.velmevel.proto;
             if (instance == null) {
   			  global::net.velmevel.proto.MessageHeader subval_asset = new global::net.velmevel.proto.MessageHeader();
   			  ProtoReader.NoteObject(subval_asset, source);
-  			  instance = (global::net.velmevel.proto.MessageHeader)(subval_asset);
+  			  instance = subval_asset;
 			}
             // asset follows the same sub-item pattern as version: it is bracketed by start and end
             // tokens and merged into any existing asset object.
@@ -664,7 +664,7 @@ using net.velmevel.proto;
             if (instance == null) {
   			  global::net.velmevel.proto.MessageHeader subval_err = new global::net.velmevel.proto.MessageHeader();
   			  ProtoReader.NoteObject(subval_err, source);
-  			  instance = (global::net.velmevel.proto.MessageHeader)(subval_err);
+  			  instance = subval_err;
 			}
             // The error code is read as a raw int32 and validated against the whitelist below
             // before it is stored.
@@ -1123,7 +1123,7 @@ using net.velmevel.proto;
             if (instance == null) {
   			  global::net.velmevel.proto.MessageHeader subval_ = new global::net.velmevel.proto.MessageHeader();
   			  ProtoReader.NoteObject(subval_, source);
-  			  instance = (global::net.velmevel.proto.MessageHeader)(subval_);
+  			  instance = subval_;
 			}
             // AppendExtensionData consumes the field's payload. Without it, the reader would be
             // left mid-field and the next ReadFieldHeader would misparse the stream.
@@ -1137,7 +1137,7 @@ using net.velmevel.proto;
       if (instance == null) {
   		global::net.velmevel.proto.MessageHeader subval_18 = new global::net.velmevel.proto.MessageHeader();
   		ProtoReader.NoteObject(subval_18, source);
-  		instance = (global::net.velmevel.proto.MessageHeader)(subval_18);
+  		instance = subval_18;
       }
       return instance;
     }

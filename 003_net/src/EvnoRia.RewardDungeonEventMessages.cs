@@ -134,7 +134,7 @@ public sealed partial class EvnoRia : TypeModel{
 				var tmp1_token = ProtoReader.StartSubItem(reader);
 				// The current date is passed in, so a repeated field 3 is read with the earlier
 				// instance as its target; the result is stored only when it is non-null.
-				var tmp2 = (global::net.velmevel.proto.ODate)Read(list, reader);
+				var tmp2 = Read(list, reader);
 				ProtoReader.EndSubItem(tmp1_token, reader);
 				if(tmp2 != null) obj.date = tmp2;
 			}
@@ -174,7 +174,7 @@ public sealed partial class EvnoRia : TypeModel{
 				var tmp1_token = ProtoReader.StartSubItem(reader);
 				// The existing defenders instance is the target of the DefenderInfo reader, and a
 				// non-null result replaces the property.
-				var tmp2 = (global::net.velmevel.proto.DefenderInfo)Read(list, reader);
+				var tmp2 = Read(list, reader);
 				ProtoReader.EndSubItem(tmp1_token, reader);
 				if(tmp2 != null) obj.defenders = tmp2;
 			}
@@ -418,7 +418,7 @@ public sealed partial class EvnoRia : TypeModel{
 				var tmp1_token = ProtoReader.StartSubItem(reader);
 				// Any existing reward is passed as the target, and only a non-null result replaces
 				// the property.
-				var tmp2 = (global::net.velmevel.proto.GameThingInfo)Read(list, reader);
+				var tmp2 = Read(list, reader);
 				ProtoReader.EndSubItem(tmp1_token, reader);
 				if(tmp2 != null) obj.reward = tmp2;
 			}
@@ -525,7 +525,7 @@ public sealed partial class EvnoRia : TypeModel{
 				var tmp1_token = ProtoReader.StartSubItem(reader);
 				// The current data instance is the read target, and the property is replaced only
 				// by a non-null result.
-				var tmp2 = (global::net.velmevel.proto.GameDataSync)Read(list, reader);
+				var tmp2 = Read(list, reader);
 				ProtoReader.EndSubItem(tmp1_token, reader);
 				if(tmp2 != null) obj.data = tmp2;
 			}
