@@ -18,7 +18,7 @@ public class ContextNodeDefendDeploy : IClientContextNode
             CombatObjMgr.Instance.Clear();
         }
 
-        // "Override" carries a DefenderInfo here, not the bool used by ClientContext; it is
+        // "Override" carries a DefenderInfo here (ClientContext reads no such key); it is
         // removed after use so a reopen does not redeploy it.
         net.velmevel.proto.DefenderInfo defender = param.Contains("Override") ? (net.velmevel.proto.DefenderInfo)param["Override"] : null;
         
