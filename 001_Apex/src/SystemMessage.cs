@@ -45,7 +45,6 @@ public class SystemMessage
 
 	public static void HandleChangeWorldChannelRsp (MsgChangeWorldChannelRsp rsp)
 	{
-		// Cast to int before it is stored as the player's world channel.
 		PlayerMgr.Instance.GetLocalPlayer().worldChannel = rsp.channel;
 	}
    
