@@ -102,20 +102,20 @@ public class LogReflector : MonoBehaviour
 				m_throttleCount -= 1.0f;
 
 				// Pop the queue, pick the bottom
-				QueuedError settings = m_queue.Dequeue();
+				QueuedError queued = m_queue.Dequeue();
 
 				MsgClientError ce = new MsgClientError();
-				ce.timeSinceStart = settings.time;
-				ce.errorType = settings.type;
+				ce.timeSinceStart = queued.time;
+				ce.errorType = queued.type;
 
-				ce.errorMessage = settings.error.Replace( j.StringTable.Get(34783), j.StringTable.Get(65962) );
-				if (settings.trace.Length == 0)
+				ce.errorMessage = queued.error.Replace( j.StringTable.Get(34783), j.StringTable.Get(65962) );
+				if (queued.trace.Length == 0)
 				{
 					ce.stackTrace = j.StringTable.Get(42249);
 				}
 				else
 				{
-					ce.stackTrace = settings.trace.Replace( j.StringTable.Get(34783), j.StringTable.Get(65969) ) + j.StringTable.Get(65980);
+					ce.stackTrace = queued.trace.Replace( j.StringTable.Get(34783), j.StringTable.Get(65969) ) + j.StringTable.Get(65980);
 				}
 
 				// If the queue ran full, then this is the last error to
@@ -180,13 +180,13 @@ public class LogReflector : MonoBehaviour
 		// FatalError.
 		if( protoType != ClientErrorType.CLIENT_ERROR_TYPE_NONE )
 		{
-			QueuedError settings = new QueuedError();
-			settings.time = Time.time;
-			settings.type = protoType;
-			settings.error = strCondition;
-			settings.trace = strStackTrace;
+			QueuedError queued = new QueuedError();
+			queued.time = Time.time;
+			queued.type = protoType;
+			queued.error = strCondition;
+			queued.trace = strStackTrace;
 			
-			m_queue.Enqueue(settings);
+			m_queue.Enqueue(queued);
 			if (m_queue.Count >= k_queueLimit)
 			{
 				m_messageFull = true;
