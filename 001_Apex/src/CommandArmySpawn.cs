@@ -25,6 +25,14 @@ public class CommandArmySpawn : CommandBase
   public CommandArmySpawn(MsgCombatCommand command)
     : base(command)
   {
+    // The message carries no hero or rotation; a missing position leaves Vector3.zero.
+    if (command.body.cmdArmySpawn != null)
+    {
+      if (command.body.cmdArmySpawn.position != null)
+        this.position = this.DeserializeVector3(command.body.cmdArmySpawn.position);
+      this.team = command.body.cmdArmySpawn.team;
+      this.logCombat = command.body.cmdArmySpawn.logCombat;
+    }
   }
 
   public override void Process()

@@ -205,5 +205,16 @@ namespace Tests.Combat
             Step(() => !replayed.IsAlive);
             Assert.True(knight.IsAlive);
         }
+
+        [Fact]
+        public void A_spawn_command_read_back_from_its_message_keeps_its_position_team_and_log_flag()
+        {
+            Start();
+            MsgCombatCommand sent = new CommandArmySpawn(60, null, new Vector3(1f, 0f, 2f), Quaternion.identity, Team.TEAM_ENEMY, true).GetProtoBuf();
+            CombatCommandArmySpawn body = CommandBase.CreateCommandFromProto(sent).GetProtoBuf().body.cmdArmySpawn;
+            Assert.Equal(200f, body.position.z);
+            Assert.Equal(Team.TEAM_ENEMY, body.team);
+            Assert.True(body.logCombat);
+        }
     }
 }
