@@ -60,13 +60,12 @@ public class TActionWaitHeroEnergy : TutorialAction
         if(waitFirst)
         {
             var armys = CombatObjMgr.Instance.GetAllArmies();
-            // ActionComplete does not break the loop, so the last Team1 army's id ends up stored,
-            // each army calling ActionComplete again.
             foreach (var army in armys)
             {
                 if (army.Team != Team.TEAM_FRIEND) continue;
                 lastWaitFinishHeroId = army.MyHero.info.id;
                 ActionComplete();
+                break;
             }
         }else
         {

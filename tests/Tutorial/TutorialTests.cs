@@ -1,4 +1,5 @@
 using System.Reflection;
+using net.velmevel.proto;
 using Tests.Server;
 using UnityEngine;
 using Xunit;
@@ -79,6 +80,32 @@ namespace Tests.Tutorial
             {
                 ResourceMgr.ExternalLoader = null;
                 remind.Abort();
+            }
+        }
+
+        [Fact]
+        public void A_wait_on_the_first_heros_energy_records_the_first_player_army_of_several()
+        {
+            foreach (string id in new[] { "knight", "bandit" })
+            {
+                Army army = new GameObject(id).AddComponent<Army>();
+                typeof(Army).GetProperty("ArmyId").SetValue(army, CombatObjMgr.Instance.GetAllArmies().Count + 1);
+                typeof(Army).GetProperty("Team").SetValue(army, Team.TEAM_FRIEND);
+                typeof(Army).GetProperty("MyHero").SetValue(army, new Hero(new MemHero { id = id }));
+                CombatObjMgr.Instance.Add(army);
+            }
+            var wait = new TActionWaitHeroEnergy();
+            typeof(TActionWaitHeroEnergy).GetField("m_heroId", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(wait, "<FirstOne>");
+            try
+            {
+                wait.Execute();
+                wait.UpdateAction();
+                Assert.Equal("knight", TActionWaitHeroEnergy.lastWaitFinishHeroId);
+            }
+            finally
+            {
+                CombatObjMgr.Instance.Clear();
+                TActionWaitHeroEnergy.lastWaitFinishHeroId = string.Empty;
             }
         }
     }
