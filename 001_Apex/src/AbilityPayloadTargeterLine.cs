@@ -30,7 +30,9 @@ public class AbilityPayloadTargeterLine : AbilityPayloadTargeter
         m_dir.Normalize();
         m_dir.y = 0;
 
-        // Only commanders create the moving marker, and only they drive and stop it in Update.
+        // Only commanders create the moving marker, and only they drive and stop it in Update;
+        // a soldier's targeter has no marker to wait for.
+        m_collided = !m_info.Soldier.IASQ_IsCommander;
         if (m_info.Soldier.IASQ_IsCommander)
         {
             m_obj = new GameObject("AbilityPayloadTargeterLine");

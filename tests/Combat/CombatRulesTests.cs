@@ -67,6 +67,22 @@ namespace Tests.Combat
         }
 
         [Fact]
+        public void A_line_targeter_run_for_a_soldier_is_done_after_its_update()
+        {
+            Game.Boot();
+            AbilityDataTests.LoadCombatData(Path.Combine(Game.Folder(), "Resources"));
+            AbilityData melee = AbilityData.GetAbilityData("BasicMelee");
+            Army owner = NewArmy("owner", new HeroStatsState());
+            Army target = NewArmy("target", new HeroStatsState());
+            Soldier soldier = new GameObject("soldier").AddComponent<Soldier>();
+            var line = new AbilityPayloadTargeterLine(new PayloadInfo(1, 0, 1, melee, melee.Payloads[0], owner, soldier, target, owner), null);
+
+            line.Update();
+            Assert.True(line.IsDone());
+            Object.DestroyImmediate(soldier.gameObject);
+        }
+
+        [Fact]
         public void Only_one_hp_buff_holds_and_removing_it_brings_current_hp_back_under_the_maximum()
         {
             var stats = new ArmyStats(new HeroStatsState());
