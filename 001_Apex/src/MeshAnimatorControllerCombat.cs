@@ -358,14 +358,15 @@ public class MeshAnimatorControllerCombat : MeshAnimatorController
     }
 
     /// <summary>
-    /// While thrown only die and throw-down triggers are honoured; both checks run, so if both fire
-    /// in one update the throw-down transition is the one that sticks.
+    /// While thrown only die and throw-down triggers are honoured; die is checked first, so if both
+    /// fire in one update the fighter dies.
     /// </summary>
     void OnUpdateThrowAir()
     {
         if (CheckTrigger(TRIGGER_DIE))
         {
             m_sm.Transition(STATE_DIE);
+            return;
         }
 
         if (CheckTrigger(TRIGGER_THROWDOWN))
