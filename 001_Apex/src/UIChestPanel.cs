@@ -168,15 +168,13 @@ public class UIChestPanel : MonoBehaviour, IDisableObfuscation
 		if (freeLabel != null)
 		{
 			NGUITools.SetActive(freeLabel.gameObject, Info.canFree);
-			// nextFree is in milliseconds. If it is already in the past, s is negative and the
-			// timer starts expired, so free opening shows at once.
-			DateTime t = OUtility.MsToLocalTime(info.nextFree);
-			DateTime n = OUtility.Now;
-			double s = (t - n).TotalSeconds;
-			// The timer is only created when freeLabel exists; without it Update never refreshes
-			// and UpdateFreeTime below reads a null timer.
-			m_timer = new GameTimer((int)(s), 0.1f);
 		}
+		// nextFree is in milliseconds. If it is already in the past, s is negative and the
+		// timer starts expired, so free opening shows at once.
+		DateTime t = OUtility.MsToLocalTime(info.nextFree);
+		DateTime n = OUtility.Now;
+		double s = (t - n).TotalSeconds;
+		m_timer = new GameTimer((int)(s), 0.1f);
 		UpdateFreeTime();
 	}
 }

@@ -36,5 +36,19 @@ namespace Tests.Screens
             Assert.True(item.soldOutRoot.gameObject.activeSelf);
             Assert.True(GameUI.Common.panelMessage.GetComponentInChildren<UIMessageItem>() != null);
         }
+
+        [Fact]
+        public void A_chest_panel_without_a_free_time_label_shows_its_free_open()
+        {
+            Game.Boot();
+            var panel = new GameObject("Chest").AddComponent<UIChestPanel>();
+            panel.buttonLabelFree = NGUITools.AddChild(panel.gameObject).AddComponent<UILabel>();
+            NGUITools.SetActive(panel.buttonLabelFree.gameObject, false);
+            // A chest free to open since the epoch.
+            panel.SetInfo(new UIChestInfo { chestUid = "free", canFree = true, nextFree = 0 });
+
+            Assert.True(panel.buttonLabelFree.gameObject.activeSelf);
+            Object.Destroy(panel.gameObject);
+        }
     }
 }
