@@ -61,6 +61,10 @@ public class UICommonBuffItem : MonoBehaviour
         if (buffInfo.leftTime > 0)
         {
             m_timer = new GameTimer(buffInfo.leftTime, 0.1F);
+            if (timeLabel != null)
+            {
+                NGUITools.SetActive(timeLabel.gameObject, true);
+            }
             UpdateTime();
         }
         else
@@ -74,6 +78,7 @@ public class UICommonBuffItem : MonoBehaviour
             {
                 NGUITools.SetActive(timeLabel.gameObject, false);
             }
+            m_timer = null;
         }
         // Set after the first UpdateTime, so the first label uses the previous setting.
         singleNum = buffInfo.useSingleNum;

@@ -40,5 +40,24 @@ namespace Tests.Shop
             Assert.False(card.btnPrice.isEnabled);
             Object.Destroy(card.gameObject);
         }
+
+        [Fact]
+        public void A_buff_item_given_no_countdown_after_a_countdown_ends_nothing_and_shows_its_next_countdown()
+        {
+            Game.Boot();
+            var panel = new GameObject("Buffs").AddComponent<UICommonBuffPanel>();
+            var item = NGUITools.AddChild(panel.gameObject).AddComponent<UICommonBuffItem>();
+            item.timeLabel = NGUITools.AddChild(item.gameObject).AddComponent<UILabel>();
+            // The same item given a buff ending in a second, then one with no countdown.
+            item.SetContent(new UICommonBuffInfo { Id = "buff", leftTime = 1 });
+            item.SetContent(new UICommonBuffInfo { Id = "buff", leftTime = -1 });
+
+            var clock = System.Diagnostics.Stopwatch.StartNew();
+            Game.StepWhile(() => clock.Elapsed.TotalSeconds < 1.5 && !panel.IsInvoking("HandleBuffInfoUpdate"));
+            Assert.False(panel.IsInvoking("HandleBuffInfoUpdate"));
+            item.SetContent(new UICommonBuffInfo { Id = "buff", leftTime = 60 });
+            Assert.True(item.timeLabel.gameObject.activeSelf);
+            Object.Destroy(panel.gameObject);
+        }
     }
 }
