@@ -244,10 +244,10 @@ public class BuildingBehavior : MonoBehaviour, IGameEventHandler
 
     public void CheckTocBuildingUnlock(bool inCity=true)
     {
-        // GetInst returns null for a type the server did not send, and the next line would then
-        // throw; the same holds for the other Check methods.
+        // GetInst returns null for a type the server did not send, which is passed over; the same
+        // holds for the other Check methods.
         BuildingInst inst = GetInst(BuildingType.BUILDING_TOC);
-        if (inst.isLock && CrusaderMgr.Instance.IsCrusaderEnable())
+        if (inst != null && inst.isLock && CrusaderMgr.Instance.IsCrusaderEnable())
         {
             inst.isLock = false;
             // Out of town, the unlock is shown as a message at once instead of being queued for
@@ -283,7 +283,7 @@ public class BuildingBehavior : MonoBehaviour, IGameEventHandler
     public void CheckTreasureBuildingUnlock(bool inCity=true)
     {
         BuildingInst inst = GetInst(BuildingType.BUILDING_TREASURE);
-        if (inst.isLock && CampaignMgr.Instance.CanDoChapter(CampaignDifficulty.CampaignDifficultyNormal, 2))
+        if (inst != null && inst.isLock && CampaignMgr.Instance.CanDoChapter(CampaignDifficulty.CampaignDifficultyNormal, 2))
         {
             inst.isLock = false;
             if (inCity)
@@ -300,7 +300,7 @@ public class BuildingBehavior : MonoBehaviour, IGameEventHandler
     public void CheckDungeonBuildingUnlock(bool inCity=true)
     {
         BuildingInst inst = GetInst(BuildingType.BUILDING_DUNGEON);
-        if (inst.isLock && DungeonMgr.Instance.IsDungeonListEnable())
+        if (inst != null && inst.isLock && DungeonMgr.Instance.IsDungeonListEnable())
         {
             inst.isLock = false;
             if (inCity)
@@ -317,7 +317,7 @@ public class BuildingBehavior : MonoBehaviour, IGameEventHandler
 	public void CheckFortressBuildingUnlock(bool inCity=true)
 	{
 		BuildingInst inst = GetInst(BuildingType.BUILDING_FORTRESS);
-		if(inst.isLock && PlayerMgr.Instance.GetLocalPlayer().CanPvP)
+		if(inst != null && inst.isLock && PlayerMgr.Instance.GetLocalPlayer().CanPvP)
 		{
 			inst.isLock = false;
 			if(inCity)
@@ -338,7 +338,7 @@ public class BuildingBehavior : MonoBehaviour, IGameEventHandler
 		BuildingInst inst = GetInst(BuildingType.BUILDING_ALLIANCE);
 		// Unlike the other Check methods this one leaves isLock unchanged and queues on level
 		// alone.
-		if(inst.isLock && inst.CheckUnLock(PlayerMgr.Instance.GetLocalPlayer().level))
+		if(inst != null && inst.isLock && inst.CheckUnLock(PlayerMgr.Instance.GetLocalPlayer().level))
 		{
 			if(inCity)
 				m_playUnlockType.Add(BuildingType.BUILDING_ALLIANCE);

@@ -81,6 +81,27 @@ namespace Tests.City
         }
 
         [Fact]
+        public void Building_checks_on_entering_the_city_pass_over_types_the_server_did_not_send()
+        {
+            BuildingBehavior city = City(BuildingType.BUILDING_CASTLE, out var sheet);
+            city.ResetBuildingInst(new[] { new BuildingInfo { type = BuildingType.BUILDING_CASTLE } });
+            try
+            {
+                // As the city checks them once its level is there; the server sent the castle alone.
+                city.CheckTocBuildingUnlock();
+                city.CheckDungeonBuildingUnlock();
+                city.CheckTreasureBuildingUnlock();
+                city.CheckFortressBuildingUnlock();
+                city.CheckAllianceBuildingUnlock();
+                Assert.False(city.playerUnlockBuilding);
+            }
+            finally
+            {
+                sheet[(int)BuildingType.BUILDING_CASTLE, 1] = null;
+            }
+        }
+
+        [Fact]
         public void A_notice_closed_from_its_mask_calls_its_caller_back()
         {
             Game.Boot();
