@@ -604,7 +604,8 @@ public class BuildingBehavior : MonoBehaviour, IGameEventHandler
 
             // m_buildingGodrays is set in ResetBuildingScene and may be null if no godrays manager
             // was found.
-            m_buildingGodrays.TapCityGodRayEffect(type);
+            if (m_buildingGodrays != null)
+                m_buildingGodrays.TapCityGodRayEffect(type);
             
             switch (type)
             {

@@ -102,6 +102,28 @@ namespace Tests.City
         }
 
         [Fact]
+        public void An_unlocked_building_opens_its_screen_in_a_city_with_no_godrays()
+        {
+            BuildingBehavior city = City(BuildingType.BUILDING_FORTUNETELLER, out var sheet);
+            GameObject ui = Object.Instantiate(Resources.Load<GameObject>("GameUI"));
+            try
+            {
+                // The scene holds no godrays manager.
+                TutorialMgr.Initialize(); // as GameCore's start does
+                city.ResetBuildingScene();
+                city.ResetBuildingInst(new[] { new BuildingInfo { type = BuildingType.BUILDING_FORTUNETELLER, isLock = false } });
+                city.OpenBuildingScreen(BuildingType.BUILDING_FORTUNETELLER, "");
+                Assert.Equal("FortuneTeller", GameUI.CurrentScreen);
+            }
+            finally
+            {
+                Object.DestroyImmediate(ui);
+                GameUI.Register(null);
+                sheet[(int)BuildingType.BUILDING_FORTUNETELLER, 1] = null;
+            }
+        }
+
+        [Fact]
         public void A_notice_closed_from_its_mask_calls_its_caller_back()
         {
             Game.Boot();
