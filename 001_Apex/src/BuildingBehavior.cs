@@ -487,9 +487,9 @@ public class BuildingBehavior : MonoBehaviour, IGameEventHandler
     public static int GetTopBuildingRating( net.velmevel.proto.BuildingType type )
     {
         int result = 0;
-        // Only ratings 0 and 1 are scanned; result is the rating of the last filled slot, or 0
-        // when both are empty.
-        for (int i = 0; i < NUM_RATINGS - 1; ++i)
+        // Every rating is scanned; result is the rating of the last filled slot, or 0 when all
+        // are empty.
+        for (int i = 0; i < NUM_RATINGS; ++i)
         {
             if (s_buildingStaticInfos[(int)type, i] != null)
                 result = s_buildingStaticInfos[(int)type,i].rating;            

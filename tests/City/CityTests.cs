@@ -124,6 +124,22 @@ namespace Tests.City
         }
 
         [Fact]
+        public void A_building_type_with_a_rating_2_row_can_be_raised_to_rating_2()
+        {
+            City(BuildingType.BUILDING_GEMMINE, out var sheet);
+            sheet[(int)BuildingType.BUILDING_GEMMINE, 2] = new ResBuildingInfo { type = BuildingType.BUILDING_GEMMINE, rating = 2 };
+            try
+            {
+                Assert.Equal(ErrorCode.NONE, BuildingBehavior.Instance.CheckBuildingCondition(BuildingType.BUILDING_GEMMINE, 2));
+            }
+            finally
+            {
+                sheet[(int)BuildingType.BUILDING_GEMMINE, 1] = null;
+                sheet[(int)BuildingType.BUILDING_GEMMINE, 2] = null;
+            }
+        }
+
+        [Fact]
         public void A_notice_closed_from_its_mask_calls_its_caller_back()
         {
             Game.Boot();
