@@ -315,9 +315,12 @@ public class GameScreenInventory : MonoBehaviour, IGameScreen
 
         UpdateTabButtons();
 
-        // This runs on every content rebuild, so the snapshot states are cleared each time the
-        // list is rebuilt.
-        PlayerSnapshot.states.Clear();
+        // The snapshot states are cleared when the list is rebuilt on screen, not when a change
+        // rebuilds it hidden, which would drop a state another screen left to come back to.
+        if (gameObject.activeInHierarchy)
+        {
+            PlayerSnapshot.states.Clear();
+        }
 	}
 
 	private void CreateRunes()

@@ -203,5 +203,31 @@ namespace Tests.Screens
                 ResourceMgr.ExternalLoader = null;
             }
         }
+
+        [Fact]
+        public void An_item_changed_once_the_item_screen_is_left_keeps_the_item_links_way_back()
+        {
+            Object.Instantiate(Resources.Load<GameObject>("GameUI"));
+            try
+            {
+                Sheets.Serve(Sheets.Sheet("Item.csv", new[] { "ID", "categoryUI", "value" }, new[] { "Items", "potion", "Supplies", "20" }));
+                ItemMgr.Init();
+                global::Player player = PlayerMgr.Instance.GetLocalPlayer();
+                player.SetItems(new List<PropertyItem> { new PropertyItem { name = "potion", number = 2 } });
+                player.SetRunes(new List<Rune>());
+                GameUI.SwitchScreen("ItemManage", false, ItemsSnapshot.Instance);
+                GameUI.SwitchScreen("Manor", false, ManorMgr.Instance);
+
+                // The hero screen's item link taken, then a potion won on the way.
+                PlayerSnapshot.states.Add("BackItemLink");
+                player.ModItem("potion", 1);
+                Assert.Contains("BackItemLink", PlayerSnapshot.states);
+            }
+            finally
+            {
+                PlayerSnapshot.states.Clear();
+                ResourceMgr.ExternalLoader = null;
+            }
+        }
     }
 }
