@@ -10,11 +10,18 @@ using I2.Loc;
 public class CrusaderBattleTocSnapshot : ITocInfoProvider
 {
     private Player m_player;
+    private static CrusaderBattleTocSnapshot s_current;
     public event Action OnRoundItemUpdate = delegate { };
 
     public CrusaderBattleTocSnapshot()
     {
         m_player = PlayerMgr.Instance.GetLocalPlayer();
+        // The provider of an earlier opening is let go, so an update is handled once.
+        if (s_current != null)
+        {
+            CrusaderMgr.Instance.onCrusaderUpdate -= s_current.HandleCrusaderUpdate;
+        }
+        s_current = this;
         CrusaderMgr.Instance.onCrusaderUpdate += HandleCrusaderUpdate;
 
         if (CrusaderMgr.Instance.State == null || CrusaderMgr.Instance.State.allLevels.Count < 1)

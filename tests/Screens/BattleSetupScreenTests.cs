@@ -97,6 +97,20 @@ namespace Tests.Screens
         }
 
         [Fact]
+        public void A_crusade_entered_twice_tells_its_wait_in_one_box()
+        {
+            GameUI.SwitchScreen("BattleTocSetup", false, new CrusaderBattleTocSnapshot()); // as the crusader's context opens it
+            GameUI.SwitchScreen("BattleTocSetup", false, new CrusaderBattleTocSnapshot()); // and again on the next entry
+            CrusaderMgr.Instance.UpdateState(CrusaderMgr.Instance.State, true, 60000); // the server's notice of a wait
+
+            Assert.Equal("Message", GameUI.GetCurDialogName());
+            Host.Step(0.02f); // the box binds its confirm as it starts
+            Tap(UnityEngine.Object.FindObjectOfType<GameDialogMessage>().buttonConfirm);
+            Host.Step(0.02f);
+            Assert.Null(GameUI.GetCurDialogName());
+        }
+
+        [Fact]
         public void A_crusader_round_shows_its_enemies_and_its_team_asks_for_the_crusader_battle()
         {
             // As CrusaderVisualMgr opens a round's detail.
