@@ -218,6 +218,11 @@ public class PvpSetupSnapshot : IBattlePvpInfoProvider
     public bool Refill()
     {
         Player local = PlayerMgr.Instance.GetLocalPlayer();
+        // Nothing is refilled, nor charged, with the tickets already full or without the gems.
+        if (ticket >= maxTicket || local.gemCurrency < refillCost)
+        {
+            return false;
+        }
         // Asking for int.MaxValue relies on AddResource capping at the ticket limit, refilling to
         // full.
         int actualIncrease = local.AddResource(ResourceType.ResPvpTicket, int.MaxValue);
