@@ -20,8 +20,15 @@ public class PvpSetupSnapshot : IBattlePvpInfoProvider
         // subscribed.
         this.OnPvpMatchSelectViewRefresh = DefaultSelectViewRefresh;
         this.OnPvpMatchRefresh = DefaultMatchRefresh;
-        // These subscriptions are never removed here, so each new snapshot keeps receiving
-        // responses alongside earlier ones.
+        // The snapshot of an earlier entry is let go, so only the one now shown keeps receiving
+        // responses.
+        if (s_current != null)
+        {
+            ManorMgr.Instance.onSearchResponse -= s_current.HandleSearchResponse;
+            PlayerMgr.Instance.GetLocalPlayer().OnPlayerDataChanged -= s_current.OnLocalPlayerDataChanged;
+            PvpMgr.onPvpRefillResponse -= s_current.OnPvpRefillResponse;
+        }
+        s_current = this;
         ManorMgr.Instance.onSearchResponse += HandleSearchResponse;
         PlayerMgr.Instance.GetLocalPlayer().OnPlayerDataChanged += OnLocalPlayerDataChanged;
         PvpMgr.onPvpRefillResponse += OnPvpRefillResponse;
@@ -345,6 +352,8 @@ public class PvpSetupSnapshot : IBattlePvpInfoProvider
     }
 
     public static int selectPvpOpponentIndex = -1;
+
+    private static PvpSetupSnapshot s_current;
 
     private int remainRefillCount;
 

@@ -51,5 +51,22 @@ namespace Tests.Screens
             Assert.Equal(0, player.GetResource(ResourceType.ResPvpTicket));
             BattleProgressContextLock.SetLock(false);
         }
+
+        [Fact]
+        public void An_earlier_pvp_snapshot_is_let_go_once_the_pvp_is_entered_again()
+        {
+            WeakReference earlier = Entered();
+            Entered();
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
+            Assert.False(earlier.IsAlive);
+        }
+
+        // The snapshot an entry makes, as PvpMgr.OpenPVP makes it for the screen, held by no one here.
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        static WeakReference Entered()
+        {
+            return new WeakReference(new PvpSetupSnapshot());
+        }
     }
 }
